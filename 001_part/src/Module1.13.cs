@@ -1,0 +1,2026 @@
+/*
+ * Turns strided rows of typed numeric samples into interleaved two-byte pixels: one gray byte,
+ * then one opacity byte. Every method has the same shape. A do-while loop reads the components it
+ * needs through a typed pointer and computes (sample + shift) * scale in double for each. It
+ * clamps each result between a lower and an upper Module1 field that belongs to that method,
+ * rounds, and writes two bytes before moving on by numComponents components. Methods pbb to pbi
+ * read gray and opacity from the first two components. Methods pbj to pbs weight three colour
+ * components into gray and write a single fixed opacity byte. Methods pbt to pby do the same but
+ * scale a fourth component by alpha for opacity. Across calls the code reads only the bound fields
+ * and writes only the output buffer.
+ */
+using System;
+
+unsafe partial class Module1
+{
+    /// <summary>
+    /// Converts count pixels of Int64 samples, taking component 0 as gray and component 1 as
+    /// opacity, and writes two bytes per pixel. Because the loop body runs before count is tested,
+    /// the first pixel is always converted, so callers must pass count of at least 1. Each pixel
+    /// needs at least two components, and the output must hold 2 * count bytes.
+    /// </summary>
+    internal static void pbb(System.Int64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        // The variable clamped holds the value after the floor test. It is reused for the opacity
+        // test, so gray is copied out of it before the opacity test overwrites it.
+        double clamped;
+        double opacity;
+        double gray;
+        double alphaValue;
+        double grayValue;
+        int stride;
+        // The stride is in bytes, eight per Int64 component, because the pointer is moved through
+        // a byte* cast below. For example, numComponents of 3 gives a 24-byte step.
+        stride = numComponents * 8;
+        do
+        {
+            // The long widens to double before the shift, and above 2^53 in magnitude its low bits
+            // are lost. For example, a sample of 1000 with shift -500 and scale 0.25 gives (1000 -
+            // 500) * 0.25 = 125.
+            grayValue = ((*inPtr) + shift) * scale;
+            alphaValue = ((*(inPtr + 1)) + shift) * scale;
+            // The clamp runs in two steps. It first keeps the larger of the value and gem, then
+            // the smaller of that and gjc. A NaN fails the first comparison and becomes gem.
+            if (grayValue > Module1.gem)
+            {
+                clamped = grayValue;
+            }
+            else
+            {
+                clamped = Module1.gem;
+            }
+            if (clamped < Module1.gjc)
+            {
+                gray = clamped;
+            }
+            else
+            {
+                gray = Module1.gjc;
+            }
+            // Opacity passes through the same gem/gjc clamp as gray. The gray byte is the clamped
+            // value plus 0.5, converted to uint and masked with & 255. For a non-negative value
+            // this rounds half up, so 125.4 gives 125 and 125.5 gives 126. The mask keeps only the
+            // low eight bits, so 256 would become 0.
+            if (alphaValue > Module1.gem)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.gem;
+            }
+            // The clamped opacity is multiplied by alpha before rounding. For example, 125 with
+            // alpha 0.5 gives 62.5 + 0.5 = 63, and alpha 0 gives 0 for any finite clamped value.
+            if (clamped < Module1.gjc)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.gjc;
+            }
+            *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // The pointer moves by stride bytes rather than by elements, so components after the
+            // first two are skipped. It lands on component 0 of the next pixel.
+            inPtr = ((System.Int64*)((((byte*)(inPtr)) + stride)));
+            // The output is packed at two bytes per pixel whatever numComponents is, so the output
+            // pointer never uses the input stride.
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the same gray-and-opacity conversion to UInt64 samples, clamped between gge and gha,
+    /// with an eight-byte stride per component. The count of at least 1 and the two-component
+    /// minimum hold here too.
+    /// </summary>
+    internal static void pbc(System.UInt64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        double clamped;
+        double opacity;
+        double gray;
+        double alphaValue;
+        double grayValue;
+        int stride;
+        stride = numComponents * 8;
+        do
+        {
+            // The cast to UInt64 does not change the value. The ulong-to-double conversion is
+            // exact only up to 2^53, so the largest ulong, 2^64 - 1, becomes 2^64 before the shift
+            // is added.
+            grayValue = (((System.UInt64)((*inPtr))) + shift) * scale;
+            alphaValue = (((System.UInt64)(((*(inPtr + 1))))) + shift) * scale;
+            // The value is floored at gge, then capped at gha. A NaN produced by shift or scale
+            // ends up as gge.
+            if (grayValue > Module1.gge)
+            {
+                clamped = grayValue;
+            }
+            else
+            {
+                clamped = Module1.gge;
+            }
+            if (clamped < Module1.gha)
+            {
+                gray = clamped;
+            }
+            else
+            {
+                gray = Module1.gha;
+            }
+            // The opacity sample uses the same bounds. It then goes through the alpha multiply and
+            // the half-up rounding to a byte.
+            if (alphaValue > Module1.gge)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.gge;
+            }
+            if (clamped < Module1.gha)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.gha;
+            }
+            *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // With two components, stride is 16 bytes, so each step lands on the next pixel's
+            // first UInt64.
+            inPtr = ((System.UInt64*)((((byte*)(inPtr)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the gray-and-opacity conversion to 32-bit signed samples, clamped between gda and
+    /// gcl. Component 0 gives gray and component 1 gives opacity.
+    /// </summary>
+    internal static void pbd(int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        double clamped;
+        double opacity;
+        double gray;
+        double alphaValue;
+        double grayValue;
+        int stride;
+        // Each int component takes four bytes. With numComponents of 4 the step is 16 bytes, and
+        // components 2 and 3 are skipped.
+        stride = numComponents * 4;
+        do
+        {
+            // An int converts to double exactly, so nothing is lost before the shift and scale.
+            // For example, -100 with shift 100 and scale 1 gives 0.
+            grayValue = ((*inPtr) + shift) * scale;
+            alphaValue = (((*(inPtr + 1))) + shift) * scale;
+            // The value is floored at gda, then capped at gcl. This order means the cap wins if
+            // gda were ever above gcl.
+            if (grayValue > Module1.gda)
+            {
+                clamped = grayValue;
+            }
+            else
+            {
+                clamped = Module1.gda;
+            }
+            if (clamped < Module1.gcl)
+            {
+                gray = clamped;
+            }
+            else
+            {
+                gray = Module1.gcl;
+            }
+            // With alpha 1.0 the opacity byte is the rounded, clamped opacity sample. With alpha
+            // 0.25, a clamped 200 becomes 50.5 and rounds to 51.
+            if (alphaValue > Module1.gda)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.gda;
+            }
+            if (clamped < Module1.gcl)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.gcl;
+            }
+            *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // The int pointer is stepped through byte* so that stride counts bytes.
+            inPtr = ((int*)((((byte*)(inPtr)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the gray-and-opacity conversion to UInt32 samples, clamped between gdf and ggv.
+    /// Callers must pass count of at least 1 and at least two components per pixel.
+    /// </summary>
+    internal static void pbe(System.UInt32* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        double clamped;
+        double opacity;
+        double gray;
+        double alphaValue;
+        double grayValue;
+        int stride;
+        stride = numComponents * 4;
+        do
+        {
+            // A uint converts to double exactly. For example, 4294967295 with shift 0 and scale
+            // 1/16777216 gives about 255.99999994 before clamping, which rounds to 256 and masks
+            // to 0 unless ggv caps it lower.
+            grayValue = (((System.UInt32)((*inPtr))) + shift) * scale;
+            alphaValue = (((System.UInt32)(((*(inPtr + 1))))) + shift) * scale;
+            // The two-step clamp is floor gdf, then ceiling ggv. The opacity sample is clamped the
+            // same way below.
+            if (grayValue > Module1.gdf)
+            {
+                clamped = grayValue;
+            }
+            else
+            {
+                clamped = Module1.gdf;
+            }
+            if (clamped < Module1.ggv)
+            {
+                gray = clamped;
+            }
+            else
+            {
+                gray = Module1.ggv;
+            }
+            if (alphaValue > Module1.gdf)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.gdf;
+            }
+            if (clamped < Module1.ggv)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.ggv;
+            }
+            *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // The step is numComponents * 4 bytes, so pixels may carry extra components that are
+            // skipped.
+            inPtr = ((System.UInt32*)((((byte*)(inPtr)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the gray-and-opacity conversion to signed 16-bit samples, clamped between gba and
+    /// gee.
+    /// </summary>
+    internal static void pbf(short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        double clamped;
+        double opacity;
+        double gray;
+        double alphaValue;
+        double grayValue;
+        int stride;
+        // Each short component takes two bytes.
+        stride = numComponents * 2;
+        do
+        {
+            // Negative samples are allowed. For example, with shift 32768 and scale 255/65535, the
+            // sample -32768 maps to 0 and 32767 maps to exactly 255.
+            grayValue = ((*inPtr) + shift) * scale;
+            alphaValue = (((*(inPtr + 1))) + shift) * scale;
+            // The value is floored at gba, then capped at gee, before half-up rounding into a
+            // byte.
+            if (grayValue > Module1.gba)
+            {
+                clamped = grayValue;
+            }
+            else
+            {
+                clamped = Module1.gba;
+            }
+            if (clamped < Module1.gee)
+            {
+                gray = clamped;
+            }
+            else
+            {
+                gray = Module1.gee;
+            }
+            // The opacity sample shares gray's bounds, and its scaled value is multiplied by alpha
+            // when written.
+            if (alphaValue > Module1.gba)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.gba;
+            }
+            if (clamped < Module1.gee)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.gee;
+            }
+            *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // Two bytes per component times numComponents gives the byte step to the next pixel.
+            inPtr = ((short*)((((byte*)(inPtr)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the gray-and-opacity conversion to unsigned 16-bit samples, clamped between gfx and
+    /// gja.
+    /// </summary>
+    internal static void pbg(ushort* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        double clamped;
+        double opacity;
+        double gray;
+        double alphaValue;
+        double grayValue;
+        int stride;
+        // A ushort is two bytes, so two components give a four-byte step.
+        stride = numComponents * 2;
+        do
+        {
+            // For example, with shift 0 and scale 1/257, the sample 65535 gives exactly 255 and
+            // 32896 gives exactly 128.
+            grayValue = (((System.UInt16)((*inPtr))) + shift) * scale;
+            alphaValue = (((System.UInt16)(((*(inPtr + 1))))) + shift) * scale;
+            // The value is floored at gfx, then capped at gja. The opacity sample below uses the
+            // same pair.
+            if (grayValue > Module1.gfx)
+            {
+                clamped = grayValue;
+            }
+            else
+            {
+                clamped = Module1.gfx;
+            }
+            if (clamped < Module1.gja)
+            {
+                gray = clamped;
+            }
+            else
+            {
+                gray = Module1.gja;
+            }
+            if (alphaValue > Module1.gfx)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.gfx;
+            }
+            if (clamped < Module1.gja)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.gja;
+            }
+            *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // The ushort pointer is moved through byte* so that stride is applied in bytes.
+            inPtr = ((ushort*)((((byte*)(inPtr)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the gray-and-opacity conversion to signed bytes, clamped between gid and gez. This
+    /// method needs no stride variable because each component is one byte.
+    /// </summary>
+    internal static void pbh(sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        double clamped;
+        double opacity;
+        double gray;
+        double alphaValue;
+        double grayValue;
+        do
+        {
+            // For example, -128 with shift 128 and scale 1 gives 0, and 127 gives 255.
+            grayValue = (((*inPtr)) + shift) * scale;
+            alphaValue = ((((*(inPtr + 1)))) + shift) * scale;
+            // The value is floored at gid, then capped at gez, before rounding half up into the
+            // gray byte.
+            if (grayValue > Module1.gid)
+            {
+                clamped = grayValue;
+            }
+            else
+            {
+                clamped = Module1.gid;
+            }
+            if (clamped < Module1.gez)
+            {
+                gray = clamped;
+            }
+            else
+            {
+                gray = Module1.gez;
+            }
+            if (alphaValue > Module1.gid)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.gid;
+            }
+            if (clamped < Module1.gez)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.gez;
+            }
+            *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // Adding numComponents to a byte* moves exactly numComponents sbyte components.
+            inPtr = ((sbyte*)((((byte*)(inPtr)) + numComponents)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the gray-and-opacity conversion to unsigned bytes, clamped between ggg and ggz.
+    /// </summary>
+    internal static void pbi(byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        double clamped;
+        double opacity;
+        double gray;
+        double alphaValue;
+        double grayValue;
+        do
+        {
+            // With shift 0 and scale 1, a sample such as 200 passes through unchanged unless ggg
+            // or ggz cut it. The gray byte then equals the input byte.
+            grayValue = (((System.Byte)((*inPtr))) + shift) * scale;
+            alphaValue = (((System.Byte)(((*(inPtr + 1))))) + shift) * scale;
+            // The value is floored at ggg, then capped at ggz. The opacity sample is clamped
+            // identically and then scaled by alpha.
+            if (grayValue > Module1.ggg)
+            {
+                clamped = grayValue;
+            }
+            else
+            {
+                clamped = Module1.ggg;
+            }
+            if (clamped < Module1.ggz)
+            {
+                gray = clamped;
+            }
+            else
+            {
+                gray = Module1.ggz;
+            }
+            if (alphaValue > Module1.ggg)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.ggg;
+            }
+            if (clamped < Module1.ggz)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.ggz;
+            }
+            *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // Byte pointer arithmetic already counts single bytes, so numComponents is the step.
+            inPtr = (inPtr + numComponents);
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Reduces three double colour components per pixel to one gray byte and writes the same
+    /// opacity byte for every pixel. Each channel is clamped between gcs and gfi. The loop runs
+    /// before count is tested, so count must be at least 1, and each pixel needs at least three
+    /// components.
+    /// </summary>
+    internal static void pbj(double* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        double* sample;
+        double clamped;
+        double green;
+        double red;
+        double blue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        byte opacity;
+        int stride;
+        // Opacity does not depend on the pixel, so it is computed once. It is alpha * 255 rounded
+        // half up and masked, so alpha 0.5 gives 127.5 + 0.5 = 128 and alpha 1 gives 255. Here
+        // alpha is a fraction of full opacity rather than a multiplier on a sample.
+        opacity = ((byte)(((uint)(((alpha * 255) + 0.5))) & 255));
+        stride = numComponents * 8;
+        // The sample pointer starts at component 2, so the three colour components are read at
+        // offsets -2, -1 and 0. After this line, inPtr itself is not read again.
+        sample = (inPtr + 2);
+        // For each pixel, gray is 0.3 red + 0.59 green + 0.11 blue, rounded half up. The weights
+        // sum to 1.0, so equal channels keep their value. Pure red of 255 gives 76.5 + 0.5 = 77.
+        do
+        {
+            // Component 0 is used as red, 1 as green and 2 as blue. Each is shifted and scaled on
+            // its own.
+            redValue = ((*(sample - 2)) + shift) * scale;
+            greenValue = ((*(sample - 1)) + shift) * scale;
+            blueValue = (((*sample)) + shift) * scale;
+            // Each channel is clamped separately before weighting, so one out-of-range channel
+            // cannot push the gray byte past what the bounds allow. A NaN channel becomes gcs.
+            if (redValue > Module1.gcs)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.gcs;
+            }
+            if (clamped < Module1.gfi)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.gfi;
+            }
+            if (greenValue > Module1.gcs)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.gcs;
+            }
+            if (clamped < Module1.gfi)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.gfi;
+            }
+            if (blueValue > Module1.gcs)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.gcs;
+            }
+            if (clamped < Module1.gfi)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.gfi;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = opacity;
+            // The sample pointer advances, staying two components into each pixel, so the next red
+            // is again at sample - 2.
+            sample = ((double*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the three-channel luminance conversion with a fixed opacity to float samples,
+    /// clamping each channel between gjz and gci.
+    /// </summary>
+    internal static void pbk(float* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        float* sample;
+        double clamped;
+        double green;
+        double red;
+        double blue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        byte opacity;
+        int stride;
+        // The opacity byte is fixed for the whole row. For example, alpha 0.2 gives 51.
+        opacity = ((byte)(((uint)(((alpha * 255) + 0.5))) & 255));
+        // Each float takes four bytes, so three components give a 12-byte step.
+        stride = numComponents * 4;
+        // The pointer is offset to blue so that red and green sit at negative offsets.
+        sample = (inPtr + 2);
+        do
+        {
+            // A float converts to double exactly before the shift and scale.
+            redValue = ((*(sample - 2)) + shift) * scale;
+            greenValue = ((*(sample - 1)) + shift) * scale;
+            blueValue = (((*sample)) + shift) * scale;
+            // A NaN component fails the floor test and becomes gjz, which still contributes its
+            // weighted share to gray.
+            if (redValue > Module1.gjz)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.gjz;
+            }
+            if (clamped < Module1.gci)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.gci;
+            }
+            if (greenValue > Module1.gjz)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.gjz;
+            }
+            if (clamped < Module1.gci)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.gci;
+            }
+            // With scale 1, pure green of 255 gives 150.45 + 0.5 = 150.95, which truncates to 150.
+            if (blueValue > Module1.gjz)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.gjz;
+            }
+            if (clamped < Module1.gci)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.gci;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = opacity;
+            // The sample pointer moves through byte* so that stride counts bytes.
+            sample = ((float*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the three-channel luminance conversion with a fixed opacity to Int64 samples,
+    /// clamping each channel between ght and ghd.
+    /// </summary>
+    internal static void pbl(System.Int64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        System.Int64* sample;
+        double clamped;
+        double green;
+        double red;
+        double blue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        byte opacity;
+        int stride;
+        // The opacity byte is computed once from alpha and written unchanged for every pixel.
+        opacity = ((byte)(((uint)(((alpha * 255) + 0.5))) & 255));
+        // Eight bytes per Int64 component. With four components, the fourth is skipped by the
+        // stride.
+        stride = numComponents * 8;
+        sample = (inPtr + 2);
+        do
+        {
+            // Each long widens to double, which loses low bits above 2^53, before the shift and
+            // scale.
+            redValue = (((*(sample - 2)) + shift)) * scale;
+            greenValue = (((*(sample - 1)) + shift)) * scale;
+            blueValue = ((((*sample)) + shift)) * scale;
+            // Each channel is floored at ght, then capped at ghd, before the 0.3, 0.59 and 0.11
+            // weights are applied.
+            if (redValue > Module1.ght)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.ght;
+            }
+            if (clamped < Module1.ghd)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.ghd;
+            }
+            if (greenValue > Module1.ght)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.ght;
+            }
+            if (clamped < Module1.ghd)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.ghd;
+            }
+            if (blueValue > Module1.ght)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.ght;
+            }
+            if (clamped < Module1.ghd)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.ghd;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = opacity;
+            // The step lands two components into the next pixel, matching the -2 and -1 offsets
+            // used for red and green.
+            sample = ((System.Int64*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the three-channel luminance conversion with a fixed opacity to UInt64 samples,
+    /// clamping each channel between gcq and gcx.
+    /// </summary>
+    internal static void pbm(System.UInt64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        System.UInt64* sample;
+        double clamped;
+        double green;
+        double red;
+        double blue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        byte opacity;
+        int stride;
+        // The constant opacity byte comes from alpha alone and does not depend on any sample.
+        opacity = ((byte)(((uint)(((alpha * 255) + 0.5))) & 255));
+        stride = numComponents * 8;
+        sample = (inPtr + 2);
+        do
+        {
+            // The UInt64 cast leaves the value unchanged. The conversion to double is exact only
+            // up to 2^53.
+            redValue = (((((System.UInt64)(((*(sample - 2)))))) + shift)) * scale;
+            greenValue = (((((System.UInt64)(((*(sample - 1)))))) + shift)) * scale;
+            blueValue = (((((System.UInt64)(((*sample))))) + shift)) * scale;
+            // The value is floored at gcq and capped at gcx per channel. The clamped variable is
+            // reused for all three channels in turn.
+            if (redValue > Module1.gcq)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.gcq;
+            }
+            if (clamped < Module1.gcx)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.gcx;
+            }
+            if (greenValue > Module1.gcq)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.gcq;
+            }
+            if (clamped < Module1.gcx)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.gcx;
+            }
+            if (blueValue > Module1.gcq)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.gcq;
+            }
+            if (clamped < Module1.gcx)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.gcx;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = opacity;
+            // Eight bytes per component, stepped as bytes so that numComponents need not be 3.
+            sample = ((System.UInt64*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the three-channel luminance conversion with a fixed opacity to 32-bit signed
+    /// samples, clamping each channel between gga and ggq.
+    /// </summary>
+    internal static void pbn(int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        int* sample;
+        double clamped;
+        double green;
+        double red;
+        double blue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        byte opacity;
+        int stride;
+        // The opacity byte is rounded half up from alpha * 255, so alpha 0.75 gives 191.25 + 0.5,
+        // which truncates to 191.
+        opacity = ((byte)(((uint)(((alpha * 255) + 0.5))) & 255));
+        stride = numComponents * 4;
+        // The pointer is placed on component 2 of the first pixel.
+        sample = (inPtr + 2);
+        do
+        {
+            // For example, with R = G = B = 100, shift 0 and scale 1, the gray sum is about 100.
+            // Adding 0.5 and truncating gives 100.
+            redValue = ((((*(sample - 2))) + shift)) * scale;
+            greenValue = ((((*(sample - 1))) + shift)) * scale;
+            blueValue = (((((*sample)))) + shift) * scale;
+            // Each channel is floored at gga, then capped at ggq.
+            if (redValue > Module1.gga)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.gga;
+            }
+            if (clamped < Module1.ggq)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.ggq;
+            }
+            if (greenValue > Module1.gga)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.gga;
+            }
+            if (clamped < Module1.ggq)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.ggq;
+            }
+            if (blueValue > Module1.gga)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.gga;
+            }
+            if (clamped < Module1.ggq)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.ggq;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = opacity;
+            // Four bytes per int component times numComponents gives the byte step.
+            sample = ((int*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the three-channel luminance conversion with a fixed opacity to UInt32 samples,
+    /// clamping each channel between gft and ger.
+    /// </summary>
+    internal static void pbo(System.UInt32* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        System.UInt32* sample;
+        double clamped;
+        double green;
+        double red;
+        double blue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        byte opacity;
+        int stride;
+        // The opacity byte is independent of the pixels and is hoisted out of the loop.
+        opacity = ((byte)(((uint)(((alpha * 255) + 0.5))) & 255));
+        stride = numComponents * 4;
+        sample = (inPtr + 2);
+        do
+        {
+            // A uint converts to double exactly. The explicit cast does not change the value.
+            redValue = (((((System.UInt32)(((*(sample - 2)))))) + shift)) * scale;
+            greenValue = (((((System.UInt32)(((*(sample - 1)))))) + shift)) * scale;
+            blueValue = (((((System.UInt32)(((*sample))))) + shift)) * scale;
+            // Each channel is floored at gft, then capped at ger, before weighting.
+            if (redValue > Module1.gft)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.gft;
+            }
+            if (clamped < Module1.ger)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.ger;
+            }
+            if (greenValue > Module1.gft)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.gft;
+            }
+            if (clamped < Module1.ger)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.ger;
+            }
+            if (blueValue > Module1.gft)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.gft;
+            }
+            if (clamped < Module1.ger)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.ger;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = opacity;
+            // The stride is applied in bytes through a byte* cast.
+            sample = ((System.UInt32*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the three-channel luminance conversion with a fixed opacity to signed 16-bit
+    /// samples, clamping each channel between gbs and gfu.
+    /// </summary>
+    internal static void pbp(short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        short* sample;
+        double clamped;
+        double green;
+        double red;
+        double blue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        byte opacity;
+        int stride;
+        opacity = ((byte)(((uint)(((alpha * 255) + 0.5))) & 255));
+        // Each short takes two bytes, so three components give a six-byte step.
+        stride = numComponents * 2;
+        sample = (inPtr + 2);
+        do
+        {
+            // Negative shorts are lifted by shift before scaling. For example, -32768 with shift
+            // 32768 gives 0.
+            redValue = (((*(sample - 2))) + shift) * scale;
+            greenValue = ((((*(sample - 1)))) + shift) * scale;
+            blueValue = ((*sample) + shift) * scale;
+            // Each channel is floored at gbs, then capped at gfu.
+            if (redValue > Module1.gbs)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.gbs;
+            }
+            if (clamped < Module1.gfu)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.gfu;
+            }
+            if (greenValue > Module1.gbs)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.gbs;
+            }
+            if (clamped < Module1.gfu)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.gfu;
+            }
+            if (blueValue > Module1.gbs)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.gbs;
+            }
+            if (clamped < Module1.gfu)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.gfu;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = opacity;
+            // The pointer advances to component 2 of the next pixel.
+            sample = ((short*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the three-channel luminance conversion with a fixed opacity to unsigned 16-bit
+    /// samples, clamping each channel between ggb and gdu.
+    /// </summary>
+    internal static void pbq(System.UInt16* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        System.UInt16* sample;
+        double clamped;
+        double green;
+        double red;
+        double blue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        byte opacity;
+        int stride;
+        // The opacity byte is computed once from alpha.
+        opacity = ((byte)(((uint)(((alpha * 255) + 0.5))) & 255));
+        stride = numComponents * 2;
+        sample = (inPtr + 2);
+        do
+        {
+            // For example, with scale 1/257 and shift 0, a channel of 65535 gives 255. This holds
+            // for all three channels.
+            redValue = (((((System.UInt16)(((*(sample - 2)))))) + shift)) * scale;
+            greenValue = (((((System.UInt16)(((*(sample - 1)))))) + shift)) * scale;
+            blueValue = (((((System.UInt16)(((*sample))))) + shift)) * scale;
+            // Each channel is floored at ggb, then capped at gdu.
+            if (redValue > Module1.ggb)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.ggb;
+            }
+            if (clamped < Module1.gdu)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.gdu;
+            }
+            if (greenValue > Module1.ggb)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.ggb;
+            }
+            if (clamped < Module1.gdu)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.gdu;
+            }
+            if (blueValue > Module1.ggb)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.ggb;
+            }
+            if (clamped < Module1.gdu)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.gdu;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = opacity;
+            // Two bytes per component, stepped as bytes.
+            sample = ((System.UInt16*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the three-channel luminance conversion with a fixed opacity to signed bytes,
+    /// clamping each channel between geo and ghm. No stride variable is needed.
+    /// </summary>
+    internal static void pbr(sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        sbyte* sample;
+        double clamped;
+        double green;
+        double red;
+        double blue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        byte opacity;
+        // The same opacity byte is written for every pixel.
+        opacity = ((byte)(((uint)(((alpha * 255) + 0.5))) & 255));
+        sample = (inPtr + 2);
+        do
+        {
+            // For example, -128 with shift 128 and scale 1 gives 0.
+            redValue = ((((*(sample - 2)))) + shift) * scale;
+            greenValue = ((((*(sample - 1)))) + shift) * scale;
+            blueValue = (((((*sample)))) + shift) * scale;
+            // Each channel is floored at geo, then capped at ghm.
+            if (redValue > Module1.geo)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.geo;
+            }
+            if (clamped < Module1.ghm)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.ghm;
+            }
+            if (greenValue > Module1.geo)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.geo;
+            }
+            if (clamped < Module1.ghm)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.ghm;
+            }
+            if (blueValue > Module1.geo)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.geo;
+            }
+            if (clamped < Module1.ghm)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.ghm;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = opacity;
+            // An sbyte pointer moves one byte per component, so numComponents is the whole step.
+            sample = (sample + numComponents);
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Applies the three-channel luminance conversion with a fixed opacity to unsigned bytes,
+    /// clamping each channel between ghv and gji.
+    /// </summary>
+    internal static void pbs(byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        byte* sample;
+        double clamped;
+        double green;
+        double red;
+        double blue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        byte opacity;
+        // The opacity byte is fixed for the row.
+        opacity = ((byte)(((uint)(((alpha * 255) + 0.5))) & 255));
+        sample = (inPtr + 2);
+        do
+        {
+            // With shift 0 and scale 1, the channels 255, 128 and 0 give 76.5 + 75.52 + 0 =
+            // 152.02, which rounds to 152.
+            redValue = (((((System.Byte)(((*(sample - 2)))))) + shift)) * scale;
+            greenValue = (((((System.Byte)(((*(sample - 1)))))) + shift)) * scale;
+            blueValue = (((((System.Byte)(((*sample))))) + shift)) * scale;
+            // Each channel is floored at ghv, then capped at gji.
+            if (redValue > Module1.ghv)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.ghv;
+            }
+            if (clamped < Module1.gji)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.gji;
+            }
+            if (greenValue > Module1.ghv)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.ghv;
+            }
+            if (clamped < Module1.gji)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.gji;
+            }
+            if (blueValue > Module1.ghv)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.ghv;
+            }
+            if (clamped < Module1.gji)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.gji;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = opacity;
+            // Byte pointer arithmetic gives a step of numComponents bytes.
+            sample = (sample + numComponents);
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Converts double pixels with three colour components and an opacity component into a gray
+    /// byte and an opacity byte. Each pixel needs at least four components, and count must be at
+    /// least 1 because the loop tests it only after converting a pixel. All four values are clamped
+    /// between ggj and gfn.
+    /// </summary>
+    internal static void pbt(double* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        double* sample;
+        double clamped;
+        double blue;
+        double green;
+        double red;
+        double opacity;
+        double alphaValue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        int stride;
+        // Eight bytes per component. Four components give a 32-byte step.
+        stride = numComponents * 8;
+        // The pointer sits on blue, so red and green are at -2 and -1 and the opacity sample is at
+        // +1.
+        sample = (inPtr + 2);
+        do
+        {
+            redValue = ((*(sample - 2)) + shift) * scale;
+            greenValue = ((*(sample - 1)) + shift) * scale;
+            blueValue = (((*sample)) + shift) * scale;
+            // Component 3, the one after blue, is the opacity sample. It is shifted and scaled
+            // like the colours.
+            alphaValue = ((*(sample + 1)) + shift) * scale;
+            // Each colour channel is floored at ggj, then capped at gfn, before the luminance
+            // weights are applied.
+            if (redValue > Module1.ggj)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.ggj;
+            }
+            if (clamped < Module1.gfn)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.gfn;
+            }
+            if (greenValue > Module1.ggj)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.ggj;
+            }
+            if (clamped < Module1.gfn)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.gfn;
+            }
+            if (blueValue > Module1.ggj)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.ggj;
+            }
+            if (clamped < Module1.gfn)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.gfn;
+            }
+            // Unlike pbj, opacity varies per pixel here. It is clamped with the same bounds, then
+            // multiplied by alpha and rounded half up into the second byte.
+            if (alphaValue > Module1.ggj)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.ggj;
+            }
+            if (clamped < Module1.gfn)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.gfn;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // The step keeps the pointer on component 2 of each pixel.
+            sample = ((double*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Converts float pixels with three colour components and an opacity component into gray and
+    /// opacity bytes, clamping all four values between ghn and geh.
+    /// </summary>
+    internal static void pbu(float* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        float* sample;
+        double clamped;
+        double blue;
+        double green;
+        double red;
+        double opacity;
+        double alphaValue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        int stride;
+        // Four bytes per float component.
+        stride = numComponents * 4;
+        sample = (inPtr + 2);
+        do
+        {
+            redValue = ((*(sample - 2)) + shift) * scale;
+            greenValue = ((*(sample - 1)) + shift) * scale;
+            blueValue = (((*sample)) + shift) * scale;
+            // The fourth component, at sample + 1, supplies opacity.
+            alphaValue = ((*(sample + 1)) + shift) * scale;
+            // The value is floored at ghn and capped at geh. A NaN component becomes ghn.
+            if (redValue > Module1.ghn)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.ghn;
+            }
+            if (clamped < Module1.geh)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.geh;
+            }
+            if (greenValue > Module1.ghn)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.ghn;
+            }
+            if (clamped < Module1.geh)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.geh;
+            }
+            if (blueValue > Module1.ghn)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.ghn;
+            }
+            if (clamped < Module1.geh)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.geh;
+            }
+            // For example, a clamped opacity of 255 with alpha 0.5 gives 127.5 + 0.5, which
+            // truncates to 128.
+            if (alphaValue > Module1.ghn)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.ghn;
+            }
+            if (clamped < Module1.geh)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.geh;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // The step is in bytes through a byte* cast.
+            sample = ((float*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Converts Int64 pixels with three colour components and an opacity component into gray and
+    /// opacity bytes, clamping between gdp and gel.
+    /// </summary>
+    internal static void pbv(System.Int64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        System.Int64* sample;
+        double clamped;
+        double blue;
+        double green;
+        double red;
+        double opacity;
+        double alphaValue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        int stride;
+        // Eight bytes per Int64 component.
+        stride = numComponents * 8;
+        sample = (inPtr + 2);
+        do
+        {
+            // Each long widens to double, which is exact only up to 2^53, before the shift and
+            // scale.
+            redValue = (((*(sample - 2)) + shift)) * scale;
+            greenValue = (((*(sample - 1)) + shift)) * scale;
+            blueValue = ((((*sample)) + shift)) * scale;
+            alphaValue = (((*(sample + 1)) + shift)) * scale;
+            // The value is floored at gdp, then capped at gel. All four channels reuse the clamped
+            // variable in turn.
+            if (redValue > Module1.gdp)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.gdp;
+            }
+            if (clamped < Module1.gel)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.gel;
+            }
+            if (greenValue > Module1.gdp)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.gdp;
+            }
+            if (clamped < Module1.gel)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.gel;
+            }
+            if (blueValue > Module1.gdp)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.gdp;
+            }
+            if (clamped < Module1.gel)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.gel;
+            }
+            // The opacity sample gets the same clamp, then the alpha multiply.
+            if (alphaValue > Module1.gdp)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.gdp;
+            }
+            if (clamped < Module1.gel)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.gel;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // The pointer advances by stride bytes to component 2 of the next pixel.
+            sample = ((System.Int64*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Converts UInt64 pixels with three colour components and an opacity component into gray and
+    /// opacity bytes, clamping between gbq and ggh.
+    /// </summary>
+    internal static void pbw(System.UInt64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        System.UInt64* sample;
+        double clamped;
+        double blue;
+        double green;
+        double red;
+        double opacity;
+        double alphaValue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        int stride;
+        // Eight bytes per component.
+        stride = numComponents * 8;
+        sample = (inPtr + 2);
+        do
+        {
+            // The UInt64 casts leave the values unchanged. Values above 2^53 lose low bits when
+            // converted to double.
+            redValue = (((((System.UInt64)(((*(sample - 2)))))) + shift)) * scale;
+            greenValue = (((((System.UInt64)(((*(sample - 1)))))) + shift)) * scale;
+            blueValue = (((((System.UInt64)(((*sample))))) + shift)) * scale;
+            alphaValue = (((((System.UInt64)(((*(sample + 1)))))) + shift)) * scale;
+            // The value is floored at gbq, then capped at ggh.
+            if (redValue > Module1.gbq)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.gbq;
+            }
+            if (clamped < Module1.ggh)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.ggh;
+            }
+            if (greenValue > Module1.gbq)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.gbq;
+            }
+            if (clamped < Module1.ggh)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.ggh;
+            }
+            if (blueValue > Module1.gbq)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.gbq;
+            }
+            if (clamped < Module1.ggh)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.ggh;
+            }
+            // Opacity is clamped with the colour bounds before the alpha multiply.
+            if (alphaValue > Module1.gbq)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.gbq;
+            }
+            if (clamped < Module1.ggh)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.ggh;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // The stride is applied in bytes.
+            sample = ((System.UInt64*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Converts int pixels with three colour components and an opacity component into gray and
+    /// opacity bytes, clamping between gbj and gil.
+    /// </summary>
+    internal static void pbx(int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        int* sample;
+        double clamped;
+        double blue;
+        double green;
+        double red;
+        double opacity;
+        double alphaValue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        int stride;
+        // Four bytes per int component.
+        stride = numComponents * 4;
+        sample = (inPtr + 2);
+        do
+        {
+            redValue = (((((*(sample - 2))) + shift)) * scale);
+            greenValue = (((((*(sample - 1))) + shift)) * scale);
+            blueValue = ((((((*sample)))) + shift) * scale);
+            // The opacity sample is read one component past blue.
+            alphaValue = ((((*(sample + 1))) + shift) * scale);
+            // The value is floored at gbj, then capped at gil.
+            if (redValue > Module1.gbj)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.gbj;
+            }
+            if (clamped < Module1.gil)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.gil;
+            }
+            if (greenValue > Module1.gbj)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.gbj;
+            }
+            if (clamped < Module1.gil)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.gil;
+            }
+            if (blueValue > Module1.gbj)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.gbj;
+            }
+            if (clamped < Module1.gil)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.gil;
+            }
+            // For example, a clamped opacity of 100 with alpha 1 gives 100.5, which becomes the
+            // byte 100.
+            if (alphaValue > Module1.gbj)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.gbj;
+            }
+            if (clamped < Module1.gil)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.gil;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // The step lands two components into the next pixel.
+            sample = ((int*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+    /// <summary>
+    /// Converts UInt32 pixels with three colour components and an opacity component into gray and
+    /// opacity bytes, clamping between gbz and ggn.
+    /// </summary>
+    internal static void pby(System.UInt32* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    {
+        System.UInt32* sample;
+        double clamped;
+        double blue;
+        double green;
+        double red;
+        double opacity;
+        double alphaValue;
+        double blueValue;
+        double greenValue;
+        double redValue;
+        int stride;
+        // Four bytes per UInt32 component.
+        stride = numComponents * 4;
+        sample = (inPtr + 2);
+        do
+        {
+            // The conversion from uint to double is exact. The casts do not change the values.
+            redValue = (((((System.UInt32)(((*(sample - 2)))))) + shift) * scale);
+            greenValue = (((((System.UInt32)(((*(sample - 1)))))) + shift) * scale);
+            blueValue = ((((((System.UInt32)(((*sample))))) + shift)) * scale);
+            alphaValue = (((((System.UInt32)(((*(sample + 1)))))) + shift) * scale);
+            // The value is floored at gbz, then capped at ggn.
+            if (redValue > Module1.gbz)
+            {
+                clamped = redValue;
+            }
+            else
+            {
+                clamped = Module1.gbz;
+            }
+            if (clamped < Module1.ggn)
+            {
+                red = clamped;
+            }
+            else
+            {
+                red = Module1.ggn;
+            }
+            if (greenValue > Module1.gbz)
+            {
+                clamped = greenValue;
+            }
+            else
+            {
+                clamped = Module1.gbz;
+            }
+            if (clamped < Module1.ggn)
+            {
+                green = clamped;
+            }
+            else
+            {
+                green = Module1.ggn;
+            }
+            if (blueValue > Module1.gbz)
+            {
+                clamped = blueValue;
+            }
+            else
+            {
+                clamped = Module1.gbz;
+            }
+            if (clamped < Module1.ggn)
+            {
+                blue = clamped;
+            }
+            else
+            {
+                blue = Module1.ggn;
+            }
+            // Opacity is clamped like the colours, multiplied by alpha and rounded half up into
+            // the second output byte.
+            if (alphaValue > Module1.gbz)
+            {
+                clamped = alphaValue;
+            }
+            else
+            {
+                clamped = Module1.gbz;
+            }
+            if (clamped < Module1.ggn)
+            {
+                opacity = clamped;
+            }
+            else
+            {
+                opacity = Module1.ggn;
+            }
+            *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
+            *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
+            // The pointer moves by stride bytes to the next pixel.
+            sample = ((System.UInt32*)((((byte*)(sample)) + stride)));
+            outPtr = (outPtr + 2);
+            count = (count - 1);
+        }
+        while ((count != 0));
+    }
+}

@@ -1,0 +1,1389 @@
+/*
+ * Static handlers and helpers for the tool's dialogs, graph panes, meters and log objects, each
+ * taking the object it works on as the pointer a and reaching its fields directly or by fixed byte
+ * offsets. Most handlers only set flags on that object and pass control to other routines such as
+ * urw, uts or kcy, so the real work happens there. The self-contained helpers are an HSV-to-RGB
+ * packer, decimal precision counters, a line reader, two sort comparators for qsort-style callers,
+ * a DPI rescaler, a trailing-number parser and a free-bit allocator. Shared state is the globals
+ * gserport and g_autoconnect, which the port dialog writes.
+ */
+using System;
+using Microsoft.VisualC;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Converts hue h and saturation s, with brightness taken from a-&gt;bright, into a colour
+    /// packed as 0x00BBGGRR: red in the low byte, blue in the third. A negative h is shifted up by
+    /// 1, so hue runs 0 to 1 over the circle. Example: bright 1, s 1, h 0 gives sector 0, r 1, g 0,
+    /// b 0, and returns 0xFF.
+    /// </summary>
+    internal static unsafe uint jpg(CColorSetDlg* a, float h, float s)
+    {
+        float r = default, g = default, b = default, v, f, q, t;
+        int i;
+        var hTemp = h;
+        if (hTemp < 0.0f)
+        {
+            hTemp = hTemp + 1.0f;
+        }
+        // Sector i is hue in degrees divided by 60. h of exactly 1.0, or h below -1, gives an i
+        // outside 0 to 5; then no case matches and r, g and b stay 0, so the result is black.
+        hTemp = hTemp * 360.0f;
+        var incrH = hTemp / 60.0d;
+        i = (int)incrH;
+        float h_frac = (float)(incrH - i);
+        // v, q and t are the lowest, falling and rising channel levels within a sector, each
+        // already scaled by bright.
+        v = (float)((1.0d - s) * a->bright);
+        q = (float)((1.0d - h_frac * s) * a->bright);
+        t = (float)((1.0d - (1.0d - h_frac) * s) * a->bright);
+        switch (i)
+        {
+        case 0:
+            r = a->bright;
+            g = t;
+            b = v;
+            break;
+
+        case 1:
+            r = q;
+            g = a->bright;
+            b = v;
+            break;
+
+        case 2:
+            r = v;
+            g = a->bright;
+            b = t;
+            break;
+
+        case 3:
+            r = v;
+            g = q;
+            b = a->bright;
+            break;
+
+        case 4:
+            r = t;
+            g = v;
+            b = a->bright;
+            break;
+
+        case 5:
+            r = a->bright;
+            g = v;
+            b = q;
+            break;
+        }
+        // Only the upper bound is clamped, so that a bright above 1 cannot spill past 255 into the
+        // next packed byte.
+        if (r > 1.0f)
+        {
+            r = 1.0f;
+        }
+        if (g > 1.0f)
+        {
+            g = 1.0f;
+        }
+        if (b > 1.0f)
+        {
+            b = 1.0f;
+        }
+        return ((((uint)(b * 255.0d) & 0xFFu) << 8 | (uint)(g * 255.0d) & 255u) << 8 | (uint)(r * 255.0d) & 255u);
+    }
+
+    internal static unsafe void jpn(CColorSetDlg* a, uint nFlags, CPoint point)
+    {
+        // Ending a drag clears both drag modes, the colour drag and the brightness drag, before
+        // the default handling in urw.
+        a->dragging = 0;
+        a->draggingbright = 0;
+        urw((CWnd*)a);
+    }
+
+    internal static unsafe void jpv(CComSelect* a)
+    {
+        upz((CDialog*)a);
+    }
+
+    internal static unsafe void jpw(CComSelect* a, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* jpx(CComSelect* a)
+    {
+        return jpy();
+    }
+
+    /// <summary>
+    /// Reads the current selection of combo 1021 and stores that item's attached data minus 1 in
+    /// the global gserport, so each list item carries its port number offset by one.
+    /// </summary>
+    internal static unsafe void jqa(CComSelect* a)
+    {
+        CComboBox* ccb = (CComboBox*)uqj((CWnd*)a, 1021);
+        int index = SendMessageA(ccb->m_hWnd, 327, 0, 0);
+        gserport = SendMessageA(ccb->m_hWnd, 336, (uint)index, 0) - 1;
+    }
+
+    /// <summary>
+    /// Sets curslct to 0 and adialret to 1 before closing through uts, so the caller can tell this
+    /// exit apart from the others in this dialog.
+    /// </summary>
+    internal static unsafe void jqb(CComSelect* a)
+    {
+        a->curslct = 0;
+        a->adialret = 1;
+        uts((CDialog*)a);
+    }
+
+    /// <summary>
+    /// Saves the state of control 1165 in g_autoconnect, then closes with curslct 0.
+    /// </summary>
+    internal static unsafe void jqc(CComSelect* a)
+    {
+        g_autoconnect = (sbyte)uus((CWnd*)a, 1165);
+        a->curslct = 0;
+        uts((CDialog*)a);
+    }
+
+    /// <summary>
+    /// Stores the chosen port the same way as jqa. The dialog closes only when jqd returns nonzero,
+    /// and only then are g_autoconnect saved and curslct set to 1. Otherwise the dialog stays open,
+    /// though gserport has already changed.
+    /// </summary>
+    internal static unsafe void jqe(CComSelect* a)
+    {
+        CComboBox* ccb = (CComboBox*)uqj((CWnd*)a, 1021);
+        int index = SendMessageA(ccb->m_hWnd, 327, 0, 0);
+        gserport = SendMessageA(ccb->m_hWnd, 336, (uint)index, 0) - 1;
+        if (jqd(a) != 0)
+        {
+            g_autoconnect = (sbyte)uus((CWnd*)a, 1165);
+            a->curslct = 1;
+            uts((CDialog*)a);
+        }
+    }
+
+    internal static unsafe void jqf(CComSelect* a)
+    {
+    }
+
+    internal static unsafe void jqj(CConvTarg* a, CDataExchange* pDX)
+    {
+        DDX_Text(pDX, 1000, &a->m_convokb);
+        DDX_Text(pDX, 1214, &a->m_convmsg);
+    }
+
+    internal static unsafe int jql(CConvTarg* a)
+    {
+        uqd((CDialog*)a);
+        return 1;
+    }
+
+    /// <summary>
+    /// Counts how many times the absolute value from jbx must be multiplied by 10 to reach at least
+    /// 500. Example: 2.5 becomes 25, 250 and 2500, so the result is 3. A value already at 500 or
+    /// above gives 0.
+    /// </summary>
+    internal static unsafe int DIFCalcPrecision(CChannelclass* dld)
+    {
+        float dif = jbx(dld);
+        if (dif < 0.0f)
+        {
+            dif = -dif;
+        }
+        int difIters = 0;
+        if (dif < 500.0d)
+        {
+            do
+            {
+                difIters = difIters + 1;
+                dif = dif * 10.0f;
+            } while (dif < 500.0d);
+        }
+        return difIters;
+    }
+
+    /// <summary>
+    /// Reads one line of at most 4095 characters into mystr and strips a trailing LF and then a
+    /// trailing CR, so both Unix and DOS line endings come back bare. The first byte is zeroed
+    /// before the read, so a read that stops at end of file yields an empty string.
+    /// </summary>
+    internal static unsafe void readtxtline(_iobuf* df, sbyte* mystr)
+    {
+        int len;
+
+        *mystr = 0;
+        fgets(mystr, 0x1000, df);
+        len = 0;
+        while (mystr[len] != 0)
+        {
+            len = len + 1;
+        }
+        if (len > 0 && mystr[len - 1] == 10)
+        {
+            len = len - 1;
+            mystr[len] = 0;
+        }
+        if (len > 0 && mystr[len - 1] == 13)
+        {
+            len = len - 1;
+            mystr[len] = 0;
+        }
+    }
+
+    /// <summary>
+    /// Comparator for qsort-style sorting of an array of CChannelclass pointers. Null entries sort
+    /// last, then channels of type 0xff, then type 0xfc, and all others come first. Within each
+    /// group channels are in ascending index order. Two entries that are both 0xff compare equal
+    /// whatever their index.
+    /// </summary>
+    internal static unsafe int channelsort(void* arg1, void* arg2)
+    {
+        int firstType;
+        int secondType;
+        CChannelclass* first;
+        CChannelclass* second;
+
+        first = *(CChannelclass**)arg1;
+        second = *(CChannelclass**)arg2;
+        if (first == null)
+        {
+            return second == null ? 0 : 1;
+        }
+        if (second == null)
+        {
+            return -1;
+        }
+        firstType = first->fieldG_type;
+        if (firstType == 0xff)
+        {
+            return second->fieldG_type == 0xff ? 0 : 1;
+        }
+        secondType = second->fieldG_type;
+        if (secondType == 0xff)
+        {
+            return -1;
+        }
+        if (firstType == 0xfc)
+        {
+            if (secondType != 0xfc)
+            {
+                return 1;
+            }
+        }
+        else if (secondType == 0xfc)
+        {
+            return -1;
+        }
+        if (first->index > second->index)
+        {
+            return 1;
+        }
+        if (first->index == second->index)
+        {
+            return 0;
+        }
+        return -1;
+    }
+
+    internal static unsafe void jqq(CDlgAFR* a, CDataExchange* pDX)
+    {
+        DDX_Text(pDX, 1000, &a->cSecondsTilStop);
+    }
+
+    internal static unsafe void jqu(DlgMain* a)
+    {
+        upz((CDialog*)a);
+    }
+
+    internal static unsafe void jqv(DlgMain* a, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe void jra(DlgWriteFileProg* a, CDataExchange* pDX)
+    {
+    }
+
+    /// <summary>
+    /// Finds the last backslash in thepath and shows the text after it in control 1357. The scan
+    /// stops before position 0, so a leading backslash is not used. A path with no backslash, or an
+    /// empty one, leaves the control unchanged.
+    /// </summary>
+    internal static unsafe void jrb(DlgWriteFileProg* a, sbyte* thepath)
+    {
+        int index = 0;
+        while (thepath[index] != 0)
+        {
+            index = index + 1;
+        }
+        index = index - 1;
+        while (0 < index)
+        {
+            if (thepath[index] == 0x5c)
+            {
+                uqc((CWnd*)a, 1357, thepath + index + 1);
+                break;
+            }
+            index = index - 1;
+        }
+    }
+
+    internal static unsafe void jre(CDownloadProgress* a)
+    {
+        upz((CDialog*)a);
+    }
+
+    internal static unsafe void jrf(CDownloadProgress* a, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe void jri(CDownloadProgress* a, uint nIDEvent)
+    {
+        uts((CDialog*)a);
+    }
+
+    /// <summary>
+    /// Only raises the aborting flag. The download loop is expected to poll it, so the dialog does
+    /// not close here.
+    /// </summary>
+    internal static unsafe void jrj(CDownloadProgress* a)
+    {
+        a->aborting = 1;
+    }
+
+    internal static unsafe void jrm(CFileExistDlg* a)
+    {
+        upz((CDialog*)a);
+    }
+
+    internal static unsafe void jrn(CFileExistDlg* a, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* jro(CFileExistDlg* a)
+    {
+        return jrp();
+    }
+
+    /// <summary>
+    /// Fills controls 1355 and 1356 with the file name and directory after the base dialog setup
+    /// from uqd. Returning 1 leaves the default focus in place.
+    /// </summary>
+    internal static unsafe int jrq(CFileExistDlg* a)
+    {
+        uqd((CDialog*)a);
+        uqc((CWnd*)a, 1355, a->cFname);
+        uqc((CWnd*)a, 1356, a->Dir);
+        return 1;
+    }
+
+    internal static unsafe void jrr(CFileExistDlg* a)
+    {
+        uqe((CDialog*)a);
+    }
+
+    /// <summary>
+    /// jrs and jrt end the dialog with result codes 1212 and 1213, so the caller can tell which
+    /// button was chosen.
+    /// </summary>
+    internal static unsafe void jrs(CFileExistDlg* a)
+    {
+        upy((CDialog*)a, 1212);
+    }
+
+    internal static unsafe void jrt(CFileExistDlg* a)
+    {
+        upy((CDialog*)a, 1213);
+    }
+
+    internal static unsafe AFX_MSGMAP* jrx(CGraphBitWnd* a)
+    {
+        return jry();
+    }
+
+    internal static unsafe AFX_MSGMAP* jsj(CGraphdivider* a)
+    {
+        return jsk();
+    }
+
+    /// <summary>
+    /// Releases the mouse capture taken when the divider drag began. When iC is set, it calls jig
+    /// on it with 0 and 1 before the default handling.
+    /// </summary>
+    internal static unsafe void jsn(CGraphdivider* a, uint nFlags, CPoint point)
+    {
+        uint target;
+        ReleaseCapture();
+        target = (uint)a->iC;
+        if (target != 0)
+        {
+            jig(target, 0, 1);
+        }
+        urw((CWnd*)a);
+    }
+
+    /// <summary>
+    /// A null pBitmap is passed on as a null bitmap handle rather than being dereferenced. The new
+    /// brush handle is attached to a through urc.
+    /// </summary>
+    internal static unsafe int jsq(CBrush* a, CBitmap* pBitmap)
+    {
+        void* bitmapHandle;
+        if (pBitmap == null)
+        {
+            bitmapHandle = null;
+        }
+        else
+        {
+            bitmapHandle = pBitmap->m_hObject;
+        }
+        return urc((CGdiObject*)a, (void*)CreatePatternBrush((HBITMAP__*)bitmapHandle));
+    }
+
+    internal static unsafe int jsw(CDC* a, tagPOINT* lpPoints, int nCount)
+    {
+        return Polyline(a->m_hDC, lpPoints, nCount);
+    }
+
+    internal static unsafe int jsx(CDC* a, tagPOINT* lpPoints, int nCount)
+    {
+        return Polygon(a->m_hDC, lpPoints, nCount);
+    }
+
+    internal static unsafe int jsy(CDC* a, int x, int y, int nWidth, int nHeight, uint dwRop)
+    {
+        return PatBlt(a->m_hDC, x, y, nWidth, nHeight, dwRop);
+    }
+
+    /// <summary>
+    /// Same digit count as DIFCalcPrecision, but a zero difference returns 0 at once and the count
+    /// stops at 10. Example: 0.003 becomes 0.03, 0.3, 3, 30, 300 and 3000, giving 6.
+    /// </summary>
+    internal static unsafe int jsz(CGraphDraw* a, CChannelclass* dld)
+    {
+        float difValue = jbx(dld);
+        if (difValue < 0.0f)
+        {
+            difValue = -difValue;
+        }
+        int numIterations = 0;
+        if (difValue == 0.0f)
+        {
+            return 0;
+        }
+        if (difValue < 500.0d)
+        {
+            while (numIterations < 10)
+            {
+                numIterations = numIterations + 1;
+                difValue = difValue * 10.0f;
+                if (!(difValue < 500.0d)) break;
+            }
+        }
+        return numIterations;
+    }
+
+    internal static unsafe void jtb(CGraphDraw* a)
+    {
+    }
+
+    internal static unsafe void jtf(CGraphDraw* a)
+    {
+    }
+
+    /// <summary>
+    /// Zooms in by doubling hscaleval. Returns 0 and changes nothing once the scale has reached 16.
+    /// Starting from 1, the steps are 2, 4, 8 and 16, so four calls succeed.
+    /// </summary>
+    internal static unsafe int jth(CGraphDraw* a)
+    {
+        if (a->hscaleval >= 16.0f)
+        {
+            return 0;
+        }
+        a->hscaleval = a->hscaleval * 2.0f;
+        return 1;
+    }
+
+    /// <summary>
+    /// Samples per record is 81920 divided by the horizontal scale. Example: hscaleval 4 gives
+    /// 20480. A scale of 0 keeps the full 81920 to avoid dividing by zero.
+    /// </summary>
+    internal static unsafe void jtj(CGraphDraw* a, SESSIONREC* ses)
+    {
+        double chart_scale = 81920.0d;
+        if (0.0d != a->hscaleval)
+        {
+            chart_scale = 81920.0d / a->hscaleval;
+        }
+        ses->samplesinrec = (int)chart_scale;
+        ses->recordsecs = secsfromLMSampleLen(a->curhsize - ses->recordstampval);
+        return;
+    }
+
+    internal static unsafe void jun(CGraphDraw* a)
+    {
+        a->dorecalc = 1;
+    }
+
+    /// <summary>
+    /// Scrolls channel inp vertically. Its data lies 33324 bytes per channel past a. The drag dy is
+    /// converted to a fraction of the plot height divided by the zoom factor. Example:
+    /// minorscalevalue 4, height 200, dy 100 and old offset 0.1 give 0.225. That is within the
+    /// limit 1 - 1/4 = 0.75. Returns 1 only when the stored offset changes, so the caller can skip
+    /// needless redraws.
+    /// </summary>
+    internal static unsafe int jur(CGraphDraw* a, float oldvoffset, int dy, int height, int inp)
+    {
+        float newvoffset;
+        float chart_range;
+        CGraphDraw* chan;
+
+        chan = (CGraphDraw*)((nint)a + inp * 33324);
+        newvoffset = (float)((float)((float)((float)dy / chan->minorscalevalue) / (float)height) + (double)oldvoffset);
+        chart_range = (float)(1.0d - 1.0d / chan->minorscalevalue);
+        if ((double)newvoffset >= (double)chart_range)
+        {
+            newvoffset = chart_range;
+        }
+        if (newvoffset < 0.0f)
+        {
+            newvoffset = 0.0f;
+        }
+        if (newvoffset != chan->minoroffsetvalue)
+        {
+            chan->minoroffsetvalue = newvoffset;
+            return 1;
+        }
+        return 0;
+    }
+
+    internal static unsafe AFX_MSGMAP* juv(CGraphHdivider* a)
+    {
+        return juw();
+    }
+
+    internal static unsafe void juy(CGraphHdivider* a, uint nFlags, CPoint point)
+    {
+        ReleaseCapture();
+        urw((CWnd*)a);
+    }
+
+    internal static unsafe AFX_MSGMAP* jve(Cgraphmeasure* a)
+    {
+        return jvf();
+    }
+
+    /// <summary>
+    /// Hit-tests a y coordinate against incdegcnval row tops, stored as shorts at byte offset 340
+    /// of a. A row spans degheightval pixels. On a hit, the int at the same position in the table
+    /// at offset 596 is returned, otherwise -1.
+    /// </summary>
+    internal static unsafe int jvi(Cgraphmeasure* a, int y)
+    {
+        int offset;
+        short* p;
+        short value;
+        int max;
+
+        max = a->incdegcnval;
+        if (max == 0)
+        {
+            return -1;
+        }
+        offset = 0;
+        p = (short*)((nint)a + 340);
+        while (offset < max)
+        {
+            value = *p;
+            if ((y >= (int)value) && (y < (int)value + a->degheightval))
+            {
+                return *(int*)((nint)a + offset * 4 + 596);
+            }
+            offset = offset + 1;
+            p = p + 1;
+        }
+        return -1;
+    }
+
+    /// <summary>
+    /// Same hit test as jvi for the other row set: incclinval tops at offset 468, results from the
+    /// int table at 0x354, and -1 when no row matches.
+    /// </summary>
+    internal static unsafe int jvj(Cgraphmeasure* a, int y)
+    {
+        int offset;
+        short* p;
+        short value;
+        int max;
+
+        max = a->incclinval;
+        if (max == 0)
+        {
+            return -1;
+        }
+        offset = 0;
+        p = (short*)((nint)a + 468);
+        while (offset < max)
+        {
+            value = *p;
+            if ((y >= (int)value) && (y < (int)value + a->degheightval))
+            {
+                return *(int*)((nint)a + offset * 4 + 0x354);
+            }
+            offset = offset + 1;
+            p = p + 1;
+        }
+        return -1;
+    }
+
+    /// <summary>
+    /// Returns 1 without painting. jzi and jxk follow the same pattern, which suppresses background
+    /// erasing for these windows.
+    /// </summary>
+    internal static unsafe int jvm(Cgraphmeasure* a, CDC* pDC)
+    {
+        return 1;
+    }
+
+    /// <summary>
+    /// Releases the capture and clears dofocusval only when a focus drag is active, so that a stray
+    /// button-up does not release a capture held elsewhere.
+    /// </summary>
+    internal static unsafe void jvq(Cgraphmeasure* a, uint nFlags, CPoint point)
+    {
+        if (a->dofocusval != 0)
+        {
+            ReleaseCapture();
+            a->dofocusval = 0;
+        }
+        urw((CWnd*)a);
+    }
+
+    /// <summary>
+    /// Copies every message to the window in e_hWnd with message 0x407 before normal translation
+    /// through uty. jzj does the same with helpcat.
+    /// </summary>
+    internal static unsafe int jvt(Cgraphmeasure* a, tagMSG* pMsg)
+    {
+        SendMessageA(a->e_hWnd, 0x407, 0, pMsg);
+        return uty((CWnd*)a, pMsg);
+    }
+
+    /// <summary>
+    /// Rescales a rectangle between resolutions stored in dpi, where left/right is the horizontal
+    /// ratio and top/bottom the vertical. Example: dpi-&gt;left 144 and dpi-&gt;right 96 map x =
+    /// 100 to 150. Results are truncated toward zero.
+    /// </summary>
+    internal static unsafe void transformtodpi(tagRECT* src, tagRECT* dst, tagRECT* dpi)
+    {
+        dst->left = (int)((double)src->left * (double)dpi->left / dpi->right);
+        dst->top = (int)((double)src->top * (double)dpi->top / dpi->bottom);
+        dst->right = (int)((double)src->right * (double)dpi->left / dpi->right);
+        dst->bottom = (int)((double)src->bottom * (double)dpi->top / dpi->bottom);
+    }
+
+    internal static unsafe AFX_MSGMAP* jwr(CGraphScale* a)
+    {
+        return jws();
+    }
+
+    /// <summary>
+    /// Returns the value of the decimal digits at the end of name, or -1 when it does not end in a
+    /// digit. Example: "chan123" is read right to left as 3, 23 and 123. Bytes above 0x7F are
+    /// negative as sbyte and stop the scan like other non-digits.
+    /// </summary>
+    internal static unsafe int getstrvalend(sbyte* name)
+    {
+        int index;
+        sbyte* p;
+        sbyte inp;
+        int value;
+        int pos = -1;
+        int scale = 1;
+
+        value = 0;
+        p = name;
+        while (*p != 0)
+        {
+            p = p + 1;
+        }
+        index = (int)(p - name);
+        while (index >= 1)
+        {
+            inp = name[index - 1];
+            if ((inp < 0x30) || (0x39 < inp))
+                break;
+            value = value + (inp - 0x30) * scale;
+            scale = scale * 10;
+            index = index - 1;
+            pos = value;
+        }
+        return pos;
+    }
+
+    internal static unsafe void jxb(CGraphScale* a, uint nFlags, CPoint point)
+    {
+        if (a->inzoom != 0)
+        {
+            ReleaseCapture();
+            a->inzoom = 0;
+        }
+        urw((CWnd*)a);
+    }
+
+    /// <summary>
+    /// Updates the cursor shape through jxt first, passing flag bit 8. During a zoom drag, if bit 1
+    /// of nFlags is clear the button was released without an up message, so the capture is dropped.
+    /// Otherwise the drag continues through jww.
+    /// </summary>
+    internal static unsafe void jxc(CGraphScale* a, uint nFlags, CPoint point)
+    {
+        jxt(a, (CURSMODE)a->cursmode, (int)nFlags & 8);
+        if (a->inzoom != 0)
+        {
+            if ((nFlags & 1) == 0)
+            {
+                ReleaseCapture();
+                a->inzoom = 0;
+            }
+            else
+            {
+                jww(a, nFlags, point, 1, -1);
+            }
+        }
+        urw((CWnd*)a);
+    }
+
+    internal static unsafe int jxg(CGraphScale* a)
+    {
+        return a->fleghit;
+    }
+
+    /// <summary>
+    /// Recomputes through jwv and then jxj before repainting with the background erased. jxi does
+    /// the same only for channels whose int flag at offset 976 + 4 * chanidx is nonzero.
+    /// </summary>
+    internal static unsafe void jxh(CGraphScale* a, int chanidx)
+    {
+        jwv(a);
+        jxj(a);
+        InvalidateRect(a->m_hWnd, 0, 1);
+    }
+
+    internal static unsafe void jxi(CGraphScale* a, int chanidx)
+    {
+        if (*(int*)((nint)a + 976 + chanidx * 4) != 0)
+        {
+            jwv(a);
+            jxj(a);
+            InvalidateRect(a->m_hWnd, 0, 1);
+        }
+    }
+
+    internal static unsafe int jxk(CGraphScale* a, CDC* pDC)
+    {
+        return 1;
+    }
+
+    internal static unsafe void jxl(CGraphScale* a, uint nType, int cx, int cy)
+    {
+        urw((CWnd*)a);
+        jxj(a);
+    }
+
+    internal static unsafe void jxr(CGraphScale* a)
+    {
+    }
+
+    /// <summary>
+    /// Passes on a button change only when the cursor is visible and its code is 4 or 5. Other
+    /// cursor modes ignore it.
+    /// </summary>
+    internal static unsafe void jyf(CGraphWnd* a, int down)
+    {
+        int code;
+        if (a->cursvisible != 0)
+        {
+            code = a->curscode;
+            if ((code == 4) || (code == 5))
+            {
+                jya(a, (CURSMODE)code, down);
+            }
+        }
+    }
+
+    internal static unsafe void jyi(CTextNote* a)
+    {
+        upz((CDialog*)a);
+        return;
+    }
+
+    internal static unsafe void jyq(CWnd* a, uint nFlags, CPoint point)
+    {
+        urw(a);
+    }
+
+    internal static unsafe AFX_MSGMAP* jyu(CGraphWnd* a)
+    {
+        return jyv();
+    }
+
+    internal static unsafe void jyw(CGraphWnd* a, int chanidx)
+    {
+        jtc(a->_cgscale, chanidx);
+        InvalidateRect(a->m_hWnd, 0, 1);
+    }
+
+    internal static unsafe int jzi(CGraphWnd* a, CDC* pDC)
+    {
+        return 1;
+    }
+
+    internal static unsafe int jzj(CGraphWnd* a, tagMSG* pMsg)
+    {
+        SendMessageA(a->helpcat, 0x407, 0, pMsg);
+        return uty((CWnd*)a, pMsg);
+    }
+
+    /// <summary>
+    /// A null source DC is passed as a null handle, which lets StretchBlt be used with raster
+    /// operations that read no source.
+    /// </summary>
+    internal static unsafe int jzm(CDC* a, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, int nSrcWidth, int nSrcHeight, uint dwRop)
+    {
+        HDC__* srcDC;
+        if (pSrcDC == null)
+        {
+            srcDC = null;
+        }
+        else
+        {
+            srcDC = pSrcDC->m_hDC;
+        }
+        return StretchBlt(a->m_hDC, x, y, nWidth, nHeight, srcDC, xSrc, ySrc, nSrcWidth, nSrcHeight, dwRop);
+    }
+
+    internal static unsafe int jzn(CHbarmeter* a)
+    {
+        return 0x1a;
+    }
+
+    internal static unsafe int jzo(CHbarmeter* a)
+    {
+        return a->meterwidth / 10;
+    }
+
+    internal static unsafe void jzr(CHbarmeter* a)
+    {
+        kzi((Cmeter*)a);
+    }
+
+    /// <summary>
+    /// Clamps value to the range metertext to meterranges and maps it linearly onto x from v_off to
+    /// v_max, with y fixed at h_off. Example: range 0 to 100, v_off 10, v_max 210 and value 25 give
+    /// x = 60. The point is written into b, which is also returned.
+    /// </summary>
+    internal static unsafe tagPOINT* jzs(CHbarmeter* a, tagPOINT* b, float value)
+    {
+        if (value < a->metertext)
+        {
+            value = a->metertext;
+        }
+        if (value > a->meterranges)
+        {
+            value = a->meterranges;
+        }
+        b->y = a->h_off;
+        {
+            int v_off = a->v_off;
+            b->x = (int)((float)((float)((a->v_max - v_off) * (value - a->metertext)) / (float)((a->meterranges) - (a->metertext))) + (float)v_off);
+        }
+        return b;
+    }
+
+    internal static unsafe void kae(CHideShow* a, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* kaf(CHideShow* a)
+    {
+        return kag();
+    }
+
+    internal static unsafe void kai(CHideShow* a)
+    {
+    }
+
+    internal static unsafe void kaw(Histogram* a, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* kax(Histogram* a)
+    {
+        return kay();
+    }
+
+    /// <summary>
+    /// Order matters: base setup through uqd, then kaz, then the window rectangle is saved in
+    /// histwrect before kbj and kbi use it.
+    /// </summary>
+    internal static unsafe int kba(Histogram* a)
+    {
+        uqd((CDialog*)a);
+        kaz(a);
+        GetWindowRect(a->m_hWnd, &a->histwrect);
+        kbj(a);
+        kbi(a, 0, 0);
+        return 1;
+    }
+
+    /// <summary>
+    /// Only control 0x446 is drawn by kbh. Every item still goes on to the default owner-draw
+    /// handling in uve.
+    /// </summary>
+    internal static unsafe void kbb(Histogram* a, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct)
+    {
+        CDC* pDC = uqz(lpDrawItemStruct->hDC);
+        if (nIDCtl == 0x446)
+        {
+            kbh(a, pDC, 0);
+        }
+        uve((CWnd*)a, nIDCtl, lpDrawItemStruct);
+    }
+
+    internal static unsafe void kbm(Histogram* a, uint nType, int cx, int cy)
+    {
+        urw((CWnd*)a);
+        kbe(a);
+        InvalidateRect(a->m_hWnd, 0, 1);
+    }
+
+    /// <summary>
+    /// Enforces minwidth and minheight while the window is sized by pushing the right and bottom
+    /// edges out. The left and top edges are never moved.
+    /// </summary>
+    internal static unsafe void kbn(Histogram* a, uint fwSide, tagRECT* pRect)
+    {
+
+        {
+            int l = pRect->left;
+            int w = a->minwidth;
+            if ((int)(pRect->right - l) < w)
+            {
+                pRect->right = w + l;
+            }
+        }
+
+        {
+            int t = pRect->top;
+            int h = a->minheight;
+            if ((int)(pRect->bottom - t) < h)
+            {
+                pRect->bottom = h + t;
+            }
+        }
+
+        urw((CWnd*)a);
+    }
+
+    internal static unsafe int kca(CComboBox* a, int nStartAfter, sbyte* lpszString)
+    {
+        return SendMessageA(a->m_hWnd, 332, (uint)nStartAfter, lpszString);
+    }
+
+    /// <summary>
+    /// Allocates a 0x2fc-byte object and builds it through kce. If the allocation returns null,
+    /// null is returned. If kce throws before attempted is set, the raw memory is freed through jcm
+    /// and the exception is passed on.
+    /// </summary>
+    internal static unsafe CObject* kcb()
+    {
+        InConfigure* instance;
+        int attempted;
+
+        attempted = 0;
+        instance = (InConfigure*)@new(0x2fc);
+        try
+        {
+            if (instance != null)
+            {
+                instance = kce(instance, 0, 0, 0);
+                attempted = 1;
+                return (CObject*)instance;
+            }
+            instance = null;
+            attempted = 1;
+            return (CObject*)instance;
+        }
+        catch
+        {
+            if (attempted == 0)
+            {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&jcm, instance);
+            }
+            throw;
+        }
+    }
+
+    internal static unsafe CRuntimeClass* kcc()
+    {
+        return uvj();
+    }
+
+    internal static unsafe void kch(InConfigure* a, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 1036, (CWnd*)&a->mbeditcom);
+        DDX_Control(pDX, 1034, (CWnd*)&a->mbeditspd);
+    }
+
+    internal static unsafe AFX_MSGMAP* kci(InConfigure* a)
+    {
+        return kcj();
+    }
+
+    /// <summary>
+    /// kdd and kde each record which kind of setting changed before kcy runs, so kcy can act on
+    /// those flags.
+    /// </summary>
+    internal static unsafe void kdd(InConfigure* a)
+    {
+        a->changed_highlevel = 1;
+        kcy(a);
+    }
+
+    internal static unsafe void kde(InConfigure* a)
+    {
+        a->changed_datapresent = 1;
+        kcy(a);
+    }
+
+    /// <summary>
+    /// Applies any pending gap change through kdc before combo 1040 is refilled through mck for the
+    /// channel being edited.
+    /// </summary>
+    internal static unsafe void kdf(InConfigure* a)
+    {
+        if (a->recgap != 0)
+        {
+            kdc(a);
+        }
+        CComboBox* ccb = (CComboBox*)uqj((CWnd*)a, 1040);
+        mck(uc, ccb, a->pChanEditIndex + 76, 1);
+    }
+
+    internal static unsafe void kdh(InConfigure* a)
+    {
+        if (a->recgap != 0)
+        {
+            kdc(a);
+            kcy(a);
+        }
+    }
+
+    internal static unsafe void kdj(InConfigure* a)
+    {
+        uts((CDialog*)a);
+    }
+
+    internal static unsafe void kds(InConfigure* a)
+    {
+        kcy(a);
+    }
+
+    internal static unsafe void kdt(InConfigure* a)
+    {
+        kcy(a);
+    }
+
+    internal static unsafe void kdv(CMiniCalc* a)
+    {
+        upz((CDialog*)a);
+    }
+
+    /// <summary>
+    /// Writes back the edits through kdn, kdq and kcy only while the page is active and jbs reports
+    /// 0 for the edited channel. isactive is cleared in every case. New-item pages also post 0x470
+    /// with code 5 to the parent's owner.
+    /// </summary>
+    internal static unsafe int kdx(InConfigure* a)
+    {
+        if ((a->isactive != 0) && (jbs(a->pChanEditIndex) == 0))
+        {
+            kdn(a);
+            kdq(a);
+            kcy(a);
+        }
+        a->isactive = 0;
+        if (a->is_appnew != 0)
+        {
+            PostMessageA(utx(GetParent(a->m_hWnd))->m_hWnd, 0x470, 0, 5);
+        }
+        return uvl((CPropertyPage*)a);
+    }
+
+    internal static unsafe void kea(InConfigure* a)
+    {
+        kcy(a);
+    }
+
+    internal static unsafe void keg(CLegend* a)
+    {
+        upz((CDialog*)a);
+    }
+
+    internal static unsafe void keh(CLegend* a, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* kei(CLegend* a)
+    {
+        return kej();
+    }
+
+    /// <summary>
+    /// Clears the parent's int at byte offset 34188 when this window closes, then runs the default
+    /// handling.
+    /// </summary>
+    internal static unsafe void kem(CLegend* a)
+    {
+        *(int*)((nint)utx(GetParent(a->m_hWnd)) + 34188) = 0;
+        urw((CWnd*)a);
+    }
+
+    internal static unsafe int kep(CLightmeter* a)
+    {
+        return 0x1a;
+    }
+
+    internal static unsafe int keq(CLightmeter* a)
+    {
+        return a->meterwidth / 10;
+    }
+
+    internal static unsafe int ker(CLightmeter* a, tagPOINT pp, sbyte* tttext)
+    {
+        return 0;
+    }
+
+    internal static unsafe void keu(CLightmeter* a)
+    {
+        kzi((Cmeter*)a);
+    }
+
+    /// <summary>
+    /// Resizes only when the width differs from the stored bitmap width. meterwidth is then derived
+    /// from the height: 50 gives 235. The bitmap bounds are reset to the new size and 1 is returned
+    /// so the caller redraws. A null rect returns 0.
+    /// </summary>
+    internal static unsafe int kex(CLightmeter* a, tagRECT* mtrect)
+    {
+        int height;
+        int width;
+
+        if (mtrect == null)
+        {
+            return 0;
+        }
+        width = mtrect->right - mtrect->left;
+        height = mtrect->bottom - mtrect->top;
+        if ((a->bmright - a->bmleft) != width)
+        {
+            a->meterwidth = (int)(double)(float)(height * 4.7);
+            a->forceprintstringlen = 0;
+            a->bmleft = 0;
+            a->bmright = width;
+            a->bmtop = 0;
+            a->bmbottom = height;
+            return 1;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Counts every sample in evencountval and always passes it to kzt. Bit 1 of the counter flips
+    /// on every second increment, for example from 1 to 2 and from 3 to 4, so kzj runs on half the
+    /// calls.
+    /// </summary>
+    internal static unsafe void kez(CLightmeter* a, MTS_DATA_STRUCT* rx, int realtime)
+    {
+        uint cnt;
+        uint cnt2;
+
+        cnt = (uint)a->evencountval;
+        cnt2 = cnt + 1;
+        a->evencountval = (int)cnt2;
+        cnt = (cnt2 ^ cnt) & 2;
+        kzt((Cmeter*)a, rx, realtime);
+        if (cnt != 0)
+        {
+            kzj((Cmeter*)a, 0);
+        }
+    }
+
+    /// <summary>
+    /// Same allocate, construct and unwind pattern as kcb, with 0x1c0 bytes built through kfh.
+    /// </summary>
+    internal static unsafe CObject* kfe()
+    {
+        CLM1Wizard* instance;
+        int attempted;
+
+        attempted = 0;
+        instance = (CLM1Wizard*)@new(0x1c0);
+        try
+        {
+            if (instance != null)
+            {
+                instance = kfh(instance, 0, 0u);
+                attempted = 1;
+                return (CObject*)instance;
+            }
+            instance = null;
+            attempted = 1;
+            return (CObject*)instance;
+        }
+        catch
+        {
+            if (attempted == 0)
+            {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&jcm, instance);
+            }
+            throw;
+        }
+    }
+
+    internal static unsafe CRuntimeClass* kff()
+    {
+        return uvj();
+    }
+
+    internal static unsafe void kfk(CLM1Wizard* a, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* kfl(CLM1Wizard* a)
+    {
+        return kfm();
+    }
+
+    /// <summary>
+    /// Takes the icon for lm1_type, fills the page through kfo, shows serialnumber, and sets
+    /// control 0x55f from the parent's int at byte offset 476. It then posts 0x470 with code 2 to
+    /// the parent before the base activation.
+    /// </summary>
+    internal static unsafe int kfp(CLM1Wizard* a)
+    {
+        CWnd* basewnd;
+
+        a->m_icon = mtsGetIcon((byte)a->lm1_type);
+        kfo(a);
+        uqc((CWnd*)a, 1346, &a->serialnumber);
+        basewnd = utx(GetParent(a->m_hWnd));
+        usv((CWnd*)a, 0x55f, (uint)(*(int*)((nint)basewnd + 476)));
+        PostMessageA(utx(GetParent(a->m_hWnd))->m_hWnd, 0x470, 0, 2);
+        return uvl((CPropertyPage*)a);
+    }
+
+    /// <summary>
+    /// Passes the value of control 0x55f to jcx on the parent wizard, the control that kfp filled
+    /// when the page opened.
+    /// </summary>
+    internal static unsafe void kfs(CLM1Wizard* a)
+    {
+        jcx((CChanwizard*)utx(GetParent(a->m_hWnd)), (int)uus((CWnd*)a, 0x55f));
+        return;
+    }
+
+    internal static unsafe void kfw(CLoadProgress* a)
+    {
+        upz((CDialog*)a);
+    }
+
+    internal static unsafe void kfx(CLoadProgress* a, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* kfy(CLoadProgress* a)
+    {
+        return kfz();
+    }
+
+    internal static unsafe void kgd(CLoadProgress* a)
+    {
+        a->isfinished = 1;
+    }
+
+    internal static unsafe void kge(CLoadProgress* a)
+    {
+        a->isfinished = 1;
+        urw((CWnd*)a);
+    }
+
+    internal static unsafe int kgf(CLoadProgress* a)
+    {
+        uqd((CDialog*)a);
+        return 1;
+    }
+
+    /// <summary>
+    /// Copies srcpath, with its terminator, into the buffer at offset 0x498. ExtractDirandFname
+    /// splits it into the buffers at 0x6a0 and 0x394, and kgl is called only after the split.
+    /// </summary>
+    internal static unsafe void kgj(CLogClass* a, sbyte* srcpath)
+    {
+        sbyte* p;
+        sbyte* dest;
+        sbyte c;
+
+        p = srcpath;
+        dest = (sbyte*)((nint)a + 0x498);
+        do
+        {
+            c = *p;
+            *dest = c;
+            p = p + 1;
+            dest = dest + 1;
+        } while (c != 0);
+        ExtractDirandFname((sbyte*)((nint)a + 0x498), (sbyte*)((nint)a + 0x6a0), (sbyte*)((nint)a + 0x394));
+        kgl(a);
+    }
+
+    /// <summary>
+    /// Claims the lowest clear bit of curlogbits, marks it used and returns it. Example: bits 0111
+    /// give 8 and leave 1111. Once all 32 bits are taken, bit overflows to 0 and 0 is returned.
+    /// </summary>
+    internal static unsafe uint kgk(CLogClass* a)
+    {
+        uint temp;
+        uint bit;
+
+        bit = 1;
+        temp = (uint)a->curlogbits;
+        while (bit != 0)
+        {
+            if ((temp & bit) == 0)
+            {
+                a->curlogbits = (int)(temp | bit);
+                return bit;
+            }
+            bit = bit * 2;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Comparator giving ascending order of plain ints for qsort-style sorting.
+    /// </summary>
+    internal static unsafe int scalordcomp(void* arg1, void* arg2)
+    {
+        int comparg;
+        comparg = *(int*)arg1;
+        if (comparg < *(int*)arg2)
+            return -1;
+        return comparg != *(int*)arg2 ? 1 : 0;
+    }
+}

@@ -1,0 +1,1013 @@
+/*
+ * Holds static helpers for the logger: setters and per-frame checks for a scaled-grid actor, a
+ * byte-at-a-time decoder for serial sensor packets, serial-thread and port helpers, byte-order and
+ * axis-scaling math, and dialog handlers for menus, timers, pause and record, tooltips and window
+ * sizing. The decoder expects lpe once, then one lph call per received byte. lph calls lpg itself
+ * whenever a sync byte starts a new packet, and returns 1 when a packet or retry limit ends. The
+ * dialog handlers share globals such as endcomthread, isconnected, rtdialog, isrecording and
+ * recordingpaused with the serial thread and the other dialogs.
+ */
+using System;
+using System.Threading;
+
+#pragma warning disable CS0169, CS0168, CS0219
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Stores the new x,y at offsets 360/364 and passes them on through llv. It calls los to
+    /// rebuild only when all four ready flags (404–416) are set and the size really changed, so
+    /// repeating the same x,y never triggers a rebuild.
+    /// </summary>
+    internal static unsafe void lol(CScaleGrid* grid, int x, int y)
+    {
+        int changed;
+        // The comparison must come before the stores below; if x,y were written first, the change
+        // flag at 428 would always be 0.
+        if (*(int*)((byte*)grid + 360) == x && *(int*)((byte*)grid + 364) == y)
+        {
+            changed = 0;
+        }
+        else
+        {
+            changed = 1;
+        }
+        *(int*)((byte*)grid + 428) = changed;
+        *(int*)((byte*)grid + 360) = x;
+        *(int*)((byte*)grid + 364) = y;
+        *(int*)((byte*)grid + 408) = 1;
+        // llv is called even when nothing changed, so the two handles at 540/544 always see the
+        // latest values.
+        llv(*(int*)((byte*)grid + 540), x);
+        llv(*(int*)((byte*)grid + 544), y);
+        if (*(int*)((byte*)grid + 404) != 0 && *(int*)((byte*)grid + 408) != 0 && *(int*)((byte*)grid + 412) != 0 && *(int*)((byte*)grid + 416) != 0 && *(int*)((byte*)grid + 428) != 0)
+        {
+            los(grid);
+        }
+    }
+
+    /// <summary>
+    /// Appends one polyline cell to the lines object: the value mtp returns plus one becomes the
+    /// write cursor at offset 28, the cell count at 24 goes up by one, and each point id is written
+    /// at the cursor in turn. Lists of zero or one point add nothing.
+    /// </summary>
+    internal static unsafe void loo(CScaleGrid* grid, int numpts, int* idlist, void* dlines)
+    {
+        if (numpts > 1)
+        {
+            vtkIdTypeArray* lines = *(vtkIdTypeArray**)((byte*)dlines + 36);
+            *(int*)((byte*)dlines + 28) = mtp((gw*)lines, numpts) + 1;
+            *(int*)((byte*)dlines + 24) = *(int*)((byte*)dlines + 24) + 1;
+            int i = 0;
+            if (0 < numpts)
+            {
+                do
+                {
+                    int pointId = idlist[i];
+                    // Post-increment: each id is written at the current cursor and the cursor then
+                    // moves on, so if the cursor starts at 11 with three ids, they land at 11, 12
+                    // and 13 and the cursor ends at 14.
+                    int index = *(int*)((byte*)dlines + 28);
+                    *(int*)((byte*)dlines + 28) = index + 1;
+                    mtn(*(int*)((byte*)dlines + 36), index, pointId);
+                } while (++i < numpts);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Stores the camera pointer at offset 440, which lov tests before doing any render work.
+    /// </summary>
+    internal static unsafe void lot(CScaleGrid* grid, vtkCamera* cam)
+    {
+        *(vtkCamera**)((byte*)grid + 440) = cam;
+    }
+
+    /// <summary>
+    /// Without a camera it clears the field at 500 and reports 0. Otherwise it rebuilds through los
+    /// only when all four ready flags are set and one of the values at 480/484/488 is still zero,
+    /// then runs loz and lpb and reports 1.
+    /// </summary>
+    internal static unsafe int lov(CScaleGrid* grid, vtkViewport* viewport)
+    {
+        if (*(int*)((byte*)grid + 440) == 0)
+        {
+            *(int*)((byte*)grid + 500) = 0;
+            return 0;
+        }
+        if (*(int*)((byte*)grid + 404) != 0 && *(int*)((byte*)grid + 408) != 0 && *(int*)((byte*)grid + 412) != 0 && *(int*)((byte*)grid + 416) != 0)
+        {
+            if (*(int*)((byte*)grid + 480) == 0 || *(int*)((byte*)grid + 484) == 0 || *(int*)((byte*)grid + 488) == 0)
+            {
+                los(grid);
+            }
+        }
+        loz(grid);
+        lpb(grid, viewport);
+        return 1;
+    }
+
+    /// <summary>
+    /// Printing is handed to uyh with the grid viewed as its actor base.
+    /// </summary>
+    internal static unsafe void lpc(CScaleGrid* grid, std.gd* os, vtkIndent indent)
+    {
+        uyh((vtkOpenGLActor*)grid, os, indent);
+    }
+
+    /// <summary>
+    /// Puts the decoder into hunt state 0 and clears the main sync counter, the two-byte history
+    /// and both retry counters; it returns _this so the call can be chained.
+    /// </summary>
+    internal static unsafe CSerial2SM* lpe(CSerial2SM* _this)
+    {
+        *(int*)((byte*)_this + 1572) = 0;
+        *(int*)((byte*)_this + 1576) = 0;
+        *(short*)((byte*)_this + 1580) = 0;
+        *(sbyte*)((byte*)_this + 1570) = 0;
+        *(sbyte*)((byte*)_this + 1569) = 0;
+        return _this;
+    }
+
+    internal static unsafe void lpf(CSerial2SM* _this) { }
+
+    /// <summary>
+    /// Clears per-packet results: every slot's type byte (slot+16) becomes 0x0A, a value that lph
+    /// never writes (it writes 9 or 0–7), which marks the slot empty. The scaled reading at offset
+    /// 4 becomes -1, the first-id field becomes -1 and the slot count becomes 0.
+    /// </summary>
+    internal static unsafe void lpg(CSerial2SM* _this)
+    {
+        CSerial2SM* msgPtr = (CSerial2SM*)((byte*)_this + 16);
+        // 32 slots of 8 bytes each, matching the msgCount >= 32 cap in lph.
+        uint n = 32;
+        do { *(sbyte*)msgPtr = unchecked((sbyte)0x0A); msgPtr = (CSerial2SM*)((byte*)msgPtr + 8); } while (--n > 0);
+        *(float*)((byte*)_this + 4) = -1.0f;
+        *(int*)_this = -1;
+        *(int*)((byte*)_this + 8) = 0;
+    }
+
+    /// <summary>
+    /// Feeds one received byte through the packet state machine. It returns 1 when a raw payload
+    /// completes, when a packet ends with rxFlags set, or when a packet ends after a retry counter
+    /// has reached 3; otherwise it returns 0. Word slots live at _this + n*8 with a flag int at
+    /// +12, a type byte at +16 and a 13-bit value at +18.
+    /// </summary>
+    internal static unsafe int lph(CSerial2SM* _this, byte cr)
+    {
+        int* state = (int*)((byte*)_this + 1572);
+        int* countdown = (int*)((byte*)_this + 1564);
+        int* advCommMsg = (int*)((byte*)_this + 1560);
+        int* mainSynch = (int*)((byte*)_this + 1576);
+        int* msgCount = (int*)((byte*)_this + 8);
+        int* rxIndex = (int*)((byte*)_this + 528);
+        byte* rxFlags = (byte*)_this + 532;
+        byte* header = (byte*)_this + 1568;
+        sbyte* advRetries = (sbyte*)((byte*)_this + 1569);
+        sbyte* mainRetries = (sbyte*)((byte*)_this + 1570);
+        bool framingError = false;
+
+        // State 0 hunts for a sync byte; 1 reads the length; 3 reads main-chain word pairs; 4–8
+        // read an auxiliary sub-packet; 9, 10 and 2 read a raw payload.
+        switch (*state)
+        {
+            case 0:
+            {
+                // Shifts the previous byte into the high half: previous 0x12 followed by 0x34
+                // gives 0x1234, so bit 15 below tests the byte before this one.
+                ushort history = (ushort)((ushort)(*(ushort*)((byte*)_this + 1580) << 8) + cr);
+                *(ushort*)((byte*)_this + 1580) = history;
+                *rxFlags = 0;
+                // A main header needs bits 7, 5 and 1 all set, as in 0xB3. An auxiliary header has
+                // bit 7 set with bits 5 and 1 clear (e.g. 0x84), and the previous byte must have
+                // had bit 7 clear.
+                byte sync = (byte)(cr & 0xA2);
+                if (sync == 0xA2)
+                {
+                    // Bit 0 of the header becomes bit 7 of the length: 0xB3 starts the countdown
+                    // at 128.
+                    lpg(_this);
+                    *state = 1;
+                    *countdown = (cr & 1) << 7;
+                    *header = cr;
+                    *advCommMsg = 0;
+                    *mainSynch = 0;
+                }
+                else if (sync == 0x80 && (history & 0x8000) == 0)
+                {
+                    // An auxiliary packet has a fixed countdown of 15 bytes and marks its first
+                    // six words as synchronous.
+                    lpg(_this);
+                    *countdown = 15;
+                    *state = 4;
+                    *header = cr;
+                    *advCommMsg = 1;
+                    *mainSynch = 6;
+                }
+                break;
+            }
+
+            // The second header byte must have bit 7 set. The countdown becomes twice (low 7 bits
+            // + earlier value): 128 and 0x85 give (5+128)*2 = 266 bytes. Header bit 4 chooses word
+            // parsing (state 3) or a raw payload (state 9).
+            case 1:
+            {
+                if ((cr & 0x80) == 0)
+                {
+                    framingError = true;
+                    break;
+                }
+                *countdown = ((cr & 0x7F) + *countdown) << 1;
+                *rxFlags = 0;
+                if ((*header & 0x10) == 0)
+                {
+                    *state = 9;
+                }
+                else
+                {
+                    *state = 3;
+                }
+                break;
+            }
+
+            // Raw bytes are stored from offset 533 onward; rxIndex was reset to 0 in state 10. The
+            // packet completes, returning 1, when the countdown reaches 0.
+            case 2:
+            {
+                *countdown = *countdown - 1;
+                *((byte*)_this + *rxIndex + 533) = cr;
+                *rxIndex = *rxIndex + 1;
+                if (*countdown != 0)
+                {
+                    break;
+                }
+                *state = 0;
+                return 1;
+            }
+
+            // The countdown is decremented first, so an odd remainder marks the high byte of a
+            // word and an even remainder marks the low byte: from 266, the first byte leaves 265
+            // (high) and the next leaves 264 (low).
+            case 3:
+            {
+                *countdown = *countdown - 1;
+                if ((*countdown & 1) != 0)
+                {
+                    *header = cr;
+                    // A high byte with an auxiliary pattern diverts into the sub-packet states.
+                    // Any other high byte with bit 7 set is a framing error.
+                    if ((cr & 0xA2) == 0x80 || (cr & 0xE2) == 0x42)
+                    {
+                        *state = 4;
+                    }
+                    else if ((cr & 0x80) != 0)
+                    {
+                        framingError = true;
+                        break;
+                    }
+                }
+                else
+                {
+                    if ((cr & 0x80) != 0)
+                    {
+                        framingError = true;
+                        break;
+                    }
+                    // Words beyond the 32 slots count as a framing error rather than overrunning
+                    // the slot array.
+                    if (*msgCount >= 32)
+                    {
+                        framingError = true;
+                        break;
+                    }
+                    // The value is the header's low 6 bits over the byte's 7 bits: header 0x03 and
+                    // byte 0x10 give 0x180 + 0x10 = 400. The flag is 1 while the sync counter runs
+                    // down from 6, and type 9 marks a main-chain word.
+                    byte* slot = (byte*)_this + *msgCount * 8;
+                    *(short*)(slot + 18) = (short)((((short)(*header << 7)) & 0x1F80) + (cr & 0x7F));
+                    *(int*)(slot + 12) = *mainSynch != 0 ? 1 : 0;
+                    if (*mainSynch != 0)
+                    {
+                        *mainSynch = *mainSynch - 1;
+                    }
+                    *(sbyte*)(slot + 16) = 9;
+                    *msgCount = *msgCount + 1;
+                }
+                // At the end of a packet it returns 1 if rxFlags is set. Otherwise it returns 1
+                // only when the matching retry counter has already reached 3, and below that it
+                // increments the counter and returns 0. The counters are cleared only on a framing
+                // error or by lpe.
+                if (*countdown == 0)
+                {
+                    *state = 0;
+                    if (*rxFlags != 0)
+                    {
+                        return 1;
+                    }
+                    if (*advCommMsg != 0)
+                    {
+                        if (*advRetries >= 3)
+                        {
+                            return 1;
+                        }
+                        *advRetries = (sbyte)(*advRetries + 1);
+                    }
+                    else
+                    {
+                        if (*mainRetries >= 3)
+                        {
+                            return 1;
+                        }
+                        *mainRetries = (sbyte)(*mainRetries + 1);
+                    }
+                }
+                break;
+            }
+
+            // First byte of an auxiliary word. The type is header bits 2–4, giving 0–7. The
+            // first-id field is filled only once per packet, because lpg set it to -1.
+            case 4:
+            {
+                *countdown = *countdown - 1;
+                if ((cr & 0x80) != 0)
+                {
+                    framingError = true;
+                    break;
+                }
+                if (*msgCount >= 32)
+                {
+                    framingError = true;
+                    break;
+                }
+                byte* slot = (byte*)_this + *msgCount * 8;
+                *(sbyte*)(slot + 16) = (sbyte)((*header & 0x1C) >> 2);
+                // For example, byte 0x25 with header bit 0 set stores 0x25 | 0x80 = 0xA5.
+                if (*(int*)_this == -1)
+                {
+                    uint uval = cr & 0x7Fu;
+                    *(int*)_this = (int)uval;
+                    if ((*header & 1) != 0)
+                    {
+                        *(int*)_this = (int)uval | 0x80;
+                    }
+                }
+                int mv;
+                // A header matching the auxiliary sync pattern restarts the six-word synchronous
+                // run and publishes its type to lm1rtstatus.
+                if ((*header & 0xA2) != 0x80)
+                {
+                    mv = 0;
+                }
+                else
+                {
+                    mv = 6;
+                }
+                *mainSynch = mv;
+                if (mv != 0)
+                {
+                    lm1rtstatus = *(sbyte*)(slot + 16);
+                }
+                *state = 5;
+                break;
+            }
+
+            // Stores the high byte of the next auxiliary word; bit 7 set is a framing error.
+            case 5:
+            {
+                *countdown = *countdown - 1;
+                if ((cr & 0x80) != 0)
+                {
+                    framingError = true;
+                    break;
+                }
+                *header = cr;
+                *state = 6;
+                break;
+            }
+
+            // Builds the word the same way as state 3. A plain word (neither auxiliary nor
+            // synchronous) either returns to main words or ends the packet with the retry logic. A
+            // flagged word goes on to the trailing pair in states 7–8.
+            case 6:
+            {
+                *countdown = *countdown - 1;
+                if ((cr & 0x80) != 0)
+                {
+                    framingError = true;
+                    break;
+                }
+                if (*msgCount >= 32)
+                {
+                    framingError = true;
+                    break;
+                }
+                byte* slot = (byte*)_this + *msgCount * 8;
+                *(short*)(slot + 18) = (short)((((short)(*header << 7)) & 0x1F80) + (cr & 0x7F));
+                // The slot count is incremented in both branches, so ending the packet here still
+                // keeps this word.
+                if (*advCommMsg == 0 && *mainSynch == 0)
+                {
+                    *(int*)(slot + 12) = 0;
+                    if (*countdown != 0)
+                    {
+                        *state = 3;
+                    }
+                    else
+                    {
+                        *state = 0;
+                        if (*mainRetries >= 3)
+                        {
+                            return 1;
+                        }
+                        *mainRetries = (sbyte)(*mainRetries + 1);
+                    }
+                }
+                else
+                {
+                    *(int*)(slot + 12) = 1;
+                    if (*mainSynch != 0)
+                    {
+                        *mainSynch = *mainSynch - 1;
+                    }
+                    *state = 7;
+                }
+                *msgCount = *msgCount + 1;
+                break;
+            }
+
+            // Stores the high byte of the scaled reading.
+            case 7:
+            {
+                *countdown = *countdown - 1;
+                if ((cr & 0x80) != 0)
+                {
+                    framingError = true;
+                    break;
+                }
+                *header = cr;
+                *state = 8;
+                break;
+            }
+
+            // The raw 10-bit reading is header bits 0–2 over the byte's 7 bits, the multiplier is
+            // header bits 3–5, and the result is raw * multiplier * 5 / 1023. Header 0x0B and byte
+            // 0x7F give 511 * 1 * 5 / 1023 ≈ 2.498.
+            case 8:
+            {
+                *countdown = *countdown - 1;
+                if ((cr & 0x80) != 0)
+                {
+                    framingError = true;
+                    break;
+                }
+                byte tblDiv = *header;
+                float scaled = (float)((double)(short)((((short)(tblDiv << 7)) & 0x380) + (cr & 0x7F))
+                    * (double)(float)((tblDiv & 0x38) >> 3)) * 5f;
+                *(float*)((byte*)_this + 4) = (float)(scaled / 1023d);
+                *state = 3;
+                break;
+            }
+
+            // Bit 0 of the first raw-path byte becomes bit 7 of rxFlags.
+            case 9:
+            {
+                *countdown = *countdown - 1;
+                if ((cr & 1) != 0)
+                {
+                    *rxFlags = 0x80;
+                }
+                else
+                {
+                    *rxFlags = 0;
+                }
+                *state = 10;
+                break;
+            }
+
+            // Merges the low 7 bits into rxFlags. If no bytes remain for a payload, that is a
+            // framing error; otherwise capture begins at rxIndex 0.
+            case 10:
+            {
+                *countdown = *countdown - 1;
+                *rxFlags = (byte)(cr & 0x7F | *rxFlags);
+                if (*countdown <= 0)
+                {
+                    framingError = true;
+                    break;
+                }
+                *rxIndex = 0;
+                *state = 2;
+                break;
+            }
+        }
+
+        // Any framing error drops back to hunting and clears both retry counters, so the limit of
+        // 3 counts only failures in a row.
+        if (framingError)
+        {
+            *state = 0;
+            *mainRetries = 0;
+            *advRetries = 0;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Returns 1 only if every character is a digit, or a colon when bIgnoreColon is nonzero; an
+    /// empty string returns 0. With bIgnoreColon = 1, "12:30" passes; with 0 it fails at the colon,
+    /// and the scan stops at the first failure.
+    /// </summary>
+    internal static unsafe int IsNumeric(sbyte* lpszString, int bIgnoreColon)
+    {
+        int count = lstrlenA(lpszString);
+        if (count == 0)
+        {
+            return 0;
+        }
+        int bAllDigits = 1;
+        int index = 0;
+        while (bAllDigits != 0 && index < count)
+        {
+            int isDigit;
+            if (isdigit(lpszString[index]) == 0)
+            {
+                isDigit = 0;
+            }
+            else
+            {
+                isDigit = 1;
+            }
+            bAllDigits = isDigit;
+            if (bIgnoreColon != 0 && (int)lpszString[index] == ':')
+            {
+                bAllDigits = 1;
+            }
+            index++;
+        }
+        return bAllDigits;
+    }
+
+    /// <summary>
+    /// endcomthread 1 means the serial thread is running. Setting it to 2 asks it to stop, and this
+    /// call yields with Sleep(0) until the value becomes 0. If the value is not 1, it does not
+    /// wait. isconnected is cleared in every case.
+    /// </summary>
+    internal static void EndRTSerThread()
+    {
+        if (endcomthread == 1)
+        {
+            endcomthread = 2;
+            while (true)
+            {
+                Thread.Sleep(0);
+                if (endcomthread == 0)
+                {
+                    break;
+                }
+            }
+        }
+        isconnected = 0;
+    }
+
+    /// <summary>
+    /// A port counts as available only if TestOpenSerialPort returns 1. The handle is then closed
+    /// and idComDev set to -1, so the probe leaves no port open.
+    /// </summary>
+    internal static unsafe int checkoutport(int port)
+    {
+        if (TestOpenSerialPort(port) == 1)
+        {
+            CloseHandle(idComDev);
+            idComDev = -1;
+            return 1;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Thin pass-through to the mts serial layer, like the two wrappers below.
+    /// </summary>
+    internal static void SendSerialChar(sbyte pchar)
+    {
+        mtsSendSerialChar(pchar);
+    }
+
+    internal static unsafe int SendSerial(sbyte pchar, byte* sendbuff, int slen, byte* rxbuff, int rlen)
+    {
+        return mtsSendSerial(pchar, sendbuff, slen, rxbuff, rlen);
+    }
+
+    internal static void PurgeSerialRx()
+    {
+        mtsPurgeSerialRx();
+    }
+
+    /// <summary>
+    /// Each accessor returns the masked bit itself, not 0/1: lpk returns 4 when that bit of the
+    /// field at offset 172 is set.
+    /// </summary>
+    internal static unsafe int lpi(CWinApp* _this) => *(int*)((byte*)_this + 172) & 1;
+    internal static unsafe int lpj(CWinApp* _this) => *(int*)((byte*)_this + 172) & 2;
+    internal static unsafe int lpk(CWinApp* _this) => *(int*)((byte*)_this + 172) & 4;
+    internal static unsafe int lpl(CWinApp* _this) => *(int*)((byte*)_this + 172) & 8;
+    internal static unsafe int lpm(CWinApp* _this) => *(int*)((byte*)_this + 172) & 0x10;
+    internal static unsafe int lpn(CWinApp* _this) => *(int*)((byte*)_this + 172) & 0x20;
+    internal static unsafe uint lpo(CWinApp* _this) => 0u;
+    internal static unsafe void* lpp(CWinApp* _this) => null;
+    internal static unsafe uint lpq(CWinApp* _this) => 5000u;
+
+    internal static unsafe void lpt(CSersimApp* _this) => uyl((CWinApp*)_this);
+
+    // 2-byte and 4-byte byte-order swap helpers.
+    internal static ushort swendianw(ushort w)
+    {
+        // Swaps the two bytes: 0x1234 becomes 0x3412.
+        return (ushort)(((ushort)(w << 8) & 0xFF00u) | (ushort)(w >> 8));
+    }
+
+    internal static uint swendiandw(uint dw)
+    {
+        // Reverses all four bytes: 0x11223344 gives 0x44330000 from the left term and 0x2211 from
+        // the right, so 0x44332211.
+        return (((dw & 0xFF00u)     | (dw        << 16)) << 8)
+             | (((dw & 0x00FF0000u) | (dw >> 16)) >> 8);
+    }
+
+    /// <summary>
+    /// Truncates |val| toward zero to a multiple of |mstep| and then restores the sign. Both values
+    /// are scaled by 10 until the step is at least 10, so the division is done on integers: 3.47
+    /// with step 0.2 becomes 347 and 20, giving 340, so 3.4. Likewise -3.47 gives -3.4.
+    /// </summary>
+    internal static float ScaleRoundMinVVal(float val, float mstep)
+    {
+        int dlevel = 0;
+        int sgn = 1;
+        double step = mstep;
+        if (step < 0.0) step = -step;
+        double rounded = Math.Abs((double)val);
+        if (val < 0.0f) sgn = -1;
+        if (step == 0.0) return val;   // avoid div-by-zero
+        if (step < 10.0)
+        {
+            do { dlevel++; step *= 10.0; rounded *= 10.0; }
+            while (step < 10.0);
+        }
+        // The 1e-5 keeps float error such as 19.99999 from truncating a whole step away.
+        int istep = (int)(step + 1e-5);
+        if (istep == 0) istep = 1;     // avoid div-by-zero
+        rounded = (double)((int)(rounded + 1e-5) / istep * istep);
+        if (dlevel != 0)
+        {
+            do { rounded /= 10.0; dlevel--; } while (dlevel != 0);
+        }
+        return (float)(sgn * rounded);
+    }
+
+    /// <summary>
+    /// Equal min and max return 1 and leave stepsize untouched. With dig 0, the range is normalized
+    /// into (10, 100] by decades, a step of 1, 2, 3, 5 or 10 is picked, and the step is scaled
+    /// back, counting one decimal place each time it drops below 1. The range 0..4 becomes 40 at
+    /// decade -1, so the step is 5, then 0.5, and the precision is 1. The range 0..5000 gives step
+    /// 1000 and precision 0.
+    /// </summary>
+    internal static unsafe int CalcPrecision(float min, float max, int dig, float* stepsize)
+    {
+        float range;
+        int decade;
+        float step;
+        int prec;
+
+        if (min == max) return 1;
+
+        if (dig == 0)
+        {
+            double diff = (double)max - (double)min;
+            range = (float)diff;
+            if (range < 0.0f) range = -range;
+            decade = 0;
+            if (range > 100.0)
+            {
+                do { decade++; range /= 10.0f; } while (range > 100.0);
+            }
+            if (range <= 10.0f)
+            {
+                do { decade--; range *= 10.0f; } while (range <= 10.0f);
+            }
+
+            prec = 0;
+            if (range <= 10.99)      step = 1.0f;
+            else if (range <= 20.0f) step = 2.0f;
+            else if (range <= 30.0f) step = 3.0f;
+            else if (range < 50.0)   step = 5.0f;
+            else                     step = 10.0f;
+
+            // Divisions that leave the step at 1 or above add no decimal place.
+            if (decade != 0)
+            {
+                do
+                {
+                    if (decade > 0) { step *= 10.0f; decade--; }
+                    else { step /= 10.0f; if (step < 1.0f) prec++; decade++; }
+                } while (decade != 0);
+            }
+            if (step >= 10.0f) prec = 0;
+            // The step takes the sign of max - min, so a reversed axis gets a negative step.
+            if (diff < 0.0) step = -step;
+            if (stepsize != null) *stepsize = step;
+        }
+        else
+        {
+            // With dig nonzero only the precision is computed: 1 - decade for decades at or below
+            // 0. A range of 4 (decade -1) gives 2, and a range of 100 (decade 0) gives 1.
+            prec = 0;
+            range = (float)((double)max - (double)min);
+            if (range < 0.0f) range = -range;
+            decade = 0;
+            if (range > 100.0)
+            {
+                do { decade++; range /= 10.0f; } while (range > 100.0);
+            }
+            if (range <= 10.0f)
+            {
+                do { decade--; range *= 10.0f; } while (range <= 10.0f);
+            }
+            if (decade <= 0) prec = 1 - decade;
+        }
+        return prec;
+    }
+
+    /// <summary>
+    /// Delegates to upz on the CDialog base.
+    /// </summary>
+    internal static unsafe void lqf(CAboutDlg* _this)
+    {
+        upz((CDialog*)_this);
+    }
+
+    internal static unsafe void lqg(CAboutDlg* _this, CDataExchange* pDX) { }
+
+    internal static unsafe void lql(CSersimDlg* _this, CDataExchange* pDX) { }
+
+    /// <summary>
+    /// The message map comes from lqn.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* lqm(CSersimDlg* _this) => lqn();
+
+    /// <summary>
+    /// Returns the icon handle stored at offset 148.
+    /// </summary>
+    internal static unsafe HICON__* lqu(CSersimDlg* _this) => *(HICON__**)((byte*)_this + 148);
+
+    internal static unsafe void lqv(CSersimDlg* _this) { }
+
+    internal static unsafe void lqw(CSersimDlg* _this) { }
+
+    /// <summary>
+    /// Takes submenu 1 of the menu at offset 156, then its submenu 2, and passes that menu to kgq
+    /// along with the int at 216, 35200 and LZERO mode, before running lui.
+    /// </summary>
+    internal static unsafe void lqx(CSersimDlg* _this, int inp)
+    {
+        CMenu* topMenu = uqq(GetSubMenu(*(HMENU__**)((byte*)_this + 156), 1));
+        CMenu* subMenu = uqq(GetSubMenu(*(HMENU__**)((byte*)topMenu + 4), 2));
+        kgq(*(int*)((byte*)_this + 216),
+            subMenu,
+            35200,
+            LGETMODE.LZERO);
+        lui(_this);
+    }
+
+    /// <summary>
+    /// kwb gets the message first; uqo's default handling runs only when kwb returns 0.
+    /// </summary>
+    internal static unsafe int lra(CSersimDlg* _this, uint wParam, int lParam)
+    {
+        if (kwb(_this, wParam, lParam) == 0)
+        {
+            return uqo((CWnd*)_this, wParam, lParam);
+        }
+        return 1;
+    }
+
+    internal static unsafe int lrb(CSersimDlg* _this, uint wParam, int lParam)
+    {
+        kwk(_this);
+        return 0;
+    }
+
+    /// <summary>
+    /// When g_afrmult is nonzero, the log's multiplier is overwritten if it is 0, or if auto-AFR is
+    /// on and the two differ. kvx then receives the checked bit (8) of menu item 36235.
+    /// </summary>
+    internal static unsafe int lre(CSersimDlg* _this, uint wParam, int lParam)
+    {
+        if (g_afrmult != 0f)
+        {
+            float* afrMultiplier = (float*)((byte*)rtlog + 1956);
+            if (*afrMultiplier == 0f || gautoAFR != 0 && (double)*afrMultiplier != (double)g_afrmult)
+            {
+                *afrMultiplier = g_afrmult;
+                kvx(_this, (int)GetMenuState(*(HMENU__**)((byte*)_this + 156), 36235u, 0u) & 8);
+            }
+        }
+        // wParam bit 1 (value 2) runs lqo, and bit 0 forwards message 1025 to the real-time
+        // dialog, but only while that dialog exists, its field at 208 is set and recording is on.
+        if ((wParam & 2u) != 0u)
+        {
+            lqo(_this, lParam);
+        }
+        if ((wParam & 1u) != 0u && rtdialog != null && *(int*)((byte*)rtdialog + 208) != 0 && isrecording != 0)
+        {
+            PostMessageA(*(HWND__**)((byte*)rtdialog + 32), 1025u, 0u, lParam);
+        }
+        // Timer 1 (5000 ms) is started only when no timer id is stored at 1108 yet, the port is
+        // connected, full screen is allowed and no other dialog is open. Otherwise, if the mode at
+        // 1100 is on but the link is down, lug runs.
+        if (*(int*)((byte*)_this + 1096) != 0 && *(int*)((byte*)_this + 1100) == 0 && *(int*)((byte*)_this + 1108) == 0
+            && isconnected != 0 && nofullscreenallowed == 0 && rtdialog == null && filedialog == null && logdialog == null)
+        {
+            *(int*)((byte*)_this + 1108) = (int)SetTimer(*(HWND__**)((byte*)_this + 32), 1u, 5000u, null);
+        }
+        else if (*(int*)((byte*)_this + 1100) != 0 && isconnected == 0)
+        {
+            lug(_this);
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// The tooltip sees every message first. A key press while 1096 is set either calls lug or
+    /// calls SetTimer again with id 1, which in Win32 replaces the running timer and so restarts
+    /// the 5000 ms wait.
+    /// </summary>
+    internal static unsafe int lrj(CSersimDlg* _this, tagMSG* pMsg)
+    {
+        les((CMtrToolTip*)((byte*)_this + 1192), pMsg);
+        if (*(int*)((byte*)_this + 1096) != 0 && *(int*)((byte*)pMsg + 4) == 256)   // WM_KEYDOWN
+        {
+            if (*(int*)((byte*)_this + 1100) != 0)
+            {
+                lug(_this);
+            }
+            else
+            {
+                *(int*)((byte*)_this + 1108) = (int)SetTimer(*(HWND__**)((byte*)_this + 32), 1u, 5000u, null);
+            }
+        }
+        // A translated accelerator returns 1 so the message is not dispatched again.
+        if (TranslateAcceleratorA(*(HWND__**)((byte*)_this + 32), hAccelSim, pMsg) != 0)
+        {
+            return 1;
+        }
+        return uty((CWnd*)_this, pMsg);
+    }
+
+    internal static unsafe void lrk(CSersimDlg* _this)
+    {
+        // Any nonzero value becomes 0, and 0 becomes 1.
+        g_autoconnect = (sbyte)(g_autoconnect == 0 ? 1 : 0);
+    }
+
+    internal static unsafe int lro(CSersimDlg* _this, CDC* pDC) => urw((CWnd*)_this);
+
+    /// <summary>
+    /// Enforces a minimum size of 226 by 238 by moving the right and bottom edges: left 100, right
+    /// 250 is only 150 wide, so right becomes 326.
+    /// </summary>
+    internal static unsafe void lrp(CSersimDlg* _this, uint fwSide, tagRECT* pRect)
+    {
+        urw((CWnd*)_this);
+        int* rect = (int*)pRect;
+        int left = rect[0];
+        if (rect[2] - left < 226)
+        {
+            rect[2] = left + 226;
+        }
+        int top = rect[1];
+        if (rect[3] - top < 238)
+        {
+            rect[3] = top + 238;
+        }
+    }
+
+    /// <summary>
+    /// While the real-time dialog is recording, the pause goes to it as message 273 (WM_COMMAND)
+    /// with id 32835. Otherwise it toggles only while the serial thread runs, the port is connected
+    /// and the field at 172 is set; in any other case the pause is cleared.
+    /// </summary>
+    internal static unsafe void lrz(CSersimDlg* _this)
+    {
+        pausecounter = 0;
+        if (rtdialog != null && isrecording != 0)
+        {
+            PostMessageA(*(HWND__**)((byte*)rtdialog + 32), 273u, 32835u, 0);
+        }
+        else if (endcomthread == 1 && isconnected != 0 && *(int*)((byte*)_this + 172) != 0)
+        {
+            recordingpaused = recordingpaused == 0 ? 1 : 0;
+        }
+        else
+        {
+            recordingpaused = 0;
+        }
+    }
+
+    /// <summary>
+    /// Command 32836 is forwarded only while the real-time dialog is recording; otherwise nothing
+    /// happens.
+    /// </summary>
+    internal static unsafe void lsa(CSersimDlg* _this)
+    {
+        if (rtdialog != null && isrecording != 0)
+        {
+            PostMessageA(*(HWND__**)((byte*)rtdialog + 32), 273u, 32836u, 0);
+        }
+    }
+
+    internal static unsafe int lsb(CSersimDlg* _this, uint wParam, int lParam) => 0;
+
+    /// <summary>
+    /// Sets PreferenceUS to 0, checks 36974 and unchecks 36975, so the two items behave as a radio
+    /// pair; lsh does the reverse.
+    /// </summary>
+    internal static unsafe void lsg(CSersimDlg* _this)
+    {
+        PreferenceUS = 0;
+        CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36974u, 8u);   // MF_CHECKED
+        int flag;
+        if (PreferenceUS != 0)
+        {
+            flag = 8;  // MF_CHECKED
+        }
+        else
+        {
+            flag = 0;  // MF_UNCHECKED
+        }
+        int checkState = flag;
+        CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36975u, (uint)checkState);
+    }
+
+    internal static unsafe void lsh(CSersimDlg* _this)
+    {
+        PreferenceUS = 1;
+        CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36974u, 0u);   // MF_UNCHECKED
+        int flag;
+        if (PreferenceUS != 0)
+        {
+            flag = 8;  // MF_CHECKED
+        }
+        else
+        {
+            flag = 0;  // MF_UNCHECKED
+        }
+        int checkState = flag;
+        CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36975u, (uint)checkState);
+    }
+
+    internal static unsafe void lsj(CSersimDlg* _this)
+    {
+        kwh(_this, 1);
+    }
+
+    /// <summary>
+    /// Tooltips whose uFlags bit 0 (TTF_IDISHWND) is set carry a window handle in idFrom, so they
+    /// are skipped. Control ids are mapped by their offset from 37007 to string ids, so 37141
+    /// (offset 134) gives 37020. Any unlisted id returns 0, leaving the text unset.
+    /// </summary>
+    internal static unsafe int lss(CSersimDlg* _this, uint id, tagNMHDR* pNMHDR, int* pResult)
+    {
+        int textId;
+        uint idFrom = (uint)(*(int*)((byte*)pNMHDR + 4));
+
+        // TOOLTIPTEXTA: idFrom at 0x04, lpszText at 0x0C, hinst at 0x60, uFlags at 0x64.
+        if ((*(int*)((byte*)pNMHDR + 100) & 1) == 0 && idFrom != 0)
+        {
+            switch ((int)idFrom - 37007)
+            {
+                case 0: textId = 37015; break;
+                case 1: textId = 37014; break;
+                case 2: textId = 37010; break;
+                case 3: textId = 37011; break;
+                case 4: textId = 37012; break;
+                case 5: textId = 37013; break;
+                case 134: textId = 37020; break;
+                case 184: textId = 37027; break;
+                default: return 0;
+            }
+
+            *(int*)((byte*)pNMHDR + 12) = (ushort)textId;
+            *(int*)((byte*)pNMHDR + 96) = *(int*)((byte*)AfxGetModuleState() + 12);
+            return 1;
+        }
+        return 0;
+    }
+
+    internal static unsafe void lsv(CSersimDlg* _this, uint nFlags, CPoint point) => urw((CWnd*)_this);
+    /// <summary>
+    /// The four handlers pass ltj a one-unit step in each of the two directions on each axis.
+    /// </summary>
+    internal static unsafe void ltk(CSersimDlg* _this) => ltj(_this, -1, 0);
+    internal static unsafe void ltl(CSersimDlg* _this) => ltj(_this, 0, -1);
+    internal static unsafe void ltm(CSersimDlg* _this) => ltj(_this, 1, 0);
+    internal static unsafe void ltn(CSersimDlg* _this) => ltj(_this, 0, 1);
+}

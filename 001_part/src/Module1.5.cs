@@ -1,0 +1,1316 @@
+/*
+ * Manages recorded sessions, buffers JPEG screen captures in memory, and backs several dialogs and
+ * drawing objects by reading and writing fields at fixed byte offsets from each object pointer.
+ * Sessions form a singly linked list: the head pointer sits at offset 4 of the record passed in,
+ * and each record's first word points to the next one. The three JPEG callbacks act as a memory
+ * destination: luq, then lur each time the buffer fills, then lus, which hands the finished image
+ * to the JPBackBuffer/JPBacklen globals. The surface-actor setters share one dirty word at offset
+ * 464 that records which inputs changed.
+ */
+using System;
+
+internal unsafe partial class Module1
+{
+    /// <summary>
+    /// Kills any pending timer at 1108 first so there is never more than one. When the full-screen
+    /// flag at 1100 is clear, it only re-arms a 5000 ms timer with id 1 and no callback if 1096 is
+    /// set. Otherwise it restores the saved window state: the style words from 1112 and 1116, the
+    /// frame, the saved placement at 1148, the menu, and control 1131's rectangle stored as left
+    /// 1120, top 1124, right 1128, bottom 1132. For example 10,20,410,320 gives a 400x300 control.
+    /// The word at 1076 is 1 only while this restore runs.
+    /// </summary>
+    internal static void lug(CSersimDlg* self)
+    {
+        int left;
+        int top;
+        HMENU__* menuHandle;
+        int timerId = *(int*)((IntPtr)((void*)self) + 1108);
+        if (timerId != 0)
+        {
+            KillTimer(*(int*)((IntPtr)((void*)self) + 32), (uint)timerId);
+            *(int*)((IntPtr)((void*)self) + 1108) = 0;
+        }
+        if (*(int*)((IntPtr)((void*)self) + 1100) == 0)
+        {
+            if (*(int*)((IntPtr)((void*)self) + 1096) != 0)
+            {
+                *(int*)((IntPtr)((void*)self) + 1108) = (int)SetTimer(*(int*)((IntPtr)((void*)self) + 32), 1U, 5000U, (TIMERPROC*)(void*)0);
+            }
+        }
+        else
+        {
+            *(int*)((IntPtr)((void*)self) + 1076) = 1;
+            SetWindowLongA(*(int*)((IntPtr)((void*)self) + 32), -16, *(int*)((IntPtr)((void*)self) + 1112));
+            SetWindowLongA(*(int*)((IntPtr)((void*)self) + 32), -20, *(int*)((IntPtr)((void*)self) + 1116));
+            SetWindowPos(*(int*)((IntPtr)((void*)self) + 32), -2, 0, 0, 0, 0, 67U);
+            // The placement is restored after the style words and the frame refresh, so the saved
+            // size is applied to a window that already has its frame back.
+            Module1.ush((CWnd*)self, (tagWINDOWPLACEMENT*)((IntPtr)((void*)self) + 1148));
+            CMenu* menu = (CMenu*)((IntPtr)((void*)self) + 152);
+            // The menu object is embedded at offset 152, so this pointer is only null if self
+            // itself is near zero; in practice the handle is read from the menu's word at offset
+            // 4.
+            if (menu == null)
+            {
+                menuHandle = null;
+            }
+            else
+            {
+                menuHandle = (HMENU__*)*(int*)((IntPtr)((void*)menu) + 4);
+            }
+            SetMenu(*(int*)((IntPtr)((void*)self) + 32), (HMENU__*)menuHandle);
+            top = *(int*)((IntPtr)((void*)self) + 1124);
+            left = *(int*)((IntPtr)((void*)self) + 1120);
+            // Width and height come from subtracting left and top from the saved right and bottom
+            // edges.
+            Module1.usf(Module1.uqj((CWnd*)self, 1131), 0, left, top, *(int*)((IntPtr)((void*)self) + 1128) - left, *(int*)((IntPtr)((void*)self) + 1132) - top, 4U);
+            Module1.uql((CWnd*)((IntPtr)((void*)self) + 856), 5);
+            PostMessageA(*(int*)((IntPtr)((void*)self) + 32), 133U, 1U, 0);
+            *(int*)((IntPtr)((void*)self) + 1100) = 0;
+            Module1.lqp(self);
+            RedrawWindow(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)null, (HRGN__*)null, 261U);
+            InvalidateRect(*(int*)((IntPtr)((void*)self) + 888), (tagRECT*)null, 1);
+            InvalidateRect(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)null, 1);
+            RedrawWindow(*(int*)((IntPtr)((void*)Module1.uqj((CWnd*)self, 1131)) + 32), (tagRECT*)null, (HRGN__*)null, 257U);
+            *(int*)((IntPtr)((void*)self) + 1076) = 0;
+        }
+    }
+
+    /// <summary>
+    /// Flips the global that blocks full screen and updates menu item 37192 to match. The item gets
+    /// state 8 (checked) when the flag becomes 0, so a check mark means full screen is allowed.
+    /// </summary>
+    internal static void luh(CSersimDlg* self)
+    {
+        uint checkState;
+        if (Module1.nofullscreenallowed == 0)
+        {
+            Module1.nofullscreenallowed = 1;
+            checkState = 0U;
+        }
+        else
+        {
+            Module1.nofullscreenallowed = 0;
+            checkState = 8U;
+        }
+        CheckMenuItem(*(int*)((IntPtr)((void*)self) + 156), 37192U, checkState);
+    }
+
+    internal static void lum(CSessinfo* self, CDataExchange* pDX)
+    {
+    }
+
+    /// <summary>
+    /// The sample is added when no trigger exists or when mba returns nonzero. g_trig is tested
+    /// again after mba, so a trigger cleared during that call also lets the sample through. Each
+    /// added sample raises the count at offset 24. The start time at offset 44 is written with
+    /// _time64 only while its low word is still 0, so it holds the time of the first accepted
+    /// sample.
+    /// </summary>
+    internal static void AddRxToSession2(CLogClass* plog, SESSIONREC* session, MTS_DATA_STRUCT* rx)
+    {
+        if (Module1.g_trig == null || Module1.mba(Module1.g_trig, plog, session, rx) != 0 || Module1.g_trig == null)
+        {
+            Module1.khm(plog, session, rx, 0);
+            *(int*)((IntPtr)((void*)session) + 24) = *(int*)((IntPtr)((void*)session) + 24) + 1;
+            SESSIONREC* startTime = (SESSIONREC*)((IntPtr)((void*)session) + 44);
+            if (*(int*)startTime == 0)
+            {
+                _time64((long*)startTime);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Shrinks every buffer of a finished session to fit the final sample count at offset 24. The
+    /// 64 slots starting at offset 116 and the buffer at 48 hold 2 bytes per sample; the buffers at
+    /// 372 and 456 hold 4. For example, a count of 1000 trims them to 2000 and 4000 bytes. Empty
+    /// slots (0) are skipped. The count is then copied to offset 28. A null session does nothing.
+    /// </summary>
+    internal static void SessionAddDone(SESSIONREC* session)
+    {
+        if (session != null)
+        {
+            SESSIONREC* slot = (SESSIONREC*)((IntPtr)((void*)session) + 116);
+            long i = 64L;
+            while (i > 0L)
+            {
+                uint block = (uint)(*(int*)slot);
+                if (block != 0U)
+                {
+                    *(int*)slot = (int)realloc((void*)block, (uint)(*(int*)((IntPtr)((void*)session) + 24) << 1));
+                }
+                slot = (SESSIONREC*)((IntPtr)((void*)slot) + 4);
+                i -= 1L;
+            }
+            *(int*)((IntPtr)((void*)session) + 48) = (int)realloc((void*)*(int*)((IntPtr)((void*)session) + 48), (uint)(*(int*)((IntPtr)((void*)session) + 24) << 1));
+            *(int*)((IntPtr)((void*)session) + 372) = (int)realloc((void*)*(int*)((IntPtr)((void*)session) + 372), (uint)(*(int*)((IntPtr)((void*)session) + 24) << 2));
+            *(int*)((IntPtr)((void*)session) + 456) = (int)realloc((void*)*(int*)((IntPtr)((void*)session) + 456), (uint)(*(int*)((IntPtr)((void*)session) + 24) << 2));
+            *(int*)((IntPtr)((void*)session) + 28) = *(int*)((IntPtr)((void*)session) + 24);
+        }
+    }
+
+    /// <summary>
+    /// Counts records by following the first-word next pointers from the head at offset 4 until
+    /// null. Returns 0 for a null argument or an empty list.
+    /// </summary>
+    internal static int GetNumSessions(SESSIONREC* startsess)
+    {
+        int count = 0;
+        if (startsess == null)
+        {
+            return 0;
+        }
+        SESSIONREC* current = (SESSIONREC*)*(int*)((IntPtr)((void*)startsess) + 4);
+        if (current != null)
+        {
+            do
+            {
+                count++;
+                current = (SESSIONREC*)*(int*)current;
+            }
+            while (current != null);
+        }
+        return count;
+    }
+
+    /// <summary>
+    /// Returns the record at zero-based position num. With num 0 it returns the head without
+    /// moving. With num 2 it follows next twice. It stops early at null, so a position past the end
+    /// yields null. startsess must not be null, because its offset 4 is read without a check.
+    /// </summary>
+    internal static SESSIONREC* GetSession(int num, SESSIONREC* startsess)
+    {
+        int index = 0;
+        SESSIONREC* current = (SESSIONREC*)*(int*)((IntPtr)((void*)startsess) + 4);
+        if (current != null)
+        {
+            while (num != 0)
+            {
+                current = (SESSIONREC*)*(int*)current;
+                index++;
+                if (index == num || current == null)
+                {
+                    break;
+                }
+            }
+            return current;
+        }
+        return current;
+    }
+
+    /// <summary>
+    /// Reads the list head from ses's own offset 4 and returns the zero-based position at which ses
+    /// appears in that list, or -1 if the walk reaches null first.
+    /// </summary>
+    internal static int EnumSession(SESSIONREC* ses)
+    {
+        int index = 0;
+        SESSIONREC* current = (SESSIONREC*)*(int*)((IntPtr)((void*)ses) + 4);
+        while (current != null)
+        {
+            if (current == ses)
+            {
+                return index;
+            }
+            current = (SESSIONREC*)*(int*)current;
+            index++;
+        }
+        return -1;
+    }
+
+    /// <summary>
+    /// Adds up the sample count at offset 24 of every record in the list, giving the total number
+    /// of samples across all sessions. Returns 0 for null.
+    /// </summary>
+    internal static int Sessionsize(SESSIONREC* ses)
+    {
+        int total = 0;
+        if (ses == null)
+        {
+            return 0;
+        }
+        SESSIONREC* current = (SESSIONREC*)*(int*)((IntPtr)((void*)ses) + 4);
+        if (current != null)
+        {
+            do
+            {
+                total = *(int*)((IntPtr)((void*)current) + 24) + total;
+                current = (SESSIONREC*)*(int*)current;
+            }
+            while (current != null);
+        }
+        return total;
+    }
+
+    /// <summary>
+    /// Starts the in-memory JPEG destination with a 16384-byte block. In the manager, offset 0 is
+    /// the write pointer and 4 the free byte count (the two fields libjpeg reads), 20 the block
+    /// base, 28 the bytes already handed back, and 32 the current capacity.
+    /// </summary>
+    internal static void luq(jpeg_compress_struct* cinfo)
+    {
+        my_destination_mgr* dest = (my_destination_mgr*)*(int*)((IntPtr)((void*)cinfo) + 24);
+        void* buffer = malloc(16384U);
+        *(int*)((IntPtr)((void*)dest) + 20) = (int)buffer;
+        *(int*)dest = (int)buffer;
+        *(int*)((IntPtr)((void*)dest) + 4) = 16384;
+        *(int*)((IntPtr)((void*)dest) + 28) = 0;
+        *(int*)((IntPtr)((void*)dest) + 32) = 16384;
+    }
+
+    /// <summary>
+    /// libjpeg calls this when the free count reaches zero, so the whole block is full. It grows
+    /// the block by 16384, points the write cursor at base plus the used bytes, and reports 16384
+    /// bytes free. After the first call, capacity is 32768 and writing resumes at offset 16384. The
+    /// cursor is rebuilt from the new base because realloc may move the block. It returns 1 so that
+    /// compression goes on.
+    /// </summary>
+    internal static byte lur(jpeg_compress_struct* cinfo)
+    {
+        my_destination_mgr* dest = (my_destination_mgr*)*(int*)((IntPtr)((void*)cinfo) + 24);
+        void* buffer = realloc((void*)*(int*)((IntPtr)((void*)dest) + 20), (uint)(*(int*)((IntPtr)((void*)dest) + 32) + 16384));
+        *(int*)((IntPtr)((void*)dest) + 20) = (int)buffer;
+        *(int*)((IntPtr)((void*)dest) + 28) = *(int*)((IntPtr)((void*)dest) + 28) + 16384;
+        int used = *(int*)((IntPtr)((void*)dest) + 28);
+        *(int*)((IntPtr)((void*)dest) + 32) = *(int*)((IntPtr)((void*)dest) + 32) + 16384;
+        *(int*)dest = used + (int)buffer;
+        *(int*)((IntPtr)((void*)dest) + 4) = 16384;
+        return 1;
+    }
+
+    internal static void lus(jpeg_compress_struct* cinfo)
+    {
+        my_destination_mgr* dest = (my_destination_mgr*)*(int*)((IntPtr)((void*)cinfo) + 24);
+        // The real image length is capacity minus the bytes still free. For example, with capacity
+        // 32768 and 1000 free, the length is 31768; the block is then trimmed to that size.
+        int length = *(int*)((IntPtr)((void*)dest) + 32) - *(int*)((IntPtr)((void*)dest) + 4);
+        *(int*)((IntPtr)((void*)dest) + 28) = length;
+        *(int*)((IntPtr)((void*)dest) + 20) = (int)realloc((void*)*(int*)((IntPtr)((void*)dest) + 20), (uint)length);
+        // The global takes ownership of the trimmed block. Any earlier capture is freed first, so
+        // only the most recent JPEG stays in memory.
+        if (Module1.JPBackBuffer != null)
+        {
+            free((void*)Module1.JPBackBuffer);
+        }
+        Module1.JPBackBuffer = (byte*)*(int*)((IntPtr)((void*)dest) + 20);
+        Module1.JPBacklen = *(int*)((IntPtr)((void*)dest) + 28);
+    }
+
+    /// <summary>
+    /// Replaces libjpeg's fatal-error handler, which must not return. It reads the error manager
+    /// pointer from the first word of the common struct, shows message 37067, and long-jumps to the
+    /// jump buffer at offset 132 of that manager. The caller must have set that jump point before
+    /// compressing.
+    /// </summary>
+    internal static void my_jerror_exit(jpeg_common_struct* cinfo)
+    {
+        int errorManager = *(int*)((IntPtr)((void*)cinfo) + 0);
+        Module1.AfxMessageBox(37067U, 16U, uint.MaxValue);
+        Module1._longjmpex(errorManager + 132, 1);
+    }
+
+    internal static void lvj(CSmoothing* self)
+    {
+        Module1.upz((CDialog*)self);
+    }
+
+    internal static void lvk(CSmoothing* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static AFX_MSGMAP* lvl(CSmoothing* self)
+    {
+        return Module1.lvm();
+    }
+
+    /// <summary>
+    /// After the base call, it passes the handle at offset 148 to klj with -1.
+    /// </summary>
+    internal static void lvo(CSmoothing* self)
+    {
+        Module1.urw((CWnd*)self);
+        Module1.klj(*(int*)((IntPtr)((void*)self) + 148), -1);
+    }
+
+    internal static void lvs(CSmoothing* self, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
+    {
+        Module1.lvr(self, nSBCode, nPos, pScrollBar);
+    }
+
+    /// <summary>
+    /// Returns 1 only when iwe succeeds in creating the dialog from template 200 with the given
+    /// parent, and 0 otherwise.
+    /// </summary>
+    internal static int lvt(CSplash* self, CWnd* pParent)
+    {
+        int result;
+        if (Module1.iwe((CDialog*)self, 200, pParent) != 0)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result;
+    }
+
+    internal static int lvu(CSplash* self)
+    {
+        // Sets the deadline at offset 288 to 2000 ms after dialog setup. It then attaches control
+        // 1166 to the embedded CBigIcon at 148, sizes the window to the width and height stored at
+        // 280 and 284, and passes 0 to uys.
+        Module1.uqd((CDialog*)self);
+        *(int*)((IntPtr)((void*)self) + 288) = (int)GetTickCount() + 2000;
+        CSplash* icon = (CSplash*)((IntPtr)((void*)self) + 148);
+        Module1.uyr((CWnd*)icon, 1166U, (CWnd*)self);
+        Module1.lvy((CBigIcon*)icon);
+        Module1.usf((CWnd*)self, 0, 0, 0, *(int*)((IntPtr)((void*)self) + 280), *(int*)((IntPtr)((void*)self) + 284), 22U);
+        Module1.uys((CWnd*)self, 0);
+        return 1;
+    }
+    internal static int lvv(CSplash* self)
+    {
+        int result;
+        // Returns 1 once the tick count has passed the deadline set in lvu, so the splash counts
+        // as done two seconds after it opened.
+        if (GetTickCount() > (uint)(*(int*)((IntPtr)((void*)self) + 288)))
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result;
+    }
+
+    internal static AFX_MSGMAP* lvw(CBigIcon* self)
+    {
+        return Module1.lvx();
+    }
+
+    /// <summary>
+    /// Returns 1 without drawing anything on pDC.
+    /// </summary>
+    internal static int lwa(CBigIcon* self, CDC* pDC)
+    {
+        return 1;
+    }
+    internal static int lwd(CsurfActor* self, sbyte* type)
+    {
+        return Module1.lwc(type);
+    }
+
+    /// <summary>
+    /// Stores the grid size as x at 360 and y at 364 and always sets the flag at 444. It frees and
+    /// reallocates the zeroed buffer at 468 only when the size differs from before. The buffer
+    /// holds 8 bytes per grid point, so 10 by 20 gives 1600 bytes. The change is ORed into the
+    /// dirty word at 464.
+    /// </summary>
+    internal static void lwl(CsurfActor* self, int x, int y)
+    {
+        int resized;
+        if (*(int*)((IntPtr)((void*)self) + 360) == x && *(int*)((IntPtr)((void*)self) + 364) == y)
+        {
+            resized = 0;
+        }
+        else
+        {
+            resized = 1;
+        }
+        *(int*)((IntPtr)((void*)self) + 360) = x;
+        *(int*)((IntPtr)((void*)self) + 364) = y;
+        *(int*)((IntPtr)((void*)self) + 444) = 1;
+        if (resized != 0)
+        {
+            uint oldBuffer = (uint)(*(int*)((IntPtr)((void*)self) + 468));
+            if (oldBuffer != 0U)
+            {
+                free((void*)oldBuffer);
+            }
+            *(int*)((IntPtr)((void*)self) + 468) = (int)calloc((uint)(unchecked(*(int*)((IntPtr)((void*)self) + 364) * *(int*)((IntPtr)((void*)self) + 360) << 3)), 1U);
+            *(int*)((IntPtr)((void*)self) + 464) = 1;
+        }
+        *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | resized;
+    }
+
+    /// <summary>
+    /// Stores the x coordinate array and sets the flag at 448. The range at 396/400 is filled from
+    /// the first and last (index x-1) entries only while both are still 0 and the flags at 440 and
+    /// 444 are set. 444 comes from lwl, so lwl must run first, or xvals is indexed with a stale
+    /// size. Repassing the same pointer marks nothing dirty unless the range is filled here.
+    /// </summary>
+    internal static void lwm(CsurfActor* self, float* xvals)
+    {
+        int modified;
+        if ((uint)(*(int*)((IntPtr)((void*)self) + 372)) == (uint)xvals)
+        {
+            modified = 0;
+        }
+        else
+        {
+            modified = 1;
+        }
+        *(int*)((IntPtr)((void*)self) + 372) = (int)xvals;
+        *(int*)((IntPtr)((void*)self) + 448) = 1;
+        if (*(float*)((IntPtr)((void*)self) + 396) == 0f && *(float*)((IntPtr)((void*)self) + 400) == 0f && *(int*)((IntPtr)((void*)self) + 440) != 0 && *(int*)((IntPtr)((void*)self) + 444) != 0)
+        {
+            *(float*)((IntPtr)((void*)self) + 396) = *xvals;
+            *(float*)((IntPtr)((void*)self) + 400) = xvals[*(int*)((IntPtr)((void*)self) + 360) - 1];
+            modified = 1;
+        }
+        *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | modified;
+    }
+
+    /// <summary>
+    /// Same as lwm for the y axis: pointer at 376, flag at 452, range at 404/408 taken from
+    /// yvals[0] and yvals[y-1], with y being the count at 364.
+    /// </summary>
+    internal static void lwn(CsurfActor* self, float* yvals)
+    {
+        int modified;
+        if ((uint)(*(int*)((IntPtr)((void*)self) + 376)) == (uint)yvals)
+        {
+            modified = 0;
+        }
+        else
+        {
+            modified = 1;
+        }
+        *(int*)((IntPtr)((void*)self) + 376) = (int)yvals;
+        *(int*)((IntPtr)((void*)self) + 452) = 1;
+        if (*(float*)((IntPtr)((void*)self) + 404) == 0f && *(float*)((IntPtr)((void*)self) + 408) == 0f && *(int*)((IntPtr)((void*)self) + 440) != 0 && *(int*)((IntPtr)((void*)self) + 444) != 0)
+        {
+            *(float*)((IntPtr)((void*)self) + 404) = *yvals;
+            *(float*)((IntPtr)((void*)self) + 408) = yvals[*(int*)((IntPtr)((void*)self) + 364) - 1];
+            modified = 1;
+        }
+        *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | modified;
+    }
+
+    /// <summary>
+    /// Does nothing when the type is unchanged. Otherwise it calls lxb with -1 and then derives the
+    /// mode at 432 from the type: 1, 5 and 6 give 2, 2 gives 0, and every other type gives 1. It
+    /// then sets the flag at 456 and marks the actor dirty.
+    /// </summary>
+    internal static void lwo(CsurfActor* self, int type)
+    {
+        if (*(int*)((IntPtr)((void*)self) + 428) != type)
+        {
+            Module1.lxb(self, -1);
+            *(int*)((IntPtr)((void*)self) + 428) = type;
+            if (type == 1 || type == 5 || type == 6)
+            {
+                *(int*)((IntPtr)((void*)self) + 432) = 2;
+            }
+            else if (type == 2)
+            {
+                *(int*)((IntPtr)((void*)self) + 432) = 0;
+            }
+            else
+            {
+                *(int*)((IntPtr)((void*)self) + 432) = 1;
+            }
+            *(int*)((IntPtr)((void*)self) + 456) = 1;
+            *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | 1;
+        }
+    }
+
+    /// <summary>
+    /// Sets the dirty word to 1 outright instead of ORing into it. The flag at 460 records whether
+    /// a chart is present.
+    /// </summary>
+    internal static void lwp(CsurfActor* self, CHARTENTRY* chart)
+    {
+        *(int*)((IntPtr)((void*)self) + 380) = (int)chart;
+        int hasChart;
+        if (chart == null)
+        {
+            hasChart = 0;
+        }
+        else
+        {
+            hasChart = 1;
+        }
+        *(int*)((IntPtr)((void*)self) + 460) = hasChart;
+        *(int*)((IntPtr)((void*)self) + 464) = 1;
+    }
+
+    /// <summary>
+    /// All four values are stored only when the type differs from the one at 480. A call with the
+    /// same type but a new chart or range is therefore ignored.
+    /// </summary>
+    internal static void lwq(CsurfActor* self, int type, CHARTENTRY* scalarchart, float scalmin, float scalmax)
+    {
+        if (type != *(int*)((IntPtr)((void*)self) + 480))
+        {
+            *(float*)((IntPtr)((void*)self) + 484) = scalmin;
+            *(float*)((IntPtr)((void*)self) + 488) = scalmax;
+            *(int*)((IntPtr)((void*)self) + 384) = (int)scalarchart;
+            *(int*)((IntPtr)((void*)self) + 480) = type;
+            *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | 1;
+        }
+    }
+
+    /// <summary>
+    /// Appends one polyline cell to the cell array at dlines. Cells with fewer than two points are
+    /// dropped. The value returned by mtp on the id array at 36, plus one, becomes the insert
+    /// location at 28. Each point id is then written at that location, which advances by one each
+    /// time. For example, if mtp returns 10 for three ids, they land at 11, 12 and 13 and the
+    /// location ends at 14. The cell count at 24 goes up by one.
+    /// </summary>
+    internal static void lwu(CsurfActor* self, int numpts, int* idlist, void* dlines)
+    {
+        if (numpts > 1)
+        {
+            vtkIdTypeArray* ids = (vtkIdTypeArray*)*(int*)((IntPtr)dlines + 36);
+            *(int*)((IntPtr)dlines + 28) = Module1.mtp((gw*)ids, numpts) + 1;
+            *(int*)((IntPtr)dlines + 24) = *(int*)((IntPtr)dlines + 24) + 1;
+            int index = 0;
+            if (0 < numpts)
+            {
+                do
+                {
+                    int pointId = idlist[index];
+                    int position = *(int*)((IntPtr)dlines + 28);
+                    *(int*)((IntPtr)dlines + 28) = position + 1;
+                    Module1.mtn(*(int*)((IntPtr)dlines + 36), position, pointId);
+                    index++;
+                }
+                while (index < numpts);
+            }
+        }
+    }
+
+    internal static int lwx(CsurfActor* self, vtkViewport* viewport)
+    {
+        return 0;
+    }
+
+    /// <summary>
+    /// Both of these toggles set the dirty word to 1 outright, so any change forces a full rebuild.
+    /// </summary>
+    internal static void lwz(CsurfActor* self, int on)
+    {
+        *(int*)((IntPtr)((void*)self) + 492) = on;
+        *(int*)((IntPtr)((void*)self) + 464) = 1;
+    }
+
+    internal static void lxa(CsurfActor* self, int on)
+    {
+        *(int*)((IntPtr)((void*)self) + 496) = on;
+        *(int*)((IntPtr)((void*)self) + 464) = 1;
+    }
+
+    internal static void lxd(CsurfActor* self, float o)
+    {
+        *(float*)((IntPtr)((void*)self) + 476) = o;
+    }
+
+    internal static void lxe(CsurfActor* self, std.gd* os, vtkIndent indent)
+    {
+        Module1.uyh((vtkOpenGLActor*)self, os, indent);
+    }
+
+    internal static void lxl(CtabDialog* self, CDataExchange* pDX)
+    {
+        Module1.DDX_Control(pDX, 1160, (CWnd*)((IntPtr)((void*)self) + 148));
+    }
+
+    internal static AFX_MSGMAP* lxm(CtabDialog* self)
+    {
+        return Module1.lxn();
+    }
+
+    /// <summary>
+    /// Passes the item's device context (DRAWITEMSTRUCT offset 24) to uqz. Control 1157 is then
+    /// custom-drawn by lxt. The base handler still runs for every control, including 1157.
+    /// </summary>
+    internal static void lxu(CtabDialog* self, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct)
+    {
+        Module1.uqz(*(int*)((IntPtr)lpDrawItemStruct + 24));
+        if (nIDCtl == 1157)
+        {
+            Module1.lxt(self, lpDrawItemStruct);
+        }
+        Module1.uve((CWnd*)self, nIDCtl, lpDrawItemStruct);
+    }
+
+    /// <summary>
+    /// If the byte flag at 9612 is set, it clears the flag and passes 0 to both uqm and uql for
+    /// control 1160. In every case it then calls lyg.
+    /// </summary>
+    internal static void lxw(CtabDialog* self)
+    {
+        if (*(sbyte*)((IntPtr)((void*)self) + 9612) != 0)
+        {
+            *(sbyte*)((IntPtr)((void*)self) + 9612) = 0;
+            Module1.uqm(Module1.uqj((CWnd*)self, 1160), 0);
+            Module1.uql(Module1.uqj((CWnd*)self, 1160), 0);
+        }
+        Module1.lyg(self);
+    }
+
+    /// <summary>
+    /// After the base handler, lxz relays out the controls and the whole client area is invalidated
+    /// so the new layout is repainted.
+    /// </summary>
+    internal static void lxx(CtabDialog* self, uint nType, int cx, int cy)
+    {
+        Module1.urw((CWnd*)self);
+        Module1.lxz(self);
+        InvalidateRect(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)null, 1);
+    }
+
+    /// <summary>
+    /// Keeps the rectangle being dragged at least 260 pixels wide and 228 high by moving the right
+    /// or bottom edge. For example, left 100 and right 300 becomes right 360. The left and top
+    /// edges are never changed.
+    /// </summary>
+    internal static void lxy(CtabDialog* self, uint fwSide, tagRECT* pRect)
+    {
+        Module1.urw((CWnd*)self);
+        int left = *(int*)pRect;
+        if (*(int*)((IntPtr)((void*)pRect) + 8) - left < 260)
+        {
+            *(int*)((IntPtr)((void*)pRect) + 8) = left + 260;
+        }
+        int top = *(int*)((IntPtr)((void*)pRect) + 4);
+        if (*(int*)((IntPtr)((void*)pRect) + 12) - top < 228)
+        {
+            *(int*)((IntPtr)((void*)pRect) + 12) = top + 228;
+        }
+    }
+
+    /// <summary>
+    /// Sets the flag at 9596 and sets button 1145 to 1 and 1146 to 0. Button 1146 always gets the
+    /// inverse of the flag, so exactly one of the pair is set. lxo then applies the new mode.
+    /// </summary>
+    internal static void lyb(CtabDialog* self)
+    {
+        *(int*)((IntPtr)((void*)self) + 9596) = 1;
+        Module1.usv((CWnd*)self, 1145, 1U);
+        uint check = ((*(int*)((IntPtr)((void*)self) + 9596) != 0) ? 0U : 1U);
+        Module1.usv((CWnd*)self, 1146, check);
+        Module1.lxo(self);
+    }
+
+    /// <summary>
+    /// Clears the flag, which sets 1145 to 0 and 1146 to 1. Unlike lyb, it also clears the 9612
+    /// flag and passes 0 to uqm and uql for control 1160 if that flag was set.
+    /// </summary>
+    internal static void lyc(CtabDialog* self)
+    {
+        *(int*)((IntPtr)((void*)self) + 9596) = 0;
+        Module1.usv((CWnd*)self, 1145, 0U);
+        uint check = ((*(int*)((IntPtr)((void*)self) + 9596) != 0) ? 0U : 1U);
+        Module1.usv((CWnd*)self, 1146, check);
+        Module1.lxo(self);
+        if (*(sbyte*)((IntPtr)((void*)self) + 9612) != 0)
+        {
+            *(sbyte*)((IntPtr)((void*)self) + 9612) = 0;
+            Module1.uqm(Module1.uqj((CWnd*)self, 1160), 0);
+            Module1.uql(Module1.uqj((CWnd*)self, 1160), 0);
+        }
+    }
+
+    /// <summary>
+    /// Sort comparator for lookup-table pairs. It orders entries only by the float at offset 4, the
+    /// second value of each pair, and returns -1, 0 or 1.
+    /// </summary>
+    internal static int complooktab(void* arg1, void* arg2)
+    {
+        if ((double)(*(float*)((IntPtr)arg1 + 4)) < (double)(*(float*)((IntPtr)arg2 + 4)))
+        {
+            return -1;
+        }
+        if ((double)(*(float*)((IntPtr)arg1 + 4)) == (double)(*(float*)((IntPtr)arg2 + 4)))
+        {
+            return 0;
+        }
+        return 1;
+    }
+
+    /// <summary>
+    /// Control 1157 always gets the white brush. The default brush is still computed first so that
+    /// the base handler runs for every control.
+    /// </summary>
+    internal static HBRUSH__* lyh(CtabDialog* self, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    {
+        HBRUSH__* result = Module1.uuq((CWnd*)self, pDC, pWnd, nCtlColor);
+        if (Module1.uvg(pWnd) == 1157)
+        {
+            return Module1.whitebrush;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// The table holds a count at offset 0 and then pairs of floats, 8 bytes each, starting at
+    /// offset 8. When item is at or past the end and the table has room, the free slot after the
+    /// last entry is filled with the sentinel 1e9, so nothing is removed. When item is in range,
+    /// later pairs shift down one slot, the count drops by one, and the freed last slot becomes
+    /// 1e9,1e9. For example, with count 3 and item 0, entries 1 and 2 become 0 and 1, the count
+    /// becomes 2, and slot 2 holds the sentinel.
+    /// </summary>
+    internal static void lyn(CtabDialog* self, LOOKTAB1024* tab, int item)
+    {
+        int count = *(int*)tab;
+        if (item >= count && count < 1024)
+        {
+            *(float*)((IntPtr)((void*)tab) + (count * 8 + 8)) = 1E+09f;
+            *(float*)((IntPtr)((void*)tab) + (*(int*)tab * 8 + 12)) = 1E+09f;
+        }
+        if (item >= 0)
+        {
+            count = *(int*)tab;
+            if (item < count)
+            {
+                int last = count - 1;
+                if (item != last)
+                {
+                    int index = item;
+                    if (item < last)
+                    {
+                        float* entry = (float*)((IntPtr)((void*)tab) + (item * 8 + 8));
+                        do
+                        {
+                            entry[0] = entry[2];
+                            entry[1] = entry[3];
+                            index++;
+                            entry += 2;
+                        }
+                        while (index < *(int*)tab - 1);
+                    }
+                }
+                *(int*)tab = *(int*)tab - 1;
+                *(float*)((IntPtr)((void*)tab) + (*(int*)tab * 8 + 12)) = 1E+09f;
+                *(float*)((IntPtr)((void*)tab) + (*(int*)tab * 8 + 8)) = 1E+09f;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Filters key-down messages before normal dialog handling.
+    /// </summary>
+    internal static int lyo(CtabDialog* self, tagMSG* pMsg)
+    {
+        uint message = (uint)(*(int*)((IntPtr)((void*)pMsg) + 4));
+        if (message == 256U || message == 260U)
+        {
+            // With focus on control 1 and a selection at 9580 above zero, key code 46 deletes
+            // table row selected-1, because the selection is one-based. The selection is then
+            // reset to -1, lxr runs, and control 1157 is repainted.
+            if (Module1.uvg(Module1.utx(GetFocus())) == 1)
+            {
+                int selected = *(int*)((IntPtr)((void*)self) + 9580);
+                if (selected > 0 && *(int*)((IntPtr)((void*)pMsg) + 8) == 46)
+                {
+                    Module1.lyn(self, (LOOKTAB1024*)((IntPtr)((void*)self) + 284), selected - 1);
+                    *(int*)((IntPtr)((void*)self) + 9580) = -1;
+                    Module1.lxr(self);
+                    InvalidateRect(*(int*)((IntPtr)((void*)Module1.uqj((CWnd*)self, 1157)) + 32), (tagRECT*)null, 1);
+                }
+            }
+            // Key code 13 in any of controls 1001, 1160, 1000 or 1151 calls uqn and returns 1, so
+            // the message does not reach the default handling.
+            if (Module1.uvg(Module1.utx(GetFocus())) == 1001 || Module1.uvg(Module1.utx(GetFocus())) == 1160 || Module1.uvg(Module1.utx(GetFocus())) == 1000 || Module1.uvg(Module1.utx(GetFocus())) == 1151)
+            {
+                if (*(int*)((IntPtr)((void*)pMsg) + 8) == 13)
+                {
+                    Module1.uqn((CWnd*)self);
+                    return 1;
+                }
+            }
+        }
+        return Module1.usl((CDialog*)self, pMsg);
+    }
+
+    internal static void lyw(CThermistorcalcDlg* self)
+    {
+        Module1.upz((CDialog*)self);
+    }
+
+    internal static void lyz(CTextNote* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static AFX_MSGMAP* lza(CTextNote* self)
+    {
+        return Module1.lzb();
+    }
+
+    /// <summary>
+    /// Copies the note text, found 124 bytes into the object at offset 168, into control 1274 when
+    /// a note is attached. It creates the background brush kept at 148. It records the window
+    /// rectangle at 152 before base dialog setup; lzg later uses that rectangle as the previous
+    /// size.
+    /// </summary>
+    internal static int lzc(CTextNote* self)
+    {
+        uint note = (uint)(*(int*)((IntPtr)((void*)self) + 168));
+        if (note != 0U)
+        {
+            Module1.uqc((CWnd*)self, 1274, note + 124U);
+        }
+        *(int*)((IntPtr)((void*)self) + 148) = (int)CreateSolidBrush(0x0080FFFFU);
+        GetWindowRect(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)((IntPtr)((void*)self) + 152));
+        Module1.uqd((CDialog*)self);
+        return 1;
+    }
+
+    /// <summary>
+    /// SizeMoveItem needs the old rectangle at 152 to move control 1274 by the size change. The
+    /// rectangle is refreshed only afterwards, so the next resize measures from this size.
+    /// </summary>
+    internal static void lzg(CTextNote* self, uint nType, int cx, int cy)
+    {
+        Module1.urw((CWnd*)self);
+        CTextNote* windowRect = (CTextNote*)((IntPtr)((void*)self) + 152);
+        Module1.SizeMoveItem((CWnd*)self, 1274, 12, (tagRECT*)windowRect);
+        GetWindowRect(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)windowRect);
+    }
+
+    /// <summary>
+    /// Converts the temperature to kelvin, treating it as Fahrenheit when the flag at 152 is set
+    /// and as Celsius otherwise. With x = 1/T it returns exp(a + b*x + c*x^3), where a, b and c are
+    /// Bfact[0], [1] and [2]. For example, 25 Celsius gives T = 298.15 and x ≈ 0.003354 before the
+    /// coefficients are applied.
+    /// </summary>
+    internal static double lzs(CThermistorcalcDlg* self, double temp, double* Bfact)
+    {
+        double kelvin = (*(int*)((IntPtr)((void*)self) + 152) != 0) ? ((temp - 32.0) * 5.0 / 9.0 + 273.15) : (temp + 273.15);
+        kelvin = 1.0 / kelvin;
+
+        double param = kelvin * kelvin * kelvin * *(double*)((IntPtr)((void*)Bfact) + 16) + (*(double*)((IntPtr)((void*)Bfact) + 8) * kelvin + *Bfact);
+        var result = Math.Exp(param);
+        return result;
+    }
+
+    internal static void lzv(CThermistorcalcDlg* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static AFX_MSGMAP* lzw(CThermistorcalcDlg* self)
+    {
+        return Module1.lzx();
+    }
+
+    internal static HICON__* maa(CThermistorcalcDlg* self)
+    {
+        return (HICON__*)*(int*)((IntPtr)((void*)self) + 148);
+    }
+
+    /// <summary>
+    /// These two handlers switch the unit flag at 152 that lzs and mam read, and then call mad.
+    /// </summary>
+    internal static void maf(CThermistorcalcDlg* self)
+    {
+        *(int*)((IntPtr)((void*)self) + 152) = 1;
+        Module1.mad(self);
+    }
+
+    internal static void mah(CThermistorcalcDlg* self)
+    {
+        *(int*)((IntPtr)((void*)self) + 152) = 0;
+        Module1.mad(self);
+    }
+
+    /// <summary>
+    /// These two set the flag at 160 to 1 or 0, then call mae.
+    /// </summary>
+    internal static void mai(CThermistorcalcDlg* self)
+    {
+        *(int*)((IntPtr)((void*)self) + 160) = 1;
+        Module1.mae(self);
+    }
+
+    internal static void maj(CThermistorcalcDlg* self)
+    {
+        *(int*)((IntPtr)((void*)self) + 160) = 0;
+        Module1.mae(self);
+    }
+
+    /// <summary>
+    /// Sets the flag at 156 and checks radio 1008. 1009 always gets the inverse, so only one of the
+    /// pair is checked; mal does the reverse.
+    /// </summary>
+    internal static void mak(CThermistorcalcDlg* self)
+    {
+        *(int*)((IntPtr)((void*)self) + 156) = 1;
+        Module1.usv((CWnd*)self, 1008, 1U);
+        uint check = ((*(int*)((IntPtr)((void*)self) + 156) != 0) ? 0U : 1U);
+        Module1.usv((CWnd*)self, 1009, check);
+    }
+
+    internal static void mal(CThermistorcalcDlg* self)
+    {
+        *(int*)((IntPtr)((void*)self) + 156) = 0;
+        Module1.usv((CWnd*)self, 1008, 0U);
+        uint check = ((*(int*)((IntPtr)((void*)self) + 156) != 0) ? 0U : 1U);
+        Module1.usv((CWnd*)self, 1009, check);
+    }
+
+    /// <summary>
+    /// Reads and checks the range in the dialog's current unit. Each failure shows its own message
+    /// and returns 0; success returns 1. The -40 lower limit is the same in both scales. The upper
+    /// limits, 500 in Fahrenheit and 260 in Celsius, are the same temperature. The minimum span is
+    /// 90 in Fahrenheit and 50 in Celsius, which is also the same interval, so 0 to 40 Celsius is
+    /// rejected as too narrow.
+    /// </summary>
+    internal static int mam(CThermistorcalcDlg* self, float* tmin, float* tmax)
+    {
+        int spanLimit = ((*(int*)((IntPtr)((void*)self) + 152) == 0) ? 50 : 90);
+        float minimumSpan = (float)spanLimit;
+        if (Module1.mab(self, 1005, tmin) == 0)
+        {
+            Module1.AfxMessageBox(37040U, 0U, uint.MaxValue);
+            return 0;
+        }
+        if (*tmin < -40f)
+        {
+            Module1.AfxMessageBox(37041U, 0U, uint.MaxValue);
+            return 0;
+        }
+        if (Module1.mab(self, 1006, tmax) == 0)
+        {
+            Module1.AfxMessageBox(37042U, 0U, uint.MaxValue);
+            return 0;
+        }
+        // The flag at 152 is set when the dialog works in Fahrenheit, as in lzs.
+        int fahrenheit = *(int*)((IntPtr)((void*)self) + 152);
+        if ((fahrenheit != 0 && *tmax > 500.0) || (fahrenheit == 0 && *tmax > 260f))
+        {
+            int messageId;
+            if (fahrenheit == 0)
+            {
+                messageId = 37043;
+            }
+            else
+            {
+                messageId = 37044;
+            }
+            Module1.AfxMessageBox((uint)messageId, 0U, uint.MaxValue);
+            return 0;
+        }
+        if (*tmin > *tmax)
+        {
+            Module1.AfxMessageBox(37047U, 0U, uint.MaxValue);
+            return 0;
+        }
+        if ((double)*tmax - (double)*tmin < (double)minimumSpan)
+        {
+            int messageId;
+            if (fahrenheit == 0)
+            {
+                messageId = 37045;
+            }
+            else
+            {
+                messageId = 37046;
+            }
+            Module1.AfxMessageBox((uint)messageId, 0U, uint.MaxValue);
+            return 0;
+        }
+        return 1;
+    }
+
+    internal static int mbd(TTraceActor* self, sbyte* type)
+    {
+        return Module1.mbc(type);
+    }
+
+    internal static int mbq(TTraceActor* self, vtkViewport* viewport)
+    {
+        return 0;
+    }
+
+    /// <summary>
+    /// Sets the flag at 424 to 1.
+    /// </summary>
+    internal static void mbt(TTraceActor* self)
+    {
+        *(int*)((IntPtr)((void*)self) + 424) = 1;
+    }
+
+    internal static void mbu(TTraceActor* self, std.gd* os, vtkIndent indent)
+    {
+        Module1.uyh((vtkOpenGLActor*)self, os, indent);
+    }
+
+    /// <summary>
+    /// Case-insensitive comparator that orders unit pairs by source name (offset 0) and then by
+    /// destination name (offset 4). mcb's pair search depends on this order.
+    /// </summary>
+    internal static int srcuccomp(void* arg1, void* arg2)
+    {
+        int result = Module1._stricmp((sbyte*)*(int*)arg1, (sbyte*)*(int*)arg2);
+        if (result != 0)
+        {
+            return result;
+        }
+        return Module1._stricmp((sbyte*)*(int*)((IntPtr)arg1 + 4), (sbyte*)*(int*)((IntPtr)arg2 + 4));
+    }
+
+    /// <summary>
+    /// Same as srcuccomp but ordered by destination first and then by source, for lists searched by
+    /// destination.
+    /// </summary>
+    internal static int dstuccomp(void* arg1, void* arg2)
+    {
+        int result = Module1._stricmp((sbyte*)*(int*)((IntPtr)arg1 + 4), (sbyte*)*(int*)((IntPtr)arg2 + 4));
+        if (result != 0)
+        {
+            return result;
+        }
+        return Module1._stricmp((sbyte*)*(int*)arg1, (sbyte*)*(int*)arg2);
+    }
+
+    /// <summary>
+    /// Binary search over the conversion list, whose entries are 24 bytes each: source name at 0,
+    /// destination name at 4 and a flag at 12. The entry count is at offset 2596 of self. low
+    /// starts at -1 and high at count, so the match is always strictly between them; for count 5
+    /// the first probe is 2. The search uses the destination field when srchdst is set and the
+    /// source field otherwise. It returns -1 when nothing matches or the list is empty. single is
+    /// set to 1 only when the exact source and destination pair was found.
+    /// </summary>
+    internal static int mcb(CUnitConvert* self, sbyte* source, sbyte* dest, UCLIST* list, int srchdst, int* single)
+    {
+        int middle = 0;
+        int high = *(int*)((IntPtr)((void*)self) + 2596);
+        int low = -1;
+        if (single != null)
+        {
+            *single = 0;
+        }
+        if (*(int*)((IntPtr)((void*)self) + 2596) == 0)
+        {
+            return -1;
+        }
+        // With a count of 1 this still runs once, probing index 0.
+        if (high + 1 > 1)
+        {
+            do
+            {
+                middle = (low + high + 1) >> 1;
+                int comparison;
+                if (srchdst != 0)
+                {
+                    comparison = Module1._stricmp((sbyte*)*(int*)((IntPtr)list + middle * 24 + 4), source);
+                }
+                else
+                {
+                    comparison = Module1._stricmp((sbyte*)*(int*)((IntPtr)list + middle * 24), source);
+                }
+                if (comparison < 0)
+                {
+                    low = middle;
+                }
+                else
+                {
+                    // A zero comparison breaks out of the loop with high-low still above 1, which
+                    // is what the check below uses to tell a hit from a miss.
+                    if (comparison <= 0)
+                    {
+                        break;
+                    }
+                    high = middle;
+                }
+            }
+            while (high - low > 1);
+        }
+        if (high - low <= 1)
+        {
+            return -1;
+        }
+        if (srchdst == 0)
+        {
+            if (dest != null && Module1._stricmp((sbyte*)*(int*)((IntPtr)list + middle * 24 + 4), dest) == 0)
+            {
+                if (single != null)
+                {
+                    *single = 1;
+                }
+                return middle;
+            }
+            // The found entry has another destination. When its flag is set and a destination was
+            // given, the search runs again on the (source, destination) pair within the low..high
+            // window left by the first search. If the pair is not there, the index of the first
+            // source match is returned.
+            if (*(int*)((IntPtr)list + middle * 24 + 12) != 0 && dest != null)
+            {
+                int firstMatch = middle;
+                do
+                {
+                    middle = (low + high + 1) >> 1;
+                    UCLIST* entry = (UCLIST*)((IntPtr)list + middle * 24);
+                    int comparison = Module1._stricmp((sbyte*)*(int*)entry, source);
+                    if (comparison == 0)
+                    {
+                        comparison = Module1._stricmp((sbyte*)*(int*)((IntPtr)entry + 4), dest);
+                    }
+                    if (comparison < 0)
+                    {
+                        low = middle;
+                    }
+                    else
+                    {
+                        if (comparison <= 0)
+                        {
+                            if (single != null)
+                            {
+                                *single = 1;
+                            }
+                            return middle;
+                        }
+                        high = middle;
+                    }
+                }
+                while (high - low > 1);
+                return firstMatch;
+            }
+        }
+        return middle;
+    }
+
+    /// <summary>
+    /// Forwards the channel's name strings at offsets 76 and 12 to the five-argument overload, with
+    /// 1 as the last argument.
+    /// </summary>
+    internal static int mcj(CUnitConvert* self, CChannelclass* pin, sbyte* target)
+    {
+        return Module1.mcj(self, (sbyte*)((IntPtr)((void*)pin) + 76), target, (sbyte*)((IntPtr)((void*)pin) + 12), 1);
+    }
+
+    /// <summary>
+    /// Copies the channel's range from offsets 156 and 160 and swaps the values if they are
+    /// reversed, so offset 4 is always the minimum and 8 the maximum. For example, 100 and 0 become
+    /// min 0 and max 100. CalcPrecision then fills the precision at 16 and writes a value to offset
+    /// 12, and the value from jce is stored at 20.
+    /// </summary>
+    internal static void mcp(CValueLabel* self, CChannelclass* channel)
+    {
+        *(float*)((IntPtr)((void*)self) + 4) = *(float*)((IntPtr)((void*)channel) + 156);
+        float maximum = *(float*)((IntPtr)((void*)channel) + 160);
+        *(float*)((IntPtr)((void*)self) + 8) = maximum;
+        if (*(float*)((IntPtr)((void*)self) + 4) > maximum)
+        {
+            *(float*)((IntPtr)((void*)self) + 8) = *(float*)((IntPtr)((void*)channel) + 156);
+            *(float*)((IntPtr)((void*)self) + 4) = *(float*)((IntPtr)((void*)channel) + 160);
+        }
+        *(int*)((IntPtr)((void*)self) + 16) = Module1.CalcPrecision(*(float*)((IntPtr)((void*)self) + 4), *(float*)((IntPtr)((void*)self) + 8), 0, (float*)((IntPtr)((void*)self) + 12));
+        *(int*)((IntPtr)((void*)self) + 20) = Module1.jce(channel);
+    }
+
+    /// <summary>
+    /// The precision given by the caller is saved at offset 20 before drawing, and it stays in
+    /// effect for later draws.
+    /// </summary>
+    internal static void mcs(CValueLabel* self, CDC* pdc, int prec, float val, tagPOINT pt, ALIGN_LB align, int vertfont)
+    {
+        *(int*)((IntPtr)((void*)self) + 20) = prec;
+        Module1.mcr(self, pdc, 0, val, pt, align, vertfont);
+    }
+
+    internal static int mct(CVbarmeter* self)
+    {
+        return 26;
+    }
+
+    /// <summary>
+    /// Integer division, so a value of 125 at offset 120 gives 12.
+    /// </summary>
+    internal static int mcu(CVbarmeter* self)
+    {
+        return *(int*)((IntPtr)((void*)self) + 120) / 10;
+    }
+
+    internal static void mcx(CVbarmeter* self)
+    {
+        Module1.kzi((Cmeter*)self);
+    }
+
+    /// <summary>
+    /// Clamps value into the range min (656) to max (660). It fills b with the fixed x at 1752 and
+    /// a y interpolated linearly from the bottom edge (1764, at min) to the top (1756, at max). For
+    /// example, with min 0, max 100, bottom 200, top 100 and value 25, y = 200 - 100*25/100 = 175.
+    /// Values outside the range stick to the nearest end.
+    /// </summary>
+    internal static tagPOINT* mcy(CVbarmeter* self, tagPOINT* b, float value)
+    {
+        if (value < *(float*)((IntPtr)((void*)self) + 656))
+        {
+            value = *(float*)((IntPtr)((void*)self) + 656);
+        }
+        if (value > *(float*)((IntPtr)((void*)self) + 660))
+        {
+            value = *(float*)((IntPtr)((void*)self) + 660);
+        }
+        *(int*)b = *(int*)((IntPtr)((void*)self) + 1752);
+        int bottom = *(int*)((IntPtr)((void*)self) + 1764);
+        *(int*)((IntPtr)((void*)b) + 4) = (int)(bottom - (bottom - *(int*)((IntPtr)((void*)self) + 1756)) * (value - *(float*)((IntPtr)((void*)self) + 656)) / (*(float*)((IntPtr)((void*)self) + 660) - *(float*)((IntPtr)((void*)self) + 656)));
+        return b;
+    }
+
+    /// <summary>
+    /// Draws an ellipse on the device context handle at offset 4, bounded by the rectangle's left,
+    /// top, right and bottom.
+    /// </summary>
+    internal static int mdd(CDC* self, tagRECT* lpRect)
+    {
+        return Ellipse(*(int*)((IntPtr)((void*)self) + 4), *(int*)lpRect, *(int*)((IntPtr)((void*)lpRect) + 4), *(int*)((IntPtr)((void*)lpRect) + 8), *(int*)((IntPtr)((void*)lpRect) + 12));
+    }
+
+    internal static int mde(CVectormeter* self)
+    {
+        return 77;
+    }
+
+    internal static int mdf(CVectormeter* self)
+    {
+        return *(int*)((IntPtr)((void*)self) + 120) / 10;
+    }
+
+    internal static void mdi(CVectormeter* self)
+    {
+        Module1.kzi((Cmeter*)self);
+    }
+
+    /// <summary>
+    /// Plots 181 points around the center (3348, 3352). The radius is the width (1792 minus 1784)
+    /// divided by twice the scale at 3380, minus 2; a width of 200 and scale 1 give 98. Each step
+    /// adds 2 degrees (angle/180 * 2π), so indices 0 to 180 cover a full circle and index 45 falls
+    /// at π/2. Each point's distance from the center is its magnitude times the radius.
+    /// </summary>
+    internal static void mdl(CVectormeter* self)
+    {
+        int radius = (int)((float)(*(int*)((IntPtr)((void*)self) + 1792) - *(int*)((IntPtr)((void*)self) + 1784)) / (*(float*)((IntPtr)((void*)self) + 3380) * 2.0) - 2.0);
+        int angle = 0;
+        CVectormeter* point = (CVectormeter*)((IntPtr)((void*)self) + 1904);
+        CVectormeter* magnitude = (CVectormeter*)((IntPtr)((void*)self) + 3384);
+        do
+        {
+            float radians = (float)((double)angle / 180.0 * 2.0 * Math.PI);
+            // A magnitude of 0 leaves that point's stored coordinates unchanged.
+            if (*(float*)magnitude != 0f)
+            {
+                float cosine = (float)Math.Cos((double)radians);
+                float scale = (float)radius;
+                *(int*)((IntPtr)((void*)point) - 4) = (int)((double)*(float*)magnitude * scale * cosine + *(int*)((IntPtr)((void*)self) + 3348));
+                float sine = (float)Math.Sin((double)radians);
+                *(int*)((IntPtr)((void*)point) + 0) = (int)((float)(*(int*)((IntPtr)((void*)self) + 3352)) - (double)*(float*)magnitude * scale * sine);
+            }
+            angle++;
+            magnitude = (CVectormeter*)((IntPtr)((void*)magnitude) + 4);
+            point = (CVectormeter*)((IntPtr)((void*)point) + 8);
+        }
+        while (angle <= 180);
+    }
+
+    internal static AFX_MSGMAP* mdx(CXYGraphWnd* self)
+    {
+        return Module1.mdy();
+    }
+}

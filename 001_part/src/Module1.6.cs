@@ -1,0 +1,1532 @@
+/*
+ * Supplies helpers for an MFC XY graph dialog, plus lookup-table, observer-list and memory-buffer
+ * routines that reach object fields through fixed byte offsets. The dialog part reacts to window
+ * messages. Resize handlers run default handling before their own steps, and menu-init routes each
+ * popup to the routine that checks and grays its items from the mode flags. Tooltip requests map
+ * control ids to string resources, and Ctrl key-down and key-up swap the cursor according to
+ * m_nModeSt. The lookup part turns a value into a four-byte table entry by shift and scale, with
+ * optional log scaling and a separate NaN colour, while observers live in a singly linked list
+ * owned by a helper that mpm creates on first use at offset 20 of the object. For the buffer, mks
+ * turns open-mode bits into state bits, mkr uses them to copy data and set the get and put areas,
+ * and mkn releases only what mkr allocated.
+ */
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Versioning;
+using System.Windows;
+using System.Windows.Forms;
+using std;
+
+internal partial class Module1
+    {
+        // Helper function: maps the inner half of the graph range to axis values and writes them into ychan->axisMinValue / axisMaxValue.
+        internal static unsafe void mer(CXYGraphWnd* a, XYCHAN* ychan)
+        {
+          int num;
+          int num2 = a->RangeMax;
+          num = a->RangeMin;
+          // Takes the middle half of the range: a quarter of the span, by integer division, is cut
+          // from each end. Example: RangeMin 0 and RangeMax 100 give num3 25, so iMin is 25 and
+          // iMax is 75; a span of 10 gives num3 2 and bounds 2 and 8.
+          int num3 = (num2 - num) / 4;
+          int iMin = num + num3;
+          int iMax = num2 - num3;
+          // Both bounds go through jtl with the same block offset and the first int of ychan, so
+          // only the index differs between the two calls.
+          ychan->axisMinValue = jtl(a->GetBlockOffset(), iMin, *(int*)ychan);
+          ychan->axisMaxValue = jtl(a->GetBlockOffset(), iMax, *(int*)ychan);
+          // range is set to 1 after both axis values are written, whatever jtl returned.
+          ychan->range = 1;
+        }
+
+        /// <summary>
+        /// <para>Description: Called by MFC when the window has been resized.</para>
+        /// <para>Objectives: Lets the default handling run, then calls mev.</para>
+        /// <para>Condition for Method: WM_SIZE fires whenever the window is resized.</para>
+        /// </summary>
+        internal static unsafe void mew([In] [Out] CXYGraphWnd* a, [In] uint nType, [In] int cx, [In] int cy)
+        {
+            urw((CWnd*)((ClogDialg*)a));
+            mev(a);
+        }
+        // Empty DoDataExchange stub for XYPlot.
+        internal static unsafe void mfh([In] [Out] XYPlot* a, [In] [Out] CDataExchange* pDX)
+        {
+        }
+        /// <summary>
+        /// Returns the message map from mfj; a is not read.
+        /// </summary>
+        internal static unsafe AFX_MSGMAP* mfi([In] [Out] XYPlot* a)
+        {
+            return mfj();
+        }
+        /// <summary>
+        /// <para>Description: Called by MFC when the window has been resized.</para>
+        /// <para>Objectives: Lets the default handling run, calls mfq and then InvalidateRect() to trigger a repaint. </para>
+        /// <para>Condition for Method: WM_SIZE fires whenever the window is resized.</para>
+        /// </summary>
+         internal static unsafe void mfv([In] [Out] XYPlot* a, [In] uint nType, [In] int cx, [In] int cy)
+        {
+            urw((CWnd*)((ClogDialg*)a));
+            mfq(a);
+            // A null rectangle invalidates the whole client area, and the final 1 asks for the
+            // background to be erased too.
+            InvalidateRect(a->m_hWnd, null, 1);
+        }
+        /// <summary>
+        /// <para>Description: Clamps the proposed window rectangle to a minimum of 100×160 pixels while the user resizes the dialog.</para>
+        /// <para>Condition for Method: WM_SIZING fires while the user is dragging a resize border.</para>
+        /// </summary>
+        internal static unsafe void mfw([In] [Out] XYPlot* a, [In] uint fwSide, [In] [Out] tagRECT* pRect)
+        {
+          int bottom;
+          int left = pRect->left;
+          // left - right + 100 > 0 is the same test as width < 100. Example: left 10 and right 60
+          // give 50, so right moves to 110. The right edge is the one moved whichever side fwSide
+          // names.
+          if (0 < left - pRect->right + 100)
+          {
+            pRect->right = left + 100;
+          }
+          bottom = pRect->top;
+          // Same test for height: top 0 and bottom 120 give 40 > 0, so bottom becomes 160.
+          if (bottom - pRect->bottom + 160 > 0)
+          {
+            pRect->bottom = bottom + 160;
+          }
+          // The default handling runs only after pRect has been adjusted.
+          urw((CWnd*)((ClogDialg*)a));
+        }
+        /// <summary>
+        /// <para>Description: Prepares the display mode pop-up menu before it is shown.</para>
+        /// <para>Objectives: Sets the check marks and enabled states of the mode menu items from the current mode flags and from whether there is data to display.</para>
+        /// <para>Condition for Method: Called from mgf when the matching pop-up menu is about to open.</para>
+        /// </summary>
+        internal static unsafe void mge([In] [Out] XYPlot* a, [In] [Out] CMenu* menu)
+        {
+          // num2 from mhq is used only to gray item 37207 when it is zero.
+          int num2 = mhq(a);
+          // EnableMenuItem flag 1 is MF_GRAYED and 0 is MF_ENABLED, so 37205 and 37208 are grayed
+          // whenever the normal mode flag is zero.
+          EnableMenuItem(menu->m_hMenu, 37205u, (uint)((a->m_bNormalModeFlag == 0) ? 1 : 0));
+          EnableMenuItem(menu->m_hMenu, 37208u, (uint)((a->m_bNormalModeFlag == 0) ? 1 : 0));
+          // The check on 37208 follows the int at offset 33020, independent of the mode flags; 8
+          // is MF_CHECKED.
+          CheckMenuItem(menu->m_hMenu, 37208u, (uint)((*(int*)((byte*)a + 33020) != 0) ? 8 : 0));
+          // Shifting a 0 or 1 result left by 3 gives 0 or 8 (MF_CHECKED). Exactly one of 37202,
+          // 37203 and 37204 is checked: 37204 in normal mode, otherwise 37202 or 37203 according
+          // to the broken mode flag.
+          CheckMenuItem(menu->m_hMenu, 37202u, (uint)(((a->m_bNormalModeFlag == 0 && a->m_bBrokenModeFlag != 0) ? 1 : 0) << 3));
+          CheckMenuItem(menu->m_hMenu, 37203u, (uint)(((a->m_bNormalModeFlag == 0 && a->m_bBrokenModeFlag == 0) ? 1 : 0) << 3));
+          CheckMenuItem(menu->m_hMenu, 37204u, (uint)(((a->m_bNormalModeFlag != 0) ? 1 : 0) << 3));
+          // 37206 and 37207 are grayed in normal mode, the opposite of 37205; 37207 is also grayed
+          // when mhq returned 0.
+          EnableMenuItem(menu->m_hMenu, 37206u, (uint)((a->m_bNormalModeFlag != 0) ? 1 : 0));
+          EnableMenuItem(menu->m_hMenu, 37207u, (uint)((a->m_bNormalModeFlag != 0 || num2 == 0) ? 1 : 0));
+          // Exactly one of 37206 and 37207 is checked: 37206 when the reverse run flag is zero,
+          // 37207 when it is set.
+          CheckMenuItem(menu->m_hMenu, 37206u, (uint)((a->m_bReverseRunFlag != 0) ? 0 : 8));
+          CheckMenuItem(menu->m_hMenu, 37207u, (uint)((a->m_bReverseRunFlag == 0) ? 0 : 8));
+        }
+
+        /// <summary>
+        /// Menu-init router: compares the popup about to open with three submenus of the window
+        /// menu and hands it to mgc, mgd or mge. Any other popup gets only the default handling.
+        /// </summary>
+        internal static unsafe void mgf([In] [Out] XYPlot* a, [In] [Out] CMenu* pPopupMenu, [In] uint nIndex, [In] int bSysMenu)
+        {
+          CMenu* pMenu;
+          CMenu* pMenu2 = uqq(GetSubMenu(a->m_hMenu, 2));
+          // Popups are matched by comparing the pointers uqq returns for their handles, so the
+          // match depends on uqq giving the same pointer for the same handle.
+          if ((nint)pPopupMenu == (nint)uqq(GetSubMenu(pMenu2->m_hMenu, 0)))
+          {
+            mgc(a, pPopupMenu);
+          }
+          else
+          {
+            pMenu = uqq(GetSubMenu(a->m_hMenu, 2));
+            if ((nint)pPopupMenu == (nint)uqq(GetSubMenu(pMenu->m_hMenu, 1)))
+            {
+              mgd(a, pPopupMenu);
+            }
+            else if ((nint)pPopupMenu == (nint)uqq(GetSubMenu(a->m_hMenu, 3)))
+            {
+              mge(a, pPopupMenu);
+            }
+            else
+            {
+              urw((CWnd*)a);
+            }
+          }
+        }
+
+          /// <summary>
+          /// <para>Description: Handles tooltip text requests sent to the dialog.</para>
+          /// <para>Objectives: Maps the control id (1051, 1056, 1057, 1097, 1115, 1116, 1387, 37224) to a string resource id (1171, 37037, 37036, 37035, 37032, 37033, 37034, 37058) and fills in the tooltip text and the resource handle.</para>
+          /// <para>Condition for Method: Fires synchronously for every tooltip notification sent to the dialog.</para>
+          /// </summary>
+          /// <returns>Returns non-zero if the notify is handled (the tooltip text is filled), or zero to let the default processing continue.</returns>
+        internal static unsafe int mgq([In] [Out] XYPlot* a, [In] uint id, [In] [Out] tagNMHDR* pNMHDR, [In] [Out] [Optional] int* pResult)
+        {
+          int id2;
+          uint code = (uint)pNMHDR->idFrom;
+          // Returns 0 when the low bit of the flags word at offset 100 is set or idFrom is 0. In
+          // the tooltip text layout that bit marks idFrom as a window handle, which none of the
+          // control ids below would match.
+          if ((*(int*)((byte*)pNMHDR + 100) & 1) != 0 || code == 0)
+          {
+            return 0;
+          }
+
+          // Each listed control id maps to one string resource; any other id returns 0 and leaves
+          // the notification unchanged.
+          switch (code)
+          {
+            case 1051u:
+              id2 = 1171;
+              break;
+            case 1056u:
+              id2 = 37037;
+              break;
+            case 1057u:
+              id2 = 37036;
+              break;
+            case 1097u:
+              id2 = 37035;
+              break;
+            case 1115u:
+              id2 = 37032;
+              break;
+            case 1116u:
+              id2 = 37033;
+              break;
+            case 1387u:
+              id2 = 37034;
+              break;
+            case 37224u:
+              id2 = 37058;
+              break;
+            default:
+              return 0;
+          }
+
+          *(int*)((byte*)pNMHDR + 12) = (ushort)id2;
+          *(int*)((byte*)pNMHDR + 96) = (int)AfxGetModuleState()->m_hCurrentResourceHandle;
+          // Before returning 1, the resource id goes into the text-pointer field at offset 12, in
+          // the low 16 bits as MAKEINTRESOURCE does, and the current resource handle into offset
+          // 96. The tooltip then loads the string from this module's resources; every id here fits
+          // in 16 bits.
+          return 1;
+        }
+
+        /// <summary>
+        /// mgs and mgt read and write m_nCurveCount; mgt stores the value first and then calls mfp,
+        /// so mfp runs with the new count in place.
+        /// </summary>
+        internal static unsafe int mgs([In] XYPlot* a)
+        {
+          return a->m_nCurveCount;
+        }
+
+        internal static unsafe void mgt([In] [Out] XYPlot* a, [In] int sw)
+        {
+          a->m_nCurveCount = sw;
+          mfp(a);
+        }
+
+        /// <summary>
+        /// <para>Description: Sets the window cursor for the given mode; for modes 4 and 5 the control key state picks between the two alternate cursors.</para>
+        /// <para>Inputs: a: pointer to the window object; cmode: integer that selects the cursor image; isctrl: flag that picks which of the alternate cursors to use</para>
+        /// <para>Output: nothing </para>
+        /// </summary>
+        internal static unsafe void mhf(
+          [In] [Out] XYPlot* a, 
+          [In] int cmode, 
+          [In] int isctrl)
+        {
+          HICON__* hCursor;
+          ClogDialg* dlg = a->m_dlgWindow;
+          // Modes 0–3, 6 and 7 all use the bookmark cursor. Only 4 and 5 depend on isctrl, with
+          // opposite mappings: mode 4 uses m_hUpDataAnsImg when isctrl is set, and mode 5 uses it
+          // when isctrl is clear. Example: mhf(a, 4, 1) and mhf(a, 5, 0) both show
+          // m_hUpDataAnsImg.
+          switch (cmode)
+          {
+            case 0:
+              hCursor = dlg->m_hEditBookmarkCurImage;
+              break;
+            case 1:
+              hCursor = dlg->m_hEditBookmarkCurImage;
+              break;
+            case 2:
+              hCursor = dlg->m_hEditBookmarkCurImage;
+              break;
+            case 3:
+              hCursor = dlg->m_hEditBookmarkCurImage;
+              break;
+            case 4:
+              hCursor = ((isctrl == 0) ? dlg->m_hUpDataBroImg : dlg->m_hUpDataAnsImg);
+              break;
+            case 5:
+              hCursor = ((isctrl != 0) ? dlg->m_hUpDataBroImg : dlg->m_hUpDataAnsImg);
+              break;
+            case 6:
+              hCursor = dlg->m_hEditBookmarkCurImage;
+              break;
+            case 7:
+              hCursor = dlg->m_hEditBookmarkCurImage;
+              break;
+            // Modes outside 0–7 return without calling SetCursor, so the current cursor stays.
+            default:
+              return;
+          }
+
+          SetCursor(hCursor);
+        }
+        /// <summary>
+        /// <para>Description: Mouse button handler.</para>
+        /// <para>Objectives: Passes the message on to the default handling.</para>
+        /// </summary>
+        internal static unsafe void mhh([In] [Out] XYPlot* a, [In] uint nFlags, [In] CPoint point)
+        {
+          urw((CWnd*)((ClogDialg*)a));
+        }
+        /// <summary>
+        /// <para>Description: Overridden pre-message filter.</para>
+        /// <para>Objectives: Switches the cursor when the Ctrl key is pressed or released, then passes the message to the dialog's default filter.</para>
+        /// <para>Condition for Method: Every message destined for the window goes through this override.</para>
+        /// </summary>
+        internal static unsafe int mhi([In] [Out] XYPlot* a, [In] [Out] tagMSG* pMsg)
+        {
+          HICON__* hCursor;
+          ClogDialg* dlg;
+          // 256 is WM_KEYDOWN and 17 is VK_CONTROL, and the cursor changes only while
+          // m_NodeDataBack is nonzero. The choice matches mhf with isctrl set: mode 4 shows
+          // m_hUpDataAnsImg and mode 5 m_hUpDataBroImg.
+          if (pMsg->message == 256 && pMsg->wParam == 17 && a->m_NodeDataBack != 0)
+          {
+            dlg = a->m_dlgWindow;
+            switch (a->m_nModeSt)
+            {
+              case 0:
+                hCursor = dlg->m_hEditBookmarkCurImage;
+                break;
+              case 1:
+                hCursor = dlg->m_hEditBookmarkCurImage;
+                break;
+              case 2:
+                hCursor = dlg->m_hEditBookmarkCurImage;
+                break;
+              case 3:
+                hCursor = dlg->m_hEditBookmarkCurImage;
+                break;
+              case 4:
+                hCursor = dlg->m_hUpDataAnsImg;
+                break;
+              case 5:
+                hCursor = dlg->m_hUpDataBroImg;
+                break;
+              case 6:
+                hCursor = dlg->m_hEditBookmarkCurImage;
+                break;
+              case 7:
+                hCursor = dlg->m_hEditBookmarkCurImage;
+                break;
+              // An unknown mode skips SetCursor and goes straight to the dialog's default filter.
+              default:
+                return usl((CDialog*)a, pMsg);
+            }
+            SetCursor(hCursor);
+          }
+
+          // 257 is WM_KEYUP. A key-down message also fails this test and reaches usl here after
+          // its cursor change above, so every message passes through usl exactly once.
+          if (pMsg->message != 257 || pMsg->wParam != 17 || a->m_NodeDataBack == 0)
+          {
+            return usl((CDialog*)a, pMsg);
+          }
+
+          dlg = a->m_dlgWindow;
+          // On release the images swap back, matching mhf with isctrl clear: mode 4 shows
+          // m_hUpDataBroImg and mode 5 m_hUpDataAnsImg.
+          switch (a->m_nModeSt)
+          {
+            case 0:
+              hCursor = dlg->m_hEditBookmarkCurImage;
+              break;
+            case 1:
+              hCursor = dlg->m_hEditBookmarkCurImage;
+              break;
+            case 2:
+              hCursor = dlg->m_hEditBookmarkCurImage;
+              break;
+            case 3:
+              hCursor = dlg->m_hEditBookmarkCurImage;
+              break;
+            case 4:
+              hCursor = dlg->m_hUpDataBroImg;
+              break;
+            case 5:
+              hCursor = dlg->m_hUpDataAnsImg;
+              break;
+            case 6:
+              hCursor = dlg->m_hEditBookmarkCurImage;
+              break;
+            case 7:
+              hCursor = dlg->m_hEditBookmarkCurImage;
+              break;
+            default:
+              return usl((CDialog*)a, pMsg);
+          }
+
+          SetCursor(hCursor);
+          // The result of the default filter is returned as it is, so the Ctrl messages are never
+          // consumed here.
+          return usl((CDialog*)a, pMsg);
+        }
+        /// <summary>
+        /// mhk, mhl and mhm forward to mgg, mgh and mgi without adding any work.
+        /// </summary>
+        internal static unsafe void mhk([In] [Out] XYPlot* a)
+        {
+          mgg(a);
+        }
+        internal static unsafe void mhl([In] [Out] XYPlot* a)
+        {
+          mgh(a);
+        }
+        internal static unsafe void mhm([In] [Out] XYPlot* a)
+        {
+          mgi(a);
+        }
+        internal static unsafe void mhn([In] [Out] XYPlot* a)
+        {
+          // The int at offset 33584 is passed to mjb only when nonzero; a zero value means no call
+          // is made.
+          uint handle = (uint)(*(int*)((byte*)a + 33584));
+          if (handle != 0)
+          {
+            mjb(handle);
+          }
+        }
+        /// <summary>
+        /// <para>Description: Clears the reverse run flag.</para>
+        /// <para>Objectives: Calls mex for the curve dialog and updates the enabled state of menu item 37228 from the flag.</para>
+        /// </summary>
+        internal static unsafe void mhp([In] [Out] XYPlot* a)
+        {
+          a->m_bReverseRunFlag = 0;
+          mex(a->m_hDlgCurve);
+          // The flag is read again after mex runs. Unless mex set it again, it is 0 here, which is
+          // MF_ENABLED, so item 37228 ends up enabled; a nonzero flag would give MF_GRAYED.
+          int num= (a->m_bReverseRunFlag == 0) ? 0 : 1;
+          int nEnable= num;
+          EnableMenuItem(a->m_hMenu, 37228u, (uint)nEnable);
+        }
+        /// <summary>
+        /// Returns the message map from mih; a is not read.
+        /// </summary>
+        internal static unsafe AFX_MSGMAP* mig([In] [Out] CXYTextWnd* a)
+        {
+          return mih();
+        }
+        /// <summary>
+        /// <para>Description: Called by MFC when the window has been resized.</para>
+        /// <para>Objectives: Stores the new client rectangle, then calls miu and miv.</para>
+        /// <para>Condition for Method: WM_SIZE fires whenever the window is resized.</para>
+        /// </summary>
+        internal static unsafe void mir([In] [Out] CXYTextWnd* a, [In] uint nType, [In] int cx, [In] int cy)
+        {
+          urw((CWnd*)((ClogDialg*)a));
+          // The client rectangle is written into the object at offset 116 after default handling
+          // and before miu and miv run.
+          GetClientRect(a->m_hWnd, (tagRECT*)((byte*)a + 116));
+          miu(a);
+          miv(a);
+        }
+
+        internal static unsafe void mjd([In] [Out] std._Bool_struct* a)
+        {
+        }
+
+        /// <summary>
+        /// mji and mjj pair malloc with free, so a block from one must be released by the other.
+        /// </summary>
+        internal static unsafe void* mji([In] uint tSize)
+        {
+          return malloc(tSize);
+        }
+
+        internal static unsafe void mjj([In] void* p)
+        {
+          free(p);
+        }
+
+        /// <summary>
+        /// Passes both objects to mjt and returns os unchanged, so calls can be chained.
+        /// </summary>
+        internal static unsafe std.gd* mjk([In] [Out] std.gd* os, [In] [Out] vtkObjectBase* o)
+        {
+          mjt(o, os);
+          return os;
+        }
+
+        /// <summary>
+        /// a is not used; the result depends on name alone.
+        /// </summary>
+        internal static unsafe int mjq([In] [Out] vtkObjectBase* a, [In] [Out] sbyte* name)
+        {
+          return mjp(name);
+        }
+
+        /// <summary>
+        /// Offset 4 is the field mkc increments as the reference count, so this overwrites the
+        /// count outright.
+        /// </summary>
+        internal static unsafe void mjx([In] [Out] vtkObjectBase* a, [In] int b)
+        {
+          *(int*)((byte*)a + 4) = b;
+        }
+
+        /// <summary>
+        /// <para>Description: Clears the list held at offset 80 and releases its storage.</para>
+        /// </summary>
+        internal static unsafe void mkb([In] [Out] std.mv* a)
+        {
+          std.mv* p_List = (std.mv*)((byte*)a + 80);
+          mkg(p_List);
+          uzp((std.gc*)p_List);
+        }
+
+        /// <summary>
+        /// <para>Description: Increments the object's reference count, unless check is set and nwm reports otherwise.</para>
+        /// </summary>
+        internal static unsafe void mkc([In] [Out] vtkObjectBase* a, [In] [Out] vtkObjectBase* __unnamed000, [In] int check)
+        {
+          // With check zero the count always goes up; otherwise a nonzero result from nwm(a) skips
+          // the increment.
+          if (check == 0 || nwm(a) == 0)
+          {
+            *(int*)((byte*)a + 4) = *(int*)((byte*)a + 4) + 1;
+          }
+        }
+
+        internal static unsafe void mke([In] [Out] vtkObjectBase* a, [In] [Out] vtkGarbageCollector* b)
+        {
+
+        }
+
+        /// <summary>
+        /// izy resets a first, then izx writes _Count characters from _Ptr into it, and a is
+        /// returned for chaining.
+        /// </summary>
+        internal static unsafe std.fy* izw([In] [Out] std.fy* a, [In] [Out] sbyte* _Ptr, [In] uint _Count)
+        {
+          izy(a, false, 0u);
+          izx(a, _Ptr, _Count);
+          return a;
+        }
+
+        /// <summary>
+        /// <para>Description: Releases the buffer if it was allocated and resets the buffer pointers and state.</para>
+        /// </summary>
+        /// <param name="a"></param>
+        internal static unsafe void mkn([In] [Out] std.mw* a)
+        {
+          // Bit 0 of the state at offset 64 is set by mkr at the end of a successful copy, so
+          // memory is released here only when mkr allocated it.
+          if ((*(int*)((byte*)a + 64) & 1) != 0)
+          {
+            // Which of uzn and uzl runs depends on whether uzk returns null; either way the block
+            // from uzh is deleted afterwards.
+            if (uzk((std.gb*)a) != null)
+            {
+              uzn((std.gb*)a);
+            }
+            else
+            {
+              uzl((std.gb*)a);
+            }
+
+            delete(uzh((std.gb*)a));
+          }
+
+          // The pointer areas are cleared whether or not anything was freed, so the buffer is
+          // empty after every call.
+          uzm((std.gb*)a, null, null, null);
+          // Offset 60, which mkr sets to the end of the copied data, is zeroed and bit 0 is
+          // cleared next, so a second call finds nothing to free.
+          uzo((std.gb*)a, null, null);
+          *(int*)((byte*)a + 60) = 0;
+          *(int*)((byte*)a + 64) = *(int*)((byte*)a + 64) & -2;
+        }
+
+        ///  <summary>
+        ///  <para>Description: Initializes the buffer with a copy of the given data.</para>
+        ///  <para>Objectives: Copies _Count bytes from _Ptr into a new allocation and sets the get and put areas according to the state flags.</para>
+        ///  </summary>
+        internal static unsafe void mkr([In] [Out] std.mw* a, [In] sbyte* _Ptr, [In] uint _Count, [In] int _State)
+        {
+          *(int*)((byte*)a + 60) = 0;
+          *(int*)((byte*)a + 64) = _State;
+          // Nothing is allocated when _Count is 0 or when bits 2 and 4 are both set (neither
+          // readable nor writable). Bit 0 then stays clear, so mkn frees nothing later.
+          if (_Count == 0u || (_State & 6) == 6)
+          {
+            return;
+          }
+
+          // The data is copied rather than referenced, so the caller's _Ptr is not needed after
+          // the call.
+          sbyte* string2 = jae(_Count, 0);
+          memcpy(string2, _Ptr, _Count);
+
+          // num points one past the last copied byte and is kept at offset 60 as the end of the
+          // data.
+          sbyte* num = string2 + _Count;
+          *(int*)((byte*)a + 60) = (int)num;
+          // Bit 4 clear means readable: the get area covers the whole copy, with the read position
+          // at its start.
+          if ((*(int*)((byte*)a + 64) & 4) == 0)
+          {
+            uzm((std.gb*)a, string2, string2, num);
+          }
+          int state = *(int*)((byte*)a + 64);
+          sbyte* end;
+          // Bit 2 clear means writable. Bit 0x10 puts the write position at the end so writes
+          // follow the existing data; otherwise writes start at the beginning over it. Example:
+          // _Count 5 with state 0x10 gives put pointers string2, string2 + 5 and string2 + 5.
+          if ((state & 2) == 0)
+          {
+            end = (((state & 0x10) != 0) ? num : string2);
+            uzo((std.gb*)a, string2, end, num);
+            // When uzi returns null because no get area was set above, uzm is called again so the
+            // get area has string2 as its base instead of null.
+            if (uzi((std.gb*)a) == null)
+            {
+              uzm((std.gb*)a, string2, null, string2);
+            }
+          }
+
+          *(int*)((byte*)a + 64) = *(int*)((byte*)a + 64) | 1;
+        }
+
+        /// <summary>
+        /// <para>Description: Converts open mode flags into the buffer's state flags.</para>
+        /// </summary>
+        internal static unsafe int mks([In] [Out] std.mw* a, [In] int _Mode)
+        {
+          // Maps open-mode bits to the state bits mkr reads: no in (1) gives 4, no out (2) gives
+          // 2, app (8) gives 8, and ate (4) gives 0x10. Example: in|out (3) gives 0, and out|ate
+          // (6) gives 4|0x10 = 0x14.
+          int num = 0;
+          if ((_Mode & 1) == 0)
+          {
+            num = 4;
+          }
+
+          if ((_Mode & 2) == 0)
+          {
+            num |= 2;
+          }
+
+          if ((_Mode & 8) != 0)
+          {
+            num |= 8;
+          }
+
+          if ((_Mode & 4) != 0)
+          {
+            num |= 0x10;
+          }
+
+          return num;
+        }
+
+        internal static unsafe int mkz([In] vtkAbstractArray* a)
+        {
+          return a->NumberOfComponents;
+        }
+
+        internal static unsafe vtkObjectBase* mle(vtkLookupTable* a)
+        {
+          return (vtkObjectBase *)mmc();
+        }
+
+        internal static unsafe int mlg(vtkLookupTable* a)
+        {
+          return a->NumberOfAvailableColors;
+        }
+
+        internal static unsafe int mlh(vtkLookupTable* a)
+        {
+          return a->NumberOfColors;
+        }
+
+        /// <summary>
+        /// mli, mlk, mlm, mlo, mlq and mls come in pairs: one returns a pointer into the lookup
+        /// table object, the other copies the doubles stored there. The pairs sit 16 bytes apart
+        /// from offset 104, and mls covers four doubles.
+        /// </summary>
+        internal static unsafe double* mli(vtkLookupTable* a)
+        {
+          return (double*)((byte*)a + 104);
+        }
+
+        internal static unsafe void mli([In] [Out] vtkLookupTable* a, [In] [Out] double* data)
+        {
+          int i = 0;
+          // Copies the doubles at offsets 104 and 112 into data[0] and data[1].
+          for (double* ptr = (double*)((byte*)a + 104); i < 2; i++)
+          {
+            *(double*)((ulong)(i * 8) + (ulong)data) = *ptr;
+            ptr = (double*)((byte*)ptr + 8);
+          }
+        }
+
+        internal static unsafe double* mlk(vtkLookupTable* a)
+        {
+          return (double*)((byte*)a + 120);
+        }
+
+        internal static unsafe void mlk([In] [Out] vtkLookupTable* a,
+                                        [In] [Out] double* _arg1,
+                                        [In] [Out] double* _arg2)
+        {
+          *_arg1 = *(double*)((byte*)a + 120);
+          *_arg2 = *(double*)((byte*)a + 128);
+        }
+
+        internal static unsafe double* mlm(vtkLookupTable* a)
+        {
+          return (double*)((byte*)a + 136);
+        }
+
+        internal static unsafe void mlm([In] [Out] vtkLookupTable* a,
+                                        [In] [Out] double* _arg1,
+                                        [In] [Out] double* _arg2)
+
+        {
+          *_arg1 = *(double*)((byte*)a + 136);
+          *_arg2 = *(double*)((byte*)a + 144);
+        }
+
+        internal static unsafe double* mlo(vtkLookupTable* a)
+        {
+          return (double*)((byte*)a + 152);
+        }
+
+        internal static unsafe void mlo([In] [Out] vtkLookupTable* a,
+                                        [In] [Out] double* _arg1,
+                                        [In] [Out] double* _arg2)
+        {
+          *_arg1 = *(double*)((byte*)a + 152);
+          *_arg2 = *(double*)((byte*)a + 160);
+        }
+
+        internal static unsafe double* mlq(vtkLookupTable* a)
+        {
+          return (double*)((byte*)a + 168);
+        }
+
+        internal static unsafe void mlq([In] [Out] vtkLookupTable* a,
+                                        [In] [Out] double* _arg1,
+                                        [In] [Out] double* _arg2)
+        {
+          *_arg1 = *(double*)((byte*)a + 168);
+          *_arg2 = *(double*)((byte*)a + 176);
+        }
+
+        internal static unsafe double* mls(vtkLookupTable* a)
+        {
+          return (double*)((byte*)a + 184);
+        }
+
+        internal static unsafe void mls([In] [Out] vtkLookupTable* a, 
+                                        [In] [Out] double* _arg1, 
+                                        [In] [Out] double* _arg2, 
+                                        [In] [Out] double* _arg3, 
+                                        [In] [Out] double* _arg4)
+        {
+          *_arg1 = *(double*)((byte*)a + 184);
+          *_arg2 = *(double*)((byte*)a + 192);
+          *_arg3 = *(double*)((byte*)a + 200);
+          *_arg4 = *(double*)((byte*)a + 208);
+        }
+
+        /// <summary>
+        /// mlx and mly return fixed values and ignore a.
+        /// </summary>
+        internal static unsafe int mlx(vtkLookupTable* a)
+        {
+          return 2;
+        }
+
+        internal static unsafe int mly(vtkLookupTable* a)
+        {
+          return int.MaxValue;
+        }
+
+        internal static unsafe int mlz(vtkLookupTable* a)
+        {
+          return a->IndexedLookup;
+        }
+
+        internal static unsafe vtkUnsignedCharArray* mma(vtkLookupTable* a)
+        {
+          return a->Table;
+        }
+
+        /// <summary>
+        /// <para>Description: Computes the base-10 logarithm of both ends of a range.</para>
+        /// <para>Objectives: A zero endpoint is first nudged towards the other endpoint so that both ends have the same sign.</para>
+        /// </summary>
+        internal static unsafe void vtkLookupTableLogRange([In] [Out] double* range,
+                                                         [In] [Out] double* logRange)
+        {
+          double num;
+          double num2 = *range;
+          num = *(double*)((byte*)range + 8);
+          // A zero lower end becomes a millionth of the span, negated when the upper end is
+          // negative. Example: range [0, 100] gives num2 1e-4, so logRange becomes [-4, 2].
+          if (num2 == 0)
+          {
+            num2 = (num - num2) * 1E-06;
+            if (0 > num)
+            {
+              num2 = 0.0 - num2;
+            }
+          }
+
+          // The upper end is handled the same way, using the lower end already adjusted above.
+          if (num == 0)
+          {
+            num = (num2 - num) * 1E-06;
+            if (num2 < 0)
+            {
+              num = 0.0 - num;
+            }
+          }
+
+          // When both ends are negative, the logs are taken of their magnitudes, so [-100, -1]
+          // gives [2, 0].
+          if (num2 < 0 && num < 0)
+          {
+            *logRange = log10(0.0 - num2);
+            *(double*)((byte*)logRange + 8) = log10(0.0 - num);
+            return;
+          }
+
+          // When the ends still differ in sign, or both are zero, neither branch runs and logRange
+          // is not written.
+          if (num2 > 0 && num > 0)
+          {
+            *logRange = log10(num2);
+            *(double*)((byte*)logRange + 8) = log10(num);
+          }
+        }
+
+        internal static unsafe double vtkApplyLogScale([In] double v,  [In] [Out] double* range,
+                                                                      [In] [Out] double* logRange)
+        {
+          // A negative range[0] selects the negative-range rules, where a negative v maps to
+          // log10(-v).
+          if (*range < 0)
+          {
+            if (0 > v)
+            {
+              return log10(0.0 - v);
+            }
+
+            // A v of zero or above cannot be logged in a negative range, so it gets the log of
+            // whichever end is nearer zero; for [-100, -1] that is logRange[1].
+            return (*range > *(double*)((byte*)range + 8)) ? *logRange : *(double*)((byte*)logRange + 8);
+          }
+
+          if (v > 0)
+          {
+            return log10(v);
+          }
+
+          // In a positive range, a positive v maps to log10(v), and v of zero or below gets the
+          // log of the smaller end. Example: range [1, 1000] with logRange [0, 3] gives 0 for v =
+          // -5 and 2 for v = 100.
+          return (*range < *(double*)((byte*)range + 8)) ? *logRange : *(double*)((byte*)logRange + 8);
+        }
+        internal static unsafe byte* vtkLinearLookupMain([In] double v,  [In] [Out] byte* table,
+                                                                       [In] double maxIndex,
+                                                                       [In] double shift,
+                                                                       [In] double scale)
+        {
+          // The index is (v + shift) * scale, clamped to 0..maxIndex. A NaN product fails both
+          // comparisons and ends up as index 0.
+          double num = (v + shift) * scale;
+          double num2;
+          double num3;
+          if (num > 0)
+          {
+            num2 = num;
+          }
+          else
+          {
+            num2 = 0.0;
+          }
+
+          if (num2 < maxIndex)
+          {
+            num3 = num2;
+          }
+          else
+          {
+            num3 = maxIndex;
+          }
+
+          // Entries are four bytes apart, and the cast to uint drops the fraction. Example: v 5,
+          // shift 0, scale 10 and maxIndex 255 give index 50 and table + 200; v 100 gives 1000,
+          // clamped to 255, so table + 1020.
+          return table + (int)((uint)num3 * 4u);
+        }
+
+        internal static unsafe byte* vtkLinearLookup([In] double v,  [In] [Out] byte* table,
+                                                                       [In] double maxIndex,
+                                                                       [In] double shift,
+                                                                       [In] double scale,
+                                                                       [In] [Out] byte* nanColor)
+        {
+          // NaN is caught here because the main routine would send it to entry 0; nanColor is
+          // returned as given.
+          if (_isnan(v) != 0)
+          {
+            return nanColor;
+          }
+
+          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
+        }
+
+        internal static unsafe byte* vtkLinearLookup([In] float v,  [In] [Out] byte* table,
+                                                                       [In] double maxIndex,
+                                                                       [In] double shift,
+                                                                       [In] double scale,
+                                                                       [In] [Out] byte* nanColor)
+        {
+          // The float is widened to double, so float and double values take the same path.
+          return vtkLinearLookup((double)v, table, maxIndex, shift, scale, nanColor);
+        }
+
+        /// <summary>
+        /// mmn and mmo forward to the log helpers with the same arguments.
+        /// </summary>
+        internal static unsafe void mmn([In] [Out] double* range, [In] [Out] [Optional] double* log_range)
+        {
+          vtkLookupTableLogRange(range, log_range);
+        }
+
+        internal static unsafe double mmo([In] double v,  [In] [Out] double* range,
+                                                        [In] [Out] [Optional] double* log_range)
+        {
+          return vtkApplyLogScale(v, range, log_range);
+        }
+
+        /// <summary>
+        /// Counts entries: values stored divided by components per entry. Example: MaxId 1023 with
+        /// 4 components gives 256.
+        /// </summary>
+        internal static unsafe int mmw(vtkLookupTable* a)
+        {
+          vtkAbstractArray* table = a->Table;
+          return (table->MaxId + 1) / table->NumberOfComponents;
+        }
+
+        // The following methods map a value of each numeric type through vtkLinearLookupMain
+        internal static unsafe byte* mnk([In] byte v, [In] [Out] byte* table,
+                                                    [In] double maxIndex,
+                                                    [In] double shift,
+                                                    [In] double scale,
+                                                    [In] [Out] [Optional] byte* __unnamed005)
+        {
+          // Integer values cannot be NaN, so these variants call the main routine directly and
+          // never read the last parameter; each v is converted to double on the way.
+          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
+        }
+
+        internal static unsafe byte* mnl([In] long v, [In] [Out] byte* table,
+                                                      [In] double maxIndex,
+                                                      [In] double shift,
+                                                      [In] double scale,
+                                                      [In] [Out] [Optional] byte* __unnamed005)
+        {
+          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
+        }
+
+        internal static unsafe byte* mnm([In] ulong v, [In] [Out] byte* table,
+                                                       [In] double maxIndex,
+                                                       [In] double shift,
+                                                       [In] double scale,
+                                                       [In] [Out] [Optional] byte* __unnamed005)
+        {
+          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
+        }
+
+        internal static unsafe byte* mnn([In] int v, [In] [Out] byte* table,
+                                                     [In] double maxIndex,
+                                                     [In] double shift,
+                                                     [In] double scale,
+                                                     [In] [Out] [Optional] byte* __unnamed005)
+        {
+          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
+        }
+
+        internal static unsafe byte* mno([In] int v, [In] [Out] byte* table,
+                                                     [In] double maxIndex,
+                                                     [In] double shift,
+                                                     [In] double scale,
+                                                     [In] [Out] [Optional] byte* __unnamed005)
+        {
+          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
+        }
+
+        internal static unsafe byte* mnp([In] uint v, [In] [Out] byte* table,
+                                                      [In] double maxIndex,
+                                                      [In] double shift,
+                                                      [In] double scale,
+                                                      [In] [Out] [Optional] byte* __unnamed005)
+        {
+          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
+        }
+
+        internal static unsafe byte* mnq([In] uint v, [In] [Out] byte* table,
+                                                      [In] double maxIndex,
+                                                      [In] double shift,
+                                                      [In] double scale,
+                                                      [In] [Out] [Optional] byte* __unnamed005)
+        {
+          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
+        }
+
+        internal static unsafe byte* mnr([In] short v, [In] [Out] byte* table,
+                                                       [In] double maxIndex,
+                                                       [In] double shift,
+                                                       [In] double scale,
+                                                       [In] [Out] [Optional] byte* __unnamed005)
+        {
+          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
+        }
+
+        internal static unsafe byte* mns([In] ushort v, [In] [Out] byte* table,
+                                                        [In] double maxIndex,
+                                                        [In] double shift,
+                                                        [In] double scale,
+                                                        [In] [Out] [Optional] byte* __unnamed005)
+        {
+          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
+        }
+
+        internal static unsafe byte* mnt([In] sbyte v, [In] [Out] byte* table,
+                                                       [In] double maxIndex,
+                                                       [In] double shift,
+                                                       [In] double scale,
+                                                       [In] [Out] [Optional] byte* __unnamed005)
+        {
+          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
+        }
+
+        internal static unsafe byte* mnu([In] sbyte v, [In] [Out] byte* table,
+                                                       [In] double maxIndex,
+                                                       [In] double shift,
+                                                       [In] double scale,
+                                                       [In] [Out] [Optional] byte* __unnamed005)
+        {
+          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
+        }
+
+
+        internal static unsafe void delete(void* a, void* b)
+        {
+
+        }
+
+        /// <summary>
+        /// a is not used; the result is a new object from mop.
+        /// </summary>
+        internal static unsafe vtkObjectBase* mod([In] vtkObject* a)
+        {
+          return (vtkObjectBase *)mop();
+        }
+
+        internal static unsafe void* moi([In] uint tSize)
+        {
+          return malloc(tSize);
+        }
+
+        internal static unsafe void moj([In] void* p)
+        {
+          free(p);
+        }
+
+        // The next methods set and read the value fgm
+        internal static void mok(int val)
+        { fgm = val; }
+        internal static int mol()
+        { return fgm; }
+
+        /// <summary>
+        /// Sets every observer field to zero, including the float at offset 16. Other methods read
+        /// +0 as the command compared in mpf and mpk, +4 as the event id, +8 as the tag and +12 as
+        /// the link to the next observer.
+        /// </summary>
+        internal static unsafe vtkObserver* mom(vtkObserver* a)
+        {
+          *(int*)a = 0;
+          *(int*)((byte*)a + 4) = 0;
+          *(int*)((byte*)a + 8) = 0;
+          *(int*)((byte*)a + 12) = 0;
+          *(float*)((byte*)a + 16) = 0.0f;
+          return a;
+        }
+
+        /// <summary>
+        /// Starts the helper with an empty observer list at +12 and 1 in the int at +16. mpe and
+        /// mpf set +0 to 1 after each removal pass, and mpb clears +4 and +8.
+        /// </summary>
+        internal static unsafe vtkSubjectHelper* moo([In] [Out] vtkSubjectHelper* a)
+        {
+          *(int*)a = 0;
+          *(int*)((byte*)a + 4) = 0;
+          *(int*)((byte*)a + 8) = 0;
+          *(int*)((byte*)a + 12) = 0;
+          *(int*)((byte*)a + 16) = 1;
+          return a;
+        }
+
+        internal static unsafe vtkObject* mop()
+        {
+          // 24 bytes come from moi and are handed to moq. flag2 becomes true on both normal paths,
+          // so the finally block frees the memory only if moq throws, and the exception still
+          // propagates.
+          vtkObject* ptr2 = (vtkObject*)moi(24u);
+          bool flag2 = false;
+          vtkObject* result;
+          try
+          {
+            // A null allocation yields null without calling moq.
+            if (ptr2 != null)
+            {
+              result = moq(ptr2);
+              flag2 = true;
+            }
+            else
+            {
+              result = null;
+              flag2 = true;
+            }
+          }
+          finally
+          {
+            if (!flag2)
+            {
+              moj(ptr2);
+            }
+          }
+
+          return result;
+        }
+
+        internal static unsafe uint mot(vtkObject* a)
+        {
+          return (uint)(*(int*)((byte*)a + 16));
+        }
+
+        // Debug flag accessors
+        internal static unsafe void mov(vtkObject* a)
+        {
+          *((byte*)a + 12) = 1;
+        }
+        internal static unsafe void mow(vtkObject* a)
+        {
+          *((byte*)a + 12) = 0;
+        }
+
+        internal static unsafe byte mox(vtkObject* a)
+        {
+          return *((byte*)a + 12);
+        }
+
+        /// <summary>
+        /// mov and mow store only 1 or 0, but moy stores any byte, so mox can return other values.
+        /// </summary>
+        internal static unsafe void moy(vtkObject* a, byte debugFlag)
+        {
+          *((byte*)a + 12) = debugFlag;
+        }
+
+        internal static void moz()
+        {
+        }
+
+        /// <summary>
+        /// Frees every observer in the list, then zeroes the head and also +4 and +8. mpg does the
+        /// same walk but clears only the head.
+        /// </summary>
+        internal static unsafe void mpb([In] [Out] vtkSubjectHelper* a)
+        {
+          // Each next link is read before mpa and delete run, because the node cannot be read
+          // after it is freed.
+          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
+          if (ptr != null)
+          {
+            vtkObserver* ptr2;
+            do
+            {
+              ptr2 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
+              mpa(ptr);
+              delete(ptr);
+              ptr = ptr2;
+            }
+            while (ptr2 != null);
+          }
+
+          *(int*)((byte*)a + 12) = 0;
+          *(int*)((byte*)a + 4) = 0;
+          *(int*)((byte*)a + 8) = 0;
+        }
+
+        /// <summary>
+        /// <para>Description: Destroys the observer and frees its storage when bit 0 of b is set.</para> 
+        /// </summary>
+        /// <returns>Returns a pointer to the same memory that was passed in.</returns>
+        internal static unsafe void* mpc([In] [Out] vtkObserver* a, [In] uint b)
+        {
+          // mpa runs in every case, but delete runs only when bit 0 of b is set; mpe and mpf pass
+          // 1 and ignore the returned pointer.
+          mpa(a);
+          if ((b & 1) != 0)
+          {
+            delete(a);
+          }
+
+          return a;
+        }
+
+        /// <summary>
+        /// Unlinks and frees every observer whose tag equals tag, not just the first. ptr2 tracks
+        /// the last node kept, so its link can skip over each removed one.
+        /// </summary>
+        internal static unsafe void mpe([In] [Out] vtkSubjectHelper* a, [In] uint tag)
+        {
+          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
+          // Offset 0 of the helper is set to 1 after the scan, even when nothing matched.
+          vtkObserver* ptr2 = null;
+          if (ptr != null)
+          {
+            vtkObserver* ptr3;
+            do
+            {
+              // Example: A(tag 1) → B(tag 2) → C(tag 2) with tag 2. A becomes ptr2, B is unlinked
+              // so A links to C, then C is unlinked and A's link becomes null.
+              if (*(int*)((byte*)ptr + 8) == (int)tag)
+              {
+                // With no kept node before it, the removed node was the head, so the head at +12
+                // is moved on instead.
+                if (ptr2 != null)
+                {
+                  ptr3 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
+                  *(int*)((byte*)ptr2 + 12) = (int)ptr3;
+                }
+                else
+                {
+                  ptr3 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
+                  *(int*)((byte*)a + 12) = (int)ptr3;
+                }
+
+                // The next node was saved in ptr3 before mpc frees the current one.
+                mpc(ptr, 1u);
+                ptr = ptr3;
+              }
+              else
+              {
+                ptr2 = ptr;
+                ptr = (vtkObserver*)(*(int*)((byte*)ptr + 12));
+              }
+            }
+            while (ptr != null);
+          }
+
+          *(int*)a = 1;
+        }
+
+        /// <summary>
+        /// Same unlink walk as mpe, but a node is removed only when its event id at +4 equals event
+        /// and its command at +0 equals cmd. It also sets +0 of the helper to 1 afterwards.
+        /// </summary>
+        internal static unsafe void mpf([In] [Out] vtkSubjectHelper* a, [In] uint @event, [In] vtkCommand* cmd)
+        {
+          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
+          vtkObserver* ptr2 = null;
+          if (ptr != null)
+          {
+            vtkObserver* ptr3;
+            do
+            {
+              // An observer with the same command on another event stays in the list.
+              if (*(int*)((byte*)ptr + 4) == (int)@event && (vtkCommand*)(nint)(uint)(*(int*)ptr) == cmd)
+              {
+                if (ptr2 != null)
+                {
+                  ptr3 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
+                  *(int*)((byte*)ptr2 + 12) = (int)ptr3;
+                }
+                else
+                {
+                  ptr3 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
+                  *(int*)((byte*)a + 12) = (int)ptr3;
+                }
+
+                mpc(ptr, 1u);
+                ptr = ptr3;
+              }
+              else
+              {
+                ptr2 = ptr;
+                ptr = (vtkObserver*)(*(int*)((byte*)ptr + 12));
+              }
+            }
+            while (ptr != null);
+          }
+
+          *(int*)a = 1;
+        }
+
+        internal static unsafe void mpg([In] [Out] vtkSubjectHelper* a)
+        {
+          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
+          if (ptr != null)
+          {
+            vtkObserver* ptr2;
+            do
+            {
+              ptr2 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
+              mpa(ptr);
+              delete(ptr);
+              ptr = ptr2;
+            }
+            while (ptr2 != null);
+          }
+
+          *(int*)((byte*)a + 12) = 0;
+        }
+
+        /// <summary>
+        /// Returns 1 as soon as an observer has an event id equal to event or to 1, which VTK uses
+        /// as vtkCommand::AnyEvent, so an any-event observer makes every query true. An empty list
+        /// gives 0.
+        /// </summary>
+        internal static unsafe int mph([In] vtkSubjectHelper* a, [In] uint @event)
+        {
+          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
+          if (ptr != null)
+          {
+            while (true)
+            {
+              uint num = (uint)(*(int*)((byte*)ptr + 4));
+              if (num == @event || num == 1)
+              {
+                break;
+              }
+
+              ptr = (vtkObserver*)(*(int*)((byte*)ptr + 12));
+              if (ptr == null)
+              {
+                return 0;
+              }
+            }
+
+            return 1;
+          }
+
+          return 0;
+        }
+
+        internal static unsafe void mpj([In] [Out] std.nl* a)
+        {
+          mpy((std.nm *)a);
+        }
+
+        /// <summary>
+        /// Returns the tag of the first observer whose command equals b, or 0 if there is none; a
+        /// stored tag of 0 therefore reads the same as no match.
+        /// </summary>
+        internal static unsafe uint mpk([In] vtkSubjectHelper* a, [In] vtkCommand* b)
+        {
+          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
+          if (ptr != null)
+          {
+            while ((vtkCommand*)(nint)(uint)(*(int*)ptr) != b)
+            {
+              ptr = (vtkObserver*)(*(int*)((byte*)ptr + 12));
+              if (ptr == null)
+              {
+                return 0u;
+              }
+            }
+
+            return (uint)(*(int*)((byte*)ptr + 8));
+          }
+
+          return 0u;
+        }
+
+        /// <summary>
+        /// The helper at offset 20 is created on first use, so an object that never gets an
+        /// observer never allocates one.
+        /// </summary>
+        internal static unsafe uint mpm([In] [Out] vtkObject* a, 
+                                        [In] uint @event, 
+                                        [In] vtkCommand* __unnamed001, 
+                                        [In] float priority)
+        {
+          if (*(int*)((byte*)a + 20) == 0)
+          {
+            // 20 bytes from @new are set up by moo. flag2 is true on both normal paths, so delete
+            // runs only when moo throws.
+            vtkSubjectHelper* ptr2 = (vtkSubjectHelper*)@new(20u);
+            bool flag2 = false;
+            vtkSubjectHelper* ptr;
+            try
+            {
+              if (ptr2 != null)
+              {
+                ptr = moo(ptr2);
+                flag2 = true;
+              }
+              else
+              {
+                ptr = null;
+                flag2 = true;
+              }
+            }
+            finally
+            {
+              if (!flag2)
+              {
+                delete(ptr2);
+              }
+            }
+
+            *(int*)((byte*)a + 20) = (int)ptr;
+          }
+
+          // mpd inserts the observer with event, command and priority, and its return value is
+          // passed back as the result.
+          return mpd((vtkSubjectHelper*)(*(int*)((byte*)a + 20)), @event, __unnamed001, priority);
+        }
+
+        /// <summary>
+        /// <para>Description: Removes the observer registered under the given tag.</para>
+        /// </summary>
+        /// <param name="a"></param>
+        /// <param name="tag"></param>
+        internal static unsafe void mpn([In] [Out] vtkObject* a, [In] uint tag)
+        {
+          uint num = (uint)(*(int*)((byte*)a + 20));
+          // Without a helper there is nothing to remove, so the call does nothing.
+          if (num != 0)
+          {
+            mpe((vtkSubjectHelper*)num, tag);
+          }
+        }
+
+        /// <summary>
+        /// <para>Description: Removes every observer that uses the given command.</para>
+        /// </summary>
+        /// <param name="a"></param>
+        /// <param name="b"></param>
+        internal static unsafe void mpn([In] [Out] vtkObject* a, [In] vtkCommand* b)
+        {
+          uint num = (uint)(*(int*)((byte*)a + 20));
+          if (num != 0)
+          {
+            // Repeats find-then-remove until mpk finds no more observers for b. Each mpe call
+            // removes every observer with the found tag, including the one mpk found, so the list
+            // shrinks and the loop ends.
+            uint num2 = mpk((vtkSubjectHelper*)num, b);
+            if (num2 != 0)
+            {
+              while (true)
+              {
+                mpe((vtkSubjectHelper*)num, num2);
+                // The helper pointer is read again from offset 20 before each search.
+                num = (uint)(*(int*)((byte*)a + 20));
+                num2 = mpk((vtkSubjectHelper*)num, b);
+                if (num2 == 0)
+                {
+                  break;
+                }
+              }
+            }
+          }
+        }
+
+        internal static unsafe void mpo([In] [Out] vtkObject* a, 
+                                        [In] uint @event, 
+                                        [In] [Out] vtkCommand* __unnamed001)
+        {
+          uint num = (uint)(*(int*)((byte*)a + 20));
+          if (num != 0)
+          {
+            mpf((vtkSubjectHelper*)num, @event, __unnamed001);
+          }
+        }
+
+        /// <summary>
+        /// <para>Description: Removes all observers.</para>
+        /// </summary>
+        internal static unsafe void mpp([In] [Out] vtkObject* a)
+        {
+          // mpg frees the observers, but the helper itself stays attached at offset 20.
+          uint num = (uint)(*(int*)((byte*)a + 20));
+          if (num != 0)
+          {
+            mpg((vtkSubjectHelper*)num);
+          }
+        }
+
+        internal static unsafe int mpq([In] vtkObject* a, [In] uint @event, [In] [Out] void* callData)
+        {
+          // An object without a helper has no observers, so nothing is invoked and 0 is returned;
+          // otherwise mpi receives a itself as the caller.
+          uint num = (uint)(*(int*)((byte*)a + 20));
+          if (num == 0)
+          {
+            return 0;
+          }
+          return mpi((vtkSubjectHelper*)num, @event, callData, a);
+        }
+
+        internal static unsafe int mpq(vtkObject* a, sbyte* @event, void* callData)
+        {
+          // moa turns the event name into an id, and the numeric overload does the rest.
+          return mpq(a, moa(@event), callData);
+        }
+
+        internal static unsafe int mpr(vtkObject* a, uint @event)
+        {
+          // Reports whether any observer would fire for event; without a helper the answer is 0.
+          uint num = (uint)(*(int*)((byte*)a + 20));
+          if (num == 0)
+          {
+            return 0;
+          }
+
+          return mph((vtkSubjectHelper*)num, @event);
+        }
+
+        internal static unsafe int mpr(vtkObject* a, sbyte* @event)
+        {
+          // The name is converted with moa, as in the string overload of mpq.
+          return mpr(a, moa((sbyte*)@event));
+        }
+    }

@@ -1,0 +1,1134 @@
+/*
+ * Maintains a table of meter entries inside a meter list and forwards window, dialog and drawing
+ * events for several windows to helper routines, all by reading and writing raw byte offsets in
+ * native objects. The meter table holds its count at offset 25740 and 200-byte entries starting at
+ * offset 144. Each entry has a state word at +0, an order word at +4, a name at +36, a word at
+ * +100 that is zero for main entries and nonzero otherwise, and a group word at +116 that links
+ * non-main entries to a main one. Descriptor pointers handed out are the entry address minus 4, so
+ * a descriptor's +4, +40 and +120 are the entry's +0, +36 and +116. Player, print and profile
+ * handlers set fields before calling a shared refresh routine, so their order of steps matters.
+ */
+using System;
+
+internal unsafe partial class Module1
+{
+    /// <summary>
+    /// Clears state 5 entries for a channel by name and returns 1 if at least one entry was
+    /// cleared. A matching main entry takes priority and clears its whole group; only when no main
+    /// entry matches are the matching non-main entries cleared.
+    /// </summary>
+    internal static unsafe int lbd(CMeterlist* meterList, sbyte* channame)
+    {
+        var result = 0;
+        // Stays -1 when no main entry in state 5 has this name, which sends control to the
+        // name-only pass at the end.
+        int found = -1;
+        for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
+        {
+            nint entry = (nint)meterList + 144 + index * 200;
+            if (_stricmp(channame, (sbyte*)(entry + 36)) is 0 && *(int*)(entry + 100) is 0 && *(int*)entry is 5)
+            {
+                found = index;
+                break;
+            }
+        }
+
+        if (found >= 0)
+        {
+            // Offset 260 from the list is the found entry's +116 group word (144 + 116).
+            int group = *(int*)((nint)meterList + found * 200 + 260);
+            for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
+            {
+                nint entry = (nint)meterList + 144 + index * 200;
+                // The main entry shares its own group value, so it is cleared here too. Example:
+                // if main entry 3 has group 7, every state 5 entry with group 7, including entry
+                // 3, is set to 0.
+                if (*(int*)(entry + 116) == group && *(int*)entry is 5)
+                {
+                    *(int*)entry = 0;
+                    result = 1;
+                }
+            }
+            return result;
+        }
+
+        // Reached only with no main match: clears state 5 non-main entries whose name matches,
+        // whatever their group.
+        for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
+        {
+            nint entry = (nint)meterList + 144 + index * 200;
+            if (_stricmp(channame, (sbyte*)(entry + 36)) is 0 && *(int*)(entry + 100) != 0 && *(int*)entry is 5)
+            {
+                result = 1;
+                *(int*)entry = 0;
+            }
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Does nothing on an empty table. lbc is called only when lbd cleared nothing, and the
+    /// fallback loop runs only when both return 0.
+    /// </summary>
+    internal static unsafe void lbe(CMeterlist* meterList, sbyte* channame, int all)
+    {
+        if (*(int*)((nint)meterList + 25740) is not 0)
+        {
+            if (lbd(meterList, channame) is 0 && lbc(meterList, channame, all) is 0)
+            {
+                for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
+                {
+                    nint entry = (nint)meterList + 144 + index * 200;
+                    // Fallback: zeroes the state of every entry with this name, main or not,
+                    // whatever its current state.
+                    if (_stricmp(channame, (sbyte*)(entry + 36)) is 0)
+                        *(int*)entry = 0;
+                }
+            }
+
+            // Runs on every call, even after lbd or lbc succeeded, so no non-main entry with this
+            // name keeps a nonzero state.
+            for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
+            {
+                nint entry = (nint)meterList + 144 + index * 200;
+                if (*(int*)entry is not 0 && _stricmp(channame, (sbyte*)(entry + 36)) is 0 && *(int*)(entry + 100) != 0)
+                    *(int*)entry = 0;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Uses the name stored at offset 12 of the channel and passes 0 as the third argument.
+    /// </summary>
+    internal static unsafe void lbe(CMeterlist* meterList, CChannelclass* pchan) =>
+        lbe(meterList, (sbyte*)((nint)pchan + 12), 0);
+
+    /// <summary>
+    /// Returns the descriptor of the first active main entry with this name, or, when a second name
+    /// is given, the active non-main entry with that name in the same group. Returns null if either
+    /// search fails.
+    /// </summary>
+    internal static unsafe METERLISTDESCR* lbf(CMeterlist* meterList, sbyte* channame, sbyte* secondary)
+    {
+        int found = -1;
+        for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
+        {
+            nint entry = (nint)meterList + 144 + index * 200;
+            // Active means a nonzero state word; entries whose state was zeroed by lbd or lbe are
+            // skipped.
+            if (*(int*)entry != 0 && *(int*)(entry + 100) is 0 &&
+                _stricmp(channame, (sbyte*)(entry + 36)) is 0)
+            {
+                found = index;
+                break;
+            }
+        }
+
+        if (found is -1)
+            return null;
+
+        if (null == secondary)
+            return (METERLISTDESCR*)((nint)meterList + found * 200 + 140);
+
+        for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
+        {
+            nint entry = (nint)meterList + 144 + index * 200;
+            // The group must equal the found main entry's +116 word, so a non-main entry with the
+            // right name that belongs to another main entry is not returned.
+            if (*(int*)entry != 0 && *(int*)(entry + 100) != 0 &&
+                _stricmp(secondary, (sbyte*)(entry + 36)) is 0 &&
+                *(int*)(entry + 116) == *(int*)((nint)meterList + found * 200 + 260))
+                return (METERLISTDESCR*)((nint)meterList + index * 200 + 140);
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// Renumbers the order words of active main entries to 0, 1, 2 in table order. Example: active
+    /// main entries at indexes 0, 2 and 5 get orders 0, 1 and 2, and all other entries keep their
+    /// order. Nothing changes when the table has fewer than two entries or when neworder is 0.
+    /// </summary>
+    internal static unsafe void lbg(CMeterlist* meterList, int neworder)
+    {
+        if (*(int*)((nint)meterList + 25740) >= 2)
+        {
+            int order = 0;
+            if (neworder != 0)
+            {
+                for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
+                {
+                    nint entry = (nint)meterList + 144 + index * 200;
+                    if (*(int*)entry != 0 && *(int*)(entry + 100) is 0)
+                    {
+                        *(int*)(entry + 4) = order;
+                        ++order;
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Finds the first entry with the same state word and group as the given descriptor but a
+    /// different name, comparing without regard to case. With a nonzero mainonly, only main entries
+    /// qualify; returns null when nothing matches.
+    /// </summary>
+    internal static unsafe METERLISTDESCR* lbj(CMeterlist* meterList, METERLISTDESCR* inpml, int mainonly)
+    {
+        for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
+        {
+            nint entry = (nint)meterList + 144 + index * 200;
+            if (*(int*)entry == *(int*)((nint)inpml + 4) &&
+                _stricmp((sbyte*)(entry + 36), (sbyte*)((nint)inpml + 40)) != 0 &&
+                *(int*)(entry + 116) == *(int*)((nint)inpml + 120) &&
+                (0 == mainonly || *(int*)(entry + 100) is 0))
+                return (METERLISTDESCR*)((nint)meterList + index * 200 + 140);
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// lbl runs before lbi on the same list with the caller's parent window, bounds and base id.
+    /// </summary>
+    internal static
+unsafe void lbn(CMeterlist* meterList, CWnd* parent, tagRECT* bounds, int idbase, METERLISTDESCR* mdescr)
+    {
+        lbl(meterList);
+        lbi(meterList, parent, bounds, idbase);
+    }
+
+    /// <summary>
+    /// Copies a meter's settings into the input description found by the name at its offset 12.
+    /// When no active main entry matches, only the word at +192 is set to 0 and the other fields
+    /// are left as they were.
+    /// </summary>
+    internal static
+unsafe void lbq(CMeterlist* meterList, MTS_INPUT_DESCRIPTION* mtss)
+    {
+        METERLISTDESCR* descr = lbf(meterList, (sbyte*)((nint)mtss + 12), null);
+        if (null == descr)
+            *(int*)((nint)mtss + 192) = 0;
+        else
+        {
+            *(int*)((nint)mtss + 192) = *(int*)((nint)descr + 4);
+            *(int*)((nint)mtss + 196) = *(int*)((nint)descr + 8);
+            *(float*)((nint)mtss + 200) = *(float*)((nint)descr + 12);
+            *(float*)((nint)mtss + 204) = *(float*)((nint)descr + 16);
+            *(float*)((nint)mtss + 208) = *(float*)((nint)descr + 20);
+            *(float*)((nint)mtss + 212) = *(float*)((nint)descr + 24);
+            *(int*)((nint)mtss + 216) = *(int*)((nint)descr + 28);
+            *(float*)((nint)mtss + 220) = *(float*)((nint)descr + 32);
+            *(float*)((nint)mtss + 224) = *(float*)((nint)descr + 36);
+            // The word at +192 takes the entry's state word, but any state above 3 is stored as 1.
+            // Example: state 5 gives 1, and state 2 stays 2.
+            if (*(int*)((nint)descr + 4) > 3)
+                *(int*)((nint)mtss + 192) = 1;
+        }
+    }
+
+    /// <summary>
+    /// Walks the pointer array at offset 8, which holds the number of slots given at offset 136, in
+    /// steps of 4 bytes, and passes each nonzero pointer with the rectangle to lac.
+    /// </summary>
+    internal static unsafe void lbv(CMeterlist* meterList, tagRECT* rct)
+    {
+        for (int index = 0; index < *(int*)((nint)meterList + 136); ++index)
+        {
+            uint meter = (uint)(*(int*)((nint)meterList + 8 + index * 4));
+            if (meter != 0u)
+                lac(meter, rct);
+        }
+    }
+
+    /// <summary>
+    /// Reports the lowest and highest order word among active main entries; either output pointer
+    /// may be null, and nothing is written when both are null.
+    /// </summary>
+    internal static unsafe
+void lca(CMeterlist* meterList, int* plow, int* phigh)
+    {
+        if (null != plow || null != phigh)
+        {
+            int count = *(int*)((nint)meterList + 25740);
+            if (count is 0)
+            {
+                // For an empty table it reports low 1 and high -1, a range where low is above
+                // high.
+                if (null != plow)
+                    *plow = 1;
+                if (null != phigh)
+                    *phigh = -1;
+            }
+            else if (count is 1)
+            {
+                // With one entry, both bounds are that entry's order word (offset 148 is entry 0's
+                // +4), whether or not the entry is active or main.
+                if (null != plow)
+                    *plow = *(int*)((nint)meterList + 148);
+                if (null != phigh)
+                    *phigh = *(int*)((nint)meterList + 148);
+            }
+            else
+            {
+                // Seeds for the scan: with no active main entry the results stay low 1000 and high
+                // -1. Example: active main orders 2, 0 and 5 give low 0 and high 5.
+                int high = -1;
+                int low = 1000;
+                for (int index = 0; index < count; ++index)
+                {
+                    nint entry = (nint)meterList + 144 + index * 200;
+                    if (*(int*)entry != 0 && *(int*)(entry + 100) is 0)
+                    {
+                        int order = *(int*)(entry + 4);
+                        if (order > high)
+                            high = order;
+                        if (order < low)
+                            low = order;
+                    }
+                }
+
+                if (null != plow)
+                    *plow = low;
+                if (null != phigh)
+                    *phigh = high;
+            }
+        }
+    }
+
+    internal static unsafe void lch(CMetersetup* setup, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* lci(CMetersetup* setup) => lcj();
+
+    /// <summary>
+    /// lcm, lcn and lco differ only in the mode value they pass to lcu: 0, 2 and 1.
+    /// </summary>
+    internal static unsafe
+void lcm(CMetersetup* setup)
+    {
+        lcu(setup, 0);
+    }
+
+    internal static unsafe
+void lcn(CMetersetup* setup)
+    {
+        lcu(setup, 2);
+    }
+
+    internal static unsafe void lco(CMetersetup* setup) => lcu(setup, 1);
+
+    /// <summary>
+    /// Counts the items of control 1255 whose state, returned by message 336, has bit 0 set. It
+    /// then sets the check of control 1 to 1 when that count is above zero and returns the count.
+    /// </summary>
+    internal static unsafe int lcp(CMetersetup* setup)
+    {
+        CComboBox* item = (CComboBox*)uqj((CWnd*)setup, 1255);
+        int count = SendMessageA(*(int*)((nint)item + 32), 326U, 0U, 0);
+        var selected = 0;
+        for (int index = 0; index < count; ++index)
+        {
+            if ((SendMessageA(*(int*)((nint)item + 32), 336U, (uint)index, 0) & 1) != 0)
+                ++selected;
+        }
+
+        var nCheck = selected > 0 ? 1 : 0;
+        uqm(uqj((CWnd*)setup, 1), nCheck);
+        return selected;
+    }
+
+    /// <summary>
+    /// For the type values 2, 4 and 6 stored at offset 352, looks up the channel named at offset
+    /// 388. If that channel's two limits, at +156 and +160, have different signs, it passes 5 to
+    /// uql for control 1361 and sets that control's check from the flag at offset 464. Every other
+    /// path passes 0 instead.
+    /// </summary>
+    internal static unsafe void lcx(CMetersetup* setup)
+    {
+        var maintype = *(int*)((nint)setup + 352);
+        if (maintype is 2 || maintype is 4 || maintype is 6)
+        {
+            CChannelclass* channel = kgm(*(int*)((nint)setup + 556), (sbyte*)((nint)setup + 388), LGETMODE.LGetMode_LGETCHANNELTOGET_);
+            if (null != channel)
+            {
+                float maxInput = *(float*)((nint)channel + 156);
+                float maxSize = (float)Math.Abs((double)maxInput);
+                float minInput = *(float*)((nint)channel + 160);
+                float minSize = (float)Math.Abs((double)minInput);
+                // x divided by its absolute value gives +1 or -1. Example: limits 100 and -20 give
+                // 1 and -1, so they differ. A zero limit gives 0/0, which is NaN, and NaN never
+                // compares equal, so that case also counts as differing.
+                if ((double)maxInput / (double)maxSize != (double)minInput / (double)minSize)
+                {
+                    uql(uqj((CWnd*)setup, 1361), 5);
+                    usv((CWnd*)setup, 1361, (uint)(*(int*)((nint)setup + 464)));
+                    return;
+                }
+            }
+        }
+
+        uql(uqj((CWnd*)setup, 1361), 0);
+    }
+
+    internal static unsafe
+void ldd(CMetersetup* setup)
+    {
+        ldc(setup, 0);
+    }
+
+    internal static unsafe
+void lde(CMetersetup* setup)
+    {
+        ldc(setup, 1);
+    }
+
+    internal static unsafe
+void ldf(CMetersetup* setup)
+    {
+        ldc(setup, 2);
+    }
+
+    /// <summary>
+    /// Flips the flag at offset 464 between 0 and 1 (any nonzero value becomes 0) and shows the new
+    /// value as the check of control 1361.
+    /// </summary>
+    internal static unsafe
+void ldk(CMetersetup* setup)
+    {
+        var autosetflag = 0 == *(int*)((nint)setup + 464) ? 1 : 0;
+        *(int*)((nint)setup + 464) = autosetflag;
+        usv((CWnd*)setup, 1361, (uint)autosetflag);
+    }
+
+    internal static unsafe
+void ldl(CMetersetup* setup)
+    {
+        ldn(setup, 1);
+    }
+
+    internal static unsafe
+void ldm(CMetersetup* setup)
+    {
+        ldn(setup, 2);
+    }
+
+    internal static unsafe void ldt(CMiniCalc* calc, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* ldu(CMiniCalc* calc) => ldv();
+
+    /// <summary>
+    /// ldw and lea store 1 in the word at offset 152, and ldx and leb store 0 there.
+    /// </summary>
+    internal static unsafe
+void ldw(CMiniCalc* calc)
+    {
+        *(int*)((nint)calc + 152) = 1;
+    }
+
+    internal static unsafe
+void ldx(CMiniCalc* calc)
+    {
+        *(int*)((nint)calc + 152) = 0;
+    }
+
+    internal static unsafe
+void lea(CMiniCalc* calc)
+    {
+        *(int*)((nint)calc + 152) = 1;
+    }
+
+    internal static unsafe
+void leb(CMiniCalc* calc)
+    {
+        *(int*)((nint)calc + 152) = 0;
+    }
+
+    /// <summary>
+    /// Stores new text in the buffer at offset 116 and calls ler only when the text changed and the
+    /// flag at offset 380 is set.
+    /// </summary>
+    internal static unsafe void leq(CMtrToolTip* toolTip, sbyte* txt)
+    {
+        sbyte* current = (sbyte*)((nint)toolTip + 116);
+        sbyte* incoming = txt;
+        // Walks both strings together; reaching a shared terminator means the texts are equal, so
+        // nothing is copied or redrawn.
+        while (*current == *incoming)
+        {
+            if (*current is 0)
+                return;
+            ++current;
+            ++incoming;
+        }
+
+        var source = txt;
+        var target = (sbyte*)((nint)toolTip + 116);
+        sbyte b;
+        // Copies byte by byte, including the terminator.
+        do
+        {
+            b = *source;
+            *target = b;
+            ++source;
+            ++target;
+        } while (0 != b);
+
+        if (0 != *(int*)((nint)toolTip + 380))
+            ler(toolTip);
+    }
+
+    /// <summary>
+    /// Does nothing unless the word at offset 384 is nonzero. The message id sits at offset 4 of
+    /// the MSG structure.
+    /// </summary>
+    internal static unsafe
+void les(CMtrToolTip* toolTip, tagMSG* pMsg)
+    {
+        if (0 != *(int*)((nint)toolTip + 384))
+        {
+            if (*(int*)((nint)pMsg + 4) is 673)
+            {
+                sbyte* text = (sbyte*)((nint)toolTip + 116);
+                sbyte* end = text;
+                while (*end is not 0)
+                    end++;
+
+                // Message 673 sets the flag at offset 380 and calls ler only when the stored text
+                // is not empty.
+                if ((nint)end - (nint)text is not 0)
+                {
+                    *(int*)((nint)toolTip + 380) = 1;
+                    ler(toolTip);
+                }
+            }
+
+            // Message 675 passes 0 to uql for the tooltip window and clears the flag at offset
+            // 380, so a later leq call does not call ler.
+            if (*(int*)((nint)pMsg + 4) is 675)
+            {
+                uql((CWnd*)toolTip, 0);
+                *(int*)((nint)toolTip + 380) = 0;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Allocates 1120 bytes and builds a wizard in them with lex. If lex throws, the finally block
+    /// releases the memory through the unwind helper with jcm, because constructed is still false.
+    /// A null allocation returns null without calling lex.
+    /// </summary>
+    internal static unsafe CObject* leu()
+    {
+        var wizard = (CMTSWizard*)@new(1120U);
+        var constructed = false;
+        CMTSWizard* result;
+        try
+        {
+            result = null != wizard ? lex(wizard, 0, 0) : null;
+            constructed = true;
+        }
+        finally
+        {
+            if (!constructed)
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&jcm), (void*)wizard);
+        }
+
+        return (CObject*)result;
+    }
+
+    internal static unsafe CRuntimeClass* lev() => uvj();
+
+    internal static unsafe void lfa(CMTSWizard* wizard, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* lfb(CMTSWizard* wizard) => lfc();
+
+    /// <summary>
+    /// Finds the wizard's parent window from the handle at offset 32, maps it to a window object
+    /// with utx, and passes the result of uus for control 1375 to jcx on that parent.
+    /// </summary>
+    internal static unsafe
+void lfg(CMTSWizard* wizard)
+    {
+        var parent = GetParent(*(int*)((nint)wizard + 32));
+        CWnd* parentWnd = utx(parent);
+        jcx((CChanwizard*)parentWnd, (int)uus((CWnd*)wizard, 1375));
+    }
+
+    internal static unsafe int lfi(CMTSWizard* wizard) => uvm((CPropertyPage*)wizard);
+
+    internal static unsafe int lfj(CMultVbarmeter* meter) => 26;
+
+    /// <summary>
+    /// Integer division drops the remainder. Example: 257 at offset 120 gives 25.
+    /// </summary>
+    internal static unsafe int lfk(CMultVbarmeter* meter) => *(int*)((nint)meter + 120) / 10;
+
+    internal static unsafe
+void lfn(CMultVbarmeter* meter)
+    {
+        kzi((Cmeter*)meter);
+    }
+
+    /// <summary>
+    /// Maps a value to a point on the bar. The value is first clamped to the range from the float
+    /// at offset 656 to the float at offset 660. x is always the word at offset 1752, and y moves
+    /// up from the bottom edge at offset 1764 toward offset 1756 in proportion to the value.
+    /// </summary>
+    internal static unsafe
+tagPOINT* lfr(CMultVbarmeter* meter, tagPOINT* point, float value)
+    {
+        if ((double)value < (double)(*(float*)((nint)meter + 656)))
+            value = *(float*)((nint)meter + 656);
+
+        if ((double)value > (double)(*(float*)((nint)meter + 660)))
+            value = *(float*)((nint)meter + 660);
+
+        *(int*)point = *(int*)((nint)meter + 1752);
+        var bottom = *(int*)((nint)meter + 1764);
+        float span = (float)(bottom - *(int*)((nint)meter + 1756));
+        float scaled = (float)(span * ((double)value - (double)(*(float*)((nint)meter + 656))));
+        float range = (float)((double)(*(float*)((nint)meter + 660)) - (double)(*(float*)((nint)meter + 656)));
+        *(int*)((nint)point + 4) = (int)((double)(float)bottom - (double)(float)((double)scaled / (double)range));
+        return point;
+    }
+
+    /// <summary>
+    /// Returns 1 when the channel is not in the pointer array at offset 148 (count at offset 404),
+    /// or when it equals the pointer at offset 136. Otherwise it returns 1 only if the names at +76
+    /// of both objects are equal without regard to case.
+    /// </summary>
+    internal static unsafe int lga(CMultVbarmeter* meter, CChannelclass* chan)
+    {
+        var index = 0;
+        var count = *(int*)((nint)meter + 404);
+        while (index < count && *(int*)((nint)meter + 148 + index * 4) != (nint)chan)
+            ++index;
+
+        if (index == count)
+            return 1;
+
+        uint blinking = (uint)(*(int*)((nint)meter + 136));
+        if ((nint)chan == (nint)(nuint)blinking)
+            return 1;
+
+        return _stricmp((sbyte*)(*(int*)((nint)meter + 148 + index * 4) + 76), (sbyte*)(blinking + 76u)) is 0 ? 1 : 0;
+    }
+
+    internal static unsafe
+void lgd(CNogauges* dialog)
+    {
+        upz((CDialog*)dialog);
+    }
+
+    internal static unsafe void lge(CNogauges* dialog, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe
+void lgh(CNogauges* dialog)
+    {
+        // Sends message 327 to control 1208 and passes the value it returns, with the address of
+        // the buffer at offset 156, in message 328. uqe is then called only when the word at
+        // offset 148 is nonzero.
+        CComboBox* item = (CComboBox*)uqj((CWnd*)dialog, 1208);
+        var selection = SendMessageA(*(int*)((nint)item + 32), 327U, 0U, 0);
+        SendMessageA(*(int*)((nint)item + 32), 328U, (uint)selection, (int)((nint)dialog + 156));
+        if (0 != *(int*)((nint)dialog + 148))
+            uqe((CDialog*)dialog);
+    }
+
+    internal static unsafe
+void lgi(CNogauges* dialog)
+    {
+        *(sbyte*)((nint)dialog + 156) = 0;
+        uqe((CDialog*)dialog);
+    }
+
+    internal static unsafe
+void lgl(COverlayname* dialog, CDataExchange* pDX)
+    {
+        // Ties control 1313 to the string object at offset 148; the direction of the exchange
+        // follows pDX.
+        DDX_Text(pDX, 1313, (ATL.bj*)((nint)dialog + 148));
+    }
+
+    internal static unsafe void lgs(CPlayer* player, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* lgt(CPlayer* player) => lgu();
+
+    internal static unsafe int lhj(CPlayer* player, CDC* pDC) => urw((CWnd*)player);
+
+    /// <summary>
+    /// After urw, enforces a minimum size of 226 by 238 on the proposed rectangle by moving only
+    /// its right and bottom edges. Example: left 100 and right 250 give width 150, so right becomes
+    /// 326.
+    /// </summary>
+    internal static unsafe
+void lhk(CPlayer* player, uint fwSide, tagRECT* pRect)
+    {
+        urw((CWnd*)player);
+        var left = *(int*)pRect;
+        if (*(int*)((nint)pRect + 8) - left < 226)
+            *(int*)((nint)pRect + 8) = left + 226;
+
+        var top = *(int*)((nint)pRect + 4);
+        if (*(int*)((nint)pRect + 12) - top < 238)
+            *(int*)((nint)pRect + 12) = top + 238;
+    }
+
+    /// <summary>
+    /// lia, lic and lid share the same steps: clear offset 704, optionally call lig, set 720 to 1
+    /// and 724 to 0, then call lgy last so it sees these fields. lia passes -2 to lig, lic passes
+    /// 1, and lid skips lig.
+    /// </summary>
+    internal static unsafe
+void lia(CPlayer* player)
+    {
+        *(int*)((nint)player + 704) = 0;
+        lig(player, 1U, -2);
+        *(int*)((nint)player + 720) = 1;
+        *(int*)((nint)player + 724) = 0;
+        lgy(player);
+    }
+
+    internal static unsafe
+void lic(CPlayer* player)
+    {
+        *(int*)((nint)player + 704) = 0;
+        lig(player, 1U, 1);
+        *(int*)((nint)player + 720) = 1;
+        *(int*)((nint)player + 724) = 0;
+        lgy(player);
+    }
+
+    internal static unsafe
+void lid(CPlayer* player)
+    {
+        *(int*)((nint)player + 704) = 0;
+        *(int*)((nint)player + 720) = 1;
+        *(int*)((nint)player + 724) = 0;
+        lgy(player);
+    }
+
+    internal static unsafe
+void lif(CPlayer* player)
+    {
+        // Flips the word at offset 728 between 0 and 1 before lgy runs.
+        int tickRate = *(int*)((nint)player + 728);
+        *(int*)((nint)player + 728) = tickRate == 0 ? 1 : 0;
+        lgy(player);
+    }
+
+    /// <summary>
+    /// Stores the selection, then calls lih with offset 712 temporarily set to 0. Whatever lih
+    /// leaves in 712 is saved at offset 1060, and the caller's original 712 value is put back.
+    /// </summary>
+    internal static unsafe
+void lij(CPlayer* player, int select)
+    {
+        *(int*)((nint)player + 708) = select;
+        var scopeForce = *(int*)((nint)player + 712);
+        *(int*)((nint)player + 712) = 0;
+        lih(player);
+        *(int*)((nint)player + 1060) = *(int*)((nint)player + 712);
+        *(int*)((nint)player + 712) = scopeForce;
+    }
+
+    /// <summary>
+    /// lir, lis, lit and liu each call liq with a unit step along one of its two arguments: (-1,0),
+    /// (0,-1), (1,0) and (0,1).
+    /// </summary>
+    internal static unsafe
+void lir(CPlayer* player)
+    {
+        liq(player, -1, 0);
+    }
+
+    internal static unsafe
+void lis(CPlayer* player)
+    {
+        liq(player, 0, -1);
+    }
+
+    internal static unsafe
+void lit(CPlayer* player)
+    {
+        liq(player, 1, 0);
+    }
+
+    internal static unsafe
+void liu(CPlayer* player)
+    {
+        liq(player, 0, 1);
+    }
+
+    /// <summary>
+    /// Passes every message to the tooltip at offset 1072 first, so its hover handling is never
+    /// skipped. Returns 1 when the accelerator table takes the message, and otherwise returns what
+    /// uty returns.
+    /// </summary>
+    internal static unsafe int liv(CPlayer* player, tagMSG* pMsg)
+    {
+        les((CMtrToolTip*)((nint)player + 1072), pMsg);
+        if (0 != TranslateAcceleratorA(*(int*)((nint)player + 32), hAccelSim, pMsg))
+            return 1;
+
+        return uty((CWnd*)player, pMsg);
+    }
+
+    internal static unsafe CRuntimeClass* lji() => uxr();
+
+    /// <summary>
+    /// After uqd, calls uxs only when the word at offset 3228 is nonzero, and always returns 1.
+    /// </summary>
+    internal static unsafe int ljn(CGraphPrint* printDialog)
+    {
+        uqd((CDialog*)printDialog);
+        if (*(int*)((nint)printDialog + 3228) != 0)
+            uxs((CCommonDialog*)printDialog);
+
+        return 1;
+    }
+
+    internal static unsafe int ljq(CGraphPrint* printDialog, uint wParam, int lParam) => uqo((CWnd*)printDialog, wParam, lParam);
+
+    /// <summary>
+    /// Treats controls 1135 and 1134 as a pair: 1135 stores 1 at offset 2928 and 1134 stores 0. The
+    /// two checks are then set to opposite values, and any other id leaves everything unchanged.
+    /// </summary>
+    internal static unsafe void ljr(CGraphPrint* printDialog, int id)
+    {
+        int toFile;
+        switch (id)
+        {
+            case 1135:
+                toFile = 1;
+                break;
+            case 1134:
+                toFile = 0;
+                break;
+            default:
+                return;
+        }
+
+        *(int*)((nint)printDialog + 2928) = toFile;
+        usv((CWnd*)printDialog, 1135, (uint)toFile);
+        var nCheck = 0 != *(int*)((nint)printDialog + 2928) ? 0 : 1;
+        usv((CWnd*)printDialog, 1134, (uint)nCheck);
+    }
+
+    /// <summary>
+    /// Toggles the flag at offset 2936 and shows it on control 1120. Control 2009 is unchecked on
+    /// every call, and the flag at offset 2944 is cleared only when 2936 becomes 1, so the two
+    /// flags are never both set by this handler.
+    /// </summary>
+    internal static unsafe
+void ljs(CGraphPrint* printDialog)
+    {
+        int atimeflag = *(int*)((nint)printDialog + 2936);
+        var nNewBoolValue = atimeflag == 0 ? 1 : 0;
+        *(int*)((nint)printDialog + 2936) = nNewBoolValue;
+        usv((CWnd*)printDialog, 1120, (uint)nNewBoolValue);
+        usv((CWnd*)printDialog, 2009, 0U);
+        if (*(int*)((nint)printDialog + 2936) != 0)
+            *(int*)((nint)printDialog + 2944) = 0;
+    }
+
+    /// <summary>
+    /// Toggles the flag at offset 2944 and shows it on control 2009. Turning it on clears 2936, and
+    /// control 1120 is then set from 2936, so the pair stays exclusive.
+    /// </summary>
+    internal static unsafe
+void ljt(CGraphPrint* printDialog)
+    {
+        int fitheight = *(int*)((nint)printDialog + 2944);
+        var nNewBoolValue = fitheight == 0 ? 1 : 0;
+        *(int*)((nint)printDialog + 2944) = nNewBoolValue;
+        usv((CWnd*)printDialog, 2009, (uint)nNewBoolValue);
+        if (*(int*)((nint)printDialog + 2944) != 0)
+            *(int*)((nint)printDialog + 2936) = 0;
+
+        usv((CWnd*)printDialog, 1120, (uint)(*(int*)((nint)printDialog + 2936)));
+    }
+
+    internal static unsafe
+void ljw(PrintProgress* progress)
+    {
+        upz((CDialog*)progress);
+    }
+
+    internal static unsafe void ljx(PrintProgress* progress, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe
+void ljz(PrintProgress* progress)
+    {
+        // The global stop flag is set before uts closes the dialog.
+        printstopped = 1;
+        uts((CDialog*)progress);
+    }
+
+    internal static unsafe void lkd(CProfManager* manager, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* lke(CProfManager* manager) => lkf();
+
+    /// <summary>
+    /// Fills list 1071 with lkv and sends message 197 with 63 to control 1371. lkh runs before uqd,
+    /// and the method always returns 1.
+    /// </summary>
+    internal static unsafe int lkg(CProfManager* manager)
+    {
+        CListBox* pWnd = (CListBox*)uqj((CWnd*)manager, 1071);
+        lkv(manager, pWnd);
+        SendMessageA(*(int*)((nint)uqj((CWnd*)manager, 1371) + 32), 197U, 63U, 0);
+        lkh(manager);
+        uqd((CDialog*)manager);
+        return 1;
+    }
+
+    /// <summary>
+    /// Selects control 2010 and clears 2011, then copies the name at offset 668 into the buffer at
+    /// offset 148. The list is rebuilt only when the two names differ without regard to case.
+    /// </summary>
+    internal static unsafe
+void lki(CProfManager* manager)
+    {
+        usv((CWnd*)manager, 2010, 1U);
+        usv((CWnd*)manager, 2011, 0U);
+        sbyte* oldProfile = (sbyte*)((nint)manager + 148);
+        sbyte* profile = (sbyte*)((nint)manager + 668);
+        if (_strcmpi(profile, oldProfile) is not 0)
+        {
+            sbyte* source = profile;
+            sbyte* target = oldProfile;
+            sbyte b;
+            do
+            {
+                b = *source;
+                *target = b;
+                ++source;
+                ++target;
+            } while (0 != b);
+
+            CListBox* pWnd = (CListBox*)uqj((CWnd*)manager, 1071);
+            lkv(manager, pWnd);
+            SendMessageA(*(int*)((nint)uqj((CWnd*)manager, 1371) + 32), 197U, 63U, 0);
+            lkh(manager);
+        }
+    }
+
+    /// <summary>
+    /// Mirror of lki for the text at offset 408 with the checks swapped. It also skips an empty
+    /// text, so the buffer at offset 148 is never overwritten with an empty string here.
+    /// </summary>
+    internal static unsafe
+void lkj(CProfManager* manager)
+    {
+        usv((CWnd*)manager, 2010, 0U);
+        usv((CWnd*)manager, 2011, 1U);
+        sbyte* oldProfile = (sbyte*)((nint)manager + 148);
+        sbyte* description = (sbyte*)((nint)manager + 408);
+        if (_strcmpi(description, oldProfile) is not 0)
+        {
+            var end = description;
+            while (*end is not 0)
+                end++;
+
+            if ((nint)end - (nint)description is not 0)
+            {
+                sbyte* source = description;
+                sbyte* target = oldProfile;
+                sbyte b;
+                do
+                {
+                    b = *source;
+                    *target = b;
+                    ++source;
+                    ++target;
+                } while (0 != b);
+
+                CListBox* pWnd = (CListBox*)uqj((CWnd*)manager, 1071);
+                lkv(manager, pWnd);
+                SendMessageA(*(int*)((nint)uqj((CWnd*)manager, 1371) + 32), 197U, 63U, 0);
+                lkh(manager);
+            }
+        }
+    }
+
+    internal static unsafe
+void lko(CProfManager* manager)
+    {
+        lkh(manager);
+    }
+
+    /// <summary>
+    /// The first int of the profile is its byte count and is written along with the rest. Returns 1
+    /// only when fwrite reports the full count, for example 300 of 300 bytes.
+    /// </summary>
+    internal static unsafe int lkr(CProfManager* manager, CHANPROFILE* prof, _iobuf* file)
+    {
+        int size = *(int*)prof;
+        return (int)fwrite((void*)prof, 1U, (uint)size, file) == size ? 1 : 0;
+    }
+
+    /// <summary>
+    /// Case-insensitive string comparison in comparator form: negative, zero or positive.
+    /// </summary>
+    internal static unsafe int sortstrcmp(void* arg1, void* arg2) => _stricmp((sbyte*)arg1, (sbyte*)arg2);
+
+    /// <summary>
+    /// Same comparison, but each element is compared starting 4 bytes in, so its leading 4 bytes do
+    /// not affect the order.
+    /// </summary>
+    internal static unsafe int sortproflist(void* arg1, void* arg2) => _stricmp((sbyte*)arg1 + 4, (sbyte*)arg2 + 4);
+
+    internal static unsafe int llq(RLGAxisActor2D* actor, sbyte* type) => llp(type);
+
+    internal static unsafe
+vtkObjectBase* llr(RLGAxisActor2D* actor) => (vtkObjectBase*)lls();
+
+    internal static unsafe void llv(RLGAxisActor2D* actor, int x)
+    {
+        *(int*)((nint)actor + 328) = x;
+    }
+
+    /// <summary>
+    /// Stores the array address itself as a 32-bit value, not its contents, so the array must stay
+    /// valid while the actor uses it.
+    /// </summary>
+    internal static unsafe void llw(RLGAxisActor2D* actor, float* vals)
+    {
+        *(int*)((nint)actor + 332) = (int)vals;
+    }
+
+    /// <summary>
+    /// Acts only when the value changes. It then calls myd on the time stamp at offset 324 and sets
+    /// the word at offset 336 to 1, so setting the same value again changes nothing.
+    /// </summary>
+    internal static unsafe void llx(RLGAxisActor2D* actor, int left)
+    {
+        if (left != *(int*)((nint)actor + 344))
+        {
+            *(int*)((nint)actor + 344) = left;
+            myd((vtkTimeStamp*)((nint)actor + 324));
+            *(int*)((nint)actor + 336) = 1;
+        }
+    }
+
+    internal static unsafe void lly(RLGAxisActor2D* actor, std.gd* os, vtkIndent indent)
+    {
+        uxw((vtkAxisActor2D*)actor, os, indent);
+    }
+
+    /// <summary>
+    /// Builds an elliptic region inside the rectangle and attaches it to the region object through
+    /// urc, returning urc's result.
+    /// </summary>
+    internal static unsafe int lmd(CRgn* region, tagRECT* lpRect) =>
+        urc((CGdiObject*)region, (void*)CreateEllipticRgnIndirect(lpRect));
+
+    internal static unsafe int lmf(CRoundmeter* meter) => 77;
+
+    internal static unsafe int lmg(CRoundmeter* meter) => *(int*)((nint)meter + 120) / 10;
+
+    /// <summary>
+    /// Turns a clamped value into a point on a circle around the centre at offsets 1900 and 1904.
+    /// The angle runs from pi/4 at the minimum to 7pi/4 at the maximum, a 270-degree sweep.
+    /// Example: the midpoint gives (0.5*6+1)*pi/4 = pi, so sin is 0 and cos is -1, and the point
+    /// lands one radius above the centre.
+    /// </summary>
+    internal static unsafe
+tagPOINT* lmm(CRoundmeter* meter, tagPOINT* point, float value, int radius)
+    {
+        if ((double)value < (double)(*(float*)((nint)meter + 656)))
+            value = *(float*)((nint)meter + 656);
+
+        if ((double)value > (double)(*(float*)((nint)meter + 660)))
+            value = *(float*)((nint)meter + 660);
+
+        float angle = (float)((double)value - (double)(*(float*)((nint)meter + 656))) * 6f;
+        angle = (float)(angle / ((double)(*(float*)((nint)meter + 660)) - (double)(*(float*)((nint)meter + 656)))) + 1f;
+        angle = (float)(angle * 0.7853981633975);
+        float length = radius;
+        var dy = (float)((double)(float)Math.Sin((double)angle) * (double)length);
+        var dx = (float)((double)(float)Math.Cos((double)angle) * (double)length);
+        // Moves each offset 0.5 away from zero before the int conversion, which truncates.
+        // Example: dy 70.7 becomes 71.2, so a centre x of 150 gives 78.8, stored as 78.
+        dy = dy < 0F ? dy - 0.5f : dy + 0.5f;
+        dx = dx < 0F ? dx - 0.5f : dx + 0.5f;
+        *(int*)point = (int)((double)(float)(*(int*)((nint)meter + 1900)) - (double)dy);
+        *(int*)((nint)point + 4) = (int)((double)(float)(*(int*)((nint)meter + 1904)) + (double)dx);
+        return point;
+    }
+
+    internal static unsafe
+void lmv(CRoundmeter* meter, int sel)
+    {
+        *(int*)((nint)meter + 116) = sel;
+        // A nonzero value removes the window region. Zero clips the window to a circle whose
+        // diameter is the size at offset 120 plus 1. After a successful SetWindowRgn the system
+        // owns the region, and passing 0 as the last argument asks for no redraw.
+        if (0 is not sel)
+        {
+            SetWindowRgn(*(int*)((nint)meter + 32), null, 0);
+        }
+        else
+        {
+            var size = *(int*)((nint)meter + 120) + 1;
+            HRGN__* region = CreateEllipticRgn(0, 0, size, size);
+            SetWindowRgn(*(int*)((nint)meter + 32), region, 0);
+        }
+
+        kzy((Cmeter*)meter, sel);
+    }
+
+    internal static unsafe void lmz(CRTTrigger* trigger, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* lna(CRTTrigger* trigger) => lnb();
+
+    /// <summary>
+    /// lnn and lno differ only in the id passed to lng: 1167 or 1168.
+    /// </summary>
+    internal static unsafe
+void lnn(CRTTrigger* trigger)
+    {
+        lng(trigger, 1167);
+    }
+
+    internal static unsafe
+void lno(CRTTrigger* trigger)
+    {
+        lng(trigger, 1168);
+    }
+
+    /// <summary>
+    /// lnq stores 0 and lnr stores 1 in the word at offset 188.
+    /// </summary>
+    internal static unsafe
+void lnq(CRTTrigger* trigger)
+    {
+        *(int*)((nint)trigger + 188) = 0;
+    }
+
+    internal static unsafe
+void lnr(CRTTrigger* trigger)
+    {
+        *(int*)((nint)trigger + 188) = 1;
+    }
+
+    internal static unsafe int loa(CScaleGrid* grid, sbyte* type) => lnz(type);
+}

@@ -1,0 +1,984 @@
+/*
+ * Turns per-cell statistics into colors through a color bar, and keeps the chart dialog's menus,
+ * toolbar buttons, camera and axes in step with the chart windows. jec reads one CHARTENTRY, picks
+ * a statistic by barmode and hands it to the value-to-color overload; jdn and jdo convert between
+ * values and pixel rows of the bar using the same barmin, barmax and barmode. Dialog handlers
+ * first switch the chart or color bar state (jnm, jea, jnw, jnn), then mirror it in the menu and
+ * toolbar. Chart window handlers store a flag such as ndefFlag or visiblesurf before calling jnu,
+ * jnj, jnv or jom, because those calls read the stored state.
+ */
+using System;
+using System.Runtime.InteropServices;
+using unsigned_int = System.UInt32;
+
+unsafe partial class Module1
+{
+    internal static void jdg(CWnd* self, unsigned_int nFlags, CPoint point) { urw(self); }
+    internal static AFX_MSGMAP* jdk(CChartcbarWnd* self) => jdl();
+    /// <summary>
+    /// Maps a value to a y pixel inside scr, counting up from the bottom edge; it does not clamp.
+    /// Linear: rect 0..100, barmin 0, barmax 10, value 2.5 gives offset 25, so row 75. When barmode
+    /// is 2 the scale is log10: barmin 1, barmax 1000, value 10 gives (1-0)/(3-0)*100 = 33.3, so
+    /// row 66 after truncation.
+    /// </summary>
+    internal static int jdn(CChartcbarWnd* self, tagRECT* scr, float value)
+    {
+        float offset;
+        int height;
+        var bottom = scr->bottom;
+        height = bottom - scr->top;
+        if (self->barmode == 2)
+        {
+            float minForValue, logValue, minForRange, logMax;
+            var barMax = self->barmax;
+            logMax = (float)Math.Log10(barMax);
+            minForRange = self->barmin;
+            logValue = (float)Math.Log10(value);
+            minForValue = self->barmin;
+            offset = (float)((logValue - (float)Math.Log10(minForValue)) / (logMax - (float)Math.Log10(minForRange)) * height);
+        }
+        else
+        {
+            offset = (value - self->barmin) / (self->barmax - self->barmin) * height;
+        }
+        return ((int)((double)bottom - offset));
+    }
+    /// <summary>
+    /// Inverse of jdn: turns a y pixel back into a value and clamps it to [barmin, barmax]. The
+    /// fraction is measured from the bottom, so ypos 66 in a 0..100 rect gives 0.34. That is 3.4 on
+    /// a linear 0..10 bar, or 10^(3*0.34) ≈ 10.47 on a 1..1000 log bar.
+    /// </summary>
+    internal static float jdo(CChartcbarWnd* self, tagRECT* sct, float ypos)
+    {
+        float result;
+        int bottom = sct->bottom;
+        result = (bottom - ypos) / (bottom - sct->top);
+        if (self->barmode == 2)
+        {
+            float minForOffset, minForRange, logMax;
+            var barMax = self->barmax;
+            logMax = (float)Math.Log10(barMax);
+            minForRange = self->barmin;
+            minForOffset = self->barmin;
+            // Interpolates in log space and raises 10 to the result, so equal pixel steps multiply
+            // the value by a constant factor.
+            result = (float)Math.Pow(10, (logMax - (float)Math.Log10(minForRange)) * result + (float)Math.Log10(minForOffset));
+            if (result < self->barmin)
+            {
+                result = self->barmin;
+            }
+            if (result > self->barmax)
+            {
+                result = self->barmax;
+            }
+            return result;
+        }
+        // Linear mode runs when barmode is anything other than 2.
+        result = (self->barmax - self->barmin) * result + self->barmin;
+        if (result < self->barmin)
+        {
+            result = self->barmin;
+        }
+        if (result > self->barmax)
+        {
+            result = self->barmax;
+        }
+        return result;
+    }
+    /// <summary>
+    /// Bit 1 of nFlags is the left-button state in Win32 mouse messages, so jdm gets the point only
+    /// while the button is held and ContRcvr is set. Any move without the button clears ContRcvr,
+    /// so a later held move is ignored until something sets it again.
+    /// </summary>
+    internal static void jdr(CChartcbarWnd* self, unsigned_int nFlags, CPoint point)
+    {
+        if ((nFlags & 1) != 0 && self->ContRcvr != 0)
+        {
+            jdm(self, 2, point);
+        }
+        else
+        {
+            self->ContRcvr = 0;
+        }
+        urw((CWnd*)self);
+    }
+    /// <summary>
+    /// Locates the cell in a row-major array of 20-byte entries; with ncols 10, x 3 and y 2 the
+    /// cell index is 23, byte offset 460 from chartitems.
+    /// </summary>
+    internal static unsigned_int jec(CChartcbarWnd* self, int x, int y, ChanChart* chart) => jec(self, x, y, (CHARTENTRY*)((chart->ncols * y + x) * 20 + chart->chartitems));
+    /// <summary>
+    /// Returns white (0xFFFFFF) for a cell with no valid samples or when barmode is -1. Otherwise
+    /// it picks one statistic and maps it to a color with the float overload.
+    /// </summary>
+    internal static unsigned_int jec(CChartcbarWnd* self, int x, int y, CHARTENTRY* celst)
+    {
+        float value = default;
+        var count = celst->nvalid;
+        if (count != 0)
+        {
+            int mode = self->barmode;
+            if (mode != -1)
+            {
+                switch (mode)
+                {
+                    case 0:
+                        // mean is divided by the sample count, so the field holds a running sum
+                        // rather than an average.
+                        value = celst->mean / (float)count;
+                        break;
+                    case 1:
+                    case 5:
+                    case 6:
+                        // The deviation uses count-1 in the denominator, so a single sample cannot
+                        // produce one and the cell stays white.
+                        if (count > 1)
+                        {
+                            value = (float)Math.Sqrt(celst->y2 / (float)(count - 1));
+                        }
+                        else
+                        {
+                            return 0xFFFFFF;
+                        }
+                        break;
+                    case 2:
+                        value = (float)count;
+                        break;
+                    case 3:
+                        value = celst->vmin;
+                        break;
+                    case 4:
+                        value = celst->vmax;
+                        break;
+                }
+                // Modes without a case arm keep value at 0 and are still colored as 0.
+                return jec(self, value);
+            }
+        }
+        return 0xFFFFFF;
+    }
+    /// <summary>
+    /// Yields no lookup table while coloring is off (barmode -1); jfn and jfo pass this result to
+    /// jnw.
+    /// </summary>
+    internal static vtkLookupTable* jee(CChartcbarWnd* self)
+    {
+        if (self->barmode == -1)
+        {
+            return null;
+        }
+        return self->lut;
+    }
+    internal static int jef(CMenu* self, unsigned_int nFlags, unsigned_int nIDNewItem, sbyte* lpszNewItem) => AppendMenuA(self->m_hMenu, nFlags, nIDNewItem, lpszNewItem);
+    internal static unsigned_int jeg(CMenu* self, unsigned_int nIDCheckItem, unsigned_int nCheck) => CheckMenuItem(self->m_hMenu, nIDCheckItem, nCheck);
+    internal static unsigned_int jeh(CMenu* self, unsigned_int nIDEnableItem, unsigned_int nEnable) => (unsigned_int)EnableMenuItem(self->m_hMenu, nIDEnableItem, nEnable);
+    internal static int jei(CMenu* self, unsigned_int nIDItem, sbyte* lpString, int nMaxCount, unsigned_int nFlags) => GetMenuStringA(self->m_hMenu, nIDItem, lpString, nMaxCount, nFlags);
+    internal static int jej(CComboBox* self, int nSelect) => SendMessageA(self->m_hWnd, 334u, (unsigned_int)nSelect, 0);
+    internal static int jek(CComboBox* self, int nIndex, unsigned_int dwItemData) => SendMessageA(self->m_hWnd, 337u, (unsigned_int)nIndex, (int)dwItemData);
+    internal static int jel(CComboBox* self, sbyte* lpszString) => SendMessageA(self->m_hWnd, 323u, 0u, lpszString);
+    /// <summary>
+    /// The toolbar pointer is reinterpreted in place, so the control wrappers read m_hWnd from the
+    /// same object.
+    /// </summary>
+    internal static CToolBarCtrl* jem(CToolBar* self) => (CToolBarCtrl*)self;
+    internal static int jen(CToolBarCtrl* self, int nID, int bEnable) => SendMessageA(self->m_hWnd, 1025u, (unsigned_int)nID, (ushort)bEnable);
+    internal static int jeo(CToolBarCtrl* self, int nID, int bCheck) => SendMessageA(self->m_hWnd, 1026u, (unsigned_int)nID, (ushort)bCheck);
+    internal static void jes(CChartDialg* self, CDataExchange* pDX) { }
+    internal static AFX_MSGMAP* jet(CChartDialg* self) => jeu();
+
+    internal static void SetDefaultCamera(CAMERASETTNG* camset)
+    {
+        camset->viewPlaneT = 0.274;
+        camset->viewPlaneB = 13.72;
+        camset->trbBX = 0.4;
+        camset->trbBY = 0.4;
+        camset->trbBZ = 0.45;
+        camset->local.X = 2.829729;
+        camset->local.Y = -1.486227;
+        camset->local.Z = 1.501046;
+        camset->wcenter.X = 0.0;
+        camset->wcenter.Y = 0.0;
+        camset->wcenter.Z = 0.158107;
+        camset->SS = 30.0;
+    }
+    /// <summary>
+    /// Returns 1 only when all three kgm lookups at offsets 8, 616 and 1220 of chartParams succeed;
+    /// the first failure returns 0 at once.
+    /// </summary>
+    internal static int jew(CChartDialg* self)
+    {
+        if ((LGET*)kgm(self->paramPivot, self->chartParams + 8, LGETMODE.LGET_AUTO) == null)
+        {
+            return 0;
+        }
+        if ((LGET*)kgm(self->paramPivot, self->chartParams + 616, LGETMODE.LGET_AUTO) == null)
+        {
+            return 0;
+        }
+        int result;
+        if ((LGET*)kgm(self->paramPivot, self->chartParams + 1220, LGETMODE.LGET_AUTO) != null)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result;
+    }
+    internal static void jfb(CChartsetting* self) { upz((CDialog*)self); }
+    /// <summary>
+    /// Switches the chart into the mode jnm takes as 0. It grays the popup at menu position 5 (1024
+    /// addresses by position, +1 grays) and enables position 3 and command 36693. On the toolbar it
+    /// checks 36212, unchecks 36213 and enables 36693.
+    /// </summary>
+    internal static void jfc(CChartDialg* self)
+    {
+        EnableMenuItem(self->m_menu.m_hMenu, 5, 1025);
+        EnableMenuItem(self->m_menu.m_hMenu, 3, 1024);
+        EnableMenuItem(self->m_menu.m_hMenu, 36693, 0);
+        // DrawMenuBar is needed for the top-level menu changes to show.
+        DrawMenuBar(self->m_hWnd);
+        jnm(self->chartnodes0, 0, 0, 0);
+        SendMessageA(self->m_hWndToolBar, 1026U, 36212, 1);
+        SendMessageA(self->m_hWndToolBar, 1026U, 36213, 0);
+        SendMessageA(self->m_hWndToolBar, 1025U, 36693, 1);
+    }
+    /// <summary>
+    /// Exact mirror of jfc for jnm mode 1. Positions 5 and 3 swap enabled state, command 36693 is
+    /// grayed in both menu and toolbar, and the 36212/36213 checks are reversed.
+    /// </summary>
+    internal static void jfd(CChartDialg* self)
+    {
+        EnableMenuItem(self->m_menu.m_hMenu, 5, 1024);
+        EnableMenuItem(self->m_menu.m_hMenu, 3, 1025);
+        EnableMenuItem(self->m_menu.m_hMenu, 36693, 1);
+        SendMessageA(self->m_hWndToolBar, 1025U, 36693, 0);
+        DrawMenuBar(self->m_hWnd);
+        jnm(self->chartnodes0, 1, 0, 0);
+        SendMessageA(self->m_hWndToolBar, 1026U, 36212, 0);
+        SendMessageA(self->m_hWndToolBar, 1026U, 36213, 1);
+    }
+    /// <summary>
+    /// Turns color-bar coloring off. The bar gets mode -1 and jnw gets no lookup table; toolbar
+    /// 36214 is unchecked and 36217 checked. Nothing happens if the color bar window pointer is
+    /// null.
+    /// </summary>
+    internal static void jfm(CChartDialg* self)
+    {
+        unsigned_int colorBar = (unsigned_int)self->chartnodes0barSctrl;
+        if (colorBar != 0)
+        {
+            jea(colorBar, -1);
+            jnw(self->chartnodes0, -1, 0);
+            SendMessageA(self->m_hWndToolBar, 1026U, 36214, 0);
+            SendMessageA(self->m_hWndToolBar, 1026U, 36217, 1);
+        }
+    }
+    /// <summary>
+    /// Selects color-bar mode 0 and passes the bar's lookup table to jnw. jea runs first, so jee
+    /// returns the table once the mode is no longer -1.
+    /// </summary>
+    internal static void jfn(CChartDialg* self)
+    {
+        unsigned_int colorBar = (unsigned_int)self->chartnodes0barSctrl;
+        if (colorBar != 0)
+        {
+            jea(colorBar, 0);
+            jnw(self->chartnodes0, 0, jee(self->chartnodes0barSctrl));
+            SendMessageA(self->m_hWndToolBar, 1026U, 36214, 1);
+            SendMessageA(self->m_hWndToolBar, 1026U, 36217, 0);
+        }
+    }
+    /// <summary>
+    /// Same as jfn but with mode 1; both leave 36214 checked and 36217 unchecked.
+    /// </summary>
+    internal static void jfo(CChartDialg* self)
+    {
+        unsigned_int colorBar = (unsigned_int)self->chartnodes0barSctrl;
+        if (colorBar != 0)
+        {
+            jea(colorBar, 1);
+            jnw(self->chartnodes0, 1, jee(self->chartnodes0barSctrl));
+            SendMessageA(self->m_hWndToolBar, 1026U, 36214, 1);
+            SendMessageA(self->m_hWndToolBar, 1026U, 36217, 0);
+        }
+    }
+    internal static void jgm(CChartDialg* self, unsigned_int nType, int cx, int cy)
+    {
+        urw((CWnd*)self);
+        jgo(self);
+    }
+    /// <summary>
+    /// Enforces a minimum window size of 380 by 210 while sizing. It always grows the right and
+    /// bottom edges, whichever side fwSide names.
+    /// </summary>
+    internal static void jgn(CChartDialg* self, unsigned_int fwSide, tagRECT* pRect)
+    {
+        int top;
+        int left = pRect->left;
+        if (pRect->right - left < 380)
+        {
+            pRect->right = left + 380;
+        }
+        top = pRect->top;
+        if (pRect->bottom - top < 210)
+        {
+            pRect->bottom = top + 210;
+        }
+        urw((CWnd*)self);
+    }
+    internal static void jgz(CProfManager* self) { upz((CDialog*)self); }
+    internal static void jhd(CChartDialg* self) { usi((CWnd*)self); }
+    internal static void jhf(CChartDialg* self)
+    {
+    }
+    internal static void jhg(CChartDialg* self)
+    {
+    }
+    /// <summary>
+    /// Sets the dialog's parameter block flag; jhj clears it. Both report the message as handled
+    /// with 0.
+    /// </summary>
+    internal static int jhi(CChartDialg* self, unsigned_int wParam, int lParam)
+    {
+        self->dlgBlock.ChartDialdlgparamBlock = 1;
+        return 0;
+    }
+    internal static int jhj(CChartDialg* self, unsigned_int wParam, int lParam)
+    {
+        self->dlgBlock.ChartDialdlgparamBlock = 0;
+        return 0;
+    }
+    internal static void jhn(CChartDialg* self)
+    {
+        if (jop(self->chartnodes0) != 0)
+        {
+            jhm(self, (int)self->chartnodes0 + 584);
+        }
+    }
+    internal static void jhr(CChartDialg* self)
+    {
+        jfy(self);
+        jfx(self);
+        InvalidateRect(self->m_hWnd, 0, 1);
+    }
+    /// <summary>
+    /// Resets the camera block at offset 608 of the dialog to the same values SetDefaultCamera
+    /// writes, then pushes it to the chart through jnn.
+    /// </summary>
+    internal static void jih(CChartDialg* self)
+    {
+        CAMERASETTNG* camset = (CAMERASETTNG*)((int)self + 608);
+        camset->viewPlaneT = 0.274;
+        camset->viewPlaneB = 13.72;
+        camset->trbBX = 0.4;
+        camset->trbBY = 0.4;
+        camset->trbBZ = 0.45;
+        camset->local.X = 2.829729;
+        camset->local.Y = -1.486227;
+        camset->local.Z = 1.501046;
+        camset->wcenter.X = 0.0;
+        camset->wcenter.Y = 0.0;
+        camset->wcenter.Z = 0.158107;
+        camset->SS = 30.0;
+        jnn(self->chartnodes0, camset);
+    }
+    /// <summary>
+    /// Fetches axis values through jij into caller-supplied arrays, which must hold as many entries
+    /// as jij reports. Each x value goes to chartParams and to every nonzero pointer in the 16
+    /// slots at offset 500 with axis flag 0; y values follow with flag 1. Returns 0 only when both
+    /// counts are zero.
+    /// </summary>
+    internal static int jik(CChartDialg* self, float* xval, float* yval, int* xnum, int* ynum)
+    {
+        jij(self, xval, yval, xnum, ynum, 1);
+        if (*xnum == 0 && *ynum == 0)
+        {
+            return 0;
+        }
+        for (int index = 0; index < *xnum; index++)
+        {
+            jaz(self->chartParams, xval[index], 0);
+            for (int slot = 0; slot < 16; slot++)
+            {
+                int chart = *(int*)((int)self + 500 + slot * 4);
+                if (chart != 0)
+                {
+                    jaz(chart, xval[index], 0);
+                }
+            }
+        }
+        for (int index = 0; index < *ynum; index++)
+        {
+            jaz(self->chartParams, yval[index], 1);
+            for (int slot = 0; slot < 16; slot++)
+            {
+                int chart = *(int*)((int)self + 500 + slot * 4);
+                if (chart != 0)
+                {
+                    jaz(chart, yval[index], 1);
+                }
+            }
+        }
+        return 1;
+    }
+    /// <summary>
+    /// Toggles showgrids and checks command 37735 (flag 8 is the checked state) while grids are on.
+    /// While grids are shown, the popup at menu position 2 is grayed; otherwise it is enabled.
+    /// </summary>
+    internal static void jiv(CChartDialg* self)
+    {
+        int showGrids = self->showgrids == 0 ? 1 : 0;
+        self->showgrids = showGrids;
+        int checkState;
+        if (showGrids == 0)
+        {
+            checkState = 0;
+        }
+        else
+        {
+            checkState = 8;
+        }
+        CheckMenuItem(self->m_menu.m_hMenu, 37735u, (unsigned_int)checkState);
+        if (self->showgrids != 0)
+        {
+            EnableMenuItem(self->m_menu.m_hMenu, 2, 1025);
+        }
+        else
+        {
+            EnableMenuItem(self->m_menu.m_hMenu, 2, 1024);
+        }
+        DrawMenuBar(self->m_hWnd);
+    }
+    internal static void jiw(CChartDialg* self) { jge(self, self->reserved_, 1); }
+    internal static void jiy(CChartInfo* self) { upz((CDialog*)self); }
+    internal static void jja(CChartInfo* self, CDataExchange* pDX) { }
+    internal static AFX_MSGMAP* jjb(CChartInfo* self) => jjc();
+    internal static int jji(CDC* self, int x, int y, sbyte* lpszString, int nCount) => TextOutA(self->m_hDC, x, y, lpszString, nCount);
+    internal static AFX_MSGMAP* jjm(CChartmeasure* self) => jjn();
+    internal static CRect* jjt(CRect* self)
+    {
+        self->left = 0;
+        self->top = 0;
+        self->right = 0;
+        self->bottom = 0;
+        return self;
+    }
+    internal static int jju(CDC* self, sbyte* lpszDriverName, sbyte* lpszDeviceName, sbyte* lpszOutput, void* lpInitData) => urf(self, CreateDCA(lpszDriverName, lpszDeviceName, lpszOutput, (_devicemodeA*)lpInitData));
+    internal static int jjv(CDC* self, int nIndex) => GetDeviceCaps(self->m_hAttribDC, nIndex);
+    internal static int jjx(CDC* self) => StartPage(self->m_hDC);
+    internal static int jjy(CDC* self) => EndPage(self->m_hDC);
+    /// <summary>
+    /// Allocates 12 bytes and constructs the object in place with mjl. If construction throws, the
+    /// finally block frees the memory with mjj; a null allocation yields null without constructing.
+    /// </summary>
+    internal static vtkObjectBase* jkb()
+    {
+        vtkObjectBase* memory = (vtkObjectBase*)mji(12u);
+        bool constructed = false;
+        vtkObjectBase* result;
+        try {
+            if (memory != null)
+            {
+                result = mjl(memory);
+            }
+            else
+            {
+                result = null;
+            }
+            constructed = true;
+        }
+        finally { if (!constructed) { mjj((void*)memory); } }
+        return result;
+    }
+    internal static void jkm(CChartsetting* self, CDataExchange* pDX) { }
+    internal static AFX_MSGMAP* jkn(CChartsetting* self) => jko();
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool jle(MTVariableI* self) => false;
+    internal static int jlh(MTVariableI* self) => 0;
+    /// <summary>
+    /// Builds a new 276-byte ChartVariable from this one's name text at offset 4 and its block and
+    /// variable counts. It uses the same free-on-throw pattern as jkb.
+    /// </summary>
+    internal static MTVariableI* jlm(ChartVariable* self)
+    {
+        ChartVariable* memory = (ChartVariable*)@new(276);
+        bool constructed = false;
+        ChartVariable* result;
+        try {
+            if (memory != null)
+            {
+                result = jlw(memory, (sbyte*)self + 4, self->v232.nblocks, self->v232.ninternalVariables, self->v232.nvariable2);
+            }
+            else
+            {
+                result = null;
+            }
+            constructed = true;
+        }
+        finally { if (!constructed) { delete((void*)memory); } }
+        return (MTVariableI*)result;
+    }
+    internal static void jlo(TraceVariable* self, double value)
+    {
+    }
+    internal static MTVariableI* jlp(TraceVariable* self)
+    {
+        std.fy* name;
+        TraceVariable* memory = (TraceVariable*)@new(68);
+        bool constructed = false;
+        TraceVariable* result;
+        try {
+            if (memory != null)
+            {
+                // The string at offset 16 uses the small-buffer layout: a bufSize of 16 or more
+                // means the text lives in dynBuf, otherwise it is stored inline.
+                name = (std.fy*)((int)self + 16);
+                sbyte* text;
+                if (16 <= name->bufSize)
+                {
+                    text = (sbyte*)name->dynBuf;
+                }
+                else
+                {
+                    text = (sbyte*)name;
+                }
+                result = jmf(memory, text, self->v216.v216v212.nblocks, self->v216.v216v212.ninternalVariables, self->v216.v216v212.nvariable2);
+            }
+            else
+            {
+                result = null;
+            }
+            constructed = true;
+        }
+        finally { if (!constructed) { delete((void*)memory); } }
+        return (MTVariableI*)result;
+    }
+    /// <summary>
+    /// Copies a PartialResult into a new 264-byte object using only its text and nvariable2. Memory
+    /// is released if the jmk constructor throws.
+    /// </summary>
+    internal static MTVariableI* jlq(PartialResult* self)
+    {
+        PartialResult* memory = (PartialResult*)@new(264);
+        bool constructed = false;
+        PartialResult* result;
+        try {
+            if (memory != null)
+            {
+                result = jmk(memory, (sbyte*)self + 4, self->v228.nvariable2);
+            }
+            else
+            {
+                result = null;
+            }
+            constructed = true;
+        }
+        finally { if (!constructed) { delete((void*)memory); } }
+        return (MTVariableI*)result;
+    }
+    /// <summary>
+    /// Makes an empty string: capacity 15 in the inline buffer, length 0 and a terminating zero in
+    /// the first byte.
+    /// </summary>
+    internal static std.fy* izw(std.fy* self)
+    {
+        self->bufSize = 15;
+        self->dynSize = 0;
+        *(sbyte*)self = 0;
+        return self;
+    }
+    /// <summary>
+    /// Counts characters up to the terminating zero (the text "abc" gives 3) and assigns through
+    /// the length-taking izx overload.
+    /// </summary>
+    internal static std.fy* jmo(std.fy* self, sbyte* _Ptr)
+    {
+        sbyte* end = _Ptr;
+        if (*_Ptr != 0)
+        {
+            do
+            {
+                end = end + 1;
+            } while (*end != 0);
+        }
+        int length = (int)((int)end - (int)_Ptr);
+        return izx(self, _Ptr, (unsigned_int)length);
+    }
+    internal static std.fy* izx(std.fy* self, sbyte* _Ptr)
+    {
+        sbyte* end = _Ptr;
+        if (*_Ptr != 0)
+        {
+            do
+            {
+                end = end + 1;
+            } while (*end != 0);
+        }
+        int length = (int)((int)end - (int)_Ptr);
+        return izx(self, _Ptr, (unsigned_int)length);
+    }
+    /// <summary>
+    /// Returns true only when _Ptr points into the string's current characters, from the buffer
+    /// start up to but not including buffer+dynSize. This lets a caller tell whether source text
+    /// overlaps the string itself; null gives false.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool jmq(std.fy* self, sbyte* _Ptr)
+    {
+        if (_Ptr != null)
+        {
+            sbyte* bufferForEnd, bufferForStart;
+            unsigned_int capacity = (unsigned_int)self->bufSize;
+            if (16 <= capacity)
+            {
+                bufferForStart = (sbyte*)self->dynBuf;
+            }
+            else
+            {
+                bufferForStart = (sbyte*)self;
+            }
+            if ((nuint)_Ptr >= (nuint)bufferForStart)
+            {
+                if (16 <= capacity)
+                {
+                    bufferForEnd = (sbyte*)self->dynBuf;
+                }
+                else
+                {
+                    bufferForEnd = (sbyte*)self;
+                }
+                if ((nuint)((int)self->dynSize + (int)bufferForEnd) > (nuint)_Ptr)
+                {
+                    return true;
+                }
+            }
+        }
+        return false;
+    }
+    /// <summary>
+    /// A null CBrush passes a null brush handle to FrameRect.
+    /// </summary>
+    internal static void jmr(CDC* self, tagRECT* lpRect, CBrush* pBrush)
+    {
+        void* brush;
+        brush = pBrush == null ? null : (void*)pBrush->m_hObject;
+        FrameRect(self->m_hDC, lpRect, (HBRUSH__*)brush);
+    }
+    internal static void jms(CWnd* self, unsigned_int nFlags, CPoint point) { urw(self); }
+
+    /// <summary>
+    /// Loads an icon by integer resource ID, using only the low 16 bits of nIDResource, from the
+    /// module AfxFindResourceHandle reports for resource type 14.
+    /// </summary>
+    internal static HICON__* jmu(CWinApp* self, unsigned_int nIDResource)
+    {
+        ushort resourceId = (ushort)nIDResource;
+        return LoadIconW(AfxFindResourceHandle(resourceId, 14), resourceId);
+    }
+
+    /// <summary>
+    /// Returns 0 when littler ends left of bigr, starts at or past bigr's right edge, or ends above
+    /// bigr's top. After those checks it returns 1 only if littler's top is above bigr's bottom.
+    /// </summary>
+    internal static int rectinrect(tagRECT* bigr, tagRECT* littler)
+    {
+        if ((littler->right < bigr->left))
+            { return 0; }
+        if ((littler->left >= bigr->right))
+            { return 0; }
+        if (littler->bottom < bigr->top)
+            { return 0; }
+        if (littler->top < bigr->bottom)
+        {
+            return 1;
+        }
+        return 0;
+    }
+
+
+    /// <summary>
+    /// Half-open test: a rect spanning 0..10 contains x 0 through 9, but not 10.
+    /// </summary>
+    internal static int isInSelRect(tagRECT* rect, int x, int y)
+    {
+        int inside;
+        if ((x >= rect->left)
+            && (x < rect->right)
+            && (y >= rect->top)
+            && (y < rect->bottom))
+        {
+            inside = 1;
+        }
+        else
+        {
+            inside = 0;
+        }
+        return inside;
+    }
+    internal static AFX_MSGMAP* jnc(CChartWnd* self) => jnd();
+    /// <summary>
+    /// With data present (VVCnt nonzero) and ndefFlag 0, axis modes 1 and 4 go to the surface and
+    /// other modes become -1. A nonzero ndefFlag always forces -1. jnv runs in every path except
+    /// data present, ndefFlag 0 and no surface.
+    /// </summary>
+    internal static void jnj(CChartWnd* self)
+    {
+        int mode;
+        unsigned_int surface, otherSurface;
+        int count = (self->VVCnt);
+        if (count != 0 && self->ndefFlag == 0)
+        {
+            surface = (unsigned_int)self->mysurface;
+            if (surface != 0)
+            {
+                mode = self->axismode;
+                switch (mode)
+                {
+                    case 1: case 4:
+                        lxb(surface, mode);
+                        break;
+                    default:
+                        lxb(surface, -1);
+                        break;
+                }
+                jnv(self);
+            }
+        }
+        else
+        {
+            if (count != 0)
+            {
+                otherSurface = (unsigned_int)self->mysurface;
+                if (otherSurface != 0)
+                {
+                    lxb(otherSurface, -1);
+                }
+            }
+            jnv(self);
+        }
+    }
+    /// <summary>
+    /// Pushes all five camera groups to voxObj. The view is redrawn with jnv only once the window
+    /// exists (isCreated); a null voxObj skips everything.
+    /// </summary>
+    internal static void jnn(CChartWnd* self, CAMERASETTNG* cameraset)
+    {
+        unsigned_int viewer = (unsigned_int)self->voxObj;
+        if (viewer != 0)
+        {
+            uuk(viewer, cameraset->viewPlaneT, cameraset->viewPlaneB);
+            uuh(self->voxObj, cameraset->trbBX, cameraset->trbBY, cameraset->trbBZ);
+            uug(self->voxObj, cameraset->local.X, cameraset->local.Y, cameraset->local.Z);
+            uui(self->voxObj, cameraset->wcenter.X, cameraset->wcenter.Y, cameraset->wcenter.Z);
+            uuj(self->voxObj, cameraset->SS);
+            if (self->isCreated != 0)
+            {
+                jnv(self);
+            }
+        }
+    }
+    internal static int jny(CChartWnd* self, CDC* pDC)
+    {
+        return 1;
+    }
+    /// <summary>
+    /// qsort-style ascending comparator for floats. If either side is NaN both tests fail, so it
+    /// returns 1.
+    /// </summary>
+    internal static int axiscomp(void* arg1, void* arg2)
+    {
+        if ((double)(*(float*)arg1) < (double)(*(float*)arg2))
+        {
+            return -1;
+        }
+        if ((double)(*(float*)arg1) == (double)(*(float*)arg2))
+        {
+            return 0;
+        }
+        return 1;
+    }
+    internal static void joi(CChartWnd* self)
+    {
+        if (self->VVCnt != 0)
+        {
+            jnk(self);
+        }
+        usi((CWnd*)self);
+    }
+    /// <summary>
+    /// ndefFlag must be stored before lwo and jnj run, because jnj reads it to choose the axis
+    /// mode.
+    /// </summary>
+    internal static void joj(CChartWnd* self, int viewtype)
+    {
+        self->ndefFlag = viewtype;
+        jne(self, &self->m_dc, 0);
+        if (self->VVCnt != 0)
+        {
+            lwo(self->mysurface, self->ndefFlag);
+            jnu(self, 2);
+            jnj(self);
+        }
+        InvalidateRect(self->m_hWnd, 0, 1);
+    }
+    /// <summary>
+    /// Clears messagesEnabled while jni runs so re-entrant messages return 0 without work. Note
+    /// that jni receives lParam before wParam.
+    /// </summary>
+    internal static int jok(CChartWnd* self, unsigned_int wParam, int lParam)
+    {
+        if (self->messagesEnabled == 0)
+        {
+            return 0;
+        }
+        self->messagesEnabled = 0;
+        jni(self, (self->switchpane), lParam, (int)wParam);
+        self->messagesEnabled = 1;
+        return 0;
+    }
+    /// <summary>
+    /// Stores the flag before applying it so later refreshes through jom see the new surface
+    /// visibility. Nothing changes when there is no data or no surface.
+    /// </summary>
+    internal static void jon(CChartWnd* self, int visible)
+    {
+        if (self->VVCnt != 0)
+        {
+            unsigned_int surface = (unsigned_int)self->mysurface;
+            if (surface != 0)
+            {
+                self->visiblesurf = visible;
+                lwz(surface, visible);
+                jom(self);
+            }
+        }
+    }
+    /// <summary>
+    /// Same pattern as jon, for grid visibility.
+    /// </summary>
+    internal static void joo(CChartWnd* self, int visible)
+    {
+        if (self->VVCnt != 0)
+        {
+            unsigned_int surface = (unsigned_int)self->mysurface;
+            if (surface != 0)
+            {
+                self->visiblegrid = visible;
+                lxa(surface, visible);
+                jom(self);
+            }
+        }
+    }
+    /// <summary>
+    /// Returns 1 only when nchrows and startnrow are at least -1 and both row spans are positive.
+    /// With startnrow 0 and lastrow 5 the first span is 5; with nchrows 2 and nlastrow 2 the second
+    /// is 0, so the result is 0.
+    /// </summary>
+    internal static int jop(CChartWnd* self)
+    {
+        int startRow;
+        int rows = self->nchrows;
+        if (rows >= -1)
+        {
+            startRow = self->startnrow;
+            if (startRow >= -1 && self->lastrow - startRow > 0 && self->nlastrow - rows > 0)
+            {
+                return 1;
+            }
+        }
+        return 0;
+    }
+    /// <summary>
+    /// Enables overlay mode with the given index and redraws the surface with lwo mode 0 before
+    /// recalculating through jnu and jnj.
+    /// </summary>
+    internal static void joq(CChartWnd* self, int ovlidx)
+    {
+        self->charte.Chartentryoverlay = 1;
+        self->ovlidx = ovlidx;
+        if (self->VVCnt != 0)
+        {
+            lwo(self->mysurface, 0);
+            jnu(self, 2);
+            jnj(self);
+        }
+        InvalidateRect(self->m_hWnd, 0, 1);
+    }
+    internal static void jox(CColorSetDlg* self, CDataExchange* pDX)
+    {
+    }
+    internal static AFX_MSGMAP* joy(CColorSetDlg* self) => joz();
+    internal static HBRUSH__* jpc(CColorSetDlg* self, CDC* pDC, CWnd* pWnd, unsigned_int nCtlColor)
+    {
+        return uuq((CWnd*)self, pDC, pWnd, nCtlColor);
+    }
+    /// <summary>
+    /// Converts a COLORREF (red in the low byte) to HSV with all parts in 0..1. Ties for the
+    /// maximum favor red, then green. Pure green 0x00FF00 gives h = (0/1 + 2)/6 = 1/3, s 1, v 1.
+    /// </summary>
+    internal static void jpf(CColorSetDlg* self, unsigned_int rgb, float* h, float* s, float* v)
+    {
+        float red = (float)((byte)rgb / 255.0);
+        float green = (float)((byte)(rgb >> 8) / 255.0);
+        float blue = (float)((byte)(rgb >> 16) / 255.0);
+        float max;
+        int maxChannel;
+        if ((red > green ? red : green) == red)
+        {
+            if ((red > blue ? red : blue) == red)
+            {
+                maxChannel = 0;
+                max = red;
+            }
+            else
+            {
+                maxChannel = 2;
+                max = blue;
+            }
+        }
+        else if ((green > blue ? green : blue) == green)
+        {
+            maxChannel = 1;
+            max = green;
+        }
+        else
+        {
+            maxChannel = 2;
+            max = blue;
+        }
+        float min;
+        if ((red < green ? red : green) == red)
+        {
+            min = (red < blue ? red : blue) == red ? red : blue;
+        }
+        else
+        {
+            min = (green < blue ? green : blue) == green ? green : blue;
+        }
+        *v = max;
+        if (max != min && max != 0.0f)
+        {
+            float delta = max - min;
+            *s = delta / max;
+            switch (maxChannel)
+            {
+                case 0:
+                    *h = (float)(((double)green - blue) / delta / 6.0);
+                    break;
+                case 1:
+                    *h = (float)((((double)blue - red) / delta + 2.0) / 6.0);
+                    break;
+                case 2:
+                    *h = (float)((((double)red - green) / delta + 4.0) / 6.0);
+                    break;
+            }
+        }
+        else
+        {
+            *s = 0.0f;
+            *h = 0.0f;
+        }
+    }
+}

@@ -1,0 +1,1433 @@
+/*
+ * Holds the handlers and helpers behind a set of MFC dialogs and property pages, plus small
+ * routines for encoding speeds, looking up channels and testing feature flags. Most handlers
+ * follow one pattern: read a control's state into a byte at a fixed offset of the page object, set
+ * a dirty byte, and pass 1 to eit for a shared control (1231 on the aux page, 1375 on the ECG
+ * pages). Child dialogs reach their owning CAuxPage through a pointer stored in their own object
+ * and call AuxPageSetModified on it. Pages with a dirty flag ask a Yes/No question on finish or
+ * OK, and apply settings only when the answer is Yes. Window handles are always read from offset
+ * 32 of a CWnd, and channel descriptors from a pointer table at offset 524 of a LogChain.
+ */
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Each dialog destructor here only passes the object, cast to CDialog, to eio; no cleanup
+    /// specific to the dialog runs before that.
+    /// </summary>
+    internal static unsafe void AccelSensDestructor(CAccelSens* self)
+    {
+        eio((CDialog*)self);
+    }
+
+    /// <summary>
+    /// Empty, so this dialog has no DDX transfer; the other empty DoDataExchange methods below
+    /// behave the same way.
+    /// </summary>
+    internal static unsafe void AccelSensDoDataExchange(CAccelSens* self, CDataExchange* pDX)
+    {
+    }
+
+    /// <summary>
+    /// Returns the class's static message map; every GetMessageMap method here follows this form.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* AccelSensGetMessageMap(CAccelSens* self)
+    {
+        return AccelSensGetThisMessageMap();
+    }
+
+    /// <summary>
+    /// Globalaccaxis is shared state that this handler moves from 0 to 1 and AccelSensDisableAxis
+    /// moves back. Each does nothing when the flag already holds its target, so a repeated click
+    /// does not mark the page modified again.
+    /// </summary>
+    internal static unsafe void AccelSensEnableAxis(CAccelSens* self)
+    {
+        if (Globalaccaxis == 0)
+        {
+            Globalaccaxis = 1;
+            eig((CWnd*)self, 1231, 1u);
+            // Control 1229 always gets the inverse of what 1231 got; the flag is 1 here, so check
+            // is 0.
+            var check = (uint)(Globalaccaxis == 0 ? 1 : 0);
+            eig((CWnd*)self, 1229, check);
+            // The value at offset 148 of this dialog is used as the owning CAuxPage, so it must
+            // point to a live page before this handler runs.
+            AuxPageSetModified((CAuxPage*)*(int*)((byte*)self + 148));
+        }
+    }
+
+    internal static unsafe void AccelSensDisableAxis(CAccelSens* self)
+    {
+        if (Globalaccaxis != 0)
+        {
+            Globalaccaxis = 0;
+            eig((CWnd*)self, 1231, 0u);
+            // The flag is now 0, so control 1229 gets 1 while control 1231 got 0.
+            var check = (uint)(Globalaccaxis == 0 ? 1 : 0);
+            eig((CWnd*)self, 1229, check);
+            AuxPageSetModified((CAuxPage*)*(int*)((byte*)self + 148));
+        }
+    }
+
+    /// <summary>
+    /// The template ID is narrowed to 16 bits before the ushort overload is called, so only the low
+    /// word arrives: 0x10005 would become 5.
+    /// </summary>
+    internal static unsafe int DialogCreate(CDialog* dialog, uint nIDTemplate, CWnd* pParentWnd)
+    {
+        return DialogCreate(dialog, (ushort)nIDTemplate, pParentWnd);
+    }
+
+    internal static unsafe void WindowEnable(CWnd* wnd)
+    {
+        // Offset 32 of a CWnd holds its window handle; every helper here that sends a message to a
+        // control reads the handle from this same offset.
+        EnableWindow(*(int*)((byte*)wnd + 32), 1);
+    }
+
+    internal static unsafe void WindowDisable(CWnd* wnd)
+    {
+        EnableWindow(*(int*)((byte*)wnd + 32), 0);
+    }
+
+    internal static unsafe void ObjectDump(CObject* obj, CDumpContext* dc)
+    {
+    }
+
+    internal static unsafe void ObjectAssertValid(CObject* obj)
+    {
+    }
+
+    internal static unsafe void ObjectSerialize(CObject* obj, CArchive* ar)
+    {
+    }
+
+    internal static unsafe void WindowDoDataExchange(CWnd* wnd, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe void AdvsensDestructor(CAdvsens* self)
+    {
+        eio((CDialog*)self);
+    }
+
+    internal static unsafe void AdvsensDoDataExchange(CAdvsens* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* AdvsensGetMessageMap(CAdvsens* self)
+    {
+        return AdvsensGetThisMessageMap();
+    }
+
+    /// <summary>
+    /// Both edit-change handlers only mark the owning aux page (pointer at offset 148) as modified;
+    /// the edited text is not read here.
+    /// </summary>
+    internal static unsafe void AdvsensOnEnAutsetautseted(CAdvsens* self)
+    {
+        AuxPageSetModified((CAuxPage*)*(int*)((byte*)self + 148));
+    }
+
+    internal static unsafe void AdvsensOnEnAutorefautorefted(CAdvsens* self)
+    {
+        AuxPageSetModified((CAuxPage*)*(int*)((byte*)self + 148));
+    }
+
+    internal static unsafe void AuxbinfoDestructor(CAuxbinfo* self)
+    {
+        eio((CDialog*)self);
+    }
+
+    internal static unsafe void AuxbinfoDoDataExchange(CAuxbinfo* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* AuxbinfoGetMessageMap(CAuxbinfo* self)
+    {
+        return AuxbinfoGetThisMessageMap();
+    }
+
+    internal static unsafe void AuxbinfoOnOK(CAuxbinfo* self)
+    {
+    }
+
+    internal static unsafe void AuxbinfoOnCancel(CAuxbinfo* self)
+    {
+    }
+
+    /// <summary>
+    /// Decodes a packed speed. The low 14 bits are a mantissa from 0 to 16383, and bits 14 to 17
+    /// form a four-bit code: its low three bits give a power of two, and its top bit (8) selects
+    /// division instead of multiplication. Example: (1 &lt;&lt; 14) | 100 gives code 1, so the
+    /// result is 100 * 2 = 200; code 9 (8 | 1) with mantissa 100 gives 100 / 2 = 50. Bits above 17
+    /// are ignored.
+    /// </summary>
+    internal static float speeddw2float(uint dw)
+    {
+        float num = (int)(dw & 16383);
+        var num2 = (int)((dw >> 14) & 15);
+        int num3 = 1 << (num2 & 7);
+        if ((num2 & 8) != 0)
+        {
+            num = num / (float)num3;
+        }
+        else
+        {
+            num = num3 * num;
+        }
+
+        return num;
+    }
+
+    /// <summary>
+    /// Reverses speeddw2float. It scales f by powers of two into the mantissa window, records the
+    /// shift count in bits 14 to 16, and sets bit 17 when the value was scaled up. Values from 8191
+    /// to 16383 are stored with code 0, and the final cast truncates any fraction, so 9000.7
+    /// encodes as 9000.
+    /// </summary>
+    internal static uint speedfloat2dw(float f)
+    {
+        int num = 0;
+        // Large values are halved, at most seven times, until they fit in 14 bits. Example: 40000
+        // becomes 20000 and then 10000, so num is 2 and the result is (2 << 14) | 10000, which
+        // decodes back to 10000 * 4 = 40000.
+        if ((double)f > 16383.0)
+        {
+            if ((double)f > 16383.0)
+            {
+                while (num < 7)
+                {
+                    num++;
+                    f = f * 0.5f;
+                    if ((double)f <= 16383.0)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            return (uint)(num << 14) | (uint)(double)f;
+        }
+
+        // Small values are doubled, at most seven times, until they reach 8191, which keeps more
+        // significant digits in the mantissa. Example: 1000 becomes 16000 after four doublings, so
+        // the result is (12 << 14) | 16000, which decodes to 16000 / 16 = 1000.
+        if ((double)f < 8191.0)
+        {
+            if ((double)f < 8191.0)
+            {
+                while (num < 7)
+                {
+                    num++;
+                    f = f * 2.0f;
+                    if ((double)f >= 8191.0)
+                    {
+                        break;
+                    }
+                }
+            }
+
+            return (uint)((num | 8) << 14) | (uint)(double)f;
+        }
+
+        return (uint)(double)f;
+    }
+
+    /// <summary>
+    /// Allocates 1108 bytes and runs AuxPageConstructor on them. The flag is set only after the
+    /// constructor returns, so if it throws, the finally block hands the raw memory to
+    /// ___CxxCallUnwindDelDtor with DeleteInstance. A null allocation returns null without
+    /// constructing. The other CreateObject methods use the same pattern with their own sizes.
+    /// </summary>
+    internal static unsafe CObject* AuxPageCreateObject()
+    {
+        var lp = (CAuxPage*)@new(1108u);
+        var flag = false;
+        CAuxPage* result;
+        try
+        {
+            if (lp != null)
+            {
+                result = AuxPageConstructor(lp, 0);
+                flag = true;
+            }
+            else
+            {
+                result = null;
+                flag = true;
+            }
+        }
+        finally
+        {
+            if (!flag)
+            {
+                ___CxxCallUnwindDelDtor(&DeleteInstance, lp);
+            }
+        }
+
+        return (CObject*)result;
+    }
+
+    internal static unsafe CRuntimeClass* AuxPageGetBaseClass()
+    {
+        return eja();
+    }
+
+    internal static unsafe void AuxPageDoDataExchange(CAuxPage* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* AuxPageGetMessageMap(CAuxPage* self)
+    {
+        return AuxPageGetThisMessageMap();
+    }
+
+    /// <summary>
+    /// Transfers data with arguments 0 and 1, then passes the modified flag at offset 1096 to eit
+    /// for control 1231. That control then follows the stored flag instead of keeping whatever
+    /// AuxPageSetModified last forced.
+    /// </summary>
+    internal static unsafe void AuxPageRefresh(CAuxPage* self)
+    {
+        AuxPageTransferData(self, 0, 1);
+        eit(eis((CWnd*)self, 1231), *(int*)((byte*)self + 1096));
+    }
+
+    /// <summary>
+    /// When AuxPageTransferData with arguments 1 and 1 returns zero, the apply stops and returns 0;
+    /// neither the dyn call nor eiv is reached.
+    /// </summary>
+    internal static unsafe int AuxPageOnApply(CAuxPage* self)
+    {
+        if (AuxPageTransferData(self, 1, 1) == 0)
+        {
+            return 0;
+        }
+
+        dyn(gCSheet);
+        return eiv((CPropertyPage*)self);
+    }
+
+    /// <summary>
+    /// Sets the modified flag at offset 1096, which AuxPageRefresh later reads, and immediately
+    /// passes 1 to eit for control 1231. The child dialogs call this through their owner pointer.
+    /// </summary>
+    internal static unsafe void AuxPageSetModified(CAuxPage* self)
+    {
+        *(int*)((byte*)self + 1096) = 1;
+        eit(eis((CWnd*)self, 1231), 1);
+    }
+
+    /// <summary>
+    /// Stores the low byte of eiq's result for control 1374 at offset 567, then marks the page
+    /// modified inline, the same way AuxPageSetModified does.
+    /// </summary>
+    internal static unsafe void AuxPageOnCheckOption(CAuxPage* self)
+    {
+        *(sbyte*)((byte*)self + 567) = (sbyte)eiq((CWnd*)self, 1374);
+        *(int*)((byte*)self + 1096) = 1;
+        eit(eis((CWnd*)self, 1231), 1);
+    }
+
+    /// <summary>
+    /// Sends CB_SETCURSEL (334). The combo box returns the new index, or CB_ERR when nSelect is out
+    /// of range, and an index of -1 clears the selection.
+    /// </summary>
+    internal static unsafe int ComboSetCurSel(CComboBox* combo, int nSelect)
+    {
+        return SendMessageA(*(int*)((byte*)combo + 32), 334u, (uint)nSelect, 0);
+    }
+
+    /// <summary>
+    /// Sends CB_ADDSTRING (323) with the string pointer in lParam. The result is the zero-based
+    /// index the string landed at, which depends on whether the box sorts, or a negative error
+    /// code.
+    /// </summary>
+    internal static unsafe int ComboAddString(CComboBox* combo, sbyte* lpszString)
+    {
+        return SendMessageA(*(int*)((byte*)combo + 32), 323u, 0u, (int)lpszString);
+    }
+
+    /// <summary>
+    /// Passed as the unwind callback in the CreateObject methods, to free memory whose constructor
+    /// did not finish.
+    /// </summary>
+    internal static unsafe void DeleteInstance(void* p)
+    {
+        delete(p);
+    }
+
+    internal static unsafe CObject* CanImsAdvancedCreateObject()
+    {
+        var lp = (canImsAdvanced*)@new(184u);
+        var flag = false;
+        canImsAdvanced* result;
+        try
+        {
+            if (lp != null)
+            {
+                result = CanImsAdvancedConstructor(lp, 0);
+                flag = true;
+            }
+            else
+            {
+                result = null;
+                flag = true;
+            }
+        }
+        finally
+        {
+            if (!flag)
+            {
+                ___CxxCallUnwindDelDtor(&DeleteInstance, lp);
+            }
+        }
+
+        return (CObject*)result;
+    }
+
+    /// <summary>
+    /// The page classes here return eja, but this one returns ejd.
+    /// </summary>
+    internal static unsafe CRuntimeClass* CanImsAdvancedGetBaseClass()
+    {
+        return ejd();
+    }
+
+    internal static unsafe void CanImsAdvancedDoDataExchange(canImsAdvanced* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* CanImsAdvancedGetMessageMap(canImsAdvanced* self)
+    {
+        return CanImsAdvancedGetThisMessageMap();
+    }
+
+    /// <summary>
+    /// The two edit handlers set separate flags at offsets 152 and 156 and leave the flag at offset
+    /// 148, which OnOK checks, unchanged.
+    /// </summary>
+    internal static unsafe void CanImsAdvancedOnEnAutsetautseted(canImsAdvanced* self)
+    {
+        *(int*)((byte*)self + 152) = 1;
+    }
+
+    internal static unsafe void CanImsAdvancedOnEnAutorefautorefted(canImsAdvanced* self)
+    {
+        *(int*)((byte*)self + 156) = 1;
+    }
+
+    internal static unsafe void CanImsAdvancedOnOK(canImsAdvanced* self)
+    {
+        // The user is asked only when the flag at offset 148 is set. AfxMessageBox with MB_YESNO
+        // (4) returns IDYES (6) for Yes, and only that answer applies the settings.
+        if (0 != *(int*)((byte*)self + 148))
+        {
+            var num = (uint)AfxMessageBox(1249u, 4u, uint.MaxValue);
+            if (num == 6)
+            {
+                CanImsAdvancedApplySettings(self);
+            }
+        }
+
+        // ejc runs on every path, whether the user answered Yes, answered No or was never asked.
+        ejc((CDialog*)self);
+    }
+
+    internal static unsafe CRuntimeClass* CanImsSetPageGetBaseClass()
+    {
+        return eja();
+    }
+
+    internal static unsafe void CanImsSetPageDoDataExchange(canImsSetPage* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* CanImsSetPageGetMessageMap(canImsSetPage* self)
+    {
+        return CanImsSetPageGetThisMessageMap();
+    }
+
+    /// <summary>
+    /// Message 327 is CB_GETCURSEL. The low byte of eiw's result for control 1408 is stored at
+    /// offset 184 before the advanced controls are updated. The next three handlers do the same for
+    /// controls 1409, 1410 and 1407 at offsets 185, 186 and 201.
+    /// </summary>
+    internal static unsafe void CanImsSetPageOnCheckconnclick(canImsSetPage* self)
+    {
+        *(sbyte*)((byte*)self + 184) = (sbyte)eiw((CWnd*)self, 1408, 327u, 0u, 0);
+        CanImsSetPageUpdateAdvanced(self);
+    }
+
+    internal static unsafe void CanImsSetPageOnCheckintenableclick(canImsSetPage* self)
+    {
+        *(sbyte*)((byte*)self + 185) = (sbyte)eiw((CWnd*)self, 1409, 327u, 0u, 0);
+        CanImsSetPageUpdateAdvanced(self);
+    }
+
+    internal static unsafe void CanImsSetPageOnCheckmemenableclick(canImsSetPage* self)
+    {
+        *(sbyte*)((byte*)self + 186) = (sbyte)eiw((CWnd*)self, 1410, 327u, 0u, 0);
+        CanImsSetPageUpdateAdvanced(self);
+    }
+
+    internal static unsafe void CanImsSetPageOnEnChangeEditadvances(canImsSetPage* self)
+    {
+        *(sbyte*)((byte*)self + 201) = (sbyte)eiw((CWnd*)self, 1407, 327u, 0u, 0);
+        CanImsSetPageUpdateAdvanced(self);
+    }
+
+    /// <summary>
+    /// RECT fields are read as left (0), top (4), right (8) and bottom (12), and every comparison
+    /// is strict, so points on any edge count as outside. For a rect from (0,0) to (10,10), (5,5)
+    /// returns 1 but (0,5) and (10,5) return 0. Win32 PtInRect, by contrast, counts the left and
+    /// top edges as inside.
+    /// </summary>
+    internal static unsafe int isInRect(tagRECT* rect, int x, int y)
+    {
+        int result;
+        if (x > *(int*)rect && x < *(int*)((byte*)rect + 8) && y > *(int*)((byte*)rect + 4) &&
+            y < *(int*)((byte*)rect + 12))
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe CObject* ConnDiagCreateObject()
+    {
+        var lp = (CConnDiag*)@new(932u);
+        var flag = false;
+        CConnDiag* result;
+        try
+        {
+            if (lp != null)
+            {
+                result = ConnDiagConstructor(lp);
+                flag = true;
+            }
+            else
+            {
+                result = null;
+                flag = true;
+            }
+        }
+        finally
+        {
+            if (!flag)
+            {
+                ___CxxCallUnwindDelDtor(&DeleteInstance, lp);
+            }
+        }
+
+        return (CObject*)result;
+    }
+
+    internal static unsafe CRuntimeClass* ConnDiagGetBaseClass()
+    {
+        return eja();
+    }
+
+    internal static unsafe void ConnDiagDoDataExchange(CConnDiag* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* ConnDiagGetMessageMap(CConnDiag* self)
+    {
+        return ConnDiagGetThisMessageMap();
+    }
+
+    internal static unsafe void ConnDiagDrawIcon(CConnDiag* self, CDC* pDC, tagRECT* rct, HICON__** icon)
+    {
+        // The device-context handle is read from offset 4 of the CDC, and the icon is drawn at the
+        // rect's left and top. DrawIcon uses the icon's own size, so the rect's right and bottom
+        // are ignored.
+        DrawIcon(*(int*)((byte*)pDC + 4), *(int*)rct, *(int*)((byte*)rct + 4), *(int*)icon);
+    }
+
+    internal static unsafe int ConnDiagOnDestroy(CConnDiag* self)
+    {
+        // The GDI object whose handle is stored at offset 876 is deleted before eiv runs, so
+        // nothing may draw with it after this point.
+        DeleteObject(*(int*)((byte*)self + 876));
+        return eiv((CPropertyPage*)self);
+    }
+
+    internal static unsafe void DacAdvancedDestructor(CDacAdvanced* self)
+    {
+        eio((CDialog*)self);
+    }
+
+    internal static unsafe void DacAdvancedDoDataExchange(CDacAdvanced* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* DacAdvancedGetMessageMap(CDacAdvanced* self)
+    {
+        return DacAdvancedGetThisMessageMap();
+    }
+
+    /// <summary>
+    /// In WM_COMMAND, wParam holds the control ID in its low word and the notification code in its
+    /// high word. Code 512 is EN_KILLFOCUS: when edit 1160 or 1158 loses focus, its text is
+    /// committed. A failed commit returns 1 so eka never sees the message, while a successful
+    /// commit falls through to eka. Code 0 (a button click) goes to DacAdvancedOnButton first, and
+    /// eka runs only if that returns 0.
+    /// </summary>
+    internal static unsafe int DacAdvancedOnCommand(CDacAdvanced* self, uint wParam, int lParam)
+    {
+        var id = (int)wParam & 65535;
+        var code = (int)(wParam >> 16);
+        if ((id == 1160 || id == 1158) && code == 512)
+        {
+            if (DacAdvancedCommitEdit(self, id) == 0)
+            {
+                return 1;
+            }
+        }
+        else if (code == 0 && DacAdvancedOnButton(self, id) != 0)
+        {
+            return 1;
+        }
+
+        return eka((CWnd*)self, wParam, lParam);
+    }
+
+    /// <summary>
+    /// Accepts only values from 0 to 5 inclusive; anything else returns 0 and leaves both the
+    /// stored word and the display untouched.
+    /// </summary>
+    internal static unsafe int DacAdvancedSetFromText(CDacAdvanced* self, sbyte* thestr, ushort* changedat)
+    {
+        float value = textToFloat(thestr);
+        if (value >= 0f && value <= 5f)
+        {
+            // Maps volts onto 12-bit counts with rounding to nearest: 2.5 gives 2047.5 + 0.5 =
+            // 2048, and 5 gives 4095.5, which truncates to 4095.
+            var counts = (float)(value * 4095.0) / 5f;
+            counts = counts + 0.5f;
+            if (changedat != null)
+            {
+                // Bit 15 of the existing word is kept and the counts replace the low bits. Because
+                // counts never exceed 4095, bits 12 to 14 end up cleared.
+                var highBit = (ushort)(*changedat & 32768u);
+                *(short*)changedat = (short)(((int)(uint)(double)counts & 65535) | highBit);
+            }
+
+            // The display is refreshed and 1 is returned even when changedat is null, so a null
+            // target still validates the text.
+            DacAdvancedUpdateDisplay(self);
+            return 1;
+        }
+
+        return 0;
+    }
+
+    /// <summary>
+    /// MSG is read as hwnd (0), message (4) and wParam (8). Message 258 is WM_CHAR and 13 is Enter,
+    /// so pressing Enter inside edit 1160 or 1158 commits that edit at once instead of waiting for
+    /// focus loss.
+    /// </summary>
+    internal static unsafe int DacAdvancedPreTranslateMessage(CDacAdvanced* self, tagMSG* pMsg)
+    {
+        var id = -1;
+        if (*(int*)((byte*)pMsg + 4) == 258 && (*(int*)((byte*)pMsg + 8) & 255) == 13)
+        {
+            if (*(int*)pMsg == *(int*)((byte*)eis((CWnd*)self, 1160) + 32))
+            {
+                id = 1160;
+            }
+
+            if (*(int*)pMsg == *(int*)((byte*)eis((CWnd*)self, 1158) + 32))
+            {
+                id = 1158;
+            }
+
+            if (id != -1)
+            {
+                DacAdvancedCommitEdit(self, id);
+            }
+        }
+
+        // Every message is still passed to ejy, including an Enter that just triggered a commit.
+        return ejy((CDialog*)self, pMsg);
+    }
+
+    internal static unsafe CRuntimeClass* Ecg1SetPageGetBaseClass()
+    {
+        return eja();
+    }
+
+    internal static unsafe void Ecg1SetPageDoDataExchange(ECG1SetPage* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* Ecg1SetPageGetMessageMap(ECG1SetPage* self)
+    {
+        return Ecg1SetPageGetThisMessageMap();
+    }
+
+    /// <summary>
+    /// The byte at offset 168 is this page's dirty flag, and every change handler below sets it.
+    /// When it is set and the user answers Yes (IDYES, 6) to the MB_YESNO prompt, the settings are
+    /// applied; eiv runs either way.
+    /// </summary>
+    internal static unsafe int Ecg1SetPageOnWizardFinish(ECG1SetPage* self)
+    {
+        if (0 != *(byte*)((byte*)self + 168) && 6 == AfxMessageBox(1249u, 4u, uint.MaxValue))
+        {
+            Ecg1SetPageApplySettings(self);
+        }
+
+        return eiv((CPropertyPage*)self);
+    }
+
+    /// <summary>
+    /// Each ECG1 handler sets the dirty byte at 168, passes 1 to eit for control 1375, and then
+    /// records its own choice. Heat-on stores 0 at offset 170 and heat-off stores 1. The ECG2 page
+    /// instead stores 1 for heat-on, at offset 201.
+    /// </summary>
+    internal static unsafe void Ecg1SetPageOnCheckheatonclick(ECG1SetPage* self)
+    {
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 168) = 1;
+        *(sbyte*)((byte*)self + 170) = 0;
+    }
+
+    internal static unsafe void Ecg1SetPageOnCheckheatoffclick(ECG1SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 170) = 1;
+    }
+
+    internal static unsafe void Ecg1SetPageOnCheckrtdenclick(ECG1SetPage* self)
+    {
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 168) = 1;
+        // Message 240 is BM_GETCHECK. Only BST_CHECKED (1) stores 1 at offset 171, so an unchecked
+        // box and an indeterminate box both store 0.
+        if (SendMessageA(*(int*)((byte*)eis((CWnd*)self, 1400) + 32), 240u, 0u, 0) == 1)
+        {
+            *(sbyte*)((byte*)self + 171) = 1;
+        }
+        else
+        {
+            *(sbyte*)((byte*)self + 171) = 0;
+        }
+    }
+
+    /// <summary>
+    /// Memory mode is the byte at offset 197: sample stores 0 and average stores 1.
+    /// </summary>
+    internal static unsafe void Ecg1SetPageOnCheckmemsampleclick(ECG1SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 197) = 0;
+    }
+
+    internal static unsafe void Ecg1SetPageOnCheckmemaverageclick(ECG1SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 197) = 1;
+    }
+
+    /// <summary>
+    /// On this page, byte 189 gets 3 for the 3k button, 2 for 5k and 1 for 10k. The ECG2 page
+    /// stores 1, 2 and 3 for the same buttons, so code that reads offset 189 must know which page
+    /// filled it.
+    /// </summary>
+    internal static unsafe void Ecg1SetPageOnRadiousepoururn3k(ECG1SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 189) = 3;
+        Ecg1SetPageSetTypeRateVisibility(self);
+        Ecg1SetPageUpdateRateVisibility(self);
+    }
+
+    internal static unsafe void Ecg1SetPageOnRadiousepoururn5k(ECG1SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 189) = 2;
+        Ecg1SetPageSetTypeRateVisibility(self);
+        Ecg1SetPageUpdateRateVisibility(self);
+    }
+
+    internal static unsafe void Ecg1SetPageOnRadiopoururn10k(ECG1SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 189) = 1;
+        Ecg1SetPageSetTypeRateVisibility(self);
+        Ecg1SetPageUpdateRateVisibility(self);
+    }
+
+    internal static unsafe void Ecg1SetPageOnEnChangeEdccinstartsec(ECG1SetPage* self)
+    {
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 168) = 1;
+    }
+
+    /// <summary>
+    /// The three average handlers store one more than eiw's CB_GETCURSEL (327) result: control 1546
+    /// goes to offset 195, 1547 to 193 and 1548 to 194. A returned 0 stores 1, and a returned -1
+    /// (no selection) stores 0.
+    /// </summary>
+    internal static unsafe void Ecg1SetPageOnRadiooneaverage(ECG1SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 195) = (sbyte)(eiw((CWnd*)self, 1546, 327u, 0u, 0) + 1);
+    }
+
+    internal static unsafe void Ecg1SetPageOnRadiotwoaverage(ECG1SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 193) = (sbyte)(eiw((CWnd*)self, 1547, 327u, 0u, 0) + 1);
+    }
+
+    internal static unsafe void Ecg1SetPageOnRadiothreeaverage(ECG1SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 194) = (sbyte)(eiw((CWnd*)self, 1548, 327u, 0u, 0) + 1);
+    }
+
+    internal static unsafe CRuntimeClass* Ecg2SetPageGetBaseClass()
+    {
+        return eja();
+    }
+
+    internal static unsafe void Ecg2SetPageDoDataExchange(ECG2SetPage* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* Ecg2SetPageGetMessageMap(ECG2SetPage* self)
+    {
+        return Ecg2SetPageGetThisMessageMap();
+    }
+
+    /// <summary>
+    /// Uses the same dirty-flag check and Yes/No prompt as the ECG1 page, but calls this page's own
+    /// apply method.
+    /// </summary>
+    internal static unsafe int Ecg2SetPageOnWizardFinish(ECG2SetPage* self)
+    {
+        if (0 != *(byte*)((byte*)self + 168) && 6 == AfxMessageBox(1249u, 4u, uint.MaxValue))
+        {
+            Ecg2SetPageApplySettings(self);
+        }
+
+        return eiv((CPropertyPage*)self);
+    }
+
+    internal static unsafe void Ecg2SetPageOnCheckintenableclick(ECG2SetPage* self)
+    {
+    }
+
+    /// <summary>
+    /// Uses the same control-to-offset pairs as ECG1 (1548 to 194, 1547 to 193, 1546 to 195). This
+    /// handler reads 1548, whereas the ECG1 handler of the same name reads 1546; each stores eiw's
+    /// result plus one.
+    /// </summary>
+    internal static unsafe void Ecg2SetPageOnRadiooneaverage(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 194) = (sbyte)(eiw((CWnd*)self, 1548, 327u, 0u, 0) + 1);
+    }
+
+    internal static unsafe void Ecg2SetPageOnRadiotwoaverage(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 193) = (sbyte)(eiw((CWnd*)self, 1547, 327u, 0u, 0) + 1);
+    }
+
+    internal static unsafe void Ecg2SetPageOnRadiothreeaverage(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 195) = (sbyte)(eiw((CWnd*)self, 1546, 327u, 0u, 0) + 1);
+    }
+
+    internal static unsafe void Ecg2SetPageOnRadiousepoururn3k(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 189) = 1;
+        Ecg2SetPageSetTypeRateVisibility(self);
+        Ecg2SetPageUpdateRateVisibility(self);
+    }
+
+    internal static unsafe void Ecg2SetPageOnRadiousepoururn5k(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 189) = 2;
+        Ecg2SetPageSetTypeRateVisibility(self);
+        Ecg2SetPageUpdateRateVisibility(self);
+    }
+
+    internal static unsafe void Ecg2SetPageOnRadiopoururn10k(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 189) = 3;
+        Ecg2SetPageSetTypeRateVisibility(self);
+        Ecg2SetPageUpdateRateVisibility(self);
+    }
+
+    internal static unsafe void Ecg2SetPageOnCheckheatonclick(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 201) = 1;
+    }
+
+    internal static unsafe void Ecg2SetPageOnCheckheatoffclick(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 201) = 0;
+    }
+
+    internal static unsafe void Ecg2SetPageOnCheckrtdenclick(ECG2SetPage* self)
+    {
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 168) = 1;
+        if (SendMessageA(*(int*)((byte*)eis((CWnd*)self, 1400) + 32), 240u, 0u, 0) == 1)
+        {
+            *(sbyte*)((byte*)self + 171) = 1;
+        }
+        else
+        {
+            *(sbyte*)((byte*)self + 171) = 0;
+        }
+    }
+
+    /// <summary>
+    /// Memory average and sample set offset 170 to 1 and 0 here, whereas ECG1 keeps this choice at
+    /// offset 197.
+    /// </summary>
+    internal static unsafe void Ecg2SetPageOnCheckmemaverageclick(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 170) = 1;
+    }
+
+    internal static unsafe void Ecg2SetPageOnCheckmemsampleclick(ECG2SetPage* self)
+    {
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 168) = 1;
+        *(sbyte*)((byte*)self + 170) = 0;
+    }
+
+    /// <summary>
+    /// These edit-change handlers store eiw's CB_GETCURSEL result plus one: control 1549 goes to
+    /// offset 196, 1550 to 198, 1551 to 197 and 1552 to 199.
+    /// </summary>
+    internal static unsafe void Ecg2SetPageOnEnChangeEdccinstartsec(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 196) = (sbyte)(eiw((CWnd*)self, 1549, 327u, 0u, 0) + 1);
+    }
+
+    internal static unsafe void Ecg2SetPageOnEnChangeEdecginstartmin(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 198) = (sbyte)(eiw((CWnd*)self, 1550, 327u, 0u, 0) + 1);
+    }
+
+    internal static unsafe void Ecg2SetPageOnEnChangeEdcc2startmin(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 197) = (sbyte)(eiw((CWnd*)self, 1551, 327u, 0u, 0) + 1);
+    }
+
+    internal static unsafe void Ecg2SetPageOnEnChangeEdcc2startsec(ECG2SetPage* self)
+    {
+        *(sbyte*)((byte*)self + 168) = 1;
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 199) = (sbyte)(eiw((CWnd*)self, 1552, 327u, 0u, 0) + 1);
+    }
+
+    /// <summary>
+    /// Runs the same BM_GETCHECK test as the rtden handler, but on control 1401. The result is
+    /// written as a 16-bit value at offset 190, so offset 191 is overwritten too.
+    /// </summary>
+    internal static unsafe void Ecg2SetPageOnCheckrtdn(ECG2SetPage* self)
+    {
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 168) = 1;
+        if (SendMessageA(*(int*)((byte*)eis((CWnd*)self, 1401) + 32), 240u, 0u, 0) == 1)
+        {
+            *(short*)((byte*)self + 190) = 1;
+        }
+        else
+        {
+            *(short*)((byte*)self + 190) = 0;
+        }
+    }
+
+    /// <summary>
+    /// The channel toggle and the X, Y and Z radio handlers only mark the page dirty; they do not
+    /// store which channel was chosen.
+    /// </summary>
+    internal static unsafe void Ecg2SetPageOnCheckrtdchan4toggle(ECG2SetPage* self)
+    {
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 168) = 1;
+    }
+
+    internal static unsafe void Ecg2SetPageOnRadiochanx(ECG2SetPage* self)
+    {
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 168) = 1;
+    }
+
+    internal static unsafe void Ecg2SetPageOnRadiochany(ECG2SetPage* self)
+    {
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 168) = 1;
+    }
+
+    internal static unsafe void Ecg2SetPageOnRadiochanz(ECG2SetPage* self)
+    {
+        eit(eis((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 168) = 1;
+    }
+
+    internal static unsafe void FreqsensDestructor(CFreqsens* self)
+    {
+        eio((CDialog*)self);
+    }
+
+    internal static unsafe void FreqsensDoDataExchange(CFreqsens* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* FreqsensGetMessageMap(CFreqsens* self)
+    {
+        return FreqsensGetThisMessageMap();
+    }
+
+    /// <summary>
+    /// This dialog keeps its owner pointer at offset 152, not at 148 like the other child dialogs.
+    /// </summary>
+    internal static unsafe void FreqsensOnChange(CFreqsens* self)
+    {
+        AuxPageSetModified((CAuxPage*)*(int*)((byte*)self + 152));
+    }
+
+    /// <summary>
+    /// Frees an array of INDESCR records spaced 8628 bytes apart. Each record holds a heap pointer
+    /// at offset 8356, which is freed when nonzero, and then the array block itself is freed. With
+    /// numchans 2, the pointers at byte offsets 8356 and 16984 are checked. A null array or a count
+    /// of zero frees nothing, not even the block, while a negative count skips the loop but still
+    /// frees the block.
+    /// </summary>
+    internal static unsafe void FreeIndescr(INDESCR* pinsrc, int numchans)
+    {
+        if (pinsrc != null && numchans != 0)
+        {
+            if (0 < numchans)
+            {
+                int num = numchans;
+                INDESCR* ptr = (INDESCR*)((byte*)pinsrc + 8356);
+                do
+                {
+                    var num2 = *(uint*)ptr;
+                    if (num2 != 0)
+                    {
+                        free((void*)num2);
+                    }
+
+                    ptr = (INDESCR*)((byte*)ptr + 8628);
+                    num--;
+                } while (num > 0);
+            }
+
+            free(pinsrc);
+        }
+    }
+
+    /// <summary>
+    /// A LogChain holds a table of 4-byte descriptor pointers at offset 524, indexed by channel.
+    /// This returns true exactly when that channel's slot is nonzero. The accessors below read the
+    /// same slot without testing it, so they need a channel for which this returns true.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool DeviceIsHiLevOnOff(LogChain* usedchain, int channel)
+    {
+        return *(int*)((byte*)usedchain + (channel * 4) + 524) != 0;
+    }
+
+    /// <summary>
+    /// Returns the address of the float at offset 156 of the channel's descriptor; writes through
+    /// it change the descriptor.
+    /// </summary>
+    internal static unsafe float* DeviceValPointer(LogChain* usedchain, int channel)
+    {
+        return (float*)(*(int*)((byte*)usedchain + (channel * 4) + 524) + 156);
+    }
+
+    internal static unsafe int* DeviceUnitsString(LogChain* usedchain, int channel)
+    {
+        return (int*)(*(int*)((byte*)usedchain + (channel * 4) + 524) + 4252);
+    }
+
+    /// <summary>
+    /// Returns 1 when DeviceModeAvail reports 0 or 1 and 0 otherwise; DeviceModeAvail is called
+    /// twice for the same channel.
+    /// </summary>
+    internal static unsafe int DeviceOptimumDecimals(LogChain* usedchain, int channel)
+    {
+        int result;
+        if (DeviceModeAvail(usedchain, channel) != 0 && DeviceModeAvail(usedchain, channel) != 1)
+        {
+            result = 0;
+        }
+        else
+        {
+            result = 1;
+        }
+
+        return result;
+    }
+
+    /// <summary>
+    /// min comes from descriptor offset 148 and max from offset 152; either out-pointer may be null
+    /// to skip that value.
+    /// </summary>
+    internal static unsafe void DeviceGetMinMax(LogChain* usedchain, int channel, float* min, float* max)
+    {
+        var ptr = (byte*)*(int*)((byte*)usedchain + (channel * 4) + 524);
+        if (min != null)
+        {
+            *min = *(float*)(ptr + 148);
+        }
+
+        if (max != null)
+        {
+            *max = *(float*)(ptr + 152);
+        }
+    }
+
+    /// <summary>
+    /// Units text starts at descriptor offset 72 and the name at offset 8; both functions return
+    /// pointers into the descriptor.
+    /// </summary>
+    internal static unsafe sbyte* DeviceUnits(LogChain* usedchain, int channel)
+    {
+        return (sbyte*)(*(int*)((byte*)usedchain + (channel * 4) + 524) + 72);
+    }
+
+    internal static unsafe sbyte* DeviceName(LogChain* usedchain, int channel)
+    {
+        return (sbyte*)(*(int*)((byte*)usedchain + (channel * 4) + 524) + 8);
+    }
+
+    internal static unsafe void InputOrigDestructor(CInputOrig* self)
+    {
+        eio((CDialog*)self);
+    }
+
+    internal static unsafe void InputOrigDoDataExchange(CInputOrig* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* InputOrigGetMessageMap(CInputOrig* self)
+    {
+        return InputOrigGetThisMessageMap();
+    }
+
+    internal static unsafe void LEDColorsetDestructor(CLEDColorset* self)
+    {
+        eio((CDialog*)self);
+    }
+
+    internal static unsafe void LEDColorsetDoDataExchange(CLEDColorset* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* LEDColorsetGetMessageMap(CLEDColorset* self)
+    {
+        return LEDColorsetGetThisMessageMap();
+    }
+
+    /// <summary>
+    /// The colour is a 15-bit word at offset 152 made of three 5-bit fields: slider 1302 owns bits
+    /// 10 to 14, slider 1303 bits 5 to 9 and slider 1304 bits 0 to 4. Slider positions run
+    /// inverted, so each field value is 31 minus the slider position.
+    /// </summary>
+    internal static unsafe void LEDColorsetOnHScroll(CLEDColorset* self, uint nSBCode, uint nPos,
+        CScrollBar* pScrollBar)
+    {
+        if (pScrollBar != null)
+        {
+            var red = (CSliderCtrl*)eis((CWnd*)self, 1302);
+            CSliderCtrl* blue = (CSliderCtrl*)eis((CWnd*)self, 1303);
+            var lp = (CSliderCtrl*)eis((CWnd*)self, 1304);
+            var hWnd = *(int*)((byte*)pScrollBar + 32);
+            // Message 1024 is TBM_GETPOS. Example: position 11 gives 20.
+            var num =
+                31 - SendMessageA(hWnd, 1024u, 0u, 0);
+            ushort num2 = 0;
+            ushort num3 = 0;
+            if (red == (CSliderCtrl*)pScrollBar)
+            {
+                num2 = 1023;
+                num3 = 1024;
+            }
+
+            if (blue == (CSliderCtrl*)pScrollBar)
+            {
+                num2 = 31775;
+                num3 = 32;
+            }
+
+            if (lp == (CSliderCtrl*)pScrollBar)
+            {
+                num2 = 32736;
+                num3 = 1;
+            }
+
+            // num2 stays 0 when the scroll bar is none of the three sliders, so the word is left
+            // unchanged. Each mask keeps the other two fields and drops bit 15, so any update
+            // clears bit 15. Example: slider 1302 at value 20 turns the word into (word & 1023) |
+            // 20480.
+            if (num2 != 0)
+            {
+                if (num < 0)
+                {
+                    num = 0;
+                }
+                else if (num > 31)
+                {
+                    num = 31;
+                }
+
+                *(ushort*)((byte*)self + 152) = (ushort)((*(ushort*)((byte*)self + 152) & num2) | num3 * num);
+            }
+
+            // ecn and XDSetDiode receive the word, with the values at offsets 148, 156 and 160,
+            // after every scroll from a non-null bar, even when the word did not change.
+            ecn(*(int*)((byte*)self + 156), *(int*)((byte*)self + 160), *(int*)((byte*)self + 148),
+                *(ushort*)((byte*)self + 152));
+            XDSetDiode(*(int*)((byte*)self + 148), *(ushort*)((byte*)self + 152));
+        }
+    }
+
+    /// <summary>
+    /// Sets a range of 0 to 31 (ekb, then TBM_SETRANGEMAX 1032), a page size of 4 (TBM_SETPAGESIZE
+    /// 1045) and the position with redraw (TBM_SETPOS 1029, wParam 1). The position is 31 minus
+    /// val, the same inversion that OnHScroll undoes.
+    /// </summary>
+    internal static unsafe void LEDColorsetSetOneSlider(CLEDColorset* self, int id, int val)
+    {
+        CSliderCtrl* f = (CSliderCtrl*)eis((CWnd*)self, id);
+        ekb(f, 0, 31, 0);
+        SendMessageA(*(int*)((byte*)f + 32), 1032u, 0u, 31);
+        SendMessageA(*(int*)((byte*)f + 32), 1045u, 0u, 4);
+        SendMessageA(*(int*)((byte*)f + 32), 1029u, 1u, 31 - val);
+    }
+
+    /// <summary>
+    /// Splits the word at offset 152 into its three fields with shifts of 10, 5 and 0, positions
+    /// each slider, and sends the unchanged word to XDSetDiode. Returning 1 lets the system set the
+    /// initial focus. Example: 0x7FFF gives 31 for every field, so all three sliders sit at
+    /// position 0.
+    /// </summary>
+    internal static unsafe int LEDColorsetOnInitDialog(CLEDColorset* self)
+    {
+        eim((CDialog*)self);
+        LEDColorsetSetOneSlider(self, 1302, *(ushort*)((byte*)self + 152) >> 10 & 31);
+        LEDColorsetSetOneSlider(self, 1303, *(ushort*)((byte*)self + 152) >> 5 & 31);
+        LEDColorsetSetOneSlider(self, 1304, *(ushort*)((byte*)self + 152) & 31);
+        XDSetDiode(*(int*)((byte*)self + 148), *(ushort*)((byte*)self + 152));
+        return 1;
+    }
+
+    internal static unsafe void LMAfrDestructor(LMAfr* self)
+    {
+        eio((CDialog*)self);
+    }
+
+    internal static unsafe void LMAfrDoDataExchange(LMAfr* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* LMAfrGetMessageMap(LMAfr* self)
+    {
+        return LMAfrGetThisMessageMap();
+    }
+
+    /// <summary>
+    /// Swaps the two bytes of a 16-bit value: 0x1234 becomes 0x3412.
+    /// </summary>
+    internal static ushort swendianw(ushort w)
+    {
+        return (ushort)(((uint)(w << 8) & 65280) | ((uint)w >> 8));
+    }
+
+    internal static unsafe AFX_MSGMAP* TelreTixAppGetMessageMap(CTelreTixApp* self)
+    {
+        return TelreTixAppGetThisMessageMap();
+    }
+
+    internal static unsafe void SearchDialogDestructor(CSearchDialog* self)
+    {
+        eio((CDialog*)self);
+    }
+
+    /// <summary>
+    /// Returns the fixed value 5000 whatever theapp holds. CreateDocument and GetNumDevices
+    /// likewise always return null and 0.
+    /// </summary>
+    internal static unsafe uint GetSerialNumber(CWinApp* theapp)
+    {
+        return 5000u;
+    }
+
+    internal static unsafe void* CreateDocument(CWinApp* theapp)
+    {
+        return null;
+    }
+
+    internal static unsafe uint GetNumDevices(CWinApp* theapp)
+    {
+        return 0u;
+    }
+
+    /// <summary>
+    /// Feature flags live in the int at offset 172 of the app object: 32 for HasMATH, 16 for
+    /// NEEDSCONVERSION, 8 for HASDAC, 4 for ONLYSERIAL232, 2 for ONLYRS485 and 1 for ONLYUSB. Each
+    /// test returns the masked bit itself rather than 0 or 1, so HasMATH yields 32 when the flag is
+    /// set; callers must compare against zero, not against 1.
+    /// </summary>
+    internal static unsafe int HasMATH(CWinApp* theapp)
+    {
+        return *(int*)((byte*)theapp + 172) & 32;
+    }
+
+    internal static unsafe int NEEDSCONVERSION(CWinApp* theapp)
+    {
+        return *(int*)((byte*)theapp + 172) & 16;
+    }
+
+    internal static unsafe int HASDAC(CWinApp* theapp)
+    {
+        return *(int*)((byte*)theapp + 172) & 8;
+    }
+
+    internal static unsafe int ONLYSERIAL232(CWinApp* theapp)
+    {
+        return *(int*)((byte*)theapp + 172) & 4;
+    }
+
+    internal static unsafe int ONLYRS485(CWinApp* theapp)
+    {
+        return *(int*)((byte*)theapp + 172) & 2;
+    }
+
+    internal static unsafe int ONLYUSB(CWinApp* theapp)
+    {
+        return *(int*)((byte*)theapp + 172) & 1;
+    }
+
+    internal static unsafe CObject* LMDacsetPageCreateObject()
+    {
+        var lp = (CLMDacsetPage*)@new(456u);
+        var flag = false;
+        CLMDacsetPage* result;
+        try
+        {
+            if (lp != null)
+            {
+                // This constructor receives 104, whereas the AuxPage and canImsAdvanced
+                // constructors receive 0.
+                result = LMDacsetPageConstructor(lp, 104);
+                flag = true;
+            }
+            else
+            {
+                result = null;
+                flag = true;
+            }
+        }
+        finally
+        {
+            if (!flag)
+            {
+                ___CxxCallUnwindDelDtor(&DeleteInstance, lp);
+            }
+        }
+
+        return (CObject*)result;
+    }
+
+    internal static unsafe CRuntimeClass* LMDacsetPageGetBaseClass()
+    {
+        return eja();
+    }
+
+    internal static unsafe void LMDacsetPageDoDataExchange(CLMDacsetPage* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* LMDacsetPageGetMessageMap(CLMDacsetPage* self)
+    {
+        return LMDacsetPageGetThisMessageMap();
+    }
+
+    /// <summary>
+    /// The int at offset 168 selects a 14-byte record. Within it, the shorts at 174 and 178 form
+    /// one point and the shorts at 176 and 180 form another, and the result is the second
+    /// coordinate interpolated linearly at a first coordinate of 1000.
+    /// </summary>
+    internal static unsafe int LMDacsetPageValToMillivolts(CLMDacsetPage* self)
+    {
+        var ptr = (short*)((byte*)self + 14 * *(int*)((byte*)self + 168));
+        var num = *(short*)((byte*)ptr + 174);
+        // Returns 0 unless one first coordinate is strictly below 1000 and the other strictly
+        // above it; this also rules out a zero divisor below.
+        if (num <= 1000 && *(short*)((byte*)ptr + 176) <= 1000)
+        {
+            return 0;
+        }
+
+        if (num >= 1000 && *(short*)((byte*)ptr + 176) >= 1000)
+        {
+            return 0;
+        }
+
+        var ptr2 = (short*)((byte*)self + 14 * *(int*)((byte*)self + 168));
+        num = *(short*)((byte*)ptr2 + 178);
+        var num2 = *(short*)((byte*)ptr2 + 174);
+        // Example: points (500, 100) and (1500, 300) give a slope of 200 / 1000 = 0.2, and 0.2
+        // times (1000 - 500) is 100, so the result is 200. The product is truncated toward zero
+        // before the first point's second coordinate is added.
+        var num3 = (float)(*(short*)((byte*)ptr2 + 180) - num) /
+                   (float)(*(short*)((byte*)ptr2 + 176) - num2);
+        var num4 = (double)num3 * (float)(1000 - num2);
+        return (int)num4 + num;
+    }
+}
