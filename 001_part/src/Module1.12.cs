@@ -570,4 +570,28 @@ partial class Module1
             outPtr += 3;
         } while (--count != 0);
     }
+
+    /// <summary>
+    /// Clamp bounds of the mappers above, one (floor, cap) pair each: every component is kept
+    /// within 0..255 before it is rounded to a byte.
+    /// </summary>
+    internal const double gfk = 0.0, gjf = 255.0;   // ozd (long)
+    internal const double gbt = 0.0, gev = 255.0;   // oze (ulong)
+    internal const double ggu = 0.0, gjl = 255.0;   // ozf (int)
+    internal const double gjk = 0.0, gjd = 255.0;   // ozg (uint)
+    internal const double gih = 0.0, ggk = 255.0;   // ozh (short)
+    internal const double ghe = 0.0, gby = 255.0;   // ozi (ushort)
+    internal const double ghb = 0.0, gjh = 255.0;   // ozj (sbyte)
+    internal const double gbb = 0.0, ghk = 255.0;   // ozk (byte)
+    internal const double gfz = 0.0, ghr = 255.0;   // ozl (double)
+    internal const double ggi = 0.0, ghy = 255.0;   // ozm (float)
+    internal const double gaq = 0.0, gaw = 255.0;   // ozn (long)
+    internal const double git = 0.0, gaz = 255.0;   // ozo (ulong)
+    internal const double gch = 0.0, gdr = 255.0;   // ozp (int)
+    internal const double ghp = 0.0, gay = 255.0;   // ozq (uint)
+    internal const double gdl = 0.0, giz = 255.0;   // ozr (short)
+    internal const double gep = 0.0, ggy = 255.0;   // ozs (ushort)
+    internal const double gbd = 0.0, giw = 255.0;   // ozt (sbyte)
+    internal const double gjo = 0.0, ghf = 255.0;   // ozu (byte)
+    internal const double gdv = 0.0, gew = 255.0;   // ozv (double)
 }

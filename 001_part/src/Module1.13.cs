@@ -2023,4 +2023,33 @@ unsafe partial class Module1
         }
         while ((count != 0));
     }
+
+    /// <summary>
+    /// Clamp bounds of the mappers above, one (floor, cap) pair each: every component is kept
+    /// within 0..255 before it is rounded to a byte.
+    /// </summary>
+    internal const double gem = 0.0, gjc = 255.0;   // pbb (long)
+    internal const double gge = 0.0, gha = 255.0;   // pbc (ulong)
+    internal const double gda = 0.0, gcl = 255.0;   // pbd (int)
+    internal const double gdf = 0.0, ggv = 255.0;   // pbe (uint)
+    internal const double gba = 0.0, gee = 255.0;   // pbf (short)
+    internal const double gfx = 0.0, gja = 255.0;   // pbg (ushort)
+    internal const double gid = 0.0, gez = 255.0;   // pbh (sbyte)
+    internal const double ggg = 0.0, ggz = 255.0;   // pbi (byte)
+    internal const double gcs = 0.0, gfi = 255.0;   // pbj (double)
+    internal const double gjz = 0.0, gci = 255.0;   // pbk (float)
+    internal const double ght = 0.0, ghd = 255.0;   // pbl (long)
+    internal const double gcq = 0.0, gcx = 255.0;   // pbm (ulong)
+    internal const double gga = 0.0, ggq = 255.0;   // pbn (int)
+    internal const double gft = 0.0, ger = 255.0;   // pbo (uint)
+    internal const double gbs = 0.0, gfu = 255.0;   // pbp (short)
+    internal const double ggb = 0.0, gdu = 255.0;   // pbq (ushort)
+    internal const double geo = 0.0, ghm = 255.0;   // pbr (sbyte)
+    internal const double ghv = 0.0, gji = 255.0;   // pbs (byte)
+    internal const double ggj = 0.0, gfn = 255.0;   // pbt (double)
+    internal const double ghn = 0.0, geh = 255.0;   // pbu (float)
+    internal const double gdp = 0.0, gel = 255.0;   // pbv (long)
+    internal const double gbq = 0.0, ggh = 255.0;   // pbw (ulong)
+    internal const double gbj = 0.0, gil = 255.0;   // pbx (int)
+    internal const double gbz = 0.0, ggn = 255.0;   // pby (uint)
 }

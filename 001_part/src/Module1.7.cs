@@ -8,7 +8,7 @@
 /// sign-extended. The methods share no state, allocate nothing and write nothing when numTuples is
 /// zero or negative.
 /// </summary>
-internal class Module1
+internal partial class Module1
 {
 	/// <summary>
 	/// Narrows each 32-bit unsigned component to one byte. The input moves through a pointer that

@@ -134,16 +134,14 @@ internal partial class Module1
     /// image. STAThread makes the entering thread a single-threaded apartment, which COM-based
     /// parts such as common file dialogs need.
     /// </summary>
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [STAThread]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static uint _WinMainCRTStartup();
+    internal static partial uint _WinMainCRTStartup();
     /// <summary>
     /// ThisCall passes the first argument, the object, in a register rather than on the stack, so
     /// in every ThisCall entry that pointer stays first and must refer to a live object of the
     /// declared type.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ccr(CDialog* p0, sbyte* p1, CWnd* p2);
@@ -151,75 +149,55 @@ internal partial class Module1
     /// Returns nonzero when the window was disabled before the call, not a success flag; a nonzero
     /// p1 enables the window and zero disables it.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int EnableWindow(HWND__* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eig(CWnd* p0, int p1, uint p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe sbyte* eih(ba* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eii(CWnd* p0, int p1, sbyte* p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eij(az* p0, uint p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eik(az* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe az* eil(az* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eim(CDialog* p0);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ein(void* p0);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void delete(void* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+    internal static unsafe partial void delete(void* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eio(CDialog* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CDialog* eip(CDialog* p0, uint p1, CWnd* p2);
+    internal static unsafe partial CDialog* eip(CDialog* p0, uint p1, CWnd* p2);
     /// <summary>
     /// Resource-ID form: p0 is a string resource ID, p1 holds the MB_ style flags and p2 a help
     /// context. The call returns the button pressed, or zero when the box cannot be shown.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static int AfxMessageBox(uint p0, uint p1, uint p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+    internal static partial int AfxMessageBox(uint p0, uint p1, uint p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint eiq(CWnd* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eir(CWnd* p0, int p1, sbyte* p2, int p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CWnd* eis(CWnd* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int eit(CWnd* p0, int p1);
@@ -227,7 +205,6 @@ internal partial class Module1
     /// Compares at most p2 bytes and stops at a null: with p2 = 4, "COM1" and "COM10" compare equal
     /// (result 0), so the length decides whether a prefix counts as a match.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int strncmp(sbyte* p0, sbyte* p1, uint p2);
@@ -235,32 +212,24 @@ internal partial class Module1
     /// Waits until the target window's procedure returns and yields its answer; a target whose
     /// thread is itself waiting on the caller blocks both.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int SendMessageA(HWND__* p0, uint p1, uint p2, int p3);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static unsafe partial int SendMessageA(HWND__* p0, uint p1, uint p2, int p3);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void free(void* p0);
+    internal static unsafe partial void free(void* p0);
     /// <summary>
     /// Adds no terminator when the source is at least p2 long: copying "COM12" with p2 = 4 leaves
     /// "COM1" unterminated, so the caller writes the null. Shorter sources are padded with nulls up
     /// to p2.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe sbyte* strncpy(sbyte* p0, sbyte* p1, uint p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eiu(CPropertyPage* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eiv(CPropertyPage* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eiw(CWnd* p0, int p1, uint p2, uint p3, int p4);
@@ -268,23 +237,18 @@ internal partial class Module1
     /// A null rectangle means the whole client area, and a nonzero p2 erases the background too;
     /// the paint itself arrives later through the message loop.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int InvalidateRect(HWND__* p0, tagRECT* p1, int p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eix(CWnd* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eiy(CPropertyPage* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CPropertyPage* eiz(CPropertyPage* p0, uint p1, uint p2, uint p3);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CRuntimeClass* eja();
@@ -292,15 +256,11 @@ internal partial class Module1
     /// The @ prefix lets the keyword new serve as the method name. The block must be returned
     /// through delete, not free.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void* @new(uint p0);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    internal static unsafe partial void* @new(uint p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ejb(sbyte* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ejc(CDialog* p0);
@@ -309,15 +269,12 @@ internal partial class Module1
     /// 10 with base 10. When p1 is given, it receives the first unparsed character; if that equals
     /// p0, nothing was parsed, which tells a bad field from a real zero.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int strtol(sbyte* p0, sbyte** p1, int p2);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CRuntimeClass* ejd();
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eje(sbyte* p0);
@@ -325,27 +282,21 @@ internal partial class Module1
     /// Pairs with __CxxRegisterExceptionObject: an exception object registered when native handling
     /// begins is unregistered through this call when handling ends.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int __CxxQueryExceptionSize();
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int __CxxDetectRethrow(void* p0);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe exception* ejf(exception* p0, exception* p1);
@@ -353,7 +304,6 @@ internal partial class Module1
     /// Raises a native C++ exception with object p0, described by throw information p1; the call
     /// never returns.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
@@ -361,26 +311,20 @@ internal partial class Module1
     /// Unlike memcpy, it gives the right result when the ranges overlap, such as shifting a
     /// buffer's unread tail to its start. Returns p0.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void* memmove(void* p0, void* p1, uint p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ejg(exception* p0);
     /// <summary>
     /// Overload of ejf chosen when the second argument is an sbyte** instead of an exception*.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe exception* ejf(exception* p0, sbyte** p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ejh(CDialog* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+    internal static unsafe partial int ejh(CDialog* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eji(CWnd* p0, uint p1, uint p2, CScrollBar* p3);
@@ -388,23 +332,18 @@ internal partial class Module1
     /// p1 picks the bar (horizontal, vertical or a scroll-bar control), and a nonzero p3 redraws it
     /// at once. The call returns the previous position.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int SetScrollPos(HWND__* p0, int p1, int p2, int p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ejj(CWnd* p0, int p1, tagSCROLLINFO* p2, int p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ejk(CWnd* p0, int p1, tagSCROLLINFO* p2, uint p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ejl(CWnd* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HBRUSH__* ejm(CPropertyPage* p0, CDC* p1, CWnd* p2, uint p3);
@@ -412,11 +351,9 @@ internal partial class Module1
     /// Takes a COLORREF laid out as 0x00BBGGRR, so red 255, green 128, blue 0 is 0x000080FF. The
     /// caller owns the brush and deletes it once no context has it selected.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HBRUSH__* CreateSolidBrush(uint p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ejn(CWnd* p0, int p1, tagDRAWITEMSTRUCT* p2);
@@ -424,7 +361,6 @@ internal partial class Module1
     /// Moves the rectangle in place without resizing it: {10,10,50,30} offset by (5,-2) becomes
     /// {15,8,55,28}.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int OffsetRect(tagRECT* p0, int p1, int p2);
@@ -432,7 +368,6 @@ internal partial class Module1
     /// Returns zero, leaving the object alive, when the handle is invalid or the object is still
     /// selected into a context; the object that SelectObject returned has to go back in first.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int DeleteObject(void* p0);
@@ -440,11 +375,9 @@ internal partial class Module1
     /// Ignores letter case, so "com3" and "COM3" give zero; negative or positive means the first
     /// sorts before or after the second.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int _stricmp(sbyte* p0, sbyte* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ejo(CDC* p0, tagRECT* p1, uint p2);
@@ -452,11 +385,9 @@ internal partial class Module1
     /// Negative values shrink the rectangle: {0,0,100,50} inflated by (-2,-2) becomes {2,2,98,48},
     /// which suits drawing inside a border.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int InflateRect(tagRECT* p0, int p1, int p2);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int DrawFrameControl(HDC__* p0, tagRECT* p1, uint p2, uint p3);
@@ -464,26 +395,21 @@ internal partial class Module1
     /// Returns the object it replaces, or null on failure. That object must be selected back before
     /// the context is released or the new object is deleted.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void* SelectObject(HDC__* p0, void* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ejp(CFont* p0, int p1, sbyte* p2, CDC* p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ejq(CGdiObject* p0);
     /// <summary>
     /// Overload of eil chosen when an sbyte* follows the az* argument.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe az* eil(az* p0, sbyte* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ejs(ba* p0);
@@ -491,11 +417,9 @@ internal partial class Module1
     /// p2 is a character count, not a size including the null: "Gain" is measured with p2 = 4, in
     /// the context's selected font, and the result lands in p3 in logical units.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int GetTextExtentPoint32A(HDC__* p0, sbyte* p1, int p2, tagSIZE* p3);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int DrawIcon(HDC__* p0, int p1, int p2, HICON__* p3);
@@ -503,11 +427,9 @@ internal partial class Module1
     /// Every GetDC needs exactly one ReleaseDC on the same window; contexts from CreateCompatibleDC
     /// are not released this way.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ReleaseDC(HWND__* p0, HDC__* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CDC* ejt(HDC__* p0);
@@ -515,7 +437,6 @@ internal partial class Module1
     /// A null p0 gives a context for the whole screen. Objects selected into the context are
     /// swapped back out before ReleaseDC.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HDC__* GetDC(HWND__* p0);
@@ -523,7 +444,6 @@ internal partial class Module1
     /// With both p1 and p2 null it covers the whole client area; unlike InvalidateRect, its RDW_
     /// flags can force painting before the call returns.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int RedrawWindow(HWND__* p0, tagRECT* p1, HRGN__* p2, uint p3);
@@ -531,7 +451,6 @@ internal partial class Module1
     /// Ends the capture taken by SetCapture; without it on button-up or on a cancelled drag, the
     /// control keeps getting all mouse input.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int ReleaseCapture();
@@ -539,15 +458,12 @@ internal partial class Module1
     /// Text form of AfxMessageBox; the overloads differ only in whether p0 is text or a resource
     /// ID.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int AfxMessageBox(sbyte* p0, uint p1, uint p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eju(CWnd* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CWnd* ejv(HWND__* p0);
@@ -555,11 +471,9 @@ internal partial class Module1
     /// Sends all mouse input to p0 even when the cursor leaves it, which a drag over a custom
     /// control needs in order to see the button-up. Returns the previous capturing window.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HWND__* SetCapture(HWND__* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ejw(CWnd* p0, tagRECT* p1);
@@ -567,23 +481,18 @@ internal partial class Module1
     /// Bounds arrive in screen coordinates and include the frame, so they must be converted before
     /// use as a parent's client coordinates.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int GetWindowRect(HWND__* p0, tagRECT* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CWnd* ejx(CWnd* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ejy(CDialog* p0, tagMSG* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ejz(CDialog* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eka(CWnd* p0, uint p1, int p2);
@@ -591,14 +500,12 @@ internal partial class Module1
     /// Returns 0.0 when nothing parses, so a bad field looks like "0"; the decimal separator
     /// follows the C locale that setlocale sets.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe double atof(sbyte* p0);
     /// <summary>
     /// Stops at the first non-digit: "12ms" gives 12 and "ms" gives 0, with no error reported.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int atoi(sbyte* p0);
@@ -606,7 +513,6 @@ internal partial class Module1
     /// Like the other registry calls, the result is the error code itself, zero for success, not a
     /// flag plus last error.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int RegCloseKey(HKEY__* p0);
@@ -615,7 +521,6 @@ internal partial class Module1
     /// null. A null p4 only reports the needed size; a buffer that is too small returns
     /// ERROR_MORE_DATA with that size.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int RegQueryValueExA(HKEY__* p0, sbyte* p1, uint* p2, uint* p3, byte* p4, uint* p5);
@@ -623,23 +528,17 @@ internal partial class Module1
     /// p2 is reserved and zero, and p3 holds the access rights. The handle written to p4 must reach
     /// RegCloseKey.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int RegOpenKeyExA(HKEY__* p0, sbyte* p1, uint p2, uint p3, HKEY__** p4);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void* malloc(uint p0);
+    internal static unsafe partial void* malloc(uint p0);
     /// <summary>
     /// Returns zeroed memory, or null when p0 times p1 overflows; 65536 elements of 65536 bytes
     /// fail rather than wrap to a small block.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void* calloc(uint p0, uint p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
+    internal static unsafe partial void* calloc(uint p0, uint p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ekb(CSliderCtrl* p0, int p1, int p2, int p3);
@@ -647,7 +546,6 @@ internal partial class Module1
     /// A null p1 only queries. The call returns null when the locale cannot be set; the numeric
     /// category sets atof's decimal point.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe sbyte* setlocale(int p0, sbyte* p1);
@@ -655,11 +553,9 @@ internal partial class Module1
     /// A null owner leaves the box unowned, so the rest of the application stays usable while it
     /// shows. Returns the button chosen, or zero on failure.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int MessageBoxA(HWND__* p0, sbyte* p1, sbyte* p2, uint p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekc(CGdiObject* p0, void* p1);
@@ -667,7 +563,6 @@ internal partial class Module1
     /// An integer resource ID below 65536 may stand where the name pointer goes. The bitmap
     /// returned is released with DeleteObject.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HBITMAP__* LoadBitmapW(HINSTANCE__* p0, char* p1);
@@ -675,7 +570,6 @@ internal partial class Module1
     /// Returns the loaded module that actually holds resource p0 of type p1, so the load calls are
     /// given the right instance handle.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HINSTANCE__* AfxFindResourceHandle(sbyte* p0, sbyte* p1);
@@ -686,27 +580,21 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int AfxSocketInit(WSAData* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void GetLocalTime(_SYSTEMTIME* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekd(CPropertySheet* p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe AFX_MODULE_STATE* AfxGetModuleState();
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eke(CPropertySheet* p0, CPropertyPage* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe _PROPSHEETPAGEA* ekf(CPropertyPage* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekg(CPropertySheet* p0, CWnd* p1, uint p2, uint p3);
@@ -714,7 +602,6 @@ internal partial class Module1
     /// INVALID_FILE_ATTRIBUTES has all bits set, including the directory bit 0x10, so it must be
     /// tested first; otherwise a missing path reads as a directory.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint GetFileAttributesA(sbyte* p0);
@@ -722,51 +609,39 @@ internal partial class Module1
     /// Returns null when the path exceeds p1 bytes; with p0 null it allocates the buffer, which
     /// then goes to free.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe sbyte* _getcwd(sbyte* p0, int p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ekh(CWinApp* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CWinApp* eki(CWinApp* p0, sbyte* p1);
+    internal static unsafe partial CWinApp* eki(CWinApp* p0, sbyte* p1);
     /// <summary>
     /// The delay rounds up to the system timer tick, about 15.6 ms unless timeBeginPeriod lowers
     /// it. On the window thread it also stalls message handling for that long.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static void Sleep(uint p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekj(CPropertyPage* p0, tagMSG* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int GetDlgCtrlID(HWND__* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekk(CWnd* p0, CWnd* p1, int p2, int p3, int p4, int p5, uint p6);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekl(CDC* p0, tagRECT* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekm(CDC* p0, int p1, int p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CPoint* ekn(CDC* p0, CPoint* p1, int p2, int p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eko(CDC* p0, tagRECT* p1);
@@ -774,19 +649,15 @@ internal partial class Module1
     /// Paints the left and top edges but not the right and bottom: {0,0,10,10} covers pixels 0
     /// through 9.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int FillRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ekp(CPaintDC* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CPaintDC* ekq(CPaintDC* p0, CWnd* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekr(CWnd* p0, int p1);
@@ -794,11 +665,9 @@ internal partial class Module1
     /// Width zero always draws one pixel wide; p2 is 0x00BBGGRR. The caller deletes the pen once no
     /// context selects it.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HPEN__* CreatePen(int p0, int p1, uint p2);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int MessageBeep(uint p0);
@@ -806,7 +675,6 @@ internal partial class Module1
     /// The @ prefix keeps the contextual word remove usable as the name. Returns zero on success,
     /// -1 when the file is missing, read-only or in use.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int @remove(sbyte* p0);
@@ -814,7 +682,6 @@ internal partial class Module1
     /// Data from fwrite may sit in the stream buffer until this call or fclose; the result is zero
     /// or EOF.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int fflush(_iobuf* p0);
@@ -822,11 +689,9 @@ internal partial class Module1
     /// Returns whole items written, so a count below p2 means an error; with p1 = 1 the result is
     /// the byte count.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe tagOFNA* eks(CFileDialog* p0);
@@ -834,18 +699,15 @@ internal partial class Module1
     /// Intermediate folders are not made. ERROR_ALREADY_EXISTS means the folder is already there,
     /// which a caller needing only the folder can accept.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int CreateDirectoryA(sbyte* p0, _SECURITY_ATTRIBUTES* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekt(CWnd* p0, sbyte* p1, sbyte* p2, uint p3);
     /// <summary>
     /// The stream pointer is invalid afterward even when the close fails.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int fclose(_iobuf* p0);
@@ -853,7 +715,6 @@ internal partial class Module1
     /// After fseek to the end, this gives the file size in binary mode; in text mode the value is
     /// only fit to pass back to fseek.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ftell(_iobuf* p0);
@@ -861,7 +722,6 @@ internal partial class Module1
     /// Origin 0 is the start, 1 the current position and 2 the end: fseek(f,0,2), ftell(f),
     /// fseek(f,0,0) measures a file and rewinds it.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int fseek(_iobuf* p0, int p1, int p2);
@@ -869,7 +729,6 @@ internal partial class Module1
     /// With p1 = 1 the result is the byte count: a 100-byte request on an 80-byte file returns 80,
     /// marking end of file.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint fread(void* p0, uint p1, uint p2, _iobuf* p3);
@@ -877,23 +736,18 @@ internal partial class Module1
     /// Returns null on failure. "rb" reads bytes unchanged, while "r" turns CR LF into LF and stops
     /// at Ctrl+Z; "w" truncates an existing file at once.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe _iobuf* fopen(sbyte* p0, sbyte* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe az* eku(CFileDialog* p0, az* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekv(CFileDialog* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ekw(CFileDialog* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CFileDialog* ekx(CFileDialog* p0, int p1, sbyte* p2, sbyte* p3, uint p4, sbyte* p5, CWnd* p6, uint p7, int p8);
@@ -901,7 +755,6 @@ internal partial class Module1
     /// Process-wide: relative paths opened afterward by any thread resolve against the new
     /// directory. Returns -1 if the path is missing.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int _chdir(sbyte* p0);
@@ -909,15 +762,12 @@ internal partial class Module1
     /// Copies a p3 by p4 block from (p6,p7) of p5 to (p1,p2) of p0 under raster operation p8;
     /// drawing in a memory context and copying once avoids flicker.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int BitBlt(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, uint p8);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CGdiObject* eky(HDC__* p0, void* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekz(CDC* p0, HDC__* p1);
@@ -925,22 +775,18 @@ internal partial class Module1
     /// The new context starts with a one-by-one monochrome bitmap, so a bitmap of the needed size
     /// goes in before drawing and comes back out before it is deleted.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HDC__* CreateCompatibleDC(HDC__* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ela(CDC* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CDC* elb(CDC* p0);
     /// <summary>
     /// Each timeBeginPeriod needs one matching call here with the same period.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static uint timeEndPeriod(uint p0);
@@ -948,7 +794,6 @@ internal partial class Module1
     /// Raises the system timer resolution to p0 ms, shortening Sleep and waits; returns zero on
     /// success.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static uint timeBeginPeriod(uint p0);
@@ -956,25 +801,20 @@ internal partial class Module1
     /// Given a BITMAP structure and its size, it yields a bitmap's width and height in pixels.
     /// Returns the bytes written, zero on failure.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int GetObjectA(void* p0, int p1, void* p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void elc(CPropertyPage* p0);
     /// <summary>
     /// WM_TIMER messages already queued may still arrive after the timer is killed.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int KillTimer(HWND__* p0, uint p1);
+    internal static unsafe partial int KillTimer(HWND__* p0, uint p1);
     /// <summary>
     /// p0 must hold all of p1 plus its null.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe sbyte* lstrcpyA(sbyte* p0, sbyte* p1);
@@ -982,11 +822,9 @@ internal partial class Module1
     /// An integer ID below 65536 may stand in for the name. Icons loaded this way are shared and
     /// are not destroyed by the caller.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HICON__* LoadIconW(HINSTANCE__* p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int stricmp(sbyte* p0, sbyte* p1);
@@ -995,7 +833,6 @@ internal partial class Module1
     /// negative value comes back as a large unsigned number. A file name without a folder is looked
     /// up in the Windows directory.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint GetPrivateProfileIntA(sbyte* p0, sbyte* p1, int p2, sbyte* p3);
@@ -1003,14 +840,12 @@ internal partial class Module1
     /// Returns the characters copied without the null. A missing key copies p2, and a return of p4
     /// - 1 is the only sign of truncation.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint GetPrivateProfileStringA(sbyte* p0, sbyte* p1, sbyte* p2, sbyte* p3, uint p4, sbyte* p5);
     /// <summary>
     /// p0 must have room for both strings and one null.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe sbyte* lstrcatA(sbyte* p0, sbyte* p1);
@@ -1018,7 +853,6 @@ internal partial class Module1
     /// Fails with WAVERR_STILLPLAYING while buffers are queued, so waveOutReset and unpreparing
     /// every header come first.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint waveOutClose(HWAVEOUT__* p0);
@@ -1026,14 +860,12 @@ internal partial class Module1
     /// Allowed only after the driver sets WHDR_DONE; only then may the header and its data be freed
     /// or moved.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint waveOutUnprepareHeader(HWAVEOUT__* p0, wavehdr_tag* p1, uint p2);
     /// <summary>
     /// Stops playback and returns every queued buffer marked done, ready to unprepare.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint waveOutReset(HWAVEOUT__* p0);
@@ -1041,7 +873,6 @@ internal partial class Module1
     /// Ends a looping buffer after its current pass; playback continues with the next buffer in the
     /// queue.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint waveOutBreakLoop(HWAVEOUT__* p0);
@@ -1049,14 +880,12 @@ internal partial class Module1
     /// The low word is the left channel and the high word the right, each 0 to 0xFFFF: half volume
     /// on both is 0x80008000.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint waveOutSetVolume(HWAVEOUT__* p0, uint p1);
     /// <summary>
     /// A p1 buffer of 256 characters always fits the text.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint waveOutGetErrorTextA(uint p0, sbyte* p1, uint p2);
@@ -1064,7 +893,6 @@ internal partial class Module1
     /// Device WAVE_MAPPER (all bits set) lets Windows choose; p3 to p5 set the callback. For 44100
     /// Hz 16-bit stereo, nBlockAlign is 2 × 16 / 8 = 4 and nAvgBytesPerSec is 44100 × 4 = 176400.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint waveOutOpen(HWAVEOUT__** p0, uint p1, tWAVEFORMATEX* p2, uint p3, uint p4, uint p5);
@@ -1072,7 +900,6 @@ internal partial class Module1
     /// Returns at once; the header and data stay untouched until WHDR_DONE. An unprepared header
     /// fails with WAVERR_UNPREPARED.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint waveOutWrite(HWAVEOUT__* p0, wavehdr_tag* p1, uint p2);
@@ -1080,52 +907,42 @@ internal partial class Module1
     /// From here until unprepare, the header and data must stay at one address, so managed buffers
     /// must be pinned or native memory used.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint waveOutPrepareHeader(HWAVEOUT__* p0, wavehdr_tag* p1, uint p2);
     /// <summary>
     /// A one-unit border under the same edge rule as FillRect; the inside is left untouched.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int FrameRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eld(_Container_base0* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe az* ele(az* p0, char* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe sbyte* elf(ba* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe ba* elg(ba* p0, IAtlStringMgr* p1);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe IAtlStringMgr* AfxGetStringManager();
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void elh(ba* p0);
     /// <summary>
     /// Only for a section no thread owns; it needs InitializeCriticalSection again before reuse.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
     /// <summary>
     /// Overload of eir chosen when the third argument is an az* instead of sbyte* and int.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eir(CWnd* p0, int p1, az* p2);
@@ -1133,14 +950,11 @@ internal partial class Module1
     /// Returns without waiting, so pointer arguments must outlive the call; a worker thread can
     /// hand results to the window thread this way.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int PostMessageA(HWND__* p0, uint p1, uint p2, int p3);
+    internal static unsafe partial int PostMessageA(HWND__* p0, uint p1, uint p2, int p3);
     /// <summary>
     /// For a datagram socket it only sets the default peer. Returns zero, or SOCKET_ERROR (-1).
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int connect(uint p0, sockaddr* p1, int p2);
@@ -1148,7 +962,6 @@ internal partial class Module1
     /// p5 gives p4's size and returns the size used, so it is reset before each call. A datagram
     /// longer than p2 is cut off and fails with WSAEMSGSIZE.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int recvfrom(uint p0, sbyte* p1, int p2, int p3, sockaddr* p4, int* p5);
@@ -1156,25 +969,21 @@ internal partial class Module1
     /// Sends one datagram; returns bytes sent or SOCKET_ERROR. Broadcast addresses need the
     /// broadcast option set first.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int sendto(uint p0, sbyte* p1, int p2, int p3, sockaddr* p4, int p5);
     /// <summary>
     /// Port zero lets Windows pick one; a port another socket holds fails with WSAEADDRINUSE.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int bind(uint p0, sockaddr* p1, int p2);
     /// <summary>
     /// On x86, port 5000 (0x1388) becomes 0x8813, the order sin_port expects.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static ushort htons(ushort p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint inet_addr(sbyte* p0);
@@ -1182,7 +991,6 @@ internal partial class Module1
     /// p3 points to the value and p4 gives its size, four bytes for a DWORD such as a timeout in
     /// milliseconds.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int setsockopt(uint p0, int p1, int p2, sbyte* p3, int p4);
@@ -1190,7 +998,6 @@ internal partial class Module1
     /// Failure gives INVALID_SOCKET, all bits set, not a negative number. Needs a prior successful
     /// startup.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static uint socket(int p0, int p1, int p2);
@@ -1198,7 +1005,6 @@ internal partial class Module1
     /// A buffer that is too small returns ERROR_BUFFER_OVERFLOW with the needed size in p1, so one
     /// call sizes it and a second fills it.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint GetAdaptersInfo(_IP_ADAPTER_INFO* p0, uint* p1);
@@ -1206,21 +1012,18 @@ internal partial class Module1
     /// Zero means the peer closed the stream; a reply may arrive split over several calls, so a
     /// fixed-length read needs a loop.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int recv(uint p0, sbyte* p1, int p2, int p3);
     /// <summary>
     /// A thread that entered twice must leave twice before another thread can enter.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void LeaveCriticalSection(_RTL_CRITICAL_SECTION* p0);
     /// <summary>
     /// The owning thread may enter again without blocking, adding one more Leave it must make.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void EnterCriticalSection(_RTL_CRITICAL_SECTION* p0);
@@ -1228,14 +1031,12 @@ internal partial class Module1
     /// On an overlapped handle, zero with ERROR_IO_PENDING means the request is still running, not
     /// failed.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int DeviceIoControl(void* p0, uint p1, void* p2, uint p3, void* p4, uint p5, uint* p6, _OVERLAPPED* p7);
     /// <summary>
     /// Any later API call may overwrite the code, so it is read right after the failing call.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static uint GetLastError();
@@ -1243,7 +1044,6 @@ internal partial class Module1
     /// p1 must lie between zero and p2; a null p3 keeps the semaphore private. Returns null on
     /// failure.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void* CreateSemaphoreA(_SECURITY_ATTRIBUTES* p0, int p1, int p2, sbyte* p3);
@@ -1251,32 +1051,27 @@ internal partial class Module1
     /// INFINITE (all bits set) never times out. WAIT_OBJECT_0 (zero) also takes one from a
     /// semaphore's count; WAIT_TIMEOUT is 0x102.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint WaitForSingleObject(void* p0, uint p1);
     /// <summary>
     /// A receive blocked on this socket in another thread ends with an error.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int closesocket(uint p0);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void InitializeCriticalSection(_RTL_CRITICAL_SECTION* p0);
     /// <summary>
     /// Winsock stays usable until the cleanups match the successful startups.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int WSACleanup();
     /// <summary>
     /// Version is low byte major, high byte minor: 2.2 is 0x0202. Returns zero or the error itself.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int WSAStartup(ushort p0, WSAData* p1);
@@ -1284,7 +1079,6 @@ internal partial class Module1
     /// On a serial port, a count in p3 below p2 means the timeout ran out. With ReadIntervalTimeout
     /// at MAXDWORD and both totals zero, the read returns at once with what is buffered.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ReadFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
@@ -1292,7 +1086,6 @@ internal partial class Module1
     /// After a line error, reads and writes fail until this clears it; p2's cbInQue gives bytes
     /// waiting.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ClearCommError(void* p0, uint* p1, _COMSTAT* p2);
@@ -1300,7 +1093,6 @@ internal partial class Module1
     /// Wraps after about 49.7 days; now minus start in uint arithmetic still works: start
     /// 0xFFFFFF00 and now 0x100 give 0x200, 512 ms.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static uint GetTickCount();
@@ -1308,14 +1100,12 @@ internal partial class Module1
     /// Total read timeout is multiplier × bytes + constant: multiplier 10 and constant 100 give a
     /// 100-byte read 1100 ms.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int SetCommTimeouts(void* p0, _COMMTIMEOUTS* p1);
     /// <summary>
     /// Reading first lets a caller change one field and write the rest back unchanged.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int GetCommTimeouts(void* p0, _COMMTIMEOUTS* p1);
@@ -1323,7 +1113,6 @@ internal partial class Module1
     /// The order GetCommState, edit, SetCommState keeps fields that were not edited; unsupported
     /// combinations fail.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int SetCommState(void* p0, _DCB* p1);
@@ -1331,7 +1120,6 @@ internal partial class Module1
     /// Parses strings such as "baud=115200 parity=N data=8 stop=1", changing mostly the named
     /// fields, so starting from GetCommState keeps the others.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int BuildCommDCBA(sbyte* p0, _DCB* p1);
@@ -1339,21 +1127,18 @@ internal partial class Module1
     /// The driver may round or ignore the sizes; a larger input queue holds more unread bytes
     /// between reads.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int SetupComm(void* p0, uint p1, uint p2);
     /// <summary>
     /// p2 is in and out; a buffer that is too small fails and reports the size needed.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int GetCommConfig(void* p0, _COMMCONFIG* p1, uint* p2);
     /// <summary>
     /// Each handle is closed once and never used again; sockets go to closesocket instead.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int CloseHandle(void* p0);
@@ -1361,21 +1146,18 @@ internal partial class Module1
     /// PURGE_TXABORT 0x1, RXABORT 0x2, TXCLEAR 0x4, RXCLEAR 0x8: clearing both queues (0xC) keeps
     /// stale bytes from being read as a reply.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int PurgeComm(void* p0, uint p1);
     /// <summary>
     /// Drives a line directly, such as SETDTR (5), CLRDTR (6), SETRTS (3) and CLRRTS (4).
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int EscapeCommFunction(void* p0, uint p1);
     /// <summary>
     /// DCBlength must hold the structure size before the call.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int GetCommState(void* p0, _DCB* p1);
@@ -1383,7 +1165,6 @@ internal partial class Module1
     /// Failure gives INVALID_HANDLE_VALUE, not null. Ports past COM9 need the \\.\ prefix, as in
     /// \\.\COM10.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void* CreateFileA(sbyte* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6);
@@ -1391,30 +1172,24 @@ internal partial class Module1
     /// A count in p3 below p2 on a timed serial write means timeout, so the count is checked, not
     /// only the return.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
     /// <summary>
     /// Returns the bytes sent; a count below p2 leaves the rest still to send.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int send(uint p0, sbyte* p1, int p2, int p3);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HWND__* SetActiveWindow(HWND__* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eli(CPropertySheet* p0);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CPropertySheet* elj(CPropertySheet* p0, uint p1, CWnd* p2, uint p3);
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CRuntimeClass* elk();
@@ -1422,7 +1197,6 @@ internal partial class Module1
     /// Cancels only I/O the calling thread started on p0; buffers stay in use until requests finish
     /// with ERROR_OPERATION_ABORTED.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int CancelIo(void* p0);
@@ -1430,7 +1204,6 @@ internal partial class Module1
     /// A first call with p2 null writes the needed size to p4. The buffer's cbSize is then set to
     /// the fixed part only, 5 for the ANSI form in 32-bit builds, before the second call.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int SetupDiGetDeviceInterfaceDetailA(void* p0, _SP_DEVICE_INTERFACE_DATA* p1, _SP_DEVICE_INTERFACE_DETAIL_DATA_A* p2, uint p3, uint* p4, _SP_DEVINFO_DATA* p5);
@@ -1438,21 +1211,18 @@ internal partial class Module1
     /// The argument must be EOF or 0 to 255, so a byte held in an sbyte above 0x7F is widened as
     /// unsigned first.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int isxdigit(int p0);
     /// <summary>
     /// Same argument range rule as isxdigit.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int isdigit(int p0);
     /// <summary>
     /// Paired with CreatePolygonRgn, it hit-tests clicks on non-rectangular shapes.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int PtInRegion(HRGN__* p0, int p1, int p2);
@@ -1460,40 +1230,33 @@ internal partial class Module1
     /// Fill mode p2 is ALTERNATE (1) or WINDING (2); the polygon closes itself, and the region goes
     /// to DeleteObject.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HRGN__* CreatePolygonRgn(tagPOINT* p0, int p1, int p2);
     /// <summary>
     /// The right and bottom edges are excluded, so (0,0,10,10) covers pixels 0 through 9.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int Rectangle(HDC__* p0, int p1, int p2, int p3, int p4);
     /// <summary>
     /// The last point joins the first automatically.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int Polygon(HDC__* p0, tagPOINT* p1, int p2);
     /// <summary>
     /// The CBrush* and CPen* forms share this name; C# picks by the second argument's type.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CBrush* ell(CDC* p0, CBrush* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CBrush* elm(CBrush* p0, uint p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CPen* ell(CDC* p0, CPen* p1);
-    [DllImport("", CallingConvention = CallingConvention.ThisCall, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CPen* eln(CPen* p0, int p1, int p2, uint p3);
@@ -1506,7 +1269,6 @@ internal partial class Module1
     /// <summary>
     /// Reports C runtime fatal error p0 and ends the process; it never returns.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static void _amsg_exit(int p0);
@@ -1520,7 +1282,6 @@ internal partial class Module1
     /// <summary>
     /// Runs exit handlers and flushes streams without ending the process.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static void _cexit();
@@ -1528,14 +1289,12 @@ internal partial class Module1
     /// Filter for exceptions raised while frames are being unwound; a C++ exception thrown during
     /// unwinding ends in terminate.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
     /// <summary>
     /// Ends the program abnormally and never returns.
     /// </summary>
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static void terminate();

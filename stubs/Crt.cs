@@ -1,0 +1,121 @@
+/*
+ * Stand-in for the C runtime (MSVCR100 and the mixed-mode CRT start-up) under Mono.
+ * Every block the program can reach through an int lies in one low arena below 2 GB, so the
+ * 32-bit layouts of the decompiled code keep working in a 64-bit process. Main runs the CRT
+ * start-up: the program's global initializers (__xc_a), then the MFC stand-in's WinMain.
+ */
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+    const int ArenaSize = 1 << 29;
+    static readonly object arenaLock = new object();
+    static nint arenaBase, arenaNext;
+    static readonly Dictionary<int, Stack<nint>> freeBlocks = new Dictionary<int, Stack<nint>>();
+
+    [DllImport("libc", EntryPoint = "mmap")]
+    static extern nint mmap(nint addr, nuint length, int prot, int flags, int fd, nint offset);
+
+    /// <summary>
+    /// Reserves the arena once: MAP_32BIT on x86-64, a low address hint elsewhere. Pages are
+    /// committed lazily (MAP_NORESERVE), so the reservation costs nothing until used.
+    /// </summary>
+    static void ArenaInit()
+    {
+        const int PROT_RW = 3, MAP_PRIVATE_ANON = 0x22, MAP_NORESERVE = 0x4000, MAP_32BIT = 0x40;
+        bool x64 = RuntimeInformation.ProcessArchitecture == Architecture.X64;
+        nint p = mmap(x64 ? 0 : 0x10000000, ArenaSize, PROT_RW,
+                      MAP_PRIVATE_ANON | MAP_NORESERVE | (x64 ? MAP_32BIT : 0), -1, 0);
+        if (p == -1 || p == 0 || (long)p + ArenaSize > int.MaxValue)
+            throw new OutOfMemoryException("no low arena below 2 GB");
+        arenaBase = arenaNext = p;
+    }
+
+    /// <summary>Size classes: multiples of 16 up to 4 KB, powers of two above.</summary>
+    static int SizeClass(uint size)
+    {
+        if (size <= 4096) return (int)((size + 15) & ~15u) + 16;
+        int c = 8192;
+        while (c < size + 16) c <<= 1;
+        return c;
+    }
+
+    /// <summary>Returns a zeroed block with its size class kept in the 16 bytes before it.</summary>
+    internal static unsafe void* ArenaAlloc(uint size)
+    {
+        int cls = SizeClass(size);
+        nint block;
+        lock (arenaLock)
+        {
+            if (arenaBase == 0) ArenaInit();
+            if (freeBlocks.TryGetValue(cls, out var stack) && stack.Count > 0)
+                block = stack.Pop();
+            else
+            {
+                if (arenaNext + cls > arenaBase + ArenaSize) return null;
+                block = arenaNext;
+                arenaNext += cls;
+            }
+        }
+        for (long* q = (long*)block, end = (long*)(block + cls); q < end; q++) *q = 0;
+        *(int*)block = cls;
+        return (byte*)block + 16;
+    }
+
+    internal static unsafe void ArenaFree(void* p)
+    {
+        if (p == null) return;
+        nint block = (nint)p - 16;
+        lock (arenaLock)
+        {
+            int cls = *(int*)block;
+            if (!freeBlocks.TryGetValue(cls, out var stack)) freeBlocks[cls] = stack = new Stack<nint>();
+            stack.Push(block);
+        }
+    }
+
+    internal static unsafe partial void* malloc(uint p0) => ArenaAlloc(p0);
+    internal static unsafe partial void* calloc(uint p0, uint p1) => ArenaAlloc(p0 * p1);
+    internal static unsafe partial void free(void* p0) => ArenaFree(p0);
+    internal static unsafe void* realloc(void* p0, uint p1)
+    {
+        if (p0 == null) return ArenaAlloc(p1);
+        void* moved = ArenaAlloc(p1);
+        if (moved == null) return null;
+        uint kept = (uint)(*(int*)((byte*)p0 - 16) - 16);
+        Buffer.MemoryCopy(p0, moved, p1, Math.Min(kept, p1));
+        ArenaFree(p0);
+        return moved;
+    }
+    internal static unsafe partial void* @new(uint p0) => ArenaAlloc(p0);
+    internal static unsafe partial void delete(void* p0) => ArenaFree(p0);
+
+    /// <summary>
+    /// Runs the program's global initializers (the CRT's __xc_a table), which construct the
+    /// application object, then hands over to WinMain.
+    /// </summary>
+    internal static partial uint _WinMainCRTStartup()
+    {
+        unsafe
+        {
+            foreach (nint initializer in __xc_a)
+                ((delegate*<void>)initializer)();
+            return (uint)AfxWinMain();
+        }
+    }
+
+    [STAThread]
+    static int Main() => (int)_WinMainCRTStartup();
+}
+
+/// <summary>Start-up progress states of the mixed-mode CRT.</summary>
+internal static class Progress
+{
+    internal enum State { NotStarted, Started, Finished }
+}
+
+internal struct _iobuf { }
+internal struct _s__ThrowInfo { }
+internal struct _EXCEPTION_POINTERS { }

@@ -1,0 +1,464 @@
+/*
+ * Stand-in for MFC and ATL, the framework the program's classes derive from. Objects keep the
+ * 32-bit layouts of the decompiled code (CWnd.m_hWnd at 32) and hold at offset 0 the address of
+ * a vtable (AfxVtbl) in the low arena: the class's overrides of the slots this host calls. The
+ * host walks message maps (AFX_MSGMAP: base-map getter, entries of message, notification code,
+ * id range, signature and handler), runs modal dialogs, and takes the user's actions from
+ * standard input, one per line, in the message loop.
+ */
+global using az = ATL.CString;
+global using ba = ATL.CSimpleString;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+[StructLayout(LayoutKind.Explicit, Size = 4)] internal struct CObject { }
+[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct CCmdTarget { }
+[StructLayout(LayoutKind.Explicit, Size = 84)]
+internal unsafe struct CWnd { [FieldOffset(32)] public HWND__* m_hWnd; }
+[StructLayout(LayoutKind.Explicit, Size = 116)] internal struct CDialog { }
+[StructLayout(LayoutKind.Explicit, Size = 148)] internal struct CPropertyPage { }
+[StructLayout(LayoutKind.Explicit, Size = 148)] internal struct CPropertySheet { }
+[StructLayout(LayoutKind.Explicit, Size = 84)] internal struct CScrollBar { }
+[StructLayout(LayoutKind.Explicit, Size = 84)] internal struct CSliderCtrl { }
+[StructLayout(LayoutKind.Explicit, Size = 176)] internal struct CWinApp { }
+[StructLayout(LayoutKind.Explicit, Size = 12)] internal struct CDC { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CPaintDC { }
+[StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CGdiObject { }
+[StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CPen { }
+[StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CBrush { }
+[StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CFont { }
+internal struct CFileDialog { }
+internal struct CRuntimeClass { }
+internal struct AFX_MODULE_STATE { }
+internal struct CPoint { public int x, y; }
+/// <summary>What DoDataExchange receives: the direction and the dialog.</summary>
+internal unsafe struct CDataExchange { public int m_bSaveAndValidate; public int m_pDlgWnd; }
+
+/// <summary>Handler signatures of message-map entries, named as MFC names them.</summary>
+internal enum AfxSig
+{
+    AfxSig_end,
+    AfxSig_vv,     // void (this)
+    AfxSig_vw,     // void (this, UINT): WM_TIMER, ON_COMMAND_RANGE
+    AfxSig_lwl,    // LRESULT (this, WPARAM, LPARAM): ON_MESSAGE
+    AfxSig_vwww,   // void (this, UINT nChar, UINT nRepCnt, UINT nFlags): WM_KEYDOWN
+    AfxSig_vwwW,   // void (this, UINT nSBCode, UINT nPos, CScrollBar*): WM_HSCROLL
+}
+
+internal unsafe struct AFX_MSGMAP_ENTRY
+{
+    public uint nMessage, nCode, nID, nLastID;
+    public nint nSig;
+    public void* pfn;
+}
+
+internal unsafe struct AFX_MSGMAP
+{
+    public void* pfnGetBaseMap;          // AFX_MSGMAP* ()
+    public AFX_MSGMAP_ENTRY* lpEntries;
+}
+
+/// <summary>
+/// The virtual functions this host calls, in this host's slot order. A null slot runs the base
+/// class's behaviour.
+/// </summary>
+internal unsafe struct AfxVtbl
+{
+    public sbyte* ClassName;
+    public void* GetMessageMap;          // AFX_MSGMAP* (this)
+    public void* DoDataExchange;         // void (this, CDataExchange*)
+    public void* OnInitDialog;           // BOOL (this)
+    public void* OnOK;                   // void (this)
+    public void* OnCancel;               // void (this)
+    public void* OnCommand;              // BOOL (this, WPARAM, LPARAM)
+    public void* PreTranslateMessage;    // BOOL (this, MSG*)
+    public void* InitInstance;           // BOOL (this)
+}
+
+namespace ATL
+{
+    internal struct CSimpleString { public int m_pszData; }
+    internal struct CString { public int m_pszData; }
+    internal struct IAtlStringMgr { }
+}
+
+namespace b { }
+
+internal partial class Module1
+{
+    static readonly Stack<Wnd> modal = new Stack<Wnd>();
+    static readonly Queue<int> answers = new Queue<int>();
+    static readonly Dictionary<nint, uint> dialogTemplates = new Dictionary<nint, uint>();
+    static readonly object EndOfInput = new object();
+    static Thread inputThread;
+    static bool inputEnded, ctrlDown;
+    static unsafe CWinApp* afxCurrentWinApp;
+    static unsafe AfxVtbl* dialogVtbl, winAppVtbl;
+    static unsafe AFX_MSGMAP* dialogMessageMap;
+    static Dictionary<uint, string> stringTable;
+
+    internal static unsafe AfxVtbl* Vtbl(void* obj) => (AfxVtbl*)(nint)(*(int*)obj);
+
+    /// <summary>A vtable in the low arena that starts as a copy of the base class's.</summary>
+    internal static unsafe AfxVtbl* AfxNewVtbl(string className, AfxVtbl* baseVtbl)
+    {
+        var vt = (AfxVtbl*)ArenaAlloc((uint)sizeof(AfxVtbl));
+        if (baseVtbl != null) *vt = *baseVtbl;
+        byte[] name = Ansi.GetBytes(className);
+        vt->ClassName = (sbyte*)ArenaAlloc((uint)name.Length + 1);
+        Marshal.Copy(name, 0, (nint)vt->ClassName, name.Length);
+        return vt;
+    }
+
+    /// <summary>Builds a message map in the low arena, as BEGIN_MESSAGE_MAP ... END_MESSAGE_MAP.</summary>
+    internal static unsafe AFX_MSGMAP* AfxMessageMap(delegate*<AFX_MSGMAP*> baseMap, params AFX_MSGMAP_ENTRY[] entries)
+    {
+        var map = (AFX_MSGMAP*)ArenaAlloc((uint)sizeof(AFX_MSGMAP));
+        map->pfnGetBaseMap = baseMap;
+        map->lpEntries = (AFX_MSGMAP_ENTRY*)ArenaAlloc((uint)(sizeof(AFX_MSGMAP_ENTRY) * (entries.Length + 1)));
+        for (int i = 0; i < entries.Length; i++) map->lpEntries[i] = entries[i];
+        return map;
+    }
+
+    /// <summary>CDialog::GetThisMessageMap: IDOK and IDCANCEL reach OnOK and OnCancel in uqo.</summary>
+    internal static unsafe AFX_MSGMAP* AfxDialogMessageMap() =>
+        dialogMessageMap != null ? dialogMessageMap : (dialogMessageMap = AfxMessageMap(null));
+
+    /// <summary>CWinApp::CWinApp: the object becomes the application this module runs.</summary>
+    internal static unsafe partial CWinApp* eki(CWinApp* p0, sbyte* p1)
+    {
+        if (winAppVtbl == null) winAppVtbl = AfxNewVtbl("CWinApp", null);
+        *(int*)p0 = (int)winAppVtbl;
+        afxCurrentWinApp = p0;
+        return p0;
+    }
+
+    /// <summary>CDialog::CDialog(nIDTemplate, pParentWnd).</summary>
+    internal static unsafe partial CDialog* eip(CDialog* p0, uint p1, CWnd* p2)
+    {
+        if (dialogVtbl == null) dialogVtbl = AfxNewVtbl("CDialog", null);
+        *(int*)p0 = (int)dialogVtbl;
+        ((CWnd*)p0)->m_hWnd = null;
+        dialogTemplates[(nint)p0] = p1;
+        return p0;
+    }
+
+    /// <summary>
+    /// MFC's WinMain: InitInstance through the vtable. A dialog-based application runs its dialog
+    /// there and returns FALSE, which ends the program.
+    /// </summary>
+    internal static unsafe int AfxWinMain()
+    {
+        AfxVtbl* vt = Vtbl(afxCurrentWinApp);
+        if (vt->InitInstance != null && ((delegate*<CWinApp*, int>)vt->InitInstance)(afxCurrentWinApp) != 0)
+            RunModalLoop(null);
+        return 0;
+    }
+
+    /// <summary>CDialog::DoModal: creates the window, runs OnInitDialog and the modal loop.</summary>
+    internal static unsafe partial int ejh(CDialog* p0)
+    {
+        AfxVtbl* vt = Vtbl(p0);
+        Wnd w = CreateWnd((int)p0, modal.Count > 0 ? modal.Peek().Handle : 0, 0, "dialog");
+        w.ClassName = AnsiString(vt->ClassName);
+        ((CWnd*)p0)->m_hWnd = (HWND__*)w.Handle;
+        modal.Push(w);
+        Console.WriteLine("[open] " + w.ClassName);
+        if (vt->OnInitDialog != null) ((delegate*<CDialog*, int>)vt->OnInitDialog)(p0);
+        else uqd(p0);
+        RunModalLoop(w);
+        modal.Pop();
+        Console.WriteLine("[close] " + w.ClassName + " " + w.Result);
+        DestroyWnd(w);
+        ((CWnd*)p0)->m_hWnd = null;
+        return w.Result;
+    }
+
+    /// <summary>CDialog::EndDialog: the modal loop returns nResult.</summary>
+    internal static unsafe void upy(CDialog* dlg, int nResult)
+    {
+        Wnd w = FindWnd(((CWnd*)dlg)->m_hWnd);
+        if (w == null) return;
+        w.Result = nResult;
+        w.Ended = true;
+    }
+
+    /// <summary>CWnd::UpdateData: DoDataExchange in the direction given.</summary>
+    internal static unsafe int UpdateData(CWnd* wnd, int bSaveAndValidate)
+    {
+        AfxVtbl* vt = Vtbl(wnd);
+        if (vt->DoDataExchange == null) return 1;
+        var dx = (CDataExchange*)ArenaAlloc((uint)sizeof(CDataExchange));
+        dx->m_bSaveAndValidate = bSaveAndValidate;
+        dx->m_pDlgWnd = (int)wnd;
+        ((delegate*<CWnd*, CDataExchange*, void>)vt->DoDataExchange)(wnd, dx);
+        ArenaFree(dx);
+        return 1;
+    }
+
+    /// <summary>CDialog::OnInitDialog: fills the controls from the members.</summary>
+    internal static unsafe int uqd(CDialog* dlg)
+    {
+        UpdateData((CWnd*)dlg, 0);
+        return 1;
+    }
+
+    /// <summary>CDialog::OnOK: takes the controls back into the members and ends with IDOK.</summary>
+    internal static unsafe void uqe(CDialog* dlg)
+    {
+        if (UpdateData((CWnd*)dlg, 1) != 0) upy(dlg, 1);
+    }
+
+    /// <summary>CDialog::OnCancel: ends with IDCANCEL.</summary>
+    internal static unsafe void uts(CDialog* dlg) => upy(dlg, 2);
+
+    static unsafe void OnOK(void* obj)
+    {
+        AfxVtbl* vt = Vtbl(obj);
+        if (vt->OnOK != null) ((delegate*<void*, void>)vt->OnOK)(obj);
+        else uqe((CDialog*)obj);
+    }
+
+    static unsafe void OnCancel(void* obj)
+    {
+        AfxVtbl* vt = Vtbl(obj);
+        if (vt->OnCancel != null) ((delegate*<void*, void>)vt->OnCancel)(obj);
+        else uts((CDialog*)obj);
+    }
+
+    /// <summary>Walks the message-map chain from the object's own map to its bases.</summary>
+    static unsafe AFX_MSGMAP_ENTRY* FindEntry(void* obj, uint msg, uint code, uint id)
+    {
+        AfxVtbl* vt = Vtbl(obj);
+        AFX_MSGMAP* map = vt->GetMessageMap != null
+            ? ((delegate*<void*, AFX_MSGMAP*>)vt->GetMessageMap)(obj) : AfxDialogMessageMap();
+        for (; map != null; map = map->pfnGetBaseMap != null ? ((delegate*<AFX_MSGMAP*>)map->pfnGetBaseMap)() : null)
+            for (AFX_MSGMAP_ENTRY* e = map->lpEntries; e != null && e->nSig != 0; e++)
+                if (e->nMessage == msg && e->nCode == code && e->nID <= id && id <= e->nLastID)
+                    return e;
+        return null;
+    }
+
+    /// <summary>Calls a handler with the arguments its signature takes.</summary>
+    static unsafe int CallHandler(AFX_MSGMAP_ENTRY* e, void* obj, uint wParam, int lParam)
+    {
+        switch ((AfxSig)e->nSig)
+        {
+            case AfxSig.AfxSig_vv: ((delegate*<void*, void>)e->pfn)(obj); return 0;
+            case AfxSig.AfxSig_vw: ((delegate*<void*, uint, void>)e->pfn)(obj, wParam); return 0;
+            case AfxSig.AfxSig_lwl: return ((delegate*<void*, uint, int, int>)e->pfn)(obj, wParam, lParam);
+            case AfxSig.AfxSig_vwww:
+                ((delegate*<void*, uint, uint, uint, void>)e->pfn)(obj, wParam, (uint)lParam & 0xFFFF, (uint)lParam >> 16);
+                return 0;
+            case AfxSig.AfxSig_vwwW:
+                Wnd bar = FindWnd((HWND__*)lParam);
+                ((delegate*<void*, uint, uint, void*, void>)e->pfn)(obj, wParam & 0xFFFF, wParam >> 16,
+                    bar != null && bar.Owner != 0 ? (void*)bar.Owner : null);
+                return 0;
+        }
+        return 0;
+    }
+
+    /// <summary>CWnd::OnCommand: the command's entry in the map; IDOK and IDCANCEL by default.</summary>
+    internal static unsafe int uqo(CWnd* wnd, uint wParam, int lParam)
+    {
+        uint id = wParam & 0xFFFF, code = wParam >> 16;
+        AFX_MSGMAP_ENTRY* e = FindEntry(wnd, WM_COMMAND, code, id);
+        if (e != null)
+        {
+            CallHandler(e, wnd, (AfxSig)e->nSig == AfxSig.AfxSig_vw ? id : wParam, lParam);
+            return 1;
+        }
+        if (code == 0 && id == 1) { OnOK(wnd); return 1; }
+        if (code == 0 && id == 2) { OnCancel(wnd); return 1; }
+        return 0;
+    }
+
+    /// <summary>The window procedure of a window an MFC object owns.</summary>
+    internal static unsafe int AfxWndProc(Wnd w, uint msg, uint wParam, int lParam)
+    {
+        void* obj = (void*)(nint)w.Owner;
+        if (msg == WM_COMMAND)
+        {
+            AfxVtbl* vt = Vtbl(obj);
+            return vt->OnCommand != null
+                ? ((delegate*<void*, uint, int, int>)vt->OnCommand)(obj, wParam, lParam)
+                : uqo((CWnd*)obj, wParam, lParam);
+        }
+        AFX_MSGMAP_ENTRY* e = FindEntry(obj, msg, 0, 0);
+        if (e != null) return CallHandler(e, obj, wParam, lParam);
+        if (msg == WM_CLOSE && w.Kind == "dialog") { OnCancel(obj); return 0; }
+        return DefWindowProc(w, msg, wParam, lParam);
+    }
+
+    /// <summary>Texts of the string-table resources of both parts: "id text" per line.</summary>
+    internal static string AfxLoadString(uint id)
+    {
+        if (stringTable == null)
+        {
+            stringTable = new Dictionary<uint, string>();
+            Assembly asm = typeof(Module1).Assembly;
+            foreach (string name in asm.GetManifestResourceNames())
+            {
+                if (!name.EndsWith("strings.txt")) continue;
+                using var reader = new StreamReader(asm.GetManifestResourceStream(name));
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                {
+                    int space = line.IndexOf(' ');
+                    if (space > 0 && uint.TryParse(line.Substring(0, space), out uint key))
+                        stringTable[key] = line.Substring(space + 1).Replace("\\n", "\n");
+                }
+            }
+        }
+        return stringTable.TryGetValue(id, out string text) ? text : "";
+    }
+
+    /// <summary>
+    /// A message box prints its text and returns the answer the user gave for it beforehand, or
+    /// the result of its default button.
+    /// </summary>
+    internal static int MessageBoxAnswer(string text, uint type)
+    {
+        Console.WriteLine("[message box] " + text);
+        if (answers.Count > 0) return answers.Dequeue();
+        int[][] buttons = { new[] { 1 }, new[] { 1, 2 }, new[] { 3, 4, 5 }, new[] { 6, 7, 2 }, new[] { 6, 7 }, new[] { 4, 2 } };
+        int[] set = buttons[Math.Min(type & 0xF, 5u)];
+        return set[Math.Min((int)(type >> 8 & 0xF), set.Length - 1)];
+    }
+
+    internal static partial int AfxMessageBox(uint p0, uint p1, uint p2) => MessageBoxAnswer(AfxLoadString(p0), p1);
+
+    static void StartInput()
+    {
+        if (inputThread != null) return;
+        inputThread = new Thread(() =>
+        {
+            string line;
+            while ((line = Console.In.ReadLine()) != null) events.Add(line);
+            events.Add(EndOfInput);
+        }) { IsBackground = true };
+        inputThread.Start();
+    }
+
+    /// <summary>The next input line or posted message; due timers fire while it waits.</summary>
+    static unsafe object NextEvent()
+    {
+        while (true)
+        {
+            (int Hwnd, uint Id) due = default;
+            DateTime when = DateTime.MaxValue;
+            lock (timers)
+                foreach (var t in timers)
+                    if (t.Value.Due < when) { when = t.Value.Due; due = t.Key; }
+            int wait = when == DateTime.MaxValue ? -1 : (int)Math.Max(0, (when - DateTime.UtcNow).TotalMilliseconds);
+            if (events.TryTake(out object item, wait)) return item;
+            lock (timers)
+                if (timers.TryGetValue(due, out var timer))
+                    timers[due] = (timer.Elapse, DateTime.UtcNow.AddMilliseconds(timer.Elapse));
+            SendMessageA((HWND__*)due.Hwnd, WM_TIMER, due.Id, 0);
+        }
+    }
+
+    /// <summary>Runs until the dialog ends; at the end of input every open dialog ends with IDCANCEL.</summary>
+    internal static unsafe void RunModalLoop(Wnd dialog)
+    {
+        StartInput();
+        while (dialog == null || !dialog.Ended)
+        {
+            if (inputEnded)
+            {
+                if (dialog != null) { dialog.Result = 2; dialog.Ended = true; }
+                return;
+            }
+            object item = NextEvent();
+            if (item == EndOfInput) inputEnded = true;
+            else if (item is string line) UserAction(line);
+            else if (item is ValueTuple<int, uint, uint, int> m) SendMessageA((HWND__*)m.Item1, m.Item2, m.Item3, m.Item4);
+        }
+    }
+
+    static unsafe void Notify(Wnd parent, Wnd control, uint code) =>
+        SendMessageA((HWND__*)parent.Handle, WM_COMMAND, code << 16 | (uint)control.Id, control.Handle);
+
+    /// <summary>One action of the user on the active window (DESIGN.md, "The start and the user").</summary>
+    internal static unsafe void UserAction(string line)
+    {
+        string[] a = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        if (a.Length == 0) return;
+        Wnd active = modal.Count > 0 ? modal.Peek() : null;
+        int.TryParse(a.Length > 1 ? a[1] : "", out int id);
+        int.TryParse(a.Length > 2 ? a[2] : "", out int value);
+        if (a[0] == "answer")
+        {
+            int code = Array.IndexOf(new[] { "", "ok", "cancel", "", "", "", "yes", "no" }, a.Length > 1 ? a[1] : "");
+            if (code > 0) answers.Enqueue(code);
+            return;
+        }
+        if (active == null) { Console.WriteLine("[no window] " + line); return; }
+        HWND__* h = (HWND__*)active.Handle;
+        Wnd control = a[0] == "click" || a[0] == "check" || a[0] == "select" || a[0] == "text" || a[0] == "scroll"
+            ? DlgItem(active, id) : null;
+        if (control != null && !control.Enabled) { Console.WriteLine("[disabled] " + id); return; }
+        switch (a[0])
+        {
+            case "show": Show(active); break;
+            case "command": SendMessageA(h, WM_COMMAND, (uint)id, 0); break;
+            case "click":
+                if (control.Kind == "check") control.Check ^= 1;
+                Notify(active, control, 0);            // BN_CLICKED
+                break;
+            case "check": control.Kind = "check"; control.Check = value; Notify(active, control, 0); break;
+            case "select": control.Sel = value; Notify(active, control, 1); break;        // CBN_SELCHANGE
+            case "text": control.Text = a.Length > 2 ? a[2] : ""; Notify(active, control, 0x300); break; // EN_CHANGE
+            case "scroll":
+                control.Pos = value;
+                SendMessageA(h, WM_HSCROLL, (uint)value << 16 | 4, control.Handle);      // SB_THUMBPOSITION
+                break;
+            case "timer": SendMessageA(h, WM_TIMER, (uint)id, 0); break;
+            case "key": Key(active, id, a.Length > 2 && a[2] == "ctrl"); break;
+            case "close": SendMessageA(h, WM_CLOSE, 0, 0); break;
+            default: Console.WriteLine("[unknown] " + line); break;
+        }
+    }
+
+    /// <summary>
+    /// A key press goes to PreTranslateMessage first; untranslated, Enter and Escape act as IDOK
+    /// and IDCANCEL, as in a dialog, and other keys arrive as WM_KEYDOWN.
+    /// </summary>
+    static unsafe void Key(Wnd active, int vk, bool ctrl)
+    {
+        var msg = (tagMSG*)ArenaAlloc((uint)sizeof(tagMSG));
+        *msg = new tagMSG { hwnd = active.Handle, message = (int)WM_KEYDOWN, wParam = vk, lParam = 1 };
+        ctrlDown = ctrl;
+        void* obj = (void*)(nint)active.Owner;
+        AfxVtbl* vt = Vtbl(obj);
+        bool translated = vt->PreTranslateMessage != null && ((delegate*<void*, tagMSG*, int>)vt->PreTranslateMessage)(obj, msg) != 0;
+        if (!translated)
+        {
+            if (vk == 13 || vk == 27) SendMessageA((HWND__*)active.Handle, WM_COMMAND, vk == 13 ? 1u : 2u, 0);
+            else SendMessageA((HWND__*)active.Handle, WM_KEYDOWN, (uint)vk, 1);
+        }
+        ctrlDown = false;
+        ArenaFree(msg);
+    }
+
+    /// <summary>Prints the active window and each of its controls.</summary>
+    internal static void Show(Wnd w)
+    {
+        Console.WriteLine("[window] " + w.ClassName + " \"" + w.Text + "\"");
+        foreach (Wnd c in Children(w))
+        {
+            string line = "  " + c.Id + " " + c.Kind + " \"" + c.Text + "\" enabled=" + (c.Enabled ? 1 : 0)
+                + " checked=" + c.Check + " sel=" + c.Sel;
+            if (c.Items.Count > 0) line += " items=" + string.Join("|", c.Items.ConvertAll(i => i.Text));
+            if (c.Kind == "slider") line += " pos=" + c.Pos + " range=" + c.Min + ".." + c.Max;
+            foreach (var b in c.Buttons) line += " button" + b.Key + "=" + (b.Value.Enabled ? "on" : "off") + (b.Value.Checked ? ",checked" : "");
+            Console.WriteLine(line);
+        }
+    }
+}
