@@ -92,10 +92,11 @@ internal partial class Module1
 {
     static readonly Stack<Wnd> modal = new Stack<Wnd>();
     static readonly Queue<int> answers = new Queue<int>();
-    static readonly Dictionary<nint, uint> dialogTemplates = new Dictionary<nint, uint>();
     static readonly object EndOfInput = new object();
     static Thread inputThread;
-    static bool inputEnded, ctrlDown;
+    static bool inputEnded;
+    /// <summary>Whether Ctrl is held during a key press: the state an accelerator is matched against.</summary>
+    internal static bool ctrlDown;
     static unsafe CWinApp* afxCurrentWinApp;
     static unsafe AfxVtbl* dialogVtbl, winAppVtbl;
     static unsafe AFX_MSGMAP* dialogMessageMap;
@@ -143,7 +144,6 @@ internal partial class Module1
         if (dialogVtbl == null) dialogVtbl = AfxNewVtbl("CDialog", null);
         *(int*)p0 = (int)dialogVtbl;
         ((CWnd*)p0)->m_hWnd = null;
-        dialogTemplates[(nint)p0] = p1;
         return p0;
     }
 
@@ -414,7 +414,11 @@ internal partial class Module1
                 break;
             case "check": control.Kind = "check"; control.Check = value; Notify(active, control, 0); break;
             case "select": control.Sel = value; Notify(active, control, 1); break;        // CBN_SELCHANGE
-            case "text": control.Text = a.Length > 2 ? a[2] : ""; Notify(active, control, 0x300); break; // EN_CHANGE
+            case "text":
+                string typed = a.Length > 2 ? a[2] : "";
+                control.Text = control.Limit > 0 && typed.Length > control.Limit ? typed.Substring(0, control.Limit) : typed;
+                Notify(active, control, 0x300);                                           // EN_CHANGE
+                break;
             case "scroll":
                 control.Pos = value;
                 SendMessageA(h, WM_HSCROLL, (uint)value << 16 | 4, control.Handle);      // SB_THUMBPOSITION

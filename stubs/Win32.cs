@@ -14,7 +14,7 @@ internal sealed class Wnd
 {
     public int Handle, Owner, Parent, Id, Check, Sel = -1, Pos, Min, Max = 100, Limit, Result;
     public string Kind = "control", Text = "", ClassName = "";
-    public bool Enabled = true, Visible = true, Ended;
+    public bool Enabled = true, Ended;
     public readonly List<(string Text, int Data)> Items = new List<(string, int)>();
     public readonly Dictionary<int, (bool Enabled, bool Checked)> Buttons = new Dictionary<int, (bool, bool)>();
 }
@@ -101,8 +101,9 @@ internal partial class Module1
     {
         foreach (var child in Children(w)) DestroyWnd(child);
         windows.Remove(w.Handle);
-        foreach (var key in new List<(int, uint)>(timers.Keys))
-            if (key.Item1 == w.Handle) timers.Remove(key);
+        lock (timers)
+            foreach (var key in new List<(int, uint)>(timers.Keys))
+                if (key.Item1 == w.Handle) timers.Remove(key);
     }
 
     internal static unsafe Wnd FindWnd(HWND__* h) => h != null && windows.TryGetValue((int)h, out var w) ? w : null;
