@@ -95,8 +95,6 @@ internal partial class Module1
     static readonly object EndOfInput = new object();
     static Thread inputThread;
     static bool inputEnded;
-    /// <summary>Whether Ctrl is held during a key press: the state an accelerator is matched against.</summary>
-    internal static bool ctrlDown;
     static unsafe CWinApp* afxCurrentWinApp;
     static unsafe AfxVtbl* dialogVtbl, winAppVtbl;
     static unsafe AFX_MSGMAP* dialogMessageMap;
@@ -424,7 +422,7 @@ internal partial class Module1
                 SendMessageA(h, WM_HSCROLL, (uint)value << 16 | 4, control.Handle);      // SB_THUMBPOSITION
                 break;
             case "timer": SendMessageA(h, WM_TIMER, (uint)id, 0); break;
-            case "key": Key(active, id, a.Length > 2 && a[2] == "ctrl"); break;
+            case "key": Key(active, id); break;
             case "close": SendMessageA(h, WM_CLOSE, 0, 0); break;
             default: Console.WriteLine("[unknown] " + line); break;
         }
@@ -434,11 +432,10 @@ internal partial class Module1
     /// A key press goes to PreTranslateMessage first; untranslated, Enter and Escape act as IDOK
     /// and IDCANCEL, as in a dialog, and other keys arrive as WM_KEYDOWN.
     /// </summary>
-    static unsafe void Key(Wnd active, int vk, bool ctrl)
+    static unsafe void Key(Wnd active, int vk)
     {
         var msg = (tagMSG*)ArenaAlloc((uint)sizeof(tagMSG));
         *msg = new tagMSG { hwnd = active.Handle, message = (int)WM_KEYDOWN, wParam = vk, lParam = 1 };
-        ctrlDown = ctrl;
         void* obj = (void*)(nint)active.Owner;
         AfxVtbl* vt = Vtbl(obj);
         bool translated = vt->PreTranslateMessage != null && ((delegate*<void*, tagMSG*, int>)vt->PreTranslateMessage)(obj, msg) != 0;
@@ -447,7 +444,6 @@ internal partial class Module1
             if (vk == 13 || vk == 27) SendMessageA((HWND__*)active.Handle, WM_COMMAND, vk == 13 ? 1u : 2u, 0);
             else SendMessageA((HWND__*)active.Handle, WM_KEYDOWN, (uint)vk, 1);
         }
-        ctrlDown = false;
         ArenaFree(msg);
     }
 

@@ -188,8 +188,7 @@ internal partial class Module1
         }
         if (w.Kind == "toolbar")
         {
-            w.Buttons.TryGetValue((int)wParam, out var button);
-            if (!w.Buttons.ContainsKey((int)wParam)) button.Enabled = true;
+            if (!w.Buttons.TryGetValue((int)wParam, out var button)) button = (true, false);
             if (msg == TB_ENABLEBUTTON) { w.Buttons[(int)wParam] = ((short)lParam != 0, button.Checked); return 1; }
             if (msg == TB_CHECKBUTTON) { w.Buttons[(int)wParam] = (button.Enabled, (short)lParam != 0); return 1; }
         }
