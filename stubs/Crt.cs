@@ -90,6 +90,20 @@ internal partial class Module1
         return moved;
     }
     internal static unsafe partial void* @new(uint p0) => ArenaAlloc(p0);
+    internal static unsafe partial void* memmove(void* p0, void* p1, uint p2)
+    {
+        byte* dest = (byte*)p0, src = (byte*)p1;
+        if (dest < src) for (uint i = 0; i < p2; i++) dest[i] = src[i];
+        else for (uint i = p2; i > 0; i--) dest[i - 1] = src[i - 1];
+        return p0;
+    }
+
+    /// <summary>_atexit_m: the routine runs when the process exits.</summary>
+    internal static unsafe void _atexit_m(delegate*<void> func)
+    {
+        nint routine = (nint)func;
+        AppDomain.CurrentDomain.ProcessExit += (sender, e) => ((delegate*<void>)routine)();
+    }
     internal static unsafe partial void delete(void* p0) => ArenaFree(p0);
 
     /// <summary>

@@ -31,8 +31,13 @@ internal unsafe struct CWnd { [FieldOffset(32)] public HWND__* m_hWnd; }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CPen { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CBrush { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CFont { }
+[StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CBitmap { }
+[StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CRgn { }
+[StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CMenu { }
+internal struct CArchive { }
+internal struct CDumpContext { }
 internal struct CFileDialog { }
-internal struct CRuntimeClass { }
+internal unsafe struct CRuntimeClass { public sbyte* m_lpszClassName; }
 internal struct AFX_MODULE_STATE { }
 internal struct CPoint { public int x, y; }
 /// <summary>What DoDataExchange receives: the direction and the dialog.</summary>
@@ -93,7 +98,8 @@ internal partial class Module1
     static readonly Stack<Wnd> modal = new Stack<Wnd>();
     static readonly Queue<int> answers = new Queue<int>();
     static readonly object EndOfInput = new object();
-    static Thread inputThread;
+    /// <summary>Reads the user's actions; a test that queues its own actions sets one that never starts.</summary>
+    internal static Thread inputThread;
     static bool inputEnded;
     static unsafe CWinApp* afxCurrentWinApp;
     static unsafe AfxVtbl* dialogVtbl, winAppVtbl;
@@ -424,6 +430,7 @@ internal partial class Module1
             case "timer": SendMessageA(h, WM_TIMER, (uint)id, 0); break;
             case "key": Key(active, id); break;
             case "close": SendMessageA(h, WM_CLOSE, 0, 0); break;
+            case "save": SaveSurface(active, a.Length > 1 ? a[1] : "window.png"); break;
             default: Console.WriteLine("[unknown] " + line); break;
         }
     }
@@ -441,7 +448,7 @@ internal partial class Module1
         bool translated = vt->PreTranslateMessage != null && ((delegate*<void*, tagMSG*, int>)vt->PreTranslateMessage)(obj, msg) != 0;
         if (!translated)
         {
-            if (vk == 13 || vk == 27) SendMessageA((HWND__*)active.Handle, WM_COMMAND, vk == 13 ? 1u : 2u, 0);
+            if (vk == 13 || vk == 27) SendMessageA((HWND__*)active.Handle, WM_COMMAND, vk == 13 ? (uint)active.DefId : 2u, 0);
             else SendMessageA((HWND__*)active.Handle, WM_KEYDOWN, (uint)vk, 1);
         }
         ArenaFree(msg);
@@ -457,8 +464,139 @@ internal partial class Module1
                 + " checked=" + c.Check + " sel=" + c.Sel;
             if (c.Items.Count > 0) line += " items=" + string.Join("|", c.Items.ConvertAll(i => i.Text));
             if (c.Kind == "slider") line += " pos=" + c.Pos + " range=" + c.Min + ".." + c.Max;
+            if (c.Id == w.DefId) line += " default";
             foreach (var b in c.Buttons) line += " button" + b.Key + "=" + (b.Value.Enabled ? "on" : "off") + (b.Value.Checked ? ",checked" : "");
             Console.WriteLine(line);
         }
     }
+
+    static readonly Dictionary<int, nint> tempMenus = new Dictionary<int, nint>(), tempGdiObjects = new Dictionary<int, nint>();
+    static unsafe CRuntimeClass* dialogClass;
+
+    /// <summary>A temporary wrapper in the low arena holding a handle at +4, one per handle.</summary>
+    static unsafe void* TempWrapper(Dictionary<int, nint> map, void* handle)
+    {
+        if (handle == null) return null;
+        if (!map.TryGetValue((int)handle, out nint wrapper))
+        {
+            map[(int)handle] = wrapper = (nint)ArenaAlloc(8);
+            *(int*)(wrapper + 4) = (int)handle;
+        }
+        return (void*)wrapper;
+    }
+
+    /// <summary>CMenu::FromHandle.</summary>
+    internal static unsafe CMenu* MenuFromHandle(HMENU__* hMenu) => (CMenu*)TempWrapper(tempMenus, hMenu);
+
+    /// <summary>CDialog::Create: the modeless dialog's window, then OnInitDialog.</summary>
+    internal static unsafe partial int ccr(CDialog* p0, sbyte* p1, CWnd* p2)
+    {
+        AfxVtbl* vt = Vtbl(p0);
+        Wnd w = CreateWnd((int)p0, p2 != null ? (int)p2->m_hWnd : 0, 0, "dialog");
+        w.ClassName = AnsiString(vt->ClassName);
+        ((CWnd*)p0)->m_hWnd = (HWND__*)w.Handle;
+        Console.WriteLine("[open] " + w.ClassName);
+        if (vt->OnInitDialog != null) ((delegate*<CDialog*, int>)vt->OnInitDialog)(p0);
+        else uqd(p0);
+        return 1;
+    }
+
+    internal static unsafe void DialogOnCancel(CDialog* pThis) => uts(pThis);
+
+    /// <summary>CDialog::SetDefID: the button that Enter presses.</summary>
+    internal static unsafe void SetDefID(CDialog* pThis, int nID)
+    {
+        Wnd w = FindWnd(((CWnd*)pThis)->m_hWnd);
+        if (w != null) w.DefId = DlgItem(w, nID).Id;
+    }
+
+    /// <summary>The dialog's control nID, as the HWND its callers pass on.</summary>
+    internal static unsafe HWND__* GetDlgItem(CWnd* pThis, int nID)
+    {
+        Wnd w = FindWnd(pThis->m_hWnd);
+        return w == null ? null : (HWND__*)DlgItem(w, nID).Handle;
+    }
+
+    internal static unsafe void SetDlgItemText(CWnd* pThis, int nID, ATL.CString* lpszString) =>
+        SendMessageA(GetDlgItem(pThis, nID), WM_SETTEXT, 0, lpszString->m_pszData);
+
+    /// <summary>CString::CString(): an empty string in the low arena.</summary>
+    internal static unsafe partial az* eil(az* p0)
+    {
+        p0->m_pszData = (int)ArenaAlloc(1);
+        return p0;
+    }
+
+    /// <summary>CString::operator=(const char*).</summary>
+    internal static unsafe partial az* eil(az* p0, sbyte* p1)
+    {
+        int length = p1 == null ? 0 : StrLen(p1);
+        var text = (sbyte*)ArenaAlloc((uint)length + 1);
+        if (length > 0) Buffer.MemoryCopy(p1, text, length, length);
+        ArenaFree((void*)(nint)p0->m_pszData);
+        p0->m_pszData = (int)text;
+        return p0;
+    }
+
+    /// <summary>CDC::Attach.</summary>
+    internal static unsafe partial int ekz(CDC* p0, HDC__* p1)
+    {
+        if (p1 == null) return 0;
+        *(int*)((nint)p0 + 4) = (int)p1;
+        *(int*)((nint)p0 + 8) = (int)p1;
+        return 1;
+    }
+
+    internal static unsafe int AttachDC(CDC* pThis, HDC__* hDC) => ekz(pThis, hDC);
+
+    /// <summary>CDC::DeleteDC: the context is deleted and the wrapper detached.</summary>
+    internal static unsafe int DeleteDC(CDC* pThis)
+    {
+        var hdc = (HDC__*)(nint)(*(int*)((nint)pThis + 4));
+        if (hdc == null) return 0;
+        *(int*)((nint)pThis + 4) = 0;
+        *(int*)((nint)pThis + 8) = 0;
+        return DeleteDC(hdc);
+    }
+
+    /// <summary>CDC::SelectGdiObject: the object replaced, in a temporary wrapper.</summary>
+    internal static unsafe partial CGdiObject* eky(HDC__* p0, void* p1) =>
+        (CGdiObject*)TempWrapper(tempGdiObjects, SelectObject(p0, p1));
+
+    internal static unsafe CGdiObject* SelectGdiObject(HDC__* hDC, void* h) => eky(hDC, h);
+
+    /// <summary>CGdiObject::Attach.</summary>
+    internal static unsafe partial int ekc(CGdiObject* p0, void* p1)
+    {
+        if (p1 == null) return 0;
+        *(int*)((nint)p0 + 4) = (int)p1;
+        return 1;
+    }
+
+    internal static unsafe int AttachObject(CGdiObject* pThis, void* hObject) => ekc(pThis, hObject);
+
+    /// <summary>CGdiObject::DeleteObject: the handle is deleted and the wrapper detached.</summary>
+    internal static unsafe int DeleteObject(CGdiObject* pThis)
+    {
+        void* h = (void*)(nint)(*(int*)((nint)pThis + 4));
+        if (h == null) return 0;
+        *(int*)((nint)pThis + 4) = 0;
+        return DeleteObject(h);
+    }
+
+    /// <summary>RUNTIME_CLASS(CDialog).</summary>
+    internal static unsafe CRuntimeClass* GetDialogClass()
+    {
+        if (dialogClass == null)
+        {
+            dialogClass = (CRuntimeClass*)ArenaAlloc((uint)sizeof(CRuntimeClass));
+            dialogClass->m_lpszClassName = (sbyte*)ArenaAlloc(8);
+            CopyAnsi("CDialog", dialogClass->m_lpszClassName, 8);
+        }
+        return dialogClass;
+    }
+
+    internal static void AfxThrowMemoryException() => throw new OutOfMemoryException();
+
+    internal static void AfxThrowOleException(int hr) => throw new COMException("OLE exception", hr);
 }

@@ -7,14 +7,46 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 using System.Text;
+
+/// <summary>A menu: its items in order, each with its command id, text, flags and sub-menu.</summary>
+internal sealed class Menu
+{
+    public readonly List<(uint Id, string Text, uint Flags, int SubMenu)> Items = new List<(uint, string, uint, int)>();
+}
+
+/// <summary>A GDI object: a pen, brush, font, bitmap or region.</summary>
+internal sealed class GdiObject
+{
+    public string Kind;
+    public Color Color;
+    public int Width = 1;
+    public byte[] LogFont;
+    public Bitmap Bitmap;
+    public GraphicsPath Path;
+}
+
+/// <summary>A device context: a window's surface or, for a memory context, its selected bitmap.</summary>
+internal sealed class DeviceContext
+{
+    public Wnd Window;
+    public int Bitmap, Pen, Brush, Font;
+}
 
 /// <summary>One window or control of the stand-in host.</summary>
 internal sealed class Wnd
 {
-    public int Handle, Owner, Parent, Id, Check, Sel = -1, Pos, Min, Max = 100, Limit, Result;
+    public int Handle, Owner, Parent, Id, Check, Sel = -1, Pos, Min, Max = 100, Limit, Result, DefId = 1;
+    public int Width = 320, Height = 240;
     public string Kind = "control", Text = "", ClassName = "";
     public bool Enabled = true, Ended;
+    /// <summary>What the window's device contexts draw on, and the shape SetWindowRgn gave it.</summary>
+    public Bitmap Surface;
+    public GraphicsPath Region;
     public readonly List<(string Text, int Data)> Items = new List<(string, int)>();
     public readonly Dictionary<int, (bool Enabled, bool Checked)> Buttons = new Dictionary<int, (bool, bool)>();
 }
@@ -27,11 +59,16 @@ internal struct HBITMAP__ { }
 internal struct HICON__ { }
 internal struct HINSTANCE__ { }
 internal struct HRGN__ { }
+internal struct HMENU__ { }
+internal struct HFONT__ { }
 internal struct HKEY__ { }
 internal struct HWAVEOUT__ { }
 internal struct tagRECT { public int left, top, right, bottom; }
 internal struct tagPOINT { public int x, y; }
 internal struct tagSIZE { public int cx, cy; }
+/// <summary>LOGFONTA: 60 bytes, the face name in the last 32.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 60)]
+internal struct tagLOGFONTA { [FieldOffset(0)] public int lfHeight; }
 /// <summary>MSG as the 32-bit build laid it out: the code reads the message at +4.</summary>
 internal struct tagMSG { public int hwnd, message, wParam, lParam, time; public tagPOINT pt; }
 internal struct tagSCROLLINFO { }
@@ -203,5 +240,271 @@ internal partial class Module1
             case TBM_SETRANGEMAX: w.Kind = "slider"; w.Max = lParam; return 0;
         }
         return DefWindowProc(w, msg, wParam, lParam);
+    }
+}
+
+/// <summary>
+/// GDI (gdi32) and the rest of user32 and OLE that the code calls: device contexts draw for real
+/// on System.Drawing bitmaps, a window's on its surface, a memory context's on the bitmap
+/// selected into it. GDI handles are small ints above the window handles.
+/// </summary>
+internal partial class Module1
+{
+    const uint SRCCOPY = 0xCC0020, PATCOPY = 0xF00021, BLACKNESS = 0x42, WHITENESS = 0xFF0062;
+    const uint WM_PAINT = 0xF;
+    internal static readonly Dictionary<int, Menu> menus = new Dictionary<int, Menu>();
+    internal static readonly Dictionary<int, GdiObject> gdiObjects = new Dictionary<int, GdiObject>();
+    internal static readonly Dictionary<int, DeviceContext> deviceContexts = new Dictionary<int, DeviceContext>();
+    static int nextGdiHandle = 0x10000;
+
+    static Color ColorOf(uint colorref) => Color.FromArgb(255, (int)(colorref & 0xFF), (int)(colorref >> 8 & 0xFF), (int)(colorref >> 16 & 0xFF));
+
+    static int NewGdiObject(GdiObject o) { int h = nextGdiHandle++; gdiObjects[h] = o; return h; }
+
+    static unsafe GdiObject Gdi(void* h) => gdiObjects.TryGetValue((int)h, out var o) ? o : null;
+
+    /// <summary>A window's surface, made at its size and painted with the dialog face colour.</summary>
+    internal static Bitmap SurfaceOf(Wnd w)
+    {
+        if (w.Surface == null)
+        {
+            w.Surface = new Bitmap(Math.Max(1, w.Width), Math.Max(1, w.Height), PixelFormat.Format32bppArgb);
+            using var g = Graphics.FromImage(w.Surface);
+            g.Clear(Color.FromArgb(240, 240, 240));
+        }
+        return w.Surface;
+    }
+
+    /// <summary>The bitmap a device context draws on.</summary>
+    static unsafe Bitmap Target(HDC__* hdc)
+    {
+        if (!deviceContexts.TryGetValue((int)hdc, out var dc)) return null;
+        return dc.Window != null ? SurfaceOf(dc.Window) : Gdi((void*)dc.Bitmap)?.Bitmap;
+    }
+
+    /// <summary>Writes a window's surface as PNG; outside its region the pixels are transparent.</summary>
+    internal static void SaveSurface(Wnd w, string file)
+    {
+        using var image = new Bitmap(SurfaceOf(w));
+        if (w.Region != null)
+            for (int y = 0; y < image.Height; y++)
+                for (int x = 0; x < image.Width; x++)
+                    if (!w.Region.IsVisible(x, y)) image.SetPixel(x, y, Color.Transparent);
+        image.Save(file, ImageFormat.Png);
+    }
+
+    internal static unsafe partial int EnableWindow(HWND__* p0, int p1)
+    {
+        Wnd w = FindWnd(p0);
+        if (w == null) return 0;
+        bool wasDisabled = !w.Enabled;
+        w.Enabled = p1 != 0;
+        return wasDisabled ? 1 : 0;
+    }
+
+    /// <summary>Invalidating asks for a WM_PAINT once the queued messages have been handled.</summary>
+    internal static unsafe partial int InvalidateRect(HWND__* p0, tagRECT* p1, int p2)
+    {
+        Wnd w = FindWnd(p0);
+        if (w == null) return 0;
+        if (w.Owner != 0) PostMessageA(p0, WM_PAINT, 0, 0);
+        return 1;
+    }
+
+    /// <summary>Redraws now: the window's owner gets WM_PAINT.</summary>
+    internal static unsafe partial int RedrawWindow(HWND__* p0, tagRECT* p1, HRGN__* p2, uint p3)
+    {
+        Wnd w = FindWnd(p0);
+        if (w == null) return 0;
+        if (w.Owner != 0) SendMessageA(p0, WM_PAINT, 0, 0);
+        return 1;
+    }
+
+    internal static unsafe int GetClientRect(HWND__* hWnd, tagRECT* lpRect)
+    {
+        Wnd w = FindWnd(hWnd);
+        if (w == null) return 0;
+        *lpRect = new tagRECT { right = w.Width, bottom = w.Height };
+        return 1;
+    }
+
+    /// <summary>The system keeps the region: the window takes its shape, the handle is gone.</summary>
+    internal static unsafe int SetWindowRgn(HWND__* hWnd, HRGN__* hRgn, int bRedraw)
+    {
+        Wnd w = FindWnd(hWnd);
+        if (w == null) return 0;
+        w.Region = Gdi(hRgn)?.Path;
+        gdiObjects.Remove((int)hRgn);
+        return 1;
+    }
+
+    internal static unsafe HMENU__* GetSubMenu(HMENU__* hMenu, int nPos) =>
+        menus.TryGetValue((int)hMenu, out var m) && nPos >= 0 && nPos < m.Items.Count ? (HMENU__*)m.Items[nPos].SubMenu : null;
+
+    internal static unsafe partial HDC__* GetDC(HWND__* p0)
+    {
+        Wnd w = FindWnd(p0);
+        if (w == null) return null;
+        int h = nextGdiHandle++;
+        deviceContexts[h] = new DeviceContext { Window = w };
+        return (HDC__*)h;
+    }
+
+    internal static unsafe partial int ReleaseDC(HWND__* p0, HDC__* p1) => deviceContexts.Remove((int)p1) ? 1 : 0;
+
+    /// <summary>A memory context starts with a one-by-one bitmap selected.</summary>
+    internal static unsafe partial HDC__* CreateCompatibleDC(HDC__* p0)
+    {
+        int h = nextGdiHandle++;
+        deviceContexts[h] = new DeviceContext { Bitmap = NewGdiObject(new GdiObject { Kind = "bitmap", Bitmap = new Bitmap(1, 1) }) };
+        return (HDC__*)h;
+    }
+
+    internal static unsafe int DeleteDC(HDC__* hdc) => deviceContexts.Remove((int)hdc) ? 1 : 0;
+
+    /// <summary>A new bitmap of the size asked, black.</summary>
+    internal static unsafe HBITMAP__* CreateCompatibleBitmap(HDC__* hdc, int cx, int cy)
+    {
+        if (cx <= 0 || cy <= 0) return null;
+        var bitmap = new Bitmap(cx, cy, PixelFormat.Format32bppArgb);
+        using (var g = Graphics.FromImage(bitmap)) g.Clear(Color.Black);
+        return (HBITMAP__*)NewGdiObject(new GdiObject { Kind = "bitmap", Bitmap = bitmap });
+    }
+
+    internal static unsafe partial HBRUSH__* CreateSolidBrush(uint p0) =>
+        (HBRUSH__*)NewGdiObject(new GdiObject { Kind = "brush", Color = ColorOf(p0) });
+
+    internal static unsafe partial HPEN__* CreatePen(int p0, int p1, uint p2) =>
+        (HPEN__*)NewGdiObject(new GdiObject { Kind = "pen", Width = Math.Max(1, p1), Color = ColorOf(p2) });
+
+    internal static unsafe HFONT__* CreateFontIndirectA(tagLOGFONTA* lplf)
+    {
+        var logFont = new byte[60];
+        Marshal.Copy((nint)lplf, logFont, 0, 60);
+        return (HFONT__*)NewGdiObject(new GdiObject { Kind = "font", LogFont = logFont });
+    }
+
+    internal static unsafe HRGN__* CreateRoundRectRgn(int x1, int y1, int x2, int y2, int w, int h)
+    {
+        var path = new GraphicsPath();
+        float rx = Math.Min(w, x2 - x1), ry = Math.Min(h, y2 - y1);
+        if (rx <= 0 || ry <= 0) path.AddRectangle(new Rectangle(x1, y1, x2 - x1, y2 - y1));
+        else
+        {
+            path.AddArc(x1, y1, rx, ry, 180, 90);
+            path.AddArc(x2 - rx, y1, rx, ry, 270, 90);
+            path.AddArc(x2 - rx, y2 - ry, rx, ry, 0, 90);
+            path.AddArc(x1, y2 - ry, rx, ry, 90, 90);
+            path.CloseFigure();
+        }
+        return (HRGN__*)NewGdiObject(new GdiObject { Kind = "region", Path = path });
+    }
+
+    internal static unsafe partial int DeleteObject(void* p0) => gdiObjects.Remove((int)p0) ? 1 : 0;
+
+    /// <summary>Selects a pen, brush, font or bitmap; returns the one of that kind it replaces.</summary>
+    internal static unsafe partial void* SelectObject(HDC__* p0, void* p1)
+    {
+        GdiObject o = Gdi(p1);
+        if (o == null || !deviceContexts.TryGetValue((int)p0, out var dc)) return null;
+        int old;
+        switch (o.Kind)
+        {
+            case "pen": old = dc.Pen; dc.Pen = (int)p1; break;
+            case "brush": old = dc.Brush; dc.Brush = (int)p1; break;
+            case "font": old = dc.Font; dc.Font = (int)p1; break;
+            case "bitmap": if (dc.Window != null) return null; old = dc.Bitmap; dc.Bitmap = (int)p1; break;
+            default: return null;
+        }
+        return (void*)old;
+    }
+
+    /// <summary>Fills a font's LOGFONTA or a bitmap's BITMAP (32-bit layout, 24 bytes).</summary>
+    internal static unsafe partial int GetObjectA(void* p0, int p1, void* p2)
+    {
+        GdiObject o = Gdi(p0);
+        if (o?.LogFont != null)
+        {
+            int n = Math.Min(p1, 60);
+            if (p2 != null) Marshal.Copy(o.LogFont, 0, (nint)p2, n);
+            return n;
+        }
+        if (o?.Bitmap != null && p1 >= 24)
+        {
+            int* bm = (int*)p2;
+            bm[0] = 0; bm[1] = o.Bitmap.Width; bm[2] = o.Bitmap.Height; bm[3] = o.Bitmap.Width * 4;
+            bm[4] = 32 << 16 | 1; bm[5] = 0;
+            return 24;
+        }
+        return 0;
+    }
+
+    internal static unsafe partial int FillRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2)
+    {
+        Bitmap target = Target(p0);
+        GdiObject brush = Gdi(p2);
+        if (target == null || brush == null) return 0;
+        using var g = Graphics.FromImage(target);
+        using var b = new SolidBrush(brush.Color);
+        g.FillRectangle(b, p1->left, p1->top, p1->right - p1->left, p1->bottom - p1->top);
+        return 1;
+    }
+
+    /// <summary>
+    /// An elliptical arc in the context's pen, counterclockwise from the radial through the start
+    /// point to the radial through the end point.
+    /// </summary>
+    internal static unsafe int Arc(HDC__* hdc, int x1, int y1, int x2, int y2, int x3, int y3, int x4, int y4)
+    {
+        Bitmap target = Target(hdc);
+        if (target == null) return 0;
+        GdiObject pen = deviceContexts[(int)hdc].Pen != 0 ? Gdi((void*)deviceContexts[(int)hdc].Pen) : null;
+        double cx = (x1 + x2) / 2.0, cy = (y1 + y2) / 2.0;
+        double start = Math.Atan2(y3 - cy, x3 - cx) * 180 / Math.PI, end = Math.Atan2(y4 - cy, x4 - cx) * 180 / Math.PI;
+        double sweep = ((start - end) % 360 + 360) % 360;
+        using var g = Graphics.FromImage(target);
+        using var p = new Pen(pen?.Color ?? Color.Black, pen?.Width ?? 1);
+        g.DrawArc(p, x1, y1, x2 - x1 - 1, y2 - y1 - 1, (float)start, -(float)(sweep == 0 ? 360 : sweep));
+        return 1;
+    }
+
+    /// <summary>Copies from the source context, or paints black, white or the brush without one.</summary>
+    internal static unsafe partial int BitBlt(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, uint p8)
+    {
+        Bitmap target = Target(p0);
+        if (target == null) return 0;
+        using var g = Graphics.FromImage(target);
+        if (p8 == SRCCOPY)
+        {
+            Bitmap source = Target(p5);
+            if (source == null) return 0;
+            using var copy = source.Clone(new Rectangle(0, 0, source.Width, source.Height), source.PixelFormat);
+            g.CompositingMode = CompositingMode.SourceCopy;
+            g.DrawImage(copy, new Rectangle(p1, p2, p3, p4), p6, p7, p3, p4, GraphicsUnit.Pixel);
+            return 1;
+        }
+        Color fill = p8 == BLACKNESS ? Color.Black : p8 == WHITENESS ? Color.White
+            : p8 == PATCOPY && Gdi((void*)deviceContexts[(int)p0].Brush) is GdiObject brush ? brush.Color : Color.Empty;
+        if (fill.IsEmpty) return 0;
+        using var b = new SolidBrush(fill);
+        g.FillRectangle(b, p1, p2, p3, p4);
+        return 1;
+    }
+
+    internal static unsafe int lstrlenA(sbyte* lpString) => lpString == null ? 0 : StrLen(lpString);
+
+    /// <summary>A BSTR in the low arena: its byte length, the bytes, two zero bytes.</summary>
+    internal static unsafe char* SysAllocStringByteLen(sbyte* psz, uint len)
+    {
+        var block = (byte*)ArenaAlloc(len + 6);
+        if (block == null) return null;
+        *(uint*)block = len;
+        if (psz != null) Buffer.MemoryCopy(psz, block + 4, len, len);
+        return (char*)(block + 4);
+    }
+
+    internal static unsafe void SysFreeString(char* bstrString)
+    {
+        if (bstrString != null) ArenaFree((byte*)bstrString - 4);
     }
 }

@@ -48,7 +48,7 @@ internal partial class Module1 {
     /// bits are dropped.
     /// </summary>
     internal static unsafe int Create(CDialog* pThis, uint nIDTemplate, CWnd* pParentWnd) {
-        return Create(pThis, (ushort)nIDTemplate, pParentWnd);
+        return ccr(pThis, (sbyte*)(nint)(ushort)nIDTemplate, pParentWnd);
     }
     internal static unsafe void OnCancel(CApplysmooth* pThis) {
         DialogOnCancel((CDialog*)pThis);
@@ -428,7 +428,8 @@ internal partial class Module1 {
     /// Copies the chart name from offset 66852, including its terminator, into the descriptor. It
     /// then writes one 8-byte record (column, row, float at cell offset 12) for each cell with a
     /// non-zero count, walking column by column. It stops adding at the capacity stored at
-    /// descriptor offset 64, and AddMeasure reads these records back.
+    /// descriptor offset 64, then stores there the number of records written, which AddMeasure
+    /// reads back.
     /// </summary>
     internal static unsafe void GetMeasureValue(ChanChart* pThis, OVLDESCR* povl) {
         int n = 0;
@@ -456,6 +457,7 @@ internal partial class Module1 {
                 }
             }
         }
+        *(int*)((nint)povl + 64) = n;
     }
     /// <summary>
     /// Returns 0 for an empty cell unless COUNT is asked for; otherwise it returns 1 and, if value
@@ -583,12 +585,12 @@ internal partial class Module1 {
                 *(float*)(pos * 4 + (nint)ca + 96) = val;
             } else {
                 pos = 0;
-                if (0 <= count) {
+                if (0 < count) {
                     float* op = (float*)((nint)ca + 96);
                     while (!(val < *op)) {
                         pos += 1;
                         op += 1;
-                        if (pos > *(int*)((nint)ca + 92)) {
+                        if (pos >= *(int*)((nint)ca + 92)) {
                             break;
                         }
                     }
@@ -882,7 +884,7 @@ internal partial class Module1 {
         return 0;
     }
     internal static unsafe float* getData(CChannelclass* pThis) {
-        return *(float**)((nint)pThis + 232);
+        return (float*)(nint)(*(int*)((nint)pThis + 232));
     }
     internal static unsafe int getDatalen(CChannelclass* pThis) {
         return *(int*)((nint)pThis + 164);
@@ -1054,5 +1056,300 @@ internal partial class Module1 {
             hrgn = *(HRGN__**)((nint)prgnUpdate + 4);
         }
         return RedrawWindow(*(HWND__**)((nint)pThis + 32), lpRectUpdate, hrgn, flags);
+    }
+    static unsafe AfxVtbl* autoselectVtbl, applysmoothVtbl, atmpressVtbl, calcProgressVtbl, chanwizardVtbl;
+    static unsafe AFX_MSGMAP* autoselectMessageMap;
+    /// <summary>The program's global string, made before WinMain and freed at exit.</summary>
+    internal static unsafe MTGlobalString* globalString;
+
+    /// <summary>
+    /// The global string's dynamic initializer, run from the C runtime's table: it constructs the
+    /// string and registers its destructor for exit.
+    /// </summary>
+    internal static unsafe void InitGlobalStringObject() {
+        globalString = InitGlobalString((MTGlobalString*)@new((uint)sizeof(MTGlobalString)));
+        RegisterExitHandler();
+    }
+    /// <summary>
+    /// The global string's destructor, run at exit.
+    /// </summary>
+    internal static unsafe void OnProcessExit() {
+        FreeGlobalString(globalString);
+    }
+    /// <summary>
+    /// The base meter's mode at offset 116.
+    /// </summary>
+    internal static unsafe void SetMeterMode(Cmeter* pThis, int sel) {
+        *(int*)((nint)pThis + 116) = sel;
+    }
+    /// <summary>
+    /// Shapes the window as the meter rect with rounded ends, corners of half its height. The
+    /// system owns the region once it is set; 0 asks for no redraw.
+    /// </summary>
+    internal static unsafe void genDKRgn(CDigMeter* pThis) {
+        int width = *(int*)((nint)pThis + 1744) - *(int*)((nint)pThis + 1736);
+        int height = *(int*)((nint)pThis + 1748) - *(int*)((nint)pThis + 1740);
+        HRGN__* region = CreateRoundRectRgn(0, 0, width + 1, height + 1, height / 2, height / 2);
+        SetWindowRgn(*(HWND__**)((nint)pThis + 32), region, 0);
+    }
+    /// <summary>
+    /// Draws the scale on the meter's window: a black face, then a white tick every 10 pixels of
+    /// the width at offset 120 along the bottom edge, every fifth one twice as long.
+    /// </summary>
+    internal static unsafe void plotScale(Cmeter* pThis) {
+        HWND__* hWnd = *(HWND__**)((nint)pThis + 32);
+        tagRECT client;
+        GetClientRect(hWnd, &client);
+        HDC__* hDC = GetDC(hWnd);
+        HBRUSH__* face = CreateSolidBrush(0u);
+        HBRUSH__* tick = CreateSolidBrush(16777215u);
+        FillRect(hDC, &client, face);
+        for (int i = 0; i <= *(int*)((nint)pThis + 120) / 10; i++) {
+            tagRECT mark;
+            mark.left = i * 10;
+            mark.right = mark.left + 1;
+            mark.bottom = client.bottom;
+            mark.top = client.bottom - (i % 5 == 0 ? 10 : 5);
+            FillRect(hDC, &mark, tick);
+        }
+        DeleteObject((void*)face);
+        DeleteObject((void*)tick);
+        ReleaseDC(hWnd, hDC);
+    }
+    /// <summary>
+    /// Moves the cell table to the current axis sizes. isX picks the columns (the x axis at offset
+    /// 96), else the rows (offset 704); shift 1 means index at was inserted there, so the old cells
+    /// from at onward move one place up, and shift -1 means it was removed, so its cells are
+    /// dropped and the later ones move down. Shows message 1136 and returns 0 if no table can be
+    /// allocated.
+    /// </summary>
+    static unsafe int RelayCells(ChanChart* pThis, int isX, int at, int shift) {
+        int columns = *(int*)((nint)pThis + 96);
+        int rows = *(int*)((nint)pThis + 704);
+        int oldColumns = isX != 0 ? columns - shift : columns;
+        int oldRows = isX != 0 ? rows : rows - shift;
+        byte* table = (byte*)calloc((uint)(columns * rows * 20), 1u);
+        if (table == null) {
+            AfxMessageBox(1136u, 0u, uint.MaxValue);
+            return 0;
+        }
+        byte* old = (byte*)(nint)(*(int*)((nint)pThis + 1292));
+        for (int row = 0; old != null && row < oldRows; row++) {
+            for (int col = 0; col < oldColumns; col++) {
+                int newCol = col;
+                int newRow = row;
+                ref int moved = ref (isX != 0 ? ref newCol : ref newRow);
+                if (moved == at && shift < 0) {
+                    continue;
+                }
+                if (moved >= at) {
+                    moved += shift;
+                }
+                Buffer.MemoryCopy(old + (row * oldColumns + col) * 20, table + (newRow * columns + newCol) * 20, 20, 20);
+            }
+        }
+        free(old);
+        *(int*)((nint)pThis + 1292) = (int)table;
+        return 1;
+    }
+    /// <summary>
+    /// Spline mode: after a value was inserted at where on the axis ca, its cells open an empty
+    /// column or row there and keep their values.
+    /// </summary>
+    internal static unsafe void changechart(ChanChart* pThis, int where, CHARTAXIS* ca) {
+        RelayCells(pThis, ca == (CHARTAXIS*)((nint)pThis + 4) ? 1 : 0, where, 1);
+    }
+    /// <summary>
+    /// Spline mode: after the value at index was removed from the x axis (isX 1) or the y axis,
+    /// its column or row of cells goes and the others keep their values.
+    /// </summary>
+    internal static unsafe void delspline(ChanChart* pThis, int index, int isX) {
+        RelayCells(pThis, isX, index, -1);
+    }
+    /// <summary>
+    /// Ruled mode: the cells gathered for the old axes no longer apply, so the table starts over
+    /// empty at the current axis sizes.
+    /// </summary>
+    internal static unsafe void MakeRuled(ChanChart* pThis) {
+        free((void*)(nint)(*(int*)((nint)pThis + 1292)));
+        *(int*)((nint)pThis + 1292) = 0;
+        RelayCells(pThis, 1, 0, 0);
+    }
+    /// <summary>
+    /// A value as a whole-number position from the lower bound, in steps of the channel's
+    /// precision: bounds 0 and 100 have precision 1, so 25 is position 250.
+    /// </summary>
+    internal static unsafe int ValueToPosition(CChannelclass* pThis, float value) {
+        return (int)Math.Round((value - getMin(pThis)) * PowInt(10d, getPrecision(pThis)));
+    }
+    internal static unsafe void SetRange(CChannelclass* pThis, float minv, float maxv) {
+        *(float*)((nint)pThis + 156) = minv;
+        *(float*)((nint)pThis + 160) = maxv;
+    }
+    /// <summary>
+    /// Clears both 32768-byte sample buffers.
+    /// </summary>
+    internal static unsafe void resetData(CChannelclass* pThis) {
+        float* data = (float*)(nint)(*(int*)((nint)pThis + 232));
+        float* second = (float*)(nint)(*(int*)((nint)pThis + 236));
+        for (int i = 0; i < 8192; i++) {
+            data[i] = 0f;
+            second[i] = 0f;
+        }
+    }
+    /// <summary>
+    /// Copies what CopyFrom leaves: bytes 140 to 163 (the type value, the colour and the range)
+    /// and 172 to 227 (the display settings), not the data length, flag and buffers.
+    /// </summary>
+    internal static unsafe void Assign(CChannelclass* pThis, CChannelclass* ch) {
+        Buffer.MemoryCopy((byte*)ch + 140, (byte*)pThis + 140, 24, 24);
+        Buffer.MemoryCopy((byte*)ch + 172, (byte*)pThis + 172, 56, 56);
+    }
+    /// <summary>
+    /// 1 when everything CopyFrom copies is the same in both channels, the two names compared up
+    /// to their terminators.
+    /// </summary>
+    internal static unsafe int IsEqual(CChannelclass* pThis, CChannelclass* ch) {
+        int[] offsets = { 12, 124 };
+        foreach (int offset in offsets) {
+            sbyte* a = (sbyte*)((nint)pThis + offset);
+            sbyte* b = (sbyte*)((nint)ch + offset);
+            while (*a == *b && *a != 0) {
+                a++;
+                b++;
+            }
+            if (*a != *b) {
+                return 0;
+            }
+        }
+        int[,] ranges = { { 8, 12 }, { 133, 164 }, { 172, 232 }, { 560, 568 } };
+        for (int r = 0; r < 4; r++) {
+            for (int i = ranges[r, 0]; i < ranges[r, 1]; i++) {
+                if (*((byte*)pThis + i) != *((byte*)ch + i)) {
+                    return 0;
+                }
+            }
+        }
+        return 1;
+    }
+    /// <summary>
+    /// Applies the view position at offset 8: a non-zero position shows the channel upside down,
+    /// with the larger bound stored first; zero stores the smaller first.
+    /// </summary>
+    internal static unsafe void alternateview(CChannelclass* pThis) {
+        float minv = getMin(pThis);
+        float maxv = getMax(pThis);
+        if (*(int*)((nint)pThis + 8) != 0) {
+            SetRange(pThis, maxv, minv);
+        } else {
+            SetRange(pThis, minv, maxv);
+        }
+    }
+    /// <summary>
+    /// Frees a wizard channel with its two sample buffers.
+    /// </summary>
+    internal static unsafe void ReleaseChannel(uint channel) {
+        free((void*)(nint)(*(int*)((nint)channel + 232)));
+        free((void*)(nint)(*(int*)((nint)channel + 236)));
+        delete((void*)channel);
+    }
+    /// <summary>
+    /// Next (1167) and previous (1168) step through the candidates, wrapping at either end; the
+    /// candidate becomes the selection text, shown in 1000, and enables 1300.
+    /// </summary>
+    internal static unsafe void OnClickedStep(CAutoselect* pThis, int ctlId) {
+        int count = *(int*)((nint)pThis + 116);
+        if (count <= 0) {
+            return;
+        }
+        int current = *(int*)((nint)pThis + 120) + (ctlId == 1167 ? 1 : -1);
+        current = current < 0 ? count - 1 : current % count;
+        *(int*)((nint)pThis + 120) = current;
+        eil((az*)((nint)pThis + 3268), (sbyte*)((nint)pThis + 124 + current * 96));
+        *(int*)((nint)pThis + 3264) = 1;
+        ShowSelection(pThis);
+        EnableSecondField(pThis);
+    }
+    /// <summary>
+    /// CAutoselect's message map: the next and previous buttons.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* GetThisMessageMap() {
+        if (autoselectMessageMap == null) {
+            autoselectMessageMap = AfxMessageMap(&AfxDialogMessageMap,
+                new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nID = 1167, nLastID = 1167, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CAutoselect*, void>)&OnClickednext },
+                new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nID = 1168, nLastID = 1168, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CAutoselect*, void>)&OnClickedprev });
+        }
+        return autoselectMessageMap;
+    }
+    /// <summary>
+    /// No candidate is shown until next or previous is pressed.
+    /// </summary>
+    internal static unsafe CAutoselect* AutoselectConstructor(CAutoselect* pThis, CWnd* pParent) {
+        eip((CDialog*)pThis, CAutoselect.IDD, pParent);
+        if (autoselectVtbl == null) {
+            autoselectVtbl = AfxNewVtbl("CAutoselect", Vtbl(pThis));
+            autoselectVtbl->GetMessageMap = (delegate*<CAutoselect*, AFX_MSGMAP*>)&GetMessageMap;
+            autoselectVtbl->DoDataExchange = (delegate*<CAutoselect*, CDataExchange*, void>)&DoDataExchange;
+        }
+        *(int*)pThis = (int)autoselectVtbl;
+        *(int*)((nint)pThis + 120) = -1;
+        eil((az*)((nint)pThis + 3268));
+        return pThis;
+    }
+    /// <summary>
+    /// CApplysmooth::OnInitDialog: the controls are filled, then 1212 becomes the default button.
+    /// </summary>
+    internal static unsafe int OnInitDialog(CApplysmooth* pThis) {
+        uqd((CDialog*)pThis);
+        SetDefaultButton(pThis);
+        return 1;
+    }
+    internal static unsafe CApplysmooth* ApplysmoothConstructor(CApplysmooth* pThis, CWnd* pParent) {
+        eip((CDialog*)pThis, CApplysmooth.IDD, pParent);
+        if (applysmoothVtbl == null) {
+            applysmoothVtbl = AfxNewVtbl("CApplysmooth", Vtbl(pThis));
+            applysmoothVtbl->OnInitDialog = (delegate*<CApplysmooth*, int>)&OnInitDialog;
+            applysmoothVtbl->OnCancel = (delegate*<CApplysmooth*, void>)&OnCancel;
+            applysmoothVtbl->DoDataExchange = (delegate*<CApplysmooth*, CDataExchange*, void>)&DoDataExchange;
+        }
+        *(int*)pThis = (int)applysmoothVtbl;
+        return pThis;
+    }
+    internal static unsafe Catmpressdlg* AtmpressConstructor(Catmpressdlg* pThis, CWnd* pParent) {
+        eip((CDialog*)pThis, Catmpressdlg.IDD, pParent);
+        if (atmpressVtbl == null) {
+            atmpressVtbl = AfxNewVtbl("Catmpressdlg", Vtbl(pThis));
+            atmpressVtbl->OnCancel = (delegate*<Catmpressdlg*, void>)&OnCancel;
+            atmpressVtbl->DoDataExchange = (delegate*<Catmpressdlg*, CDataExchange*, void>)&DoDataExchange;
+        }
+        *(int*)pThis = (int)atmpressVtbl;
+        return pThis;
+    }
+    internal static unsafe CCalcProgress* CalcProgressConstructor(CCalcProgress* pThis, CWnd* pParent) {
+        eip((CDialog*)pThis, CCalcProgress.IDD, pParent);
+        if (calcProgressVtbl == null) {
+            calcProgressVtbl = AfxNewVtbl("CCalcProgress", Vtbl(pThis));
+            calcProgressVtbl->DoDataExchange = (delegate*<CCalcProgress*, CDataExchange*, void>)&DoDataExchange;
+        }
+        *(int*)pThis = (int)calcProgressVtbl;
+        return pThis;
+    }
+    /// <summary>
+    /// The wizard starts with no channels.
+    /// </summary>
+    internal static unsafe CChanwizard* ChanwizardConstructor(CChanwizard* pThis, CWnd* pParent) {
+        eip((CDialog*)pThis, CChanwizard.IDD, pParent);
+        if (chanwizardVtbl == null) {
+            chanwizardVtbl = AfxNewVtbl("CChanwizard", Vtbl(pThis));
+        }
+        *(int*)pThis = (int)chanwizardVtbl;
+        *(int*)((nint)pThis + 472) = 0;
+        return pThis;
+    }
+    /// <summary>
+    /// The wizard's channels go with it.
+    /// </summary>
+    internal static unsafe void ChanwizardDestructor(CChanwizard* pThis) {
+        ReleaseChannels(pThis);
     }
 }

@@ -10,7 +10,10 @@ internal partial class Module1
     static unsafe AFX_MSGMAP* sersimDlgMessageMap;
 
     /// <summary>The program's global initializers, run by the C runtime before WinMain.</summary>
-    internal static readonly unsafe nint[] __xc_a = { (nint)(delegate*<void>)&InitTheApp };
+    internal static readonly unsafe nint[] __xc_a =
+    {
+        (nint)(delegate*<void>)&InitGlobalStringObject, (nint)(delegate*<void>)&InitTheApp,
+    };
 
     static unsafe void InitTheApp()
     {

@@ -142,16 +142,14 @@ internal partial class Module1
     /// in every ThisCall entry that pointer stays first and must refer to a live object of the
     /// declared type.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ccr(CDialog* p0, sbyte* p1, CWnd* p2);
+    internal static unsafe partial int ccr(CDialog* p0, sbyte* p1, CWnd* p2);
     /// <summary>
     /// Returns nonzero when the window was disabled before the call, not a success flag; a nonzero
     /// p1 enables the window and zero disables it.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int EnableWindow(HWND__* p0, int p1);
+    internal static unsafe partial int EnableWindow(HWND__* p0, int p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eig(CWnd* p0, int p1, uint p2);
@@ -167,9 +165,8 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eik(az* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe az* eil(az* p0);
+    internal static unsafe partial az* eil(az* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eim(CDialog* p0);
@@ -237,9 +234,8 @@ internal partial class Module1
     /// A null rectangle means the whole client area, and a nonzero p2 erases the background too;
     /// the paint itself arrives later through the message loop.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int InvalidateRect(HWND__* p0, tagRECT* p1, int p2);
+    internal static unsafe partial int InvalidateRect(HWND__* p0, tagRECT* p1, int p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eix(CWnd* p0, int p1);
@@ -311,9 +307,8 @@ internal partial class Module1
     /// Unlike memcpy, it gives the right result when the ranges overlap, such as shifting a
     /// buffer's unread tail to its start. Returns p0.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void* memmove(void* p0, void* p1, uint p2);
+    internal static unsafe partial void* memmove(void* p0, void* p1, uint p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ejg(exception* p0);
@@ -351,9 +346,8 @@ internal partial class Module1
     /// Takes a COLORREF laid out as 0x00BBGGRR, so red 255, green 128, blue 0 is 0x000080FF. The
     /// caller owns the brush and deletes it once no context has it selected.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe HBRUSH__* CreateSolidBrush(uint p0);
+    internal static unsafe partial HBRUSH__* CreateSolidBrush(uint p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ejn(CWnd* p0, int p1, tagDRAWITEMSTRUCT* p2);
@@ -368,9 +362,8 @@ internal partial class Module1
     /// Returns zero, leaving the object alive, when the handle is invalid or the object is still
     /// selected into a context; the object that SelectObject returned has to go back in first.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int DeleteObject(void* p0);
+    internal static unsafe partial int DeleteObject(void* p0);
     /// <summary>
     /// Ignores letter case, so "com3" and "COM3" give zero; negative or positive means the first
     /// sorts before or after the second.
@@ -395,9 +388,8 @@ internal partial class Module1
     /// Returns the object it replaces, or null on failure. That object must be selected back before
     /// the context is released or the new object is deleted.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void* SelectObject(HDC__* p0, void* p1);
+    internal static unsafe partial void* SelectObject(HDC__* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ejp(CFont* p0, int p1, sbyte* p2, CDC* p3);
@@ -407,9 +399,8 @@ internal partial class Module1
     /// <summary>
     /// Overload of eil chosen when an sbyte* follows the az* argument.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe az* eil(az* p0, sbyte* p1);
+    internal static unsafe partial az* eil(az* p0, sbyte* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ejs(ba* p0);
@@ -427,9 +418,8 @@ internal partial class Module1
     /// Every GetDC needs exactly one ReleaseDC on the same window; contexts from CreateCompatibleDC
     /// are not released this way.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ReleaseDC(HWND__* p0, HDC__* p1);
+    internal static unsafe partial int ReleaseDC(HWND__* p0, HDC__* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CDC* ejt(HDC__* p0);
@@ -437,16 +427,14 @@ internal partial class Module1
     /// A null p0 gives a context for the whole screen. Objects selected into the context are
     /// swapped back out before ReleaseDC.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe HDC__* GetDC(HWND__* p0);
+    internal static unsafe partial HDC__* GetDC(HWND__* p0);
     /// <summary>
     /// With both p1 and p2 null it covers the whole client area; unlike InvalidateRect, its RDW_
     /// flags can force painting before the call returns.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int RedrawWindow(HWND__* p0, tagRECT* p1, HRGN__* p2, uint p3);
+    internal static unsafe partial int RedrawWindow(HWND__* p0, tagRECT* p1, HRGN__* p2, uint p3);
     /// <summary>
     /// Ends the capture taken by SetCapture; without it on button-up or on a cancelled drag, the
     /// control keeps getting all mouse input.
@@ -556,9 +544,8 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int MessageBoxA(HWND__* p0, sbyte* p1, sbyte* p2, uint p3);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ekc(CGdiObject* p0, void* p1);
+    internal static unsafe partial int ekc(CGdiObject* p0, void* p1);
     /// <summary>
     /// An integer resource ID below 65536 may stand where the name pointer goes. The bitmap
     /// returned is released with DeleteObject.
@@ -649,9 +636,8 @@ internal partial class Module1
     /// Paints the left and top edges but not the right and bottom: {0,0,10,10} covers pixels 0
     /// through 9.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int FillRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2);
+    internal static unsafe partial int FillRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ekp(CPaintDC* p0);
@@ -665,9 +651,8 @@ internal partial class Module1
     /// Width zero always draws one pixel wide; p2 is 0x00BBGGRR. The caller deletes the pen once no
     /// context selects it.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe HPEN__* CreatePen(int p0, int p1, uint p2);
+    internal static unsafe partial HPEN__* CreatePen(int p0, int p1, uint p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int MessageBeep(uint p0);
@@ -762,22 +747,18 @@ internal partial class Module1
     /// Copies a p3 by p4 block from (p6,p7) of p5 to (p1,p2) of p0 under raster operation p8;
     /// drawing in a memory context and copying once avoids flicker.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int BitBlt(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, uint p8);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static unsafe partial int BitBlt(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, uint p8);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CGdiObject* eky(HDC__* p0, void* p1);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static unsafe partial CGdiObject* eky(HDC__* p0, void* p1);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ekz(CDC* p0, HDC__* p1);
+    internal static unsafe partial int ekz(CDC* p0, HDC__* p1);
     /// <summary>
     /// The new context starts with a one-by-one monochrome bitmap, so a bitmap of the needed size
     /// goes in before drawing and comes back out before it is deleted.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe HDC__* CreateCompatibleDC(HDC__* p0);
+    internal static unsafe partial HDC__* CreateCompatibleDC(HDC__* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ela(CDC* p0);
@@ -801,9 +782,8 @@ internal partial class Module1
     /// Given a BITMAP structure and its size, it yields a bitmap's width and height in pixels.
     /// Returns the bytes written, zero on failure.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int GetObjectA(void* p0, int p1, void* p2);
+    internal static unsafe partial int GetObjectA(void* p0, int p1, void* p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void elc(CPropertyPage* p0);

@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using System.Threading;
+
+/// <summary>
+/// Acts as the user on the program's dialogs inside the test process: the actions are queued
+/// before DoModal, as the start's input would bring them, and the printed lines are kept.
+/// </summary>
+static class Host
+{
+    static Host() => Module1.inputThread = new Thread(() => { });
+
+    internal static unsafe T* New<T>() where T : unmanaged => (T*)Module1.@new((uint)sizeof(T));
+
+    internal static unsafe sbyte* Text(string text)
+    {
+        var bytes = (sbyte*)Module1.malloc((uint)text.Length + 1);
+        Module1.CopyAnsi(text, bytes, text.Length + 1);
+        return bytes;
+    }
+
+    /// <summary>Runs DoModal on the dialog with the user's actions; returns its result and what it printed.</summary>
+    internal static unsafe (int Result, string Output) Modal(void* dialog, params string[] actions)
+    {
+        foreach (string action in actions) Module1.events.Add(action);
+        var output = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(output);
+        try { return (Module1.ejh((CDialog*)dialog), output.ToString().Replace("\r", "")); }
+        finally { Console.SetOut(console); }
+    }
+}
