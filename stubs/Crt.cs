@@ -98,6 +98,82 @@ internal partial class Module1
         return p0;
     }
 
+    [DllImport("libc", EntryPoint = "strcasecmp")]
+    internal static extern unsafe int _strcmpi(sbyte* p0, sbyte* p1);
+
+    /// <summary>The unwind helper for a throwing constructor: the deleter frees the block.</summary>
+    internal static unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> deleter, void* block) => deleter(block);
+
+    static readonly Dictionary<int, System.IO.FileStream> files = new Dictionary<int, System.IO.FileStream>();
+    static int nextFile = 1;
+
+    /// <summary>fopen: "r", "w" and "a", each with an optional "b" or "+".</summary>
+    internal static unsafe partial _iobuf* fopen(sbyte* p0, sbyte* p1)
+    {
+        string mode = AnsiString(p1).Replace("b", "");
+        var fileMode = mode.StartsWith("w") ? System.IO.FileMode.Create
+            : mode.StartsWith("a") ? System.IO.FileMode.Append : System.IO.FileMode.Open;
+        var access = mode.Contains("+") ? System.IO.FileAccess.ReadWrite
+            : mode.StartsWith("r") ? System.IO.FileAccess.Read : System.IO.FileAccess.Write;
+        try
+        {
+            var stream = new System.IO.FileStream(AnsiString(p0), fileMode, access);
+            lock (files) files[nextFile] = stream;
+            return (_iobuf*)nextFile++;
+        }
+        catch (Exception) { return null; }
+    }
+
+    static unsafe System.IO.FileStream FileOf(void* file)
+    {
+        lock (files) return files.TryGetValue((int)file, out var stream) ? stream : null;
+    }
+
+    internal static unsafe partial uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3)
+    {
+        var stream = FileOf(p3);
+        if (stream == null || p1 == 0) return 0;
+        var bytes = new byte[p1 * p2];
+        Marshal.Copy((nint)p0, bytes, 0, bytes.Length);
+        stream.Write(bytes, 0, bytes.Length);
+        return p2;
+    }
+
+    internal static unsafe partial uint fread(void* p0, uint p1, uint p2, _iobuf* p3)
+    {
+        var stream = FileOf(p3);
+        if (stream == null || p1 == 0) return 0;
+        var bytes = new byte[p1 * p2];
+        int read = 0, n;
+        while (read < bytes.Length && (n = stream.Read(bytes, read, bytes.Length - read)) > 0) read += n;
+        Marshal.Copy(bytes, 0, (nint)p0, read);
+        return (uint)read / p1;
+    }
+
+    internal static unsafe partial int fclose(_iobuf* p0)
+    {
+        var stream = FileOf(p0);
+        if (stream == null) return -1;
+        lock (files) files.Remove((int)p0);
+        stream.Dispose();
+        return 0;
+    }
+
+    /// <summary>qsort: a stable insertion sort of num elements of width bytes.</summary>
+    internal static unsafe void qsort(void* @base, uint num, uint width, delegate*<void*, void*, int> compare)
+    {
+        byte* a = (byte*)@base;
+        byte* held = stackalloc byte[(int)width];
+        for (uint i = 1; i < num; i++)
+        {
+            Buffer.MemoryCopy(a + i * width, held, width, width);
+            uint j = i;
+            for (; j > 0 && compare(a + (j - 1) * width, held) > 0; j--)
+                Buffer.MemoryCopy(a + (j - 1) * width, a + j * width, width, width);
+            Buffer.MemoryCopy(held, a + j * width, width, width);
+        }
+    }
+
     /// <summary>_atexit_m: the routine runs when the process exits.</summary>
     internal static unsafe void _atexit_m(delegate*<void> func)
     {

@@ -37,6 +37,9 @@ internal unsafe struct CWnd { [FieldOffset(32)] public HWND__* m_hWnd; }
 internal struct CArchive { }
 internal struct CDumpContext { }
 internal struct CFileDialog { }
+[StructLayout(LayoutKind.Explicit, Size = 84)] internal struct CComboBox { }
+[StructLayout(LayoutKind.Explicit, Size = 84)] internal struct CListBox { }
+[StructLayout(LayoutKind.Explicit, Size = 116)] internal struct CCommonDialog { }
 internal unsafe struct CRuntimeClass { public sbyte* m_lpszClassName; }
 internal struct AFX_MODULE_STATE { }
 internal struct CPoint { public int x, y; }
@@ -52,6 +55,8 @@ internal enum AfxSig
     AfxSig_lwl,    // LRESULT (this, WPARAM, LPARAM): ON_MESSAGE
     AfxSig_vwww,   // void (this, UINT nChar, UINT nRepCnt, UINT nFlags): WM_KEYDOWN
     AfxSig_vwwW,   // void (this, UINT nSBCode, UINT nPos, CScrollBar*): WM_HSCROLL
+    AfxSig_bD,     // BOOL (this, CDC*): WM_ERASEBKGND
+    AfxSig_vwSIZING, // void (this, UINT fwSide, LPRECT): WM_SIZING
 }
 
 internal unsafe struct AFX_MSGMAP_ENTRY
@@ -263,6 +268,8 @@ internal partial class Module1
                 ((delegate*<void*, uint, uint, void*, void>)e->pfn)(obj, wParam & 0xFFFF, wParam >> 16,
                     bar != null && bar.Owner != 0 ? (void*)bar.Owner : null);
                 return 0;
+            case AfxSig.AfxSig_bD: return ((delegate*<void*, CDC*, int>)e->pfn)(obj, null);
+            case AfxSig.AfxSig_vwSIZING: ((delegate*<void*, uint, tagRECT*, void>)e->pfn)(obj, wParam, (tagRECT*)lParam); return 1;
         }
         return 0;
     }
@@ -284,6 +291,17 @@ internal partial class Module1
 
     /// <summary>The window procedure of a window an MFC object owns.</summary>
     internal static unsafe int AfxWndProc(Wnd w, uint msg, uint wParam, int lParam)
+    {
+        var previous = currentMessage;
+        currentMessage = (w, msg, wParam, lParam);
+        try { return DispatchMessage(w, msg, wParam, lParam); }
+        finally { currentMessage = previous; }
+    }
+
+    /// <summary>The message being handled, for CWnd::Default.</summary>
+    [ThreadStatic] static (Wnd Window, uint Msg, uint WParam, int LParam) currentMessage;
+
+    static unsafe int DispatchMessage(Wnd w, uint msg, uint wParam, int lParam)
     {
         void* obj = (void*)(nint)w.Owner;
         if (msg == WM_COMMAND)
@@ -383,6 +401,7 @@ internal partial class Module1
             if (item == EndOfInput) inputEnded = true;
             else if (item is string line) UserAction(line);
             else if (item is ValueTuple<int, uint, uint, int> m) SendMessageA((HWND__*)m.Item1, m.Item2, m.Item3, m.Item4);
+            else if (item is Action run) run();
         }
     }
 
@@ -428,7 +447,11 @@ internal partial class Module1
                 SendMessageA(h, WM_HSCROLL, (uint)value << 16 | 4, control.Handle);      // SB_THUMBPOSITION
                 break;
             case "timer": SendMessageA(h, WM_TIMER, (uint)id, 0); break;
-            case "key": Key(active, id); break;
+            case "key":
+                ctrlDown = a.Length > 2 && a[2] == "ctrl";
+                Key(active, id);
+                ctrlDown = false;
+                break;
             case "close": SendMessageA(h, WM_CLOSE, 0, 0); break;
             case "save": SaveSurface(active, a.Length > 1 ? a[1] : "window.png"); break;
             default: Console.WriteLine("[unknown] " + line); break;
@@ -465,13 +488,13 @@ internal partial class Module1
             if (c.Items.Count > 0) line += " items=" + string.Join("|", c.Items.ConvertAll(i => i.Text));
             if (c.Kind == "slider") line += " pos=" + c.Pos + " range=" + c.Min + ".." + c.Max;
             if (c.Id == w.DefId) line += " default";
+            if (!c.Visible) line += " hidden";
             foreach (var b in c.Buttons) line += " button" + b.Key + "=" + (b.Value.Enabled ? "on" : "off") + (b.Value.Checked ? ",checked" : "");
             Console.WriteLine(line);
         }
     }
 
     static readonly Dictionary<int, nint> tempMenus = new Dictionary<int, nint>(), tempGdiObjects = new Dictionary<int, nint>();
-    static unsafe CRuntimeClass* dialogClass;
 
     /// <summary>A temporary wrapper in the low arena holding a handle at +4, one per handle.</summary>
     static unsafe void* TempWrapper(Dictionary<int, nint> map, void* handle)
@@ -575,6 +598,8 @@ internal partial class Module1
 
     internal static unsafe int AttachObject(CGdiObject* pThis, void* hObject) => ekc(pThis, hObject);
 
+    internal static unsafe int urc(CGdiObject* pThis, void* hObject) => ekc(pThis, hObject);
+
     /// <summary>CGdiObject::DeleteObject: the handle is deleted and the wrapper detached.</summary>
     internal static unsafe int DeleteObject(CGdiObject* pThis)
     {
@@ -585,18 +610,121 @@ internal partial class Module1
     }
 
     /// <summary>RUNTIME_CLASS(CDialog).</summary>
-    internal static unsafe CRuntimeClass* GetDialogClass()
-    {
-        if (dialogClass == null)
-        {
-            dialogClass = (CRuntimeClass*)ArenaAlloc((uint)sizeof(CRuntimeClass));
-            dialogClass->m_lpszClassName = (sbyte*)ArenaAlloc(8);
-            CopyAnsi("CDialog", dialogClass->m_lpszClassName, 8);
-        }
-        return dialogClass;
-    }
+    internal static unsafe CRuntimeClass* GetDialogClass() => RuntimeClass("CDialog");
 
     internal static void AfxThrowMemoryException() => throw new OutOfMemoryException();
 
     internal static void AfxThrowOleException(int hr) => throw new COMException("OLE exception", hr);
+
+    static readonly Dictionary<int, nint> tempWindows = new Dictionary<int, nint>();
+    static readonly Dictionary<string, nint> runtimeClasses = new Dictionary<string, nint>();
+
+    /// <summary>CWnd::FromHandle: the owning object, else a temporary CWnd holding the handle.</summary>
+    internal static unsafe CWnd* utx(HWND__* hWnd)
+    {
+        Wnd w = FindWnd(hWnd);
+        if (w == null) return null;
+        if (w.Owner != 0) return (CWnd*)(nint)w.Owner;
+        if (!tempWindows.TryGetValue(w.Handle, out nint wrapper))
+        {
+            tempWindows[w.Handle] = wrapper = (nint)ArenaAlloc((uint)sizeof(CWnd));
+            *(int*)(wrapper + 32) = w.Handle;
+        }
+        return (CWnd*)wrapper;
+    }
+
+    /// <summary>CWnd::GetDlgItem.</summary>
+    internal static unsafe CWnd* uqj(CWnd* pThis, int nID) => utx(GetDlgItem(pThis, nID));
+
+    /// <summary>CWnd::ShowWindow (SW_SHOW 5, SW_HIDE 0).</summary>
+    internal static unsafe int uql(CWnd* pThis, int nCmdShow) => ShowWindow(pThis->m_hWnd, nCmdShow);
+
+    /// <summary>CWnd::EnableWindow.</summary>
+    internal static unsafe int uqm(CWnd* pThis, int bEnable) => EnableWindow(pThis->m_hWnd, bEnable);
+
+    /// <summary>CWnd::CheckDlgButton.</summary>
+    internal static unsafe void usv(CWnd* pThis, int nIDButton, uint nCheck) =>
+        SendMessageA(GetDlgItem(pThis, nIDButton), BM_SETCHECK, nCheck, 0);
+
+    /// <summary>CWnd::IsDlgButtonChecked.</summary>
+    internal static unsafe uint uus(CWnd* pThis, int nIDButton) =>
+        (uint)SendMessageA(GetDlgItem(pThis, nIDButton), BM_GETCHECK, 0, 0);
+
+    /// <summary>CWnd::Default: the default handling of the message being handled.</summary>
+    internal static unsafe int urw(CWnd* pThis) =>
+        currentMessage.Window == null ? 0 : DefWindowProc(currentMessage.Window, currentMessage.Msg, currentMessage.WParam, currentMessage.LParam);
+
+    /// <summary>CWnd::PreTranslateMessage: nothing to translate.</summary>
+    internal static unsafe int uty(CWnd* pThis, tagMSG* pMsg) => 0;
+
+    /// <summary>CDialog::~CDialog: a window still open goes.</summary>
+    internal static unsafe void upz(CDialog* pThis)
+    {
+        Wnd w = FindWnd(((CWnd*)pThis)->m_hWnd);
+        if (w != null) DestroyWnd(w);
+        ((CWnd*)pThis)->m_hWnd = null;
+    }
+
+    /// <summary>CWnd::Create: a child window that the object owns.</summary>
+    internal static unsafe int CWndCreate(CWnd* pThis, sbyte* lpszWindowName, tagRECT* rect, CWnd* pParentWnd, uint nID)
+    {
+        Wnd w = CreateWnd((int)pThis, pParentWnd != null ? (int)pParentWnd->m_hWnd : 0, (int)nID, "window");
+        w.ClassName = AnsiString(Vtbl(pThis)->ClassName);
+        w.Text = AnsiString(lpszWindowName);
+        (w.X, w.Y, w.Width, w.Height) = (rect->left, rect->top, rect->right - rect->left, rect->bottom - rect->top);
+        pThis->m_hWnd = (HWND__*)w.Handle;
+        return 1;
+    }
+
+    /// <summary>CPropertyPage::CPropertyPage(nIDTemplate, nIDCaption, dwSize).</summary>
+    internal static unsafe partial CPropertyPage* eiz(CPropertyPage* p0, uint p1, uint p2, uint p3)
+    {
+        eip((CDialog*)p0, p1, null);
+        *(int*)p0 = (int)AfxNewVtbl("CPropertyPage", Vtbl(p0));
+        return p0;
+    }
+
+    /// <summary>CPropertyPage::OnKillActive: the page takes its controls back.</summary>
+    internal static unsafe int uvm(CPropertyPage* pThis) => UpdateData((CWnd*)pThis, 1);
+
+    /// <summary>CCommonDialog::OnOK.</summary>
+    internal static unsafe void uxs(CCommonDialog* pThis) => uqe((CDialog*)pThis);
+
+    /// <summary>DDX_Text for a CString: the control's text in or out.</summary>
+    internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, ATL.CString* value)
+    {
+        HWND__* control = GetDlgItem((CWnd*)(nint)pDX->m_pDlgWnd, nIDC);
+        if (pDX->m_bSaveAndValidate == 0) SendMessageA(control, WM_SETTEXT, 0, value->m_pszData);
+        else
+        {
+            sbyte* text = ArenaString(FindWnd(control).Text);
+            eil(value, text);
+            ArenaFree(text);
+        }
+    }
+
+    /// <summary>A text in the low arena, kept.</summary>
+    internal static unsafe sbyte* ArenaString(string text)
+    {
+        int n = Ansi.GetByteCount(text) + 1;
+        var s = (sbyte*)ArenaAlloc((uint)n);
+        CopyAnsi(text, s, n);
+        return s;
+    }
+
+    static unsafe CRuntimeClass* RuntimeClass(string name)
+    {
+        if (!runtimeClasses.TryGetValue(name, out nint rc))
+        {
+            runtimeClasses[name] = rc = (nint)ArenaAlloc((uint)sizeof(CRuntimeClass));
+            ((CRuntimeClass*)rc)->m_lpszClassName = ArenaString(name);
+        }
+        return (CRuntimeClass*)rc;
+    }
+
+    /// <summary>RUNTIME_CLASS(CPropertyPage).</summary>
+    internal static unsafe CRuntimeClass* uvj() => RuntimeClass("CPropertyPage");
+
+    /// <summary>RUNTIME_CLASS(CPrintDialog).</summary>
+    internal static unsafe CRuntimeClass* uxr() => RuntimeClass("CPrintDialog");
 }

@@ -12,6 +12,8 @@ namespace std
     [StructLayout(LayoutKind.Explicit, Size = 24)] internal struct WideString { }
     /// <summary>An iterator's base: its container proxy and the next iterator on that proxy.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct _Iterator_base12 { }
+    /// <summary>std::ostream, as PrintSelf receives it.</summary>
+    internal struct gd { }
     internal struct exception { public int _vfptr, _Mywhat, _Mydofree; }
     internal struct _Container_base0 { }
 }

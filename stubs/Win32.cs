@@ -41,9 +41,9 @@ internal sealed class DeviceContext
 internal sealed class Wnd
 {
     public int Handle, Owner, Parent, Id, Check, Sel = -1, Pos, Min, Max = 100, Limit, Result, DefId = 1;
-    public int Width = 320, Height = 240;
+    public int X, Y, Width = 320, Height = 240;
     public string Kind = "control", Text = "", ClassName = "";
-    public bool Enabled = true, Ended;
+    public bool Enabled = true, Visible = true, Ended;
     /// <summary>What the window's device contexts draw on, and the shape SetWindowRgn gave it.</summary>
     public Bitmap Surface;
     public GraphicsPath Region;
@@ -71,6 +71,9 @@ internal struct tagSIZE { public int cx, cy; }
 internal struct tagLOGFONTA { [FieldOffset(0)] public int lfHeight; }
 /// <summary>MSG as the 32-bit build laid it out: the code reads the message at +4.</summary>
 internal struct tagMSG { public int hwnd, message, wParam, lParam, time; public tagPOINT pt; }
+/// <summary>ACCEL: fVirt (FCONTROL = 8), key, command.</summary>
+internal struct tagACCEL { public byte fVirt; public ushort key, cmd; }
+internal struct HACCEL__ { }
 internal struct tagSCROLLINFO { }
 internal struct tagDRAWITEMSTRUCT { }
 internal struct tagOFNA { }
@@ -103,7 +106,8 @@ internal partial class Module1
         CB_GETITEMDATA = 0x150, CB_SETITEMDATA = 0x151,
         TBM_GETPOS = 0x400, TBM_GETRANGEMIN = 0x401, TBM_GETRANGEMAX = 0x402, TBM_SETPOS = 0x405,
         TBM_SETRANGE = 0x406, TBM_SETRANGEMIN = 0x407, TBM_SETRANGEMAX = 0x408,
-        TB_ENABLEBUTTON = 0x401, TB_CHECKBUTTON = 0x402;
+        TB_ENABLEBUTTON = 0x401, TB_CHECKBUTTON = 0x402,
+        LB_ADDSTRING = 0x180, LB_RESETCONTENT = 0x184, LB_GETCURSEL = 0x188, LB_GETTEXT = 0x189, LB_GETCOUNT = 0x18B;
 
     internal static readonly Encoding Ansi = Encoding.GetEncoding(28591);
     internal static readonly Dictionary<int, Wnd> windows = new Dictionary<int, Wnd>();
@@ -206,6 +210,12 @@ internal partial class Module1
             case BM_SETCHECK: w.Kind = "check"; w.Check = (int)wParam; return 0;
             case EM_LIMITTEXT: w.Kind = "edit"; w.Limit = (int)wParam; return 0;
             case CB_ADDSTRING: w.Kind = "combo"; w.Items.Add((AnsiString((sbyte*)lParam), 0)); return w.Items.Count - 1;
+            case LB_ADDSTRING: w.Kind = "list"; w.Items.Add((AnsiString((sbyte*)lParam), 0)); return w.Items.Count - 1;
+            case LB_GETCOUNT: w.Kind = "list"; return w.Items.Count;
+            case LB_GETCURSEL: w.Kind = "list"; return w.Sel;
+            case LB_GETTEXT:
+                return (int)wParam < w.Items.Count ? CopyAnsi(w.Items[(int)wParam].Text, (sbyte*)lParam, int.MaxValue) : -1;
+            case LB_RESETCONTENT: w.Items.Clear(); w.Sel = -1; return 0;
             case CB_GETCOUNT: w.Kind = "combo"; return w.Items.Count;
             case CB_GETCURSEL: w.Kind = "combo"; return w.Sel;
             case CB_RESETCONTENT: w.Items.Clear(); w.Sel = -1; return 0;
@@ -338,6 +348,77 @@ internal partial class Module1
         return 1;
     }
 
+    /// <summary>The keys a window's accelerator tables turn into commands, and whether Ctrl is down.</summary>
+    internal static readonly Dictionary<int, tagACCEL[]> acceleratorTables = new Dictionary<int, tagACCEL[]>();
+    internal static bool ctrlDown;
+
+    internal static unsafe HACCEL__* CreateAcceleratorTableA(tagACCEL* paccel, int cAccel)
+    {
+        var table = new tagACCEL[cAccel];
+        for (int i = 0; i < cAccel; i++) table[i] = paccel[i];
+        int h = nextGdiHandle++;
+        acceleratorTables[h] = table;
+        return (HACCEL__*)h;
+    }
+
+    /// <summary>A key down that the table holds, with Ctrl as it asks, becomes WM_COMMAND (1 in the high word).</summary>
+    internal static unsafe int TranslateAcceleratorA(int hWnd, HACCEL__* hAccTable, tagMSG* lpMsg)
+    {
+        if (lpMsg->message != WM_KEYDOWN || !acceleratorTables.TryGetValue((int)hAccTable, out var table)) return 0;
+        foreach (tagACCEL a in table)
+            if (a.key == lpMsg->wParam && ((a.fVirt & 8) != 0) == ctrlDown)
+            {
+                SendMessageA((HWND__*)hWnd, WM_COMMAND, 1u << 16 | a.cmd, 0);
+                return 1;
+            }
+        return 0;
+    }
+
+    internal static unsafe HWND__* GetParent(int hWnd) =>
+        windows.TryGetValue(hWnd, out var w) && windows.ContainsKey(w.Parent) ? (HWND__*)w.Parent : null;
+
+    internal static unsafe int ShowWindow(HWND__* hWnd, int nCmdShow)
+    {
+        Wnd w = FindWnd(hWnd);
+        if (w == null) return 0;
+        bool was = w.Visible;
+        w.Visible = nCmdShow != 0;
+        return was ? 1 : 0;
+    }
+
+    internal static unsafe int MoveWindow(HWND__* hWnd, int x, int y, int cx, int cy, int bRepaint)
+    {
+        Wnd w = FindWnd(hWnd);
+        if (w == null) return 0;
+        (w.X, w.Y) = (x, y);
+        if (cx != w.Width || cy != w.Height) (w.Width, w.Height, w.Surface) = (cx, cy, null);
+        return 1;
+    }
+
+    internal static unsafe int DestroyWindow(HWND__* hWnd)
+    {
+        Wnd w = FindWnd(hWnd);
+        if (w == null) return 0;
+        DestroyWnd(w);
+        return 1;
+    }
+
+    static unsafe HRGN__* NewRegion(GraphicsPath path) => (HRGN__*)NewGdiObject(new GdiObject { Kind = "region", Path = path });
+
+    internal static unsafe HRGN__* CreateEllipticRgn(int x1, int y1, int x2, int y2)
+    {
+        var path = new GraphicsPath();
+        path.AddEllipse(x1, y1, x2 - x1, y2 - y1);
+        return NewRegion(path);
+    }
+
+    internal static unsafe HRGN__* CreateEllipticRgnIndirect(tagRECT* lprc) =>
+        CreateEllipticRgn(lprc->left, lprc->top, lprc->right, lprc->bottom);
+
+    internal static unsafe int SetWindowRgn(int hWnd, HRGN__* hRgn, int bRedraw) => SetWindowRgn((HWND__*)hWnd, hRgn, bRedraw);
+
+    internal static unsafe int SendMessageA(int hWnd, uint msg, uint wParam, int lParam) => SendMessageA((HWND__*)hWnd, msg, wParam, lParam);
+
     internal static unsafe HMENU__* GetSubMenu(HMENU__* hMenu, int nPos) =>
         menus.TryGetValue((int)hMenu, out var m) && nPos >= 0 && nPos < m.Items.Count ? (HMENU__*)m.Items[nPos].SubMenu : null;
 
@@ -397,7 +478,7 @@ internal partial class Module1
             path.AddArc(x1, y2 - ry, rx, ry, 90, 90);
             path.CloseFigure();
         }
-        return (HRGN__*)NewGdiObject(new GdiObject { Kind = "region", Path = path });
+        return NewRegion(path);
     }
 
     internal static unsafe partial int DeleteObject(void* p0) => gdiObjects.Remove((int)p0) ? 1 : 0;

@@ -19,10 +19,13 @@ static class Host
         return bytes;
     }
 
-    /// <summary>Runs DoModal on the dialog with the user's actions; returns its result and what it printed.</summary>
-    internal static unsafe (int Result, string Output) Modal(void* dialog, params string[] actions)
+    /// <summary>
+    /// Runs DoModal on the dialog with the user's actions, each a line of input or code to run in
+    /// the dialog's message loop; returns its result and what it printed.
+    /// </summary>
+    internal static unsafe (int Result, string Output) Modal(void* dialog, params object[] actions)
     {
-        foreach (string action in actions) Module1.events.Add(action);
+        foreach (object action in actions) Module1.events.Add(action);
         var output = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(output);

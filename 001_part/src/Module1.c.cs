@@ -67,6 +67,80 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
+    /// Records start at offset 144, 200 bytes apart, with the count at 25740. Field 0 is the kind,
+    /// 36 the name compared case-insensitively, 100 a flag and 116 the group. Zeroing field 0 frees
+    /// a record. Returns 1 if anything was removed.
+    /// </summary>
+    internal static unsafe int Meterlist_RemoveChannelMeters(CMeterlist* list, sbyte* channame, int all)
+    {
+        int* meterCount = (int*)((nint)list + 25740);
+        int removed = 0;
+        // With all set, the first kind-6 record named channame with flag 0 is freed, along with
+        // every kind-6 record in its group.
+        if (all != 0)
+        {
+            for (int i = 0; i < *meterCount; i++)
+            {
+                nint entry = (nint)list + 144 + i * 200;
+                if (_stricmp(channame, (sbyte*)(entry + 36)) == 0 && *(int*)entry == 6 && *(int*)(entry + 100) == 0)
+                {
+                    *(int*)entry = 0;
+                    removed = 1;
+                    int group = *(int*)(entry + 116);
+                    for (int k = 0; k < *meterCount; k++)
+                    {
+                        nint other = (nint)list + 144 + k * 200;
+                        if (*(int*)other == 6 && *(int*)(other + 116) == group)
+                        {
+                            *(int*)other = 0;
+                        }
+                    }
+                    break;
+                }
+            }
+            return removed;
+        }
+
+        // Otherwise the first kind-6 match with flag 0 is freed. Before that, the first kind-6
+        // record in its group with a nonzero flag has its flag cleared.
+        for (int i = 0; i < *meterCount; i++)
+        {
+            nint entry = (nint)list + 144 + i * 200;
+            if (_stricmp(channame, (sbyte*)(entry + 36)) == 0 && *(int*)(entry + 100) == 0 && *(int*)entry == 6)
+            {
+                int count = *meterCount;
+                for (int k = 0; k < count; k++)
+                {
+                    nint other = (nint)list + 144 + k * 200;
+                    if (*(int*)(other + 100) != 0 && *(int*)(entry + 116) == *(int*)(other + 116) && *(int*)other == 6)
+                    {
+                        *(int*)(other + 100) = 0;
+                        break;
+                    }
+                }
+                *(int*)entry = 0;
+                return 1;
+            }
+        }
+
+        // When no flag-0 match exists, every kind-6 record named channame with a nonzero flag is
+        // freed.
+        for (int i = 0; i < *meterCount; i++)
+        {
+            nint entry = (nint)list + 144 + i * 200;
+            if (_stricmp(channame, (sbyte*)(entry + 36)) == 0 && *(int*)(entry + 100) != 0 && *(int*)entry == 6)
+            {
+                removed = 1;
+                *(int*)entry = 0;
+            }
+        }
+        return removed;
+    }
+
+    internal static unsafe int lbc(CMeterlist* meterList, sbyte* channame, int all) =>
+        Meterlist_RemoveChannelMeters(meterList, channame, all);
+
+    /// <summary>
     /// Does nothing on an empty table. lbc is called only when lbd cleared nothing, and the
     /// fallback loop runs only when both return 0.
     /// </summary>
@@ -656,7 +730,7 @@ void lgl(COverlayname* dialog, CDataExchange* pDX)
     {
         // Ties control 1313 to the string object at offset 148; the direction of the exchange
         // follows pDX.
-        DDX_Text(pDX, 1313, (ATL.bj*)((nint)dialog + 148));
+        DDX_Text(pDX, 1313, (ATL.CString*)((nint)dialog + 148));
     }
 
     internal static unsafe void lgs(CPlayer* player, CDataExchange* pDX)
@@ -1080,7 +1154,7 @@ void lmv(CRoundmeter* meter, int sel)
         // A nonzero value removes the window region. Zero clips the window to a circle whose
         // diameter is the size at offset 120 plus 1. After a successful SetWindowRgn the system
         // owns the region, and passing 0 as the last argument asks for no redraw.
-        if (0 is not sel)
+        if (0 != sel)
         {
             SetWindowRgn(*(int*)((nint)meter + 32), null, 0);
         }
@@ -1131,4 +1205,572 @@ void lnr(CRTTrigger* trigger)
     }
 
     internal static unsafe int loa(CScaleGrid* grid, sbyte* type) => lnz(type);
+
+    /// <summary>Set when the user cancels printing.</summary>
+    internal static int printstopped;
+
+    /// <summary>The session player's accelerator table.</summary>
+    internal static unsafe HACCEL__* hAccelSim;
+
+    static unsafe AfxVtbl* meterVtbl, metersetupVtbl, miniCalcVtbl, toolTipVtbl, nogaugesVtbl, overlaynameVtbl,
+        triggerVtbl, printProgressVtbl, mtsWizardVtbl, playerVtbl, graphPrintVtbl, profManagerVtbl;
+    static unsafe AFX_MSGMAP* metersetupMap, miniCalcMap, mtsWizardMap, playerMap, graphPrintMap, profManagerMap, triggerMap;
+
+    /// <summary>A BN_CLICKED (or other WM_COMMAND code) entry with a handler that takes only the object.</summary>
+    static unsafe AFX_MSGMAP_ENTRY CommandEntry(uint id, void* handler, uint code = 0) =>
+        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = code, nID = id, nLastID = id, nSig = (nint)AfxSig.AfxSig_vv, pfn = handler };
+
+    /// <summary>
+    /// Looks a channel up by its name at +12, without regard to case, among the log's channel
+    /// pointers from +4; null when none has it.
+    /// </summary>
+    internal static unsafe CChannelclass* kgm(int logObj, sbyte* name, LGETMODE mode)
+    {
+        for (int index = 0; index < 96; ++index)
+        {
+            int channel = *(int*)(logObj + 4 + index * 4);
+            if (channel != 0 && _stricmp((sbyte*)(channel + 12), name) is 0)
+                return (CChannelclass*)channel;
+        }
+
+        return null;
+    }
+
+    /// <summary>The wizard keeps check box 1375 of its pages at +476.</summary>
+    internal static unsafe void jcx(CChanwizard* wizard, int check)
+    {
+        *(int*)((nint)wizard + 476) = check;
+    }
+
+    internal static unsafe void jcm(void* p) => OperatorDelete(p);
+
+    internal static unsafe void kzy(Cmeter* meter, int sel) => SetMeterMode(meter, sel);
+
+    /// <summary>
+    /// The base meter, a child window that the meter list makes for each of its active main
+    /// entries.
+    /// </summary>
+    internal static unsafe Cmeter* CmeterConstructor(Cmeter* meter)
+    {
+        if (meterVtbl == null)
+            meterVtbl = AfxNewVtbl("Cmeter", null);
+        *(int*)meter = (int)meterVtbl;
+        *(int*)((nint)meter + 32) = 0;
+        return meter;
+    }
+
+    /// <summary>
+    /// The base meter's destructor: its window goes.
+    /// </summary>
+    internal static unsafe void kzi(Cmeter* meter)
+    {
+        if (*(int*)((nint)meter + 32) != 0)
+            DestroyWindow(*(HWND__**)((nint)meter + 32));
+        *(int*)((nint)meter + 32) = 0;
+    }
+
+    /// <summary>
+    /// Moves the meter's window to the rectangle; its width is kept at +120.
+    /// </summary>
+    internal static unsafe void lac(uint meterPtr, tagRECT* rect)
+    {
+        *(int*)((nint)meterPtr + 120) = rect->right - rect->left;
+        MoveWindow(*(HWND__**)((nint)meterPtr + 32), rect->left, rect->top, rect->right - rect->left, rect->bottom - rect->top, 1);
+    }
+
+    /// <summary>
+    /// Destroys the meter windows in the pointer array at +8 and empties it.
+    /// </summary>
+    internal static unsafe void lbl(CMeterlist* meterList)
+    {
+        for (int index = 0; index < *(int*)((nint)meterList + 136); ++index)
+        {
+            var meter = (Cmeter*)(*(int*)((nint)meterList + 8 + index * 4));
+            if (null != meter)
+            {
+                kzi(meter);
+                delete(meter);
+            }
+            *(int*)((nint)meterList + 8 + index * 4) = 0;
+        }
+
+        *(int*)((nint)meterList + 136) = 0;
+    }
+
+    /// <summary>
+    /// Makes a meter window for each active main entry, at most 32, as children of parent with
+    /// ids from idbase, side by side across the bounds in table order; each is named after its
+    /// entry's channel.
+    /// </summary>
+    internal static unsafe void lbi(CMeterlist* meterList, CWnd* parent, tagRECT* bounds, int idbase)
+    {
+        int count = 0;
+        for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
+        {
+            nint entry = (nint)meterList + 144 + index * 200;
+            if (*(int*)entry != 0 && *(int*)(entry + 100) is 0)
+                ++count;
+        }
+
+        count = Math.Min(count, 32);
+        int slot = 0;
+        for (int index = 0; index < *(int*)((nint)meterList + 25740) && slot < count; ++index)
+        {
+            nint entry = (nint)meterList + 144 + index * 200;
+            if (*(int*)entry is 0 || *(int*)(entry + 100) is not 0)
+                continue;
+
+            int width = (bounds->right - bounds->left) / count;
+            tagRECT rect;
+            rect.left = bounds->left + slot * width;
+            rect.right = rect.left + width;
+            rect.top = bounds->top;
+            rect.bottom = bounds->bottom;
+            Cmeter* meter = CmeterConstructor((Cmeter*)@new((uint)sizeof(Cmeter)));
+            CWndCreate((CWnd*)meter, (sbyte*)(entry + 36), &rect, parent, (uint)(idbase + slot));
+            lac((uint)meter, &rect);
+            *(int*)((nint)meterList + 8 + slot * 4) = (int)meter;
+            ++slot;
+        }
+
+        *(int*)((nint)meterList + 136) = slot;
+    }
+
+    /// <summary>
+    /// The meter type radios store their value at +352, then the auto-set check follows it.
+    /// </summary>
+    internal static unsafe void lcu(CMetersetup* setup, int mode)
+    {
+        *(int*)((nint)setup + 352) = mode;
+        lcx(setup);
+    }
+
+    /// <summary>
+    /// The style radios store their value at +356.
+    /// </summary>
+    internal static unsafe void ldc(CMetersetup* setup, int style)
+    {
+        *(int*)((nint)setup + 356) = style;
+    }
+
+    /// <summary>
+    /// The scale radios store their value at +360.
+    /// </summary>
+    internal static unsafe void ldn(CMetersetup* setup, int scale)
+    {
+        *(int*)((nint)setup + 360) = scale;
+    }
+
+    /// <summary>
+    /// Picking a channel in 1255 flags it, or clears its flag when it was flagged; OK follows.
+    /// </summary>
+    internal static unsafe void MetersetupOnSelchange(CMetersetup* setup)
+    {
+        HWND__* combo = GetDlgItem((CWnd*)setup, 1255);
+        int selection = SendMessageA(combo, 327U, 0U, 0);
+        if (selection >= 0)
+            SendMessageA(combo, 337U, (uint)selection, SendMessageA(combo, 336U, (uint)selection, 0) ^ 1);
+        lcp(setup);
+    }
+
+    /// <summary>
+    /// CMetersetup::OnInitDialog: the auto-set check and OK follow the stored settings.
+    /// </summary>
+    internal static unsafe int MetersetupOnInitDialog(CMetersetup* setup)
+    {
+        uqd((CDialog*)setup);
+        lcx(setup);
+        lcp(setup);
+        return 1;
+    }
+
+    internal static unsafe AFX_MSGMAP* lcj()
+    {
+        if (metersetupMap == null)
+            metersetupMap = AfxMessageMap(&AfxDialogMessageMap,
+                CommandEntry(CMetersetup.IDC_TYPE0, (delegate*<CMetersetup*, void>)&lcm),
+                CommandEntry(CMetersetup.IDC_TYPE2, (delegate*<CMetersetup*, void>)&lcn),
+                CommandEntry(CMetersetup.IDC_TYPE1, (delegate*<CMetersetup*, void>)&lco),
+                CommandEntry(CMetersetup.IDC_STYLE0, (delegate*<CMetersetup*, void>)&ldd),
+                CommandEntry(CMetersetup.IDC_STYLE1, (delegate*<CMetersetup*, void>)&lde),
+                CommandEntry(CMetersetup.IDC_STYLE2, (delegate*<CMetersetup*, void>)&ldf),
+                CommandEntry(CMetersetup.IDC_SCALE1, (delegate*<CMetersetup*, void>)&ldl),
+                CommandEntry(CMetersetup.IDC_SCALE2, (delegate*<CMetersetup*, void>)&ldm),
+                CommandEntry(1361, (delegate*<CMetersetup*, void>)&ldk),
+                CommandEntry(1255, (delegate*<CMetersetup*, void>)&MetersetupOnSelchange, 1));
+        return metersetupMap;
+    }
+
+    internal static unsafe CMetersetup* MetersetupConstructor(CMetersetup* setup, int logObj, sbyte* channame, int maintype)
+    {
+        eip((CDialog*)setup, CMetersetup.IDD, null);
+        if (metersetupVtbl == null)
+        {
+            metersetupVtbl = AfxNewVtbl("CMetersetup", Vtbl(setup));
+            metersetupVtbl->GetMessageMap = (delegate*<CMetersetup*, AFX_MSGMAP*>)&lci;
+            metersetupVtbl->DoDataExchange = (delegate*<CMetersetup*, CDataExchange*, void>)&lch;
+            metersetupVtbl->OnInitDialog = (delegate*<CMetersetup*, int>)&MetersetupOnInitDialog;
+        }
+        *(int*)setup = (int)metersetupVtbl;
+        *(int*)((nint)setup + 352) = maintype;
+        *(int*)((nint)setup + 556) = logObj;
+        int n = 0;
+        do
+            *(sbyte*)((nint)setup + 388 + n) = channame[n];
+        while (channame[n++] != 0 && n < 64);
+        return setup;
+    }
+
+    internal static unsafe AFX_MSGMAP* ldv()
+    {
+        if (miniCalcMap == null)
+            miniCalcMap = AfxMessageMap(&AfxDialogMessageMap,
+                CommandEntry(CMiniCalc.IDC_ON, (delegate*<CMiniCalc*, void>)&ldw),
+                CommandEntry(CMiniCalc.IDC_OFF, (delegate*<CMiniCalc*, void>)&ldx),
+                CommandEntry(CMiniCalc.IDC_ON2, (delegate*<CMiniCalc*, void>)&lea),
+                CommandEntry(CMiniCalc.IDC_OFF2, (delegate*<CMiniCalc*, void>)&leb));
+        return miniCalcMap;
+    }
+
+    internal static unsafe CMiniCalc* MiniCalcConstructor(CMiniCalc* calc)
+    {
+        eip((CDialog*)calc, CMiniCalc.IDD, null);
+        if (miniCalcVtbl == null)
+        {
+            miniCalcVtbl = AfxNewVtbl("CMiniCalc", Vtbl(calc));
+            miniCalcVtbl->GetMessageMap = (delegate*<CMiniCalc*, AFX_MSGMAP*>)&ldu;
+            miniCalcVtbl->DoDataExchange = (delegate*<CMiniCalc*, CDataExchange*, void>)&ldt;
+        }
+        *(int*)calc = (int)miniCalcVtbl;
+        return calc;
+    }
+
+    /// <summary>
+    /// The tooltip starts enabled, with no text and no window.
+    /// </summary>
+    internal static unsafe CMtrToolTip* MtrToolTipConstructor(CMtrToolTip* toolTip)
+    {
+        if (toolTipVtbl == null)
+            toolTipVtbl = AfxNewVtbl("CMtrToolTip", null);
+        *(int*)toolTip = (int)toolTipVtbl;
+        *(int*)((nint)toolTip + 32) = 0;
+        *(sbyte*)((nint)toolTip + 116) = 0;
+        *(int*)((nint)toolTip + 380) = 0;
+        *(int*)((nint)toolTip + 384) = 1;
+        return toolTip;
+    }
+
+    /// <summary>
+    /// Shows the tip with its text, making its window on first use.
+    /// </summary>
+    internal static unsafe void ler(CMtrToolTip* toolTip)
+    {
+        if (*(int*)((nint)toolTip + 32) is 0)
+        {
+            tagRECT rect = default;
+            rect.right = 120;
+            rect.bottom = 20;
+            CWndCreate((CWnd*)toolTip, null, &rect, null, 0U);
+        }
+
+        SendMessageA(*(int*)((nint)toolTip + 32), 12U, 0U, (int)((nint)toolTip + 116));
+        uql((CWnd*)toolTip, 5);
+    }
+
+    internal static unsafe CNogauges* NogaugesConstructor(CNogauges* dialog, int needed)
+    {
+        eip((CDialog*)dialog, CNogauges.IDD, null);
+        if (nogaugesVtbl == null)
+        {
+            nogaugesVtbl = AfxNewVtbl("CNogauges", Vtbl(dialog));
+            nogaugesVtbl->DoDataExchange = (delegate*<CNogauges*, CDataExchange*, void>)&lge;
+            nogaugesVtbl->OnOK = (delegate*<CNogauges*, void>)&lgh;
+            nogaugesVtbl->GetMessageMap = (delegate*<AFX_MSGMAP*>)&NogaugesMessageMap;
+        }
+        *(int*)dialog = (int)nogaugesVtbl;
+        *(int*)((nint)dialog + 148) = needed;
+        *(sbyte*)((nint)dialog + 156) = 0;
+        return dialog;
+    }
+
+    static unsafe AFX_MSGMAP* nogaugesMap;
+
+    internal static unsafe AFX_MSGMAP* NogaugesMessageMap() =>
+        nogaugesMap != null ? nogaugesMap : (nogaugesMap = AfxMessageMap(&AfxDialogMessageMap,
+            CommandEntry(CNogauges.IDC_NONE, (delegate*<CNogauges*, void>)&lgi)));
+
+    internal static unsafe COverlayname* OverlaynameConstructor(COverlayname* dialog)
+    {
+        eip((CDialog*)dialog, COverlayname.IDD, null);
+        if (overlaynameVtbl == null)
+        {
+            overlaynameVtbl = AfxNewVtbl("COverlayname", Vtbl(dialog));
+            overlaynameVtbl->DoDataExchange = (delegate*<COverlayname*, CDataExchange*, void>)&lgl;
+        }
+        *(int*)dialog = (int)overlaynameVtbl;
+        eil((az*)((nint)dialog + 148));
+        return dialog;
+    }
+
+    /// <summary>
+    /// 1167 and 1168 are a radio pair: the one clicked is checked, the other cleared.
+    /// </summary>
+    internal static unsafe void lng(CRTTrigger* trigger, int id)
+    {
+        usv((CWnd*)trigger, 1167, id is 1167 ? 1U : 0U);
+        usv((CWnd*)trigger, 1168, id is 1168 ? 1U : 0U);
+    }
+
+    internal static unsafe AFX_MSGMAP* lnb()
+    {
+        if (triggerMap == null)
+            triggerMap = AfxMessageMap(&AfxDialogMessageMap,
+                CommandEntry(1167, (delegate*<CRTTrigger*, void>)&lnn),
+                CommandEntry(1168, (delegate*<CRTTrigger*, void>)&lno),
+                CommandEntry(CRTTrigger.IDC_RISING, (delegate*<CRTTrigger*, void>)&lnq),
+                CommandEntry(CRTTrigger.IDC_FALLING, (delegate*<CRTTrigger*, void>)&lnr));
+        return triggerMap;
+    }
+
+    internal static unsafe CRTTrigger* TriggerConstructor(CRTTrigger* trigger)
+    {
+        eip((CDialog*)trigger, CRTTrigger.IDD, null);
+        if (triggerVtbl == null)
+        {
+            triggerVtbl = AfxNewVtbl("CRTTrigger", Vtbl(trigger));
+            triggerVtbl->GetMessageMap = (delegate*<CRTTrigger*, AFX_MSGMAP*>)&lna;
+            triggerVtbl->DoDataExchange = (delegate*<CRTTrigger*, CDataExchange*, void>)&lmz;
+        }
+        *(int*)trigger = (int)triggerVtbl;
+        return trigger;
+    }
+
+    internal static unsafe PrintProgress* PrintProgressConstructor(PrintProgress* progress)
+    {
+        eip((CDialog*)progress, PrintProgress.IDD, null);
+        if (printProgressVtbl == null)
+        {
+            printProgressVtbl = AfxNewVtbl("PrintProgress", Vtbl(progress));
+            printProgressVtbl->DoDataExchange = (delegate*<PrintProgress*, CDataExchange*, void>)&ljx;
+            printProgressVtbl->OnCancel = (delegate*<PrintProgress*, void>)&ljz;
+        }
+        *(int*)progress = (int)printProgressVtbl;
+        return progress;
+    }
+
+    /// <summary>
+    /// The MTS wizard page: check box 1375 goes to the wizard when clicked.
+    /// </summary>
+    internal static unsafe CMTSWizard* lex(CMTSWizard* wizard, int nIDCaption, int dwSize)
+    {
+        eiz((CPropertyPage*)wizard, CMTSWizard.IDD, (uint)nIDCaption, (uint)dwSize);
+        if (mtsWizardVtbl == null)
+        {
+            mtsWizardVtbl = AfxNewVtbl("CMTSWizard", Vtbl(wizard));
+            mtsWizardVtbl->GetMessageMap = (delegate*<CMTSWizard*, AFX_MSGMAP*>)&lfb;
+            mtsWizardVtbl->DoDataExchange = (delegate*<CMTSWizard*, CDataExchange*, void>)&lfa;
+        }
+        *(int*)wizard = (int)mtsWizardVtbl;
+        return wizard;
+    }
+
+    internal static unsafe AFX_MSGMAP* lfc() =>
+        mtsWizardMap != null ? mtsWizardMap : (mtsWizardMap = AfxMessageMap(&AfxDialogMessageMap,
+            CommandEntry(1375, (delegate*<CMTSWizard*, void>)&lfg)));
+
+    /// <summary>
+    /// The player's controls follow its state: play (+704), step (+720) and fast (+728).
+    /// </summary>
+    internal static unsafe void lgy(CPlayer* player)
+    {
+        usv((CWnd*)player, (int)CPlayer.IDC_PLAY, (uint)*(int*)((nint)player + 704));
+        usv((CWnd*)player, (int)CPlayer.IDC_STEP, (uint)*(int*)((nint)player + 720));
+        usv((CWnd*)player, (int)CPlayer.IDC_FAST, (uint)*(int*)((nint)player + 728));
+    }
+
+    /// <summary>
+    /// Moves the position at +716 by delta units, never before the first sample.
+    /// </summary>
+    internal static unsafe void lig(CPlayer* player, uint unit, int delta)
+    {
+        int position = *(int*)((nint)player + 716) + (int)unit * delta;
+        *(int*)((nint)player + 716) = position < 0 ? 0 : position;
+    }
+
+    /// <summary>
+    /// Goes to the selected sample (+708) when there is one and reports that in +712.
+    /// </summary>
+    internal static unsafe void lih(CPlayer* player)
+    {
+        if (*(int*)((nint)player + 708) >= 0)
+        {
+            *(int*)((nint)player + 716) = *(int*)((nint)player + 708);
+            *(int*)((nint)player + 712) = 1;
+        }
+    }
+
+    /// <summary>
+    /// The arrows: left and right step one sample, up and down move the selection.
+    /// </summary>
+    internal static unsafe void liq(CPlayer* player, int dx, int dy)
+    {
+        lig(player, 1U, dx);
+        *(int*)((nint)player + 708) += dy;
+        lgy(player);
+    }
+
+    internal static unsafe AFX_MSGMAP* lgu()
+    {
+        if (playerMap == null)
+            playerMap = AfxMessageMap(&AfxDialogMessageMap,
+                CommandEntry(CPlayer.IDC_BACK, (delegate*<CPlayer*, void>)&lia),
+                CommandEntry(CPlayer.IDC_STEP, (delegate*<CPlayer*, void>)&lic),
+                CommandEntry(CPlayer.IDC_PLAY, (delegate*<CPlayer*, void>)&lid),
+                CommandEntry(CPlayer.IDC_FAST, (delegate*<CPlayer*, void>)&lif),
+                CommandEntry(CPlayer.ID_LEFT, (delegate*<CPlayer*, void>)&lir, 1),
+                CommandEntry(CPlayer.ID_UP, (delegate*<CPlayer*, void>)&lis, 1),
+                CommandEntry(CPlayer.ID_RIGHT, (delegate*<CPlayer*, void>)&lit, 1),
+                CommandEntry(CPlayer.ID_DOWN, (delegate*<CPlayer*, void>)&liu, 1),
+                new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CPlayer*, CDC*, int>)&lhj },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<CPlayer*, uint, tagRECT*, void>)&lhk });
+        return playerMap;
+    }
+
+    internal static unsafe CPlayer* PlayerConstructor(CPlayer* player)
+    {
+        eip((CDialog*)player, CPlayer.IDD, null);
+        if (playerVtbl == null)
+        {
+            playerVtbl = AfxNewVtbl("CPlayer", Vtbl(player));
+            playerVtbl->GetMessageMap = (delegate*<CPlayer*, AFX_MSGMAP*>)&lgt;
+            playerVtbl->DoDataExchange = (delegate*<CPlayer*, CDataExchange*, void>)&lgs;
+            playerVtbl->PreTranslateMessage = (delegate*<CPlayer*, tagMSG*, int>)&liv;
+        }
+        *(int*)player = (int)playerVtbl;
+        *(int*)((nint)player + 708) = -1;
+        MtrToolTipConstructor((CMtrToolTip*)((nint)player + 1072));
+        return player;
+    }
+
+    internal static unsafe AFX_MSGMAP* GraphPrintMessageMap()
+    {
+        if (graphPrintMap == null)
+            graphPrintMap = AfxMessageMap(&AfxDialogMessageMap,
+                new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nID = 1134, nLastID = 1135, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CGraphPrint*, int, void>)&ljr },
+                CommandEntry(1120, (delegate*<CGraphPrint*, void>)&ljs),
+                CommandEntry(2009, (delegate*<CGraphPrint*, void>)&ljt));
+        return graphPrintMap;
+    }
+
+    internal static unsafe CGraphPrint* GraphPrintConstructor(CGraphPrint* printDialog)
+    {
+        eip((CDialog*)printDialog, CGraphPrint.IDD, null);
+        if (graphPrintVtbl == null)
+        {
+            graphPrintVtbl = AfxNewVtbl("CGraphPrint", Vtbl(printDialog));
+            graphPrintVtbl->GetMessageMap = (delegate*<AFX_MSGMAP*>)&GraphPrintMessageMap;
+            graphPrintVtbl->OnInitDialog = (delegate*<CGraphPrint*, int>)&ljn;
+            graphPrintVtbl->OnCommand = (delegate*<CGraphPrint*, uint, int, int>)&ljq;
+        }
+        *(int*)printDialog = (int)graphPrintVtbl;
+        return printDialog;
+    }
+
+    /// <summary>
+    /// The profile picked in list 1071 goes into the name edit 1371; none leaves it empty.
+    /// </summary>
+    internal static unsafe void lkh(CProfManager* manager)
+    {
+        HWND__* list = GetDlgItem((CWnd*)manager, 1071);
+        int selection = SendMessageA(list, 0x188U, 0U, 0);
+        var name = (sbyte*)malloc(260U);
+        *name = 0;
+        if (selection >= 0)
+            SendMessageA(list, 0x189U, (uint)selection, (int)name);
+        SendMessageA(GetDlgItem((CWnd*)manager, 1371), 12U, 0U, (int)name);
+        free(name);
+    }
+
+    /// <summary>
+    /// Fills the list with the names of the profiles in the chosen source file (+148), sorted
+    /// without regard to case. Each profile is its byte size, its name and its settings, as lkr
+    /// writes it.
+    /// </summary>
+    internal static unsafe void lkv(CProfManager* manager, CListBox* pWnd)
+    {
+        SendMessageA(*(int*)((nint)pWnd + 32), 0x184U, 0U, 0);
+        sbyte* mode = stackalloc sbyte[] { (sbyte)'r', (sbyte)'b', 0 };
+        _iobuf* file = fopen((sbyte*)((nint)manager + 148), mode);
+        if (null == file)
+            return;
+
+        var profiles = (int*)malloc(256 * 4);
+        int count = 0;
+        int size;
+        while (count < 256 && fread(&size, 4U, 1U, file) is 1U && size >= 4)
+        {
+            var prof = (int*)malloc((uint)size);
+            *prof = size;
+            fread(prof + 1, 1U, (uint)size - 4U, file);
+            profiles[count++] = (int)prof;
+        }
+
+        fclose(file);
+        qsort(profiles, (uint)count, 4U, &SortProfilePointers);
+        for (int index = 0; index < count; ++index)
+        {
+            SendMessageA(*(int*)((nint)pWnd + 32), 0x180U, 0U, profiles[index] + 4);
+            free((void*)profiles[index]);
+        }
+
+        free(profiles);
+    }
+
+    /// <summary>sortproflist on an array of profile pointers.</summary>
+    static unsafe int SortProfilePointers(void* arg1, void* arg2) =>
+        sortproflist((void*)*(int*)arg1, (void*)*(int*)arg2);
+
+    internal static unsafe AFX_MSGMAP* lkf()
+    {
+        if (profManagerMap == null)
+            profManagerMap = AfxMessageMap(&AfxDialogMessageMap,
+                CommandEntry(2010, (delegate*<CProfManager*, void>)&lki),
+                CommandEntry(2011, (delegate*<CProfManager*, void>)&lkj),
+                CommandEntry(1071, (delegate*<CProfManager*, void>)&lko, 1));
+        return profManagerMap;
+    }
+
+    internal static unsafe CProfManager* ProfManagerConstructor(CProfManager* manager)
+    {
+        eip((CDialog*)manager, CProfManager.IDD, null);
+        if (profManagerVtbl == null)
+        {
+            profManagerVtbl = AfxNewVtbl("CProfManager", Vtbl(manager));
+            profManagerVtbl->GetMessageMap = (delegate*<CProfManager*, AFX_MSGMAP*>)&lke;
+            profManagerVtbl->DoDataExchange = (delegate*<CProfManager*, CDataExchange*, void>)&lkd;
+            profManagerVtbl->OnInitDialog = (delegate*<CProfManager*, int>)&lkg;
+        }
+        *(int*)manager = (int)profManagerVtbl;
+        return manager;
+    }
+
+    /// <summary>
+    /// RLGAxisActor2D::IsTypeOf: its own name, else its superclass's.
+    /// </summary>
+    internal static unsafe int llp(sbyte* type) => VtkIsTypeOf("RLGAxisActor2D", "vtkAxisActor2D", type);
+
+    /// <summary>
+    /// CScaleGrid::IsTypeOf: its own name, else its superclass's.
+    /// </summary>
+    internal static unsafe int lnz(sbyte* type) => VtkIsTypeOf("CScaleGrid", "vtkActor2D", type);
+
+    /// <summary>
+    /// RLGAxisActor2D::New: a zeroed actor holding one reference.
+    /// </summary>
+    internal static unsafe RLGAxisActor2D* lls()
+    {
+        var actor = (RLGAxisActor2D*)@new((uint)sizeof(RLGAxisActor2D));
+        *(int*)((nint)actor + 4) = 1;
+        return actor;
+    }
 }

@@ -101,3 +101,126 @@ internal struct CCalcProgress
 /// <summary>A BSTR at +0 and its byte length at +4.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 8)]
 internal struct MTGlobalString { }
+
+/// <summary>
+/// The meter list: meter window pointers (32) from +8 with their count at +136, 128 meter
+/// descriptors of 200 bytes from +140 (their entries from +144), the descriptor count at +25740.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 25744)]
+internal struct CMeterlist { }
+
+/// <summary>One meter descriptor: +4 state, +8 order, +12..+36 settings, +40 name, +104 sub flag, +120 group.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 200)]
+internal struct METERLISTDESCR { }
+
+/// <summary>An input of the sensor unit as the meters see it: +12 name, +192..+224 meter settings.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 228)]
+internal struct MTS_INPUT_DESCRIPTION { }
+
+/// <summary>The multi-bar meter, a Cmeter: +136 blinking channel, +148 channels (64), +404 their count, bar +1752..+1764.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 1768)]
+internal struct CMultVbarmeter { }
+
+/// <summary>The round meter, a Cmeter: its centre at +1900/+1904.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 1908)]
+internal struct CRoundmeter { }
+
+/// <summary>The meter tooltip window: its text at +116, +380 shown flag, +384 enabled flag.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 388)]
+internal struct CMtrToolTip { }
+
+/// <summary>The meter setup dialog: +352 meter type, +356 style, +360 scale, +388 channel name, +464 auto-set flag, +556 log object.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 560)]
+internal struct CMetersetup
+{
+    internal const uint IDD = 161;
+    internal const uint IDC_TYPE0 = 1250, IDC_TYPE1 = 1251, IDC_TYPE2 = 1252;
+    internal const uint IDC_STYLE0 = 1256, IDC_STYLE1 = 1257, IDC_STYLE2 = 1258, IDC_SCALE1 = 1259, IDC_SCALE2 = 1260;
+}
+
+/// <summary>The mini calculator dialog: its flag at +152.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 156)]
+internal struct CMiniCalc
+{
+    internal const uint IDD = 162;
+    internal const uint IDC_ON = 1401, IDC_OFF = 1402, IDC_ON2 = 1403, IDC_OFF2 = 1404;
+}
+
+/// <summary>The MTS wizard page, a CPropertyPage.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 1120)]
+internal struct CMTSWizard
+{
+    internal const uint IDD = 163;
+}
+
+/// <summary>The "no gauges" dialog: +148 a channel is needed flag, the picked channel's name from +156.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 416)]
+internal struct CNogauges
+{
+    internal const uint IDD = 164;
+    internal const uint IDC_NONE = 1209;
+}
+
+/// <summary>The overlay name dialog: the name, a CString, at +148.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 152)]
+internal struct COverlayname
+{
+    internal const uint IDD = 165;
+}
+
+/// <summary>
+/// The session player window: +704 play, +708 selected sample, +712 selection applied, +716
+/// position, +720 step, +724, +728 fast, +1060 selection result, its tooltip at +1072.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 1460)]
+internal struct CPlayer
+{
+    internal const uint IDD = 166;
+    internal const uint IDC_BACK = 1411, IDC_STEP = 1412, IDC_PLAY = 1413, IDC_FAST = 1414;
+    internal const uint ID_LEFT = 1415, ID_UP = 1416, ID_RIGHT = 1417, ID_DOWN = 1418;
+}
+
+/// <summary>The graph print dialog: +2928 to file, +2936 and +2944 exclusive options, +3228.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 3232)]
+internal struct CGraphPrint
+{
+    internal const uint IDD = 167;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal struct PrintProgress
+{
+    internal const uint IDD = 168;
+}
+
+/// <summary>The profile manager dialog: the chosen source's name at +148, the description at +408, the profile at +668.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 928)]
+internal struct CProfManager
+{
+    internal const uint IDD = 169;
+}
+
+/// <summary>A channel profile: its whole byte size first.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 4)]
+internal struct CHANPROFILE { }
+
+/// <summary>The RT trigger dialog: its edge at +188.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 192)]
+internal struct CRTTrigger
+{
+    internal const uint IDD = 170;
+    internal const uint IDC_RISING = 1169, IDC_FALLING = 1170;
+}
+
+/// <summary>The 2-D axis actor: its time stamp at +324, +328, +332 values, +336 modified, +344.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 348)]
+internal struct RLGAxisActor2D { }
+
+internal struct CScaleGrid { }
+
+/// <summary>Which channel a lookup by name returns.</summary>
+internal enum LGETMODE { LGET_AUTO, LGetMode_LGETCHANNELTOGET_ }
+
+/// <summary>The logger: its channel pointers from +4.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 1960)]
+internal struct CLogClass { }

@@ -242,9 +242,8 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eiy(CPropertyPage* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CPropertyPage* eiz(CPropertyPage* p0, uint p1, uint p2, uint p3);
+    internal static unsafe partial CPropertyPage* eiz(CPropertyPage* p0, uint p1, uint p2, uint p3);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CRuntimeClass* eja();
@@ -368,7 +367,7 @@ internal partial class Module1
     /// Ignores letter case, so "com3" and "COM3" give zero; negative or positive means the first
     /// sorts before or after the second.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", EntryPoint = "strcasecmp")]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int _stricmp(sbyte* p0, sbyte* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -674,9 +673,8 @@ internal partial class Module1
     /// Returns whole items written, so a count below p2 means an error; with p1 = 1 the result is
     /// the byte count.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
+    internal static unsafe partial uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe tagOFNA* eks(CFileDialog* p0);
@@ -693,9 +691,8 @@ internal partial class Module1
     /// <summary>
     /// The stream pointer is invalid afterward even when the close fails.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int fclose(_iobuf* p0);
+    internal static unsafe partial int fclose(_iobuf* p0);
     /// <summary>
     /// After fseek to the end, this gives the file size in binary mode; in text mode the value is
     /// only fit to pass back to fseek.
@@ -714,16 +711,14 @@ internal partial class Module1
     /// With p1 = 1 the result is the byte count: a 100-byte request on an 80-byte file returns 80,
     /// marking end of file.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe uint fread(void* p0, uint p1, uint p2, _iobuf* p3);
+    internal static unsafe partial uint fread(void* p0, uint p1, uint p2, _iobuf* p3);
     /// <summary>
     /// Returns null on failure. "rb" reads bytes unchanged, while "r" turns CR LF into LF and stops
     /// at Ctrl+Z; "w" truncates an existing file at once.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe _iobuf* fopen(sbyte* p0, sbyte* p1);
+    internal static unsafe partial _iobuf* fopen(sbyte* p0, sbyte* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe az* eku(CFileDialog* p0, az* p1);
