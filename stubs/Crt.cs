@@ -101,6 +101,9 @@ internal partial class Module1
     [DllImport("libc", EntryPoint = "strcasecmp")]
     internal static extern unsafe int _strcmpi(sbyte* p0, sbyte* p1);
 
+    [DllImport("libc")]
+    internal static extern unsafe double strtod(sbyte* str, sbyte** endptr);
+
     /// <summary>The unwind helper for a throwing constructor: the deleter frees the block.</summary>
     internal static unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> deleter, void* block) => deleter(block);
 
@@ -172,6 +175,38 @@ internal partial class Module1
                 Buffer.MemoryCopy(a + (j - 1) * width, a + j * width, width, width);
             Buffer.MemoryCopy(held, a + j * width, width, width);
         }
+    }
+
+    /// <summary>What longjmp unwinds with: the jump buffer's address and the value setjmp returns.</summary>
+    internal sealed class LongJump : Exception
+    {
+        public readonly int Buffer, Value;
+        public LongJump(int buffer, int value) { Buffer = buffer; Value = value; }
+    }
+
+    /// <summary>longjmp: the code that set the jump buffer (a try with a catch of LongJump) resumes.</summary>
+    internal static void _longjmpex(int jmpbuf, int value) => throw new LongJump(jmpbuf, value);
+
+    static readonly List<nint> codeHandles = new List<nint> { 0 };
+
+    /// <summary>
+    /// A routine's address as a 32-bit structure slot holds it: a small handle, since the
+    /// routine itself may lie above 4 GB. CodeOf gives the address back.
+    /// </summary>
+    internal static unsafe int CodeHandle(void* routine)
+    {
+        lock (codeHandles)
+        {
+            int i = codeHandles.IndexOf((nint)routine);
+            if (i > 0) return i;
+            codeHandles.Add((nint)routine);
+            return codeHandles.Count - 1;
+        }
+    }
+
+    internal static unsafe void* CodeOf(int handle)
+    {
+        lock (codeHandles) return handle > 0 && handle < codeHandles.Count ? (void*)codeHandles[handle] : null;
     }
 
     /// <summary>_atexit_m: the routine runs when the process exits.</summary>

@@ -41,7 +41,8 @@ internal struct CFileDialog { }
 [StructLayout(LayoutKind.Explicit, Size = 84)] internal struct CListBox { }
 [StructLayout(LayoutKind.Explicit, Size = 116)] internal struct CCommonDialog { }
 internal unsafe struct CRuntimeClass { public sbyte* m_lpszClassName; }
-internal struct AFX_MODULE_STATE { }
+/// <summary>AFX_MODULE_STATE: the resource handle at +12.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 16)] internal struct AFX_MODULE_STATE { [FieldOffset(12)] public int m_hCurrentResourceHandle; }
 internal struct CPoint { public int x, y; }
 /// <summary>What DoDataExchange receives: the direction and the dialog.</summary>
 internal unsafe struct CDataExchange { public int m_bSaveAndValidate; public int m_pDlgWnd; }
@@ -57,6 +58,11 @@ internal enum AfxSig
     AfxSig_vwwW,   // void (this, UINT nSBCode, UINT nPos, CScrollBar*): WM_HSCROLL
     AfxSig_bD,     // BOOL (this, CDC*): WM_ERASEBKGND
     AfxSig_vwSIZING, // void (this, UINT fwSide, LPRECT): WM_SIZING
+    AfxSig_bwNMHDR,  // BOOL (this, UINT id, NMHDR*, LRESULT*): ON_NOTIFY_EX
+    AfxSig_vwp,      // void (this, UINT nFlags, CPoint): mouse messages
+    AfxSig_vwii,     // void (this, UINT nType, int cx, int cy): WM_SIZE
+    AfxSig_vwD,      // void (this, int nIDCtl, DRAWITEMSTRUCT*): WM_DRAWITEM
+    AfxSig_hDWw,     // HBRUSH (this, CDC*, CWnd*, UINT): WM_CTLCOLOR
 }
 
 internal unsafe struct AFX_MSGMAP_ENTRY
@@ -269,6 +275,15 @@ internal partial class Module1
                     bar != null && bar.Owner != 0 ? (void*)bar.Owner : null);
                 return 0;
             case AfxSig.AfxSig_bD: return ((delegate*<void*, CDC*, int>)e->pfn)(obj, null);
+            case AfxSig.AfxSig_bwNMHDR:
+                int result = 0;
+                return ((delegate*<void*, uint, void*, int*, int>)e->pfn)(obj, wParam, (void*)lParam, &result);
+            case AfxSig.AfxSig_vwp:
+                ((delegate*<void*, uint, CPoint, void>)e->pfn)(obj, wParam, new CPoint { x = (short)lParam, y = lParam >> 16 });
+                return 0;
+            case AfxSig.AfxSig_vwii: ((delegate*<void*, uint, int, int, void>)e->pfn)(obj, wParam, (short)lParam, lParam >> 16); return 0;
+            case AfxSig.AfxSig_vwD: ((delegate*<void*, int, void*, void>)e->pfn)(obj, (int)wParam, (void*)lParam); return 1;
+            case AfxSig.AfxSig_hDWw: return (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)e->pfn)(obj, uqz(wParam), utx((HWND__*)lParam), 0);
             case AfxSig.AfxSig_vwSIZING: ((delegate*<void*, uint, tagRECT*, void>)e->pfn)(obj, wParam, (tagRECT*)lParam); return 1;
         }
         return 0;
@@ -311,8 +326,10 @@ internal partial class Module1
                 ? ((delegate*<void*, uint, int, int>)vt->OnCommand)(obj, wParam, lParam)
                 : uqo((CWnd*)obj, wParam, lParam);
         }
-        AFX_MSGMAP_ENTRY* e = FindEntry(obj, msg, 0, 0);
-        if (e != null) return CallHandler(e, obj, wParam, lParam);
+        AFX_MSGMAP_ENTRY* e = msg == WM_NOTIFY
+            ? FindEntry(obj, msg, (uint)*(int*)(lParam + 8), (uint)*(int*)(lParam + 4))
+            : FindEntry(obj, msg, 0, 0);
+        if (e != null) return CallHandler(e, obj, msg == WM_NOTIFY ? (uint)*(int*)(lParam + 4) : wParam, lParam);
         if (msg == WM_CLOSE && w.Kind == "dialog") { OnCancel(obj); return 0; }
         return DefWindowProc(w, msg, wParam, lParam);
     }
@@ -361,7 +378,13 @@ internal partial class Module1
         inputThread = new Thread(() =>
         {
             string line;
-            while ((line = Console.In.ReadLine()) != null) events.Add(line);
+            while ((line = Console.In.ReadLine()) != null)
+            {
+                // "wait MS": the user waits before the next action; the program runs meanwhile.
+                string[] a = line.Trim().Split(' ');
+                if (a[0] == "wait" && a.Length > 1 && int.TryParse(a[1], out int ms)) Thread.Sleep(ms);
+                else events.Add(line);
+            }
             events.Add(EndOfInput);
         }) { IsBackground = true };
         inputThread.Start();
@@ -390,6 +413,7 @@ internal partial class Module1
     internal static unsafe void RunModalLoop(Wnd dialog)
     {
         StartInput();
+        uiThread ??= Thread.CurrentThread;
         while (dialog == null || !dialog.Ended)
         {
             if (inputEnded)
@@ -405,8 +429,9 @@ internal partial class Module1
         }
     }
 
+    /// <summary>The control's notification goes to its own parent: the dialog, or the page holding it.</summary>
     static unsafe void Notify(Wnd parent, Wnd control, uint code) =>
-        SendMessageA((HWND__*)parent.Handle, WM_COMMAND, code << 16 | (uint)control.Id, control.Handle);
+        SendMessageA((HWND__*)(windows.ContainsKey(control.Parent) ? control.Parent : parent.Handle), WM_COMMAND, code << 16 | (uint)control.Id, control.Handle);
 
     /// <summary>One action of the user on the active window (DESIGN.md, "The start and the user").</summary>
     internal static unsafe void UserAction(string line)
@@ -425,8 +450,9 @@ internal partial class Module1
         if (active == null) { Console.WriteLine("[no window] " + line); return; }
         HWND__* h = (HWND__*)active.Handle;
         Wnd control = a[0] == "click" || a[0] == "check" || a[0] == "select" || a[0] == "text" || a[0] == "scroll"
-            ? DlgItem(active, id) : null;
+            ? FindItem(active, id) ?? DlgItem(active, id) : null;
         if (control != null && !control.Enabled) { Console.WriteLine("[disabled] " + id); return; }
+        if (control != null) focusWindow = control.Handle;
         switch (a[0])
         {
             case "show": Show(active); break;
@@ -454,6 +480,7 @@ internal partial class Module1
                 break;
             case "close": SendMessageA(h, WM_CLOSE, 0, 0); break;
             case "save": SaveSurface(active, a.Length > 1 ? a[1] : "window.png"); break;
+            case "focus": SetFocus((HWND__*)DlgItem(active, id).Handle); break;
             default: Console.WriteLine("[unknown] " + line); break;
         }
     }
@@ -478,18 +505,24 @@ internal partial class Module1
     }
 
     /// <summary>Prints the active window and each of its controls.</summary>
-    internal static void Show(Wnd w)
+    internal static void Show(Wnd w) => Show(w, "");
+
+    /// <summary>A child dialog (a page in its sheet) shows its own controls under it, indented.</summary>
+    static void Show(Wnd w, string indent)
     {
-        Console.WriteLine("[window] " + w.ClassName + " \"" + w.Text + "\"");
+        Console.WriteLine(indent + "[window] " + w.ClassName + " \"" + w.Text + "\"");
+        ShowMenu(w.Menu, "");
         foreach (Wnd c in Children(w))
         {
-            string line = "  " + c.Id + " " + c.Kind + " \"" + c.Text + "\" enabled=" + (c.Enabled ? 1 : 0)
+            if (c.Kind == "dialog") { Show(c, indent + "  "); continue; }
+            string line = indent + "  " + c.Id + " " + c.Kind + " \"" + c.Text + "\" enabled=" + (c.Enabled ? 1 : 0)
                 + " checked=" + c.Check + " sel=" + c.Sel;
             if (c.Items.Count > 0) line += " items=" + string.Join("|", c.Items.ConvertAll(i => i.Text));
             if (c.Kind == "slider") line += " pos=" + c.Pos + " range=" + c.Min + ".." + c.Max;
             if (c.Id == w.DefId) line += " default";
             if (!c.Visible) line += " hidden";
-            foreach (var b in c.Buttons) line += " button" + b.Key + "=" + (b.Value.Enabled ? "on" : "off") + (b.Value.Checked ? ",checked" : "");
+            foreach (var b in c.Buttons)
+                line += " button" + b.Key + "=" + (b.Value.Enabled ? "on" : "off") + (b.Value.Checked ? ",checked" : "") + ToolTip(w, c, b.Key);
             Console.WriteLine(line);
         }
     }
@@ -727,4 +760,146 @@ internal partial class Module1
 
     /// <summary>RUNTIME_CLASS(CPrintDialog).</summary>
     internal static unsafe CRuntimeClass* uxr() => RuntimeClass("CPrintDialog");
+
+    /// <summary>Prints a menu's items, one line each, with their sub-menus' items after them.</summary>
+    static void ShowMenu(int hMenu, string path)
+    {
+        if (!menus.TryGetValue(hMenu, out var m)) return;
+        foreach (var it in m.Items)
+        {
+            string name = path + it.Text.Replace("&", "");
+            if (it.SubMenu != 0) ShowMenu(it.SubMenu, name + "/");
+            else if ((it.Flags & 0x800) == 0)
+                Console.WriteLine("  menu " + it.Id + " \"" + name + "\"" + ((it.Flags & 8) != 0 ? " checked" : "") + ((it.Flags & 1) != 0 ? " grayed" : ""));
+        }
+    }
+
+    /// <summary>A toolbar button's tooltip, asked of the window as TTN_NEEDTEXTA asks it.</summary>
+    static unsafe string ToolTip(Wnd owner, Wnd toolbar, int id)
+    {
+        var nm = (byte*)ArenaAlloc(104);
+        *(int*)nm = toolbar.Handle;
+        *(int*)(nm + 4) = id;
+        *(int*)(nm + 8) = -520;
+        SendMessageA((HWND__*)owner.Handle, WM_NOTIFY, (uint)id, (int)nm);
+        int text = *(int*)(nm + 12);
+        ArenaFree(nm);
+        return text == 0 ? "" : " \"" + (text < 0x10000 ? AfxLoadString((uint)text) : AnsiString((sbyte*)text)) + "\"";
+    }
+
+    static unsafe AFX_MODULE_STATE* moduleState;
+
+    internal static unsafe partial AFX_MODULE_STATE* AfxGetModuleState() =>
+        moduleState != null ? moduleState : (moduleState = (AFX_MODULE_STATE*)ArenaAlloc((uint)sizeof(AFX_MODULE_STATE)));
+
+    internal static unsafe CMenu* uqq(HMENU__* hMenu) => MenuFromHandle(hMenu);
+
+    static readonly Dictionary<int, nint> tempDCs = new Dictionary<int, nint>();
+
+    /// <summary>CDC::FromHandle: a temporary CDC holding the context.</summary>
+    internal static unsafe CDC* uqz(uint hDC)
+    {
+        if (hDC == 0) return null;
+        if (!tempDCs.TryGetValue((int)hDC, out nint dc))
+        {
+            tempDCs[(int)hDC] = dc = (nint)ArenaAlloc(12);
+            *(int*)(dc + 4) = *(int*)(dc + 8) = (int)hDC;
+        }
+        return (CDC*)dc;
+    }
+
+    internal static unsafe CDC* uqz(int hDC) => uqz((uint)hDC);
+
+    /// <summary>CWnd::SetWindowPos.</summary>
+    internal static unsafe int usf(CWnd* pThis, int pWndInsertAfter, int x, int y, int cx, int cy, uint nFlags) =>
+        SetWindowPos((int)pThis->m_hWnd, pWndInsertAfter, x, y, cx, cy, nFlags);
+
+    /// <summary>CWnd::SetWindowPlacement: the normal position (rcNormalPosition at +28) and showCmd (+8, SW_HIDE 0).</summary>
+    internal static unsafe int ush(CWnd* pThis, tagWINDOWPLACEMENT* lpwndpl)
+    {
+        var rc = (tagRECT*)((byte*)lpwndpl + 28);
+        return SetWindowPos((int)pThis->m_hWnd, 0, rc->left, rc->top, rc->right - rc->left, rc->bottom - rc->top,
+            *(int*)((byte*)lpwndpl + 8) == 0 ? 0x80u : 0x40u);
+    }
+
+    /// <summary>CWnd::GetWindowPlacement, as ush reads it.</summary>
+    internal static unsafe int GetWindowPlacement(CWnd* pThis, tagWINDOWPLACEMENT* lpwndpl)
+    {
+        Wnd w = FindWnd(pThis->m_hWnd);
+        if (w == null) return 0;
+        *(int*)lpwndpl = 44;
+        *(int*)((byte*)lpwndpl + 8) = w.Visible ? 1 : 0;
+        *(tagRECT*)((byte*)lpwndpl + 28) = new tagRECT { left = w.X, top = w.Y, right = w.X + w.Width, bottom = w.Y + w.Height };
+        return 1;
+    }
+
+    /// <summary>CWnd::GetDlgCtrlID.</summary>
+    internal static unsafe int uvg(CWnd* pThis) => pThis == null ? 0 : FindWnd(pThis->m_hWnd)?.Id ?? 0;
+
+    /// <summary>CWnd::OnDrawItem: nothing more to draw.</summary>
+    internal static unsafe void uve(CWnd* pThis, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct) { }
+
+    /// <summary>CWnd::OnCtlColor: the system's default brush, none here.</summary>
+    internal static unsafe HBRUSH__* uuq(CWnd* pThis, CDC* pDC, CWnd* pWnd, uint nCtlColor) => null;
+
+    /// <summary>CDialog::PreTranslateMessage: the host does the dialog's own keys.</summary>
+    internal static unsafe int usl(CDialog* pThis, tagMSG* pMsg) => 0;
+
+    /// <summary>CWnd::NextDlgCtrl: the focus moves to the next control of the dialog.</summary>
+    internal static unsafe void uqn(CWnd* pThis)
+    {
+        Wnd w = FindWnd(pThis->m_hWnd);
+        if (w == null) return;
+        List<Wnd> controls = Children(w);
+        int i = controls.FindIndex(c => c.Handle == focusWindow);
+        if (controls.Count == 0) return;
+        focusWindow = controls[(i + 1) % controls.Count].Handle;
+        if (i >= 0) Notify(w, controls[i], 0x200);         // EN_KILLFOCUS
+    }
+
+    /// <summary>CWnd::SetDlgItemText.</summary>
+    internal static unsafe void uqc(CWnd* pThis, int nID, sbyte* lpszString) =>
+        SendMessageA(GetDlgItem(pThis, nID), WM_SETTEXT, 0, (int)lpszString);
+
+    internal static unsafe void uqc(CWnd* pThis, int nID, uint lpszString) => uqc(pThis, nID, (sbyte*)lpszString);
+
+    /// <summary>CDialog::Create(UINT nIDTemplate, CWnd*).</summary>
+    internal static unsafe int iwe(CDialog* pThis, int nIDTemplate, CWnd* pParentWnd) =>
+        ccr(pThis, (sbyte*)(ushort)nIDTemplate, pParentWnd);
+
+    /// <summary>CWnd::SubclassDlgItem: the object takes over the parent's control.</summary>
+    internal static unsafe int uyr(CWnd* pThis, uint nID, CWnd* pParent)
+    {
+        Wnd parent = FindWnd(pParent->m_hWnd);
+        if (parent == null) return 0;
+        Wnd control = DlgItem(parent, (int)nID);
+        control.Owner = (int)pThis;
+        control.ClassName = AnsiString(Vtbl(pThis)->ClassName);
+        pThis->m_hWnd = (HWND__*)control.Handle;
+        return 1;
+    }
+
+    /// <summary>CWnd::CenterWindow: centred on the parent, else on a 1024 by 768 screen.</summary>
+    internal static unsafe void uys(CWnd* pThis, CWnd* pAlternateOwner)
+    {
+        Wnd w = FindWnd(pThis->m_hWnd);
+        if (w == null) return;
+        windows.TryGetValue(w.Parent, out Wnd parent);
+        int cx = parent != null ? parent.X + parent.Width / 2 : 512, cy = parent != null ? parent.Y + parent.Height / 2 : 384;
+        (w.X, w.Y) = (cx - w.Width / 2, cy - w.Height / 2);
+    }
+
+    internal static unsafe void uys(CWnd* pThis, int pAlternateOwner) => uys(pThis, (CWnd*)pAlternateOwner);
+
+    /// <summary>CWinApp::~CWinApp.</summary>
+    internal static unsafe void uyl(CWinApp* pThis)
+    {
+        if (afxCurrentWinApp == pThis) afxCurrentWinApp = null;
+    }
+
+    /// <summary>DDX_Control: the member takes the dialog's control.</summary>
+    internal static unsafe void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl)
+    {
+        if (rControl->m_hWnd == null) rControl->m_hWnd = GetDlgItem((CWnd*)(nint)pDX->m_pDlgWnd, nIDC);
+    }
 }

@@ -41,7 +41,7 @@ internal sealed class DeviceContext
 internal sealed class Wnd
 {
     public int Handle, Owner, Parent, Id, Check, Sel = -1, Pos, Min, Max = 100, Limit, Result, DefId = 1;
-    public int X, Y, Width = 320, Height = 240;
+    public int X, Y, Width = 320, Height = 240, Style, ExStyle, Menu;
     public string Kind = "control", Text = "", ClassName = "";
     public bool Enabled = true, Visible = true, Ended;
     /// <summary>What the window's device contexts draw on, and the shape SetWindowRgn gave it.</summary>
@@ -75,13 +75,23 @@ internal struct tagMSG { public int hwnd, message, wParam, lParam, time; public 
 internal struct tagACCEL { public byte fVirt; public ushort key, cmd; }
 internal struct HACCEL__ { }
 internal struct tagSCROLLINFO { }
+/// <summary>NMHDR, read as TOOLTIPTEXTA: idFrom +4, lpszText +12, hinst +96, uFlags +100.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 104)]
+internal struct tagNMHDR { }
+/// <summary>WINDOWPLACEMENT: 44 bytes.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 44)]
+internal struct tagWINDOWPLACEMENT { }
+internal struct TIMERPROC { }
 internal struct tagDRAWITEMSTRUCT { }
 internal struct tagOFNA { }
 internal struct _SYSTEMTIME { }
 internal struct _SECURITY_ATTRIBUTES { }
 internal struct _OVERLAPPED { }
-internal struct _DCB { }
-internal struct _COMMTIMEOUTS { }
+/// <summary>DCB (28 bytes): DCBlength, BaudRate, the bit fields, then the byte settings.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 28)]
+internal struct _DCB { [FieldOffset(4)] public uint BaudRate; [FieldOffset(18)] public byte ByteSize, Parity, StopBits; }
+/// <summary>COMMTIMEOUTS: read interval, read multiplier, read constant, write multiplier, write constant.</summary>
+internal struct _COMMTIMEOUTS { public uint ReadIntervalTimeout, ReadTotalTimeoutMultiplier, ReadTotalTimeoutConstant, WriteTotalTimeoutMultiplier, WriteTotalTimeoutConstant; }
 internal struct _COMMCONFIG { }
 internal struct _COMSTAT { }
 internal struct _RTL_CRITICAL_SECTION { }
@@ -99,14 +109,14 @@ internal struct sockaddr { }
 internal partial class Module1
 {
     internal const uint WM_SETTEXT = 0x0C, WM_GETTEXT = 0x0D, WM_GETTEXTLENGTH = 0x0E, WM_CLOSE = 0x10,
-        WM_KEYDOWN = 0x100, WM_COMMAND = 0x111, WM_TIMER = 0x113, WM_HSCROLL = 0x114,
+        WM_DESTROY = 0x2, WM_NOTIFY = 0x4E, WM_KEYDOWN = 0x100, WM_COMMAND = 0x111, WM_TIMER = 0x113, WM_HSCROLL = 0x114,
         EM_LIMITTEXT = 0xC5, BM_GETCHECK = 0xF0, BM_SETCHECK = 0xF1,
         CB_ADDSTRING = 0x143, CB_GETCOUNT = 0x146, CB_GETCURSEL = 0x147, CB_GETLBTEXT = 0x148,
         CB_GETLBTEXTLEN = 0x149, CB_RESETCONTENT = 0x14B, CB_SETCURSEL = 0x14E,
         CB_GETITEMDATA = 0x150, CB_SETITEMDATA = 0x151,
         TBM_GETPOS = 0x400, TBM_GETRANGEMIN = 0x401, TBM_GETRANGEMAX = 0x402, TBM_SETPOS = 0x405,
         TBM_SETRANGE = 0x406, TBM_SETRANGEMIN = 0x407, TBM_SETRANGEMAX = 0x408,
-        TB_ENABLEBUTTON = 0x401, TB_CHECKBUTTON = 0x402,
+        TB_ENABLEBUTTON = 0x401, TB_CHECKBUTTON = 0x402, TB_ADDBUTTONSA = 0x414,
         LB_ADDSTRING = 0x180, LB_RESETCONTENT = 0x184, LB_GETCURSEL = 0x188, LB_GETTEXT = 0x189, LB_GETCOUNT = 0x18B;
 
     internal static readonly Encoding Ansi = Encoding.GetEncoding(28591);
@@ -138,9 +148,11 @@ internal partial class Module1
         return w;
     }
 
-    internal static void DestroyWnd(Wnd w)
+    /// <summary>Children go first; a window that an object owns gets WM_DESTROY.</summary>
+    internal static unsafe void DestroyWnd(Wnd w)
     {
         foreach (var child in Children(w)) DestroyWnd(child);
+        if (w.Owner != 0 && windows.ContainsKey(w.Handle)) SendMessageA((HWND__*)w.Handle, WM_DESTROY, 0, 0);
         windows.Remove(w.Handle);
         lock (timers)
             foreach (var key in new List<(int, uint)>(timers.Keys))
@@ -164,8 +176,39 @@ internal partial class Module1
         return CreateWnd(0, parent.Handle, id, "control");
     }
 
+    /// <summary>The control id of the window or of a child dialog in it (a page in its sheet), if there is one.</summary>
+    internal static Wnd FindItem(Wnd parent, int id)
+    {
+        foreach (var w in Children(parent)) if (w.Id == id) return w;
+        foreach (var w in Children(parent))
+            if (w.Kind == "dialog" && FindItem(w, id) is Wnd found) return found;
+        return null;
+    }
+
+    /// <summary>CreateWindowExA for the common controls the code makes: "ToolbarWindow32" makes a toolbar.</summary>
+    internal static unsafe HWND__* CreateWindowExA(uint dwExStyle, sbyte* lpClassName, sbyte* lpWindowName, uint dwStyle,
+        int x, int y, int nWidth, int nHeight, HWND__* hWndParent, int id)
+    {
+        string cls = AnsiString(lpClassName);
+        Wnd w = CreateWnd(0, (int)hWndParent, id, cls == "ToolbarWindow32" ? "toolbar" : "control");
+        (w.X, w.Y, w.Width, w.Height, w.Text) = (x, y, nWidth, nHeight, AnsiString(lpWindowName));
+        return (HWND__*)w.Handle;
+    }
+
+    /// <summary>The thread that runs the message loop.</summary>
+    internal static System.Threading.Thread uiThread;
+
+    /// <summary>From another thread the message is handled on the UI thread, and the sender waits for it.</summary>
     internal static unsafe partial int SendMessageA(HWND__* p0, uint p1, uint p2, int p3)
     {
+        if (uiThread != null && System.Threading.Thread.CurrentThread != uiThread)
+        {
+            int result = 0;
+            using var done = new System.Threading.ManualResetEventSlim();
+            events.Add((Action)(() => { result = SendMessageA(p0, p1, p2, p3); done.Set(); }));
+            done.Wait();
+            return result;
+        }
         Wnd w = FindWnd(p0);
         if (w == null) return 0;
         return w.Owner != 0 ? AfxWndProc(w, p1, p2, p3) : ControlProc(w, p1, p2, p3);
@@ -238,6 +281,15 @@ internal partial class Module1
             if (!w.Buttons.TryGetValue((int)wParam, out var button)) button = (true, false);
             if (msg == TB_ENABLEBUTTON) { w.Buttons[(int)wParam] = ((short)lParam != 0, button.Checked); return 1; }
             if (msg == TB_CHECKBUTTON) { w.Buttons[(int)wParam] = (button.Enabled, (short)lParam != 0); return 1; }
+            if (msg == TB_ADDBUTTONSA)
+            {
+                for (int i = 0; i < (int)wParam; i++)
+                {
+                    int command = *(int*)(lParam + i * 20 + 4);
+                    if (command != 0) w.Buttons[command] = ((*(byte*)(lParam + i * 20 + 8) & 4) != 0, false);
+                }
+                return 1;
+            }
         }
         switch (msg)
         {
@@ -318,7 +370,26 @@ internal partial class Module1
         Wnd w = FindWnd(p0);
         if (w == null) return 0;
         if (w.Owner != 0) PostMessageA(p0, WM_PAINT, 0, 0);
+        else if (windows.TryGetValue(w.Parent, out var parent) && parent.Owner != 0) events.Add((Action)(() => DrawItem(w)));
         return 1;
+    }
+
+    /// <summary>
+    /// A control without an object of its own is painted by its dialog: WM_DRAWITEM with a
+    /// DRAWITEMSTRUCT (CtlID +4, hDC +24, rcItem +28) whose context draws on the control.
+    /// </summary>
+    static unsafe void DrawItem(Wnd control)
+    {
+        if (!windows.ContainsKey(control.Handle)) return;
+        var dis = (byte*)ArenaAlloc(48);
+        HDC__* hdc = GetDC((HWND__*)control.Handle);
+        *(int*)(dis + 4) = control.Id;
+        *(int*)(dis + 20) = control.Handle;
+        *(int*)(dis + 24) = (int)hdc;
+        *(tagRECT*)(dis + 28) = new tagRECT { right = control.Width, bottom = control.Height };
+        SendMessageA((HWND__*)control.Parent, 0x2B, (uint)control.Id, (int)dis);
+        ReleaseDC((HWND__*)control.Handle, hdc);
+        ArenaFree(dis);
     }
 
     /// <summary>Redraws now: the window's owner gets WM_PAINT.</summary>
@@ -418,6 +489,245 @@ internal partial class Module1
     internal static unsafe int SetWindowRgn(int hWnd, HRGN__* hRgn, int bRedraw) => SetWindowRgn((HWND__*)hWnd, hRgn, bRedraw);
 
     internal static unsafe int SendMessageA(int hWnd, uint msg, uint wParam, int lParam) => SendMessageA((HWND__*)hWnd, msg, wParam, lParam);
+
+    internal static unsafe int KillTimer(int hWnd, uint uIDEvent) => KillTimer((HWND__*)hWnd, uIDEvent);
+    internal static unsafe uint SetTimer(int hWnd, uint nIDEvent, uint uElapse, TIMERPROC* lpTimerFunc) => SetTimer((HWND__*)hWnd, nIDEvent, uElapse, lpTimerFunc);
+    internal static unsafe int PostMessageA(int hWnd, uint msg, uint wParam, int lParam) => PostMessageA((HWND__*)hWnd, msg, wParam, lParam);
+    internal static unsafe int InvalidateRect(int hWnd, tagRECT* lpRect, int bErase) => InvalidateRect((HWND__*)hWnd, lpRect, bErase);
+    internal static unsafe int RedrawWindow(int hWnd, tagRECT* lprcUpdate, HRGN__* hrgnUpdate, uint flags) => RedrawWindow((HWND__*)hWnd, lprcUpdate, hrgnUpdate, flags);
+    internal static unsafe int GetWindowRect(int hWnd, tagRECT* lpRect) => GetWindowRect((HWND__*)hWnd, lpRect);
+    internal static unsafe int TranslateAcceleratorA(HWND__* hWnd, HACCEL__* hAccTable, tagMSG* lpMsg) => TranslateAcceleratorA((int)hWnd, hAccTable, lpMsg);
+
+    internal static unsafe partial int GetWindowRect(HWND__* p0, tagRECT* p1)
+    {
+        Wnd w = FindWnd(p0);
+        if (w == null) return 0;
+        *p1 = new tagRECT { left = w.X, top = w.Y, right = w.X + w.Width, bottom = w.Y + w.Height };
+        return 1;
+    }
+
+    internal static partial uint GetTickCount() => (uint)Environment.TickCount;
+
+    internal static unsafe long _time64(long* timer)
+    {
+        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        if (timer != null) *timer = now;
+        return now;
+    }
+
+    /// <summary>GWL_STYLE (-16) and GWL_EXSTYLE (-20); returns the value replaced.</summary>
+    internal static int SetWindowLongA(int hWnd, int nIndex, int dwNewLong)
+    {
+        if (!windows.TryGetValue(hWnd, out var w)) return 0;
+        int old = nIndex == -16 ? w.Style : w.ExStyle;
+        if (nIndex == -16) w.Style = dwNewLong; else if (nIndex == -20) w.ExStyle = dwNewLong;
+        return old;
+    }
+
+    internal static int GetWindowLongA(int hWnd, int nIndex) =>
+        windows.TryGetValue(hWnd, out var w) ? nIndex == -16 ? w.Style : nIndex == -20 ? w.ExStyle : 0 : 0;
+
+    /// <summary>SWP_NOSIZE 1, SWP_NOMOVE 2, SWP_SHOWWINDOW 0x40, SWP_HIDEWINDOW 0x80.</summary>
+    internal static int SetWindowPos(int hWnd, int hWndInsertAfter, int x, int y, int cx, int cy, uint uFlags)
+    {
+        if (!windows.TryGetValue(hWnd, out var w)) return 0;
+        if ((uFlags & 2) == 0) (w.X, w.Y) = (x, y);
+        if ((uFlags & 1) == 0 && (cx != w.Width || cy != w.Height)) (w.Width, w.Height, w.Surface) = (cx, cy, null);
+        if ((uFlags & 0x40) != 0) w.Visible = true;
+        if ((uFlags & 0x80) != 0) w.Visible = false;
+        return 1;
+    }
+
+    internal static unsafe int SetMenu(int hWnd, HMENU__* hMenu)
+    {
+        if (!windows.TryGetValue(hWnd, out var w)) return 0;
+        w.Menu = (int)hMenu;
+        return 1;
+    }
+
+    internal static unsafe int DrawMenuBar(HWND__* hWnd) => FindWnd(hWnd) != null ? 1 : 0;
+
+    /// <summary>The menu holding an item, by command id (searching sub-menus) or, with MF_BYPOSITION (0x400), by position.</summary>
+    static Menu MenuItem(int hMenu, uint item, uint flags, out int index)
+    {
+        index = -1;
+        if (!menus.TryGetValue(hMenu, out var m)) return null;
+        if ((flags & 0x400) != 0) { index = item < m.Items.Count ? (int)item : -1; return index < 0 ? null : m; }
+        for (int i = 0; i < m.Items.Count; i++)
+        {
+            if (m.Items[i].SubMenu == 0 && m.Items[i].Id == item) { index = i; return m; }
+            if (m.Items[i].SubMenu != 0 && MenuItem(m.Items[i].SubMenu, item, flags, out index) is Menu found) return found;
+        }
+        return null;
+    }
+
+    /// <summary>MF_CHECKED (8) sets the check; returns the state before, or -1 when there is no such item.</summary>
+    internal static unsafe uint CheckMenuItem(HMENU__* hMenu, uint uIDCheckItem, uint uCheck)
+    {
+        Menu m = MenuItem((int)hMenu, uIDCheckItem, uCheck, out int i);
+        if (m == null) return uint.MaxValue;
+        var it = m.Items[i];
+        m.Items[i] = (it.Id, it.Text, it.Flags & ~8u | uCheck & 8, it.SubMenu);
+        return it.Flags & 8;
+    }
+
+    internal static unsafe uint CheckMenuItem(int hMenu, uint uIDCheckItem, uint uCheck) => CheckMenuItem((HMENU__*)hMenu, uIDCheckItem, uCheck);
+
+    /// <summary>MF_GRAYED (1) grays the item; returns the state before, or -1.</summary>
+    internal static unsafe int EnableMenuItem(HMENU__* hMenu, uint uIDEnableItem, uint uEnable)
+    {
+        Menu m = MenuItem((int)hMenu, uIDEnableItem, uEnable, out int i);
+        if (m == null) return -1;
+        var it = m.Items[i];
+        m.Items[i] = (it.Id, it.Text, it.Flags & ~3u | uEnable & 3, it.SubMenu);
+        return (int)(it.Flags & 3);
+    }
+
+    internal static unsafe uint GetMenuState(HMENU__* hMenu, uint uId, uint uFlags)
+    {
+        Menu m = MenuItem((int)hMenu, uId, uFlags, out int i);
+        return m == null ? uint.MaxValue : m.Items[i].Flags;
+    }
+
+    internal static unsafe HMENU__* CreatePopupMenu()
+    {
+        int h = nextGdiHandle++;
+        menus[h] = new Menu();
+        return (HMENU__*)h;
+    }
+
+    /// <summary>MF_POPUP (0x10) makes uIDNewItem a sub-menu's handle.</summary>
+    internal static unsafe int AppendMenuA(HMENU__* hMenu, uint uFlags, uint uIDNewItem, sbyte* lpNewItem)
+    {
+        if (!menus.TryGetValue((int)hMenu, out var m)) return 0;
+        m.Items.Add(((uFlags & 0x10) != 0 ? 0 : uIDNewItem, AnsiString(lpNewItem), uFlags & ~0x10u, (uFlags & 0x10) != 0 ? (int)uIDNewItem : 0));
+        return 1;
+    }
+
+    internal static unsafe int GetMenuItemCount(HMENU__* hMenu) => menus.TryGetValue((int)hMenu, out var m) ? m.Items.Count : -1;
+
+    /// <summary>Removes the item at a position (MF_BYPOSITION) or with a command id.</summary>
+    internal static unsafe int DeleteMenu(HMENU__* hMenu, uint uPosition, uint uFlags)
+    {
+        Menu m = MenuItem((int)hMenu, uPosition, uFlags, out int i);
+        if (m == null) return 0;
+        m.Items.RemoveAt(i);
+        return 1;
+    }
+
+    /// <summary>
+    /// A menu resource of the module: "menu ID" starts one, then "popup TEXT", "item ID TEXT" and
+    /// "separator" lines, one leading space for each level of sub-menu.
+    /// </summary>
+    internal static unsafe HMENU__* LoadMenuA(HINSTANCE__* hInstance, sbyte* lpMenuName)
+    {
+        var levels = new List<int>();
+        int found = 0;
+        foreach (string raw in ResourceLines("menus.txt"))
+        {
+            string line = raw.TrimStart(' ');
+            int depth = raw.Length - line.Length;
+            string[] a = line.Split(new[] { ' ' }, 3);
+            if (a[0] == "menu") { if (found != 0) break; if (a[1] == ((int)lpMenuName).ToString()) { found = (int)CreatePopupMenu(); levels.Add(found); } continue; }
+            if (found == 0 || depth >= levels.Count) continue;
+            levels.RemoveRange(depth + 1, levels.Count - depth - 1);
+            var parent = (HMENU__*)levels[depth];
+            if (a[0] == "popup")
+            {
+                HMENU__* sub = CreatePopupMenu();
+                AppendMenuA(parent, 0x10, (uint)sub, ArenaString(line.Substring(6)));
+                levels.Add((int)sub);
+            }
+            else if (a[0] == "item") AppendMenuA(parent, 0, uint.Parse(a[1]), ArenaString(a.Length > 2 ? a[2] : ""));
+            else if (a[0] == "separator") AppendMenuA(parent, 0x800, 0, null);
+        }
+        return (HMENU__*)found;
+    }
+
+    /// <summary>An accelerator resource: "accelerators ID", then "VK [ctrl] ID" lines.</summary>
+    internal static unsafe HACCEL__* LoadAcceleratorsA(HINSTANCE__* hInstance, sbyte* lpTableName)
+    {
+        var keys = new List<tagACCEL>();
+        bool inTable = false;
+        foreach (string line in ResourceLines("accelerators.txt"))
+        {
+            string[] a = line.Split(' ');
+            if (a[0] == "accelerators") { inTable = a[1] == ((int)lpTableName).ToString(); continue; }
+            if (inTable && a.Length >= 2)
+                keys.Add(new tagACCEL { key = ushort.Parse(a[0]), fVirt = (byte)(a[1] == "ctrl" ? 8 : 0), cmd = ushort.Parse(a[a.Length - 1]) });
+        }
+        if (keys.Count == 0) return null;
+        var table = keys.ToArray();
+        fixed (tagACCEL* p = table) return CreateAcceleratorTableA(p, table.Length);
+    }
+
+    static IEnumerable<string> ResourceLines(string name)
+    {
+        var asm = typeof(Module1).Assembly;
+        foreach (string resource in asm.GetManifestResourceNames())
+            if (resource.EndsWith(name))
+                using (var reader = new System.IO.StreamReader(asm.GetManifestResourceStream(resource)))
+                {
+                    string line;
+                    while ((line = reader.ReadLine()) != null) yield return line;
+                }
+    }
+
+    /// <summary>The window with the keyboard focus: the control the user last acted on.</summary>
+    internal static int focusWindow;
+
+    internal static unsafe HWND__* GetFocus() => windows.ContainsKey(focusWindow) ? (HWND__*)focusWindow : null;
+
+    internal static unsafe HWND__* SetFocus(HWND__* hWnd)
+    {
+        var old = GetFocus();
+        focusWindow = (int)hWnd;
+        return old;
+    }
+
+    /// <summary>A bitmap's pixels as 32-bit BGRX rows, top row first.</summary>
+    internal static unsafe int GetBitmapBits(HBITMAP__* hbit, int cb, void* lpvBits)
+    {
+        Bitmap bitmap = Gdi(hbit)?.Bitmap;
+        if (bitmap == null) return 0;
+        int n = 0;
+        for (int y = 0; y < bitmap.Height; y++)
+            for (int x = 0; x < bitmap.Width && n + 4 <= cb; x++, n += 4)
+            {
+                Color c = bitmap.GetPixel(x, y);
+                ((byte*)lpvBits)[n] = c.B; ((byte*)lpvBits)[n + 1] = c.G; ((byte*)lpvBits)[n + 2] = c.R; ((byte*)lpvBits)[n + 3] = 0;
+            }
+        return n;
+    }
+
+    /// <summary>Text in the context's font (8-point Sans when none is selected), black.</summary>
+    internal static unsafe int TextOutA(HDC__* hdc, int x, int y, sbyte* lpString, int c)
+    {
+        Bitmap target = Target(hdc);
+        if (target == null) return 0;
+        GdiObject font = deviceContexts[(int)hdc].Font != 0 ? Gdi((void*)deviceContexts[(int)hdc].Font) : null;
+        int height = font != null ? Math.Abs(BitConverter.ToInt32(font.LogFont, 0)) : 0;
+        using var g = Graphics.FromImage(target);
+        using var f = new Font(FontFamily.GenericSansSerif, height > 0 ? height : 11, GraphicsUnit.Pixel);
+        g.DrawString(new string(lpString, 0, c, Ansi), f, Brushes.Black, x, y);
+        return 1;
+    }
+
+    internal static unsafe int TextOutA(int hdc, int x, int y, sbyte* lpString, int c) => TextOutA((HDC__*)hdc, x, y, lpString, c);
+
+    /// <summary>An ellipse outlined in the context's pen and filled with its brush.</summary>
+    internal static unsafe int Ellipse(int hdc, int left, int top, int right, int bottom)
+    {
+        Bitmap target = Target((HDC__*)hdc);
+        if (target == null) return 0;
+        DeviceContext dc = deviceContexts[hdc];
+        using var g = Graphics.FromImage(target);
+        if (dc.Brush != 0) using (var b = new SolidBrush(Gdi((void*)dc.Brush).Color)) g.FillEllipse(b, left, top, right - left - 1, bottom - top - 1);
+        GdiObject pen = dc.Pen != 0 ? Gdi((void*)dc.Pen) : null;
+        using var p = new Pen(pen?.Color ?? Color.Black, pen?.Width ?? 1);
+        g.DrawEllipse(p, left, top, right - left - 1, bottom - top - 1);
+        return 1;
+    }
 
     internal static unsafe HMENU__* GetSubMenu(HMENU__* hMenu, int nPos) =>
         menus.TryGetValue((int)hMenu, out var m) && nPos >= 0 && nPos < m.Items.Count ? (HMENU__*)m.Items[nPos].SubMenu : null;

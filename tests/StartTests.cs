@@ -16,7 +16,11 @@ public class StartTests
         string output = process.StandardOutput.ReadToEnd();
         Assert.True(process.WaitForExit(30000));
 
-        Assert.Equal("[open] CSersimDlg\n[window] CSersimDlg \"\"\n[close] CSersimDlg 2\n", output.Replace("\r", ""));
+        output = output.Replace("\r", "");
+        Assert.StartsWith("[open] CSersimDlg\n[window] CSersimDlg \"Sersim - not connected\"\n  menu 37007 \"File/Connect or disconnect\"\n", output);
+        Assert.Contains("\n  menu 37192 \"View/Allow full screen\" checked\n", output);
+        Assert.Contains("button37007=on \"Connect or disconnect\" button37008=on \"Record\"", output);
+        Assert.EndsWith("[close] CSersimDlg 2\n", output);
         Assert.Equal(0, process.ExitCode);
     }
 }

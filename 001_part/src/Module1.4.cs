@@ -1010,4 +1010,534 @@ internal partial class Module1
     internal static unsafe void ltl(CSersimDlg* _this) => ltj(_this, 0, -1);
     internal static unsafe void ltm(CSersimDlg* _this) => ltj(_this, 1, 0);
     internal static unsafe void ltn(CSersimDlg* _this) => ltj(_this, 0, 1);
+
+    /// <summary>The serial port chosen (0 is COM1) and whether to connect at start.</summary>
+    internal static int gserport;
+    internal static sbyte g_autoconnect;
+    /// <summary>The real-time thread: 1 while it runs, 2 when asked to stop, 0 once it has.</summary>
+    internal static volatile int endcomthread;
+    internal static int isconnected;
+    /// <summary>The open port's handle, -1 when none.</summary>
+    internal static int idComDev = -1;
+    internal static int isrecording, recordingpaused, pausecounter, PreferenceUS, gautoAFR, nofullscreenallowed;
+    internal static float g_afrmult;
+    /// <summary>The unit's status from the last auxiliary packet.</summary>
+    internal static sbyte lm1rtstatus;
+    /// <summary>The real-time log: its channels, one for each word the unit sends.</summary>
+    internal static unsafe CLogClass* rtlog;
+    internal static unsafe CDialog* rtdialog, filedialog, logdialog;
+    internal static unsafe CSersimDlg* thedlg;
+    /// <summary>The last sample the real-time thread decoded, and the sessions recorded.</summary>
+    internal static unsafe MTS_DATA_STRUCT* rtlast;
+    internal static unsafe SESSIONREC* rtsession, sessionlist;
+    static readonly object rtlock = new object();
+    static unsafe AFX_MSGMAP* aboutMap;
+    static unsafe AfxVtbl* aboutVtbl, sessinfoVtbl;
+
+    internal static unsafe void llv(int actor, int x) => llv((RLGAxisActor2D*)actor, x);
+
+    /// <summary>
+    /// Rebuilds the grid for its size: the built sizes at 480/484 and the built flag at 488; the
+    /// change flag at 428 is cleared.
+    /// </summary>
+    internal static unsafe void los(CScaleGrid* grid)
+    {
+        *(int*)((byte*)grid + 480) = *(int*)((byte*)grid + 360);
+        *(int*)((byte*)grid + 484) = *(int*)((byte*)grid + 364);
+        *(int*)((byte*)grid + 488) = 1;
+        *(int*)((byte*)grid + 428) = 0;
+    }
+
+    /// <summary>
+    /// Per frame: the grid is shown (500) while it is built.
+    /// </summary>
+    internal static unsafe void loz(CScaleGrid* grid)
+    {
+        *(int*)((byte*)grid + 500) = *(int*)((byte*)grid + 488);
+    }
+
+    /// <summary>
+    /// The render step: the VTK stand-in draws nothing.
+    /// </summary>
+    internal static unsafe void lpb(CScaleGrid* grid, vtkViewport* viewport) { }
+
+    internal static unsafe AFX_MSGMAP* AboutMessageMap() => aboutMap != null ? aboutMap : (aboutMap = AfxMessageMap(&AfxDialogMessageMap));
+
+    internal static unsafe CAboutDlg* AboutConstructor(CAboutDlg* _this)
+    {
+        eip((CDialog*)_this, 100u, null);
+        if (aboutVtbl == null)
+        {
+            aboutVtbl = AfxNewVtbl("CAboutDlg", Vtbl(_this));
+            aboutVtbl->DoDataExchange = (delegate*<CAboutDlg*, CDataExchange*, void>)&lqg;
+            aboutVtbl->GetMessageMap = (delegate*<AFX_MSGMAP*>)&AboutMessageMap;
+        }
+        *(int*)_this = (int)aboutVtbl;
+        return _this;
+    }
+
+    internal static unsafe CSessinfo* SessinfoConstructor(CSessinfo* _this)
+    {
+        eip((CDialog*)_this, 175u, null);
+        if (sessinfoVtbl == null)
+        {
+            sessinfoVtbl = AfxNewVtbl("CSessinfo", Vtbl(_this));
+            sessinfoVtbl->DoDataExchange = (delegate*<CSessinfo*, CDataExchange*, void>)&lum;
+        }
+        *(int*)_this = (int)sessinfoVtbl;
+        return _this;
+    }
+
+    /// <summary>
+    /// Fills a channel menu with the log's channels, item base + slot for the channel in slot.
+    /// </summary>
+    internal static unsafe void kgq(int log, CMenu* menu, int idbase, LGETMODE mode)
+    {
+        var hMenu = (HMENU__*)*(int*)((byte*)menu + 4);
+        while (GetMenuItemCount(hMenu) > 0)
+        {
+            DeleteMenu(hMenu, 0u, 0x400u);
+        }
+        for (int slot = 0; log != 0 && slot < 96; slot++)
+        {
+            int channel = *(int*)(log + 4 + slot * 4);
+            if (channel != 0)
+            {
+                AppendMenuA(hMenu, 0u, (uint)(idbase + slot), (sbyte*)(channel + 12));
+            }
+        }
+    }
+
+    internal static unsafe void lui(CSersimDlg* _this)
+    {
+        DrawMenuBar(*(HWND__**)((byte*)_this + 32));
+    }
+
+    /// <summary>
+    /// The status in the title: connected or not, and the unit's status.
+    /// </summary>
+    internal static unsafe void lqo(CSersimDlg* _this, int status)
+    {
+        var title = (sbyte*)malloc(64u);
+        CopyAnsi(isconnected != 0 ? "Sersim - connected, status " + status : "Sersim - not connected", title, 64);
+        SendMessageA(*(HWND__**)((byte*)_this + 32), 12u, 0u, (int)title);
+        free(title);
+    }
+
+    /// <summary>
+    /// Shows the last decoded sample in the display 1131: its words and the scaled reading.
+    /// </summary>
+    internal static unsafe void kwh(CSersimDlg* _this, int full)
+    {
+        var text = new System.Text.StringBuilder();
+        lock (rtlock)
+        {
+            if (rtlast != null)
+            {
+                for (int k = 0; k < *(int*)((byte*)rtlast + 8); k++)
+                {
+                    text.Append(*(short*)((byte*)rtlast + 18 + k * 8)).Append(' ');
+                }
+                if (full != 0 && *(float*)((byte*)rtlast + 4) >= 0f)
+                {
+                    text.Append("aux ").Append(Math.Round(*(float*)((byte*)rtlast + 4), 3).ToString(System.Globalization.CultureInfo.InvariantCulture));
+                }
+            }
+        }
+        var value = (sbyte*)malloc(512u);
+        CopyAnsi(text.ToString().Trim(), value, 512);
+        uqc((CWnd*)_this, 1131, value);
+        free(value);
+    }
+
+    /// <summary>
+    /// A sample arrived: the log gets a channel for each new word (and the channel menu follows),
+    /// a recording takes the sample, and the display shows it.
+    /// </summary>
+    internal static unsafe void kwk(CSersimDlg* _this)
+    {
+        int words;
+        lock (rtlock)
+        {
+            words = rtlast == null ? 0 : *(int*)((byte*)rtlast + 8);
+        }
+        bool added = false;
+        for (int k = 0; k < words && k < 96; k++)
+        {
+            if (*(int*)((byte*)rtlog + 4 + k * 4) == 0)
+            {
+                var channel = (CChannelclass*)@new((uint)sizeof(CChannelclass));
+                CopyAnsi("Input " + (k + 1), (sbyte*)((byte*)channel + 12), 64);
+                SetRange(channel, 0f, 8191f);
+                *(int*)((byte*)rtlog + 4 + k * 4) = (int)channel;
+                added = true;
+            }
+        }
+        if (added)
+        {
+            lqx(_this, 0);
+        }
+        if (isrecording != 0 && recordingpaused == 0 && rtsession != null)
+        {
+            lock (rtlock)
+            {
+                AddRxToSession2(rtlog, rtsession, rtlast);
+            }
+        }
+        kwh(_this, 1);
+    }
+
+    /// <summary>
+    /// Shows the AFR choice (menu item 36235 checked) and the values again.
+    /// </summary>
+    internal static unsafe void kvx(CSersimDlg* _this, int isChecked)
+    {
+        CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36235u, isChecked != 0 ? 8u : 0u);
+        kwh(_this, 1);
+    }
+
+    /// <summary>
+    /// Nudges the main window by one pixel.
+    /// </summary>
+    internal static unsafe void ltj(CSersimDlg* _this, int dx, int dy)
+    {
+        tagRECT rect;
+        GetWindowRect(*(HWND__**)((byte*)_this + 32), &rect);
+        SetWindowPos(*(int*)((byte*)_this + 32), 0, rect.left + dx, rect.top + dy, 0, 0, 5u);
+    }
+
+    /// <summary>
+    /// The display 1131 fills the window under the toolbar (the window at +856, 28 high).
+    /// </summary>
+    internal static unsafe void lqp(CSersimDlg* _this)
+    {
+        tagRECT client;
+        GetClientRect(*(HWND__**)((byte*)_this + 32), &client);
+        MoveWindow(GetDlgItem((CWnd*)_this, 1131), 0, 28, client.right, client.bottom - 28, 1);
+    }
+
+    /// <summary>
+    /// Timer 1 (five idle seconds) puts the main window in full screen unless that is barred:
+    /// the style words, placement, menu and the display's rectangle are kept for lug, the menu
+    /// and toolbar go and the display fills the window.
+    /// </summary>
+    internal static unsafe void SersimDlgOnTimer(CSersimDlg* _this, uint nIDEvent)
+    {
+        int hWnd = *(int*)((byte*)_this + 32);
+        if (nIDEvent != 1u)
+        {
+            return;
+        }
+        KillTimer(hWnd, 1u);
+        *(int*)((byte*)_this + 1108) = 0;
+        if (nofullscreenallowed != 0 || *(int*)((byte*)_this + 1100) != 0)
+        {
+            return;
+        }
+        *(int*)((byte*)_this + 1112) = GetWindowLongA(hWnd, -16);
+        *(int*)((byte*)_this + 1116) = GetWindowLongA(hWnd, -20);
+        GetWindowPlacement((CWnd*)_this, (tagWINDOWPLACEMENT*)((byte*)_this + 1148));
+        HWND__* display = GetDlgItem((CWnd*)_this, 1131);
+        GetWindowRect(display, (tagRECT*)((byte*)_this + 1120));
+        SetWindowLongA(hWnd, -16, *(int*)((byte*)_this + 1112) & ~0x00C40000);
+        SetMenu(hWnd, null);
+        uql((CWnd*)((byte*)_this + 856), 0);
+        SetWindowPos(hWnd, 0, 0, 0, 1024, 768, 0x20u);
+        MoveWindow(display, 0, 0, 1024, 768, 1);
+        *(int*)((byte*)_this + 1100) = 1;
+    }
+
+    /// <summary>
+    /// CSersimDlg::OnInitDialog: the menu (resource 128) and accelerators (129), the toolbar, the
+    /// display 1131, the real-time log and the tooltip; the idle full screen is on.
+    /// </summary>
+    internal static unsafe int SersimDlgOnInitDialog(CSersimDlg* _this)
+    {
+        uqd((CDialog*)_this);
+        thedlg = _this;
+        HWND__* hWnd = *(HWND__**)((byte*)_this + 32);
+        *(int*)((byte*)_this + 156) = (int)LoadMenuA(null, (sbyte*)128);
+        SetMenu((int)hWnd, *(HMENU__**)((byte*)_this + 156));
+        hAccelSim = LoadAcceleratorsA(null, (sbyte*)129);
+        var toolbarClass = (sbyte*)malloc(16u);
+        CopyAnsi("ToolbarWindow32", toolbarClass, 16);
+        *(int*)((byte*)_this + 888) = (int)CreateWindowExA(0u, toolbarClass, null, 0x50000000u, 0, 0, 320, 28, hWnd, 59392);
+        free(toolbarClass);
+        uint[] buttons = { 37007, 37008, 37009, 37010, 37011, 37012, 37141, 37191 };
+        var tbbuttons = (byte*)calloc((uint)buttons.Length, 20u);
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            *(int*)(tbbuttons + i * 20) = i;
+            *(int*)(tbbuttons + i * 20 + 4) = (int)buttons[i];
+            *(tbbuttons + i * 20 + 8) = 4;
+        }
+        SendMessageA(*(HWND__**)((byte*)_this + 888), 0x414u, (uint)buttons.Length, (int)tbbuttons);
+        free(tbbuttons);
+        uqc((CWnd*)_this, 1131, (sbyte*)null);
+        rtlog = (CLogClass*)@new((uint)sizeof(CLogClass));
+        *(int*)((byte*)_this + 216) = (int)rtlog;
+        *(int*)((byte*)_this + 172) = 1;
+        *(int*)((byte*)_this + 1096) = 1;
+        MtrToolTipConstructor((CMtrToolTip*)((byte*)_this + 1192));
+        CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 37192u, nofullscreenallowed != 0 ? 0u : 8u);
+        lsg(_this);
+        lqx(_this, 0);
+        lqp(_this);
+        lqo(_this, 0);
+        if (g_autoconnect != 0)
+        {
+            StartRTSerThread();
+        }
+        return 1;
+    }
+
+    /// <summary>
+    /// Opens the window a command asks for: the main dialog's own windows by their ids in
+    /// 001_part/res (37310 on), a channel's meter setup for the channel menu (35200 on).
+    /// Returns 1 when the command was one of these.
+    /// </summary>
+    internal static unsafe int kwb(CSersimDlg* _this, uint wParam, int lParam)
+    {
+        uint id = wParam & 0xFFFFu;
+        CWnd* parent = (CWnd*)_this;
+        if (wParam >> 16 > 1u)
+        {
+            return 0;
+        }
+        if (id >= 35200u && id < 35296u)
+        {
+            int channel = *(int*)((byte*)rtlog + 4 + (int)(id - 35200u) * 4);
+            if (channel != 0)
+            {
+                ejh((CDialog*)MetersetupConstructor((CMetersetup*)@new((uint)sizeof(CMetersetup)), (int)rtlog, (sbyte*)(channel + 12), 2));
+            }
+            return 1;
+        }
+        switch (id)
+        {
+            case 37007u:
+                if (endcomthread == 1) EndRTSerThread(); else StartRTSerThread();
+                lqo(_this, lm1rtstatus);
+                return 1;
+            case 37008u:
+                StartRecording();
+                return 1;
+            case 37009u:
+                StopRecording();
+                return 1;
+            case 37191u:
+                SersimDlgOnTimer(_this, 1u);
+                return 1;
+            case 37310u:
+            case 37010u:
+                var none = (sbyte*)calloc(1u, 1u);
+                ejh((CDialog*)MetersetupConstructor((CMetersetup*)@new((uint)sizeof(CMetersetup)), (int)rtlog, none, 0));
+                return 1;
+            case 37311u: ejh((CDialog*)MiniCalcConstructor((CMiniCalc*)@new((uint)sizeof(CMiniCalc)))); return 1;
+            case 37312u: ejh((CDialog*)NogaugesConstructor((CNogauges*)@new((uint)sizeof(CNogauges)), 1)); return 1;
+            case 37313u: ejh((CDialog*)OverlaynameConstructor((COverlayname*)@new((uint)sizeof(COverlayname)))); return 1;
+            case 37314u:
+                g_trig = TriggerConstructor((CRTTrigger*)@new((uint)sizeof(CRTTrigger)));
+                ejh((CDialog*)g_trig);
+                return 1;
+            case 37315u:
+            case 37011u:
+                ejh((CDialog*)PlayerConstructor((CPlayer*)@new((uint)sizeof(CPlayer))));
+                return 1;
+            case 37316u:
+            case 37012u:
+                ejh((CDialog*)GraphPrintConstructor((CGraphPrint*)@new((uint)sizeof(CGraphPrint))));
+                return 1;
+            case 37317u:
+            case 37141u:
+                ejh((CDialog*)ProfManagerConstructor((CProfManager*)@new((uint)sizeof(CProfManager))));
+                return 1;
+            case 37318u: ejh((CDialog*)ChanwizardConstructor((CChanwizard*)@new((uint)sizeof(CChanwizard)), parent)); return 1;
+            case 37319u: ejh((CDialog*)ApplysmoothConstructor((CApplysmooth*)@new((uint)sizeof(CApplysmooth)), parent)); return 1;
+            case 37320u: ejh((CDialog*)AtmpressConstructor((Catmpressdlg*)@new((uint)sizeof(Catmpressdlg)), parent)); return 1;
+            case 37321u: ejh((CDialog*)AutoselectConstructor((CAutoselect*)@new((uint)sizeof(CAutoselect)), parent)); return 1;
+            case 37322u: ejh((CDialog*)CalcProgressConstructor((CCalcProgress*)@new((uint)sizeof(CCalcProgress)), parent)); return 1;
+            case 37323u: ejh((CDialog*)PrintProgressConstructor((PrintProgress*)@new((uint)sizeof(PrintProgress)))); return 1;
+            case 37324u: ejh((CDialog*)SmoothingConstructor((CSmoothing*)@new((uint)sizeof(CSmoothing)), 0)); return 1;
+            case 37325u: lvt(SplashConstructor((CSplash*)@new((uint)sizeof(CSplash)), 240, 160), parent); return 1;
+            case 37326u:
+                var table = (LOOKTAB1024*)calloc(1u, (uint)sizeof(LOOKTAB1024));
+                ejh((CDialog*)TabDialogConstructor((CtabDialog*)@new((uint)sizeof(CtabDialog)), table));
+                free(table);
+                return 1;
+            case 37327u: ejh((CDialog*)TextNoteConstructor((CTextNote*)@new((uint)sizeof(CTextNote)), 0)); return 1;
+            case 37328u: ejh((CDialog*)ThermistorConstructor((CThermistorcalcDlg*)@new((uint)sizeof(CThermistorcalcDlg)))); return 1;
+            case 37329u: ejh((CDialog*)SessinfoConstructor((CSessinfo*)@new((uint)sizeof(CSessinfo)))); return 1;
+            case 37330u: ejh((CDialog*)AboutConstructor((CAboutDlg*)@new((uint)sizeof(CAboutDlg)))); return 1;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// A new session joins the end of the session list; every session's +4 holds the list's
+    /// first session. Recording then runs until StopRecording.
+    /// </summary>
+    internal static unsafe void StartRecording()
+    {
+        if (isrecording != 0)
+        {
+            return;
+        }
+        var session = (SESSIONREC*)calloc(1u, (uint)sizeof(SESSIONREC));
+        if (sessionlist == null)
+        {
+            sessionlist = session;
+        }
+        else
+        {
+            SESSIONREC* last = sessionlist;
+            while (*(int*)last != 0)
+            {
+                last = (SESSIONREC*)*(int*)last;
+            }
+            *(int*)last = (int)session;
+        }
+        *(int*)((byte*)session + 4) = (int)sessionlist;
+        rtsession = session;
+        recordingpaused = 0;
+        isrecording = 1;
+    }
+
+    internal static unsafe void StopRecording()
+    {
+        if (isrecording != 0)
+        {
+            isrecording = 0;
+            SessionAddDone(rtsession);
+            rtsession = null;
+        }
+    }
+
+    /// <summary>
+    /// Opens COM(port + 1) at 19200 baud, 8 data bits, no parity, one stop bit, reads waiting at
+    /// most 100 ms; 1 when the port is open in idComDev.
+    /// </summary>
+    internal static unsafe int TestOpenSerialPort(int port)
+    {
+        var text = (sbyte*)malloc(64u);
+        CopyAnsi("COM" + (port + 1), text, 64);
+        void* h = CreateFileA(text, 0xC0000000u, 0u, null, 3u, 0u, null);
+        if ((nint)h == -1)
+        {
+            free(text);
+            return 0;
+        }
+        _DCB dcb;
+        CopyAnsi("baud=19200 parity=N data=8 stop=1", text, 64);
+        BuildCommDCBA(text, &dcb);
+        SetCommState(h, &dcb);
+        _COMMTIMEOUTS timeouts = default;
+        timeouts.ReadTotalTimeoutConstant = 100u;
+        SetCommTimeouts(h, &timeouts);
+        free(text);
+        idComDev = (int)h;
+        return 1;
+    }
+
+    internal static unsafe void mtsSendSerialChar(sbyte pchar)
+    {
+        uint written;
+        WriteFile((void*)idComDev, &pchar, 1u, &written, null);
+    }
+
+    /// <summary>
+    /// Sends the command and its data, then reads the reply: 1 when rlen bytes came back.
+    /// </summary>
+    internal static unsafe int mtsSendSerial(sbyte pchar, byte* sendbuff, int slen, byte* rxbuff, int rlen)
+    {
+        var message = (byte*)malloc((uint)slen + 1u);
+        message[0] = (byte)pchar;
+        for (int i = 0; i < slen; i++)
+        {
+            message[i + 1] = sendbuff[i];
+        }
+        uint count;
+        WriteFile((void*)idComDev, message, (uint)slen + 1u, &count, null);
+        free(message);
+        int received = 0;
+        while (received < rlen && ReadFile((void*)idComDev, rxbuff + received, (uint)(rlen - received), &count, null) != 0 && count != 0u)
+        {
+            received += (int)count;
+        }
+        return received == rlen ? 1 : 0;
+    }
+
+    internal static unsafe void mtsPurgeSerialRx()
+    {
+        PurgeComm((void*)idComDev, 8u);
+    }
+
+    /// <summary>
+    /// Opens the port chosen (gserport) and starts the real-time thread; 0 when it is already
+    /// running or the port does not open.
+    /// </summary>
+    internal static unsafe int StartRTSerThread()
+    {
+        if (endcomthread != 0 || TestOpenSerialPort(gserport) != 1)
+        {
+            return 0;
+        }
+        endcomthread = 1;
+        isconnected = 1;
+        new Thread(RTSerThread) { IsBackground = true }.Start();
+        return 1;
+    }
+
+    /// <summary>
+    /// The real-time thread: reads the unit's bytes through the decoder; each packet that ends
+    /// with words becomes the last sample and the main window hears of it (0x402); a new unit
+    /// status is posted too (0x401). It closes the port and clears endcomthread when asked to
+    /// stop.
+    /// </summary>
+    static unsafe void RTSerThread()
+    {
+        var sm = (CSerial2SM*)malloc((uint)sizeof(CSerial2SM));
+        var buffer = (byte*)malloc(256u);
+        lpe(sm);
+        lpg(sm);
+        sbyte status = lm1rtstatus;
+        while (endcomthread == 1)
+        {
+            uint count;
+            if (ReadFile((void*)idComDev, buffer, 256u, &count, null) == 0)
+            {
+                break;
+            }
+            for (uint i = 0; i < count; i++)
+            {
+                lph(sm, buffer[i]);
+                if (*(int*)((byte*)sm + 1572) == 0 && *(int*)((byte*)sm + 8) > 0)
+                {
+                    lock (rtlock)
+                    {
+                        if (rtlast == null)
+                        {
+                            rtlast = (MTS_DATA_STRUCT*)malloc((uint)sizeof(MTS_DATA_STRUCT));
+                        }
+                        Buffer.MemoryCopy(sm, rtlast, sizeof(MTS_DATA_STRUCT), sizeof(MTS_DATA_STRUCT));
+                    }
+                    *(int*)((byte*)sm + 8) = 0;
+                    if (thedlg != null)
+                    {
+                        PostMessageA(*(HWND__**)((byte*)thedlg + 32), 0x402u, 0u, 0);
+                    }
+                }
+            }
+            if (status != lm1rtstatus && thedlg != null)
+            {
+                status = lm1rtstatus;
+                PostMessageA(*(HWND__**)((byte*)thedlg + 32), 0x401u, 2u, status);
+            }
+        }
+        CloseHandle((void*)idComDev);
+        idComDev = -1;
+        free(buffer);
+        free(sm);
+        endcomthread = 0;
+    }
 }

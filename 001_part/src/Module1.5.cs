@@ -1313,4 +1313,542 @@ internal unsafe partial class Module1
     {
         return Module1.mdy();
     }
+
+    /// <summary>The last JPEG capture, owned here, and its length.</summary>
+    internal static byte* JPBackBuffer;
+    internal static int JPBacklen;
+
+    /// <summary>The trigger that gates recording; null records every sample.</summary>
+    internal static CRTTrigger* g_trig;
+
+    /// <summary>The white brush behind the lookup table.</summary>
+    internal static HBRUSH__* whitebrush;
+
+    static AfxVtbl* smoothingVtbl, splashVtbl, bigIconVtbl, tabDialogVtbl, textNoteVtbl, thermistorVtbl, surfActorVtbl;
+    static AFX_MSGMAP* smoothingMap, bigIconMap, tabDialogMap, textNoteMap, thermistorMap, xyGraphMap;
+
+    /// <summary>
+    /// The trigger test: with the edge at +188 clear, a sample passes once its first word is at
+    /// or above the level at +184; with it set, once the word is at or below it. The trigger stays
+    /// fired (+180) from then on.
+    /// </summary>
+    internal static int mba(CRTTrigger* trig, CLogClass* plog, SESSIONREC* session, MTS_DATA_STRUCT* rx)
+    {
+        if (*(int*)((IntPtr)((void*)trig) + 180) == 0 && *(int*)((IntPtr)((void*)rx) + 8) > 0)
+        {
+            float value = *(short*)((IntPtr)((void*)rx) + 18);
+            float level = *(float*)((IntPtr)((void*)trig) + 184);
+            if (*(int*)((IntPtr)((void*)trig) + 188) == 0 ? value >= level : value <= level)
+            {
+                *(int*)((IntPtr)((void*)trig) + 180) = 1;
+            }
+        }
+        return *(int*)((IntPtr)((void*)trig) + 180);
+    }
+
+    /// <summary>
+    /// Stores one sample at the session's sample count (+24): each word's value in its channel
+    /// buffer (64 from +116, 2 bytes a sample), the word count at +48 (2 bytes), the scaled
+    /// reading at +372 and the tick count at +456 (4 bytes each). The buffers grow 1024 samples
+    /// at a time; SessionAddDone trims them. A buffer found missing is made again: the first
+    /// sample's 8-byte start time at +44 covers the word at +48.
+    /// </summary>
+    internal static void khm(CLogClass* plog, SESSIONREC* session, MTS_DATA_STRUCT* rx, int flags)
+    {
+        int n = *(int*)((IntPtr)((void*)session) + 24);
+        int words = Math.Min(*(int*)((IntPtr)((void*)rx) + 8), 64);
+        uint grown = (uint)(n / 1024 * 1024 + 1024);
+        int[] offsets = { 48, 372, 456 };
+        int[] sizes = { 2, 4, 4 };
+        for (int k = 0; k < 64 + 3; k++)
+        {
+            int offset = k < 64 ? 116 + k * 4 : offsets[k - 64];
+            int* buffer = (int*)((IntPtr)((void*)session) + offset);
+            if ((k >= words && k < 64 && *buffer == 0) || (*buffer != 0 && n % 1024 != 0))
+            {
+                continue;
+            }
+            *buffer = (int)realloc((void*)*buffer, grown * (uint)(k < 64 ? 2 : sizes[k - 64]));
+        }
+        for (int k = 0; k < words; k++)
+        {
+            ((short*)*(int*)((IntPtr)((void*)session) + 116 + k * 4))[n] = *(short*)((IntPtr)((void*)rx) + 18 + k * 8);
+        }
+        ((short*)*(int*)((IntPtr)((void*)session) + 48))[n] = (short)words;
+        ((float*)*(int*)((IntPtr)((void*)session) + 372))[n] = *(float*)((IntPtr)((void*)rx) + 4);
+        ((uint*)*(int*)((IntPtr)((void*)session) + 456))[n] = GetTickCount();
+    }
+
+    /// <summary>
+    /// Captures a window's surface as a JPEG into JPBackBuffer/JPBacklen through the memory
+    /// destination (luq, lur, lus) and the error handler my_jerror_exit, whose long jump lands
+    /// here. Returns 1, or 0 when libjpeg failed.
+    /// </summary>
+    internal static int CaptureJpeg(HWND__* hWnd, int quality)
+    {
+        tagRECT client;
+        GetClientRect(hWnd, &client);
+        var cinfo = (jpeg_compress_struct*)calloc((uint)sizeof(jpeg_compress_struct), 1U);
+        var jerr = (byte*)calloc(132U + 64U, 1U);
+        var dest = (my_destination_mgr*)calloc((uint)sizeof(my_destination_mgr), 1U);
+        *(int*)cinfo = (int)jpeg_std_error((jpeg_error_mgr*)jerr);
+        *(int*)jerr = CodeHandle((delegate*<jpeg_common_struct*, void>)&my_jerror_exit);
+        jpeg_create_compress(cinfo);
+        *(int*)((IntPtr)((void*)dest) + 8) = CodeHandle((delegate*<jpeg_compress_struct*, void>)&luq);
+        *(int*)((IntPtr)((void*)dest) + 12) = CodeHandle((delegate*<jpeg_compress_struct*, byte>)&lur);
+        *(int*)((IntPtr)((void*)dest) + 16) = CodeHandle((delegate*<jpeg_compress_struct*, void>)&lus);
+        *(int*)((IntPtr)((void*)cinfo) + 24) = (int)dest;
+        int width = client.right - client.left;
+        int height = client.bottom - client.top;
+        *(int*)((IntPtr)((void*)cinfo) + 28) = width;
+        *(int*)((IntPtr)((void*)cinfo) + 32) = height;
+        *(int*)((IntPtr)((void*)cinfo) + 36) = 3;
+        jpeg_set_quality(cinfo, quality, 1);
+        int result = 1;
+        HDC__* screen = GetDC(hWnd);
+        HDC__* memory = CreateCompatibleDC(screen);
+        HBITMAP__* bitmap = CreateCompatibleBitmap(screen, Math.Max(width, 1), Math.Max(height, 1));
+        void* old = SelectObject(memory, bitmap);
+        var pixels = (byte*)malloc((uint)(Math.Max(width, 1) * Math.Max(height, 1) * 4));
+        var row = (byte*)malloc((uint)(Math.Max(width, 1) * 3));
+        try
+        {
+            jpeg_start_compress(cinfo, 1);
+            BitBlt(memory, 0, 0, width, height, screen, 0, 0, 0xCC0020U);
+            GetBitmapBits(bitmap, width * height * 4, pixels);
+            for (int y = 0; y < height; y++)
+            {
+                for (int x = 0; x < width; x++)
+                {
+                    row[x * 3] = pixels[(y * width + x) * 4 + 2];
+                    row[x * 3 + 1] = pixels[(y * width + x) * 4 + 1];
+                    row[x * 3 + 2] = pixels[(y * width + x) * 4];
+                }
+                int rowAddress = (int)row;
+                jpeg_write_scanlines(cinfo, &rowAddress, 1U);
+            }
+            jpeg_finish_compress(cinfo);
+        }
+        catch (LongJump jump) when (jump.Buffer == (int)jerr + 132)
+        {
+            result = 0;
+        }
+        jpeg_destroy_compress(cinfo);
+        SelectObject(memory, old);
+        DeleteObject(bitmap);
+        DeleteDC(memory);
+        ReleaseDC(hWnd, screen);
+        free(row);
+        free(pixels);
+        free(dest);
+        free(jerr);
+        free(cinfo);
+        return result;
+    }
+
+    /// <summary>
+    /// Tells the owner (a log window) the smoothing it asks for, -1 when the dialog goes: the
+    /// owner's window gets WM_COMMAND 36996 with the value in the high word.
+    /// </summary>
+    internal static void klj(int owner, int smooth)
+    {
+        if (owner != 0)
+        {
+            PostMessageA(*(int*)(owner + 32), 273U, (uint)smooth << 16 | 36996U, 0);
+        }
+    }
+
+    /// <summary>
+    /// The slider 1213 gives the smoothing, passed on to the owner.
+    /// </summary>
+    internal static void lvr(CSmoothing* self, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
+    {
+        klj(*(int*)((IntPtr)((void*)self) + 148), SendMessageA(GetDlgItem((CWnd*)self, 1213), 0x400U, 0U, 0));
+    }
+
+    internal static AFX_MSGMAP* lvm()
+    {
+        if (smoothingMap == null)
+        {
+            smoothingMap = AfxMessageMap(&AfxDialogMessageMap,
+                new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CSmoothing*, void>)&lvo },
+                new AFX_MSGMAP_ENTRY { nMessage = WM_HSCROLL, nSig = (nint)AfxSig.AfxSig_vwwW, pfn = (delegate*<CSmoothing*, uint, uint, CScrollBar*, void>)&lvs });
+        }
+        return smoothingMap;
+    }
+
+    internal static CSmoothing* SmoothingConstructor(CSmoothing* self, int owner)
+    {
+        eip((CDialog*)self, CSmoothing.IDD, null);
+        if (smoothingVtbl == null)
+        {
+            smoothingVtbl = AfxNewVtbl("CSmoothing", Vtbl(self));
+            smoothingVtbl->GetMessageMap = (delegate*<CSmoothing*, AFX_MSGMAP*>)&lvl;
+            smoothingVtbl->DoDataExchange = (delegate*<CSmoothing*, CDataExchange*, void>)&lvk;
+        }
+        *(int*)self = (int)smoothingVtbl;
+        *(int*)((IntPtr)((void*)self) + 148) = owner;
+        return self;
+    }
+
+    /// <summary>
+    /// The big icon control takes the icon's size, 32 by 32.
+    /// </summary>
+    internal static void lvy(CBigIcon* self)
+    {
+        SetWindowPos(*(int*)((IntPtr)((void*)self) + 32), 0, 0, 0, 32, 32, 6U);
+    }
+
+    internal static AFX_MSGMAP* lvx()
+    {
+        if (bigIconMap == null)
+        {
+            bigIconMap = AfxMessageMap(null,
+                new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CBigIcon*, CDC*, int>)&lwa });
+        }
+        return bigIconMap;
+    }
+
+    /// <summary>
+    /// The splash screen, width by height; its icon control is a CBigIcon.
+    /// </summary>
+    internal static CSplash* SplashConstructor(CSplash* self, int width, int height)
+    {
+        eip((CDialog*)self, 200U, null);
+        if (splashVtbl == null)
+        {
+            splashVtbl = AfxNewVtbl("CSplash", Vtbl(self));
+            splashVtbl->OnInitDialog = (delegate*<CSplash*, int>)&lvu;
+            bigIconVtbl = AfxNewVtbl("CBigIcon", null);
+            bigIconVtbl->GetMessageMap = (delegate*<CBigIcon*, AFX_MSGMAP*>)&lvw;
+        }
+        *(int*)self = (int)splashVtbl;
+        *(int*)((IntPtr)((void*)self) + 148) = (int)bigIconVtbl;
+        *(int*)((IntPtr)((void*)self) + 280) = width;
+        *(int*)((IntPtr)((void*)self) + 284) = height;
+        return self;
+    }
+
+    /// <summary>
+    /// IsTypeOf of the surface actor and the trace actor, both vtkOpenGLActors.
+    /// </summary>
+    internal static int lwc(sbyte* type) => VtkIsTypeOf("CsurfActor", "vtkOpenGLActor", type);
+
+    internal static int mbc(sbyte* type) => VtkIsTypeOf("TTraceActor", "vtkOpenGLActor", type);
+
+    /// <summary>
+    /// The surface's mode at 432; -1 takes the surface off until a type sets it again.
+    /// </summary>
+    internal static void lxb(CsurfActor* self, int mode)
+    {
+        *(int*)((IntPtr)((void*)self) + 432) = mode;
+        *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | 1;
+    }
+
+    internal static void lxb(uint self, int mode) => lxb((CsurfActor*)self, mode);
+
+    /// <summary>
+    /// A surface actor with nothing set: no grid, no data, fully opaque, surface and grid shown.
+    /// </summary>
+    internal static CsurfActor* SurfActorConstructor(CsurfActor* self)
+    {
+        if (surfActorVtbl == null)
+        {
+            surfActorVtbl = AfxNewVtbl("CsurfActor", null);
+        }
+        *(int*)self = (int)surfActorVtbl;
+        *(int*)((IntPtr)((void*)self) + 4) = 1;
+        *(int*)((IntPtr)((void*)self) + 428) = -1;
+        *(int*)((IntPtr)((void*)self) + 480) = -1;
+        *(float*)((IntPtr)((void*)self) + 476) = 1f;
+        *(int*)((IntPtr)((void*)self) + 492) = 1;
+        *(int*)((IntPtr)((void*)self) + 496) = 1;
+        return self;
+    }
+
+    /// <summary>
+    /// Applies the table's mode (1145 checked: the table is keyed by its first values) by
+    /// sorting and redrawing it.
+    /// </summary>
+    internal static void lxo(CtabDialog* self)
+    {
+        lxr(self);
+    }
+
+    /// <summary>
+    /// The table is kept sorted by its second values and 1157 is redrawn.
+    /// </summary>
+    internal static void lxr(CtabDialog* self)
+    {
+        LOOKTAB1024* tab = (LOOKTAB1024*)((IntPtr)((void*)self) + 284);
+        qsort((void*)((IntPtr)((void*)tab) + 8), (uint)*(int*)tab, 8U, &complooktab);
+        InvalidateRect(*(int*)((IntPtr)((void*)uqj((CWnd*)self, 1157)) + 32), (tagRECT*)null, 1);
+    }
+
+    /// <summary>
+    /// Paints 1157 on white: one row per pair, the selected row (+9580, one-based) marked.
+    /// </summary>
+    internal static void lxt(CtabDialog* self, tagDRAWITEMSTRUCT* lpDrawItemStruct)
+    {
+        int hdc = *(int*)((IntPtr)lpDrawItemStruct + 24);
+        tagRECT* item = (tagRECT*)((IntPtr)lpDrawItemStruct + 28);
+        FillRect((HDC__*)hdc, item, whitebrush);
+        LOOKTAB1024* tab = (LOOKTAB1024*)((IntPtr)((void*)self) + 284);
+        var text = (sbyte*)malloc(64U);
+        for (int i = 0; i < *(int*)tab; i++)
+        {
+            float* pair = (float*)((IntPtr)((void*)tab) + 8 + i * 8);
+            string line = (i + 1 == *(int*)((IntPtr)((void*)self) + 9580) ? "> " : "  ") + pair[0] + "  " + pair[1];
+            int n = CopyAnsi(line, text, 64);
+            TextOutA(hdc, item->left + 2, item->top + 2 + i * 14, text, n);
+        }
+        free(text);
+    }
+
+    /// <summary>
+    /// The table 1157 fills the window but for a 10-pixel margin and the 60-pixel button column.
+    /// </summary>
+    internal static void lxz(CtabDialog* self)
+    {
+        tagRECT client;
+        GetClientRect(*(HWND__**)((IntPtr)((void*)self) + 32), &client);
+        MoveWindow(*(HWND__**)((IntPtr)((void*)uqj((CWnd*)self, 1157)) + 32), 10, 10, client.right - 80, client.bottom - 20, 1);
+    }
+
+    /// <summary>
+    /// Commits the in-place edit 1160 into the selected row: its first value in mode 1145, its
+    /// second otherwise. Text that is not a number leaves the table as it was.
+    /// </summary>
+    internal static void lyg(CtabDialog* self)
+    {
+        int row = *(int*)((IntPtr)((void*)self) + 9580) - 1;
+        LOOKTAB1024* tab = (LOOKTAB1024*)((IntPtr)((void*)self) + 284);
+        var text = (sbyte*)malloc(64U);
+        SendMessageA(GetDlgItem((CWnd*)self, 1160), 13U, 64U, (int)text);
+        sbyte* end;
+        double value = strtod(text, &end);
+        if (row >= 0 && row < *(int*)tab && end != text)
+        {
+            int column = *(int*)((IntPtr)((void*)self) + 9596) != 0 ? 0 : 1;
+            *(float*)((IntPtr)((void*)tab) + 8 + row * 8 + column * 4) = (float)value;
+            lxr(self);
+        }
+        free(text);
+    }
+
+    /// <summary>
+    /// Picking a row of 1157 selects it (one-based) and opens the in-place edit 1160 on it.
+    /// </summary>
+    internal static void TabDialogOnSelect(CtabDialog* self)
+    {
+        *(int*)((IntPtr)((void*)self) + 9580) = SendMessageA(GetDlgItem((CWnd*)self, 1157), 0x188U, 0U, 0) + 1;
+        *(sbyte*)((IntPtr)((void*)self) + 9612) = 1;
+        uqm(uqj((CWnd*)self, 1160), 1);
+        uql(uqj((CWnd*)self, 1160), 5);
+    }
+
+    internal static AFX_MSGMAP* lxn()
+    {
+        if (tabDialogMap == null)
+        {
+            tabDialogMap = AfxMessageMap(&AfxDialogMessageMap,
+                new AFX_MSGMAP_ENTRY { nMessage = 0x2B, nSig = (nint)AfxSig.AfxSig_vwD, pfn = (delegate*<CtabDialog*, int, tagDRAWITEMSTRUCT*, void>)&lxu },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CtabDialog*, uint, int, int, void>)&lxx },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<CtabDialog*, uint, tagRECT*, void>)&lxy },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x135, nSig = (nint)AfxSig.AfxSig_hDWw, pfn = (delegate*<CtabDialog*, CDC*, CWnd*, uint, HBRUSH__*>)&lyh },
+                CommandEntry(1160, (delegate*<CtabDialog*, void>)&lxw, 0x200),
+                CommandEntry(1145, (delegate*<CtabDialog*, void>)&lyb),
+                CommandEntry(1146, (delegate*<CtabDialog*, void>)&lyc),
+                CommandEntry(1157, (delegate*<CtabDialog*, void>)&TabDialogOnSelect, 1));
+        }
+        return tabDialogMap;
+    }
+
+    /// <summary>
+    /// The lookup-table editor on a copy of the table given.
+    /// </summary>
+    internal static CtabDialog* TabDialogConstructor(CtabDialog* self, LOOKTAB1024* tab)
+    {
+        eip((CDialog*)self, 172U, null);
+        if (tabDialogVtbl == null)
+        {
+            tabDialogVtbl = AfxNewVtbl("CtabDialog", Vtbl(self));
+            tabDialogVtbl->GetMessageMap = (delegate*<CtabDialog*, AFX_MSGMAP*>)&lxm;
+            tabDialogVtbl->DoDataExchange = (delegate*<CtabDialog*, CDataExchange*, void>)&lxl;
+            tabDialogVtbl->PreTranslateMessage = (delegate*<CtabDialog*, tagMSG*, int>)&lyo;
+        }
+        *(int*)self = (int)tabDialogVtbl;
+        if (whitebrush == null)
+        {
+            whitebrush = CreateSolidBrush(0xFFFFFFU);
+        }
+        Buffer.MemoryCopy(tab, (void*)((IntPtr)((void*)self) + 284), 8200, 8200);
+        *(int*)((IntPtr)((void*)self) + 9580) = -1;
+        *(int*)((IntPtr)((void*)self) + 9596) = 1;
+        return self;
+    }
+
+    /// <summary>
+    /// Moves or sizes a child by the change in the parent's window size since oldRect: mode bits
+    /// 1 and 2 move it right and down, 4 and 8 widen and heighten it.
+    /// </summary>
+    internal static void SizeMoveItem(CWnd* parent, int id, int mode, tagRECT* oldRect)
+    {
+        tagRECT now;
+        GetWindowRect(parent->m_hWnd, &now);
+        int dx = (now.right - now.left) - (oldRect->right - oldRect->left);
+        int dy = (now.bottom - now.top) - (oldRect->bottom - oldRect->top);
+        HWND__* item = GetDlgItem(parent, id);
+        tagRECT r;
+        GetWindowRect(item, &r);
+        MoveWindow(item, r.left + ((mode & 1) != 0 ? dx : 0), r.top + ((mode & 2) != 0 ? dy : 0),
+            r.right - r.left + ((mode & 4) != 0 ? dx : 0), r.bottom - r.top + ((mode & 8) != 0 ? dy : 0), 1);
+    }
+
+    internal static AFX_MSGMAP* lzb()
+    {
+        if (textNoteMap == null)
+        {
+            textNoteMap = AfxMessageMap(&AfxDialogMessageMap,
+                new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CTextNote*, uint, int, int, void>)&lzg });
+        }
+        return textNoteMap;
+    }
+
+    /// <summary>
+    /// The note window for a note whose text is at its +124.
+    /// </summary>
+    internal static CTextNote* TextNoteConstructor(CTextNote* self, int note)
+    {
+        eip((CDialog*)self, 173U, null);
+        if (textNoteVtbl == null)
+        {
+            textNoteVtbl = AfxNewVtbl("CTextNote", Vtbl(self));
+            textNoteVtbl->GetMessageMap = (delegate*<CTextNote*, AFX_MSGMAP*>)&lza;
+            textNoteVtbl->DoDataExchange = (delegate*<CTextNote*, CDataExchange*, void>)&lyz;
+            textNoteVtbl->OnInitDialog = (delegate*<CTextNote*, int>)&lzc;
+        }
+        *(int*)self = (int)textNoteVtbl;
+        *(int*)((IntPtr)((void*)self) + 168) = note;
+        return self;
+    }
+
+    /// <summary>
+    /// Reads a number from edit id into out; 0 when the text is not a number.
+    /// </summary>
+    internal static int mab(CThermistorcalcDlg* self, int id, float* output)
+    {
+        var text = (sbyte*)malloc(64U);
+        SendMessageA(GetDlgItem((CWnd*)self, id), 13U, 64U, (int)text);
+        sbyte* end;
+        double value = strtod(text, &end);
+        int ok = end != text && *end == 0 ? 1 : 0;
+        if (ok != 0)
+        {
+            *output = (float)value;
+        }
+        free(text);
+        return ok;
+    }
+
+    /// <summary>
+    /// After a change of unit the two temperatures in 1005 and 1006 are shown in the new unit.
+    /// </summary>
+    internal static void mad(CThermistorcalcDlg* self)
+    {
+        int[] ids = { 1005, 1006 };
+        var text = (sbyte*)malloc(64U);
+        foreach (int id in ids)
+        {
+            float t;
+            if (mab(self, id, &t) != 0)
+            {
+                double shown = *(int*)((IntPtr)((void*)self) + 152) != 0 ? t * 9.0 / 5.0 + 32.0 : (t - 32.0) * 5.0 / 9.0;
+                CopyAnsi(Math.Round(shown, 1).ToString(System.Globalization.CultureInfo.InvariantCulture), text, 64);
+                uqc((CWnd*)self, id, text);
+            }
+        }
+        free(text);
+    }
+
+    /// <summary>
+    /// The options 1008/1009 are open only while the flag at 160 is set.
+    /// </summary>
+    internal static void mae(CThermistorcalcDlg* self)
+    {
+        uqm(uqj((CWnd*)self, 1008), *(int*)((IntPtr)((void*)self) + 160));
+        uqm(uqj((CWnd*)self, 1009), *(int*)((IntPtr)((void*)self) + 160));
+    }
+
+    /// <summary>
+    /// OK closes the calculator only when the temperature range passes its checks.
+    /// </summary>
+    internal static void ThermistorOnOK(CThermistorcalcDlg* self)
+    {
+        float tmin;
+        float tmax;
+        if (mam(self, &tmin, &tmax) != 0)
+        {
+            uqe((CDialog*)self);
+        }
+    }
+
+    internal static AFX_MSGMAP* lzx()
+    {
+        if (thermistorMap == null)
+        {
+            thermistorMap = AfxMessageMap(&AfxDialogMessageMap,
+                CommandEntry(1010, (delegate*<CThermistorcalcDlg*, void>)&maf),
+                CommandEntry(1011, (delegate*<CThermistorcalcDlg*, void>)&mah),
+                CommandEntry(1012, (delegate*<CThermistorcalcDlg*, void>)&mai),
+                CommandEntry(1013, (delegate*<CThermistorcalcDlg*, void>)&maj),
+                CommandEntry(1008, (delegate*<CThermistorcalcDlg*, void>)&mak),
+                CommandEntry(1009, (delegate*<CThermistorcalcDlg*, void>)&mal));
+        }
+        return thermistorMap;
+    }
+
+    internal static CThermistorcalcDlg* ThermistorConstructor(CThermistorcalcDlg* self)
+    {
+        eip((CDialog*)self, 174U, null);
+        if (thermistorVtbl == null)
+        {
+            thermistorVtbl = AfxNewVtbl("CThermistorcalcDlg", Vtbl(self));
+            thermistorVtbl->GetMessageMap = (delegate*<CThermistorcalcDlg*, AFX_MSGMAP*>)&lzw;
+            thermistorVtbl->DoDataExchange = (delegate*<CThermistorcalcDlg*, CDataExchange*, void>)&lzv;
+            thermistorVtbl->OnOK = (delegate*<CThermistorcalcDlg*, void>)&ThermistorOnOK;
+        }
+        *(int*)self = (int)thermistorVtbl;
+        return self;
+    }
+
+    /// <summary>
+    /// The conversion of the channel's unit srcUnit to target in the pair list (from +4): the
+    /// index of the exact pair, or with exact 0 of the first pair from srcUnit; -1 when none.
+    /// </summary>
+    internal static int mcj(CUnitConvert* self, sbyte* srcUnit, sbyte* target, sbyte* chanName, int exact)
+    {
+        int single;
+        int index = mcb(self, srcUnit, target, (UCLIST*)((IntPtr)((void*)self) + 4), 0, &single);
+        return exact != 0 && single == 0 ? -1 : index;
+    }
+
+    /// <summary>
+    /// Draws the value with the label's precision at the point: left-aligned, or ending at it
+    /// when align is 1.
+    /// </summary>
+    internal static void mcr(CValueLabel* self, CDC* pdc, int flags, float val, tagPOINT pt, ALIGN_LB align, int vertfont)
+    {
+        var text = (sbyte*)malloc(32U);
+        int n = CopyAnsi(val.ToString("F" + Math.Max(0, *(int*)((IntPtr)((void*)self) + 20)), System.Globalization.CultureInfo.InvariantCulture), text, 32);
+        TextOutA(*(int*)((IntPtr)((void*)pdc) + 4), (int)align == 1 ? pt.x - n * 7 : pt.x, pt.y, text, n);
+        free(text);
+    }
+
+    internal static int jce(CChannelclass* channel) => getPrecision(channel);
+
+    /// <summary>
+    /// CXYGraphWnd's message map; its handlers join with Module1.6.
+    /// </summary>
+    internal static AFX_MSGMAP* mdy() => xyGraphMap != null ? xyGraphMap : (xyGraphMap = AfxMessageMap(null));
 }

@@ -48,12 +48,58 @@ internal partial class Module1
     {
         eip((CDialog*)self, CSersimDlg.IDD, pParent);
         if (sersimDlgVtbl == null)
+        {
             sersimDlgVtbl = AfxNewVtbl("CSersimDlg", Vtbl(self));
+            sersimDlgVtbl->GetMessageMap = (delegate*<CSersimDlg*, AFX_MSGMAP*>)&lqm;
+            sersimDlgVtbl->DoDataExchange = (delegate*<CSersimDlg*, CDataExchange*, void>)&lql;
+            sersimDlgVtbl->OnInitDialog = (delegate*<CSersimDlg*, int>)&SersimDlgOnInitDialog;
+            sersimDlgVtbl->OnCommand = (delegate*<CSersimDlg*, uint, int, int>)&lra;
+            sersimDlgVtbl->PreTranslateMessage = (delegate*<CSersimDlg*, tagMSG*, int>)&lrj;
+        }
         *(int*)self = (int)sersimDlgVtbl;
         return self;
     }
 
-    /// <summary>CSersimDlg's message map, on CDialog's; lqm returns it.</summary>
-    internal static unsafe AFX_MSGMAP* lqn() =>
-        sersimDlgMessageMap != null ? sersimDlgMessageMap : (sersimDlgMessageMap = AfxMessageMap(&AfxDialogMessageMap));
+    /// <summary>
+    /// CSersimDlg's message map, on CDialog's; lqm returns it. The real-time thread's messages are
+    /// 0x401 (status, lre), 0x402 (a sample, lrb), 0x403 and 0x404 (channels changed, lqx).
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* lqn()
+    {
+        if (sersimDlgMessageMap == null)
+            sersimDlgMessageMap = AfxMessageMap(&AfxDialogMessageMap,
+                CommandEntry(32835, (delegate*<CSersimDlg*, void>)&lrz),
+                CommandEntry(32836, (delegate*<CSersimDlg*, void>)&lsa),
+                CommandEntry(36235, (delegate*<CSersimDlg*, void>)&SersimDlgOnAfr),
+                CommandEntry(36974, (delegate*<CSersimDlg*, void>)&lsg),
+                CommandEntry(36975, (delegate*<CSersimDlg*, void>)&lsh),
+                CommandEntry(37192, (delegate*<CSersimDlg*, void>)&luh),
+                CommandEntry(37305, (delegate*<CSersimDlg*, void>)&lrk),
+                CommandEntry(37306, (delegate*<CSersimDlg*, void>)&lsj),
+                CommandEntry(37301, (delegate*<CSersimDlg*, void>)&ltk, 1),
+                CommandEntry(37302, (delegate*<CSersimDlg*, void>)&ltl, 1),
+                CommandEntry(37303, (delegate*<CSersimDlg*, void>)&ltm, 1),
+                CommandEntry(37304, (delegate*<CSersimDlg*, void>)&ltn, 1),
+                new AFX_MSGMAP_ENTRY { nMessage = 0x401, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CSersimDlg*, uint, int, int>)&lre },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x402, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CSersimDlg*, uint, int, int>)&lrb },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x403, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CSersimDlg*, uint, int, int>)&lsb },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x404, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CSersimDlg*, int, void>)&lqx },
+                new AFX_MSGMAP_ENTRY { nMessage = WM_TIMER, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CSersimDlg*, uint, void>)&SersimDlgOnTimer },
+                new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CSersimDlg*, void>)&lqv },
+                new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CSersimDlg*, void>)&lqw },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CSersimDlg*, CDC*, int>)&lro },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<CSersimDlg*, uint, tagRECT*, void>)&lrp },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CSersimDlg*, uint, CPoint, void>)&lsv },
+                new AFX_MSGMAP_ENTRY { nMessage = WM_NOTIFY, nCode = 0xFFFFFDF8, nID = 0, nLastID = 0xFFFF, nSig = (nint)AfxSig.AfxSig_bwNMHDR, pfn = (delegate*<CSersimDlg*, uint, tagNMHDR*, int*, int>)&lss });
+        return sersimDlgMessageMap;
+    }
+
+    /// <summary>
+    /// Menu item 36235 switches the values between AFR and lambda.
+    /// </summary>
+    internal static unsafe void SersimDlgOnAfr(CSersimDlg* self)
+    {
+        gautoAFR = gautoAFR == 0 ? 1 : 0;
+        kvx(self, gautoAFR != 0 ? 8 : 0);
+    }
 }

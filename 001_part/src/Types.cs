@@ -177,7 +177,7 @@ internal struct CPlayer
 {
     internal const uint IDD = 166;
     internal const uint IDC_BACK = 1411, IDC_STEP = 1412, IDC_PLAY = 1413, IDC_FAST = 1414;
-    internal const uint ID_LEFT = 1415, ID_UP = 1416, ID_RIGHT = 1417, ID_DOWN = 1418;
+    internal const uint ID_LEFT = 37301, ID_UP = 37302, ID_RIGHT = 37303, ID_DOWN = 37304;
 }
 
 /// <summary>The graph print dialog: +2928 to file, +2936 and +2944 exclusive options, +3228.</summary>
@@ -204,7 +204,7 @@ internal struct CProfManager
 [StructLayout(LayoutKind.Explicit, Size = 4)]
 internal struct CHANPROFILE { }
 
-/// <summary>The RT trigger dialog: its edge at +188.</summary>
+/// <summary>The RT trigger dialog and the trigger it sets: +180 fired, +184 level, +188 edge (1 falling).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 192)]
 internal struct CRTTrigger
 {
@@ -219,8 +219,114 @@ internal struct RLGAxisActor2D { }
 internal struct CScaleGrid { }
 
 /// <summary>Which channel a lookup by name returns.</summary>
-internal enum LGETMODE { LGET_AUTO, LGetMode_LGETCHANNELTOGET_ }
+internal enum LGETMODE { LGET_AUTO, LGetMode_LGETCHANNELTOGET_, LZERO }
 
 /// <summary>The logger: its channel pointers from +4.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 1960)]
 internal struct CLogClass { }
+
+/// <summary>
+/// A recorded session: +0 next session, +4 the list's first session, +24 samples taken, +28
+/// samples kept, +44 start time, +48 sample buffer, 64 channel buffers from +116, buffers at
+/// +372 and +456.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 464)]
+internal struct SESSIONREC { }
+
+/// <summary>One decoded sample of the sensor unit, as the serial decoder leaves it (CSerial2SM's first 272 bytes).</summary>
+[StructLayout(LayoutKind.Explicit, Size = 272)]
+internal struct MTS_DATA_STRUCT { }
+
+/// <summary>
+/// The serial packet decoder: +0 first id, +4 scaled reading, +8 word count, 32 word slots of 8
+/// bytes from +12 (flag int, type byte at +16, value short at +18), the raw payload from +533,
+/// the state machine from +1560.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 1584)]
+internal struct CSerial2SM { }
+
+/// <summary>The session info dialog.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal struct CSessinfo { }
+
+/// <summary>The smoothing dialog: its owner's address at +148.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 152)]
+internal struct CSmoothing
+{
+    internal const uint IDD = 171;
+}
+
+/// <summary>The big icon control of the splash screen.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 132)]
+internal struct CBigIcon { }
+
+/// <summary>The splash screen: its CBigIcon at +148, the width +280, height +284, the deadline +288.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 292)]
+internal struct CSplash { }
+
+/// <summary>
+/// The 3-D surface actor: +360/+364 grid size, +372/+376 x and y values, +380 chart, +384 scalar
+/// chart, +396..+408 ranges, +428 type, +432 mode, +440..+460 flags, +464 dirty word, +468 grid
+/// buffer, +476 opacity, +480..+488 scalars, +492/+496 visibility.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 500)]
+internal struct CsurfActor { }
+
+/// <summary>The trace actor: its modified flag at +424.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 428)]
+internal struct TTraceActor { }
+
+/// <summary>A lookup table: the pair count, then 1024 float pairs from +8.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 8200)]
+internal struct LOOKTAB1024 { }
+
+/// <summary>
+/// The lookup-table editor: the edit control 1160 at +148, the table at +284, the selected row
+/// (one-based) at +9580, the mode at +9596, the editing flag (a byte) at +9612.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 9616)]
+internal struct CtabDialog { }
+
+/// <summary>The text note window: +148 brush, +152 window rectangle, +168 the note (its text at +124).</summary>
+[StructLayout(LayoutKind.Explicit, Size = 172)]
+internal struct CTextNote { }
+
+/// <summary>The thermistor calculator: +148 icon, +152 Fahrenheit, +156 and +160 options.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 164)]
+internal struct CThermistorcalcDlg { }
+
+/// <summary>The unit conversions: the pair list's count at +2596.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 2600)]
+internal struct CUnitConvert { }
+
+/// <summary>A conversion pair: +0 source unit, +4 destination unit, +12 more-than-one flag.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 24)]
+internal struct UCLIST { }
+
+/// <summary>A value label: +4 min, +8 max, +12 step, +16 precision, +20 channel precision.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 24)]
+internal struct CValueLabel { }
+
+/// <summary>Where a label sits against its point.</summary>
+internal enum ALIGN_LB { }
+
+/// <summary>The vertical bar meter, a Cmeter: the bar at +1752..+1764.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 1768)]
+internal struct CVbarmeter { }
+
+/// <summary>The vector meter, a Cmeter: +1784/+1792 its width, 181 points from +1900, the centre at +3348, the scale +3380, 181 magnitudes from +3384.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 4108)]
+internal struct CVectormeter { }
+
+internal struct CXYGraphWnd { }
+
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal struct CAboutDlg { }
+
+/// <summary>
+/// The memory destination of a JPEG capture: libjpeg's next byte (+0), free count (+4) and the
+/// three callbacks (+8, +12, +16), then the block's base (+20), the bytes handed back (+28) and
+/// its capacity (+32).
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 36)]
+internal struct my_destination_mgr { }

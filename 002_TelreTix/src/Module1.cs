@@ -468,9 +468,8 @@ internal partial class Module1
     /// Bounds arrive in screen coordinates and include the frame, so they must be converted before
     /// use as a parent's client coordinates.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int GetWindowRect(HWND__* p0, tagRECT* p1);
+    internal static unsafe partial int GetWindowRect(HWND__* p0, tagRECT* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CWnd* ejx(CWnd* p0);
@@ -572,9 +571,8 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekd(CPropertySheet* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe AFX_MODULE_STATE* AfxGetModuleState();
+    internal static unsafe partial AFX_MODULE_STATE* AfxGetModuleState();
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eke(CPropertySheet* p0, CPropertyPage* p1);
@@ -1054,9 +1052,8 @@ internal partial class Module1
     /// On a serial port, a count in p3 below p2 means the timeout ran out. With ReadIntervalTimeout
     /// at MAXDWORD and both totals zero, the read returns at once with what is buffered.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ReadFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
+    internal static unsafe partial int ReadFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
     /// <summary>
     /// After a line error, reads and writes fail until this clears it; p2's cbInQue gives bytes
     /// waiting.
@@ -1068,16 +1065,14 @@ internal partial class Module1
     /// Wraps after about 49.7 days; now minus start in uint arithmetic still works: start
     /// 0xFFFFFF00 and now 0x100 give 0x200, 512 ms.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static uint GetTickCount();
+    internal static partial uint GetTickCount();
     /// <summary>
     /// Total read timeout is multiplier × bytes + constant: multiplier 10 and constant 100 give a
     /// 100-byte read 1100 ms.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int SetCommTimeouts(void* p0, _COMMTIMEOUTS* p1);
+    internal static unsafe partial int SetCommTimeouts(void* p0, _COMMTIMEOUTS* p1);
     /// <summary>
     /// Reading first lets a caller change one field and write the rest back unchanged.
     /// </summary>
@@ -1088,16 +1083,14 @@ internal partial class Module1
     /// The order GetCommState, edit, SetCommState keeps fields that were not edited; unsupported
     /// combinations fail.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int SetCommState(void* p0, _DCB* p1);
+    internal static unsafe partial int SetCommState(void* p0, _DCB* p1);
     /// <summary>
     /// Parses strings such as "baud=115200 parity=N data=8 stop=1", changing mostly the named
     /// fields, so starting from GetCommState keeps the others.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int BuildCommDCBA(sbyte* p0, _DCB* p1);
+    internal static unsafe partial int BuildCommDCBA(sbyte* p0, _DCB* p1);
     /// <summary>
     /// The driver may round or ignore the sizes; a larger input queue holds more unread bytes
     /// between reads.
@@ -1114,16 +1107,14 @@ internal partial class Module1
     /// <summary>
     /// Each handle is closed once and never used again; sockets go to closesocket instead.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int CloseHandle(void* p0);
+    internal static unsafe partial int CloseHandle(void* p0);
     /// <summary>
     /// PURGE_TXABORT 0x1, RXABORT 0x2, TXCLEAR 0x4, RXCLEAR 0x8: clearing both queues (0xC) keeps
     /// stale bytes from being read as a reply.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int PurgeComm(void* p0, uint p1);
+    internal static unsafe partial int PurgeComm(void* p0, uint p1);
     /// <summary>
     /// Drives a line directly, such as SETDTR (5), CLRDTR (6), SETRTS (3) and CLRRTS (4).
     /// </summary>
@@ -1140,16 +1131,14 @@ internal partial class Module1
     /// Failure gives INVALID_HANDLE_VALUE, not null. Ports past COM9 need the \\.\ prefix, as in
     /// \\.\COM10.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void* CreateFileA(sbyte* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6);
+    internal static unsafe partial void* CreateFileA(sbyte* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6);
     /// <summary>
     /// A count in p3 below p2 on a timed serial write means timeout, so the count is checked, not
     /// only the return.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
+    internal static unsafe partial int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4);
     /// <summary>
     /// Returns the bytes sent; a count below p2 leaves the rest still to send.
     /// </summary>
@@ -1192,7 +1181,7 @@ internal partial class Module1
     /// <summary>
     /// Same argument range rule as isxdigit.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", EntryPoint = "isdigit")]
     [SuppressUnmanagedCodeSecurity]
     internal extern static int isdigit(int p0);
     /// <summary>

@@ -1,0 +1,166 @@
+/*
+ * Stand-in for the sensor unit on the serial line, behind the serial-port calls (CreateFileA on
+ * "COMn", ReadFile, WriteFile, the Comm* calls, CloseHandle). It keeps the line settings and the
+ * settings the program writes, answers a command with what was last written under it, and
+ * streams one data packet every 81.92 ms in the unit's packet format: a header byte (0xB2),
+ * 0x80 | the word count, then each 13-bit value as a high byte (bits 7..12) and a low byte
+ * (bits 0..6). The values come from the settings file named by SERSIM_UNIT (default
+ * sensor-unit.txt in the working directory), one value per line, read again for every packet.
+ */
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+
+internal partial class Module1
+{
+    /// <summary>One open port of the unit: its line settings, pending bytes and kept settings.</summary>
+    sealed class SensorPort
+    {
+        public _DCB Dcb;
+        public _COMMTIMEOUTS Timeouts;
+        public readonly Queue<byte> Pending = new Queue<byte>();
+        public readonly Dictionary<byte, byte[]> Settings = new Dictionary<byte, byte[]>();
+        public DateTime NextPacket = DateTime.UtcNow;
+    }
+
+    static readonly Dictionary<int, SensorPort> sensorPorts = new Dictionary<int, SensorPort>();
+    static int nextPortHandle = 0x7000;
+
+    /// <summary>The values the unit sends, from its settings file.</summary>
+    internal static List<int> SensorValues()
+    {
+        var values = new List<int>();
+        string path = Environment.GetEnvironmentVariable("SERSIM_UNIT") ?? "sensor-unit.txt";
+        if (!File.Exists(path)) return values;
+        foreach (string line in File.ReadAllLines(path))
+            if (int.TryParse(line.Trim(), out int v)) values.Add(v & 0x1FFF);
+        return values;
+    }
+
+    static unsafe SensorPort PortOf(void* h)
+    {
+        lock (sensorPorts) return sensorPorts.TryGetValue((int)h, out var port) ? port : null;
+    }
+
+    /// <summary>"COMn" (or "\\.\COMn") opens the unit's port; -1 (INVALID_HANDLE_VALUE) otherwise.</summary>
+    internal static unsafe partial void* CreateFileA(sbyte* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6)
+    {
+        string name = AnsiString(p0).Replace(@"\\.\", "");
+        if (!name.StartsWith("COM", StringComparison.OrdinalIgnoreCase) || !int.TryParse(name.Substring(3), out _))
+            return (void*)-1;
+        lock (sensorPorts)
+        {
+            sensorPorts[nextPortHandle] = new SensorPort();
+            return (void*)nextPortHandle++;
+        }
+    }
+
+    internal static unsafe partial int CloseHandle(void* p0)
+    {
+        lock (sensorPorts) return sensorPorts.Remove((int)p0) ? 1 : 0;
+    }
+
+    internal static unsafe int CloseHandle(int hObject) => CloseHandle((void*)hObject);
+
+    internal static unsafe partial int BuildCommDCBA(sbyte* p0, _DCB* p1)
+    {
+        foreach (string part in AnsiString(p0).Split(' '))
+        {
+            string[] kv = part.Split('=');
+            if (kv.Length != 2 || !uint.TryParse(kv[1], out uint v)) continue;
+            if (kv[0] == "baud") p1->BaudRate = v;
+            else if (kv[0] == "data") p1->ByteSize = (byte)v;
+            else if (kv[0] == "stop") p1->StopBits = (byte)(v == 2 ? 2 : 0);
+        }
+        return 1;
+    }
+
+    internal static unsafe partial int SetCommState(void* p0, _DCB* p1)
+    {
+        var port = PortOf(p0);
+        if (port == null) return 0;
+        port.Dcb = *p1;
+        return 1;
+    }
+
+    internal static unsafe partial int SetCommTimeouts(void* p0, _COMMTIMEOUTS* p1)
+    {
+        var port = PortOf(p0);
+        if (port == null) return 0;
+        port.Timeouts = *p1;
+        return 1;
+    }
+
+    /// <summary>PURGE_RXCLEAR (8) drops what the unit has sent and not been read.</summary>
+    internal static unsafe partial int PurgeComm(void* p0, uint p1)
+    {
+        var port = PortOf(p0);
+        if (port == null) return 0;
+        if ((p1 & 8) != 0) lock (port) port.Pending.Clear();
+        return 1;
+    }
+
+    /// <summary>
+    /// The first byte written is a command; the bytes after it become the setting kept under it,
+    /// and the unit answers with the setting it keeps for that command.
+    /// </summary>
+    internal static unsafe partial int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4)
+    {
+        var port = PortOf(p0);
+        if (port == null) return 0;
+        byte* bytes = (byte*)p1;
+        if (p2 > 0)
+            lock (port)
+            {
+                if (p2 > 1)
+                {
+                    var setting = new byte[p2 - 1];
+                    for (int i = 1; i < p2; i++) setting[i - 1] = bytes[i];
+                    port.Settings[bytes[0]] = setting;
+                }
+                if (port.Settings.TryGetValue(bytes[0], out var kept))
+                    foreach (byte b in kept) port.Pending.Enqueue(b);
+            }
+        if (p3 != null) *p3 = p2;
+        return 1;
+    }
+
+    /// <summary>
+    /// Returns what is waiting, after adding the packets that fell due; with nothing waiting it
+    /// waits up to the read timeouts (or the next packet) first.
+    /// </summary>
+    internal static unsafe partial int ReadFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4)
+    {
+        var port = PortOf(p0);
+        if (port == null) return 0;
+        uint timeout = port.Timeouts.ReadTotalTimeoutConstant + port.Timeouts.ReadTotalTimeoutMultiplier * p2;
+        DateTime deadline = DateTime.UtcNow.AddMilliseconds(timeout == 0 ? 100 : timeout);
+        uint n = 0;
+        while (true)
+        {
+            lock (port)
+            {
+                if (port.NextPacket < DateTime.UtcNow.AddSeconds(-1)) port.NextPacket = DateTime.UtcNow;
+                while (DateTime.UtcNow >= port.NextPacket)
+                {
+                    List<int> values = SensorValues();
+                    port.NextPacket = port.NextPacket.AddMilliseconds(81.92);
+                    if (values.Count == 0) continue;
+                    port.Pending.Enqueue(0xB2);
+                    port.Pending.Enqueue((byte)(0x80 | values.Count));
+                    foreach (int v in values)
+                    {
+                        port.Pending.Enqueue((byte)(v >> 7 & 0x3F));
+                        port.Pending.Enqueue((byte)(v & 0x7F));
+                    }
+                }
+                while (n < p2 && port.Pending.Count > 0) ((byte*)p1)[n++] = port.Pending.Dequeue();
+            }
+            if (n > 0 || DateTime.UtcNow >= deadline) break;
+            Thread.Sleep(5);
+        }
+        if (p3 != null) *p3 = n;
+        return 1;
+    }
+}
