@@ -450,7 +450,7 @@ internal partial class Module1
         if (active == null) { Console.WriteLine("[no window] " + line); return; }
         HWND__* h = (HWND__*)active.Handle;
         Wnd control = a[0] == "click" || a[0] == "check" || a[0] == "select" || a[0] == "text" || a[0] == "scroll"
-            ? FindItem(active, id) ?? DlgItem(active, id) : null;
+            ? FindItem(active, id) ?? DlgItem(Children(active).FindLast(c => c.Kind == "dialog") ?? active, id) : null;
         if (control != null && !control.Enabled) { Console.WriteLine("[disabled] " + id); return; }
         if (control != null) focusWindow = control.Handle;
         switch (a[0])

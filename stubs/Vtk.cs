@@ -1,5 +1,7 @@
 /*
- * Stand-in for the VTK classes whose members the program holds as compiled-in template code.
+ * Stand-in for VTK, a renderer: it keeps what the code sets (id arrays of cells, the
+ * modification clock, the class chains behind IsTypeOf) and draws nothing. The fields of
+ * vtkScalarsToColors are those the program's compiled-in template code reads.
  */
 /// <summary>vtkScalarsToColors: the fields its inlined members read and write.</summary>
 internal unsafe struct vtkScalarsToColors

@@ -1,6 +1,8 @@
+using System.Drawing;
+using System.IO;
 using Xunit;
 
-/// <summary>Sessions and sample recording (001 Module1.5.cs), fed decoded samples.</summary>
+/// <summary>Sessions and sample recording, and the JPEG capture (001 Module1.5.cs).</summary>
 public unsafe class SessionTests
 {
     static MTS_DATA_STRUCT* Sample(float scaled, params short[] words)
@@ -15,14 +17,80 @@ public unsafe class SessionTests
     [Fact]
     public void RecordedSamplesAreGatedByTheTriggerTrimmedAndFoundInTheSessionList()
     {
+        Module1.sessionlist = null;
         Module1.StartRecording();
         SESSIONREC* first = Module1.rtsession;
-        Module1.AddRxToSession2(null, first, Sample(1.5f, 100, 200));
-        Module1.AddRxToSession2(null, first, Sample(2.5f, 110, 210));
+        for (int i = 0; i < 1030; i++) Module1.AddRxToSession2(null, first, Sample(1.5f, (short)i, 200));
         Module1.StopRecording();
-        Assert.Equal((2, 2), (*(int*)((byte*)first + 24), *(int*)((byte*)first + 28)));
-        Assert.Equal(210, ((short*)*(int*)((byte*)first + 120))[1]);
-        Assert.Equal(2.5f, ((float*)*(int*)((byte*)first + 372))[1]);
+        Assert.Equal((1030, 1030), (*(int*)((byte*)first + 24), *(int*)((byte*)first + 28)));
+        Assert.Equal(1029, ((short*)*(int*)((byte*)first + 116))[1029]);
+        Assert.Equal(1.5f, ((float*)*(int*)((byte*)first + 372))[1029]);
         Assert.NotEqual(0, *(int*)((byte*)first + 44));
+
+        var trigger = Module1.TriggerConstructor(Host.New<CRTTrigger>());
+        *(float*)((byte*)trigger + 184) = 500;
+        Module1.g_trig = trigger;
+        Module1.StartRecording();
+        SESSIONREC* second = Module1.rtsession;
+        foreach (short word in new short[] { 100, 499, 500, 20 }) Module1.AddRxToSession2(null, second, Sample(0, word));
+        Module1.StopRecording();
+        Module1.g_trig = null;
+        Assert.Equal(2, *(int*)((byte*)second + 24));
+        Assert.Equal(20, ((short*)*(int*)((byte*)second + 116))[1]);
+
+        Assert.Equal(2, Module1.GetNumSessions(first));
+        Assert.True(Module1.GetSession(1, first) == second);
+        Assert.True(Module1.GetSession(5, first) == null);
+        Assert.Equal(1032, Module1.Sessionsize(second));
+        Assert.Equal((0, 1), (Module1.EnumSession(first), Module1.EnumSession(second)));
+        Module1.sessionlist = null;
+    }
+
+    [Fact]
+    public void CaptureCompressesTheWindowsSurfaceIntoAJpegInMemory()
+    {
+        Wnd window = Module1.CreateWnd(0, 0, 0, "window");
+        (window.Width, window.Height) = (64, 40);
+        using (var g = Graphics.FromImage(Module1.SurfaceOf(window)))
+        {
+            g.Clear(Color.Blue);
+            g.FillRectangle(Brushes.Red, 0, 0, 32, 40);
+        }
+
+        Assert.Equal(1, Module1.CaptureJpeg((HWND__*)window.Handle, 90));
+
+        var bytes = new byte[Module1.JPBacklen];
+        System.Runtime.InteropServices.Marshal.Copy((System.IntPtr)Module1.JPBackBuffer, bytes, 0, bytes.Length);
+        using var image = new Bitmap(new MemoryStream(bytes));
+        Assert.Equal((64, 40), (image.Width, image.Height));
+        Color left = image.GetPixel(10, 20), right = image.GetPixel(50, 20);
+        Assert.True(left.R > 200 && left.B < 60 && right.B > 200 && right.R < 60);
+
+        window.Width = 0;
+        var output = new StringWriter();
+        var console = System.Console.Out;
+        System.Console.SetOut(output);
+        try { Assert.Equal(0, Module1.CaptureJpeg((HWND__*)window.Handle, 90)); }
+        finally { System.Console.SetOut(console); }
+        Assert.Equal("[message box] The picture could not be compressed.\n", output.ToString().Replace("\r", ""));
+        Module1.DestroyWnd(window);
+    }
+
+    [Fact]
+    public void JpegDestinationGrowsItsBlockAndHandsOverTheTrimmedImage()
+    {
+        var cinfo = (jpeg_compress_struct*)Module1.calloc(1, 48);
+        var dest = (my_destination_mgr*)Module1.calloc(1, 36);
+        *(int*)((byte*)cinfo + 24) = (int)dest;
+        Module1.luq(cinfo);
+        Assert.Equal((16384, 16384), (*(int*)((byte*)dest + 4), *(int*)((byte*)dest + 32)));
+        *(int*)((byte*)dest + 4) = 0;
+        Assert.Equal(1, Module1.lur(cinfo));
+        Assert.Equal((32768, 16384), (*(int*)((byte*)dest + 32), *(int*)dest - *(int*)((byte*)dest + 20)));
+        *(byte*)(*(int*)dest) = 0xD9;
+        *(int*)((byte*)dest + 4) = 16383;
+        Module1.lus(cinfo);
+        Assert.Equal(16385, Module1.JPBacklen);
+        Assert.Equal(0xD9, Module1.JPBackBuffer[16384]);
     }
 }

@@ -89,15 +89,11 @@ public unsafe class SetupDialogTests
     [Fact]
     public void WizardPageFromItsFactoryHandsCheck1375ToTheWizard()
     {
-        var page = (CMTSWizard*)Module1.leu();
         Assert.Equal("CPropertyPage", Module1.AnsiString(Module1.lev()->m_lpszClassName));
         var wizard = Module1.ChanwizardConstructor(Host.New<CChanwizard>(), null);
-        Host.Modal(wizard, (Action)(() =>
-        {
-            Module1.Create((CDialog*)page, CMTSWizard.IDD, (CWnd*)wizard);
-            Module1.usv((CWnd*)page, 1375, 1);
-            Module1.SendMessageA(((CWnd*)page)->m_hWnd, 0x111, 1375, (int)Control(page, 1375));
-        }), "close");
+        string output = Host.Modal(wizard, "check 1375 1", "show", "close").Output;
+        Assert.Contains("[open] CMTSWizard\n", output);
+        Assert.Contains("  [window] CMTSWizard \"\"\n    1375 check \"\" enabled=1 checked=1", output);
         Assert.Equal(1, *(int*)((byte*)wizard + 476));
     }
 

@@ -1341,10 +1341,19 @@ internal partial class Module1 {
         eip((CDialog*)pThis, CChanwizard.IDD, pParent);
         if (chanwizardVtbl == null) {
             chanwizardVtbl = AfxNewVtbl("CChanwizard", Vtbl(pThis));
+            chanwizardVtbl->OnInitDialog = (delegate*<CChanwizard*, int>)&ChanwizardOnInitDialog;
         }
         *(int*)pThis = (int)chanwizardVtbl;
         *(int*)((nint)pThis + 472) = 0;
         return pThis;
+    }
+    /// <summary>
+    /// The wizard shows its MTS page, made by the page's DYNCREATE factory.
+    /// </summary>
+    internal static unsafe int ChanwizardOnInitDialog(CChanwizard* pThis) {
+        uqd((CDialog*)pThis);
+        Create((CDialog*)leu(), CMTSWizard.IDD, (CWnd*)pThis);
+        return 1;
     }
     /// <summary>
     /// The wizard's channels go with it.

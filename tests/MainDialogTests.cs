@@ -1,0 +1,85 @@
+using System;
+using System.Diagnostics;
+using Xunit;
+
+/// <summary>The main dialog (001 Module1.4.cs and Module1.5.cs) used in the test process or from the start.</summary>
+public unsafe class MainDialogTests
+{
+    static int Field(CSersimDlg* dlg, int offset) => *(int*)((byte*)dlg + offset);
+
+    internal static string Run(string input, string unitFile = null)
+    {
+        var start = new ProcessStartInfo("mono", "\"" + typeof(Module1).Assembly.Location + "\"")
+        {
+            RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false,
+        };
+        if (unitFile != null) start.EnvironmentVariables["SERSIM_UNIT"] = unitFile;
+        using var process = Process.Start(start);
+        process.StandardInput.Write(input);
+        process.StandardInput.Close();
+        string output = process.StandardOutput.ReadToEnd();
+        Assert.True(process.WaitForExit(30000));
+        return output.Replace("\r", "");
+    }
+
+    [Fact]
+    public void IdleFullScreenIsLeftOnAKeyAndCanBeBarredFromTheMenu()
+    {
+        var dlg = Module1.SersimDlgConstructor(Host.New<CSersimDlg>(), null);
+        int styleInFull = 0;
+        string output = Host.Modal(dlg,
+            (Action)(() => Module1.SetWindowLongA(Field(dlg, 32), -16, 0x00CF0000)),
+            "timer 1", "show",
+            (Action)(() => styleInFull = Module1.GetWindowLongA(Field(dlg, 32), -16)),
+            "key 65", "show", "command 37192", "command 37191", "show", "close").Output;
+
+        string[] shown = output.Split(new[] { "[window]" }, StringSplitOptions.None);
+        Assert.DoesNotContain("  menu ", shown[1]);
+        Assert.Contains("59392 toolbar \"\" enabled=1 checked=0 sel=-1 hidden", shown[1]);
+        Assert.Equal(0x000B0000, styleInFull);
+        Assert.Contains("  menu 37192 \"View/Allow full screen\" checked", shown[2]);
+        Assert.DoesNotContain("59392 toolbar \"\" enabled=1 checked=0 sel=-1 hidden", shown[2]);
+        Assert.Contains("  menu 37192 \"View/Allow full screen\"\n", shown[3]);
+        Assert.Equal((0, 1, 0), (Field(dlg, 1100), Module1.nofullscreenallowed, Field(dlg, 1108)));
+        Module1.nofullscreenallowed = 0;
+    }
+
+    [Fact]
+    public void MainDialogMenusKeysAndMessagesAct()
+    {
+        var dlg = Module1.SersimDlgConstructor(Host.New<CSersimDlg>(), null);
+        var rect = (tagRECT*)Module1.malloc(16);
+        *rect = new tagRECT { left = 100, top = 50, right = 250, bottom = 200 };
+        Wnd window = null;
+        string output = Host.Modal(dlg,
+            (Action)(() => window = Module1.FindWnd(((CWnd*)dlg)->m_hWnd)),
+            "command 36975", "command 37305", "key 39", "key 40", "command 36235",
+            (Action)(() => Module1.SendMessageA(((CWnd*)dlg)->m_hWnd, 0x214, 8, (int)rect)),
+            (Action)(() => Module1.SendMessageA(((CWnd*)dlg)->m_hWnd, 0x401, 2, 5)),
+            "show", "close").Output;
+
+        Assert.Contains("[window] CSersimDlg \"Sersim - not connected\"", output);
+        Assert.Contains("  menu 36974 \"Options/Metric units\"\n  menu 36975 \"Options/US units\" checked", output);
+        Assert.Contains("  menu 36235 \"Options/Show AFR\" checked", output);
+        Assert.Equal((1, 1), (Module1.PreferenceUS, (int)Module1.g_autoconnect));
+        Assert.Equal((1, 1), (window.X, window.Y));
+        Assert.Equal((326, 288), (rect->right, rect->bottom));
+        Module1.PreferenceUS = 0;
+        Module1.g_autoconnect = 0;
+        Module1.gautoAFR = 0;
+    }
+
+    [Fact]
+    public void EveryWindowOpensFromItsCommand()
+    {
+        var input = new System.Text.StringBuilder();
+        for (int id = 37310; id <= 37330; id++) input.Append("command ").Append(id).Append(id == 37325 ? "\n" : "\nclose\n");
+        string output = Run(input.ToString());
+        foreach (string name in new[] { "CMetersetup", "CMiniCalc", "CNogauges", "COverlayname", "CRTTrigger", "CPlayer",
+            "CGraphPrint", "CProfManager", "CChanwizard", "CMTSWizard", "CApplysmooth", "Catmpressdlg", "CAutoselect",
+            "CCalcProgress", "PrintProgress", "CSmoothing", "CSplash", "CtabDialog", "CTextNote", "CThermistorcalcDlg",
+            "CSessinfo", "CAboutDlg" })
+            Assert.Contains("[open] " + name + "\n", output);
+        Assert.EndsWith("[close] CSersimDlg 2\n", output);
+    }
+}
