@@ -81,6 +81,12 @@ public unsafe class ActorTests
         Module1.lol(grid, 4, 6);
         Assert.Equal(99, *(int*)((byte*)grid + 480));
 
+        var lines = (byte*)Module1.calloc(1, 40);
+        gw* ids = IdArray();
+        *(int*)(lines + 36) = (int)ids;
+        Module1.loo(grid, 2, Ids(1, 2), lines);
+        Assert.Equal((1, 3, 2), (*(int*)(lines + 24), *(int*)(lines + 28), ((int*)*(int*)((byte*)ids + 24))[0]));
+
         Assert.Equal(0, Module1.lov(grid, null));
         Module1.lot(grid, (vtkCamera*)Module1.malloc(8));
         Assert.Equal((1, 1), (Module1.lov(grid, null), *(int*)((byte*)grid + 500)));
