@@ -104,6 +104,15 @@ internal partial class Module1
     [DllImport("libc")]
     internal static extern unsafe double strtod(sbyte* str, sbyte** endptr);
 
+    internal static double log10(double x) => Math.Log10(x);
+    internal static int _isnan(double x) => double.IsNaN(x) ? 1 : 0;
+    internal static unsafe void* memcpy(void* dest, void* src, uint count)
+    {
+        Buffer.MemoryCopy(src, dest, count, count);
+        return dest;
+    }
+    internal static unsafe void* memcpy(sbyte* dest, sbyte* src, uint count) => memcpy((void*)dest, (void*)src, count);
+
     /// <summary>The unwind helper for a throwing constructor: the deleter frees the block.</summary>
     internal static unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> deleter, void* block) => deleter(block);
 

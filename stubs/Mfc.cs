@@ -33,7 +33,7 @@ internal unsafe struct CWnd { [FieldOffset(32)] public HWND__* m_hWnd; }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CFont { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CBitmap { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CRgn { }
-[StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CMenu { }
+[StructLayout(LayoutKind.Explicit, Size = 8)] internal unsafe struct CMenu { [FieldOffset(4)] public HMENU__* m_hMenu; }
 internal struct CArchive { }
 internal struct CDumpContext { }
 internal struct CFileDialog { }
@@ -63,6 +63,7 @@ internal enum AfxSig
     AfxSig_vwii,     // void (this, UINT nType, int cx, int cy): WM_SIZE
     AfxSig_vwD,      // void (this, int nIDCtl, DRAWITEMSTRUCT*): WM_DRAWITEM
     AfxSig_hDWw,     // HBRUSH (this, CDC*, CWnd*, UINT): WM_CTLCOLOR
+    AfxSig_vMwb,     // void (this, CMenu*, UINT nIndex, BOOL bSysMenu): WM_INITMENUPOPUP
 }
 
 internal unsafe struct AFX_MSGMAP_ENTRY
@@ -283,6 +284,9 @@ internal partial class Module1
                 return 0;
             case AfxSig.AfxSig_vwii: ((delegate*<void*, uint, int, int, void>)e->pfn)(obj, wParam, (short)lParam, lParam >> 16); return 0;
             case AfxSig.AfxSig_vwD: ((delegate*<void*, int, void*, void>)e->pfn)(obj, (int)wParam, (void*)lParam); return 1;
+            case AfxSig.AfxSig_vMwb:
+                ((delegate*<void*, CMenu*, uint, int, void>)e->pfn)(obj, MenuFromHandle((HMENU__*)wParam), (uint)lParam & 0xFFFF, lParam >> 16);
+                return 0;
             case AfxSig.AfxSig_hDWw: return (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)e->pfn)(obj, uqz(wParam), utx((HWND__*)lParam), 0);
             case AfxSig.AfxSig_vwSIZING: ((delegate*<void*, uint, tagRECT*, void>)e->pfn)(obj, wParam, (tagRECT*)lParam); return 1;
         }
@@ -511,7 +515,7 @@ internal partial class Module1
     static void Show(Wnd w, string indent)
     {
         Console.WriteLine(indent + "[window] " + w.ClassName + " \"" + w.Text + "\"");
-        ShowMenu(w.Menu, "");
+        ShowMenu(w.Menu, "", w);
         foreach (Wnd c in Children(w))
         {
             if (c.Kind == "dialog") { Show(c, indent + "  "); continue; }
@@ -761,14 +765,19 @@ internal partial class Module1
     /// <summary>RUNTIME_CLASS(CPrintDialog).</summary>
     internal static unsafe CRuntimeClass* uxr() => RuntimeClass("CPrintDialog");
 
-    /// <summary>Prints a menu's items, one line each, with their sub-menus' items after them.</summary>
-    static void ShowMenu(int hMenu, string path)
+    /// <summary>
+    /// Prints a menu's items, one line each, with their sub-menus' items after them; each sub-menu
+    /// is first opened, so its window gets WM_INITMENUPOPUP as when the user opens it.
+    /// </summary>
+    static unsafe void ShowMenu(int hMenu, string path, Wnd owner = null)
     {
         if (!menus.TryGetValue(hMenu, out var m)) return;
-        foreach (var it in m.Items)
+        for (int i = 0; i < m.Items.Count; i++)
         {
+            var it = m.Items[i];
             string name = path + it.Text.Replace("&", "");
-            if (it.SubMenu != 0) ShowMenu(it.SubMenu, name + "/");
+            if (it.SubMenu != 0 && owner != null) SendMessageA((HWND__*)owner.Handle, 0x117, (uint)it.SubMenu, i);
+            if (it.SubMenu != 0) ShowMenu(it.SubMenu, name + "/", owner);
             else if ((it.Flags & 0x800) == 0)
                 Console.WriteLine("  menu " + it.Id + " \"" + name + "\"" + ((it.Flags & 8) != 0 ? " checked" : "") + ((it.Flags & 1) != 0 ? " grayed" : ""));
         }

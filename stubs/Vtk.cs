@@ -85,3 +85,135 @@ internal partial class Module1
     /// <summary>vtkOpenGLActor::PrintSelf: the stand-in keeps none of the base actor's state to print.</summary>
     internal static unsafe void uyh(vtkOpenGLActor* actor, std.gd* os, vtkIndent indent) { }
 }
+
+/// <summary>vtkObject: vtable, reference count, weak pointers, Debug (+12), MTime (+16), SubjectHelper (+20).</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 24)]
+internal struct vtkObject { }
+/// <summary>vtkSubjectHelper: ListModified, two focus pointers, the first observer (+12), the next tag (+16).</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 20)]
+internal struct vtkSubjectHelper { }
+/// <summary>vtkObserver: command, event, tag, next (+12), priority (+16).</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 20)]
+internal struct vtkObserver { }
+/// <summary>vtkCommand as the stand-in keeps it: vtable, reference count (+4), Execute's code handle (+8), AbortFlag (+12).</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 16)]
+internal struct vtkCommand { }
+internal struct vtkGarbageCollector { }
+/// <summary>vtkAbstractArray: the fields the program reads.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 64)]
+internal struct vtkAbstractArray
+{
+    [System.Runtime.InteropServices.FieldOffset(24)] public int MaxId;
+    [System.Runtime.InteropServices.FieldOffset(32)] public int NumberOfComponents;
+}
+/// <summary>vtkUnsignedCharArray: a vtkAbstractArray holding bytes at +40.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 64)]
+internal struct vtkUnsignedCharArray { }
+/// <summary>vtkLookupTable: the named fields the program reads, and the ranges (doubles) from +104 to +216.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 256)]
+internal unsafe struct vtkLookupTable
+{
+    [System.Runtime.InteropServices.FieldOffset(88)] public int IndexedLookup;
+    [System.Runtime.InteropServices.FieldOffset(92)] public int NumberOfColors;
+    [System.Runtime.InteropServices.FieldOffset(96)] public int NumberOfAvailableColors;
+    [System.Runtime.InteropServices.FieldOffset(224)] public vtkUnsignedCharArray* Table;
+}
+
+internal partial class Module1
+{
+    /// <summary>vtkObjectBase::Print: the stand-in keeps no state to print.</summary>
+    internal static unsafe void mjt(vtkObjectBase* o, std.gd* os) { }
+
+    /// <summary>vtkObjectBase::IsTypeOf.</summary>
+    internal static unsafe int mjp(sbyte* name) => AnsiString(name) == "vtkObjectBase" ? 1 : 0;
+
+    /// <summary>vtkGarbageCollector::TakeReference: the stand-in collects nothing, so no reference is taken over.</summary>
+    internal static unsafe int nwm(vtkObjectBase* o) => 0;
+
+    /// <summary>vtkObject's constructor on a 24-byte block: one reference, not debugging, modified now, no observers.</summary>
+    internal static unsafe vtkObject* moq(vtkObject* o)
+    {
+        for (int i = 0; i < 24; i++) ((byte*)o)[i] = 0;
+        *(int*)((byte*)o + 4) = 1;
+        myd((vtkTimeStamp*)((byte*)o + 16));
+        return o;
+    }
+
+    /// <summary>vtkLookupTable::New: 256 colours, ranges 0 to 1, hue 0 to 0.66667, saturation and value 1, alpha 1, its table of 256 RGBA entries.</summary>
+    internal static unsafe vtkLookupTable* mmc()
+    {
+        var lut = (vtkLookupTable*)ArenaAlloc((uint)sizeof(vtkLookupTable));
+        moq((vtkObject*)lut);
+        lut->NumberOfColors = 256;
+        double* r = (double*)((byte*)lut + 104);
+        r[0] = 0; r[1] = 1;                 // table range
+        r[2] = 0; r[3] = 0.66667;           // hue range
+        r[4] = 1; r[5] = 1;                 // saturation range
+        r[6] = 1; r[7] = 1;                 // value range
+        r[8] = 1; r[9] = 1;                 // alpha range
+        r[10] = 0.5; r[11] = 0; r[12] = 0; r[13] = 1;   // NaN colour
+        var table = (vtkUnsignedCharArray*)ArenaAlloc((uint)sizeof(vtkUnsignedCharArray));
+        ((vtkAbstractArray*)table)->NumberOfComponents = 4;
+        ((vtkAbstractArray*)table)->MaxId = 256 * 4 - 1;
+        *(int*)((byte*)table + 40) = (int)ArenaAlloc(256 * 4);
+        lut->Table = table;
+        return lut;
+    }
+
+    static readonly string[] vtkEvents =
+    {
+        "NoEvent", "AnyEvent", "DeleteEvent", "StartEvent", "EndEvent", "RenderEvent", "ProgressEvent",
+        "PickEvent", "StartPickEvent", "EndPickEvent", "AbortCheckEvent", "ExitEvent",
+    };
+
+    /// <summary>vtkCommand::GetEventIdFromString: the event's number, NoEvent (0) for a name it does not know.</summary>
+    internal static unsafe uint moa(sbyte* name) => (uint)System.Math.Max(0, System.Array.IndexOf(vtkEvents, AnsiString(name)));
+
+    /// <summary>vtkObserver's destructor: its command loses the reference the observer held.</summary>
+    internal static unsafe void mpa(vtkObserver* observer)
+    {
+        int command = *(int*)observer;
+        if (command != 0) *(int*)(command + 4) -= 1;
+    }
+
+    /// <summary>
+    /// vtkSubjectHelper::AddObserver: a new observer holding a reference to the command, before
+    /// the first one of lower priority; its tag is the helper's next tag.
+    /// </summary>
+    internal static unsafe uint mpd(vtkSubjectHelper* helper, uint @event, vtkCommand* cmd, float priority)
+    {
+        var observer = mom((vtkObserver*)@new(20));
+        *(int*)observer = (int)cmd;
+        *(int*)((byte*)cmd + 4) += 1;
+        *(uint*)((byte*)observer + 4) = @event;
+        uint tag = *(uint*)((byte*)helper + 16);
+        *(uint*)((byte*)observer + 8) = tag;
+        *(uint*)((byte*)helper + 16) = tag + 1;
+        *(float*)((byte*)observer + 16) = priority;
+        int* link = (int*)((byte*)helper + 12);
+        while (*link != 0 && *(float*)(*link + 16) >= priority) link = (int*)(*link + 12);
+        *(int*)((byte*)observer + 12) = *link;
+        *link = (int)observer;
+        return tag;
+    }
+
+    /// <summary>
+    /// vtkSubjectHelper::InvokeEvent: each observer of the event (or of AnyEvent) runs its
+    /// command's Execute(caller, event, callData) in priority order; a command that sets its
+    /// AbortFlag stops the rest, and 1 is returned.
+    /// </summary>
+    internal static unsafe int mpi(vtkSubjectHelper* helper, uint @event, void* callData, vtkObject* caller)
+    {
+        *(int*)helper = 0;
+        for (int observer = *(int*)((byte*)helper + 12); observer != 0; observer = *(int*)(observer + 12))
+        {
+            uint e = *(uint*)(observer + 4);
+            if (e != @event && e != 1) continue;
+            int command = *(int*)observer;
+            var execute = (delegate*<vtkCommand*, vtkObject*, uint, void*, void>)CodeOf(*(int*)(command + 8));
+            if (execute != null) execute((vtkCommand*)command, caller, @event, callData);
+            if (*(int*)(command + 12) != 0) return 1;
+        }
+        return 0;
+    }
+}

@@ -77,7 +77,7 @@ internal struct HACCEL__ { }
 internal struct tagSCROLLINFO { }
 /// <summary>NMHDR, read as TOOLTIPTEXTA: idFrom +4, lpszText +12, hinst +96, uFlags +100.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 104)]
-internal struct tagNMHDR { }
+internal struct tagNMHDR { [FieldOffset(4)] public int idFrom; }
 /// <summary>WINDOWPLACEMENT: 44 bytes.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 44)]
 internal struct tagWINDOWPLACEMENT { }
@@ -671,6 +671,16 @@ internal partial class Module1
                     string line;
                     while ((line = reader.ReadLine()) != null) yield return line;
                 }
+    }
+
+    /// <summary>The cursor shown: the handle last set.</summary>
+    internal static int currentCursor;
+
+    internal static unsafe HICON__* SetCursor(HICON__* hCursor)
+    {
+        int old = currentCursor;
+        currentCursor = (int)hCursor;
+        return (HICON__*)old;
     }
 
     /// <summary>The window with the keyboard focus: the control the user last acted on.</summary>

@@ -1293,7 +1293,7 @@ internal partial class Module1
 
     /// <summary>
     /// Opens the window a command asks for: the main dialog's own windows by their ids in
-    /// 001_part/res (37310 on), a channel's meter setup for the channel menu (35200 on).
+    /// 001_part/res (37310 on; the XY plot shows the last session recorded), a channel's meter setup for the channel menu (35200 on).
     /// Returns 1 when the command was one of these.
     /// </summary>
     internal static unsafe int kwb(CSersimDlg* _this, uint wParam, int lParam)
@@ -1369,6 +1369,15 @@ internal partial class Module1
             case 37328u: ejh((CDialog*)ThermistorConstructor((CThermistorcalcDlg*)@new((uint)sizeof(CThermistorcalcDlg)))); return 1;
             case 37329u: ejh((CDialog*)SessinfoConstructor((CSessinfo*)@new((uint)sizeof(CSessinfo)))); return 1;
             case 37330u: ejh((CDialog*)AboutConstructor((CAboutDlg*)@new((uint)sizeof(CAboutDlg)))); return 1;
+            case 37331u:
+                SESSIONREC* last = sessionlist;
+                while (last != null && *(int*)last != 0)
+                {
+                    last = (SESSIONREC*)*(int*)last;
+                }
+                var logWindow = logdialog != null ? (ClogDialg*)logdialog : (ClogDialg*)calloc(1u, (uint)sizeof(ClogDialg));
+                ejh((CDialog*)XYPlotConstructor((XYPlot*)@new((uint)sizeof(XYPlot)), logWindow, last));
+                return 1;
         }
         return 0;
     }

@@ -1848,7 +1848,9 @@ internal unsafe partial class Module1
     internal static int jce(CChannelclass* channel) => getPrecision(channel);
 
     /// <summary>
-    /// CXYGraphWnd's message map; its handlers join with Module1.6.
+    /// CXYGraphWnd's message map: resizing and painting.
     /// </summary>
-    internal static AFX_MSGMAP* mdy() => xyGraphMap != null ? xyGraphMap : (xyGraphMap = AfxMessageMap(null));
+    internal static AFX_MSGMAP* mdy() => xyGraphMap != null ? xyGraphMap : (xyGraphMap = AfxMessageMap(null,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CXYGraphWnd*, uint, int, int, void>)&mew },
+        new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CXYGraphWnd*, void>)&XYGraphOnPaint }));
 }

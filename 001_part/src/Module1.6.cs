@@ -937,7 +937,7 @@ internal partial class Module1
         /// </summary>
         internal static unsafe int mmw(vtkLookupTable* a)
         {
-          vtkAbstractArray* table = a->Table;
+          vtkAbstractArray* table = (vtkAbstractArray*)a->Table;
           return (table->MaxId + 1) / table->NumberOfComponents;
         }
 
@@ -1528,5 +1528,287 @@ internal partial class Module1
         {
           // The name is converted with moa, as in the string overload of mpq.
           return mpr(a, moa((sbyte*)@event));
+        }
+    
+        /// <summary>The value that mok keeps and mol gives back.</summary>
+        internal static int fgm;
+
+        static unsafe AfxVtbl* xyPlotVtbl, xyGraphVtbl, xyTextVtbl;
+        static unsafe AFX_MSGMAP* xyPlotMap, xyTextMap;
+
+        /// <summary>
+        /// The value of channel chan at sample sampleIdx of the session at block; 0 when the
+        /// session holds no such sample.
+        /// </summary>
+        internal static unsafe float jtl(int block, int sampleIdx, int chan)
+        {
+          if (block == 0 || chan < 0 || chan >= 64 || sampleIdx < 0 || sampleIdx >= *(int*)(block + 24))
+          {
+            return 0f;
+          }
+          int buffer = *(int*)(block + 116 + chan * 4);
+          return buffer == 0 ? 0f : ((short*)buffer)[sampleIdx];
+        }
+
+        /// <summary>
+        /// The graph is drawn again, its axes as they now stand.
+        /// </summary>
+        internal static unsafe void mex(CXYGraphWnd* a)
+        {
+          InvalidateRect(a->m_hWnd, null, 1);
+        }
+
+        internal static unsafe void mev(CXYGraphWnd* a)
+        {
+          mex(a);
+        }
+
+        /// <summary>
+        /// Paints the graph: white, then a 3 by 3 black mark at each visible sample's (x, y),
+        /// each axis scaled from its value range to the window.
+        /// </summary>
+        internal static unsafe void XYGraphOnPaint(CXYGraphWnd* a)
+        {
+          tagRECT client;
+          GetClientRect(a->m_hWnd, &client);
+          HDC__* hdc = GetDC(a->m_hWnd);
+          HBRUSH__* white = CreateSolidBrush(0xFFFFFFu);
+          HBRUSH__* black = CreateSolidBrush(0u);
+          FillRect(hdc, &client, white);
+          float xspan = a->XChan.axisMaxValue - a->XChan.axisMinValue;
+          float yspan = a->YChan.axisMaxValue - a->YChan.axisMinValue;
+          for (int i = a->RangeMin; i <= a->RangeMax && xspan != 0f && yspan != 0f; i++)
+          {
+            float x = (jtl(a->GetBlockOffset(), i, a->XChan.channel) - a->XChan.axisMinValue) / xspan;
+            float y = (jtl(a->GetBlockOffset(), i, a->YChan.channel) - a->YChan.axisMinValue) / yspan;
+            tagRECT mark;
+            mark.left = (int)(x * (client.right - 3));
+            mark.top = (int)((1f - y) * (client.bottom - 3));
+            mark.right = mark.left + 3;
+            mark.bottom = mark.top + 3;
+            FillRect(hdc, &mark, black);
+          }
+          DeleteObject((void*)white);
+          DeleteObject((void*)black);
+          ReleaseDC(a->m_hWnd, hdc);
+        }
+
+        /// <summary>
+        /// The XY graph of a session: all its samples visible, channel 0 across, 1 up, each axis
+        /// on the middle half of its samples' values.
+        /// </summary>
+        internal static unsafe CXYGraphWnd* XYGraphConstructor(CXYGraphWnd* a, SESSIONREC* session)
+        {
+          if (xyGraphVtbl == null)
+          {
+            xyGraphVtbl = AfxNewVtbl("CXYGraphWnd", null);
+            xyGraphVtbl->GetMessageMap = (delegate*<CXYGraphWnd*, AFX_MSGMAP*>)&mdx;
+          }
+          *(int*)a = (int)xyGraphVtbl;
+          a->Block = (int)session;
+          a->RangeMax = session == null ? 0 : *(int*)((byte*)session + 24) - 1;
+          a->YChan.channel = 1;
+          mer(a, &a->XChan);
+          mer(a, &a->YChan);
+          return a;
+        }
+
+        /// <summary>
+        /// The curve count's menu (Curves/Count): the item of the current count is checked.
+        /// </summary>
+        internal static unsafe void mgc(XYPlot* a, CMenu* menu)
+        {
+          for (uint n = 1; n <= 4; n++)
+          {
+            CheckMenuItem(menu->m_hMenu, 37210u + n, a->m_nCurveCount == n ? 8u : 0u);
+          }
+        }
+
+        /// <summary>
+        /// The cursor menu (Curves/Cursor): the item of the current cursor mode is checked.
+        /// </summary>
+        internal static unsafe void mgd(XYPlot* a, CMenu* menu)
+        {
+          for (uint mode = 0; mode < 8; mode++)
+          {
+            CheckMenuItem(menu->m_hMenu, 37215u + mode, a->m_nModeSt == mode ? 8u : 0u);
+          }
+        }
+
+        /// <summary>
+        /// The three drawing modes: broken lines, unbroken lines, normal.
+        /// </summary>
+        internal static unsafe void mgg(XYPlot* a)
+        {
+          a->m_bNormalModeFlag = 0;
+          a->m_bBrokenModeFlag = 1;
+          mfp(a);
+        }
+
+        internal static unsafe void mgh(XYPlot* a)
+        {
+          a->m_bNormalModeFlag = 0;
+          a->m_bBrokenModeFlag = 0;
+          mfp(a);
+        }
+
+        internal static unsafe void mgi(XYPlot* a)
+        {
+          a->m_bNormalModeFlag = 1;
+          mfp(a);
+        }
+
+        /// <summary>
+        /// A reverse run needs data behind the current node.
+        /// </summary>
+        internal static unsafe int mhq(XYPlot* a) => a->m_NodeDataBack != 0 ? 1 : 0;
+
+        /// <summary>
+        /// Shows the values window whose handle is given.
+        /// </summary>
+        internal static unsafe void mjb(uint handle)
+        {
+          ShowWindow((HWND__*)handle, 5);
+        }
+
+        /// <summary>
+        /// The curves are drawn again with the new count, after the layout.
+        /// </summary>
+        internal static unsafe void mfp(XYPlot* a)
+        {
+          mfq(a);
+          if (a->m_hDlgCurve != null)
+          {
+            mex(a->m_hDlgCurve);
+          }
+        }
+
+        /// <summary>
+        /// The graph fills the window under the 28-pixel toolbar.
+        /// </summary>
+        internal static unsafe void mfq(XYPlot* a)
+        {
+          tagRECT client;
+          GetClientRect(a->m_hWnd, &client);
+          if (a->m_hDlgCurve != null)
+          {
+            MoveWindow(a->m_hDlgCurve->m_hWnd, 0, 28, client.right, client.bottom - 28, 1);
+          }
+        }
+
+        /// <summary>
+        /// The number of 14-pixel text lines that fit the values window, at +132.
+        /// </summary>
+        internal static unsafe void miu(CXYTextWnd* a)
+        {
+          *(int*)((byte*)a + 132) = (*(int*)((byte*)a + 128) - *(int*)((byte*)a + 120)) / 14;
+        }
+
+        internal static unsafe void miv(CXYTextWnd* a)
+        {
+          InvalidateRect(a->m_hWnd, null, 1);
+        }
+
+        internal static unsafe AFX_MSGMAP* mih() =>
+          xyTextMap != null ? xyTextMap : (xyTextMap = AfxMessageMap(null,
+            new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CXYTextWnd*, uint, int, int, void>)&mir }));
+
+        internal static unsafe CXYTextWnd* XYTextConstructor(CXYTextWnd* a)
+        {
+          if (xyTextVtbl == null)
+          {
+            xyTextVtbl = AfxNewVtbl("CXYTextWnd", null);
+            xyTextVtbl->GetMessageMap = (delegate*<CXYTextWnd*, AFX_MSGMAP*>)&mig;
+          }
+          *(int*)a = (int)xyTextVtbl;
+          return a;
+        }
+
+        internal static unsafe void XYPlotOnCurves(XYPlot* a, uint id) => mgt(a, (int)(id - 37210u));
+
+        /// <summary>
+        /// A cursor mode from the Curves/Cursor menu, shown as that mode's cursor.
+        /// </summary>
+        internal static unsafe void XYPlotOnMode(XYPlot* a, uint id)
+        {
+          a->m_nModeSt = (int)(id - 37215u);
+          mhf(a, a->m_nModeSt, 0);
+        }
+
+        internal static unsafe AFX_MSGMAP* mfj()
+        {
+          if (xyPlotMap == null)
+          {
+            xyPlotMap = AfxMessageMap(&AfxDialogMessageMap,
+              new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<XYPlot*, uint, int, int, void>)&mfv },
+              new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<XYPlot*, uint, tagRECT*, void>)&mfw },
+              new AFX_MSGMAP_ENTRY { nMessage = 0x117, nSig = (nint)AfxSig.AfxSig_vMwb, pfn = (delegate*<XYPlot*, CMenu*, uint, int, void>)&mgf },
+              new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<XYPlot*, uint, CPoint, void>)&mhh },
+              new AFX_MSGMAP_ENTRY { nMessage = WM_NOTIFY, nCode = 0xFFFFFDF8, nID = 0, nLastID = 0xFFFF, nSig = (nint)AfxSig.AfxSig_bwNMHDR, pfn = (delegate*<XYPlot*, uint, tagNMHDR*, int*, int>)&mgq },
+              CommandEntry(37202, (delegate*<XYPlot*, void>)&mhk),
+              CommandEntry(37203, (delegate*<XYPlot*, void>)&mhl),
+              CommandEntry(37204, (delegate*<XYPlot*, void>)&mhm),
+              CommandEntry(37206, (delegate*<XYPlot*, void>)&mhp),
+              CommandEntry(37224, (delegate*<XYPlot*, void>)&mhn),
+              new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nID = 37211, nLastID = 37214, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<XYPlot*, uint, void>)&XYPlotOnCurves },
+              new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nID = 37215, nLastID = 37222, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<XYPlot*, uint, void>)&XYPlotOnMode });
+          }
+          return xyPlotMap;
+        }
+
+        /// <summary>
+        /// XYPlot::OnInitDialog: its menu (resource 130), its toolbar, the graph of the session
+        /// and the values window (hidden until asked for).
+        /// </summary>
+        internal static unsafe int XYPlotOnInitDialog(XYPlot* a)
+        {
+          uqd((CDialog*)a);
+          a->m_hMenu = LoadMenuA(null, (sbyte*)130);
+          SetMenu((int)a->m_hWnd, a->m_hMenu);
+          var className = (sbyte*)malloc(16u);
+          CopyAnsi("ToolbarWindow32", className, 16);
+          HWND__* toolbar = CreateWindowExA(0u, className, null, 0x50000000u, 0, 0, 320, 28, a->m_hWnd, 59392);
+          free(className);
+          uint[] buttons = { 1051, 1056, 1057, 1097, 1115, 1116, 1387, 37224 };
+          var tbbuttons = (byte*)calloc((uint)buttons.Length, 20u);
+          for (int i = 0; i < buttons.Length; i++)
+          {
+            *(int*)(tbbuttons + i * 20 + 4) = (int)buttons[i];
+            *(tbbuttons + i * 20 + 8) = 4;
+          }
+          SendMessageA(toolbar, 0x414u, (uint)buttons.Length, (int)tbbuttons);
+          free(tbbuttons);
+          tagRECT rect = default;
+          rect.right = 320;
+          rect.bottom = 200;
+          CWndCreate((CWnd*)a->m_hDlgCurve, null, &rect, (CWnd*)a, 1500u);
+          var text = XYTextConstructor((CXYTextWnd*)@new((uint)sizeof(CXYTextWnd)));
+          CWndCreate((CWnd*)text, null, &rect, (CWnd*)a, 1501u);
+          ShowWindow(text->m_hWnd, 0);
+          *(int*)((byte*)a + 33584) = (int)text->m_hWnd;
+          mfq(a);
+          return 1;
+        }
+
+        /// <summary>
+        /// The XY plot of a session, for a log window (its cursors): one curve, normal mode.
+        /// </summary>
+        internal static unsafe XYPlot* XYPlotConstructor(XYPlot* a, ClogDialg* logWindow, SESSIONREC* session)
+        {
+          eip((CDialog*)a, XYPlot.IDD, null);
+          if (xyPlotVtbl == null)
+          {
+            xyPlotVtbl = AfxNewVtbl("XYPlot", Vtbl(a));
+            xyPlotVtbl->GetMessageMap = (delegate*<XYPlot*, AFX_MSGMAP*>)&mfi;
+            xyPlotVtbl->DoDataExchange = (delegate*<XYPlot*, CDataExchange*, void>)&mfh;
+            xyPlotVtbl->OnInitDialog = (delegate*<XYPlot*, int>)&XYPlotOnInitDialog;
+            xyPlotVtbl->PreTranslateMessage = (delegate*<XYPlot*, tagMSG*, int>)&mhi;
+          }
+          *(int*)a = (int)xyPlotVtbl;
+          a->m_dlgWindow = logWindow;
+          a->m_hDlgCurve = XYGraphConstructor((CXYGraphWnd*)@new((uint)sizeof(CXYGraphWnd)), session);
+          a->m_nCurveCount = 1;
+          a->m_bNormalModeFlag = 1;
+          return a;
         }
     }

@@ -318,7 +318,69 @@ internal struct CVbarmeter { }
 [StructLayout(LayoutKind.Explicit, Size = 4108)]
 internal struct CVectormeter { }
 
-internal struct CXYGraphWnd { }
+/// <summary>
+/// The XY graph window (a CWnd): the session it draws (its block) at +116, the visible sample
+/// range RangeMin/RangeMax, the channels on its x and y axes.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 160)]
+internal unsafe struct CXYGraphWnd
+{
+    [FieldOffset(32)] public HWND__* m_hWnd;
+    [FieldOffset(116)] public int Block;
+    [FieldOffset(120)] public int RangeMin;
+    [FieldOffset(124)] public int RangeMax;
+    [FieldOffset(128)] public XYCHAN XChan;
+    [FieldOffset(144)] public XYCHAN YChan;
+
+    /// <summary>The session whose samples the graph shows.</summary>
+    public int GetBlockOffset() => Block;
+}
+
+/// <summary>One axis of the XY graph: its channel, the axis's value range, and whether it is set.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 16)]
+internal struct XYCHAN
+{
+    [FieldOffset(0)] public int channel;
+    [FieldOffset(4)] public float axisMinValue;
+    [FieldOffset(8)] public float axisMaxValue;
+    [FieldOffset(12)] public int range;
+}
+
+/// <summary>
+/// The XY plot dialog: its menu, its log window (for the cursors), its graph, the curve count,
+/// the cursor mode and the run flags; +33020 the marker option, +33584 the values window.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 33588)]
+internal unsafe struct XYPlot
+{
+    internal const uint IDD = 176;
+    [FieldOffset(32)] public HWND__* m_hWnd;
+    [FieldOffset(120)] public HMENU__* m_hMenu;
+    [FieldOffset(128)] public ClogDialg* m_dlgWindow;
+    [FieldOffset(136)] public CXYGraphWnd* m_hDlgCurve;
+    [FieldOffset(144)] public int m_nCurveCount;
+    [FieldOffset(148)] public int m_nModeSt;
+    [FieldOffset(152)] public int m_NodeDataBack;
+    [FieldOffset(156)] public int m_bNormalModeFlag;
+    [FieldOffset(160)] public int m_bBrokenModeFlag;
+    [FieldOffset(164)] public int m_bReverseRunFlag;
+}
+
+/// <summary>The XY values window (a CWnd): its client rectangle at +116, the lines that fit at +132.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 136)]
+internal unsafe struct CXYTextWnd
+{
+    [FieldOffset(32)] public HWND__* m_hWnd;
+}
+
+/// <summary>The log window: its toolbar at +2520; the cursors it loads after it.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 2552)]
+internal unsafe struct ClogDialg
+{
+    [FieldOffset(2528)] public HICON__* m_hEditBookmarkCurImage;
+    [FieldOffset(2536)] public HICON__* m_hUpDataAnsImg;
+    [FieldOffset(2544)] public HICON__* m_hUpDataBroImg;
+}
 
 [StructLayout(LayoutKind.Explicit, Size = 116)]
 internal struct CAboutDlg { }
