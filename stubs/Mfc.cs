@@ -25,11 +25,12 @@ internal unsafe struct CWnd { [FieldOffset(32)] public HWND__* m_hWnd; }
 [StructLayout(LayoutKind.Explicit, Size = 84)] internal struct CScrollBar { }
 [StructLayout(LayoutKind.Explicit, Size = 84)] internal struct CSliderCtrl { }
 [StructLayout(LayoutKind.Explicit, Size = 176)] internal struct CWinApp { }
-[StructLayout(LayoutKind.Explicit, Size = 12)] internal struct CDC { }
+[StructLayout(LayoutKind.Explicit, Size = 12)]
+internal unsafe struct CDC { [FieldOffset(4)] public HDC__* m_hDC; [FieldOffset(8)] public HDC__* m_hAttribDC; }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CPaintDC { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CGdiObject { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CPen { }
-[StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CBrush { }
+[StructLayout(LayoutKind.Explicit, Size = 8)] internal unsafe struct CBrush { [FieldOffset(4)] public void* m_hObject; }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CFont { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CBitmap { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CRgn { }
@@ -37,7 +38,10 @@ internal unsafe struct CWnd { [FieldOffset(32)] public HWND__* m_hWnd; }
 internal struct CArchive { }
 internal struct CDumpContext { }
 internal struct CFileDialog { }
-[StructLayout(LayoutKind.Explicit, Size = 84)] internal struct CComboBox { }
+[StructLayout(LayoutKind.Explicit, Size = 84)] internal unsafe struct CComboBox { [FieldOffset(32)] public HWND__* m_hWnd; }
+[StructLayout(LayoutKind.Explicit, Size = 84)] internal unsafe struct CToolBarCtrl { [FieldOffset(32)] public HWND__* m_hWnd; }
+[StructLayout(LayoutKind.Explicit, Size = 84)] internal struct CToolBar { }
+internal struct CRect { public int left, top, right, bottom; }
 [StructLayout(LayoutKind.Explicit, Size = 84)] internal struct CListBox { }
 [StructLayout(LayoutKind.Explicit, Size = 116)] internal struct CCommonDialog { }
 internal unsafe struct CRuntimeClass { public sbyte* m_lpszClassName; }
@@ -776,6 +780,7 @@ internal partial class Module1
         {
             var it = m.Items[i];
             string name = path + it.Text.Replace("&", "");
+            if (it.SubMenu != 0 && (it.Flags & 1) != 0) Console.WriteLine("  popup \"" + name + "\" grayed");
             if (it.SubMenu != 0 && owner != null) SendMessageA((HWND__*)owner.Handle, 0x117, (uint)it.SubMenu, i);
             if (it.SubMenu != 0) ShowMenu(it.SubMenu, name + "/", owner);
             else if ((it.Flags & 0x800) == 0)
@@ -911,4 +916,10 @@ internal partial class Module1
     {
         if (rControl->m_hWnd == null) rControl->m_hWnd = GetDlgItem((CWnd*)(nint)pDX->m_pDlgWnd, nIDC);
     }
+
+    /// <summary>CWnd::OnDestroy: the default handling.</summary>
+    internal static unsafe void usi(CWnd* pThis) => urw(pThis);
+
+    /// <summary>CDC::Attach (the name other files use).</summary>
+    internal static unsafe int urf(CDC* pThis, HDC__* hDC) => ekz(pThis, hDC);
 }

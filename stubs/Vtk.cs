@@ -47,7 +47,8 @@ internal partial class Module1
     }
 }
 internal struct vtkViewport { }
-internal struct vtkCamera { }
+/// <summary>The 3-D viewer's camera as the stand-in keeps it: clipping range, the three-value setting, position, focal point, view angle.</summary>
+internal unsafe struct vtkCamera { public fixed double ClippingRange[2], Setting[3], Position[3], FocalPoint[3]; public double ViewAngle; }
 internal struct vtkOpenGLActor { }
 internal struct vtkIdTypeArray { }
 /// <summary>The id array behind vtkCellArray, as the stand-in keeps it: values +24, capacity +28, MaxId +32 (-1 when empty).</summary>
@@ -216,4 +217,41 @@ internal partial class Module1
         }
         return 0;
     }
+
+    /// <summary>vtkObjectBase's constructor on a 12-byte block: one reference, no weak pointers.</summary>
+    internal static unsafe vtkObjectBase* mjl(vtkObjectBase* o)
+    {
+        *(int*)o = 0;
+        *(int*)((byte*)o + 4) = 1;
+        *(int*)((byte*)o + 8) = 0;
+        return o;
+    }
+
+    /// <summary>The viewer camera's clipping range (near, far).</summary>
+    internal static unsafe void uuk(uint camera, double near, double far)
+    {
+        ((vtkCamera*)camera)->ClippingRange[0] = near;
+        ((vtkCamera*)camera)->ClippingRange[1] = far;
+    }
+
+    /// <summary>The camera's third three-value setting, kept as given.</summary>
+    internal static unsafe void uuh(vtkCamera* camera, double x, double y, double z)
+    {
+        camera->Setting[0] = x; camera->Setting[1] = y; camera->Setting[2] = z;
+    }
+
+    /// <summary>The camera's position.</summary>
+    internal static unsafe void uug(vtkCamera* camera, double x, double y, double z)
+    {
+        camera->Position[0] = x; camera->Position[1] = y; camera->Position[2] = z;
+    }
+
+    /// <summary>The camera's focal point.</summary>
+    internal static unsafe void uui(vtkCamera* camera, double x, double y, double z)
+    {
+        camera->FocalPoint[0] = x; camera->FocalPoint[1] = y; camera->FocalPoint[2] = z;
+    }
+
+    /// <summary>The camera's view angle in degrees.</summary>
+    internal static unsafe void uuj(vtkCamera* camera, double angle) => camera->ViewAngle = angle;
 }

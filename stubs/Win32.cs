@@ -43,7 +43,7 @@ internal sealed class Wnd
     public int Handle, Owner, Parent, Id, Check, Sel = -1, Pos, Min, Max = 100, Limit, Result, DefId = 1;
     public int X, Y, Width = 320, Height = 240, Style, ExStyle, Menu;
     public string Kind = "control", Text = "", ClassName = "";
-    public bool Enabled = true, Visible = true, Ended;
+    public bool Enabled = true, Visible = true, Ended, Destroying;
     /// <summary>What the window's device contexts draw on, and the shape SetWindowRgn gave it.</summary>
     public Bitmap Surface;
     public GraphicsPath Region;
@@ -84,6 +84,7 @@ internal struct tagWINDOWPLACEMENT { }
 internal struct TIMERPROC { }
 internal struct tagDRAWITEMSTRUCT { }
 internal struct tagOFNA { }
+internal struct _devicemodeA { }
 internal struct _SYSTEMTIME { }
 internal struct _SECURITY_ATTRIBUTES { }
 internal struct _OVERLAPPED { }
@@ -151,6 +152,8 @@ internal partial class Module1
     /// <summary>Children go first; a window that an object owns gets WM_DESTROY.</summary>
     internal static unsafe void DestroyWnd(Wnd w)
     {
+        if (w.Destroying) return;
+        w.Destroying = true;
         foreach (var child in Children(w)) DestroyWnd(child);
         if (w.Owner != 0 && windows.ContainsKey(w.Handle)) SendMessageA((HWND__*)w.Handle, WM_DESTROY, 0, 0);
         windows.Remove(w.Handle);
@@ -672,6 +675,73 @@ internal partial class Module1
                     while ((line = reader.ReadLine()) != null) yield return line;
                 }
     }
+
+    internal static unsafe int InvalidateRect(HWND__* hWnd, int lpRect, int bErase) => InvalidateRect(hWnd, (tagRECT*)lpRect, bErase);
+    internal static unsafe int SendMessageA(HWND__* hWnd, uint msg, uint wParam, sbyte* lParam) => SendMessageA(hWnd, msg, wParam, (int)lParam);
+
+    /// <summary>The frame of a rectangle, one pixel wide, in the brush.</summary>
+    internal static unsafe partial int FrameRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2)
+    {
+        Bitmap target = Target(p0);
+        GdiObject brush = Gdi(p2);
+        if (target == null || brush == null) return 0;
+        using var g = Graphics.FromImage(target);
+        using var p = new Pen(brush.Color, 1);
+        g.DrawRectangle(p, p1->left, p1->top, p1->right - p1->left - 1, p1->bottom - p1->top - 1);
+        return 1;
+    }
+
+    /// <summary>The text of a menu item (MF_BYPOSITION 0x400 or by command); its length.</summary>
+    internal static unsafe int GetMenuStringA(HMENU__* hMenu, uint uIDItem, sbyte* lpString, int cchMax, uint flags)
+    {
+        Menu m = MenuItem((int)hMenu, uIDItem, flags, out int i);
+        return m == null ? 0 : CopyAnsi(m.Items[i].Text, lpString, cchMax);
+    }
+
+    /// <summary>Pages printed through printer contexts, each saved as its own picture.</summary>
+    internal static readonly List<Bitmap> printedPages = new List<Bitmap>();
+
+    /// <summary>A printer's context: an A4 page at 96 dots an inch, white.</summary>
+    internal static unsafe HDC__* CreateDCA(sbyte* pwszDriver, sbyte* pwszDevice, sbyte* pszPort, _devicemodeA* pdm)
+    {
+        int h = nextGdiHandle++;
+        var page = new Bitmap(794, 1123, PixelFormat.Format32bppArgb);
+        using (var g = Graphics.FromImage(page)) g.Clear(Color.White);
+        deviceContexts[h] = new DeviceContext { Bitmap = NewGdiObject(new GdiObject { Kind = "bitmap", Bitmap = page }) };
+        return (HDC__*)h;
+    }
+
+    /// <summary>HORZRES (8), VERTRES (10), LOGPIXELSX (88), LOGPIXELSY (90) of the context's surface.</summary>
+    internal static unsafe int GetDeviceCaps(HDC__* hdc, int index)
+    {
+        Bitmap target = Target(hdc);
+        if (target == null) return 0;
+        return index == 8 ? target.Width : index == 10 ? target.Height : index == 88 || index == 90 ? 96 : 0;
+    }
+
+    internal static unsafe int StartPage(HDC__* hdc)
+    {
+        Bitmap target = Target(hdc);
+        if (target == null) return 0;
+        using (var g = Graphics.FromImage(target)) g.Clear(Color.White);
+        return 1;
+    }
+
+    /// <summary>The page is done: a copy of it joins the printed pages.</summary>
+    internal static unsafe int EndPage(HDC__* hdc)
+    {
+        Bitmap target = Target(hdc);
+        if (target == null) return 0;
+        printedPages.Add(new Bitmap(target));
+        return 1;
+    }
+
+    internal static unsafe partial HINSTANCE__* AfxFindResourceHandle(sbyte* p0, sbyte* p1) => (HINSTANCE__*)1;
+    internal static unsafe HINSTANCE__* AfxFindResourceHandle(ushort lpszName, int lpszType) => AfxFindResourceHandle((sbyte*)lpszName, (sbyte*)lpszType);
+
+    /// <summary>An icon resource: a handle naming its id (the icons themselves are blank).</summary>
+    internal static unsafe partial HICON__* LoadIconW(HINSTANCE__* p0, char* p1) => p0 == null ? null : (HICON__*)(0x20000 | (int)p1 & 0xFFFF);
+    internal static unsafe HICON__* LoadIconW(HINSTANCE__* hInstance, ushort lpIconName) => LoadIconW(hInstance, (char*)lpIconName);
 
     /// <summary>The cursor shown: the handle last set.</summary>
     internal static int currentCursor;

@@ -73,12 +73,12 @@ public unsafe class MainDialogTests
     public void EveryWindowOpensFromItsCommand()
     {
         var input = new System.Text.StringBuilder();
-        for (int id = 37310; id <= 37331; id++) input.Append("command ").Append(id).Append(id == 37325 ? "\n" : "\nclose\n");
+        for (int id = 37310; id <= 37333; id++) input.Append("command ").Append(id).Append(id == 37325 ? "\n" : "\nclose\n");
         string output = Run(input.ToString());
         foreach (string name in new[] { "CMetersetup", "CMiniCalc", "CNogauges", "COverlayname", "CRTTrigger", "CPlayer",
             "CGraphPrint", "CProfManager", "CChanwizard", "CMTSWizard", "CApplysmooth", "Catmpressdlg", "CAutoselect",
             "CCalcProgress", "PrintProgress", "CSmoothing", "CSplash", "CtabDialog", "CTextNote", "CThermistorcalcDlg",
-            "CSessinfo", "CAboutDlg", "XYPlot" })
+            "CSessinfo", "CAboutDlg", "XYPlot", "CChartDialg", "CColorSetDlg" })
             Assert.Contains("[open] " + name + "\n", output);
         Assert.EndsWith("[close] CSersimDlg 2\n", output);
     }

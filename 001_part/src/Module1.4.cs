@@ -1293,7 +1293,8 @@ internal partial class Module1
 
     /// <summary>
     /// Opens the window a command asks for: the main dialog's own windows by their ids in
-    /// 001_part/res (37310 on; the XY plot shows the last session recorded), a channel's meter setup for the channel menu (35200 on).
+    /// 001_part/res (37310 on; the XY plot shows the last session recorded, the chart the log's first
+    /// three channels), a channel's meter setup for the channel menu (35200 on).
     /// Returns 1 when the command was one of these.
     /// </summary>
     internal static unsafe int kwb(CSersimDlg* _this, uint wParam, int lParam)
@@ -1369,6 +1370,24 @@ internal partial class Module1
             case 37328u: ejh((CDialog*)ThermistorConstructor((CThermistorcalcDlg*)@new((uint)sizeof(CThermistorcalcDlg)))); return 1;
             case 37329u: ejh((CDialog*)SessinfoConstructor((CSessinfo*)@new((uint)sizeof(CSessinfo)))); return 1;
             case 37330u: ejh((CDialog*)AboutConstructor((CAboutDlg*)@new((uint)sizeof(CAboutDlg)))); return 1;
+            case 37332u:
+                var chart = (ChanChart*)calloc(1u, (uint)sizeof(ChanChart));
+                for (int axis = 0; axis < 3; axis++)
+                {
+                    var channel = (CChannelclass*)*(int*)((byte*)rtlog + 4 + axis * 4);
+                    if (channel != null)
+                    {
+                        CopyAnsi(AnsiString((sbyte*)((byte*)channel + 12)), (sbyte*)((byte*)chart + (axis == 0 ? 8 : axis == 1 ? 616 : 1220)), 64);
+                        if (axis < 2)
+                        {
+                            gen_axis(chart, channel, (CHARTAXIS*)((byte*)chart + (axis == 0 ? 4 : 612)));
+                        }
+                    }
+                }
+                MakeRuled(chart);
+                ejh((CDialog*)ChartDialgConstructor((CChartDialg*)@new((uint)sizeof(CChartDialg)), chart, (int)rtlog));
+                return 1;
+            case 37333u: ejh((CDialog*)ColorSetConstructor(null)); return 1;
             case 37331u:
                 SESSIONREC* last = sessionlist;
                 while (last != null && *(int*)last != 0)

@@ -1547,6 +1547,10 @@ internal unsafe partial class Module1
 
     internal static void lxb(uint self, int mode) => lxb((CsurfActor*)self, mode);
 
+    internal static void lwz(uint self, int on) => lwz((CsurfActor*)self, on);
+
+    internal static void lxa(uint self, int on) => lxa((CsurfActor*)self, on);
+
     /// <summary>
     /// A surface actor with nothing set: no grid, no data, fully opaque, surface and grid shown.
     /// </summary>

@@ -981,4 +981,516 @@ unsafe partial class Module1
             *h = 0.0f;
         }
     }
+
+    static AfxVtbl* chartDialgVtbl, chartWndVtbl, chartBarVtbl, chartSettingVtbl, chartInfoVtbl, chartMeasureVtbl, colorSetVtbl;
+    static AFX_MSGMAP* chartBarMap, chartDialgMap, chartWndMap, chartInfoMap, chartMeasureMap, chartSettingMap, colorSetMap;
+
+    internal static void jaz(int chart, float val, int isy) => AddValue((ChanChart*)chart, val, isy);
+
+    internal static CChannelclass* kgm(int logObj, int name, LGETMODE mode) => kgm(logObj, (sbyte*)name, mode);
+
+    internal static void jnw(CChartWnd* self, int mode, int lut) => jnw(self, mode, (vtkLookupTable*)lut);
+
+    /// <summary>
+    /// A value's colour on the bar: its place in [barmin, barmax] (log10 in mode 2), clamped, sets
+    /// hue, saturation and value along the lookup table's ranges; white without a table.
+    /// </summary>
+    internal static unsigned_int jec(CChartcbarWnd* self, float value)
+    {
+        vtkLookupTable* lut = self->lut;
+        if (lut == null || self->barmax == self->barmin)
+        {
+            return 0xFFFFFF;
+        }
+        double t = self->barmode == 2 && value > 0 && self->barmin > 0
+            ? (Math.Log10(value) - Math.Log10(self->barmin)) / (Math.Log10(self->barmax) - Math.Log10(self->barmin))
+            : (value - self->barmin) / (double)(self->barmax - self->barmin);
+        t = Math.Max(0, Math.Min(1, t));
+        double* hue = mlk(lut), saturation = mlm(lut), brightness = mlo(lut);
+        double h = hue[0] + t * (hue[1] - hue[0]), sat = saturation[0] + t * (saturation[1] - saturation[0]);
+        double v = brightness[0] + t * (brightness[1] - brightness[0]);
+        double sector = (h - Math.Floor(h)) * 6;
+        int i = (int)sector;
+        double f = sector - i, p = v * (1 - sat), q = v * (1 - sat * f), w = v * (1 - sat * (1 - f));
+        double[] rgb = i switch { 0 => new[] { v, w, p }, 1 => new[] { q, v, p }, 2 => new[] { p, v, w }, 3 => new[] { p, q, v }, 4 => new[] { w, p, v }, _ => new[] { v, p, q } };
+        return (unsigned_int)((int)(rgb[2] * 255 + 0.5) << 16 | (int)(rgb[1] * 255 + 0.5) << 8 | (int)(rgb[0] * 255 + 0.5));
+    }
+
+    /// <summary>
+    /// The colour bar shows the statistic mode given (-1 for none) and is drawn again.
+    /// </summary>
+    internal static void jea(unsigned_int colorBar, int mode)
+    {
+        ((CChartcbarWnd*)colorBar)->barmode = mode;
+        InvalidateRect(((CChartcbarWnd*)colorBar)->m_hWnd, 0, 1);
+    }
+
+    /// <summary>
+    /// A drag on the bar: pressing (1) starts it, moving with the button held (2) takes the end of
+    /// the range nearer the pointer to the pointer's value, releasing (3) ends it.
+    /// </summary>
+    internal static void jdm(CChartcbarWnd* self, int phase, CPoint point)
+    {
+        if (phase == 1)
+        {
+            self->ContRcvr = 1;
+            return;
+        }
+        if (phase == 3)
+        {
+            self->ContRcvr = 0;
+            return;
+        }
+        tagRECT client;
+        GetClientRect(self->m_hWnd, &client);
+        if (point.y < (client.top + client.bottom) / 2)
+        {
+            self->barmax = jdo(self, &client, point.y);
+        }
+        else
+        {
+            self->barmin = jdo(self, &client, point.y);
+        }
+        InvalidateRect(self->m_hWnd, 0, 1);
+    }
+
+    internal static void ChartBarOnButtonDown(CChartcbarWnd* self, unsigned_int nFlags, CPoint point) => jdm(self, 1, point);
+
+    internal static void ChartBarOnButtonUp(CChartcbarWnd* self, unsigned_int nFlags, CPoint point)
+    {
+        jdm(self, 3, point);
+        jdg((CWnd*)self, nFlags, point);
+    }
+
+    /// <summary>
+    /// Paints the bar: each row in the colour of its value.
+    /// </summary>
+    internal static void ChartBarOnPaint(CChartcbarWnd* self)
+    {
+        tagRECT client;
+        GetClientRect(self->m_hWnd, &client);
+        HDC__* hdc = GetDC(self->m_hWnd);
+        for (int y = client.top; y < client.bottom; y++)
+        {
+            HBRUSH__* brush = CreateSolidBrush(jec(self, jdo(self, &client, y + 0.5f)));
+            tagRECT row;
+            row.left = client.left;
+            row.right = client.right;
+            row.top = y;
+            row.bottom = y + 1;
+            FillRect(hdc, &row, brush);
+            DeleteObject((void*)brush);
+        }
+        ReleaseDC(self->m_hWnd, hdc);
+    }
+
+    internal static AFX_MSGMAP* jdl()
+    {
+        if (chartBarMap == null)
+        {
+            chartBarMap = AfxMessageMap(null,
+                new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CChartcbarWnd*, unsigned_int, CPoint, void>)&jdr },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CChartcbarWnd*, unsigned_int, CPoint, void>)&ChartBarOnButtonDown },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CChartcbarWnd*, unsigned_int, CPoint, void>)&ChartBarOnButtonUp },
+                new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CChartcbarWnd*, void>)&ChartBarOnPaint });
+        }
+        return chartBarMap;
+    }
+
+    /// <summary>
+    /// The colour bar: mean values from 0 to 1 with a new lookup table.
+    /// </summary>
+    internal static CChartcbarWnd* ChartBarConstructor(CChartcbarWnd* self)
+    {
+        if (chartBarVtbl == null)
+        {
+            chartBarVtbl = AfxNewVtbl("CChartcbarWnd", null);
+            chartBarVtbl->GetMessageMap = (delegate*<CChartcbarWnd*, AFX_MSGMAP*>)&jdk;
+        }
+        *(int*)self = (int)chartBarVtbl;
+        self->barmax = 1;
+        self->lut = mmc();
+        return self;
+    }
+
+    /// <summary>
+    /// The chart window shows its chart: its surface takes the axes and the cells.
+    /// </summary>
+    internal static void jnu(CChartWnd* self, int what)
+    {
+        ChanChart* chart = self->chart;
+        if (chart == null || self->mysurface == null)
+        {
+            return;
+        }
+        self->VVCnt = chart->ncols * *(int*)((byte*)chart + 704);
+        lwl(self->mysurface, chart->ncols, *(int*)((byte*)chart + 704));
+        lwm(self->mysurface, (float*)((byte*)chart + 100));
+        lwn(self->mysurface, (float*)((byte*)chart + 708));
+        lwp(self->mysurface, (CHARTENTRY*)chart->chartitems);
+    }
+
+    /// <summary>
+    /// The view is drawn again (the renderer draws nothing; the window is invalidated).
+    /// </summary>
+    internal static void jnv(CChartWnd* self)
+    {
+        InvalidateRect(self->m_hWnd, 0, 0);
+    }
+
+    internal static void jom(CChartWnd* self) => jnv(self);
+
+    /// <summary>
+    /// Pane 0 shows the 3-D view, pane 1 the table; the view is drawn again.
+    /// </summary>
+    internal static void jnm(CChartWnd* self, int mode, int reserved1, int reserved2)
+    {
+        self->switchpane = mode;
+        jnv(self);
+    }
+
+    /// <summary>
+    /// The surface's colouring: off (-1) or a statistic mode with the lookup table.
+    /// </summary>
+    internal static void jnw(CChartWnd* self, int mode, vtkLookupTable* lut)
+    {
+        self->colormode = mode;
+        self->colorlut = lut;
+        jnv(self);
+    }
+
+    /// <summary>
+    /// The window's memory context comes into being when first needed.
+    /// </summary>
+    internal static void jne(CChartWnd* self, CDC* dc, int reserved)
+    {
+        if (dc->m_hDC == null)
+        {
+            CreateCompatibleDC(dc, null);
+        }
+    }
+
+    /// <summary>
+    /// The user message: new cells (wParam 1) are taken into the surface; any other value redraws.
+    /// The pane is the one shown.
+    /// </summary>
+    internal static void jni(CChartWnd* self, int switchpane, int lParam, int wParam)
+    {
+        if (wParam == 1)
+        {
+            jnu(self, 2);
+            jnj(self);
+        }
+        else
+        {
+            jnv(self);
+        }
+    }
+
+    /// <summary>
+    /// The surface goes with the window's data.
+    /// </summary>
+    internal static void jnk(CChartWnd* self)
+    {
+        if (self->mysurface != null)
+        {
+            free((void*)*(int*)((byte*)self->mysurface + 468));
+            delete(self->mysurface);
+            self->mysurface = null;
+        }
+        self->VVCnt = 0;
+    }
+
+    internal static AFX_MSGMAP* jnd()
+    {
+        if (chartWndMap == null)
+        {
+            chartWndMap = AfxMessageMap(null,
+                new AFX_MSGMAP_ENTRY { nMessage = 0x405, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CChartWnd*, unsigned_int, int, int>)&jok },
+                new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CChartWnd*, void>)&joi },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CChartWnd*, CDC*, int>)&jny });
+        }
+        return chartWndMap;
+    }
+
+    /// <summary>
+    /// The 3-D chart window of a chart: its surface actor, its camera at the default preset,
+    /// messages on, the whole table selected.
+    /// </summary>
+    internal static CChartWnd* ChartWndConstructor(CChartWnd* self, ChanChart* chart)
+    {
+        if (chartWndVtbl == null)
+        {
+            chartWndVtbl = AfxNewVtbl("CChartWnd", null);
+            chartWndVtbl->GetMessageMap = (delegate*<CChartWnd*, AFX_MSGMAP*>)&jnc;
+        }
+        *(int*)self = (int)chartWndVtbl;
+        self->chart = chart;
+        self->mysurface = SurfActorConstructor((CsurfActor*)@new((unsigned_int)sizeof(CsurfActor)));
+        self->voxObj = (vtkCamera*)@new((unsigned_int)sizeof(vtkCamera));
+        self->messagesEnabled = 1;
+        self->lastrow = chart->ncols;
+        self->nlastrow = *(int*)((byte*)chart + 704);
+        self->visiblesurf = 1;
+        self->visiblegrid = 1;
+        var camera = (CAMERASETTNG*)@new((unsigned_int)sizeof(CAMERASETTNG));
+        SetDefaultCamera(camera);
+        jnn(self, camera);
+        delete(camera);
+        jnu(self, 2);
+        return self;
+    }
+
+    /// <summary>
+    /// After a change of the chart's cells: the chart window takes them again.
+    /// </summary>
+    internal static void jfy(CChartDialg* self)
+    {
+        jnu(self->chartnodes0, 2);
+        jnj(self->chartnodes0);
+    }
+
+    /// <summary>
+    /// The colour bar is drawn again.
+    /// </summary>
+    internal static void jfx(CChartDialg* self)
+    {
+        if (self->chartnodes0barSctrl != null)
+        {
+            InvalidateRect(self->chartnodes0barSctrl->m_hWnd, 0, 1);
+        }
+    }
+
+    /// <summary>
+    /// The chart's settings dialog, modal.
+    /// </summary>
+    internal static void jge(CChartDialg* self, int reserved, int modal)
+    {
+        ejh((CDialog*)ChartSettingConstructor((CChartsetting*)@new((unsigned_int)sizeof(CChartsetting))));
+    }
+
+    /// <summary>
+    /// The chart window fills the dialog under the toolbar, the colour bar the 40 pixels at its
+    /// right.
+    /// </summary>
+    internal static void jgo(CChartDialg* self)
+    {
+        tagRECT client;
+        GetClientRect(self->m_hWnd, &client);
+        if (self->chartnodes0 != null)
+        {
+            MoveWindow(self->chartnodes0->m_hWnd, 0, 28, client.right - 40, client.bottom - 28, 1);
+        }
+        if (self->chartnodes0barSctrl != null)
+        {
+            MoveWindow(self->chartnodes0barSctrl->m_hWnd, client.right - 40, 28, 40, client.bottom - 28, 1);
+        }
+    }
+
+    /// <summary>
+    /// The information on the block selected in the chart window, modal.
+    /// </summary>
+    internal static void jhm(CChartDialg* self, int block)
+    {
+        ejh((CDialog*)ChartInfoConstructor((CChartInfo*)@new((unsigned_int)sizeof(CChartInfo))));
+    }
+
+    /// <summary>
+    /// The axes of the chart the chart window shows: its x and y values and their counts.
+    /// </summary>
+    internal static void jij(CChartDialg* self, float* xval, float* yval, int* xnum, int* ynum, int sorted)
+    {
+        ChanChart* chart = self->chartnodes0 == null ? null : self->chartnodes0->chart;
+        *xnum = chart == null ? 0 : chart->ncols;
+        *ynum = chart == null ? 0 : *(int*)((byte*)chart + 704);
+        for (int i = 0; i < *xnum; i++)
+        {
+            xval[i] = ((float*)((byte*)chart + 100))[i];
+        }
+        for (int i = 0; i < *ynum; i++)
+        {
+            yval[i] = ((float*)((byte*)chart + 708))[i];
+        }
+    }
+
+    /// <summary>
+    /// Takes the chart window's axes into the dialog's chart and its chart slots.
+    /// </summary>
+    internal static void ChartDialgOnImport(CChartDialg* self)
+    {
+        var values = (float*)malloc(2 * 128 * 4);
+        int xnum, ynum;
+        jik(self, values, values + 128, &xnum, &ynum);
+        free(values);
+    }
+
+    internal static void ChartDialgOnChartWindow(CChartDialg* self)
+    {
+        ejh((CDialog*)ChartMeasureConstructor((CChartmeasure*)@new((unsigned_int)sizeof(CChartmeasure))));
+    }
+
+    internal static AFX_MSGMAP* jeu()
+    {
+        if (chartDialgMap == null)
+        {
+            chartDialgMap = AfxMessageMap(&AfxDialogMessageMap,
+                CommandEntry(36212, (delegate*<CChartDialg*, void>)&jfc),
+                CommandEntry(36213, (delegate*<CChartDialg*, void>)&jfd),
+                CommandEntry(36217, (delegate*<CChartDialg*, void>)&jfm),
+                CommandEntry(36214, (delegate*<CChartDialg*, void>)&jfn),
+                CommandEntry(36215, (delegate*<CChartDialg*, void>)&jfo),
+                CommandEntry(37735, (delegate*<CChartDialg*, void>)&jiv),
+                CommandEntry(36693, (delegate*<CChartDialg*, void>)&jhn),
+                CommandEntry(36216, (delegate*<CChartDialg*, void>)&jhr),
+                CommandEntry(36218, (delegate*<CChartDialg*, void>)&jiw),
+                CommandEntry(36219, (delegate*<CChartDialg*, void>)&jih),
+                CommandEntry(36220, (delegate*<CChartDialg*, void>)&ChartDialgOnImport),
+                CommandEntry(36221, (delegate*<CChartDialg*, void>)&ChartDialgOnChartWindow),
+                CommandEntry(36222, (delegate*<CChartDialg*, void>)&jhf),
+                CommandEntry(36223, (delegate*<CChartDialg*, void>)&jhg),
+                new AFX_MSGMAP_ENTRY { nMessage = 0x406, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CChartDialg*, unsigned_int, int, int>)&jhi },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x407, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CChartDialg*, unsigned_int, int, int>)&jhj },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CChartDialg*, unsigned_int, int, int, void>)&jgm },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<CChartDialg*, unsigned_int, tagRECT*, void>)&jgn },
+                new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CChartDialg*, void>)&jhd });
+        }
+        return chartDialgMap;
+    }
+
+    /// <summary>
+    /// CChartDialg::OnInitDialog: its menu (resource 131) and toolbar, the 3-D chart window and
+    /// the colour bar, the camera preset; the 3-D view, no colouring, no grids.
+    /// </summary>
+    internal static int ChartDialgOnInitDialog(CChartDialg* self)
+    {
+        uqd((CDialog*)self);
+        self->m_menu.m_hMenu = LoadMenuA(null, (sbyte*)131);
+        SetMenu((int)self->m_hWnd, self->m_menu.m_hMenu);
+        var className = (sbyte*)malloc(16);
+        CopyAnsi("ToolbarWindow32", className, 16);
+        self->m_hWndToolBar = CreateWindowExA(0, className, null, 0x50000000, 0, 0, 380, 28, self->m_hWnd, 59392);
+        free(className);
+        unsigned_int[] buttons = { 36212, 36213, 36214, 36217, 36693 };
+        var tbbuttons = (byte*)calloc((unsigned_int)buttons.Length, 20);
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            *(int*)(tbbuttons + i * 20 + 4) = (int)buttons[i];
+            *(tbbuttons + i * 20 + 8) = 4;
+        }
+        SendMessageA(self->m_hWndToolBar, 0x414, (unsigned_int)buttons.Length, (int)tbbuttons);
+        free(tbbuttons);
+        tagRECT rect = default;
+        rect.right = 340;
+        rect.bottom = 200;
+        CWndCreate((CWnd*)self->chartnodes0, null, &rect, (CWnd*)self, 1600);
+        self->chartnodes0->isCreated = 1;
+        CWndCreate((CWnd*)self->chartnodes0barSctrl, null, &rect, (CWnd*)self, 1601);
+        jgo(self);
+        jih(self);
+        jfc(self);
+        jfm(self);
+        return 1;
+    }
+
+    /// <summary>
+    /// The chart dialog on a chart (its address) whose channels are in a log.
+    /// </summary>
+    internal static CChartDialg* ChartDialgConstructor(CChartDialg* self, ChanChart* chart, int log)
+    {
+        eip((CDialog*)self, CChartDialg.IDD, null);
+        if (chartDialgVtbl == null)
+        {
+            chartDialgVtbl = AfxNewVtbl("CChartDialg", Vtbl(self));
+            chartDialgVtbl->GetMessageMap = (delegate*<CChartDialg*, AFX_MSGMAP*>)&jet;
+            chartDialgVtbl->DoDataExchange = (delegate*<CChartDialg*, CDataExchange*, void>)&jes;
+            chartDialgVtbl->OnInitDialog = (delegate*<CChartDialg*, int>)&ChartDialgOnInitDialog;
+        }
+        *(int*)self = (int)chartDialgVtbl;
+        self->chartParams = (int)chart;
+        self->paramPivot = log;
+        self->chartnodes0 = ChartWndConstructor((CChartWnd*)@new((unsigned_int)sizeof(CChartWnd)), chart);
+        self->chartnodes0barSctrl = ChartBarConstructor((CChartcbarWnd*)@new((unsigned_int)sizeof(CChartcbarWnd)));
+        return self;
+    }
+
+    /// <summary>A chart dialog that only shows its controls: its vtable made on first use.</summary>
+    static CDialog* SmallDialog(ref AfxVtbl* vtbl, string name, unsigned_int idd, void* map, void* ddx)
+    {
+        var self = (CDialog*)@new(132);
+        eip(self, idd, null);
+        if (vtbl == null)
+        {
+            vtbl = AfxNewVtbl(name, Vtbl(self));
+            vtbl->GetMessageMap = map;
+            vtbl->DoDataExchange = ddx;
+        }
+        *(int*)self = (int)vtbl;
+        return self;
+    }
+
+    internal static AFX_MSGMAP* jko() => chartSettingMap != null ? chartSettingMap : (chartSettingMap = AfxMessageMap(&AfxDialogMessageMap));
+
+    internal static AFX_MSGMAP* jjc() => chartInfoMap != null ? chartInfoMap : (chartInfoMap = AfxMessageMap(&AfxDialogMessageMap));
+
+    internal static AFX_MSGMAP* jjn() => chartMeasureMap != null ? chartMeasureMap : (chartMeasureMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CWnd*, unsigned_int, CPoint, void>)&jms }));
+
+    internal static AFX_MSGMAP* joz() => colorSetMap != null ? colorSetMap : (colorSetMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x135, nSig = (nint)AfxSig.AfxSig_hDWw, pfn = (delegate*<CColorSetDlg*, CDC*, CWnd*, unsigned_int, HBRUSH__*>)&jpc }));
+
+    internal static CChartsetting* ChartSettingConstructor(CChartsetting* unused) =>
+        (CChartsetting*)SmallDialog(ref chartSettingVtbl, "CChartsetting", CChartsetting.IDD, (delegate*<CChartsetting*, AFX_MSGMAP*>)&jkn, (delegate*<CChartsetting*, CDataExchange*, void>)&jkm);
+
+    internal static CChartInfo* ChartInfoConstructor(CChartInfo* unused) =>
+        (CChartInfo*)SmallDialog(ref chartInfoVtbl, "CChartInfo", CChartInfo.IDD, (delegate*<CChartInfo*, AFX_MSGMAP*>)&jjb, (delegate*<CChartInfo*, CDataExchange*, void>)&jja);
+
+    internal static CChartmeasure* ChartMeasureConstructor(CChartmeasure* unused) =>
+        (CChartmeasure*)SmallDialog(ref chartMeasureVtbl, "CChartmeasure", CChartmeasure.IDD, (delegate*<CChartmeasure*, AFX_MSGMAP*>)&jjm, null);
+
+    internal static CColorSetDlg* ColorSetConstructor(CColorSetDlg* unused) =>
+        (CColorSetDlg*)SmallDialog(ref colorSetVtbl, "CColorSetDlg", CColorSetDlg.IDD, (delegate*<CColorSetDlg*, AFX_MSGMAP*>)&joy, (delegate*<CColorSetDlg*, CDataExchange*, void>)&jox);
+
+    /// <summary>
+    /// A chart variable named name with its block and variable counts.
+    /// </summary>
+    internal static ChartVariable* jlw(ChartVariable* self, sbyte* name, int nblocks, int ninternalVariables, int nvariable2)
+    {
+        CopyName((sbyte*)self + 4, name, 228);
+        self->v232.nblocks = nblocks;
+        self->v232.ninternalVariables = ninternalVariables;
+        self->v232.nvariable2 = nvariable2;
+        return self;
+    }
+
+    /// <summary>
+    /// A trace variable: its name in the std::string at +16, and its counts.
+    /// </summary>
+    internal static TraceVariable* jmf(TraceVariable* self, sbyte* name, int nblocks, int ninternalVariables, int nvariable2)
+    {
+        var text = (std.fy*)((int)self + 16);
+        izw(text);
+        izx(text, name);
+        self->v216.v216v212.nblocks = nblocks;
+        self->v216.v216v212.ninternalVariables = ninternalVariables;
+        self->v216.v216v212.nvariable2 = nvariable2;
+        return self;
+    }
+
+    internal static PartialResult* jmk(PartialResult* self, sbyte* name, int nvariable2)
+    {
+        CopyName((sbyte*)self + 4, name, 224);
+        self->v228.nvariable2 = nvariable2;
+        return self;
+    }
+
+    static void CopyName(sbyte* dest, sbyte* name, int max)
+    {
+        int n = 0;
+        while (n < max - 1 && name[n] != 0)
+        {
+            dest[n] = name[n];
+            n++;
+        }
+        dest[n] = 0;
+    }
 }

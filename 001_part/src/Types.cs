@@ -23,7 +23,11 @@ internal struct CSersimDlg
 /// at +66844, the overlay name at +66852 and the last-touched axis index at +67368.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 67372)]
-internal struct ChanChart { }
+internal struct ChanChart
+{
+    [FieldOffset(96)] public int ncols;
+    [FieldOffset(1292)] public int chartitems;
+}
 
 /// <summary>One chart axis: +0 channel index, +4 channel name, +92 count, +96 up to 128 floats.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 608)]
@@ -31,7 +35,14 @@ internal struct CHARTAXIS { }
 
 /// <summary>One chart cell: min, max, squared-deviation sum, value sum, count.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 20)]
-internal struct CHARTENTRY { }
+internal struct CHARTENTRY
+{
+    [FieldOffset(0)] public float vmin;
+    [FieldOffset(4)] public float vmax;
+    [FieldOffset(8)] public float y2;
+    [FieldOffset(12)] public float mean;
+    [FieldOffset(16)] public int nvalid;
+}
 
 /// <summary>A measurement overlay: its name, the record count at +64, the records from +68.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 68)]
@@ -392,3 +403,125 @@ internal struct CAboutDlg { }
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 36)]
 internal struct my_destination_mgr { }
+
+/// <summary>The colour bar beside a chart (a CWnd): the statistic it shows, its value range, the drag state, its lookup table.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 112)]
+internal unsafe struct CChartcbarWnd
+{
+    [FieldOffset(32)] public HWND__* m_hWnd;
+    [FieldOffset(84)] public int barmode;
+    [FieldOffset(88)] public float barmin;
+    [FieldOffset(92)] public float barmax;
+    [FieldOffset(96)] public int ContRcvr;
+    [FieldOffset(100)] public vtkLookupTable* lut;
+}
+
+/// <summary>A camera preset: clipping range, a three-value setting, position, focal point, view angle.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 96)]
+internal struct CAMERASETTNG
+{
+    [FieldOffset(0)] public double viewPlaneT;
+    [FieldOffset(8)] public double viewPlaneB;
+    [FieldOffset(16)] public double trbBX;
+    [FieldOffset(24)] public double trbBY;
+    [FieldOffset(32)] public double trbBZ;
+    [FieldOffset(40)] public POINT3D local;
+    [FieldOffset(64)] public POINT3D wcenter;
+    [FieldOffset(88)] public double SS;
+}
+
+internal struct POINT3D { public double X, Y, Z; }
+
+/// <summary>The chart dialog's parameter block flag.</summary>
+internal struct CHARTDLGBLOCK { public int ChartDialdlgparamBlock; }
+
+/// <summary>A chart window's overlay switch.</summary>
+internal struct CHARTEOVERLAY { public int Chartentryoverlay; }
+
+/// <summary>
+/// The chart dialog: its menu (+152), toolbar, chart (chartParams, an address) and the log its
+/// channels come from (paramPivot), its 3-D chart window and colour bar; 16 chart slots at +500,
+/// the camera at +608.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 704)]
+internal unsafe struct CChartDialg
+{
+    internal const uint IDD = 177;
+    [FieldOffset(32)] public HWND__* m_hWnd;
+    [FieldOffset(120)] public int chartParams;
+    [FieldOffset(124)] public int paramPivot;
+    [FieldOffset(128)] public CChartWnd* chartnodes0;
+    [FieldOffset(136)] public CChartcbarWnd* chartnodes0barSctrl;
+    [FieldOffset(144)] public HWND__* m_hWndToolBar;
+    [FieldOffset(152)] public CMenu m_menu;
+    [FieldOffset(164)] public CHARTDLGBLOCK dlgBlock;
+    [FieldOffset(168)] public int reserved_;
+    [FieldOffset(172)] public int showgrids;
+}
+
+/// <summary>
+/// The 3-D chart window (a CWnd): the chart it shows and its counts, view and overlay state,
+/// its memory DC, surface actor and camera; the selected block at +584.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 640)]
+internal unsafe struct CChartWnd
+{
+    [FieldOffset(32)] public HWND__* m_hWnd;
+    [FieldOffset(84)] public int VVCnt;
+    [FieldOffset(88)] public int axismode;
+    [FieldOffset(92)] public int isCreated;
+    [FieldOffset(96)] public int lastrow;
+    [FieldOffset(100)] public int nlastrow;
+    [FieldOffset(104)] public int nchrows;
+    [FieldOffset(108)] public int startnrow;
+    [FieldOffset(112)] public int ndefFlag;
+    [FieldOffset(116)] public int ovlidx;
+    [FieldOffset(120)] public int switchpane;
+    [FieldOffset(124)] public int messagesEnabled;
+    [FieldOffset(128)] public int visiblegrid;
+    [FieldOffset(132)] public int visiblesurf;
+    [FieldOffset(136)] public CHARTEOVERLAY charte;
+    [FieldOffset(140)] public CDC m_dc;
+    [FieldOffset(152)] public CsurfActor* mysurface;
+    [FieldOffset(160)] public vtkCamera* voxObj;
+    [FieldOffset(168)] public ChanChart* chart;
+    [FieldOffset(176)] public int colormode;
+    [FieldOffset(180)] public vtkLookupTable* colorlut;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal struct CChartsetting { internal const uint IDD = 178; }
+
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal struct CChartInfo { internal const uint IDD = 179; }
+
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal struct CChartmeasure { internal const uint IDD = 180; }
+
+/// <summary>The colour settings dialog.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 132)]
+internal struct CColorSetDlg { internal const uint IDD = 181; }
+
+/// <summary>A formula variable, cloned by its Clone (interface MTVariableI).</summary>
+internal struct MTVariableI { }
+
+internal struct VARCOUNTS { public int nblocks, ninternalVariables, nvariable2; }
+
+internal struct TRACECOUNTS { public VARCOUNTS v216v212; }
+
+internal struct PARTCOUNTS { public int nvariable2; }
+
+/// <summary>A chart variable: its name from +4, its counts at +232.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 276)]
+internal struct ChartVariable { [FieldOffset(232)] public VARCOUNTS v232; }
+
+/// <summary>A trace variable: its name, a std::string, at +16, its counts at +40.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 68)]
+internal struct TraceVariable { [FieldOffset(40)] public TRACECOUNTS v216; }
+
+/// <summary>A partial result: its name from +4, its count at +228.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 264)]
+internal struct PartialResult { [FieldOffset(228)] public PARTCOUNTS v228; }
+
+/// <summary>What a channel lookup returns, seen as a bare result.</summary>
+internal struct LGET { }

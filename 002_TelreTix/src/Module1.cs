@@ -555,9 +555,8 @@ internal partial class Module1
     /// Returns the loaded module that actually holds resource p0 of type p1, so the load calls are
     /// given the right instance handle.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe HINSTANCE__* AfxFindResourceHandle(sbyte* p0, sbyte* p1);
+    internal static unsafe partial HINSTANCE__* AfxFindResourceHandle(sbyte* p0, sbyte* p1);
     /// <summary>
     /// Starts Windows Sockets for the MFC application and returns nonzero on success; it must
     /// succeed before any socket call.
@@ -795,9 +794,8 @@ internal partial class Module1
     /// An integer ID below 65536 may stand in for the name. Icons loaded this way are shared and
     /// are not destroyed by the caller.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe HICON__* LoadIconW(HINSTANCE__* p0, char* p1);
+    internal static unsafe partial HICON__* LoadIconW(HINSTANCE__* p0, char* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int stricmp(sbyte* p0, sbyte* p1);
@@ -886,9 +884,8 @@ internal partial class Module1
     /// <summary>
     /// A one-unit border under the same edge rule as FillRect; the inside is left untouched.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int FrameRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2);
+    internal static unsafe partial int FrameRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eld(_Container_base0* p0);
