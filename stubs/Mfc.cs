@@ -922,4 +922,25 @@ internal partial class Module1
 
     /// <summary>CDC::Attach (the name other files use).</summary>
     internal static unsafe int urf(CDC* pThis, HDC__* hDC) => ekz(pThis, hDC);
+
+    /// <summary>
+    /// CToolBar::CreateEx and SetButtons: a toolbar (AFX_IDW_TOOLBAR, 59392) 28 pixels high along
+    /// the window's top, its buttons enabled.
+    /// </summary>
+    internal static unsafe HWND__* CreateToolBar(HWND__* parent, int width, params uint[] buttons)
+    {
+        sbyte* className = ArenaString("ToolbarWindow32");
+        HWND__* toolbar = CreateWindowExA(0, className, null, 0x50000000, 0, 0, width, 28, parent, 59392);
+        ArenaFree(className);
+        var tbbuttons = (byte*)ArenaAlloc((uint)buttons.Length * 20);
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            *(int*)(tbbuttons + i * 20) = i;
+            *(int*)(tbbuttons + i * 20 + 4) = (int)buttons[i];
+            tbbuttons[i * 20 + 8] = 4;      // TBSTATE_ENABLED
+        }
+        SendMessageA(toolbar, TB_ADDBUTTONSA, (uint)buttons.Length, (int)tbbuttons);
+        ArenaFree(tbbuttons);
+        return toolbar;
+    }
 }

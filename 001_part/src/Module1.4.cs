@@ -1259,20 +1259,7 @@ internal partial class Module1
         *(int*)((byte*)_this + 156) = (int)LoadMenuA(null, (sbyte*)128);
         SetMenu((int)hWnd, *(HMENU__**)((byte*)_this + 156));
         hAccelSim = LoadAcceleratorsA(null, (sbyte*)129);
-        var toolbarClass = (sbyte*)malloc(16u);
-        CopyAnsi("ToolbarWindow32", toolbarClass, 16);
-        *(int*)((byte*)_this + 888) = (int)CreateWindowExA(0u, toolbarClass, null, 0x50000000u, 0, 0, 320, 28, hWnd, 59392);
-        free(toolbarClass);
-        uint[] buttons = { 37007, 37008, 37009, 37010, 37011, 37012, 37141, 37191 };
-        var tbbuttons = (byte*)calloc((uint)buttons.Length, 20u);
-        for (int i = 0; i < buttons.Length; i++)
-        {
-            *(int*)(tbbuttons + i * 20) = i;
-            *(int*)(tbbuttons + i * 20 + 4) = (int)buttons[i];
-            *(tbbuttons + i * 20 + 8) = 4;
-        }
-        SendMessageA(*(HWND__**)((byte*)_this + 888), 0x414u, (uint)buttons.Length, (int)tbbuttons);
-        free(tbbuttons);
+        *(int*)((byte*)_this + 888) = (int)CreateToolBar(hWnd, 320, 37007, 37008, 37009, 37010, 37011, 37012, 37141, 37191);
         uqc((CWnd*)_this, 1131, (sbyte*)null);
         rtlog = (CLogClass*)@new((uint)sizeof(CLogClass));
         *(int*)((byte*)_this + 216) = (int)rtlog;

@@ -1765,19 +1765,7 @@ internal partial class Module1
           uqd((CDialog*)a);
           a->m_hMenu = LoadMenuA(null, (sbyte*)130);
           SetMenu((int)a->m_hWnd, a->m_hMenu);
-          var className = (sbyte*)malloc(16u);
-          CopyAnsi("ToolbarWindow32", className, 16);
-          HWND__* toolbar = CreateWindowExA(0u, className, null, 0x50000000u, 0, 0, 320, 28, a->m_hWnd, 59392);
-          free(className);
-          uint[] buttons = { 1051, 1056, 1057, 1097, 1115, 1116, 1387, 37224 };
-          var tbbuttons = (byte*)calloc((uint)buttons.Length, 20u);
-          for (int i = 0; i < buttons.Length; i++)
-          {
-            *(int*)(tbbuttons + i * 20 + 4) = (int)buttons[i];
-            *(tbbuttons + i * 20 + 8) = 4;
-          }
-          SendMessageA(toolbar, 0x414u, (uint)buttons.Length, (int)tbbuttons);
-          free(tbbuttons);
+          CreateToolBar(a->m_hWnd, 320, 1051, 1056, 1057, 1097, 1115, 1116, 1387, 37224);
           tagRECT rect = default;
           rect.right = 320;
           rect.bottom = 200;

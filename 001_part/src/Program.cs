@@ -1366,19 +1366,7 @@ unsafe partial class Module1
         uqd((CDialog*)self);
         self->m_menu.m_hMenu = LoadMenuA(null, (sbyte*)131);
         SetMenu((int)self->m_hWnd, self->m_menu.m_hMenu);
-        var className = (sbyte*)malloc(16);
-        CopyAnsi("ToolbarWindow32", className, 16);
-        self->m_hWndToolBar = CreateWindowExA(0, className, null, 0x50000000, 0, 0, 380, 28, self->m_hWnd, 59392);
-        free(className);
-        unsigned_int[] buttons = { 36212, 36213, 36214, 36217, 36693 };
-        var tbbuttons = (byte*)calloc((unsigned_int)buttons.Length, 20);
-        for (int i = 0; i < buttons.Length; i++)
-        {
-            *(int*)(tbbuttons + i * 20 + 4) = (int)buttons[i];
-            *(tbbuttons + i * 20 + 8) = 4;
-        }
-        SendMessageA(self->m_hWndToolBar, 0x414, (unsigned_int)buttons.Length, (int)tbbuttons);
-        free(tbbuttons);
+        self->m_hWndToolBar = CreateToolBar(self->m_hWnd, 380, 36212, 36213, 36214, 36217, 36693);
         tagRECT rect = default;
         rect.right = 340;
         rect.bottom = 200;
