@@ -55,10 +55,20 @@ public unsafe class MainDialogTests
             (Action)(() => window = Module1.FindWnd(((CWnd*)dlg)->m_hWnd)),
             "command 36975", "command 37305", "key 39", "key 40", "command 36235",
             (Action)(() => Module1.SendMessageA(((CWnd*)dlg)->m_hWnd, 0x214, 8, (int)rect)),
-            (Action)(() => Module1.SendMessageA(((CWnd*)dlg)->m_hWnd, 0x401, 2, 5)),
+            (Action)(() =>
+            {
+                Module1.KillTimer(((CWnd*)dlg)->m_hWnd, 1);
+                *(int*)((byte*)dlg + 1108) = 0;
+                Module1.g_afrmult = 14.7f;
+                Module1.isconnected = 1;
+                Module1.SendMessageA(((CWnd*)dlg)->m_hWnd, 0x401, 2, 5);
+            }),
             "show", "close").Output;
+        Module1.g_afrmult = 0;
+        Module1.isconnected = 0;
 
-        Assert.Contains("[window] CSersimDlg \"Sersim - not connected\"", output);
+        Assert.Contains("[window] CSersimDlg \"Sersim - connected, status 5\"", output);
+        Assert.Equal((14.7f, 1), (*(float*)((byte*)Module1.rtlog + 1956), *(int*)((byte*)dlg + 1108)));
         Assert.Contains("  menu 36974 \"Options/Metric units\"\n  menu 36975 \"Options/US units\" checked", output);
         Assert.Contains("  menu 36235 \"Options/Show AFR\" checked", output);
         Assert.Equal((1, 1), (Module1.PreferenceUS, (int)Module1.g_autoconnect));
