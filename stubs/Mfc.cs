@@ -10,8 +10,6 @@ global using az = ATL.CString;
 global using ba = ATL.CSimpleString;
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 
@@ -182,20 +180,33 @@ internal partial class Module1
     /// <summary>CDialog::DoModal: creates the window, runs OnInitDialog and the modal loop.</summary>
     internal static unsafe partial int ejh(CDialog* p0)
     {
-        AfxVtbl* vt = Vtbl(p0);
-        Wnd w = CreateWnd((int)p0, modal.Count > 0 ? modal.Peek().Handle : 0, 0, "dialog");
-        w.ClassName = AnsiString(vt->ClassName);
-        ((CWnd*)p0)->m_hWnd = (HWND__*)w.Handle;
+        Wnd w = OpenDialogWindow(p0, modal.Count > 0 ? modal.Peek().Handle : 0);
         modal.Push(w);
-        Console.WriteLine("[open] " + w.ClassName);
-        if (vt->OnInitDialog != null) ((delegate*<CDialog*, int>)vt->OnInitDialog)(p0);
-        else uqd(p0);
+        InitDialog(p0);
         RunModalLoop(w);
         modal.Pop();
         Console.WriteLine("[close] " + w.ClassName + " " + w.Result);
         DestroyWnd(w);
         ((CWnd*)p0)->m_hWnd = null;
         return w.Result;
+    }
+
+    /// <summary>A dialog's window, owned by the dialog and named after its class.</summary>
+    static unsafe Wnd OpenDialogWindow(CDialog* dlg, int parent)
+    {
+        Wnd w = CreateWnd((int)dlg, parent, 0, "dialog");
+        w.ClassName = AnsiString(Vtbl(dlg)->ClassName);
+        ((CWnd*)dlg)->m_hWnd = (HWND__*)w.Handle;
+        Console.WriteLine("[open] " + w.ClassName);
+        return w;
+    }
+
+    /// <summary>OnInitDialog through the vtable, CDialog's when the class has none.</summary>
+    static unsafe void InitDialog(CDialog* dlg)
+    {
+        AfxVtbl* vt = Vtbl(dlg);
+        if (vt->OnInitDialog != null) ((delegate*<CDialog*, int>)vt->OnInitDialog)(dlg);
+        else uqd(dlg);
     }
 
     /// <summary>CDialog::EndDialog: the modal loop returns nResult.</summary>
@@ -348,18 +359,11 @@ internal partial class Module1
         if (stringTable == null)
         {
             stringTable = new Dictionary<uint, string>();
-            Assembly asm = typeof(Module1).Assembly;
-            foreach (string name in asm.GetManifestResourceNames())
+            foreach (string line in ResourceLines("strings.txt"))
             {
-                if (!name.EndsWith("strings.txt")) continue;
-                using var reader = new StreamReader(asm.GetManifestResourceStream(name));
-                string line;
-                while ((line = reader.ReadLine()) != null)
-                {
-                    int space = line.IndexOf(' ');
-                    if (space > 0 && uint.TryParse(line.Substring(0, space), out uint key))
-                        stringTable[key] = line.Substring(space + 1).Replace("\\n", "\n");
-                }
+                int space = line.IndexOf(' ');
+                if (space > 0 && uint.TryParse(line.Substring(0, space), out uint key))
+                    stringTable[key] = line.Substring(space + 1).Replace("\\n", "\n");
             }
         }
         return stringTable.TryGetValue(id, out string text) ? text : "";
@@ -555,13 +559,8 @@ internal partial class Module1
     /// <summary>CDialog::Create: the modeless dialog's window, then OnInitDialog.</summary>
     internal static unsafe partial int ccr(CDialog* p0, sbyte* p1, CWnd* p2)
     {
-        AfxVtbl* vt = Vtbl(p0);
-        Wnd w = CreateWnd((int)p0, p2 != null ? (int)p2->m_hWnd : 0, 0, "dialog");
-        w.ClassName = AnsiString(vt->ClassName);
-        ((CWnd*)p0)->m_hWnd = (HWND__*)w.Handle;
-        Console.WriteLine("[open] " + w.ClassName);
-        if (vt->OnInitDialog != null) ((delegate*<CDialog*, int>)vt->OnInitDialog)(p0);
-        else uqd(p0);
+        OpenDialogWindow(p0, p2 != null ? (int)p2->m_hWnd : 0);
+        InitDialog(p0);
         return 1;
     }
 
@@ -582,7 +581,7 @@ internal partial class Module1
     }
 
     internal static unsafe void SetDlgItemText(CWnd* pThis, int nID, ATL.CString* lpszString) =>
-        SendMessageA(GetDlgItem(pThis, nID), WM_SETTEXT, 0, lpszString->m_pszData);
+        uqc(pThis, nID, (sbyte*)lpszString->m_pszData);
 
     /// <summary>CString::CString(): an empty string in the low arena.</summary>
     internal static unsafe partial az* eil(az* p0)

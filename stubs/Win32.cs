@@ -460,14 +460,8 @@ internal partial class Module1
         return was ? 1 : 0;
     }
 
-    internal static unsafe int MoveWindow(HWND__* hWnd, int x, int y, int cx, int cy, int bRepaint)
-    {
-        Wnd w = FindWnd(hWnd);
-        if (w == null) return 0;
-        (w.X, w.Y) = (x, y);
-        if (cx != w.Width || cy != w.Height) (w.Width, w.Height, w.Surface) = (cx, cy, null);
-        return 1;
-    }
+    internal static unsafe int MoveWindow(HWND__* hWnd, int x, int y, int cx, int cy, int bRepaint) =>
+        SetWindowPos((int)hWnd, 0, x, y, cx, cy, 0);
 
     internal static unsafe int DestroyWindow(HWND__* hWnd)
     {
