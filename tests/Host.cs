@@ -12,11 +12,23 @@ static class Host
 
     internal static unsafe T* New<T>() where T : unmanaged => (T*)Module1.@new((uint)sizeof(T));
 
-    internal static unsafe sbyte* Text(string text)
+    internal static unsafe sbyte* Text(string text) => Module1.ArenaString(text);
+
+    /// <summary>Starts the program with the user's input (and the unit's settings file); what it printed.</summary>
+    internal static string Run(string input, string unitFile = null)
     {
-        var bytes = (sbyte*)Module1.malloc((uint)text.Length + 1);
-        Module1.CopyAnsi(text, bytes, text.Length + 1);
-        return bytes;
+        var start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + typeof(Module1).Assembly.Location + "\"")
+        {
+            RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false,
+        };
+        if (unitFile != null) start.EnvironmentVariables["SERSIM_UNIT"] = unitFile;
+        using var process = System.Diagnostics.Process.Start(start);
+        process.StandardInput.Write(input);
+        process.StandardInput.Close();
+        string output = process.StandardOutput.ReadToEnd();
+        Xunit.Assert.True(process.WaitForExit(30000));
+        Xunit.Assert.Equal(0, process.ExitCode);
+        return output.Replace("\r", "");
     }
 
     /// <summary>

@@ -1,26 +1,10 @@
 using System;
-using System.Diagnostics;
 using Xunit;
 
 /// <summary>The main dialog (001 Module1.4.cs and Module1.5.cs) used in the test process or from the start.</summary>
 public unsafe class MainDialogTests
 {
     static int Field(CSersimDlg* dlg, int offset) => *(int*)((byte*)dlg + offset);
-
-    internal static string Run(string input, string unitFile = null)
-    {
-        var start = new ProcessStartInfo("mono", "\"" + typeof(Module1).Assembly.Location + "\"")
-        {
-            RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false,
-        };
-        if (unitFile != null) start.EnvironmentVariables["SERSIM_UNIT"] = unitFile;
-        using var process = Process.Start(start);
-        process.StandardInput.Write(input);
-        process.StandardInput.Close();
-        string output = process.StandardOutput.ReadToEnd();
-        Assert.True(process.WaitForExit(30000));
-        return output.Replace("\r", "");
-    }
 
     [Fact]
     public void IdleFullScreenIsLeftOnAKeyAndCanBeBarredFromTheMenu()
@@ -84,7 +68,7 @@ public unsafe class MainDialogTests
     {
         var input = new System.Text.StringBuilder();
         for (int id = 37310; id <= 37333; id++) input.Append("command ").Append(id).Append(id == 37325 ? "\n" : "\nclose\n");
-        string output = Run(input.ToString());
+        string output = Host.Run(input.ToString());
         foreach (string name in new[] { "CMetersetup", "CMiniCalc", "CNogauges", "COverlayname", "CRTTrigger", "CPlayer",
             "CGraphPrint", "CProfManager", "CChanwizard", "CMTSWizard", "CApplysmooth", "Catmpressdlg", "CAutoselect",
             "CCalcProgress", "PrintProgress", "CSmoothing", "CSplash", "CtabDialog", "CTextNote", "CThermistorcalcDlg",

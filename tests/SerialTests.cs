@@ -64,7 +64,7 @@ public unsafe class SerialTests
         File.WriteAllText(first, "12\n345\n8191\n");
         File.WriteAllText(second, "4000\n7\n");
         const string actions = "command 37007\nwait 600\nshow\ncommand 37007\nshow\n";
-        string one = MainDialogTests.Run(actions, first), two = MainDialogTests.Run(actions, second);
+        string one = Host.Run(actions, first), two = Host.Run(actions, second);
         File.Delete(first);
         File.Delete(second);
 
