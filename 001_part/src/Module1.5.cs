@@ -1357,19 +1357,13 @@ internal unsafe partial class Module1
     {
         int n = *(int*)((IntPtr)((void*)session) + 24);
         int words = Math.Min(*(int*)((IntPtr)((void*)rx) + 8), 64);
-        uint grown = (uint)(n / 1024 * 1024 + 1024);
-        int[] offsets = { 48, 372, 456 };
-        int[] sizes = { 2, 4, 4 };
-        for (int k = 0; k < 64 + 3; k++)
+        for (int k = 0; k < 64; k++)
         {
-            int offset = k < 64 ? 116 + k * 4 : offsets[k - 64];
-            int* buffer = (int*)((IntPtr)((void*)session) + offset);
-            if ((k >= words && k < 64 && *buffer == 0) || (*buffer != 0 && n % 1024 != 0))
-            {
-                continue;
-            }
-            *buffer = (int)realloc((void*)*buffer, grown * (uint)(k < 64 ? 2 : sizes[k - 64]));
+            GrowSessionBuffer(session, 116 + k * 4, 2, k < words, n);
         }
+        GrowSessionBuffer(session, 48, 2, true, n);
+        GrowSessionBuffer(session, 372, 4, true, n);
+        GrowSessionBuffer(session, 456, 4, true, n);
         for (int k = 0; k < words; k++)
         {
             ((short*)*(int*)((IntPtr)((void*)session) + 116 + k * 4))[n] = *(short*)((IntPtr)((void*)rx) + 18 + k * 8);
@@ -1377,6 +1371,19 @@ internal unsafe partial class Module1
         ((short*)*(int*)((IntPtr)((void*)session) + 48))[n] = (short)words;
         ((float*)*(int*)((IntPtr)((void*)session) + 372))[n] = *(float*)((IntPtr)((void*)rx) + 4);
         ((uint*)*(int*)((IntPtr)((void*)session) + 456))[n] = GetTickCount();
+    }
+
+    /// <summary>
+    /// A session buffer of size bytes a sample gets room for 1024 more samples when sample n
+    /// starts a new block of 1024, or when it is missing and used.
+    /// </summary>
+    static void GrowSessionBuffer(SESSIONREC* session, int offset, int size, bool used, int n)
+    {
+        int* buffer = (int*)((IntPtr)((void*)session) + offset);
+        if (*buffer == 0 ? used : n % 1024 == 0)
+        {
+            *buffer = (int)realloc((void*)*buffer, (uint)((n / 1024 * 1024 + 1024) * size));
+        }
     }
 
     /// <summary>
