@@ -156,12 +156,13 @@ internal partial class Module1
         return p0;
     }
 
-    /// <summary>CDialog::CDialog(nIDTemplate, pParentWnd).</summary>
+    /// <summary>CDialog::CDialog(nIDTemplate, pParentWnd): the template name (an id) at +88.</summary>
     internal static unsafe partial CDialog* eip(CDialog* p0, uint p1, CWnd* p2)
     {
         if (dialogVtbl == null) dialogVtbl = AfxNewVtbl("CDialog", null);
         *(int*)p0 = (int)dialogVtbl;
         ((CWnd*)p0)->m_hWnd = null;
+        *(int*)((byte*)p0 + 88) = (int)p1;
         return p0;
     }
 
@@ -191,14 +192,31 @@ internal partial class Module1
         return w.Result;
     }
 
-    /// <summary>A dialog's window, owned by the dialog and named after its class.</summary>
+    /// <summary>A dialog's window, owned by the dialog and named after its class, with its template's controls.</summary>
     static unsafe Wnd OpenDialogWindow(CDialog* dlg, int parent)
     {
         Wnd w = CreateWnd((int)dlg, parent, 0, "dialog");
         w.ClassName = AnsiString(Vtbl(dlg)->ClassName);
         ((CWnd*)dlg)->m_hWnd = (HWND__*)w.Handle;
+        CreateTemplateControls(w, *(int*)((byte*)dlg + 88));
         Console.WriteLine("[open] " + w.ClassName);
         return w;
+    }
+
+    /// <summary>
+    /// A dialog template resource (dialogs.txt): "dialog ID" starts one, then one line per
+    /// control, " ID KIND [TEXT]".
+    /// </summary>
+    static void CreateTemplateControls(Wnd w, int template)
+    {
+        bool found = false;
+        foreach (string raw in ResourceLines("dialogs.txt"))
+        {
+            string[] a = raw.Trim().Split(new[] { ' ' }, 3);
+            if (a[0] == "dialog") { if (found) break; found = a.Length > 1 && a[1] == template.ToString(); continue; }
+            if (found && a.Length > 1 && int.TryParse(a[0], out int id))
+                CreateWnd(0, w.Handle, id, a[1]).Text = a.Length > 2 ? a[2] : "";
+        }
     }
 
     /// <summary>OnInitDialog through the vtable, CDialog's when the class has none.</summary>
@@ -559,6 +577,7 @@ internal partial class Module1
     /// <summary>CDialog::Create: the modeless dialog's window, then OnInitDialog.</summary>
     internal static unsafe partial int ccr(CDialog* p0, sbyte* p1, CWnd* p2)
     {
+        if ((nint)p1 < 0x10000) *(int*)((byte*)p0 + 88) = (int)p1;
         OpenDialogWindow(p0, p2 != null ? (int)p2->m_hWnd : 0);
         InitDialog(p0);
         return 1;

@@ -347,15 +347,29 @@ internal partial class Module1
         return dc.Window != null ? SurfaceOf(dc.Window) : Gdi((void*)dc.Bitmap)?.Bitmap;
     }
 
-    /// <summary>Writes a window's surface as PNG; outside its region the pixels are transparent.</summary>
+    /// <summary>
+    /// Writes a window as the screen shows it, as PNG: its surface with each visible child
+    /// window's drawn at its place; outside its region the pixels are transparent.
+    /// </summary>
     internal static void SaveSurface(Wnd w, string file)
     {
         using var image = new Bitmap(SurfaceOf(w));
+        using (var g = Graphics.FromImage(image)) DrawChildren(g, w, 0, 0);
         if (w.Region != null)
             for (int y = 0; y < image.Height; y++)
                 for (int x = 0; x < image.Width; x++)
                     if (!w.Region.IsVisible(x, y)) image.SetPixel(x, y, Color.Transparent);
         image.Save(file, ImageFormat.Png);
+    }
+
+    static void DrawChildren(Graphics g, Wnd w, int x, int y)
+    {
+        foreach (Wnd c in Children(w))
+        {
+            if (!c.Visible) continue;
+            if (c.Surface != null) g.DrawImage(c.Surface, x + c.X, y + c.Y, c.Surface.Width, c.Surface.Height);
+            DrawChildren(g, c, x + c.X, y + c.Y);
+        }
     }
 
     internal static unsafe partial int EnableWindow(HWND__* p0, int p1)
