@@ -362,11 +362,13 @@ internal partial class Module1
         image.Save(file, ImageFormat.Png);
     }
 
-    static void DrawChildren(Graphics g, Wnd w, int x, int y)
+    /// <summary>A window that an object owns and that has not painted yet gets WM_PAINT, as on the screen.</summary>
+    static unsafe void DrawChildren(Graphics g, Wnd w, int x, int y)
     {
         foreach (Wnd c in Children(w))
         {
             if (!c.Visible) continue;
+            if (c.Surface == null && c.Owner != 0) SendMessageA((HWND__*)c.Handle, WM_PAINT, 0, 0);
             if (c.Surface != null) g.DrawImage(c.Surface, x + c.X, y + c.Y, c.Surface.Width, c.Surface.Height);
             DrawChildren(g, c, x + c.X, y + c.Y);
         }

@@ -70,6 +70,20 @@ public unsafe class XYTests
     }
 
     [Fact]
+    public void SavingThePlotShowsTheGraphsMarks()
+    {
+        var plot = Module1.XYPlotConstructor(Host.New<XYPlot>(), (ClogDialg*)Module1.calloc(1, 2552), Session(0, 40, 80));
+        string file = System.IO.Path.GetTempFileName();
+        Host.Modal(plot, "save " + file, "close");
+        using var image = new System.Drawing.Bitmap(file);
+        int black = 0;
+        for (int y = 0; y < image.Height; y++)
+            for (int x = 0; x < image.Width; x++)
+                if (image.GetPixel(x, y).ToArgb() == System.Drawing.Color.Black.ToArgb()) black++;
+        Assert.Equal(3 * 9, black);            // a 3 by 3 mark for each sample
+    }
+
+    [Fact]
     public void ValuesWindowKeepsItsClientRectangleAndLineCount()
     {
         var text = Module1.XYTextConstructor(Host.New<CXYTextWnd>());
