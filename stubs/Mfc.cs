@@ -96,6 +96,9 @@ internal unsafe struct AfxVtbl
     public void* OnCommand;              // BOOL (this, WPARAM, LPARAM)
     public void* PreTranslateMessage;    // BOOL (this, MSG*)
     public void* InitInstance;           // BOOL (this)
+    public void* OnSetActive;            // BOOL (this): a property page
+    public void* OnKillActive;           // BOOL (this)
+    public void* OnApply;                // BOOL (this)
 }
 
 namespace ATL
@@ -181,6 +184,7 @@ internal partial class Module1
     /// <summary>CDialog::DoModal: creates the window, runs OnInitDialog and the modal loop.</summary>
     internal static unsafe partial int ejh(CDialog* p0)
     {
+        if (sheets.ContainsKey((int)p0)) return ekd((CPropertySheet*)p0);     // DoModal is virtual
         Wnd w = OpenDialogWindow(p0, modal.Count > 0 ? modal.Peek().Handle : 0);
         modal.Push(w);
         InitDialog(p0);
@@ -480,7 +484,7 @@ internal partial class Module1
         if (active == null) { Console.WriteLine("[no window] " + line); return; }
         HWND__* h = (HWND__*)active.Handle;
         Wnd control = a[0] == "click" || a[0] == "check" || a[0] == "select" || a[0] == "text" || a[0] == "scroll"
-            ? FindItem(active, id) ?? DlgItem(Children(active).FindLast(c => c.Kind == "dialog") ?? active, id) : null;
+            ? FindItem(active, id) ?? DlgItem(Children(active).FindLast(c => c.Kind == "dialog" && c.Visible) ?? active, id) : null;
         if (control != null && !control.Enabled) { Console.WriteLine("[disabled] " + id); return; }
         if (control != null) focusWindow = control.Handle;
         switch (a[0])
@@ -511,6 +515,7 @@ internal partial class Module1
             case "close": SendMessageA(h, WM_CLOSE, 0, 0); break;
             case "save": SaveSurface(active, a.Length > 1 ? a[1] : "window.png"); break;
             case "focus": SetFocus((HWND__*)DlgItem(active, id).Handle); break;
+            case "page": if (sheets.TryGetValue(active.Owner, out PropertySheet sheet)) SetActivePage(sheet, id); break;
             default: Console.WriteLine("[unknown] " + line); break;
         }
     }
@@ -544,7 +549,7 @@ internal partial class Module1
         ShowMenu(w.Menu, "", w);
         foreach (Wnd c in Children(w))
         {
-            if (c.Kind == "dialog") { Show(c, indent + "  "); continue; }
+            if (c.Kind == "dialog") { if (c.Visible) Show(c, indent + "  "); continue; }
             string line = indent + "  " + c.Id + " " + c.Kind + " \"" + c.Text + "\" enabled=" + (c.Enabled ? 1 : 0)
                 + " checked=" + c.Check + " sel=" + c.Sel;
             if (c.Items.Count > 0) line += " items=" + string.Join("|", c.Items.ConvertAll(i => i.Text));
@@ -960,5 +965,120 @@ internal partial class Module1
         SendMessageA(toolbar, TB_ADDBUTTONSA, (uint)buttons.Length, (int)tbbuttons);
         ArenaFree(tbbuttons);
         return toolbar;
+    }
+
+    /// <summary>A property sheet: its pages in order and the active one.</summary>
+    internal sealed class PropertySheet
+    {
+        public readonly List<nint> Pages = new List<nint>();
+        public int Active;
+        public Wnd Window;
+    }
+
+    internal static readonly Dictionary<int, PropertySheet> sheets = new Dictionary<int, PropertySheet>();
+    static unsafe AfxVtbl* sheetVtbl;
+    const int ID_APPLY_NOW = 0x3021;
+
+    /// <summary>CPropertySheet::CPropertySheet(nIDCaption, pParentWnd, iSelectPage).</summary>
+    internal static unsafe partial CPropertySheet* elj(CPropertySheet* p0, uint p1, CWnd* p2, uint p3)
+    {
+        eip((CDialog*)p0, 0, p2);
+        if (sheetVtbl == null)
+        {
+            sheetVtbl = AfxNewVtbl("CPropertySheet", Vtbl(p0));
+            sheetVtbl->OnOK = (delegate*<CPropertySheet*, void>)&SheetOnOK;
+            sheetVtbl->OnCommand = (delegate*<CPropertySheet*, uint, int, int>)&SheetOnCommand;
+        }
+        *(int*)p0 = (int)sheetVtbl;
+        sheets[(int)p0] = new PropertySheet { Active = (int)p3 };
+        return p0;
+    }
+
+    /// <summary>CPropertySheet::AddPage.</summary>
+    internal static unsafe partial void eke(CPropertySheet* p0, CPropertyPage* p1) => sheets[(int)p0].Pages.Add((nint)p1);
+
+    /// <summary>CPropertySheet::~CPropertySheet.</summary>
+    internal static unsafe partial void eli(CPropertySheet* p0)
+    {
+        upz((CDialog*)p0);
+        sheets.Remove((int)p0);
+    }
+
+    /// <summary>
+    /// CPropertySheet::DoModal: the sheet's window with OK, Cancel and Apply (disabled until a
+    /// page is modified), and its first page active; a page's window is made when it first shows.
+    /// </summary>
+    internal static unsafe partial int ekd(CPropertySheet* p0)
+    {
+        PropertySheet sheet = sheets[(int)p0];
+        Wnd w = sheet.Window = OpenDialogWindow((CDialog*)p0, modal.Count > 0 ? modal.Peek().Handle : 0);
+        CreateWnd(0, w.Handle, 1, "button").Text = "OK";
+        CreateWnd(0, w.Handle, 2, "button").Text = "Cancel";
+        Wnd apply = CreateWnd(0, w.Handle, ID_APPLY_NOW, "button");
+        (apply.Text, apply.Enabled) = ("Apply", false);
+        modal.Push(w);
+        int first = sheet.Active;
+        sheet.Active = -1;
+        SetActivePage(sheet, first);
+        RunModalLoop(w);
+        modal.Pop();
+        Console.WriteLine("[close] " + w.ClassName + " " + w.Result);
+        DestroyWnd(w);
+        ((CWnd*)p0)->m_hWnd = null;
+        return w.Result;
+    }
+
+    /// <summary>PSN_KILLACTIVE to the active page (it may refuse), then PSN_SETACTIVE to page n.</summary>
+    internal static unsafe void SetActivePage(PropertySheet sheet, int n)
+    {
+        if (n < 0 || n >= sheet.Pages.Count) return;
+        if (sheet.Active >= 0)
+        {
+            var old = (CWnd*)sheet.Pages[sheet.Active];
+            if (PageCall(old, Vtbl(old)->OnKillActive, 1) == 0) return;
+            ShowWindow(old->m_hWnd, 0);
+        }
+        sheet.Active = n;
+        var page = (CWnd*)sheet.Pages[n];
+        if (page->m_hWnd == null)
+        {
+            OpenDialogWindow((CDialog*)page, sheet.Window.Handle);
+            InitDialog((CDialog*)page);
+        }
+        ShowWindow(page->m_hWnd, 5);
+        PageCall(page, Vtbl(page)->OnSetActive, 0);
+    }
+
+    /// <summary>A page's virtual; CPropertyPage's own when the class has none (OnKillActive validates).</summary>
+    static unsafe int PageCall(CWnd* page, void* slot, int killActive) =>
+        slot != null ? ((delegate*<CWnd*, int>)slot)(page) : killActive != 0 ? UpdateData(page, 1) : 1;
+
+    /// <summary>Apply: the active page is left (PSN_KILLACTIVE), then each page made gets OnApply; one refusal stops it.</summary>
+    static unsafe int SheetApply(PropertySheet sheet)
+    {
+        var active = (CWnd*)sheet.Pages[sheet.Active];
+        if (PageCall(active, Vtbl(active)->OnKillActive, 1) == 0) return 0;
+        foreach (nint p in sheet.Pages)
+            if (((CWnd*)p)->m_hWnd != null && PageCall((CWnd*)p, Vtbl((void*)p)->OnApply, 0) == 0) return 0;
+        DlgItem(sheet.Window, ID_APPLY_NOW).Enabled = false;
+        return 1;
+    }
+
+    static unsafe void SheetOnOK(CPropertySheet* p0)
+    {
+        if (SheetApply(sheets[(int)p0]) != 0) upy((CDialog*)p0, 1);
+    }
+
+    static unsafe int SheetOnCommand(CPropertySheet* p0, uint wParam, int lParam)
+    {
+        if (wParam == ID_APPLY_NOW) return SheetApply(sheets[(int)p0]);
+        return uqo((CWnd*)p0, wParam, lParam);
+    }
+
+    /// <summary>CPropertyPage::SetModified: the sheet's Apply button follows.</summary>
+    internal static unsafe void SetModified(CPropertyPage* page, int bChanged)
+    {
+        Wnd w = FindWnd(((CWnd*)page)->m_hWnd);
+        if (w != null && windows.TryGetValue(w.Parent, out Wnd sheet) && bChanged != 0) DlgItem(sheet, ID_APPLY_NOW).Enabled = true;
     }
 }

@@ -184,7 +184,7 @@ internal partial class Module1
     {
         foreach (var w in Children(parent)) if (w.Id == id) return w;
         foreach (var w in Children(parent))
-            if (w.Kind == "dialog" && FindItem(w, id) is Wnd found) return found;
+            if (w.Kind == "dialog" && w.Visible && FindItem(w, id) is Wnd found) return found;
         return null;
     }
 

@@ -567,14 +567,12 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void GetLocalTime(_SYSTEMTIME* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ekd(CPropertySheet* p0);
+    internal static unsafe partial int ekd(CPropertySheet* p0);
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial AFX_MODULE_STATE* AfxGetModuleState();
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void eke(CPropertySheet* p0, CPropertyPage* p1);
+    internal static unsafe partial void eke(CPropertySheet* p0, CPropertyPage* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe _PROPSHEETPAGEA* ekf(CPropertyPage* p0);
@@ -1145,12 +1143,10 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HWND__* SetActiveWindow(HWND__* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void eli(CPropertySheet* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static unsafe partial void eli(CPropertySheet* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CPropertySheet* elj(CPropertySheet* p0, uint p1, CWnd* p2, uint p3);
+    internal static unsafe partial CPropertySheet* elj(CPropertySheet* p0, uint p1, CWnd* p2, uint p3);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CRuntimeClass* elk();
