@@ -15,9 +15,9 @@ public unsafe class DialogTests
 
         string[] shown = output.Split(new[] { "[window] CAutoselect" }, System.StringSplitOptions.None);
         Assert.Equal((2, 3), (result, shown.Length));
-        Assert.Contains("1000 control \"COM4\"", shown[1]);
-        Assert.Contains("1000 control \"COM3\"", shown[2]);
-        Assert.Contains("1300 control \"\" enabled=1 checked=0 sel=-1 default", shown[2]);
+        Assert.Contains("1000 static \"COM4\"", shown[1]);
+        Assert.Contains("1000 static \"COM3\"", shown[2]);
+        Assert.Contains("1300 button \"\" enabled=1 checked=0 sel=-1 default", shown[2]);
         Assert.Equal(1, *(int*)((byte*)dialog + 3264));
         Assert.Equal("COM3", Module1.AnsiString((sbyte*)(nint)((ATL.CString*)((byte*)dialog + 3268))->m_pszData));
     }
@@ -28,7 +28,7 @@ public unsafe class DialogTests
         var smooth = Module1.ApplysmoothConstructor(Host.New<CApplysmooth>(), null);
         var (result, output) = Host.Modal(smooth, "show", "key 13", "key 27");
         Assert.Equal(2, result);
-        Assert.Contains("1212 control \"\" enabled=1 checked=0 sel=-1 default", output);
+        Assert.Contains("1212 button \"\" enabled=1 checked=0 sel=-1 default", output);
 
         Assert.Equal(2, Host.Modal(Module1.AtmpressConstructor(Host.New<Catmpressdlg>(), null), "key 27").Result);
         Assert.Equal(1, Host.Modal(Module1.CalcProgressConstructor(Host.New<CCalcProgress>(), null), "key 13").Result);

@@ -69,10 +69,10 @@ public unsafe class SerialTests
         File.Delete(second);
 
         Assert.Contains("[window] CSersimDlg \"Sersim - connected, status 0\"\n", one);
-        Assert.Contains("  1131 control \"12 345 8191\"", one);
+        Assert.Contains("  1131 static \"12 345 8191\"", one);
         Assert.Contains("  menu 35202 \"View/Channels/Input 3\"", one);
         Assert.Contains("[window] CSersimDlg \"Sersim - not connected\"\n", one);
-        Assert.Contains("  1131 control \"4000 7\"", two);
+        Assert.Contains("  1131 static \"4000 7\"", two);
     }
 
     [Fact]

@@ -27,11 +27,11 @@ public unsafe class SetupDialogTests
 
         string[] shown = output.Split(new[] { "[window]" }, StringSplitOptions.None);
         Assert.Equal(1, result);
-        Assert.Contains("  1 control \"\" enabled=0", shown[1]);
-        Assert.Contains("1361 control \"\" enabled=1 checked=0 sel=-1 hidden", shown[1]);
-        Assert.Contains("  1 control \"\" enabled=1", shown[2]);
+        Assert.Contains("  1 button \"OK\" enabled=0", shown[1]);
+        Assert.Contains("1361 check \"\" enabled=1 checked=0 sel=-1 hidden", shown[1]);
+        Assert.Contains("  1 button \"OK\" enabled=1", shown[2]);
         Assert.Contains("1361 check \"\" enabled=1 checked=0 sel=-1\n", shown[2]);
-        Assert.Contains("  1 control \"\" enabled=0", shown[3]);
+        Assert.Contains("  1 button \"OK\" enabled=0", shown[3]);
         Assert.Contains("1361 check \"\" enabled=1 checked=1 sel=-1 hidden", shown[3]);
         Assert.Equal((1, 1), (*(int*)((byte*)setup + 352), *(int*)((byte*)setup + 464)));
     }

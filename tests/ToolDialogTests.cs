@@ -59,7 +59,7 @@ public unsafe class ToolDialogTests
         Assert.Equal(new float[] { 3, 25, 2, 30, 1e9f, 1e9f }, new[] { table[0], table[1], table[2], table[3], table[4], table[5] });
         Assert.Contains("1145 check \"\" enabled=1 checked=0", output);
         Assert.Contains("1146 check \"\" enabled=1 checked=1", output);
-        Assert.Contains("1160 control \"25\" enabled=1 checked=0 sel=-1\n", output);
+        Assert.Contains("1160 edit \"25\" enabled=1 checked=0 sel=-1\n", output);
         Assert.Equal((360, 228), (rect->right, rect->bottom));
     }
 
