@@ -67,8 +67,16 @@ public unsafe class MainDialogTests
     public void EveryWindowOpensFromItsCommand()
     {
         var input = new System.Text.StringBuilder();
-        for (int id = 37310; id <= 37333; id++) input.Append("command ").Append(id).Append(id == 37325 ? "\n" : "\nclose\n");
+        for (int id = 37310; id <= 37333; id++) input.Append("command ").Append(id).Append(id == 37325 ? "\n" : "\nshow\nclose\n");
         string output = Host.Run(input.ToString());
+        // Each window lists its template's controls as its OnInitDialog left them (one window of each joined file).
+        Assert.Contains("[window] CMetersetup \"\"\n  1 button \"OK\" enabled=0 checked=0 sel=-1 default\n", output);
+        Assert.Contains("  1255 combo \"\" enabled=1 checked=0 sel=-1\n  1256 check", output);
+        Assert.Contains("  1361 check \"\" enabled=1 checked=0 sel=-1 hidden\n", output);
+        Assert.Contains("[window] CApplysmooth \"\"\n  2 button \"Cancel\" enabled=1 checked=0 sel=-1\n  1212 button \"\" enabled=1 checked=0 sel=-1 default\n", output);
+        Assert.Contains("[window] CThermistorcalcDlg \"\"\n  1 button \"OK\" enabled=1 checked=0 sel=-1 default\n  1005 edit", output);
+        Assert.Contains("  1501 window \"\" enabled=1 checked=0 sel=-1 hidden\n", output);
+        Assert.Contains("button36212=on,checked", output);
         foreach (string name in new[] { "CMetersetup", "CMiniCalc", "CNogauges", "COverlayname", "CRTTrigger", "CPlayer",
             "CGraphPrint", "CProfManager", "CChanwizard", "CMTSWizard", "CApplysmooth", "Catmpressdlg", "CAutoselect",
             "CCalcProgress", "PrintProgress", "CSmoothing", "CSplash", "CtabDialog", "CTextNote", "CThermistorcalcDlg",
