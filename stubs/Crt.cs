@@ -79,6 +79,18 @@ internal partial class Module1
     internal static unsafe partial void* malloc(uint p0) => ArenaAlloc(p0);
     internal static unsafe partial void* calloc(uint p0, uint p1) => ArenaAlloc(p0 * p1);
     internal static unsafe partial void free(void* p0) => ArenaFree(p0);
+    internal static unsafe void free(uint p0) => free((void*)p0);
+    internal static unsafe void delete(int p0) => delete((void*)p0);
+
+    /// <summary>strcat_s: 0 when the text fits the size with its terminator; else the destination is emptied and ERANGE (34), or EINVAL (22) for a null argument.</summary>
+    internal static unsafe int strcat_s(sbyte* dst, uint size, sbyte* src)
+    {
+        if (dst == null || src == null || size == 0) return 22;
+        uint length = (uint)StrLen(dst), added = (uint)StrLen(src);
+        if (length + added >= size) { *dst = 0; return 34; }
+        Buffer.MemoryCopy(src, dst + length, added + 1, added + 1);
+        return 0;
+    }
     internal static unsafe void* realloc(void* p0, uint p1)
     {
         if (p0 == null) return ArenaAlloc(p1);

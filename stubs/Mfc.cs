@@ -66,6 +66,7 @@ internal enum AfxSig
     AfxSig_vwD,      // void (this, int nIDCtl, DRAWITEMSTRUCT*): WM_DRAWITEM
     AfxSig_hDWw,     // HBRUSH (this, CDC*, CWnd*, UINT): WM_CTLCOLOR
     AfxSig_vMwb,     // void (this, CMenu*, UINT nIndex, BOOL bSysMenu): WM_INITMENUPOPUP
+    AfxSig_iWww,     // int (this, CWnd*, UINT nHitTest, UINT message): WM_MOUSEACTIVATE
 }
 
 internal unsafe struct AFX_MSGMAP_ENTRY
@@ -321,6 +322,7 @@ internal partial class Module1
                 ((delegate*<void*, CMenu*, uint, int, void>)e->pfn)(obj, MenuFromHandle((HMENU__*)wParam), (uint)lParam & 0xFFFF, lParam >> 16);
                 return 0;
             case AfxSig.AfxSig_hDWw: return (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)e->pfn)(obj, uqz(wParam), utx((HWND__*)lParam), 0);
+            case AfxSig.AfxSig_iWww: return ((delegate*<void*, CWnd*, uint, uint, int>)e->pfn)(obj, utx((HWND__*)wParam), (uint)lParam & 0xFFFF, (uint)lParam >> 16);
             case AfxSig.AfxSig_vwSIZING: ((delegate*<void*, uint, tagRECT*, void>)e->pfn)(obj, wParam, (tagRECT*)lParam); return 1;
         }
         return 0;
@@ -571,6 +573,17 @@ internal partial class Module1
         return (void*)wrapper;
     }
 
+    /// <summary>CGdiObject::FromHandle: the temporary wrapper of a pen, brush, font or bitmap.</summary>
+    internal static unsafe CGdiObject* uvf(int h) => (CGdiObject*)TempWrapper(tempGdiObjects, (void*)h);
+
+    /// <summary>
+    /// Tells the owner object (a CWnd) that wnd was activated, as a meter does on WM_MOUSEACTIVATE:
+    /// what the framework member does beyond that is not in the files, so the owner's window gets
+    /// WM_COMMAND with value from wnd's window.
+    /// </summary>
+    internal static unsafe void uwo(uint obj, CWnd* wnd, uint value) =>
+        SendMessageA(((CWnd*)obj)->m_hWnd, WM_COMMAND, value & 0xFFFF, (int)wnd->m_hWnd);
+
     /// <summary>CMenu::FromHandle.</summary>
     internal static unsafe CMenu* MenuFromHandle(HMENU__* hMenu) => (CMenu*)TempWrapper(tempMenus, hMenu);
 
@@ -619,6 +632,25 @@ internal partial class Module1
         p0->m_pszData = (int)text;
         return p0;
     }
+
+    /// <summary>CWnd::GetDlgItemText(nID, CString&amp;): the control's text into the string; its length.</summary>
+    internal static unsafe int uqb(CWnd* pThis, int nID, ATL.CString* rString)
+    {
+        Wnd control = FindWnd(GetDlgItem(pThis, nID));
+        sbyte* text = ArenaString(control?.Text ?? "");
+        eil(rString, text);
+        ArenaFree(text);
+        return StrLen((sbyte*)rString->m_pszData);
+    }
+
+    /// <summary>CString::operator=(const char*).</summary>
+    internal static unsafe ATL.CString* usc(ATL.CString* pThis, sbyte* text) => eil(pThis, text);
+    /// <summary>CSimpleString::Empty.</summary>
+    internal static unsafe void urk(ATL.CSimpleString* pThis) => eil((az*)pThis, null);
+    /// <summary>CSimpleString::IsEmpty.</summary>
+    internal static unsafe bool uqg(ATL.CSimpleString* pThis) => pThis->m_pszData == 0 || *(sbyte*)pThis->m_pszData == 0;
+    /// <summary>CSimpleString::GetString.</summary>
+    internal static unsafe sbyte* uqf(ATL.CSimpleString* pThis) => (sbyte*)pThis->m_pszData;
 
     /// <summary>CDC::Attach.</summary>
     internal static unsafe partial int ekz(CDC* p0, HDC__* p1)

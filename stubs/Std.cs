@@ -38,6 +38,8 @@ namespace std
     internal struct _Bool_struct { }
     internal struct exception { public int _vfptr, _Mywhat, _Mydofree; }
     internal struct _Container_base0 { }
+    /// <summary>std::string under the name sersim3 gives it: the layout of NarrowString.</summary>
+    [StructLayout(LayoutKind.Explicit, Size = 24)] internal struct basic_string { }
 }
 
 internal partial class Module1
@@ -108,6 +110,10 @@ internal partial class Module1
         s->dynSize = count;
         return s;
     }
+
+    /// <summary>basic_string::assign(str, pos, n) under the name sersim3 calls.</summary>
+    internal static unsafe std.basic_string* izx(std.basic_string* s, std.basic_string* _Right, uint pos, uint n) =>
+        (std.basic_string*)AssignString((std.NarrowString*)s, (std.NarrowString*)_Right, pos, n);
 
     /// <summary>allocator&lt;char&gt;::allocate.</summary>
     internal static unsafe sbyte* jae(uint count, int hint) => (sbyte*)@new(count);

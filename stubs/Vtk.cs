@@ -51,6 +51,9 @@ internal struct vtkViewport { }
 internal unsafe struct vtkCamera { public fixed double ClippingRange[2], Setting[3], Position[3], FocalPoint[3]; public double ViewAngle; }
 internal struct vtkOpenGLActor { }
 internal struct vtkIdTypeArray { }
+/// <summary>vtkCellArray: the cell count +24, the insert location +28, the id array's address +36.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 40)]
+internal struct vtkCellArray { }
 /// <summary>The id array behind vtkCellArray, as the stand-in keeps it: values +24, capacity +28, MaxId +32 (-1 when empty).</summary>
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 36)]
 internal struct gw { }

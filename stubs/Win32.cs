@@ -66,6 +66,8 @@ internal struct HWAVEOUT__ { }
 internal struct tagRECT { public int left, top, right, bottom; }
 internal struct tagPOINT { public int x, y; }
 internal struct tagSIZE { public int cx, cy; }
+/// <summary>BITMAP as the 32-bit build had it: 24 bytes, the bits pointer last.</summary>
+internal struct tagBITMAP { public int bmType, bmWidth, bmHeight, bmWidthBytes; public ushort bmPlanes, bmBitsPixel; public int bmBits; }
 /// <summary>LOGFONTA: 60 bytes, the face name in the last 32.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 60)]
 internal struct tagLOGFONTA { [FieldOffset(0)] public int lfHeight; }
@@ -616,6 +618,43 @@ internal partial class Module1
     }
 
     internal static unsafe int GetMenuItemCount(HMENU__* hMenu) => menus.TryGetValue((int)hMenu, out var m) ? m.Items.Count : -1;
+
+    /// <summary>Inserts an item before the one at a position (MF_BYPOSITION) or with a command id; at the end when there is none.</summary>
+    internal static unsafe int InsertMenuA(int hMenu, uint uPosition, uint uFlags, uint uIDNewItem, sbyte* lpNewItem)
+    {
+        Menu m = MenuItem(hMenu, uPosition, uFlags, out int i);
+        if (m == null && !menus.TryGetValue(hMenu, out m)) return 0;
+        m.Items.Insert(i < 0 ? m.Items.Count : i, (uIDNewItem, AnsiString(lpNewItem), uFlags & ~0x410u, 0));
+        return 1;
+    }
+
+    internal static unsafe int AppendMenuA(int hMenu, uint uFlags, uint uIDNewItem, sbyte* lpNewItem) => AppendMenuA((HMENU__*)hMenu, uFlags, uIDNewItem, lpNewItem);
+    internal static unsafe int GetMenuItemCount(int hMenu) => GetMenuItemCount((HMENU__*)hMenu);
+    internal static unsafe int EnableMenuItem(int hMenu, uint uIDEnableItem, uint uEnable) => EnableMenuItem((HMENU__*)hMenu, uIDEnableItem, uEnable);
+    internal static unsafe int DrawMenuBar(int hWnd) => DrawMenuBar((HWND__*)hWnd);
+    internal static unsafe HMENU__* GetSubMenu(int hMenu, int nPos) => GetSubMenu((HMENU__*)hMenu, nPos);
+    internal static unsafe int InvalidateRect(int hWnd, int lpRect, int bErase) => InvalidateRect((HWND__*)hWnd, (tagRECT*)lpRect, bErase);
+    internal static unsafe int GetObjectA(int h, int c, void* pv) => GetObjectA((void*)h, c, pv);
+
+    /// <summary>The object of a kind (OBJ_PEN 1, OBJ_BRUSH 2, OBJ_FONT 6, OBJ_BITMAP 7) selected into a context.</summary>
+    internal static int GetCurrentObject(int hdc, uint type) =>
+        !deviceContexts.TryGetValue(hdc, out var dc) ? 0 : type == 1 ? dc.Pen : type == 2 ? dc.Brush : type == 6 ? dc.Font : type == 7 ? dc.Bitmap : 0;
+
+    /// <summary>A rectangle outlined in the context's pen and filled with its brush.</summary>
+    internal static unsafe partial int Rectangle(HDC__* p0, int p1, int p2, int p3, int p4)
+    {
+        Bitmap target = Target(p0);
+        if (target == null) return 0;
+        DeviceContext dc = deviceContexts[(int)p0];
+        using var g = Graphics.FromImage(target);
+        if (dc.Brush != 0) using (var b = new SolidBrush(Gdi((void*)dc.Brush).Color)) g.FillRectangle(b, p1, p2, p3 - p1, p4 - p2);
+        GdiObject pen = dc.Pen != 0 ? Gdi((void*)dc.Pen) : null;
+        using var p = new Pen(pen?.Color ?? Color.Black, pen?.Width ?? 1);
+        g.DrawRectangle(p, p1, p2, p3 - p1 - 1, p4 - p2 - 1);
+        return 1;
+    }
+
+    internal static unsafe int Rectangle(int hdc, int left, int top, int right, int bottom) => Rectangle((HDC__*)hdc, left, top, right, bottom);
 
     /// <summary>Removes the item at a position (MF_BYPOSITION) or with a command id.</summary>
     internal static unsafe int DeleteMenu(HMENU__* hMenu, uint uPosition, uint uFlags)

@@ -1020,6 +1020,8 @@ internal partial class Module1
     /// <summary>The open port's handle, -1 when none.</summary>
     internal static int idComDev = -1;
     internal static int isrecording, recordingpaused, pausecounter, PreferenceUS, gautoAFR, nofullscreenallowed;
+    /// <summary>1 after the user disconnects, 0 when the user connects.</summary>
+    internal static int wantdisconnect;
     internal static float g_afrmult;
     /// <summary>The unit's status from the last auxiliary packet.</summary>
     internal static sbyte lm1rtstatus;
@@ -1148,6 +1150,15 @@ internal partial class Module1
         CopyAnsi(text.ToString().Trim(), value, 512);
         uqc((CWnd*)_this, 1131, value);
         free(value);
+    }
+
+    /// <summary>
+    /// Connects: the real-time thread starts on the chosen port and the title tells the state.
+    /// </summary>
+    internal static unsafe void kwg(CSersimDlg* _this)
+    {
+        StartRTSerThread();
+        lqo(_this, lm1rtstatus);
     }
 
     /// <summary>
@@ -1303,15 +1314,13 @@ internal partial class Module1
         }
         switch (id)
         {
-            case 37007u:
-                if (endcomthread == 1) EndRTSerThread(); else StartRTSerThread();
-                lqo(_this, lm1rtstatus);
-                return 1;
             case 37008u:
                 StartRecording();
+                SersimDlg_UpdateRecordingState(_this);
                 return 1;
             case 37009u:
                 StopRecording();
+                SersimDlg_UpdateRecordingState(_this);
                 return 1;
             case 37191u:
                 SersimDlgOnTimer(_this, 1u);
@@ -1375,6 +1384,8 @@ internal partial class Module1
                 ejh((CDialog*)ChartDialgConstructor((CChartDialg*)@new((uint)sizeof(CChartDialg)), chart, (int)rtlog));
                 return 1;
             case 37333u: ejh((CDialog*)ColorSetConstructor(null)); return 1;
+            case 37334u: MathLibNewEntryOpen(parent); return 1;
+            case 37335u: ejh((CDialog*)MathTraceConstructor((CMathTrace*)@new((uint)sizeof(CMathTrace)), parent, 1)); return 1;
             case 37331u:
                 SESSIONREC* last = sessionlist;
                 while (last != null && *(int*)last != 0)

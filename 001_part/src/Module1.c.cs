@@ -1214,7 +1214,7 @@ void lnr(CRTTrigger* trigger)
 
     static unsafe AfxVtbl* meterVtbl, metersetupVtbl, miniCalcVtbl, toolTipVtbl, nogaugesVtbl, overlaynameVtbl,
         triggerVtbl, printProgressVtbl, mtsWizardVtbl, playerVtbl, graphPrintVtbl, profManagerVtbl;
-    static unsafe AFX_MSGMAP* metersetupMap, miniCalcMap, mtsWizardMap, playerMap, graphPrintMap, profManagerMap, triggerMap;
+    static unsafe AFX_MSGMAP* meterMap, metersetupMap, miniCalcMap, mtsWizardMap, playerMap, graphPrintMap, profManagerMap, triggerMap;
 
     /// <summary>A BN_CLICKED (or other WM_COMMAND code) entry with a handler that takes only the object.</summary>
     static unsafe AFX_MSGMAP_ENTRY CommandEntry(uint id, void* handler, uint code = 0) =>
@@ -1253,11 +1253,22 @@ void lnr(CRTTrigger* trigger)
     internal static unsafe Cmeter* CmeterConstructor(Cmeter* meter)
     {
         if (meterVtbl == null)
+        {
             meterVtbl = AfxNewVtbl("Cmeter", null);
+            meterVtbl->GetMessageMap = (delegate*<Cmeter*, AFX_MSGMAP*>)&Meter_GetMessageMap;
+        }
         *(int*)meter = (int)meterVtbl;
         *(int*)((nint)meter + 32) = 0;
         return meter;
     }
+
+    /// <summary>
+    /// Cmeter's message map: the background is its own, a click activates it and tells its owner.
+    /// </summary>
+    internal static unsafe AFX_MSGMAP* kzf() => meterMap != null ? meterMap : (meterMap = AfxMessageMap(null,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<Cmeter*, CDC*, int>)&Meter_OnEraseBkgnd },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x21, nSig = (nint)AfxSig.AfxSig_iWww, pfn = (delegate*<Cmeter*, CWnd*, uint, uint, int>)&Meter_OnMouseActivate },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<Cmeter*, uint, CPoint, void>)&Meter_OnMouseEvent }));
 
     /// <summary>
     /// The base meter's destructor: its window goes.

@@ -70,12 +70,15 @@ internal partial class Module1
             sersimDlgMessageMap = AfxMessageMap(&AfxDialogMessageMap,
                 CommandEntry(32835, (delegate*<CSersimDlg*, void>)&lrz),
                 CommandEntry(32836, (delegate*<CSersimDlg*, void>)&lsa),
-                CommandEntry(36235, (delegate*<CSersimDlg*, void>)&SersimDlgOnAfr),
+                CommandEntry(36235, (delegate*<CSersimDlg*, void>)&SersimDlg_ToggleAutoAfr),
                 CommandEntry(36974, (delegate*<CSersimDlg*, void>)&lsg),
                 CommandEntry(36975, (delegate*<CSersimDlg*, void>)&lsh),
                 CommandEntry(37192, (delegate*<CSersimDlg*, void>)&luh),
                 CommandEntry(37305, (delegate*<CSersimDlg*, void>)&lrk),
                 CommandEntry(37306, (delegate*<CSersimDlg*, void>)&lsj),
+                CommandEntry(37307, (delegate*<CSersimDlg*, void>)&SersimDlg_Refresh),
+                CommandEntry(37007, (delegate*<CSersimDlg*, void>)&SersimDlg_ToggleConnection),
+                CommandEntry(2, (delegate*<CSersimDlg*, void>)&SersimDlg_PostClose),
                 CommandEntry(37301, (delegate*<CSersimDlg*, void>)&ltk, 1),
                 CommandEntry(37302, (delegate*<CSersimDlg*, void>)&ltl, 1),
                 CommandEntry(37303, (delegate*<CSersimDlg*, void>)&ltm, 1),
@@ -92,14 +95,5 @@ internal partial class Module1
                 new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CSersimDlg*, uint, CPoint, void>)&lsv },
                 new AFX_MSGMAP_ENTRY { nMessage = WM_NOTIFY, nCode = 0xFFFFFDF8, nID = 0, nLastID = 0xFFFF, nSig = (nint)AfxSig.AfxSig_bwNMHDR, pfn = (delegate*<CSersimDlg*, uint, tagNMHDR*, int*, int>)&lss });
         return sersimDlgMessageMap;
-    }
-
-    /// <summary>
-    /// Menu item 36235 switches the values between AFR and lambda.
-    /// </summary>
-    internal static unsafe void SersimDlgOnAfr(CSersimDlg* self)
-    {
-        gautoAFR = gautoAFR == 0 ? 1 : 0;
-        kvx(self, gautoAFR != 0 ? 8 : 0);
     }
 }

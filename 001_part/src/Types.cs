@@ -525,3 +525,36 @@ internal struct PartialResult { [FieldOffset(228)] public PARTCOUNTS v228; }
 
 /// <summary>What a channel lookup returns, seen as a bare result.</summary>
 internal struct LGET { }
+
+/// <summary>The slope FFT's owner; SlopeFft_Four1 reads nothing of it.</summary>
+internal struct slopeft { }
+
+/// <summary>The formula parser: +12 parse position, +16 error position, +28860 heap copy of the formula, +28864 its cursor, +28988 the formula as a CString.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 28992)]
+internal struct CMathpars { }
+
+/// <summary>The new math-library entry dialog: CStrings +148 (name, 1299), +152 (1001), +156 (entry, 1208), +164 (name read on OK); the library's address at +160.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 168)]
+internal struct CMathLibNewEntry
+{
+    internal const uint IDD = 182;
+}
+
+/// <summary>The math trace dialog: control 1000's text at +148 after the confirm, +176 the flag that enables 1300.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 180)]
+internal struct CMathTrace
+{
+    internal const uint IDD = 183;
+}
+
+/// <summary>The MDF export dialog and writer: nothing of them is reached.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal struct CMDFDlg { }
+internal struct CMDFWriter { }
+
+namespace Buffers
+{
+    /// <summary>A 2048-byte character buffer.</summary>
+    [StructLayout(LayoutKind.Explicit, Size = 2048)]
+    internal struct CharBuffer2048 { }
+}

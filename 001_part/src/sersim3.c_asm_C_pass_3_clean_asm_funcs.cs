@@ -1007,4 +1007,111 @@ internal partial class Module1
         // An unused record sorts after a used one, and two unused records compare equal.
         return used1 == 0 ? 1 : -1;
     }
+
+    /// <summary>The math library: its entries' count at +0, up to 32 entry addresses from +4; an entry is a name (64 bytes) and its text (192 bytes).</summary>
+    internal static int mathlibrary;
+    static unsafe AfxVtbl* mathLibNewEntryVtbl, mathTraceVtbl;
+    static unsafe AFX_MSGMAP* mathTraceMap;
+
+    /// <summary>The library's entry of that name (case ignored), or 0.</summary>
+    static unsafe int MathLibFind(int library, sbyte* name)
+    {
+        for (int i = 0; i < *(int*)library; i++)
+            if (_stricmp((sbyte*)*(int*)(library + 4 + i * 4), name) == 0)
+                return *(int*)(library + 4 + i * 4);
+        return 0;
+    }
+
+    /// <summary>Nonzero when the library already has an entry of that name.</summary>
+    internal static unsafe int kqi(int library, sbyte* name) => MathLibFind(library, name) != 0 ? 1 : 0;
+
+    /// <summary>
+    /// Fills the dialog from the library: combo 1299 lists no entry (item 0) and then each entry;
+    /// the named one is selected and its text shown in 1001.
+    /// </summary>
+    internal static unsafe void kqq(int library, sbyte* name, CDialog* dlg)
+    {
+        int combo = *(int*)((nint)uqj((CWnd*)dlg, 1299) + 32);
+        SendMessageA(combo, 0x143u, 0u, (int)ArenaString(""));
+        int selected = 0;
+        for (int i = 0; i < *(int*)library; i++)
+        {
+            var entry = (sbyte*)*(int*)(library + 4 + i * 4);
+            SendMessageA(combo, 0x143u, 0u, (int)entry);
+            if (name != null && _stricmp(entry, name) == 0)
+            {
+                selected = i + 1;
+                uqc((CWnd*)dlg, 1001, entry + 64);
+            }
+        }
+        SendMessageA(combo, 0x14Eu, (uint)selected, 0);
+    }
+
+    /// <summary>Adds an entry, its name and text cut to their fields; at most 32.</summary>
+    internal static unsafe void MathLibAddEntry(int library, sbyte* name, sbyte* text)
+    {
+        if (*(int*)library >= 32)
+            return;
+        var entry = (sbyte*)calloc(1u, 256u);
+        CopyAnsi(AnsiString(name), entry, 64);
+        CopyAnsi(AnsiString(text), entry + 64, 192);
+        *(int*)(library + 4 + *(int*)library * 4) = (int)entry;
+        *(int*)library += 1;
+    }
+
+    internal static unsafe CMathLibNewEntry* MathLibNewEntryConstructor(CMathLibNewEntry* dlg, CWnd* pParent, int library)
+    {
+        eip((CDialog*)dlg, CMathLibNewEntry.IDD, pParent);
+        if (mathLibNewEntryVtbl == null)
+        {
+            mathLibNewEntryVtbl = AfxNewVtbl("CMathLibNewEntry", Vtbl(dlg));
+            mathLibNewEntryVtbl->DoDataExchange = (delegate*<CMathLibNewEntry*, CDataExchange*, void>)&MathLibNewEntry_DoDataExchange;
+            mathLibNewEntryVtbl->OnInitDialog = (delegate*<CMathLibNewEntry*, int>)&MathLibNewEntry_OnInitDialog;
+            mathLibNewEntryVtbl->OnOK = (delegate*<CMathLibNewEntry*, void>)&MathLibNewEntry_OnOK;
+        }
+        *(int*)dlg = (int)mathLibNewEntryVtbl;
+        for (int offset = 148; offset <= 164; offset += offset == 156 ? 8 : 4)
+            eil((az*)((nint)dlg + offset));
+        *(int*)((nint)dlg + 160) = library;
+        return dlg;
+    }
+
+    /// <summary>A new entry of the math library: accepted, it joins the library with its text (1001).</summary>
+    internal static unsafe void MathLibNewEntryOpen(CWnd* parent)
+    {
+        if (mathlibrary == 0)
+            mathlibrary = (int)calloc(1u, 132u);
+        var dlg = MathLibNewEntryConstructor((CMathLibNewEntry*)@new((uint)sizeof(CMathLibNewEntry)), parent, mathlibrary);
+        if (ejh((CDialog*)dlg) == 1)
+            MathLibAddEntry(mathlibrary, uqf((ATL.CSimpleString*)((nint)dlg + 156)), uqf((ATL.CSimpleString*)((nint)dlg + 152)));
+        upz((CDialog*)dlg);
+        delete(dlg);
+    }
+
+    /// <summary>CMathTrace's message map: 1300 confirms.</summary>
+    internal static unsafe AFX_MSGMAP* kuu() => mathTraceMap != null ? mathTraceMap
+        : (mathTraceMap = AfxMessageMap(&AfxDialogMessageMap, CommandEntry(1300, (delegate*<CMathTrace*, void>)&MathTrace_OnConfirm)));
+
+    internal static unsafe CMathTrace* MathTraceConstructor(CMathTrace* dlg, CWnd* pParent, int enableConfirm)
+    {
+        eip((CDialog*)dlg, CMathTrace.IDD, pParent);
+        if (mathTraceVtbl == null)
+        {
+            mathTraceVtbl = AfxNewVtbl("CMathTrace", Vtbl(dlg));
+            mathTraceVtbl->GetMessageMap = (delegate*<CMathTrace*, AFX_MSGMAP*>)&MathTrace_GetMessageMap;
+            mathTraceVtbl->DoDataExchange = (delegate*<CMathTrace*, CDataExchange*, void>)&MathTrace_DoDataExchange;
+            mathTraceVtbl->OnInitDialog = (delegate*<CMathTrace*, int>)&MathTraceOnInitDialog;
+        }
+        *(int*)dlg = (int)mathTraceVtbl;
+        eil((az*)((nint)dlg + 148));
+        *(int*)((nint)dlg + 176) = enableConfirm;
+        return dlg;
+    }
+
+    internal static unsafe int MathTraceOnInitDialog(CMathTrace* dlg)
+    {
+        uqd((CDialog*)dlg);
+        MathTrace_UpdateControls(dlg);
+        return 1;
+    }
 }

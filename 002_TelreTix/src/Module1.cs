@@ -1197,9 +1197,8 @@ internal partial class Module1
     /// <summary>
     /// The right and bottom edges are excluded, so (0,0,10,10) covers pixels 0 through 9.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int Rectangle(HDC__* p0, int p1, int p2, int p3, int p4);
+    internal static unsafe partial int Rectangle(HDC__* p0, int p1, int p2, int p3, int p4);
     /// <summary>
     /// The last point joins the first automatically.
     /// </summary>
