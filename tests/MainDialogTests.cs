@@ -47,6 +47,11 @@ public unsafe class MainDialogTests
                 Module1.isconnected = 1;
                 Module1.SendMessageA(((CWnd*)dlg)->m_hWnd, 0x401, 2, 5);
             }),
+            (Action)(() =>
+            {
+                Module1.rtlast = (MTS_DATA_STRUCT*)Module1.calloc(1, (uint)sizeof(MTS_DATA_STRUCT));
+                (*(int*)((byte*)Module1.rtlast + 8), *(short*)((byte*)Module1.rtlast + 18), *(float*)((byte*)Module1.rtlast + 4)) = (1, 5, 1.5f);
+            }), "command 37307",
             "show", "close").Output;
         Module1.g_afrmult = 0;
         Module1.isconnected = 0;
@@ -54,13 +59,15 @@ public unsafe class MainDialogTests
         Assert.Contains("[window] CSersimDlg \"Sersim - connected, status 5\"", output);
         Assert.Equal((14.7f, 1), (*(float*)((byte*)Module1.rtlog + 1956), *(int*)((byte*)dlg + 1108)));
         Assert.Contains("  menu 36974 \"Options/Metric units\"\n  menu 36975 \"Options/US units\" checked", output);
-        Assert.Contains("  menu 36235 \"Options/Show AFR\" checked", output);
+        Assert.Contains("  1131 control \"5\" enabled", output);
+        Assert.Equal(1, Module1.gautoAFR);
         Assert.Equal((1, 1), (Module1.PreferenceUS, (int)Module1.g_autoconnect));
         Assert.Equal((1, 1), (window.X, window.Y));
         Assert.Equal((326, 288), (rect->right, rect->bottom));
         Module1.PreferenceUS = 0;
         Module1.g_autoconnect = 0;
         Module1.gautoAFR = 0;
+        Module1.rtlast = null;
     }
 
     [Fact]

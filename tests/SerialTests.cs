@@ -63,7 +63,7 @@ public unsafe class SerialTests
         string first = Path.GetTempFileName(), second = Path.GetTempFileName();
         File.WriteAllText(first, "12\n345\n8191\n");
         File.WriteAllText(second, "4000\n7\n");
-        const string actions = "command 37007\nwait 600\nshow\ncommand 37007\nshow\n";
+        const string actions = "command 37007\nwait 600\nshow\ncommand 37007\nwait 100\nshow\n";
         string one = Host.Run(actions, first), two = Host.Run(actions, second);
         File.Delete(first);
         File.Delete(second);
@@ -71,7 +71,9 @@ public unsafe class SerialTests
         Assert.Contains("[window] CSersimDlg \"Sersim - connected, status 0\"\n", one);
         Assert.Contains("  1131 control \"12 345 8191\"", one);
         Assert.Contains("  menu 35202 \"View/Channels/Input 3\"", one);
+        Assert.Contains("button37009=on,checked", one.Split(new[] { "[window]" }, StringSplitOptions.None)[1]);
         Assert.Contains("[window] CSersimDlg \"Sersim - not connected\"\n", one);
+        Assert.DoesNotContain("button37009=on,checked", one.Split(new[] { "[window]" }, StringSplitOptions.None)[2]);
         Assert.Contains("  1131 control \"4000 7\"", two);
     }
 
