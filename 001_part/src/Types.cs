@@ -537,14 +537,14 @@ internal struct CMathpars { }
 [StructLayout(LayoutKind.Explicit, Size = 168)]
 internal struct CMathLibNewEntry
 {
-    internal const uint IDD = 182;
+    internal const uint IDD = 230;
 }
 
 /// <summary>The math trace dialog: control 1000's text at +148 after the confirm, +176 the flag that enables 1300.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 180)]
 internal struct CMathTrace
 {
-    internal const uint IDD = 183;
+    internal const uint IDD = 231;
 }
 
 /// <summary>The MDF export dialog and writer: nothing of them is reached.</summary>
