@@ -162,11 +162,51 @@ internal partial class Module1
         return (uint)read / p1;
     }
 
+    /// <summary>fseek: from the start (0), the current position (1) or the end (2).</summary>
+    internal static unsafe partial int fseek(_iobuf* p0, int p1, int p2)
+    {
+        var stream = FileOf(p0);
+        if (stream == null) return -1;
+        stream.Seek(p1, p2 == 0 ? System.IO.SeekOrigin.Begin : p2 == 1 ? System.IO.SeekOrigin.Current : System.IO.SeekOrigin.End);
+        return 0;
+    }
+
+    internal static unsafe int fseek(int file, int offset, int origin) => fseek((_iobuf*)file, offset, origin);
+    internal static unsafe uint fwrite(void* buffer, uint size, uint count, int file) => fwrite(buffer, size, count, (_iobuf*)file);
+
+    /// <summary>getc: the next byte, or -1 (EOF) at the end, which feof then reports.</summary>
+    internal static unsafe int getc(int file)
+    {
+        var stream = FileOf((void*)file);
+        int c = stream == null ? -1 : stream.ReadByte();
+        if (c < 0) lock (files) endOfFile.Add(file);
+        return c;
+    }
+
+    internal static int feof(int file) { lock (files) return endOfFile.Contains(file) ? 1 : 0; }
+
+    static readonly HashSet<int> endOfFile = new HashSet<int>();
+
+    /// <summary>fgets: a line up to and with its newline, at most count - 1 bytes; null at the end.</summary>
+    internal static unsafe sbyte* fgets(sbyte* str, int count, _iobuf* file)
+    {
+        int n = 0, c = 0;
+        while (n < count - 1 && (c = getc((int)file)) >= 0)
+        {
+            str[n++] = (sbyte)c;
+            if (c == '\n') break;
+        }
+        str[n] = 0;
+        return n == 0 ? null : str;
+    }
+
+    internal static unsafe int _strcmpi(uint str1, sbyte* str2) => _strcmpi((sbyte*)str1, str2);
+
     internal static unsafe partial int fclose(_iobuf* p0)
     {
         var stream = FileOf(p0);
         if (stream == null) return -1;
-        lock (files) files.Remove((int)p0);
+        lock (files) { files.Remove((int)p0); endOfFile.Remove((int)p0); }
         stream.Dispose();
         return 0;
     }

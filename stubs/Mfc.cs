@@ -30,7 +30,7 @@ internal unsafe struct CDC { [FieldOffset(4)] public HDC__* m_hDC; [FieldOffset(
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CPen { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal unsafe struct CBrush { [FieldOffset(4)] public void* m_hObject; }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CFont { }
-[StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CBitmap { }
+[StructLayout(LayoutKind.Explicit, Size = 8)] internal unsafe struct CBitmap { [FieldOffset(4)] public void* m_hObject; }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CRgn { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal unsafe struct CMenu { [FieldOffset(4)] public HMENU__* m_hMenu; }
 internal struct CArchive { }
@@ -39,6 +39,8 @@ internal struct CFileDialog { }
 [StructLayout(LayoutKind.Explicit, Size = 84)] internal unsafe struct CComboBox { [FieldOffset(32)] public HWND__* m_hWnd; }
 [StructLayout(LayoutKind.Explicit, Size = 84)] internal unsafe struct CToolBarCtrl { [FieldOffset(32)] public HWND__* m_hWnd; }
 [StructLayout(LayoutKind.Explicit, Size = 84)] internal struct CToolBar { }
+[StructLayout(LayoutKind.Explicit, Size = 84)] internal unsafe struct CTabCtrl { [FieldOffset(32)] public HWND__* m_hWnd; }
+[StructLayout(LayoutKind.Explicit, Size = 84)] internal unsafe struct CToolTipCtrl { [FieldOffset(32)] public HWND__* m_hWnd; }
 internal struct CRect { public int left, top, right, bottom; }
 [StructLayout(LayoutKind.Explicit, Size = 84)] internal struct CListBox { }
 [StructLayout(LayoutKind.Explicit, Size = 116)] internal struct CCommonDialog { }
@@ -66,6 +68,8 @@ internal enum AfxSig
     AfxSig_vwD,      // void (this, int nIDCtl, DRAWITEMSTRUCT*): WM_DRAWITEM
     AfxSig_hDWw,     // HBRUSH (this, CDC*, CWnd*, UINT): WM_CTLCOLOR
     AfxSig_vMwb,     // void (this, CMenu*, UINT nIndex, BOOL bSysMenu): WM_INITMENUPOPUP
+    AfxSig_vwl,      // void (this, UINT, LPARAM): WM_SYSCOMMAND
+    AfxSig_vNMHDR,   // void (this, NMHDR*, LRESULT*): ON_NOTIFY
 }
 
 internal unsafe struct AFX_MSGMAP_ENTRY
@@ -321,6 +325,11 @@ internal partial class Module1
                 ((delegate*<void*, CMenu*, uint, int, void>)e->pfn)(obj, MenuFromHandle((HMENU__*)wParam), (uint)lParam & 0xFFFF, lParam >> 16);
                 return 0;
             case AfxSig.AfxSig_hDWw: return (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)e->pfn)(obj, uqz(wParam), utx((HWND__*)lParam), 0);
+            case AfxSig.AfxSig_vwl: ((delegate*<void*, uint, int, void>)e->pfn)(obj, wParam, lParam); return 0;
+            case AfxSig.AfxSig_vNMHDR:
+                int notified = 0;
+                ((delegate*<void*, void*, int*, void>)e->pfn)(obj, (void*)lParam, &notified);
+                return notified;
             case AfxSig.AfxSig_vwSIZING: ((delegate*<void*, uint, tagRECT*, void>)e->pfn)(obj, wParam, (tagRECT*)lParam); return 1;
         }
         return 0;
@@ -750,6 +759,23 @@ internal partial class Module1
     internal static unsafe void uxs(CCommonDialog* pThis) => uqe((CDialog*)pThis);
 
     /// <summary>DDX_Text for a CString: the control's text in or out.</summary>
+    /// <summary>DDX_Text for a number: the edit control's text to and from an int.</summary>
+    internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, int* value)
+    {
+        Wnd control = FindWnd(GetDlgItem((CWnd*)(nint)pDX->m_pDlgWnd, nIDC));
+        if (control == null) return;
+        if (pDX->m_bSaveAndValidate != 0) int.TryParse(control.Text.Trim(), out *value);
+        else control.Text = (*value).ToString();
+    }
+
+    /// <summary>CSimpleStringT::GetString, IsEmpty and GetLength.</summary>
+    internal static unsafe sbyte* uqf(ATL.CSimpleString* s) => (sbyte*)s->m_pszData;
+    internal static unsafe bool uqg(ATL.CSimpleString* s) => url(s) == 0;
+    internal static unsafe int url(ATL.CSimpleString* s) => s->m_pszData == 0 ? 0 : StrLen((sbyte*)s->m_pszData);
+
+    /// <summary>CPropertyPage::OnSetActive: the page may show.</summary>
+    internal static unsafe int uvl(CPropertyPage* pThis) => 1;
+
     internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, ATL.CString* value)
     {
         HWND__* control = GetDlgItem((CWnd*)(nint)pDX->m_pDlgWnd, nIDC);

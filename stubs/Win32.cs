@@ -82,7 +82,11 @@ internal struct tagNMHDR { [FieldOffset(4)] public int idFrom; }
 [StructLayout(LayoutKind.Explicit, Size = 44)]
 internal struct tagWINDOWPLACEMENT { }
 internal struct TIMERPROC { }
-internal struct tagDRAWITEMSTRUCT { }
+/// <summary>DRAWITEMSTRUCT: the control id at +4, its device context at +24, its rectangle at +28.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 48)]
+internal struct tagDRAWITEMSTRUCT { [FieldOffset(24)] public int hDC; }
+/// <summary>MINMAXINFO: reserved, maximised size and position, minimum and maximum tracking sizes.</summary>
+internal struct tagMINMAXINFO { public tagPOINT ptReserved, ptMaxSize, ptMaxPosition, ptMinTrackSize, ptMaxTrackSize; }
 internal struct tagOFNA { }
 internal struct _devicemodeA { }
 internal struct _SYSTEMTIME { }
@@ -686,6 +690,68 @@ internal partial class Module1
                 }
     }
 
+    internal static unsafe int InvalidateRect(int hWnd, int lpRect, int bErase) => InvalidateRect((HWND__*)hWnd, (tagRECT*)lpRect, bErase);
+    internal static unsafe int SendMessageA(HWND__* hWnd, uint msg, uint wParam, void* lParam) => SendMessageA(hWnd, msg, wParam, (int)lParam);
+    internal static unsafe int SendMessageA(int hWnd, uint msg, int wParam, int lParam) => SendMessageA((HWND__*)hWnd, msg, (uint)wParam, lParam);
+    internal static unsafe uint SetTimer(int hWnd, uint nIDEvent, uint uElapse, int lpTimerFunc) => SetTimer((HWND__*)hWnd, nIDEvent, uElapse, (void*)lpTimerFunc);
+    internal static unsafe HWND__* GetParent(HWND__* hWnd) => GetParent((int)hWnd);
+    internal static unsafe HMENU__* GetSubMenu(int hMenu, int nPos) => GetSubMenu((HMENU__*)hMenu, nPos);
+
+    internal static unsafe int GetWindowTextA(HWND__* hWnd, sbyte* lpString, int nMaxCount) => SendMessageA(hWnd, WM_GETTEXT, (uint)nMaxCount, (int)lpString);
+
+    /// <summary>Lines through the points in the context's pen.</summary>
+    internal static unsafe int Polyline(HDC__* hdc, tagPOINT* apt, int cpt) => Poly(hdc, apt, cpt, false);
+
+    /// <summary>A closed polygon outlined in the context's pen and filled with its brush.</summary>
+    internal static unsafe partial int Polygon(HDC__* p0, tagPOINT* p1, int p2) => Poly(p0, p1, p2, true);
+
+    static unsafe int Poly(HDC__* hdc, tagPOINT* apt, int cpt, bool closed)
+    {
+        Bitmap target = Target(hdc);
+        if (target == null || cpt < 2) return 0;
+        DeviceContext dc = deviceContexts[(int)hdc];
+        var points = new Point[cpt];
+        for (int i = 0; i < cpt; i++) points[i] = new Point(apt[i].x, apt[i].y);
+        using var g = Graphics.FromImage(target);
+        if (closed && dc.Brush != 0) using (var b = new SolidBrush(Gdi((void*)dc.Brush).Color)) g.FillPolygon(b, points);
+        GdiObject pen = dc.Pen != 0 ? Gdi((void*)dc.Pen) : null;
+        using var p = new Pen(pen?.Color ?? Color.Black, pen?.Width ?? 1);
+        if (closed) g.DrawPolygon(p, points); else g.DrawLines(p, points);
+        return 1;
+    }
+
+    /// <summary>A pattern brush: the bitmap's top-left pixel is its colour.</summary>
+    internal static unsafe HBRUSH__* CreatePatternBrush(HBITMAP__* hbm)
+    {
+        Bitmap bitmap = Gdi(hbm)?.Bitmap;
+        return (HBRUSH__*)NewGdiObject(new GdiObject { Kind = "brush", Color = bitmap != null ? bitmap.GetPixel(0, 0) : Color.Black });
+    }
+
+    /// <summary>PatBlt: fills the rectangle with the context's brush (PATCOPY), black or white.</summary>
+    internal static unsafe int PatBlt(HDC__* hdc, int x, int y, int w, int h, uint rop)
+    {
+        Bitmap target = Target(hdc);
+        if (target == null) return 0;
+        DeviceContext dc = deviceContexts[(int)hdc];
+        Color color = rop == BLACKNESS ? Color.Black : rop == WHITENESS ? Color.White : dc.Brush != 0 ? Gdi((void*)dc.Brush).Color : Color.White;
+        using var g = Graphics.FromImage(target);
+        using var b = new SolidBrush(color);
+        g.FillRectangle(b, x, y, w, h);
+        return 1;
+    }
+
+    /// <summary>StretchBlt: the source rectangle scaled onto the destination; without a source, PatBlt.</summary>
+    internal static unsafe int StretchBlt(HDC__* hdc, int x, int y, int w, int h, HDC__* src, int xs, int ys, int ws, int hs, uint rop)
+    {
+        if (src == null) return PatBlt(hdc, x, y, w, h, rop);
+        Bitmap target = Target(hdc), source = Target(src);
+        if (target == null || source == null) return 0;
+        using var copy = new Bitmap(source);
+        using var g = Graphics.FromImage(target);
+        g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+        g.DrawImage(copy, new Rectangle(x, y, w, h), new Rectangle(xs, ys, ws, hs), GraphicsUnit.Pixel);
+        return 1;
+    }
     internal static unsafe int InvalidateRect(HWND__* hWnd, int lpRect, int bErase) => InvalidateRect(hWnd, (tagRECT*)lpRect, bErase);
     internal static unsafe int SendMessageA(HWND__* hWnd, uint msg, uint wParam, sbyte* lParam) => SendMessageA(hWnd, msg, wParam, (int)lParam);
 

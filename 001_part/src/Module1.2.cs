@@ -1386,4 +1386,407 @@ internal partial class Module1
             return -1;
         return comparg != *(int*)arg2 ? 1 : 0;
     }
+
+    static unsafe AFX_MSGMAP* comSelectMap, fileExistMap, graphBitMap, dividerMap, hdividerMap, measureMap, scaleMap, graphMap;
+    static unsafe AFX_MSGMAP* hideShowMap, histogramMap, inConfigureMap, legendMap, lm1WizardMap, loadProgressMap;
+
+    /// <summary>CComSelect's message map: a new port in combo 1021 is taken at once.</summary>
+    internal static unsafe AFX_MSGMAP* jpy() => comSelectMap != null ? comSelectMap : (comSelectMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nCode = 1, nID = 1021, nLastID = 1021, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CComSelect*, void>)&jqa }));
+
+    /// <summary>The chosen port (gserport) answers: 1 when it opens.</summary>
+    internal static unsafe int jqd(CComSelect* a) => checkoutport(gserport);
+
+    /// <summary>CFileExistDlg's message map: its two buttons end it with 1212 and 1213.</summary>
+    internal static unsafe AFX_MSGMAP* jrp() => fileExistMap != null ? fileExistMap : (fileExistMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nID = 1212, nLastID = 1212, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CFileExistDlg*, void>)&jrs },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nID = 1213, nLastID = 1213, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CFileExistDlg*, void>)&jrt }));
+
+    internal static unsafe AFX_MSGMAP* jry() => graphBitMap != null ? graphBitMap : (graphBitMap = AfxMessageMap(null));
+
+    /// <summary>The dividers' message maps: the end of a drag (WM_LBUTTONUP).</summary>
+    internal static unsafe AFX_MSGMAP* jsk() => dividerMap != null ? dividerMap : (dividerMap = AfxMessageMap(null,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphdivider*, uint, CPoint, void>)&jsn }));
+
+    internal static unsafe AFX_MSGMAP* juw() => hdividerMap != null ? hdividerMap : (hdividerMap = AfxMessageMap(null,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphHdivider*, uint, CPoint, void>)&juy }));
+
+    /// <summary>
+    /// A channel's scale changed: its vertical offset is clamped again to its zoom and the
+    /// pane recomputes.
+    /// </summary>
+    internal static unsafe void jtc(CGraphDraw* a, int chan)
+    {
+        var block = (CGraphDraw*)((nint)a + chan * CGraphDraw.ChannelStride);
+        if (block->minorscalevalue < 1.0f)
+        {
+            block->minorscalevalue = 1.0f;
+        }
+        jur(a, block->minoroffsetvalue, 0, 1, chan);
+        jun(a);
+    }
+
+    /// <summary>The measure pane's message map: the end of a focus drag, no background erase, the tooltip relay.</summary>
+    internal static unsafe AFX_MSGMAP* jvf() => measureMap != null ? measureMap : (measureMap = AfxMessageMap(null,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<Cgraphmeasure*, uint, CPoint, void>)&jvq },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<Cgraphmeasure*, CDC*, int>)&jvm }));
+
+    /// <summary>The scale pane's message map: zoom drag (button up, mouse move), size, no erase.</summary>
+    internal static unsafe AFX_MSGMAP* jws() => scaleMap != null ? scaleMap : (scaleMap = AfxMessageMap(null,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphScale*, uint, CPoint, void>)&ScaleOnLButtonDown },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphScale*, uint, CPoint, void>)&jxb },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphScale*, uint, CPoint, void>)&jxc },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CGraphScale*, uint, int, int, void>)&jxl },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CGraphScale*, CDC*, int>)&jxk },
+        new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CGraphScale*, void>)&ScaleOnPaint }));
+
+    /// <summary>
+    /// The scale pane's recompute: the zoom it shows is the graph's; it zooms the graph's time
+    /// axis by the drag (+100 start, +104 last x).
+    /// </summary>
+    internal static unsafe void jwv(CGraphScale* a)
+    {
+        a->fleghit = 0;
+    }
+
+    /// <summary>Starts the zoom drag where the button went down.</summary>
+    internal static unsafe void ScaleOnLButtonDown(CGraphScale* a, uint nFlags, CPoint point)
+    {
+        a->inzoom = 1;
+        *(int*)((nint)a + 100) = point.x;
+        *(int*)((nint)a + 104) = point.x;
+    }
+
+    /// <summary>
+    /// Continues the zoom drag to point: each 20 pixels to the right zoom the graph in once (jth),
+    /// each 20 to the left out once; the graph (+108) redraws.
+    /// </summary>
+    internal static unsafe void jww(CGraphScale* a, uint nFlags, CPoint point, int redraw, int chan)
+    {
+        var graph = *(CGraphWnd**)((nint)a + 108);
+        if (graph == null || graph->_cgscale == null)
+        {
+            return;
+        }
+        CGraphDraw* draw = graph->_cgscale;
+        int dx = point.x - *(int*)((nint)a + 104);
+        while (dx >= 20)
+        {
+            jth(draw);
+            dx -= 20;
+            *(int*)((nint)a + 104) += 20;
+        }
+        while (dx <= -20)
+        {
+            if (draw->hscaleval > 1.0f)
+            {
+                draw->hscaleval = draw->hscaleval / 2.0f;
+            }
+            dx += 20;
+            *(int*)((nint)a + 104) -= 20;
+        }
+        jun(draw);
+        if (redraw != 0)
+        {
+            InvalidateRect(graph->m_hWnd, 0, 1);
+        }
+    }
+
+    /// <summary>The scale pane's layout: it fills its window's height (+112).</summary>
+    internal static unsafe void jxj(CGraphScale* a)
+    {
+        tagRECT client;
+        GetClientRect(a->m_hWnd, &client);
+        *(int*)((nint)a + 112) = client.bottom;
+    }
+
+    /// <summary>The cursor shape of a mode: the code, or 4/5 with Ctrl held for the zoom modes.</summary>
+    internal static unsafe void jxt(CGraphScale* a, CURSMODE mode, int ctrl)
+    {
+        a->cursmode = (int)mode;
+        *(int*)((nint)a + 96) = ctrl != 0 && ((int)mode == 4 || (int)mode == 5) ? 9 - (int)mode : (int)mode;
+    }
+
+    /// <summary>The scale pane: the zoom factor written on a white face.</summary>
+    internal static unsafe void ScaleOnPaint(CGraphScale* a)
+    {
+        var graph = *(CGraphWnd**)((nint)a + 108);
+        HDC__* hDC = GetDC(a->m_hWnd);
+        tagRECT client;
+        GetClientRect(a->m_hWnd, &client);
+        HBRUSH__* face = CreateSolidBrush(0xFFFFFFu);
+        FillRect(hDC, &client, face);
+        DeleteObject((void*)face);
+        if (graph != null && graph->_cgscale != null)
+        {
+            var text = (sbyte*)malloc(32u);
+            int n = CopyAnsi("x" + graph->_cgscale->hscaleval, text, 32);
+            TextOutA(hDC, 2, 2, text, n);
+            free(text);
+        }
+        ReleaseDC(a->m_hWnd, hDC);
+    }
+
+    /// <summary>
+    /// The Ctrl key changes a zoom cursor (codes 4 and 5) while it is held: down turns 4 into 5
+    /// and 5 into 4, up turns it back; the scale pane shows the new shape.
+    /// </summary>
+    internal static unsafe void jya(CGraphWnd* a, CURSMODE mode, int down)
+    {
+        *(int*)((nint)a + 92) = down != 0 ? 9 - (int)mode : (int)mode;
+        var scale = *(CGraphScale**)((nint)a + 112);
+        if (scale != null)
+        {
+            jxt(scale, mode, down);
+        }
+    }
+
+    internal static unsafe void jyf(int graph, int down) => jyf((CGraphWnd*)graph, down);
+
+    /// <summary>The graph window's message map: paint, no erase, scale changes, button up.</summary>
+    internal static unsafe AFX_MSGMAP* jyv() => graphMap != null ? graphMap : (graphMap = AfxMessageMap(null,
+        new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CGraphWnd*, void>)&GraphOnPaint },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CGraphWnd*, CDC*, int>)&jzi },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CWnd*, uint, CPoint, void>)&jyq }));
+
+    /// <summary>
+    /// The graph's tool mode: the cursor code (0 to 7) and whether the cursor shows (every mode
+    /// but 0, the plain view).
+    /// </summary>
+    internal static unsafe void jzg(int graph, uint mode, uint flags, int redraw)
+    {
+        var a = (CGraphWnd*)graph;
+        if (a == null)
+        {
+            return;
+        }
+        a->curscode = (int)mode;
+        a->cursvisible = mode != 0u ? 1 : 0;
+        *(int*)((nint)a + 92) = (int)mode;
+        if (redraw != 0)
+        {
+            InvalidateRect(a->m_hWnd, 0, 1);
+        }
+    }
+
+    /// <summary>
+    /// Draws the session of the graph (+116) through the host's GDI: each channel's samples as a
+    /// line over the visible record (samplesinrec samples from recordstampval), scaled into the
+    /// channel's band by its range, zoom and offset.
+    /// </summary>
+    internal static unsafe void GraphOnPaint(CGraphWnd* a)
+    {
+        HDC__* hDC = GetDC(a->m_hWnd);
+        tagRECT client;
+        GetClientRect(a->m_hWnd, &client);
+        HBRUSH__* face = CreateSolidBrush(0u);
+        FillRect(hDC, &client, face);
+        DeleteObject((void*)face);
+        var session = *(SESSIONREC**)((nint)a + 116);
+        var log = *(CLogClass**)((nint)a + 124);
+        CGraphDraw* draw = a->_cgscale;
+        if (session != null && draw != null && client.right > 1)
+        {
+            jtj(draw, session);
+            int samples = *(int*)((nint)session + 28) - session->recordstampval;
+            int shown = Math.Min(samples, Math.Max(2, (int)(client.right * 1.0f)) );
+            int lanes = 0;
+            for (int k = 0; k < 64; k++)
+            {
+                if (*(int*)((nint)session + 116 + k * 4) != 0) lanes = k + 1;
+            }
+            HPEN__* pen = CreatePen(0, 1, 0x00FF00u);
+            void* old = SelectObject(hDC, pen);
+            var points = (tagPOINT*)malloc((uint)(Math.Max(shown, 2) * 8));
+            for (int k = 0; k < lanes && shown > 1; k++)
+            {
+                var data = (short*)*(int*)((nint)session + 116 + k * 4);
+                if (data == null) continue;
+                var block = (CGraphDraw*)((nint)draw + k * CGraphDraw.ChannelStride);
+                float zoom = block->minorscalevalue < 1.0f ? 1.0f : block->minorscalevalue;
+                int top = client.bottom * k / lanes, height = client.bottom / lanes;
+                var channel = log == null ? null : (CChannelclass*)*(int*)((nint)log + 4 + k * 4);
+                float min = channel == null ? 0.0f : getMin(channel), extent = channel == null ? 8191.0f : getExtent(channel);
+                for (int i = 0; i < shown; i++)
+                {
+                    float frac = (data[session->recordstampval + i] - min) / (extent == 0.0f ? 1.0f : extent);
+                    frac = (frac - block->minoroffsetvalue) * zoom;
+                    points[i].x = (int)((long)i * (client.right - 1) * (long)draw->hscaleval / Math.Max(1, shown - 1));
+                    points[i].y = top + height - 1 - (int)(frac * (height - 1));
+                }
+                Polyline(hDC, points, shown);
+            }
+            free(points);
+            SelectObject(hDC, old);
+            DeleteObject((void*)pen);
+        }
+        ReleaseDC(a->m_hWnd, hDC);
+    }
+
+    internal static unsafe AFX_MSGMAP* kag() => hideShowMap != null ? hideShowMap : (hideShowMap = AfxMessageMap(&AfxDialogMessageMap));
+
+    /// <summary>Histogram's message map: the owner-drawn bars, size and sizing.</summary>
+    internal static unsafe AFX_MSGMAP* kay() => histogramMap != null ? histogramMap : (histogramMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x2B, nSig = (nint)AfxSig.AfxSig_vwD, pfn = (delegate*<Histogram*, int, tagDRAWITEMSTRUCT*, void>)&kbb },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<Histogram*, uint, int, int, void>)&kbm },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<Histogram*, uint, tagRECT*, void>)&kbn }));
+
+    /// <summary>The histogram's counts: 20 bins of the channel (+140) values in the session (+144), kept from +148.</summary>
+    internal static unsafe void kaz(Histogram* a)
+    {
+        var bins = (int*)((nint)a + 148);
+        for (int k = 0; k < 20; k++) bins[k] = 0;
+        var session = *(SESSIONREC**)((nint)a + 144);
+        int chan = *(int*)((nint)a + 140);
+        if (session == null || chan < 0 || chan >= 64) return;
+        var data = (short*)*(int*)((nint)session + 116 + chan * 4);
+        for (int i = 0; data != null && i < *(int*)((nint)session + 24); i++)
+        {
+            bins[Math.Min(19, Math.Max(0, data[i] * 20 / 8192))]++;
+        }
+    }
+
+    /// <summary>The minimum size is the size the dialog opened at.</summary>
+    internal static unsafe void kbj(Histogram* a)
+    {
+        a->minwidth = a->histwrect.right - a->histwrect.left;
+        a->minheight = a->histwrect.bottom - a->histwrect.top;
+    }
+
+    /// <summary>Moves the bars (control 1094) to fill the client area less a margin.</summary>
+    internal static unsafe void kbi(Histogram* a, int cx, int cy)
+    {
+        tagRECT client;
+        GetClientRect(a->m_hWnd, &client);
+        MoveWindow(GetDlgItem((CWnd*)a, 1094), 8, 8, Math.Max(1, client.right - 16), Math.Max(1, client.bottom - 16), 1);
+    }
+
+    internal static unsafe void kbe(Histogram* a) => kbi(a, 0, 0);
+
+    /// <summary>Draws the bins as bars on the item's context, the tallest reaching the top.</summary>
+    internal static unsafe void kbh(Histogram* a, CDC* pDC, int unused)
+    {
+        tagRECT r;
+        GetClientRect(GetDlgItem((CWnd*)a, 1094), &r);
+        var bins = (int*)((nint)a + 148);
+        int most = 1;
+        for (int k = 0; k < 20; k++) most = Math.Max(most, bins[k]);
+        HBRUSH__* face = CreateSolidBrush(0xFFFFFFu), bar = CreateSolidBrush(0xFF0000u);
+        FillRect(pDC->m_hDC, &r, face);
+        for (int k = 0; k < 20; k++)
+        {
+            tagRECT b;
+            b.left = r.right * k / 20;
+            b.right = r.right * (k + 1) / 20 - 1;
+            b.bottom = r.bottom;
+            b.top = r.bottom - r.bottom * bins[k] / most;
+            FillRect(pDC->m_hDC, &b, bar);
+        }
+        DeleteObject((void*)face);
+        DeleteObject((void*)bar);
+    }
+
+    /// <summary>The histogram window hides with its log window and shows again with it.</summary>
+    internal static unsafe void kbo(uint a) => ShowWindow(*(HWND__**)((nint)a + 32), 0);
+
+    internal static unsafe void kbp(uint a) => ShowWindow(*(HWND__**)((nint)a + 32), 5);
+
+    /// <summary>The log window's data changed: the histogram counts again and redraws.</summary>
+    internal static unsafe void kbr(uint a)
+    {
+        kaz((Histogram*)a);
+        InvalidateRect(*(HWND__**)((nint)a + 32), 0, 1);
+    }
+
+    /// <summary>InConfigure's message map.</summary>
+    internal static unsafe AFX_MSGMAP* kcj() => inConfigureMap != null ? inConfigureMap : (inConfigureMap = AfxMessageMap(&AfxDialogMessageMap));
+
+    /// <summary>CPropertyPage's constructor for the page, its channel (an address) and whether it is a new one.</summary>
+    internal static unsafe InConfigure* kce(InConfigure* a, int chan, int isNew, int unused)
+    {
+        eiz((CPropertyPage*)a, InConfigure.IDD, 0u, 0u);
+        a->pChanEditIndex = chan;
+        a->is_appnew = isNew;
+        a->changed_highlevel = 0;
+        a->changed_datapresent = 0;
+        a->isactive = 0;
+        a->recgap = 0;
+        return a;
+    }
+
+    /// <summary>The page applies: the changes are pending until it is left (+340 set).</summary>
+    internal static unsafe void kcy(InConfigure* a)
+    {
+        *(int*)((nint)a + 340) = 1;
+        a->isactive = 1;
+    }
+
+    /// <summary>The recording gap applies: the flag clears.</summary>
+    internal static unsafe void kdc(InConfigure* a)
+    {
+        a->recgap = 0;
+    }
+
+    /// <summary>The edits go back to the channel: the name edit (1036) to its name.</summary>
+    internal static unsafe void kdn(InConfigure* a)
+    {
+        if (a->pChanEditIndex != 0)
+        {
+            GetWindowTextA(a->mbeditcom.m_hWnd, (sbyte*)(a->pChanEditIndex + 12), 64);
+        }
+    }
+
+    /// <summary>The change flags clear once the edits are written.</summary>
+    internal static unsafe void kdq(InConfigure* a)
+    {
+        a->changed_highlevel = 0;
+        a->changed_datapresent = 0;
+    }
+
+    internal static unsafe AFX_MSGMAP* kej() => legendMap != null ? legendMap : (legendMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x10, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLegend*, void>)&kem }));
+
+    /// <summary>CPropertyPage's constructor for the sensor page of a sensor type.</summary>
+    internal static unsafe CLM1Wizard* kfh(CLM1Wizard* a, int type, uint unused)
+    {
+        eiz((CPropertyPage*)a, CLM1Wizard.IDD, 0u, 0u);
+        a->lm1_type = type;
+        a->m_icon = null;
+        a->serialnumber = 0;
+        return a;
+    }
+
+    internal static unsafe AFX_MSGMAP* kfm() => lm1WizardMap != null ? lm1WizardMap : (lm1WizardMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nID = 0x55f, nLastID = 0x55f, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLM1Wizard*, void>)&kfs }));
+
+    /// <summary>The page shows its sensor's icon (control 1345).</summary>
+    internal static unsafe void kfo(CLM1Wizard* a)
+    {
+        SendMessageA(GetDlgItem((CWnd*)a, 1345), 0x170u, (uint)(nint)a->m_icon, 0);
+    }
+
+    /// <summary>The icon of a sensor type: the application's icon for each.</summary>
+    internal static unsafe HICON__* mtsGetIcon(byte type) => LoadIconW(AfxFindResourceHandle((ushort)(128 + type), 14), (char*)(128 + type));
+
+    internal static unsafe AFX_MSGMAP* kfz() => loadProgressMap != null ? loadProgressMap : (loadProgressMap = AfxMessageMap(&AfxDialogMessageMap));
+
+    /// <summary>After the path is set: the log is named after its file (at +916 its directory, +1696 the file).</summary>
+    internal static unsafe void kgl(CLogClass* a)
+    {
+        *(int*)((nint)a + 400) = *(sbyte*)((nint)a + 0x394) != 0 ? 1 : 0;
+    }
+
+    /// <summary>Splits a path at its last backslash into the directory (with no end backslash) and the file name.</summary>
+    internal static unsafe void ExtractDirandFname(sbyte* path, sbyte* dir, sbyte* fname)
+    {
+        int last = -1, n = 0;
+        for (; path[n] != 0; n++)
+        {
+            if (path[n] == 0x5c) last = n;
+        }
+        for (int k = 0; k < last; k++) dir[k] = path[k];
+        dir[last < 0 ? 0 : last] = 0;
+        int m = 0;
+        for (int k = last + 1; k <= n; k++) fname[m++] = path[k];
+    }
 }

@@ -699,13 +699,13 @@ internal unsafe partial class Module1
         return len;
     }
 
-    internal static int kph(LogWriter* writer, uint sect, ATL.bj* s)
+    internal static int kph(LogWriter* writer, uint sect, ATL.CString* s)
     {
-        if (uqg((ATL.bk*)s))
+        if (uqg((ATL.CSimpleString*)s))
             return 0;
         koy(writer, sect);
-        int len = url((ATL.bk*)s) + 1;
-        int res = (int)fwrite((void*)uqf((ATL.bk*)s), 1u, (uint)len, *(int*)((byte*)writer + 4)) == len ? 0 : 1;
+        int len = url((ATL.CSimpleString*)s) + 1;
+        int res = (int)fwrite((void*)uqf((ATL.CSimpleString*)s), 1u, (uint)len, *(int*)((byte*)writer + 4)) == len ? 0 : 1;
         return res;
     }
 
@@ -911,5 +911,572 @@ internal unsafe partial class Module1
             }
             mmax = istep;
         }
+    }
+
+    /// <summary>The session on the clipboard (a copied session), the log window's time axis in seconds, its accelerators, the formula's last variable.</summary>
+    internal static SESSIONREC* copysession;
+    internal static int showtimesecs;
+    internal static HACCEL__* hAccelTable;
+    internal static sbyte* g_lastvar;
+    static AFX_MSGMAP* logDialgMap, mathCollectMap;
+
+    /// <summary>Fills the sessions menu: one item a session of the log window (ids from idbase).</summary>
+    internal static void kgs(int logWindowSessions, CMenu* menu, int idbase, int unused)
+    {
+        var hMenu = (HMENU__*)*(int*)((byte*)menu + 4);
+        while (GetMenuItemCount(hMenu) > 0)
+        {
+            DeleteMenu(hMenu, 0u, 0x400u);
+        }
+        var text = (sbyte*)malloc(32u);
+        int n = 0;
+        for (var session = logWindowSessions == 0 ? null : (SESSIONREC*)*(int*)(logWindowSessions + 4); session != null; session = (SESSIONREC*)*(int*)session)
+        {
+            CopyAnsi("Session " + (n + 1), text, 32);
+            AppendMenuA(hMenu, 0u, (uint)(idbase + n++), text);
+        }
+        free(text);
+    }
+
+    /// <summary>A channel of the log window's log: its graph band is shown again at zoom 1 and offset 0.</summary>
+    internal static void kgx(int log, int k, void* dlg)
+    {
+        var graph = *(CGraphWnd**)((byte*)dlg + 280);
+        if (graph == null || graph->_cgscale == null || k >= CGraphDraw.Channels)
+        {
+            return;
+        }
+        var block = (CGraphDraw*)((byte*)graph->_cgscale + k * CGraphDraw.ChannelStride);
+        block->minorscalevalue = 1.0f;
+        block->minoroffsetvalue = 0.0f;
+        InvalidateRect(graph->m_hWnd, 0, 1);
+    }
+
+    /// <summary>The byte size of a log's item (a session, by its number): its samples' bytes; 0 when there is none.</summary>
+    internal static int khd(int log, int id)
+    {
+        SESSIONREC* session = log == 0 || *(int*)(log + 4) == 0 ? null : GetSession(id, (SESSIONREC*)log);
+        return session == null ? 0 : *(int*)((byte*)session + 24) * 2;
+    }
+
+    /// <summary>
+    /// ClogDialg's message map: the size limit, the minimise and restore of its children, the
+    /// tab change, its user message (0x401), the toolbar's and menu's commands, and its closing.
+    /// </summary>
+    internal static AFX_MSGMAP* khx() => logDialgMap != null ? logDialgMap : (logDialgMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<ClogDialg*, uint, tagRECT*, void>)&kjl },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x112, nSig = (nint)AfxSig.AfxSig_vwl, pfn = (delegate*<ClogDialg*, uint, int, void>)&kit },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<ClogDialg*, uint, int, int, void>)&LogDialgOnSize },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x4E, nCode = unchecked((uint)-551), nID = 1364, nLastID = 1364, nSig = (nint)AfxSig.AfxSig_vNMHDR, pfn = (delegate*<ClogDialg*, tagNMHDR*, int*, void>)&kkj },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x401, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<ClogDialg*, uint, int, int>)&kiz },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x2, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<ClogDialg*, void>)&kks },
+        LogCommand(1049, &kjb), LogCommand(1060, &kjc), LogCommand(1062, &klg), LogCommand(1051, &kmy), LogCommand(1054, &kml), LogCommand(1055, &kmm),
+        LogCommand(37340, &kjo), LogCommand(37341, &kjp), LogCommand(37342, &kjq), LogCommand(37343, &kjr), LogCommand(37344, &kjs), LogCommand(37345, &kjt),
+        LogCommand(37346, &kkb), LogCommand(37347, &kkf), LogCommand(37348, &kln), LogCommand(37349, &klo), LogCommand(37350, &klp),
+        LogCommand(37351, &klv), LogCommand(37352, &klw), LogCommand(37353, &kly), LogCommand(37354, &kmz), LogCommand(37355, &kiw)));
+
+    static AFX_MSGMAP_ENTRY LogCommand(uint id, delegate*<ClogDialg*, void> handler) =>
+        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nID = id, nLastID = id, nSig = (nint)AfxSig.AfxSig_vv, pfn = handler };
+
+    internal static void LogDialgOnSize(ClogDialg* dlg, uint nType, int cx, int cy) => kic(dlg);
+
+    /// <summary>
+    /// The log window on a log and its sessions (a list's first session, whose +4 is the list):
+    /// its template, vtable and message map; its graph window (+280) and scale pane (+284)
+    /// with what they draw.
+    /// </summary>
+    internal static ClogDialg* LogDialgConstructor(ClogDialg* dlg, CLogClass* log, SESSIONREC* sessions)
+    {
+        eip((CDialog*)dlg, 198u, null);
+        if (logDialgVtbl == null)
+        {
+            logDialgVtbl = AfxNewVtbl("ClogDialg", Vtbl(dlg));
+            logDialgVtbl->GetMessageMap = (delegate*<ClogDialg*, AFX_MSGMAP*>)&khw;
+            logDialgVtbl->DoDataExchange = (delegate*<ClogDialg*, CDataExchange*, void>)&khv;
+            logDialgVtbl->OnInitDialog = (delegate*<ClogDialg*, int>)&LogDialgOnInitDialog;
+            logDialgVtbl->OnCommand = (delegate*<ClogDialg*, uint, int, int>)&kiq;
+            logDialgVtbl->PreTranslateMessage = (delegate*<ClogDialg*, tagMSG*, int>)&kiy;
+        }
+        *(int*)dlg = (int)logDialgVtbl;
+        *(int*)((byte*)dlg + 200) = (int)log;
+        *(int*)((byte*)dlg + 204) = (int)sessions;
+        var graph = (CGraphWnd*)@new((uint)sizeof(CGraphWnd));
+        *(int*)graph = (int)GraphVtbl("CGraphWnd", (delegate*<CGraphWnd*, AFX_MSGMAP*>)&jyu);
+        graph->_cgscale = (CGraphDraw*)calloc(1u, (uint)(24 + CGraphDraw.Channels * CGraphDraw.ChannelStride));
+        graph->_cgscale->hscaleval = 1.0f;
+        for (int k = 0; k < CGraphDraw.Channels; k++)
+        {
+            ((CGraphDraw*)((byte*)graph->_cgscale + k * CGraphDraw.ChannelStride))->minorscalevalue = 1.0f;
+        }
+        *(int*)((byte*)graph + 124) = (int)log;
+        var scale = (CGraphScale*)@new((uint)sizeof(CGraphScale));
+        *(int*)scale = (int)GraphVtbl("CGraphScale", (delegate*<CGraphScale*, AFX_MSGMAP*>)&jwr);
+        *(CGraphWnd**)((byte*)scale + 108) = graph;
+        *(CGraphScale**)((byte*)graph + 112) = scale;
+        *(int*)((byte*)dlg + 280) = (int)graph;
+        *(int*)((byte*)dlg + 284) = (int)scale;
+        return dlg;
+    }
+
+    static AfxVtbl* logDialgVtbl;
+    static readonly System.Collections.Generic.Dictionary<string, nint> graphVtbls = new System.Collections.Generic.Dictionary<string, nint>();
+
+    /// <summary>The vtable of a graph pane class: its message map.</summary>
+    static AfxVtbl* GraphVtbl(string name, void* map)
+    {
+        if (!graphVtbls.TryGetValue(name, out nint vt))
+        {
+            var v = AfxNewVtbl(name, null);
+            v->GetMessageMap = map;
+            graphVtbls[name] = vt = (nint)v;
+        }
+        return (AfxVtbl*)vt;
+    }
+
+    /// <summary>
+    /// ClogDialg::OnInitDialog: its menu (resource 132, the sessions in its third popup), the
+    /// record and cursor toolbar (+2520), the graph and scale panes, the tab's tooltips, the
+    /// sessions; the first session shows.
+    /// </summary>
+    internal static int LogDialgOnInitDialog(ClogDialg* dlg)
+    {
+        uqd((CDialog*)dlg);
+        logdialog = (CDialog*)dlg;
+        var hWnd = *(HWND__**)((byte*)dlg + 32);
+        *(int*)((byte*)dlg + 152) = (int)LoadMenuA(null, (sbyte*)132);
+        SetMenu((int)hWnd, *(HMENU__**)((byte*)dlg + 152));
+        hAccelTable = LoadAcceleratorsA(null, (sbyte*)129);
+        *(int*)((byte*)dlg + 2520) = (int)CreateToolBar(hWnd, 360, 1049, 1050, 1060, 1062, 1051, 1054, 1055);
+        tagRECT rect = default;
+        CWndCreate(*(CWnd**)((byte*)dlg + 280), null, &rect, (CWnd*)dlg, 1500u);
+        CWndCreate(*(CWnd**)((byte*)dlg + 284), null, &rect, (CWnd*)dlg, 1501u);
+        var tip = (CToolTipCtrl*)@new((uint)sizeof(CToolTipCtrl));
+        tip->m_hWnd = CreateWindowExA(0u, null, null, 0u, 0, 0, 0, 0, hWnd, 1502);
+        ((CGraphWnd*)*(int*)((byte*)dlg + 280))->helpcat = tip->m_hWnd;
+        khq((CTabCtrl*)uqj((CWnd*)dlg, 1364), tip);
+        *(int*)((byte*)dlg + 296) = 1;
+        *(int*)((byte*)dlg + 196) = 50;
+        kmy(dlg);
+        kle(dlg, 0);
+        kkw(dlg, 0);
+        return 1;
+    }
+
+    /// <summary>
+    /// Lays the window out: the toolbar (28) and tab row (+316, 24 when unset) on top, the scale
+    /// pane (kia wide) on the left, the measure reserve (+308) on the right, the graph between.
+    /// </summary>
+    internal static void kic(ClogDialg* dlg)
+    {
+        var hWnd = *(HWND__**)((byte*)dlg + 32);
+        tagRECT client;
+        GetClientRect(hWnd, &client);
+        *(int*)((byte*)dlg + 312) = client.right;
+        int top = 28 + (*(int*)((byte*)dlg + 316) == 0 ? 24 : *(int*)((byte*)dlg + 316));
+        int scale = kia(dlg);
+        int height = System.Math.Max(1, client.bottom - top);
+        MoveWindow(GetDlgItem((CWnd*)dlg, 1364), 0, 28, client.right, top - 28, 1);
+        var scalePane = *(CWnd**)((byte*)dlg + 284);
+        var graph = *(CWnd**)((byte*)dlg + 280);
+        if (scalePane != null && scalePane->m_hWnd != null)
+        {
+            MoveWindow(scalePane->m_hWnd, 0, top, scale, height, 1);
+        }
+        if (graph != null && graph->m_hWnd != null)
+        {
+            MoveWindow(graph->m_hWnd, scale, top, System.Math.Max(1, client.right - scale - *(int*)((byte*)dlg + 308)), height, 1);
+        }
+    }
+
+    /// <summary>The view, measure and zoom modes of toolbar buttons 1051, 1054 and 1055: one of the three is down.</summary>
+    internal static void kjd(ClogDialg* dlg) => LogToolMode(dlg, 1051u, 0);
+
+    internal static void kje(ClogDialg* dlg) => LogToolMode(dlg, 1054u, 1);
+
+    internal static void kjf(ClogDialg* dlg) => LogToolMode(dlg, 1055u, 4);
+
+    static void LogToolMode(ClogDialg* dlg, uint button, uint mode)
+    {
+        int toolbar = *(int*)((byte*)dlg + 2520);
+        foreach (uint other in new[] { 1051u, 1054u, 1055u })
+        {
+            if (other != button)
+            {
+                SendMessageA(toolbar, 1026u, other, 0);
+            }
+        }
+        jzg(*(int*)((byte*)dlg + 280), mode, 0u, 1);
+    }
+
+    /// <summary>The log window's user message: the sessions changed; menu, toolbar and panes follow.</summary>
+    internal static void kle(ClogDialg* dlg, int code)
+    {
+        CMenu* menu = uqq(GetSubMenu(*(int*)((byte*)dlg + 152), 2));
+        kgs(*(int*)((byte*)dlg + 204), menu, 34000, 0);
+        kna(dlg, 0u, 0);
+        kmz(dlg);
+        InvalidateRect(*(int*)((byte*)dlg + 280) == 0 ? 0 : *(int*)(*(int*)((byte*)dlg + 280) + 32), 0, 1);
+    }
+
+    /// <summary>
+    /// The log window's own commands: a session of the sessions menu (34000 on), the log file
+    /// (36997 save, 36998 open); 1 when handled.
+    /// </summary>
+    internal static int kli(ClogDialg* dlg, uint wParam, int lParam)
+    {
+        uint id = wParam & 0xFFFFu;
+        if (wParam >> 16 > 1u)
+        {
+            return 0;
+        }
+        if (id >= 34000u && id < 34100u)
+        {
+            kkw(dlg, (int)(id - 34000u));
+            return 1;
+        }
+        if (id == 36997u || id == 36998u)
+        {
+            var log = (CLogClass*)*(int*)((byte*)dlg + 200);
+            var path = (sbyte*)((byte*)log + 0x498);
+            if (*path == 0)
+            {
+                AfxMessageBox(37356u, 16u, uint.MaxValue);
+            }
+            else if ((id == 36997u ? LogFileSave(dlg, path) : LogFileOpen(dlg, path)) == 0)
+            {
+                AfxMessageBox(37357u, 16u, uint.MaxValue);
+            }
+            return 1;
+        }
+        return 0;
+    }
+
+    /// <summary>The session before (0) or after (1) the one shown.</summary>
+    internal static void klm(ClogDialg* dlg, int forward)
+    {
+        int shown = *(int*)((byte*)dlg + 208);
+        int count = GetNumSessions((SESSIONREC*)*(int*)((byte*)dlg + 204));
+        int next = forward != 0 ? shown + 1 : shown - 1;
+        if (next >= 0 && next < count)
+        {
+            kkw(dlg, next);
+        }
+    }
+
+    /// <summary>Copies the session shown to the clipboard session (copysession).</summary>
+    internal static void klx(ClogDialg* dlg, int whole)
+    {
+        int list = *(int*)((byte*)dlg + 204);
+        if (list == 0 || *(int*)(list + 4) == 0)
+        {
+            return;
+        }
+        SESSIONREC* shown = GetSession(*(int*)((byte*)dlg + 208), (SESSIONREC*)list);
+        if (copysession != null)
+        {
+            DeleteSession(copysession);
+        }
+        copysession = SesscopySelect(0, shown);
+    }
+
+    /// <summary>Zooms the graph's time axis in (0, up to 16 with jth) or back to 1.</summary>
+    internal static void klz(ClogDialg* dlg, int reset)
+    {
+        var graph = (CGraphWnd*)*(int*)((byte*)dlg + 280);
+        if (reset != 0)
+        {
+            graph->_cgscale->hscaleval = 1.0f;
+        }
+        else if (jth(graph->_cgscale) == 0)
+        {
+            MessageBeep(0u);
+        }
+        jun(graph->_cgscale);
+        InvalidateRect(graph->m_hWnd, 0, 1);
+    }
+
+    /// <summary>Each record button's state (kix): enabled and pressed.</summary>
+    internal static void kna(ClogDialg* dlg, uint unused, int select)
+    {
+        int toolbar = *(int*)((byte*)dlg + 2520);
+        foreach (int id in new[] { 1049, 1050, 1060, 1062 })
+        {
+            sbyte state = kix(dlg, id, select);
+            SendMessageA(toolbar, 1025u, (uint)id, state & 1);
+            SendMessageA(toolbar, 1026u, (uint)id, (state & 2) >> 1);
+        }
+    }
+
+    /// <summary>Adds a session at the end of the log window's list; 0 when there is no list.</summary>
+    internal static int klu(ClogDialg* dlg, SESSIONREC* session)
+    {
+        int list = *(int*)((byte*)dlg + 204);
+        if (list == 0)
+        {
+            return 0;
+        }
+        SESSIONREC* last = (SESSIONREC*)*(int*)(list + 4);
+        while (last != null && *(int*)last != 0)
+        {
+            last = (SESSIONREC*)*(int*)last;
+        }
+        *(int*)session = 0;
+        *(int*)((byte*)session + 4) = *(int*)(list + 4);
+        if (last != null)
+        {
+            *(int*)last = (int)session;
+        }
+        return 1;
+    }
+
+    /// <summary>Shows session n: the tab, the graph's session (+116) and its record length (jtj).</summary>
+    internal static void kkw(ClogDialg* dlg, int n)
+    {
+        int list = *(int*)((byte*)dlg + 204);
+        if (list == 0 || *(int*)(list + 4) == 0)
+        {
+            return;
+        }
+        SESSIONREC* session = GetSession(n, (SESSIONREC*)list);
+        if (session == null)
+        {
+            return;
+        }
+        *(int*)((byte*)dlg + 208) = n;
+        SendMessageA(*(int*)((byte*)uqj((CWnd*)dlg, 1364) + 32), 4876u, (uint)n, 0);
+        var graph = (CGraphWnd*)*(int*)((byte*)dlg + 280);
+        *(SESSIONREC**)((byte*)graph + 116) = session;
+        jtj(graph->_cgscale, session);
+        InvalidateRect(graph->m_hWnd, 0, 1);
+    }
+
+    /// <summary>
+    /// A copy of the clipboard session for the list (its +4 the list's first session): the
+    /// record and each buffer of its samples.
+    /// </summary>
+    internal static SESSIONREC* SesscopySelect(int list, SESSIONREC* copy)
+    {
+        if (copy == null)
+        {
+            return null;
+        }
+        var session = (SESSIONREC*)malloc(464u);
+        System.Buffer.MemoryCopy(copy, session, 464, 464);
+        *(int*)session = 0;
+        *(int*)((byte*)session + 4) = list == 0 ? 0 : *(int*)(list + 4);
+        int samples = *(int*)((byte*)copy + 24);
+        foreach (int offset in SessionBuffers())
+        {
+            int from = *(int*)((byte*)copy + offset);
+            if (from != 0)
+            {
+                uint bytes = (uint)(samples * (offset == 372 || offset == 456 ? 4 : 2));
+                var to = malloc(bytes);
+                System.Buffer.MemoryCopy((void*)from, to, bytes, bytes);
+                *(int*)((byte*)session + offset) = (int)to;
+            }
+        }
+        return session;
+    }
+
+    static System.Collections.Generic.IEnumerable<int> SessionBuffers()
+    {
+        yield return 48;
+        for (int k = 0; k < 64; k++) yield return 116 + k * 4;
+        yield return 372;
+        yield return 456;
+    }
+
+    /// <summary>How many sessions the clipboard holds: the session and those linked after it.</summary>
+    internal static int issess_singleselect(SESSIONREC* copy)
+    {
+        int count = 0;
+        for (; copy != null; copy = (SESSIONREC*)*(int*)copy) count++;
+        return count;
+    }
+
+    /// <summary>Frees a session and its sample buffers.</summary>
+    internal static void DeleteSession(SESSIONREC* session)
+    {
+        foreach (int offset in SessionBuffers())
+        {
+            if (*(int*)((byte*)session + offset) != 0)
+            {
+                free((void*)*(int*)((byte*)session + offset));
+            }
+        }
+        free(session);
+    }
+
+    /// <summary>The log file's section header: its id and the bytes that follow are written by the caller.</summary>
+    internal static void koy(LogWriter* writer, uint sect)
+    {
+        fwrite(&sect, 4u, 1u, *(int*)((byte*)writer + 4));
+    }
+
+    internal static AFX_MSGMAP* kqo() => mathCollectMap != null ? mathCollectMap : (mathCollectMap = AfxMessageMap(&AfxDialogMessageMap));
+
+    /// <summary>The area function of a variable count (the spawn argument at +8), with no variables seen yet.</summary>
+    internal static areasimple* ksi(areasimple* area, int arg)
+    {
+        *(int*)((byte*)area + 4) = 0;
+        *(int*)((byte*)area + 8) = arg;
+        return area;
+    }
+
+    /// <summary>The log path edit (1365) names the log's file: kgj splits it.</summary>
+    internal static void LogDialgOnPathChange(ClogDialg* dlg)
+    {
+        var path = (sbyte*)malloc(260u);
+        GetWindowTextA(GetDlgItem((CWnd*)dlg, 1365), path, 260);
+        kgj((CLogClass*)*(int*)((byte*)dlg + 200), path);
+        free(path);
+    }
+
+    /// <summary>
+    /// Writes the log window's sessions to the log file: its title (section 1, kph), then for
+    /// each session its record in the older form (section 2, 276 bytes), its file record
+    /// (FILESESSIONREC: seconds, a 2-byte channel entry for each buffer, 81920 us a sample) and
+    /// each channel's samples, then its name note (section 3, kpd bytes). 1 when written.
+    /// </summary>
+    internal static int LogFileSave(ClogDialg* dlg, sbyte* path)
+    {
+        var mode = (sbyte*)malloc(4u);
+        CopyAnsi("wb", mode, 4);
+        var file = fopen(path, mode);
+        free(mode);
+        if (file == null)
+        {
+            return 0;
+        }
+        var writer = (LogWriter*)calloc(1u, 16u);
+        *(int*)((byte*)writer + 4) = (int)file;
+        *(int*)((byte*)writer + 12) = *(int*)((byte*)dlg + 204);
+        var title = (ATL.CString*)calloc(1u, 4u);
+        title->m_pszData = (int)malloc(32u);
+        CopyAnsi("Sersim log", (sbyte*)title->m_pszData, 32);
+        int failed = kph(writer, 1u, title);
+        var old = (byte*)calloc(1u, 276u);
+        var record = (byte*)calloc(1u, (uint)sizeof(FILESESSIONREC));
+        var note = (NOTEREC*)calloc(1u, (uint)sizeof(NOTEREC));
+        int list = *(int*)((byte*)dlg + 204);
+        int n = 0;
+        for (var session = list == 0 ? null : (byte*)*(int*)(list + 4); session != null; session = (byte*)*(int*)session, n++)
+        {
+            int samples = *(int*)(session + 24);
+            *(int*)(old + 20) = *(int*)(session + 20);
+            *(int*)(old + 24) = samples;
+            *(int*)(old + 28) = *(int*)(session + 28);
+            *(int*)(old + 32) = *(int*)(session + 44);
+            for (int k = 0; k < 32; k++) old[40 + k] = session[52 + k];
+            CopyAnsi(AnsiString((sbyte*)(session + 376)), (sbyte*)(old + 204), 64);
+            *(int*)(old + 268) = *(int*)(session + 440);
+            *(int*)(old + 272) = *(int*)(session + 444);
+            *(double*)(record + 40) = secsfromLMSampleLen(samples);
+            for (int k = 0; k < 64; k++)
+            {
+                bool has = *(int*)(session + 116 + k * 4) != 0;
+                *(int*)(record + 192 + k * 48) = has ? 2 : 0;
+                *(int*)(record + 196 + k * 48) = 2;
+                *(int*)(record + 200 + k * 48) = 81920;
+            }
+            koy(writer, 2u);
+            fwrite(old, 276u, 1u, (int)file);
+            fwrite(record, (uint)sizeof(FILESESSIONREC), 1u, (int)file);
+            for (int k = 0; k < 64; k++)
+            {
+                int bytes = GetFChanLen(k, (FILESESSIONREC*)record);
+                if (bytes > 0)
+                {
+                    fwrite((void*)*(int*)(session + 116 + k * 4), 1u, (uint)bytes, (int)file);
+                }
+            }
+            CopyAnsi("Session " + (n + 1), (sbyte*)((byte*)note + 124), 64);
+            int noteLength = kpd(writer, &note);
+            koy(writer, 3u);
+            fwrite(note, 1u, (uint)noteLength, (int)file);
+        }
+        free(note);
+        free(record);
+        free(old);
+        free((void*)title->m_pszData);
+        free(title);
+        free(writer);
+        fclose(file);
+        return failed == 0 ? 1 : 0;
+    }
+
+    /// <summary>
+    /// Reads a log file that LogFileSave wrote into the log window's sessions: the title's
+    /// length (kok), each session's older record through LW2toLW3 with its channels' samples
+    /// (GetFChanLen bytes each), each note. 1 when it read a title and whole sessions.
+    /// </summary>
+    internal static int LogFileOpen(ClogDialg* dlg, sbyte* path)
+    {
+        var mode = (sbyte*)malloc(4u);
+        CopyAnsi("rb", mode, 4);
+        var file = fopen(path, mode);
+        free(mode);
+        if (file == null)
+        {
+            return 0;
+        }
+        var reader = (CLogReader*)calloc(1u, 12u);
+        *(int*)((byte*)reader + 8) = (int)file;
+        var old = (LW2SESSIONREC*)calloc(1u, 276u);
+        var record = (FILESESSIONREC*)calloc(1u, (uint)sizeof(FILESESSIONREC));
+        var text = (sbyte*)malloc(512u);
+        int offset = 0, ok = 0;
+        uint sect;
+        while (fread(&sect, 4u, 1u, file) == 1u)
+        {
+            offset += 4;
+            if (sect == 1u || sect == 3u)
+            {
+                int at = sect == 3u ? offset + 124 : offset;
+                int length = kok(reader, at);
+                fseek((int)file, offset, 0);
+                if (sect == 3u)
+                {
+                    fread(text, 1u, 124u, file);
+                }
+                fread(text, 1u, (uint)System.Math.Min(length, 512), file);
+                offset = at + length;
+                ok |= sect == 1u ? 1 : 0;
+                continue;
+            }
+            if (sect != 2u || fread(old, 276u, 1u, file) != 1u || fread(record, (uint)sizeof(FILESESSIONREC), 1u, file) != 1u)
+            {
+                ok = 0;
+                break;
+            }
+            offset += 276 + sizeof(FILESESSIONREC);
+            for (int k = 0; k < 32; k++) *(int*)((byte*)old + 72 + k * 4) = 0;
+            *(int*)((byte*)old + 36) = 0;
+            *(int*)((byte*)old + 200) = 0;
+            SESSIONREC* session = LW2toLW3(old, null, null);
+            for (int k = 0; k < 64; k++)
+            {
+                int bytes = GetFChanLen(k, record);
+                if (bytes > 0)
+                {
+                    var data = malloc((uint)bytes);
+                    fread(data, 1u, (uint)bytes, file);
+                    *(int*)((byte*)session + 116 + k * 4) = (int)data;
+                    offset += bytes;
+                }
+            }
+            if (klu(dlg, session) == 0)
+            {
+                DeleteSession(session);
+            }
+        }
+        free(text);
+        free(record);
+        free(old);
+        free(reader);
+        fclose(file);
+        kle(dlg, 0);
+        return ok;
     }
 }

@@ -1864,4 +1864,28 @@ internal unsafe partial class Module1
     internal static AFX_MSGMAP* mdy() => xyGraphMap != null ? xyGraphMap : (xyGraphMap = AfxMessageMap(null,
         new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CXYGraphWnd*, uint, int, int, void>)&mew },
         new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CXYGraphWnd*, void>)&XYGraphOnPaint }));
+
+    internal static int jce(int channel) => jce((CChannelclass*)channel);
+
+    /// <summary>The units combo: the channel's unit (unitStr), then each unit the pair list converts it to.</summary>
+    internal static void mck(CUnitConvert* self, CComboBox* ccb, int unitStr, int withSelf)
+    {
+        SendMessageA(ccb->m_hWnd, 331u, 0u, 0);
+        if (withSelf != 0)
+        {
+            SendMessageA(ccb->m_hWnd, 323u, 0u, (sbyte*)unitStr);
+        }
+        for (int k = 0; self != null && k < *(int*)((IntPtr)((void*)self) + 2596); k++)
+        {
+            var entry = (IntPtr)((void*)self) + 4 + k * 24;
+            if (_stricmp((sbyte*)*(int*)entry, (sbyte*)unitStr) == 0)
+            {
+                SendMessageA(ccb->m_hWnd, 323u, 0u, (sbyte*)*(int*)(entry + 4));
+            }
+        }
+        SendMessageA(ccb->m_hWnd, 334u, 0u, 0);
+    }
+
+    /// <summary>The unit conversions the pages use.</summary>
+    internal static CUnitConvert* uc;
 }

@@ -1799,4 +1799,18 @@ internal partial class Module1
           a->m_bNormalModeFlag = 1;
           return a;
         }
+    
+    /// <summary>The XY plot hides with its log window, shows again with it, and redraws when the log changes.</summary>
+    internal static unsafe void mgj(uint plot) => ShowWindow(*(HWND__**)((nint)plot + 32), 0);
+
+    internal static unsafe void mgk(uint plot) => ShowWindow(*(HWND__**)((nint)plot + 32), 5);
+
+    internal static unsafe void mgm(uint plot)
+    {
+        var graph = ((XYPlot*)plot)->m_hDlgCurve;
+        if (graph != null)
+        {
+            InvalidateRect(graph->m_hWnd, 0, 1);
+        }
     }
+}

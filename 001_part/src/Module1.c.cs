@@ -1773,4 +1773,46 @@ void lnr(CRTTrigger* trigger)
         *(int*)((nint)actor + 4) = 1;
         return actor;
     }
+
+    /// <summary>A channel's range extent (getExtent).</summary>
+    internal static unsafe float jbx(CChannelclass* channel) => getExtent(channel);
+
+    /// <summary>A lambda or AFR channel: its input type (+228, MTS_INP_TYPE + 1) is set.</summary>
+    internal static unsafe int jbs(uint channel) => *(int*)((nint)channel + 228) != 0 ? 1 : 0;
+
+    internal static unsafe int jbs(int channel) => jbs((uint)channel);
+
+    /// <summary>A channel that is in use: it has a name.</summary>
+    internal static unsafe int jcf(uint channel) => *(sbyte*)((nint)channel + 12) != 0 ? 1 : 0;
+
+    /// <summary>Shows a lambda channel as lambda or as AFR with the multiplier (+568).</summary>
+    internal static unsafe void jcg(int channel, MTS_INP_TYPE type, float afmult)
+    {
+        *(int*)((nint)channel + 228) = (int)type + 1;
+        *(float*)((nint)channel + 568) = afmult;
+    }
+
+    /// <summary>
+    /// A sample reaches the meter: the word of its input (+668) becomes its value (+664) when the
+    /// sample holds it.
+    /// </summary>
+    internal static unsafe void kzt(Cmeter* meter, MTS_DATA_STRUCT* rx, int realtime)
+    {
+        int input = *(int*)((nint)meter + 668);
+        if (rx != null && input >= 0 && input < *(int*)((nint)rx + 8))
+        {
+            *(float*)((nint)meter + 664) = *(short*)((nint)rx + 18 + input * 8);
+        }
+    }
+
+    /// <summary>Redraws the meter (sersim3's Meter_Invalidate does the same).</summary>
+    internal static unsafe void kzj(Cmeter* meter, int bErase)
+    {
+        InvalidateRect(*(int*)((nint)meter + 32), 0, 0);
+    }
+
+    /// <summary>The player hides with its log window and shows again with it.</summary>
+    internal static unsafe void lil(uint player) => ShowWindow(*(HWND__**)((nint)player + 32), 0);
+
+    internal static unsafe void lim(uint player) => ShowWindow(*(HWND__**)((nint)player + 32), 5);
 }

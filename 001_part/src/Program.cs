@@ -1481,4 +1481,32 @@ unsafe partial class Module1
         }
         dest[n] = 0;
     }
+
+    /// <summary>
+    /// Loads the log window's session into the chart: the chart dialog's block (+164) is the
+    /// session (block -1: the first of the list), and the chart recomputes.
+    /// </summary>
+    internal static void jgk(uint chart, int sess, int block, int redraw)
+    {
+        var self = (CChartDialg*)chart;
+        self->dlgBlock.ChartDialdlgparamBlock = block == -1 ? (sess == 0 ? 0 : *(int*)(sess + 4)) : block;
+        if (self->m_hWnd != null)
+        {
+            InvalidateRect(self->m_hWnd, 0, 1);
+        }
+    }
+
+    /// <summary>The chart dialog hides with its log window and shows again with it.</summary>
+    internal static void jha(uint chart) => ShowWindow(((CChartDialg*)chart)->m_hWnd, 0);
+
+    internal static void jhb(uint chart) => ShowWindow(((CChartDialg*)chart)->m_hWnd, 5);
+
+    /// <summary>After a divider drag the window it divides lays out again (ClogDialg's kic).</summary>
+    internal static void jig(uint window, int unused, int relayout)
+    {
+        if (relayout != 0)
+        {
+            kic((ClogDialg*)window);
+        }
+    }
 }

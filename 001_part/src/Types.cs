@@ -61,7 +61,11 @@ internal enum GRAPHTYPE { MEAN, STDDEV, COUNT, MIN, MAX }
 /// sample buffers, +560/+564 edit limits, +588 edit-range-set flag.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 592)]
-internal struct CChannelclass { }
+internal struct CChannelclass
+{
+    [FieldOffset(4)] public int index;
+    [FieldOffset(136)] public int fieldG_type;
+}
 
 /// <summary>The base meter window (a CWnd): +116 mode, +120 width, +656/+660 range.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 688)]
@@ -232,17 +236,23 @@ internal struct CScaleGrid { }
 /// <summary>Which channel a lookup by name returns.</summary>
 internal enum LGETMODE { LGET_AUTO, LGetMode_LGETCHANNELTOGET_, LZERO }
 
-/// <summary>The logger: its channel pointers from +4.</summary>
+/// <summary>The logger: its channel pointers from +4, the used log bits at +396, its directory at +916, path at +1176 and file name at +1696, the AFR multiplier at +1956.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 1960)]
-internal struct CLogClass { }
+internal struct CLogClass { [FieldOffset(396)] public int curlogbits; }
 
 /// <summary>
-/// A recorded session: +0 next session, +4 the list's first session, +24 samples taken, +28
+/// A recorded session: +0 next session, +4 the list's first session, +8 seconds and +36 samples
+/// per record (the graph's), +32 the record's first sample, +24 samples taken, +28
 /// samples kept, +44 start time, +48 sample buffer, 64 channel buffers from +116, buffers at
 /// +372 and +456.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 464)]
-internal struct SESSIONREC { }
+internal struct SESSIONREC
+{
+    [FieldOffset(8)] public double recordsecs;
+    [FieldOffset(32)] public int recordstampval;
+    [FieldOffset(36)] public int samplesinrec;
+}
 
 /// <summary>One decoded sample of the sensor unit, as the serial decoder leaves it (CSerial2SM's first 272 bytes).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 272)]
@@ -500,7 +510,13 @@ internal struct CChartmeasure { internal const uint IDD = 180; }
 
 /// <summary>The colour settings dialog.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 132)]
-internal struct CColorSetDlg { internal const uint IDD = 181; }
+internal struct CColorSetDlg
+{
+    internal const uint IDD = 181;
+    [FieldOffset(116)] public float bright;
+    [FieldOffset(120)] public int dragging;
+    [FieldOffset(124)] public int draggingbright;
+}
 
 /// <summary>A formula variable, cloned by its Clone (interface MTVariableI).</summary>
 internal struct MTVariableI { }
@@ -525,3 +541,246 @@ internal struct PartialResult { [FieldOffset(228)] public PARTCOUNTS v228; }
 
 /// <summary>What a channel lookup returns, seen as a bare result.</summary>
 internal struct LGET { }
+
+/// <summary>The serial port chooser: the exit taken (1 connect) at +116, +120 set by the last exit.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 124)]
+internal struct CComSelect
+{
+    internal const uint IDD = 182;
+    [FieldOffset(116)] public int curslct;
+    [FieldOffset(120)] public int adialret;
+}
+
+/// <summary>The conversion target dialog: two texts.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 124)]
+internal struct CConvTarg
+{
+    internal const uint IDD = 183;
+    [FieldOffset(116)] public ATL.CString m_convokb;
+    [FieldOffset(120)] public ATL.CString m_convmsg;
+}
+
+/// <summary>The AFR stop time dialog: the seconds until recording stops.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 120)]
+internal struct CDlgAFR
+{
+    internal const uint IDD = 184;
+    [FieldOffset(116)] public int cSecondsTilStop;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal struct DlgMain { internal const uint IDD = 185; }
+
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal struct DlgWriteFileProg { internal const uint IDD = 186; }
+
+[StructLayout(LayoutKind.Explicit, Size = 120)]
+internal struct CDownloadProgress
+{
+    internal const uint IDD = 187;
+    [FieldOffset(116)] public int aborting;
+}
+
+/// <summary>The file-exists dialog: the file's name and directory.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 636)]
+internal unsafe struct CFileExistDlg
+{
+    internal const uint IDD = 188;
+    [FieldOffset(116)] public fixed sbyte cFname[260];
+    [FieldOffset(376)] public fixed sbyte Dir[260];
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal unsafe struct CLegend { internal const uint IDD = 189; [FieldOffset(32)] public HWND__* m_hWnd; }
+
+[StructLayout(LayoutKind.Explicit, Size = 120)]
+internal struct CLoadProgress
+{
+    internal const uint IDD = 190;
+    [FieldOffset(116)] public int isfinished;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal struct CHideShow { internal const uint IDD = 195; }
+
+/// <summary>The histogram dialog: its window rectangle when it opened, its minimum size.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 140)]
+internal unsafe struct Histogram
+{
+    internal const uint IDD = 191;
+    [FieldOffset(32)] public HWND__* m_hWnd;
+    [FieldOffset(116)] public tagRECT histwrect;
+    [FieldOffset(132)] public int minwidth;
+    [FieldOffset(136)] public int minheight;
+}
+
+/// <summary>The math collect dialog: its choice bits at +152.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 156)]
+internal struct CMathCollect { internal const uint IDD = 192; }
+
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal struct CMathAsk { internal const uint IDD = 193; }
+
+/// <summary>The lost-connection dialog.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 116)]
+internal struct CLostConnection { internal const uint IDD = 194; }
+
+/// <summary>
+/// The input configuration page, a CPropertyPage: its two controls, the change flags, the gap,
+/// the channel being edited (an address).
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 764)]
+internal unsafe struct InConfigure
+{
+    internal const uint IDD = 196;
+    [FieldOffset(32)] public HWND__* m_hWnd;
+    [FieldOffset(148)] public CWnd mbeditcom;
+    [FieldOffset(232)] public CWnd mbeditspd;
+    [FieldOffset(316)] public int changed_highlevel;
+    [FieldOffset(320)] public int changed_datapresent;
+    [FieldOffset(324)] public int isactive;
+    [FieldOffset(328)] public int is_appnew;
+    [FieldOffset(332)] public int recgap;
+    [FieldOffset(336)] public int pChanEditIndex;
+}
+
+/// <summary>The sensor wizard page, a CPropertyPage: its icon, the sensor type, the serial number text.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 448)]
+internal unsafe struct CLM1Wizard
+{
+    internal const uint IDD = 197;
+    [FieldOffset(32)] public HWND__* m_hWnd;
+    [FieldOffset(152)] public HICON__* m_icon;
+    [FieldOffset(160)] public int lm1_type;
+    [FieldOffset(164)] public sbyte serialnumber;
+}
+
+/// <summary>The horizontal bar meter, a Cmeter: the bar's y (+1752) and its x from +1756 to +1760; its range is the meter's.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 1768)]
+internal struct CHbarmeter
+{
+    [FieldOffset(120)] public int meterwidth;
+    [FieldOffset(656)] public float metertext;
+    [FieldOffset(660)] public float meterranges;
+    [FieldOffset(1752)] public int h_off;
+    [FieldOffset(1756)] public int v_off;
+    [FieldOffset(1760)] public int v_max;
+}
+
+/// <summary>The light meter, a Cmeter: its bitmap bounds, the text length to print again, the sample counter.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 1764)]
+internal struct CLightmeter
+{
+    [FieldOffset(120)] public int meterwidth;
+    [FieldOffset(1736)] public int bmleft;
+    [FieldOffset(1740)] public int bmtop;
+    [FieldOffset(1744)] public int bmright;
+    [FieldOffset(1748)] public int bmbottom;
+    [FieldOffset(1752)] public int forceprintstringlen;
+    [FieldOffset(1756)] public int evencountval;
+}
+
+/// <summary>
+/// What a graph pane draws: the horizontal zoom, the width in samples, the recompute flag, then a
+/// block of CGraphDraw.ChannelStride bytes for each channel (its vertical zoom and offset first).
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 24 + 33324)]
+internal struct CGraphDraw
+{
+    internal const int ChannelStride = 33324, Channels = 64;
+    [FieldOffset(0)] public float hscaleval;
+    [FieldOffset(4)] public int curhsize;
+    [FieldOffset(8)] public int dorecalc;
+    [FieldOffset(24)] public float minorscalevalue;
+    [FieldOffset(28)] public float minoroffsetvalue;
+}
+
+/// <summary>The graph window (a CWnd): the cursor, its tooltip window, what it draws.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 120)]
+internal unsafe struct CGraphWnd
+{
+    [FieldOffset(32)] public HWND__* m_hWnd;
+    [FieldOffset(84)] public int curscode;
+    [FieldOffset(88)] public int cursvisible;
+    [FieldOffset(96)] public HWND__* helpcat;
+    [FieldOffset(104)] public CGraphDraw* _cgscale;
+}
+
+/// <summary>The graph's scale pane (a CWnd): cursor mode, legend hit, zoom drag, a flag for each channel from +976.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 1232)]
+internal unsafe struct CGraphScale
+{
+    [FieldOffset(32)] public HWND__* m_hWnd;
+    [FieldOffset(84)] public int cursmode;
+    [FieldOffset(88)] public int fleghit;
+    [FieldOffset(92)] public int inzoom;
+}
+
+/// <summary>The measure pane (a CWnd): two row sets (tops as shorts at +340 and +468, results at +596 and +852).</summary>
+[StructLayout(LayoutKind.Explicit, Size = 1108)]
+internal unsafe struct Cgraphmeasure
+{
+    [FieldOffset(32)] public HWND__* m_hWnd;
+    [FieldOffset(84)] public int degheightval;
+    [FieldOffset(88)] public int dofocusval;
+    [FieldOffset(92)] public int incclinval;
+    [FieldOffset(96)] public int incdegcnval;
+    [FieldOffset(104)] public HWND__* e_hWnd;
+}
+
+/// <summary>The pane divider (a CWnd): the chart dialog it lays out, an address.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 88)]
+internal struct CGraphdivider { [FieldOffset(84)] public int iC; }
+
+[StructLayout(LayoutKind.Explicit, Size = 84)]
+internal struct CGraphHdivider { }
+
+[StructLayout(LayoutKind.Explicit, Size = 84)]
+internal struct CGraphBitWnd { }
+
+/// <summary>A chart axis of the old file format: +4 flags, +8 step, +12 offset, +28 count.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 32)]
+internal struct OLDCHARTAXIS { }
+
+/// <summary>A chart window's description: its axes' channels from +52, +660 and +1268, the camera at +1352.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 1448)]
+internal struct CHARTWDESCR { }
+
+/// <summary>The log file's reader: the FILE at +8.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 12)]
+internal struct CLogReader { }
+
+/// <summary>The log file's writer: the FILE at +4, the log at +12.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 16)]
+internal struct LogWriter { }
+
+/// <summary>A note of a session: +0 kind, +120 item id, its text from +124.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 384)]
+internal struct NOTEREC { }
+
+/// <summary>A session record of the older file format.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 276)]
+internal struct LW2SESSIONREC { }
+
+/// <summary>A session as the file holds it: +40 its seconds, channel entries of 48 bytes from +192.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 192 + 64 * 48)]
+internal struct FILESESSIONREC { }
+
+/// <summary>The area formula function: its variables' count at +4, the spawn argument at +8, 32 slots of 72 bytes (name, running sum) from +16.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 2320)]
+internal struct areasimple { }
+
+[StructLayout(LayoutKind.Explicit, Size = 16)]
+internal struct areabound { }
+
+[StructLayout(LayoutKind.Explicit, Size = 16)]
+internal struct fft { }
+
+[StructLayout(LayoutKind.Explicit, Size = 16)]
+internal struct slopeft { }
+
+/// <summary>A graph cursor mode.</summary>
+internal enum CURSMODE { }
+
+/// <summary>How a channel's value is shown.</summary>
+internal enum MTS_INP_TYPE { Lambda, AFR }

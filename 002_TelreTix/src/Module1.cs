@@ -701,9 +701,8 @@ internal partial class Module1
     /// Origin 0 is the start, 1 the current position and 2 the end: fseek(f,0,2), ftell(f),
     /// fseek(f,0,0) measures a file and rewinds it.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int fseek(_iobuf* p0, int p1, int p2);
+    internal static unsafe partial int fseek(_iobuf* p0, int p1, int p2);
     /// <summary>
     /// With p1 = 1 the result is the byte count: a 100-byte request on an 80-byte file returns 80,
     /// marking end of file.
@@ -1203,9 +1202,8 @@ internal partial class Module1
     /// <summary>
     /// The last point joins the first automatically.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int Polygon(HDC__* p0, tagPOINT* p1, int p2);
+    internal static unsafe partial int Polygon(HDC__* p0, tagPOINT* p1, int p2);
     /// <summary>
     /// The CBrush* and CPen* forms share this name; C# picks by the second argument's type.
     /// </summary>
