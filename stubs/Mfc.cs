@@ -501,7 +501,14 @@ internal partial class Module1
                 Notify(active, control, 0);            // BN_CLICKED
                 break;
             case "check": control.Kind = "check"; control.Check = value; Notify(active, control, 0); break;
-            case "select": control.Sel = value; Notify(active, control, 1); break;        // CBN_SELCHANGE
+            case "select":
+                control.Sel = value;
+                if (control.Kind != "tab") { Notify(active, control, 1); break; }        // CBN_SELCHANGE
+                var nmhdr = (int*)ArenaAlloc(12);                                          // TCN_SELCHANGE
+                (nmhdr[0], nmhdr[1], nmhdr[2]) = (control.Handle, control.Id, -551);
+                SendMessageA((HWND__*)control.Parent, WM_NOTIFY, (uint)control.Id, (int)nmhdr);
+                ArenaFree(nmhdr);
+                break;
             case "text":
                 string typed = a.Length > 2 ? a[2] : "";
                 control.Text = control.Limit > 0 && typed.Length > control.Limit ? typed.Substring(0, control.Limit) : typed;

@@ -40,7 +40,7 @@ internal sealed class DeviceContext
 /// <summary>One window or control of the stand-in host.</summary>
 internal sealed class Wnd
 {
-    public int Handle, Owner, Parent, Id, Check, Sel = -1, Pos, Min, Max = 100, Limit, Result, DefId = 1;
+    public int Handle, Owner, Parent, Id, Check, Sel = -1, Pos, Min, Max = 100, Limit, Result, DefId = 1, Tooltips;
     public int X, Y, Width = 320, Height = 240, Style, ExStyle, Menu;
     public string Kind = "control", Text = "", ClassName = "";
     public bool Enabled = true, Visible = true, Ended, Destroying;
@@ -282,6 +282,19 @@ internal partial class Module1
                 if ((int)wParam >= w.Items.Count) return -1;
                 w.Items[(int)wParam] = (w.Items[(int)wParam].Text, lParam);
                 return 0;
+        }
+        if (w.Kind == "tab")
+        {
+            switch (msg)
+            {
+                case 0x1304: return w.Items.Count;                                      // TCM_GETITEMCOUNT
+                case 0x1307: w.Items.Insert(Math.Min((int)wParam, w.Items.Count), (AnsiString((sbyte*)*(int*)(lParam + 12)), 0)); return (int)wParam; // TCM_INSERTITEMA
+                case 0x1309: w.Items.Clear(); w.Sel = -1; return 1;                     // TCM_DELETEALLITEMS
+                case 0x130B: return w.Sel;                                               // TCM_GETCURSEL
+                case 0x130C: int old = w.Sel; w.Sel = (int)wParam < w.Items.Count ? (int)wParam : -1; return old; // TCM_SETCURSEL
+                case 0x132D: return w.Tooltips;                                          // TCM_GETTOOLTIPS
+                case 0x132E: w.Tooltips = (int)wParam; return 0;                         // TCM_SETTOOLTIPS
+            }
         }
         if (w.Kind == "toolbar")
         {

@@ -1463,7 +1463,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void jww(CGraphScale* a, uint nFlags, CPoint point, int redraw, int chan)
     {
-        var graph = *(CGraphWnd**)((nint)a + 108);
+        var graph = ((CGraphWnd*)*(int*)((nint)a + 108));
         if (graph == null || graph->_cgscale == null)
         {
             return;
@@ -1510,7 +1510,7 @@ internal partial class Module1
     /// <summary>The scale pane: the zoom factor written on a white face.</summary>
     internal static unsafe void ScaleOnPaint(CGraphScale* a)
     {
-        var graph = *(CGraphWnd**)((nint)a + 108);
+        var graph = ((CGraphWnd*)*(int*)((nint)a + 108));
         HDC__* hDC = GetDC(a->m_hWnd);
         tagRECT client;
         GetClientRect(a->m_hWnd, &client);
@@ -1534,7 +1534,7 @@ internal partial class Module1
     internal static unsafe void jya(CGraphWnd* a, CURSMODE mode, int down)
     {
         *(int*)((nint)a + 92) = down != 0 ? 9 - (int)mode : (int)mode;
-        var scale = *(CGraphScale**)((nint)a + 112);
+        var scale = ((CGraphScale*)*(int*)((nint)a + 112));
         if (scale != null)
         {
             jxt(scale, mode, down);
@@ -1582,11 +1582,12 @@ internal partial class Module1
         HBRUSH__* face = CreateSolidBrush(0u);
         FillRect(hDC, &client, face);
         DeleteObject((void*)face);
-        var session = *(SESSIONREC**)((nint)a + 116);
-        var log = *(CLogClass**)((nint)a + 124);
+        var session = ((SESSIONREC*)*(int*)((nint)a + 116));
+        var log = ((CLogClass*)*(int*)((nint)a + 124));
         CGraphDraw* draw = a->_cgscale;
         if (session != null && draw != null && client.right > 1)
         {
+            draw->curhsize = *(int*)((nint)session + 28);
             jtj(draw, session);
             int samples = *(int*)((nint)session + 28) - session->recordstampval;
             int shown = Math.Min(samples, Math.Max(2, (int)(client.right * 1.0f)) );
@@ -1636,7 +1637,7 @@ internal partial class Module1
     {
         var bins = (int*)((nint)a + 148);
         for (int k = 0; k < 20; k++) bins[k] = 0;
-        var session = *(SESSIONREC**)((nint)a + 144);
+        var session = ((SESSIONREC*)*(int*)((nint)a + 144));
         int chan = *(int*)((nint)a + 140);
         if (session == null || chan < 0 || chan >= 64) return;
         var data = (short*)*(int*)((nint)session + 116 + chan * 4);

@@ -941,7 +941,7 @@ internal unsafe partial class Module1
     /// <summary>A channel of the log window's log: its graph band is shown again at zoom 1 and offset 0.</summary>
     internal static void kgx(int log, int k, void* dlg)
     {
-        var graph = *(CGraphWnd**)((byte*)dlg + 280);
+        var graph = ((CGraphWnd*)*(int*)((byte*)dlg + 280));
         if (graph == null || graph->_cgscale == null || k >= CGraphDraw.Channels)
         {
             return;
@@ -970,6 +970,7 @@ internal unsafe partial class Module1
         new AFX_MSGMAP_ENTRY { nMessage = 0x4E, nCode = unchecked((uint)-551), nID = 1364, nLastID = 1364, nSig = (nint)AfxSig.AfxSig_vNMHDR, pfn = (delegate*<ClogDialg*, tagNMHDR*, int*, void>)&kkj },
         new AFX_MSGMAP_ENTRY { nMessage = 0x401, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<ClogDialg*, uint, int, int>)&kiz },
         new AFX_MSGMAP_ENTRY { nMessage = 0x2, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<ClogDialg*, void>)&kks },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nCode = 0x300, nID = 1365, nLastID = 1365, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<ClogDialg*, void>)&LogDialgOnPathChange },
         LogCommand(1049, &kjb), LogCommand(1060, &kjc), LogCommand(1062, &klg), LogCommand(1051, &kmy), LogCommand(1054, &kml), LogCommand(1055, &kmm),
         LogCommand(37340, &kjo), LogCommand(37341, &kjp), LogCommand(37342, &kjq), LogCommand(37343, &kjr), LogCommand(37344, &kjs), LogCommand(37345, &kjt),
         LogCommand(37346, &kkb), LogCommand(37347, &kkf), LogCommand(37348, &kln), LogCommand(37349, &klo), LogCommand(37350, &klp),
@@ -1011,8 +1012,8 @@ internal unsafe partial class Module1
         *(int*)((byte*)graph + 124) = (int)log;
         var scale = (CGraphScale*)@new((uint)sizeof(CGraphScale));
         *(int*)scale = (int)GraphVtbl("CGraphScale", (delegate*<CGraphScale*, AFX_MSGMAP*>)&jwr);
-        *(CGraphWnd**)((byte*)scale + 108) = graph;
-        *(CGraphScale**)((byte*)graph + 112) = scale;
+        *(int*)((byte*)scale + 108) = (int)graph;
+        *(int*)((byte*)graph + 112) = (int)scale;
         *(int*)((byte*)dlg + 280) = (int)graph;
         *(int*)((byte*)dlg + 284) = (int)scale;
         return dlg;
@@ -1048,14 +1049,15 @@ internal unsafe partial class Module1
         hAccelTable = LoadAcceleratorsA(null, (sbyte*)129);
         *(int*)((byte*)dlg + 2520) = (int)CreateToolBar(hWnd, 360, 1049, 1050, 1060, 1062, 1051, 1054, 1055);
         tagRECT rect = default;
-        CWndCreate(*(CWnd**)((byte*)dlg + 280), null, &rect, (CWnd*)dlg, 1500u);
-        CWndCreate(*(CWnd**)((byte*)dlg + 284), null, &rect, (CWnd*)dlg, 1501u);
+        CWndCreate(((CWnd*)*(int*)((byte*)dlg + 280)), null, &rect, (CWnd*)dlg, 1500u);
+        CWndCreate(((CWnd*)*(int*)((byte*)dlg + 284)), null, &rect, (CWnd*)dlg, 1501u);
         var tip = (CToolTipCtrl*)@new((uint)sizeof(CToolTipCtrl));
         tip->m_hWnd = CreateWindowExA(0u, null, null, 0u, 0, 0, 0, 0, hWnd, 1502);
         ((CGraphWnd*)*(int*)((byte*)dlg + 280))->helpcat = tip->m_hWnd;
         khq((CTabCtrl*)uqj((CWnd*)dlg, 1364), tip);
         *(int*)((byte*)dlg + 296) = 1;
-        *(int*)((byte*)dlg + 196) = 50;
+        kic(dlg);
+        kif(dlg, 50);
         kmy(dlg);
         kle(dlg, 0);
         kkw(dlg, 0);
@@ -1076,8 +1078,8 @@ internal unsafe partial class Module1
         int scale = kia(dlg);
         int height = System.Math.Max(1, client.bottom - top);
         MoveWindow(GetDlgItem((CWnd*)dlg, 1364), 0, 28, client.right, top - 28, 1);
-        var scalePane = *(CWnd**)((byte*)dlg + 284);
-        var graph = *(CWnd**)((byte*)dlg + 280);
+        var scalePane = ((CWnd*)*(int*)((byte*)dlg + 284));
+        var graph = ((CWnd*)*(int*)((byte*)dlg + 280));
         if (scalePane != null && scalePane->m_hWnd != null)
         {
             MoveWindow(scalePane->m_hWnd, 0, top, scale, height, 1);
@@ -1113,6 +1115,18 @@ internal unsafe partial class Module1
     {
         CMenu* menu = uqq(GetSubMenu(*(int*)((byte*)dlg + 152), 2));
         kgs(*(int*)((byte*)dlg + 204), menu, 34000, 0);
+        int tab = *(int*)((byte*)uqj((CWnd*)dlg, 1364) + 32);
+        SendMessageA(tab, 0x1309u, 0u, 0);
+        var item = (int*)calloc(1u, 28u);
+        item[0] = 1;
+        for (int k = 0; k < GetMenuItemCount((HMENU__*)*(int*)((byte*)menu + 4)); k++)
+        {
+            item[3] = (int)malloc(64u);
+            GetMenuStringA((HMENU__*)*(int*)((byte*)menu + 4), (uint)k, (sbyte*)item[3], 64, 0x400u);
+            SendMessageA(tab, 0x1307u, (uint)k, (int)item);
+            free((void*)item[3]);
+        }
+        free(item);
         kna(dlg, 0u, 0);
         kmz(dlg);
         InvalidateRect(*(int*)((byte*)dlg + 280) == 0 ? 0 : *(int*)(*(int*)((byte*)dlg + 280) + 32), 0, 1);
@@ -1245,7 +1259,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)dlg + 208) = n;
         SendMessageA(*(int*)((byte*)uqj((CWnd*)dlg, 1364) + 32), 4876u, (uint)n, 0);
         var graph = (CGraphWnd*)*(int*)((byte*)dlg + 280);
-        *(SESSIONREC**)((byte*)graph + 116) = session;
+        *(int*)((byte*)graph + 116) = (int)session;
         jtj(graph->_cgscale, session);
         InvalidateRect(graph->m_hWnd, 0, 1);
     }
@@ -1433,15 +1447,11 @@ internal unsafe partial class Module1
             offset += 4;
             if (sect == 1u || sect == 3u)
             {
-                int at = sect == 3u ? offset + 124 : offset;
-                int length = kok(reader, at);
-                fseek((int)file, offset, 0);
-                if (sect == 3u)
-                {
-                    fread(text, 1u, 124u, file);
-                }
+                int length = kok(reader, sect == 3u ? offset + 124 : offset);
+                fseek((int)file, sect == 3u ? offset + 124 : offset, 0);
                 fread(text, 1u, (uint)System.Math.Min(length, 512), file);
-                offset = at + length;
+                offset += sect == 3u ? length + 128 : length;
+                fseek((int)file, offset, 0);
                 ok |= sect == 1u ? 1 : 0;
                 continue;
             }

@@ -695,8 +695,8 @@ internal struct CGraphDraw
     [FieldOffset(28)] public float minoroffsetvalue;
 }
 
-/// <summary>The graph window (a CWnd): the cursor, its tooltip window, what it draws.</summary>
-[StructLayout(LayoutKind.Explicit, Size = 120)]
+/// <summary>The graph window (a CWnd): the cursor, its tooltip window, what it draws; its scale pane (+112), session (+116) and log (+124).</summary>
+[StructLayout(LayoutKind.Explicit, Size = 128)]
 internal unsafe struct CGraphWnd
 {
     [FieldOffset(32)] public HWND__* m_hWnd;
