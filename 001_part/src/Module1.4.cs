@@ -1386,6 +1386,12 @@ internal partial class Module1
             case 37333u: ejh((CDialog*)ColorSetConstructor(null)); return 1;
             case 37334u: MathLibNewEntryOpen(parent); return 1;
             case 37335u: ejh((CDialog*)MathTraceConstructor((CMathTrace*)@new((uint)sizeof(CMathTrace)), parent, 1)); return 1;
+            case 37336u:
+                ejh((CDialog*)LogDialgConstructor((ClogDialg*)calloc(1u, (uint)sizeof(ClogDialg)), rtlog, sessionlist));
+                return 1;
+            case 36996u:
+                logdialog = null;
+                return 1;
             case 37331u:
                 SESSIONREC* last = sessionlist;
                 while (last != null && *(int*)last != 0)
