@@ -486,7 +486,7 @@ internal partial class Module1
         Wnd control = a[0] == "click" || a[0] == "check" || a[0] == "select" || a[0] == "text" || a[0] == "scroll"
             ? FindItem(active, id) ?? DlgItem(Children(active).FindLast(c => c.Kind == "dialog" && c.Visible) ?? active, id) : null;
         if (control != null && !control.Enabled) { Console.WriteLine("[disabled] " + id); return; }
-        if (control != null) focusWindow = control.Handle;
+        if (control != null) SetFocus((HWND__*)control.Handle);
         switch (a[0])
         {
             case "show": Show(active); break;
@@ -531,6 +531,12 @@ internal partial class Module1
         void* obj = (void*)(nint)active.Owner;
         AfxVtbl* vt = Vtbl(obj);
         bool translated = vt->PreTranslateMessage != null && ((delegate*<void*, tagMSG*, int>)vt->PreTranslateMessage)(obj, msg) != 0;
+        if (!translated && vk == 13 && vt->PreTranslateMessage != null)
+        {
+            // Enter also comes as WM_CHAR to the control that has the focus.
+            *msg = new tagMSG { hwnd = windows.ContainsKey(focusWindow) ? focusWindow : active.Handle, message = 0x102, wParam = 13, lParam = 1 };
+            translated = ((delegate*<void*, tagMSG*, int>)vt->PreTranslateMessage)(obj, msg) != 0;
+        }
         if (!translated)
         {
             if (vk == 13 || vk == 27) SendMessageA((HWND__*)active.Handle, WM_COMMAND, vk == 13 ? (uint)active.DefId : 2u, 0);
@@ -1081,4 +1087,32 @@ internal partial class Module1
         Wnd w = FindWnd(((CWnd*)page)->m_hWnd);
         if (w != null && windows.TryGetValue(w.Parent, out Wnd sheet) && bChanged != 0) DlgItem(sheet, ID_APPLY_NOW).Enabled = true;
     }
+
+    // 002's names of the CWnd, CDialog and CPropertyPage members above, each one line.
+    internal static unsafe partial void eig(CWnd* p0, int p1, uint p2) => usv(p0, p1, p2);
+    internal static unsafe partial uint eiq(CWnd* p0, int p1) => uus(p0, p1);
+    internal static unsafe partial CWnd* eis(CWnd* p0, int p1) => uqj(p0, p1);
+    internal static unsafe partial int eit(CWnd* p0, int p1) => uqm(p0, p1);
+    internal static unsafe partial int eim(CDialog* p0) => uqd(p0);
+    internal static unsafe partial void eio(CDialog* p0) => upz(p0);
+    internal static unsafe partial void ejc(CDialog* p0) => uqe(p0);
+    internal static unsafe partial void ejz(CDialog* p0) => uts(p0);
+    internal static unsafe partial int ejy(CDialog* p0, tagMSG* p1) => usl(p0, p1);
+    internal static unsafe partial int eka(CWnd* p0, uint p1, int p2) => uqo(p0, p1, p2);
+    internal static unsafe partial CRuntimeClass* eja() => uvj();
+    internal static unsafe partial CRuntimeClass* ejd() => GetDialogClass();
+    internal static unsafe partial int eiv(CPropertyPage* p0) => uvm(p0);
+
+    /// <summary>CPropertyPage::OnApply: nothing to save beyond the page's own override.</summary>
+    internal static unsafe partial int eiu(CPropertyPage* p0) => 1;
+
+    /// <summary>CWnd::GetDlgItemText.</summary>
+    internal static unsafe partial int eir(CWnd* p0, int p1, sbyte* p2, int p3) => SendMessageA(GetDlgItem(p0, p1), WM_GETTEXT, (uint)p3, (int)p2);
+
+    /// <summary>CWnd::SendDlgItemMessage.</summary>
+    internal static unsafe partial int eiw(CWnd* p0, int p1, uint p2, uint p3, int p4) => SendMessageA(GetDlgItem(p0, p1), p2, p3, p4);
+
+    /// <summary>CSliderCtrl::SetRange (TBM_SETRANGE).</summary>
+    internal static unsafe partial void ekb(CSliderCtrl* p0, int p1, int p2, int p3) =>
+        SendMessageA(((CWnd*)p0)->m_hWnd, TBM_SETRANGE, (uint)p3, (p1 & 0xFFFF) | p2 << 16);
 }

@@ -5,7 +5,8 @@
  * streams one data packet every 81.92 ms in the unit's packet format: a header byte (0xB2),
  * 0x80 | the word count, then each 13-bit value as a high byte (bits 7..12) and a low byte
  * (bits 0..6). The values come from the settings file named by SERSIM_UNIT (default
- * sensor-unit.txt in the working directory), one value per line, read again for every packet.
+ * sensor-unit.txt in the working directory), one value per line, read again for every packet;
+ * its "CMD: b1 b2 ..." lines are the settings the unit starts with.
  */
 using System;
 using System.Collections.Generic;
@@ -20,8 +21,28 @@ internal partial class Module1
         public _DCB Dcb;
         public _COMMTIMEOUTS Timeouts;
         public readonly Queue<byte> Pending = new Queue<byte>();
-        public readonly Dictionary<byte, byte[]> Settings = new Dictionary<byte, byte[]>();
         public DateTime NextPacket = DateTime.UtcNow;
+    }
+
+    /// <summary>
+    /// The settings the unit keeps, whichever port wrote them; it starts with the settings file's
+    /// "CMD: b1 b2 ..." lines (a command and the bytes it answers).
+    /// </summary>
+    static Dictionary<byte, byte[]> unitSettings;
+
+    static Dictionary<byte, byte[]> UnitSettings()
+    {
+        if (unitSettings != null) return unitSettings;
+        unitSettings = new Dictionary<byte, byte[]>();
+        string path = Environment.GetEnvironmentVariable("SERSIM_UNIT") ?? "sensor-unit.txt";
+        if (File.Exists(path))
+            foreach (string line in File.ReadAllLines(path))
+            {
+                string[] a = line.Split(':');
+                if (a.Length == 2 && byte.TryParse(a[0].Trim(), out byte cmd))
+                    unitSettings[cmd] = Array.ConvertAll(a[1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries), byte.Parse);
+            }
+        return unitSettings;
     }
 
     static readonly Dictionary<int, SensorPort> sensorPorts = new Dictionary<int, SensorPort>();
@@ -117,9 +138,9 @@ internal partial class Module1
                 {
                     var setting = new byte[p2 - 1];
                     for (int i = 1; i < p2; i++) setting[i - 1] = bytes[i];
-                    port.Settings[bytes[0]] = setting;
+                    UnitSettings()[bytes[0]] = setting;
                 }
-                if (port.Settings.TryGetValue(bytes[0], out var kept))
+                if (UnitSettings().TryGetValue(bytes[0], out var kept))
                     foreach (byte b in kept) port.Pending.Enqueue(b);
             }
         if (p3 != null) *p3 = p2;

@@ -772,6 +772,9 @@ internal partial class Module1
     {
         var old = GetFocus();
         focusWindow = (int)hWnd;
+        // The edit that loses the focus tells its dialog (EN_KILLFOCUS).
+        if (old != null && old != hWnd && FindWnd(old) is Wnd w && w.Kind == "edit" && windows.TryGetValue(w.Parent, out Wnd parent))
+            Notify(parent, w, 0x200);
         return old;
     }
 
@@ -988,4 +991,20 @@ internal partial class Module1
     {
         if (bstrString != null) ArenaFree((byte*)bstrString - 4);
     }
+
+    internal static unsafe int EnableWindow(int hWnd, int bEnable) => EnableWindow((HWND__*)hWnd, bEnable);
+
+    internal static unsafe int DeleteObject(int hObject) => DeleteObject((void*)hObject);
+
+    internal static unsafe int BitBlt(int hdc, int x, int y, int cx, int cy, HDC__* hdcSrc, int x1, int y1, uint rop) =>
+        BitBlt((HDC__*)hdc, x, y, cx, cy, hdcSrc, x1, y1, rop);
+
+    /// <summary>DrawIcon: the icons are blank placeholders, so nothing shows; 0 without a context or an icon.</summary>
+    internal static unsafe partial int DrawIcon(HDC__* p0, int p1, int p2, HICON__* p3) => Target(p0) != null && p3 != null ? 1 : 0;
+
+    internal static unsafe int DrawIcon(int hDC, int x, int y, int hIcon) => DrawIcon((HDC__*)hDC, x, y, (HICON__*)hIcon);
+
+    internal static unsafe partial int GetDlgCtrlID(HWND__* p0) => FindWnd(p0)?.Id ?? 0;
+
+    internal static unsafe int GetDlgCtrlID(IntPtr hWnd) => GetDlgCtrlID((HWND__*)hWnd);
 }

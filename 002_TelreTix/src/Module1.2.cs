@@ -1280,14 +1280,6 @@ internal partial class Module1
         return LMAfrGetThisMessageMap();
     }
 
-    /// <summary>
-    /// Swaps the two bytes of a 16-bit value: 0x1234 becomes 0x3412.
-    /// </summary>
-    internal static ushort swendianw(ushort w)
-    {
-        return (ushort)(((uint)(w << 8) & 65280) | ((uint)w >> 8));
-    }
-
     internal static unsafe AFX_MSGMAP* TelreTixAppGetMessageMap(CTelreTixApp* self)
     {
         return TelreTixAppGetThisMessageMap();
@@ -1430,4 +1422,607 @@ internal partial class Module1
         var num4 = (double)num3 * (float)(1000 - num2);
         return (int)num4 + num;
     }
+
+    /// <summary>The accelerometer axis that the aux page keeps (+568) and its axis dialog sets: 1 on, 0 off.</summary>
+    internal static int Globalaccaxis;
+
+    /// <summary>The configuration sheet while the main dialog's configuration command runs it.</summary>
+    internal static unsafe CPropertySheet* gCSheet;
+
+    static readonly System.Collections.Generic.Dictionary<string, nint> classVtbls = new System.Collections.Generic.Dictionary<string, nint>(),
+        classMaps = new System.Collections.Generic.Dictionary<string, nint>();
+
+    /// <summary>
+    /// A class's vtable, made once as a copy of its base's (the object's vtable after the base
+    /// constructor), with the class's message map and DoDataExchange.
+    /// </summary>
+    static unsafe AfxVtbl* ClassVtbl(string name, void* self, void* getMessageMap, void* doDataExchange)
+    {
+        if (!classVtbls.TryGetValue(name, out nint vt))
+        {
+            classVtbls[name] = vt = (nint)AfxNewVtbl(name, Vtbl(self));
+            ((AfxVtbl*)vt)->GetMessageMap = getMessageMap;
+            ((AfxVtbl*)vt)->DoDataExchange = doDataExchange;
+        }
+        *(int*)self = (int)vt;
+        return (AfxVtbl*)vt;
+    }
+
+    /// <summary>A class's message map on CDialog's (a page's base map too), made once.</summary>
+    static unsafe AFX_MSGMAP* ClassMap(string name, params AFX_MSGMAP_ENTRY[] entries)
+    {
+        if (!classMaps.TryGetValue(name, out nint map)) classMaps[name] = map = (nint)AfxMessageMap(&AfxDialogMessageMap, entries);
+        return (AFX_MSGMAP*)map;
+    }
+
+    /// <summary>An entry whose handler takes the object and the control id (ON_CONTROL_RANGE).</summary>
+    static unsafe AFX_MSGMAP_ENTRY RangeEntry(uint first, uint last, void* handler, uint code = 0) =>
+        new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nCode = code, nID = first, nLastID = last, nSig = (nint)AfxSig.AfxSig_vw, pfn = handler };
+
+    /// <summary>A dialog of this part made in the low arena with its constructor.</summary>
+    static unsafe T* NewDialog<T>() where T : unmanaged => (T*)@new((uint)sizeof(T));
+
+    internal static unsafe CAuxPage* AuxPageConstructor(CAuxPage* self, int nIDCaption)
+    {
+        eiz((CPropertyPage*)self, CAuxPage.IDD, (uint)nIDCaption, 0);
+        AfxVtbl* vt = ClassVtbl("CAuxPage", self, (delegate*<CAuxPage*, AFX_MSGMAP*>)&AuxPageGetMessageMap, (delegate*<CAuxPage*, CDataExchange*, void>)&AuxPageDoDataExchange);
+        vt->OnInitDialog = (delegate*<CAuxPage*, int>)&AuxPageOnInitDialog;
+        vt->OnApply = (delegate*<CAuxPage*, int>)&AuxPageOnApply;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* AuxPageGetThisMessageMap() => ClassMap("CAuxPage",
+        CommandEntry(1374, (delegate*<CAuxPage*, void>)&AuxPageOnCheckOption),
+        RangeEntry((uint)CAuxPage.IDC_ACCEL, (uint)CAuxPage.IDC_INPUTORIG, (delegate*<CAuxPage*, uint, void>)&AuxPageOnSensorDialog));
+
+    /// <summary>The page shows what the unit keeps.</summary>
+    internal static unsafe int AuxPageOnInitDialog(CAuxPage* self)
+    {
+        eim((CDialog*)self);
+        AuxPageRefresh(self);
+        return 1;
+    }
+
+    /// <summary>
+    /// save 0: the unit's record (when withUnit and it answers) into the page, then the option
+    /// check from it; save 1: the option and the axis into the record, then the record to the
+    /// unit, 0 when the unit does not take it (the modified flag then stays).
+    /// </summary>
+    internal static unsafe int AuxPageTransferData(CAuxPage* self, int save, int withUnit)
+    {
+        byte* record = (byte*)self + 168;
+        if (save == 0)
+        {
+            if (withUnit != 0 && SendSerial1((int)CAuxPage.CMD, 0, 0, record, 928) != 0) Globalaccaxis = record[400];
+            eig((CWnd*)self, 1374, *(byte*)((byte*)self + 567));
+            return 1;
+        }
+        *(sbyte*)((byte*)self + 567) = (sbyte)eiq((CWnd*)self, 1374);
+        record[400] = (byte)Globalaccaxis;
+        if (withUnit != 0 && SendSerial1((int)CAuxPage.CMD, (int)record, 928, record, 928) == 0) return 0;
+        *(int*)((byte*)self + 1096) = 0;
+        return 1;
+    }
+
+    /// <summary>
+    /// Buttons 1232 to 1236 open the page's sensor dialogs (accelerometer axis, advanced,
+    /// frequency, information, input origin) with this page as their owner; the information box
+    /// is modeless.
+    /// </summary>
+    internal static unsafe void AuxPageOnSensorDialog(CAuxPage* self, uint id)
+    {
+        CDialog* dialog;
+        void* destructor;
+        switch (id)
+        {
+            case 1232: dialog = (CDialog*)AccelSensConstructor(NewDialog<CAccelSens>(), self); destructor = (delegate*<CAccelSens*, void>)&AccelSensDestructor; break;
+            case 1233: dialog = (CDialog*)AdvsensConstructor(NewDialog<CAdvsens>(), self); destructor = (delegate*<CAdvsens*, void>)&AdvsensDestructor; break;
+            case 1234: dialog = (CDialog*)FreqsensConstructor(NewDialog<CFreqsens>(), self); destructor = (delegate*<CFreqsens*, void>)&FreqsensDestructor; break;
+            case 1235:
+                DialogCreate((CDialog*)AuxbinfoConstructor(NewDialog<CAuxbinfo>()), CAuxbinfo.IDD, (CWnd*)self);
+                return;
+            default: dialog = (CDialog*)InputOrigConstructor(NewDialog<CInputOrig>()); destructor = (delegate*<CInputOrig*, void>)&InputOrigDestructor; break;
+        }
+        ejh(dialog);
+        ((delegate*<CDialog*, void>)destructor)(dialog);
+        delete(dialog);
+    }
+
+    internal static unsafe CAccelSens* AccelSensConstructor(CAccelSens* self, CAuxPage* owner)
+    {
+        eip((CDialog*)self, CAccelSens.IDD, null);
+        ClassVtbl("CAccelSens", self, (delegate*<CAccelSens*, AFX_MSGMAP*>)&AccelSensGetMessageMap, (delegate*<CAccelSens*, CDataExchange*, void>)&AccelSensDoDataExchange);
+        *(int*)((byte*)self + 148) = (int)owner;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* AccelSensGetThisMessageMap() => ClassMap("CAccelSens",
+        CommandEntry(1231, (delegate*<CAccelSens*, void>)&AccelSensEnableAxis),
+        CommandEntry(1229, (delegate*<CAccelSens*, void>)&AccelSensDisableAxis));
+
+    internal static unsafe CAdvsens* AdvsensConstructor(CAdvsens* self, CAuxPage* owner)
+    {
+        eip((CDialog*)self, CAdvsens.IDD, null);
+        ClassVtbl("CAdvsens", self, (delegate*<CAdvsens*, AFX_MSGMAP*>)&AdvsensGetMessageMap, (delegate*<CAdvsens*, CDataExchange*, void>)&AdvsensDoDataExchange);
+        *(int*)((byte*)self + 148) = (int)owner;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* AdvsensGetThisMessageMap() => ClassMap("CAdvsens",
+        CommandEntry(1237, (delegate*<CAdvsens*, void>)&AdvsensOnEnAutsetautseted, 0x300),
+        CommandEntry(1238, (delegate*<CAdvsens*, void>)&AdvsensOnEnAutorefautorefted, 0x300));
+
+    internal static unsafe CFreqsens* FreqsensConstructor(CFreqsens* self, CAuxPage* owner)
+    {
+        eip((CDialog*)self, CFreqsens.IDD, null);
+        ClassVtbl("CFreqsens", self, (delegate*<CFreqsens*, AFX_MSGMAP*>)&FreqsensGetMessageMap, (delegate*<CFreqsens*, CDataExchange*, void>)&FreqsensDoDataExchange);
+        *(int*)((byte*)self + 152) = (int)owner;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* FreqsensGetThisMessageMap() => ClassMap("CFreqsens",
+        CommandEntry(1239, (delegate*<CFreqsens*, void>)&FreqsensOnChange, 0x300));
+
+    internal static unsafe CAuxbinfo* AuxbinfoConstructor(CAuxbinfo* self)
+    {
+        eip((CDialog*)self, CAuxbinfo.IDD, null);
+        AfxVtbl* vt = ClassVtbl("CAuxbinfo", self, (delegate*<CAuxbinfo*, AFX_MSGMAP*>)&AuxbinfoGetMessageMap, (delegate*<CAuxbinfo*, CDataExchange*, void>)&AuxbinfoDoDataExchange);
+        vt->OnOK = (delegate*<CAuxbinfo*, void>)&AuxbinfoOnOK;
+        vt->OnCancel = (delegate*<CAuxbinfo*, void>)&AuxbinfoOnCancel;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* AuxbinfoGetThisMessageMap() => ClassMap("CAuxbinfo");
+
+    internal static unsafe CInputOrig* InputOrigConstructor(CInputOrig* self)
+    {
+        eip((CDialog*)self, CInputOrig.IDD, null);
+        ClassVtbl("CInputOrig", self, (delegate*<CInputOrig*, AFX_MSGMAP*>)&InputOrigGetMessageMap, (delegate*<CInputOrig*, CDataExchange*, void>)&InputOrigDoDataExchange);
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* InputOrigGetThisMessageMap() => ClassMap("CInputOrig");
+
+    /// <summary>The page's sheet: nothing is left to apply once a page has saved itself.</summary>
+    internal static unsafe int dyn(CPropertySheet* sheet)
+    {
+        if (sheet == null || ((CWnd*)sheet)->m_hWnd == null) return 0;
+        return EnableWindow(GetDlgItem((CWnd*)sheet, 12321), 0);
+    }
+
+    internal static unsafe canImsSetPage* CanImsSetPageConstructor(canImsSetPage* self)
+    {
+        eiz((CPropertyPage*)self, canImsSetPage.IDD, 0, 0);
+        AfxVtbl* vt = ClassVtbl("canImsSetPage", self, (delegate*<canImsSetPage*, AFX_MSGMAP*>)&CanImsSetPageGetMessageMap, (delegate*<canImsSetPage*, CDataExchange*, void>)&CanImsSetPageDoDataExchange);
+        vt->OnInitDialog = (delegate*<canImsSetPage*, int>)&CanImsSetPageOnInitDialog;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* CanImsSetPageGetThisMessageMap() => ClassMap("canImsSetPage",
+        CommandEntry(1408, (delegate*<canImsSetPage*, void>)&CanImsSetPageOnCheckconnclick, 1),
+        CommandEntry(1409, (delegate*<canImsSetPage*, void>)&CanImsSetPageOnCheckintenableclick, 1),
+        CommandEntry(1410, (delegate*<canImsSetPage*, void>)&CanImsSetPageOnCheckmemenableclick, 1),
+        CommandEntry(1407, (delegate*<canImsSetPage*, void>)&CanImsSetPageOnEnChangeEditadvances, 1),
+        CommandEntry(1411, (delegate*<canImsSetPage*, void>)&CanImsSetPageOnAdvanced));
+
+    /// <summary>The page shows the unit's CAN/IMS record: connection, interrupt, memory and advances.</summary>
+    internal static unsafe int CanImsSetPageOnInitDialog(canImsSetPage* self)
+    {
+        eim((CDialog*)self);
+        SendSerial1((int)canImsSetPage.CMD, 0, 0, (byte*)self + 184, canImsSetPage.LENGTH);
+        eiw((CWnd*)self, 1408, 334u, *((byte*)self + 184), 0);
+        eiw((CWnd*)self, 1409, 334u, *((byte*)self + 185), 0);
+        eiw((CWnd*)self, 1410, 334u, *((byte*)self + 186), 0);
+        eiw((CWnd*)self, 1407, 334u, *((byte*)self + 201), 0);
+        CanImsSetPageUpdateAdvanced(self);
+        return 1;
+    }
+
+    /// <summary>Interrupts and memory are offered only with a connection (+184 not 0).</summary>
+    internal static unsafe void CanImsSetPageUpdateAdvanced(canImsSetPage* self)
+    {
+        int connected = *((byte*)self + 184) != 0 ? 1 : 0;
+        eit(eis((CWnd*)self, 1409), connected);
+        eit(eis((CWnd*)self, 1410), connected);
+    }
+
+    /// <summary>Button 1411: the advanced dialog, owned by this page, applies the page's record.</summary>
+    internal static unsafe void CanImsSetPageOnAdvanced(canImsSetPage* self)
+    {
+        var dialog = CanImsAdvancedConstructor(NewDialog<canImsAdvanced>(), (int)self);
+        ejh((CDialog*)dialog);
+        eio((CDialog*)dialog);
+        delete(dialog);
+    }
+
+    internal static unsafe canImsAdvanced* CanImsAdvancedConstructor(canImsAdvanced* self, int owner)
+    {
+        eip((CDialog*)self, canImsAdvanced.IDD, null);
+        AfxVtbl* vt = ClassVtbl("canImsAdvanced", self, (delegate*<canImsAdvanced*, AFX_MSGMAP*>)&CanImsAdvancedGetMessageMap, (delegate*<canImsAdvanced*, CDataExchange*, void>)&CanImsAdvancedDoDataExchange);
+        vt->OnOK = (delegate*<canImsAdvanced*, void>)&CanImsAdvancedOnOK;
+        *(int*)((byte*)self + 148) = owner;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* CanImsAdvancedGetThisMessageMap() => ClassMap("canImsAdvanced",
+        CommandEntry(1412, (delegate*<canImsAdvanced*, void>)&CanImsAdvancedOnEnAutsetautseted, 0x300),
+        CommandEntry(1413, (delegate*<canImsAdvanced*, void>)&CanImsAdvancedOnEnAutorefautorefted, 0x300));
+
+    /// <summary>
+    /// The edited auto-set (1412) and auto-ref (1413) values go into the owning page's record
+    /// (+202, +203), and the record to the unit.
+    /// </summary>
+    internal static unsafe void CanImsAdvancedApplySettings(canImsAdvanced* self)
+    {
+        var record = (byte*)*(int*)((byte*)self + 148) + 184;
+        var text = (sbyte*)malloc(16u);
+        for (int i = 0; i < 2; i++)
+            if (*(int*)((byte*)self + 152 + i * 4) != 0)
+            {
+                eir((CWnd*)self, 1412 + i, text, 16);
+                record[18 + i] = (byte)textToFloat(text);
+            }
+        free(text);
+        SendSerial1((int)canImsSetPage.CMD, (int)record, canImsSetPage.LENGTH, record, canImsSetPage.LENGTH);
+    }
+
+    internal static unsafe CConnDiag* ConnDiagConstructor(CConnDiag* self)
+    {
+        eiz((CPropertyPage*)self, CConnDiag.IDD, 0, 0);
+        AfxVtbl* vt = ClassVtbl("CConnDiag", self, (delegate*<CConnDiag*, AFX_MSGMAP*>)&ConnDiagGetMessageMap, (delegate*<CConnDiag*, CDataExchange*, void>)&ConnDiagDoDataExchange);
+        vt->OnKillActive = (delegate*<CConnDiag*, int>)&ConnDiagOnDestroy;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* ConnDiagGetThisMessageMap() => ClassMap("CConnDiag");
+
+    internal static unsafe ECG1SetPage* Ecg1SetPageConstructor(ECG1SetPage* self)
+    {
+        eiz((CPropertyPage*)self, ECG1SetPage.IDD, 0, 0);
+        AfxVtbl* vt = ClassVtbl("ECG1SetPage", self, (delegate*<ECG1SetPage*, AFX_MSGMAP*>)&Ecg1SetPageGetMessageMap, (delegate*<ECG1SetPage*, CDataExchange*, void>)&Ecg1SetPageDoDataExchange);
+        vt->OnInitDialog = (delegate*<ECG1SetPage*, int>)&Ecg1SetPageOnInitDialog;
+        vt->OnKillActive = (delegate*<ECG1SetPage*, int>)&Ecg1SetPageOnWizardFinish;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* Ecg1SetPageGetThisMessageMap() => ClassMap("ECG1SetPage",
+        CommandEntry(1415, (delegate*<ECG1SetPage*, void>)&Ecg1SetPageOnCheckheatonclick),
+        CommandEntry(1416, (delegate*<ECG1SetPage*, void>)&Ecg1SetPageOnCheckheatoffclick),
+        CommandEntry(1400, (delegate*<ECG1SetPage*, void>)&Ecg1SetPageOnCheckrtdenclick),
+        CommandEntry(1417, (delegate*<ECG1SetPage*, void>)&Ecg1SetPageOnCheckmemsampleclick),
+        CommandEntry(1418, (delegate*<ECG1SetPage*, void>)&Ecg1SetPageOnCheckmemaverageclick),
+        CommandEntry(1419, (delegate*<ECG1SetPage*, void>)&Ecg1SetPageOnRadiousepoururn3k),
+        CommandEntry(1420, (delegate*<ECG1SetPage*, void>)&Ecg1SetPageOnRadiousepoururn5k),
+        CommandEntry(1421, (delegate*<ECG1SetPage*, void>)&Ecg1SetPageOnRadiopoururn10k),
+        CommandEntry(1422, (delegate*<ECG1SetPage*, void>)&Ecg1SetPageOnEnChangeEdccinstartsec, 0x300),
+        CommandEntry(1546, (delegate*<ECG1SetPage*, void>)&Ecg1SetPageOnRadiooneaverage, 1),
+        CommandEntry(1547, (delegate*<ECG1SetPage*, void>)&Ecg1SetPageOnRadiotwoaverage, 1),
+        CommandEntry(1548, (delegate*<ECG1SetPage*, void>)&Ecg1SetPageOnRadiothreeaverage, 1));
+
+    /// <summary>The page shows the unit's ECG1 record (+170..+201).</summary>
+    internal static unsafe int Ecg1SetPageOnInitDialog(ECG1SetPage* self)
+    {
+        eim((CDialog*)self);
+        var record = (byte*)self;
+        SendSerial1((int)ECG1SetPage.CMD, 0, 0, record + 170, 32);
+        eig((CWnd*)self, 1415, record[170] == 0 ? 1u : 0u);
+        eig((CWnd*)self, 1416, record[170] != 0 ? 1u : 0u);
+        eig((CWnd*)self, 1400, record[171]);
+        eig((CWnd*)self, 1417, record[197] == 0 ? 1u : 0u);
+        eig((CWnd*)self, 1418, record[197]);
+        eiw((CWnd*)self, 1546, 334u, (uint)(record[195] - 1), 0);
+        eiw((CWnd*)self, 1547, 334u, (uint)(record[193] - 1), 0);
+        eiw((CWnd*)self, 1548, 334u, (uint)(record[194] - 1), 0);
+        Ecg1SetPageSetTypeRateVisibility(self);
+        Ecg1SetPageUpdateRateVisibility(self);
+        return 1;
+    }
+
+    /// <summary>The sensor-type radio that the byte at +189 names: 3 is 3k (1419), 2 is 5k, 1 is 10k.</summary>
+    internal static unsafe void Ecg1SetPageSetTypeRateVisibility(ECG1SetPage* self)
+    {
+        for (int i = 0; i < 3; i++) eig((CWnd*)self, 1419 + i, *((byte*)self + 189) == 3 - i ? 1u : 0u);
+    }
+
+    /// <summary>A 3k sensor takes one rate (1546), a 5k two and a 10k all three.</summary>
+    internal static unsafe void Ecg1SetPageUpdateRateVisibility(ECG1SetPage* self)
+    {
+        for (int i = 0; i < 3; i++) eit(eis((CWnd*)self, 1546 + i), i < 4 - *((byte*)self + 189) ? 1 : 0);
+    }
+
+    /// <summary>The record goes to the unit; the page is clean again.</summary>
+    internal static unsafe void Ecg1SetPageApplySettings(ECG1SetPage* self)
+    {
+        SendSerial1((int)ECG1SetPage.CMD, (int)((byte*)self + 170), 32, (byte*)self + 170, 32);
+        *((byte*)self + 168) = 0;
+        eit(eis((CWnd*)self, 1375), 0);
+    }
+
+    internal static unsafe ECG2SetPage* Ecg2SetPageConstructor(ECG2SetPage* self)
+    {
+        eiz((CPropertyPage*)self, ECG2SetPage.IDD, 0, 0);
+        AfxVtbl* vt = ClassVtbl("ECG2SetPage", self, (delegate*<ECG2SetPage*, AFX_MSGMAP*>)&Ecg2SetPageGetMessageMap, (delegate*<ECG2SetPage*, CDataExchange*, void>)&Ecg2SetPageDoDataExchange);
+        vt->OnInitDialog = (delegate*<ECG2SetPage*, int>)&Ecg2SetPageOnInitDialog;
+        vt->OnKillActive = (delegate*<ECG2SetPage*, int>)&Ecg2SetPageOnWizardFinish;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* Ecg2SetPageGetThisMessageMap() => ClassMap("ECG2SetPage",
+        CommandEntry(1415, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnCheckheatonclick),
+        CommandEntry(1416, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnCheckheatoffclick),
+        CommandEntry(1400, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnCheckrtdenclick),
+        CommandEntry(1401, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnCheckrtdn),
+        CommandEntry(1417, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnCheckmemsampleclick),
+        CommandEntry(1418, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnCheckmemaverageclick),
+        CommandEntry(1419, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnRadiousepoururn3k),
+        CommandEntry(1420, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnRadiousepoururn5k),
+        CommandEntry(1421, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnRadiopoururn10k),
+        CommandEntry(1423, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnCheckrtdchan4toggle),
+        CommandEntry(1424, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnRadiochanx),
+        CommandEntry(1425, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnRadiochany),
+        CommandEntry(1426, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnRadiochanz),
+        CommandEntry(1427, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnCheckintenableclick),
+        CommandEntry(1546, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnRadiothreeaverage, 1),
+        CommandEntry(1547, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnRadiotwoaverage, 1),
+        CommandEntry(1548, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnRadiooneaverage, 1),
+        CommandEntry(1549, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnEnChangeEdccinstartsec, 1),
+        CommandEntry(1550, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnEnChangeEdecginstartmin, 1),
+        CommandEntry(1551, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnEnChangeEdcc2startmin, 1),
+        CommandEntry(1552, (delegate*<ECG2SetPage*, void>)&Ecg2SetPageOnEnChangeEdcc2startsec, 1));
+
+    /// <summary>The page shows the unit's ECG2 record (+170..+201).</summary>
+    internal static unsafe int Ecg2SetPageOnInitDialog(ECG2SetPage* self)
+    {
+        eim((CDialog*)self);
+        var record = (byte*)self;
+        SendSerial1((int)ECG2SetPage.CMD, 0, 0, record + 170, 32);
+        eig((CWnd*)self, 1415, record[201]);
+        eig((CWnd*)self, 1416, record[201] == 0 ? 1u : 0u);
+        eig((CWnd*)self, 1400, record[171]);
+        eig((CWnd*)self, 1401, record[190]);
+        eig((CWnd*)self, 1417, record[170] == 0 ? 1u : 0u);
+        eig((CWnd*)self, 1418, record[170]);
+        for (int i = 0; i < 3; i++) eiw((CWnd*)self, 1546 + i, 334u, (uint)(record[195 - i] - 1), 0);
+        for (int i = 0; i < 4; i++) eiw((CWnd*)self, 1549 + i, 334u, (uint)(record[new[] { 196, 198, 197, 199 }[i]] - 1), 0);
+        Ecg2SetPageSetTypeRateVisibility(self);
+        Ecg2SetPageUpdateRateVisibility(self);
+        return 1;
+    }
+
+    /// <summary>The sensor-type radio that the byte at +189 names: 1 is 3k (1419), 2 is 5k, 3 is 10k.</summary>
+    internal static unsafe void Ecg2SetPageSetTypeRateVisibility(ECG2SetPage* self)
+    {
+        for (int i = 0; i < 3; i++) eig((CWnd*)self, 1419 + i, *((byte*)self + 189) == i + 1 ? 1u : 0u);
+    }
+
+    /// <summary>A 3k sensor takes one rate (1546), a 5k two and a 10k all three.</summary>
+    internal static unsafe void Ecg2SetPageUpdateRateVisibility(ECG2SetPage* self)
+    {
+        for (int i = 0; i < 3; i++) eit(eis((CWnd*)self, 1546 + i), i < *((byte*)self + 189) ? 1 : 0);
+    }
+
+    internal static unsafe void Ecg2SetPageApplySettings(ECG2SetPage* self)
+    {
+        SendSerial1((int)ECG2SetPage.CMD, (int)((byte*)self + 170), 32, (byte*)self + 170, 32);
+        *((byte*)self + 168) = 0;
+        eit(eis((CWnd*)self, 1375), 0);
+    }
+
+    internal static unsafe CDacAdvanced* DacAdvancedConstructor(CDacAdvanced* self, CLMDacsetPage* owner)
+    {
+        eip((CDialog*)self, CDacAdvanced.IDD, null);
+        AfxVtbl* vt = ClassVtbl("CDacAdvanced", self, (delegate*<CDacAdvanced*, AFX_MSGMAP*>)&DacAdvancedGetMessageMap, (delegate*<CDacAdvanced*, CDataExchange*, void>)&DacAdvancedDoDataExchange);
+        vt->OnInitDialog = (delegate*<CDacAdvanced*, int>)&DacAdvancedOnInitDialog;
+        vt->OnCommand = (delegate*<CDacAdvanced*, uint, int, int>)&DacAdvancedOnCommand;
+        vt->PreTranslateMessage = (delegate*<CDacAdvanced*, tagMSG*, int>)&DacAdvancedPreTranslateMessage;
+        *(int*)((byte*)self + 148) = (int)owner;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* DacAdvancedGetThisMessageMap() => ClassMap("CDacAdvanced");
+
+    internal static unsafe int DacAdvancedOnInitDialog(CDacAdvanced* self)
+    {
+        eim((CDialog*)self);
+        DacAdvancedUpdateDisplay(self);
+        return 1;
+    }
+
+    /// <summary>The word that edit 1160 (+10) or 1158 (+12) sets in the owner's selected record; bit 15 switches it on.</summary>
+    static unsafe ushort* DacAdvancedWord(CDacAdvanced* self, int id)
+    {
+        var page = (byte*)*(int*)((byte*)self + 148);
+        return (ushort*)(page + 172 + 14 * *(int*)(page + 168) + (id == 1160 ? 10 : 12));
+    }
+
+    /// <summary>The edit's volts into its word; 0 when the text is no value from 0 to 5.</summary>
+    internal static unsafe int DacAdvancedCommitEdit(CDacAdvanced* self, int id)
+    {
+        var text = (sbyte*)malloc(32u);
+        eir((CWnd*)self, id, text, 32);
+        int result = DacAdvancedSetFromText(self, text, DacAdvancedWord(self, id));
+        free(text);
+        return result;
+    }
+
+    /// <summary>Check boxes 1161 and 1159 switch bit 15 of the words of 1160 and 1158.</summary>
+    internal static unsafe int DacAdvancedOnButton(CDacAdvanced* self, int id)
+    {
+        if (id != 1161 && id != 1159) return 0;
+        ushort* word = DacAdvancedWord(self, id - 1);
+        *word = (ushort)(eiq((CWnd*)self, id) != 0 ? *word | 0x8000 : *word & 0x7FFF);
+        DacAdvancedUpdateDisplay(self);
+        return 1;
+    }
+
+    /// <summary>Both words in volts and their bit 15; the owning page then compares with what it saved.</summary>
+    internal static unsafe void DacAdvancedUpdateDisplay(CDacAdvanced* self)
+    {
+        for (int id = 1158; id <= 1160; id += 2)
+        {
+            ushort word = *DacAdvancedWord(self, id);
+            DlgItemVolts((CWnd*)self, id, word & 4095);
+            eig((CWnd*)self, id + 1, (uint)(word >> 15));
+        }
+        cqu((CLMDacsetPage*)*(int*)((byte*)self + 148));
+    }
+
+    /// <summary>A 12-bit count shown in volts (0 to 5) in the control.</summary>
+    static unsafe void DlgItemVolts(CWnd* dialog, int id, int counts)
+    {
+        sbyte* text = ArenaString((counts * 5 / 4095f).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+        eiw(dialog, id, WM_SETTEXT, 0u, (int)text);
+        free(text);
+    }
+
+    internal static unsafe CLEDColorset* LEDColorsetConstructor(CLEDColorset* self, int diode, ushort* table, int count)
+    {
+        eip((CDialog*)self, CLEDColorset.IDD, null);
+        AfxVtbl* vt = ClassVtbl("CLEDColorset", self, (delegate*<CLEDColorset*, AFX_MSGMAP*>)&LEDColorsetGetMessageMap, (delegate*<CLEDColorset*, CDataExchange*, void>)&LEDColorsetDoDataExchange);
+        vt->OnInitDialog = (delegate*<CLEDColorset*, int>)&LEDColorsetOnInitDialog;
+        *(int*)((byte*)self + 148) = diode;
+        *(ushort*)((byte*)self + 152) = diode < count ? table[diode] : (ushort)0;
+        *(int*)((byte*)self + 156) = (int)table;
+        *(int*)((byte*)self + 160) = count;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* LEDColorsetGetThisMessageMap() => ClassMap("CLEDColorset",
+        new AFX_MSGMAP_ENTRY { nMessage = WM_HSCROLL, nSig = (nint)AfxSig.AfxSig_vwwW, pfn = (delegate*<CLEDColorset*, uint, uint, CScrollBar*, void>)&LEDColorsetOnHScroll });
+
+    /// <summary>The colours of the unit's diodes as the LED dialog last set them.</summary>
+    static unsafe ushort* ledColors;
+
+    /// <summary>Keeps the diode's colour in the table (when the diode is in it); 1 when kept.</summary>
+    internal static unsafe int ecn(int table, int count, int diode, ushort colour)
+    {
+        if (table == 0 || diode < 0 || diode >= count) return 0;
+        ((ushort*)table)[diode] = colour;
+        return 1;
+    }
+
+    /// <summary>The diode's 5/5/5 colour to the unit: the diode, then the word, low byte first.</summary>
+    internal static unsafe int XDSetDiode(int diode, ushort colour)
+    {
+        var buffer = (byte*)malloc(3u);
+        (buffer[0], buffer[1], buffer[2]) = ((byte)diode, (byte)colour, (byte)(colour >> 8));
+        int result = SendSerial1((int)CLEDColorset.CMD, (int)buffer, 3, buffer, 3);
+        free(buffer);
+        return result;
+    }
+
+    internal static unsafe LMAfr* LMAfrConstructor(LMAfr* self)
+    {
+        eip((CDialog*)self, LMAfr.IDD, null);
+        ClassVtbl("LMAfr", self, (delegate*<LMAfr*, AFX_MSGMAP*>)&LMAfrGetMessageMap, (delegate*<LMAfr*, CDataExchange*, void>)&LMAfrDoDataExchange);
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* LMAfrGetThisMessageMap() => ClassMap("LMAfr");
+
+    internal static unsafe AFX_MSGMAP* TelreTixAppGetThisMessageMap() => ClassMap("CTelreTixApp");
+
+    /// <summary>
+    /// The main dialog's configuration command: gCSheet with the aux, CAN/IMS, ECG1, ECG2, DAC
+    /// output, connection and LM pages, modal; the unit's port is opened for it when the link is
+    /// not. The pages and the sheet go when it closes.
+    /// </summary>
+    internal static unsafe int TelreTixConfigure(CWnd* parent)
+    {
+        int opened = idComDev == -1 ? TestOpenSerialPort(gserport) : 0;
+        gCSheet = elj(NewDialog<CPropertySheet>(), 0, parent, 0);
+        nint[] pages =
+        {
+            (nint)AuxPageCreateObject(), (nint)CanImsSetPageConstructor(NewDialog<canImsSetPage>()),
+            (nint)Ecg1SetPageConstructor(NewDialog<ECG1SetPage>()), (nint)Ecg2SetPageConstructor(NewDialog<ECG2SetPage>()),
+            (nint)LMDacsetPageCreateObject(), (nint)ConnDiagCreateObject(), (nint)csd(),
+        };
+        foreach (nint page in pages) eke(gCSheet, (CPropertyPage*)page);
+        int result = ekd(gCSheet);
+        eli(gCSheet);
+        foreach (nint page in pages) delete((void*)page);
+        delete(gCSheet);
+        gCSheet = null;
+        if (opened != 0)
+        {
+            CloseHandle(idComDev);
+            idComDev = -1;
+        }
+        return result;
+    }
+
+    internal static unsafe CLMDacsetPage* LMDacsetPageConstructor(CLMDacsetPage* self, int nIDCaption)
+    {
+        eiz((CPropertyPage*)self, CLMDacsetPage.IDD, (uint)nIDCaption, 0);
+        AfxVtbl* vt = ClassVtbl("CLMDacsetPage", self, (delegate*<CLMDacsetPage*, AFX_MSGMAP*>)&LMDacsetPageGetMessageMap, (delegate*<CLMDacsetPage*, CDataExchange*, void>)&LMDacsetPageDoDataExchange);
+        vt->OnInitDialog = (delegate*<CLMDacsetPage*, int>)&LMDacsetPageOnInitDialog;
+        vt->OnApply = (delegate*<CLMDacsetPage*, int>)&LMDacsetPageOnApply;
+        *(int*)((byte*)self + 432) = 1;
+        return self;
+    }
+
+    internal static unsafe AFX_MSGMAP* LMDacsetPageGetThisMessageMap() => ClassMap("CLMDacsetPage",
+        RangeEntry(1001, 1003, (delegate*<CLMDacsetPage*, uint, void>)&LMDacsetPageOnLevel, 0x200),
+        CommandEntry(1148, (delegate*<CLMDacsetPage*, void>)&LMDacsetPageOnOutput, 1),
+        CommandEntry(1157, (delegate*<CLMDacsetPage*, void>)&LMDacsetPageOnAdvanced),
+        CommandEntry(1000, (delegate*<CLMDacsetPage*, void>)&LMDacsetPageOnApplyNow),
+        new AFX_MSGMAP_ENTRY { nMessage = WM_NOTIFY, nCode = unchecked((uint)-520), nLastID = uint.MaxValue, nSig = (nint)AfxSig.AfxSig_bwNMHDR, pfn = (delegate*<CLMDacsetPage*, uint, tagNMHDR*, int*, int>)&cqq });
+
+    /// <summary>The unit's nine DAC records become the working values and the saved copy.</summary>
+    internal static unsafe int LMDacsetPageOnInitDialog(CLMDacsetPage* self)
+    {
+        eim((CDialog*)self);
+        SendSerial1((int)CLMDacsetPage.CMD, 0, 0, (byte*)self + 172, 126);
+        memmove((byte*)self + 298, (byte*)self + 172, 126u);
+        cqp(self);
+        cqu(self);
+        return 1;
+    }
+
+    /// <summary>The working records go to the unit and become the saved copy; 0 when the unit does not take them.</summary>
+    internal static unsafe int LMDacsetPageOnApply(CLMDacsetPage* self)
+    {
+        if (SendSerial1((int)CLMDacsetPage.CMD, (int)((byte*)self + 172), 126, (byte*)self + 172, 126) == 0) return 0;
+        memmove((byte*)self + 298, (byte*)self + 172, 126u);
+        cqu(self);
+        return eiu((CPropertyPage*)self);
+    }
+
+    internal static unsafe void LMDacsetPageOnApplyNow(CLMDacsetPage* self) => LMDacsetPageOnApply(self);
+
+    /// <summary>Combo 1148 picks the output (record) that the page shows.</summary>
+    internal static unsafe void LMDacsetPageOnOutput(CLMDacsetPage* self)
+    {
+        *(int*)((byte*)self + 168) = eiw((CWnd*)self, 1148, 327u, 0u, 0) == 1 ? 1 : 0;
+        cqp(self);
+        cqu(self);
+    }
+
+    /// <summary>Leaving edit 1001 or 1003: its volts become the count at +6 or +8 of the record; a bad value is shown back as it was.</summary>
+    internal static unsafe void LMDacsetPageOnLevel(CLMDacsetPage* self, uint id)
+    {
+        var text = (sbyte*)malloc(32u);
+        eir((CWnd*)self, (int)id, text, 32);
+        var record = (byte*)self + 172 + 14 * *(int*)((byte*)self + 168);
+        if (cqv(self, text, (ushort*)(record + (id == 1001 ? 6 : 8))) == 0) cqp(self);
+        free(text);
+    }
+
+    /// <summary>Button 1157: the advanced dialog on the selected output.</summary>
+    internal static unsafe void LMDacsetPageOnAdvanced(CLMDacsetPage* self)
+    {
+        var dialog = DacAdvancedConstructor(NewDialog<CDacAdvanced>(), self);
+        ejh((CDialog*)dialog);
+        DacAdvancedDestructor(dialog);
+        delete(dialog);
+        cqp(self);
+    }
+
+    /// <summary>The channel's mode: its descriptor's type code (+129).</summary>
+    internal static unsafe int DeviceModeAvail(LogChain* usedchain, int channel) =>
+        *(sbyte*)(*(int*)((byte*)usedchain + channel * 4 + 524) + 129);
+
+    internal static unsafe void FreeIndescr(uint pinsrc, int numchans) => FreeIndescr((INDESCR*)pinsrc, numchans);
+
+    internal static unsafe void cey(void* p) => DeleteInstance(p);
 }

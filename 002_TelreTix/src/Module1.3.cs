@@ -1011,4 +1011,134 @@ unsafe partial class Module1
     internal static unsafe void czm(CMTXBRPM* e, CDataExchange* pDX)
     {
     }
+
+    /// <summary>The decimal separator textToFloat reads.</summary>
+    internal static sbyte floatchar = (sbyte)'.';
+
+    /// <summary>The stoichiometric air-fuel ratio that an input's AFR byte keeps ten times (NewInputToOld).</summary>
+    internal static float ais = 14.7f;
+
+    /// <summary>The selected output's levels (+6 and +8 of its record) in volts in 1001 and 1003, the output in 1148.</summary>
+    internal static unsafe void cqp(CLMDacsetPage* e)
+    {
+        var record = (byte*)e + 172 + 14 * *(int*)((int)e + 168);
+        eiw((CWnd*)e, 1148, 334u, (uint)*(int*)((int)e + 168), 0);
+        DlgItemVolts((CWnd*)e, 1001, *(ushort*)(record + 6) & 4095);
+        DlgItemVolts((CWnd*)e, 1003, *(ushort*)(record + 8) & 4095);
+    }
+
+    /// <summary>Sends a command with its data (sendbuff, slen) to the unit and reads rlen reply bytes: 1 when they came.</summary>
+    internal static unsafe int SendSerial1(int cmd, int sendbuff, int slen, byte* rxbuff, int rlen)
+    {
+        PurgeSerialRx();
+        return SendSerial((sbyte)cmd, (byte*)sendbuff, slen, rxbuff, rlen);
+    }
+
+    internal static unsafe CLMInfo* LMInfoConstructor(CLMInfo* e)
+    {
+        eip((CDialog*)e, CLMInfo.IDD, null);
+        AfxVtbl* vt = ClassVtbl("CLMInfo", e, (delegate*<CLMInfo*, AFX_MSGMAP*>)&crp, (delegate*<CLMInfo*, CDataExchange*, void>)&cro);
+        vt->OnInitDialog = (delegate*<CLMInfo*, int>)&LMInfoOnInitDialog;
+        vt->OnCancel = (delegate*<CLMInfo*, void>)&csc;
+        return e;
+    }
+
+    /// <summary>The dialog shows the sensor range that the unit reports.</summary>
+    internal static unsafe int LMInfoOnInitDialog(CLMInfo* e)
+    {
+        eim((CDialog*)e);
+        crt(e);
+        return 1;
+    }
+
+    internal static unsafe AFX_MSGMAP* crq() => ClassMap("CLMInfo");
+
+    internal static unsafe CSensorWarning* SensorWarningConstructor(CSensorWarning* e)
+    {
+        eip((CDialog*)e, CSensorWarning.IDD, null);
+        ClassVtbl("CSensorWarning", e, null, null);
+        return e;
+    }
+
+    internal static unsafe CLMMainpage* csg(CLMMainpage* e, int nIDCaption)
+    {
+        eiz((CPropertyPage*)e, CLMMainpage.IDD, (uint)nIDCaption, 0);
+        ClassVtbl("CLMMainpage", e, (delegate*<CLMMainpage*, AFX_MSGMAP*>)&csk, (delegate*<CLMMainpage*, CDataExchange*, void>)&csj);
+        return e;
+    }
+
+    internal static unsafe AFX_MSGMAP* csl() => ClassMap("CLMMainpage",
+        RangeEntry(1430, 1433, (delegate*<CLMMainpage*, uint, void>)&LMMainpageOnOpen));
+
+    /// <summary>Buttons 1430 to 1433 open sensor info, the first diode's LED colour, AFR and the sensor warning.</summary>
+    internal static unsafe void LMMainpageOnOpen(CLMMainpage* e, uint id)
+    {
+        if (ledColors == null) ledColors = (ushort*)calloc(4u, 2u);
+        CDialog* dialog;
+        void* destructor;
+        switch (id)
+        {
+            case 1430: dialog = (CDialog*)LMInfoConstructor(NewDialog<CLMInfo>()); destructor = (delegate*<CLMInfo*, void>)&crn; break;
+            case 1431: dialog = (CDialog*)LEDColorsetConstructor(NewDialog<CLEDColorset>(), 0, ledColors, 4); destructor = (delegate*<CLEDColorset*, void>)&LEDColorsetDestructor; break;
+            case 1432: dialog = (CDialog*)LMAfrConstructor(NewDialog<LMAfr>()); destructor = (delegate*<LMAfr*, void>)&LMAfrDestructor; break;
+            default: dialog = (CDialog*)SensorWarningConstructor(NewDialog<CSensorWarning>()); destructor = (delegate*<CSensorWarning*, void>)&crv; break;
+        }
+        ejh(dialog);
+        ((delegate*<CDialog*, void>)destructor)(dialog);
+        delete(dialog);
+    }
+
+    /// <summary>Any other kind of input gets the linear table over its raw range (+8360 to +8364).</summary>
+    internal static unsafe void InitInpTabLin(INDESCR* pi, MTS_INPUT_DESCRIPTION* mtsinput)
+    {
+        float low = *(float*)((int)pi + 8360), high = *(float*)((int)pi + 8364);
+        for (int index = 0; index < 1024; index++)
+        {
+            ((int*)((int)pi + 4252))[index] = index;
+            ((float*)((int)pi + 156))[index] = low + (high - low) * index / 1023f;
+        }
+    }
+
+    /// <summary>The chain's current entry (+520): the entry being changed, or none.</summary>
+    internal static unsafe void cti(LogChain* e, LOGENTRY* entry)
+    {
+        *(int*)((int)e + 520) = (int)entry;
+    }
+
+    /// <summary>The chain's entry (of 13 from +0) whose name at +4 is name, up to 8 characters; null when none.</summary>
+    internal static unsafe LOGENTRY* ctp(LogChain* e, sbyte* name)
+    {
+        for (int index = 0; index < 13; index++)
+            if (strncmp((sbyte*)((int)e + index * 40 + 4), name, 8u) == 0) return (LOGENTRY*)((int)e + index * 40);
+        return null;
+    }
+
+    // The device-setting pages (J6) are finished with Module1.4.cs, which holds the rest of their
+    // handlers and their templates: until then their maps hold CPropertyPage's and their savers
+    // have no fields to send.
+    internal static unsafe AFX_MSGMAP* cue() => ClassMap("mtsDeviceSetPage");
+    internal static unsafe AFX_MSGMAP* cum() => ClassMap("MTSLinkSetPage");
+    internal static unsafe AFX_MSGMAP* cvb() => ClassMap("CMTXAB");
+    internal static unsafe AFX_MSGMAP* cvu() => ClassMap("CMTXAE");
+    internal static unsafe AFX_MSGMAP* cwk() => ClassMap("CMTXAP");
+    internal static unsafe AFX_MSGMAP* cxa() => ClassMap("CMTXAT");
+    internal static unsafe AFX_MSGMAP* cxw() => ClassMap("CMTXBBoost");
+    internal static unsafe AFX_MSGMAP* cyt() => ClassMap("CMTXBDisp");
+    internal static unsafe void cwb(CMTXAE* e) { }
+    internal static unsafe void cwp(CMTXAP* e) { }
+    internal static unsafe void cxh(CMTXAT* e) { }
+    internal static unsafe void cym(CMTXBDisp* e) { }
+
+    /// <summary>The link (+172) to the unit; the page is clean again.</summary>
+    internal static unsafe void cus(MTSLinkSetPage* e)
+    {
+        SendSerial1((int)MTSLinkSetPage.CMD, (int)e + 172, 1, (byte*)((int)e + 172), 1);
+        *(int*)((int)e + 168) = 0;
+    }
+
+    /// <summary>A new link marks the page modified.</summary>
+    internal static unsafe void cup(MTSLinkSetPage* e)
+    {
+        *(int*)((int)e + 168) = 1;
+    }
 }

@@ -150,9 +150,8 @@ internal partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial int EnableWindow(HWND__* p0, int p1);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void eig(CWnd* p0, int p1, uint p2);
+    internal static unsafe partial void eig(CWnd* p0, int p1, uint p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe sbyte* eih(ba* p0);
@@ -167,17 +166,15 @@ internal partial class Module1
     internal extern static unsafe void eik(az* p0);
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial az* eil(az* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int eim(CDialog* p0);
+    internal static unsafe partial int eim(CDialog* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ein(void* p0);
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial void delete(void* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void eio(CDialog* p0);
+    internal static unsafe partial void eio(CDialog* p0);
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial CDialog* eip(CDialog* p0, uint p1, CWnd* p2);
     /// <summary>
@@ -186,23 +183,19 @@ internal partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     internal static partial int AfxMessageBox(uint p0, uint p1, uint p2);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe uint eiq(CWnd* p0, int p1);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static unsafe partial uint eiq(CWnd* p0, int p1);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int eir(CWnd* p0, int p1, sbyte* p2, int p3);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static unsafe partial int eir(CWnd* p0, int p1, sbyte* p2, int p3);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CWnd* eis(CWnd* p0, int p1);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static unsafe partial CWnd* eis(CWnd* p0, int p1);
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int eit(CWnd* p0, int p1);
+    internal static unsafe partial int eit(CWnd* p0, int p1);
     /// <summary>
     /// Compares at most p2 bytes and stops at a null: with p2 = 4, "COM1" and "COM10" compare equal
     /// (result 0), so the length decides whether a prefix counts as a match.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc")]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int strncmp(sbyte* p0, sbyte* p1, uint p2);
     /// <summary>
@@ -218,18 +211,15 @@ internal partial class Module1
     /// "COM1" unterminated, so the caller writes the null. Shorter sources are padded with nulls up
     /// to p2.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc")]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe sbyte* strncpy(sbyte* p0, sbyte* p1, uint p2);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int eiu(CPropertyPage* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static unsafe partial int eiu(CPropertyPage* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int eiv(CPropertyPage* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static unsafe partial int eiv(CPropertyPage* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int eiw(CWnd* p0, int p1, uint p2, uint p3, int p4);
+    internal static unsafe partial int eiw(CWnd* p0, int p1, uint p2, uint p3, int p4);
     /// <summary>
     /// A null rectangle means the whole client area, and a nonzero p2 erases the background too;
     /// the paint itself arrives later through the message loop.
@@ -244,9 +234,8 @@ internal partial class Module1
     internal extern static unsafe void eiy(CPropertyPage* p0);
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial CPropertyPage* eiz(CPropertyPage* p0, uint p1, uint p2, uint p3);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CRuntimeClass* eja();
+    internal static unsafe partial CRuntimeClass* eja();
     /// <summary>
     /// The @ prefix lets the keyword new serve as the method name. The block must be returned
     /// through delete, not free.
@@ -256,9 +245,8 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ejb(sbyte* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void ejc(CDialog* p0);
+    internal static unsafe partial void ejc(CDialog* p0);
     /// <summary>
     /// Base 0 reads a 0x prefix as hex and a leading 0 as octal, so "010" gives 8 with base 0 but
     /// 10 with base 10. When p1 is given, it receives the first unparsed character; if that equals
@@ -267,9 +255,8 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int strtol(sbyte* p0, sbyte** p1, int p2);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CRuntimeClass* ejd();
+    internal static unsafe partial CRuntimeClass* ejd();
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eje(sbyte* p0);
@@ -410,9 +397,8 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int GetTextExtentPoint32A(HDC__* p0, sbyte* p1, int p2, tagSIZE* p3);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int DrawIcon(HDC__* p0, int p1, int p2, HICON__* p3);
+    internal static unsafe partial int DrawIcon(HDC__* p0, int p1, int p2, HICON__* p3);
     /// <summary>
     /// Every GetDC needs exactly one ReleaseDC on the same window; contexts from CreateCompatibleDC
     /// are not released this way.
@@ -473,15 +459,12 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CWnd* ejx(CWnd* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ejy(CDialog* p0, tagMSG* p1);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static unsafe partial int ejy(CDialog* p0, tagMSG* p1);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void ejz(CDialog* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static unsafe partial void ejz(CDialog* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int eka(CWnd* p0, uint p1, int p2);
+    internal static unsafe partial int eka(CWnd* p0, uint p1, int p2);
     /// <summary>
     /// Returns 0.0 when nothing parses, so a bad field looks like "0"; the decimal separator
     /// follows the C locale that setlocale sets.
@@ -525,9 +508,8 @@ internal partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial void* calloc(uint p0, uint p1);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void ekb(CSliderCtrl* p0, int p1, int p2, int p3);
+    internal static unsafe partial void ekb(CSliderCtrl* p0, int p1, int p2, int p3);
     /// <summary>
     /// A null p1 only queries. The call returns null when the locale cannot be set; the numeric
     /// category sets atof's decimal point.
@@ -608,9 +590,8 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekj(CPropertyPage* p0, tagMSG* p1);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int GetDlgCtrlID(HWND__* p0);
+    internal static unsafe partial int GetDlgCtrlID(HWND__* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekk(CWnd* p0, CWnd* p1, int p2, int p3, int p4, int p5, uint p6);
@@ -794,7 +775,7 @@ internal partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial HICON__* LoadIconW(HINSTANCE__* p0, char* p1);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("libc", EntryPoint = "strcasecmp")]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int stricmp(sbyte* p0, sbyte* p1);
     /// <summary>
