@@ -209,7 +209,7 @@ internal partial class Module1
 
     /// <summary>
     /// A dialog template resource (dialogs.txt): "dialog ID" starts one, then one line per
-    /// control, " ID KIND [TEXT]".
+    /// control, " ID KIND [TEXT]" (a combo box's items, split by '|').
     /// </summary>
     static void CreateTemplateControls(Wnd w, int template)
     {
@@ -218,8 +218,11 @@ internal partial class Module1
         {
             string[] a = raw.Trim().Split(new[] { ' ' }, 3);
             if (a[0] == "dialog") { if (found) break; found = a.Length > 1 && a[1] == template.ToString(); continue; }
-            if (found && a.Length > 1 && int.TryParse(a[0], out int id))
-                CreateWnd(0, w.Handle, id, a[1]).Text = a.Length > 2 ? a[2] : "";
+            if (!found || a.Length < 2 || !int.TryParse(a[0], out int id)) continue;
+            Wnd control = CreateWnd(0, w.Handle, id, a[1]);
+            // A combo box's text is its items, split by '|'.
+            if (a[1] == "combo" && a.Length > 2) foreach (string item in a[2].Split('|')) control.Items.Add((item, 0));
+            else control.Text = a.Length > 2 ? a[2] : "";
         }
     }
 
@@ -308,9 +311,7 @@ internal partial class Module1
                 ((delegate*<void*, uint, uint, uint, void>)e->pfn)(obj, wParam, (uint)lParam & 0xFFFF, (uint)lParam >> 16);
                 return 0;
             case AfxSig.AfxSig_vwwW:
-                Wnd bar = FindWnd((HWND__*)lParam);
-                ((delegate*<void*, uint, uint, void*, void>)e->pfn)(obj, wParam & 0xFFFF, wParam >> 16,
-                    bar != null && bar.Owner != 0 ? (void*)bar.Owner : null);
+                ((delegate*<void*, uint, uint, void*, void>)e->pfn)(obj, wParam & 0xFFFF, wParam >> 16, utx((HWND__*)lParam));
                 return 0;
             case AfxSig.AfxSig_bD: return ((delegate*<void*, CDC*, int>)e->pfn)(obj, null);
             case AfxSig.AfxSig_bwNMHDR:
@@ -514,7 +515,7 @@ internal partial class Module1
                 break;
             case "close": SendMessageA(h, WM_CLOSE, 0, 0); break;
             case "save": SaveSurface(active, a.Length > 1 ? a[1] : "window.png"); break;
-            case "focus": SetFocus((HWND__*)DlgItem(active, id).Handle); break;
+            case "focus": SetFocus((HWND__*)(FindItem(active, id) ?? DlgItem(active, id)).Handle); break;
             case "page": if (sheets.TryGetValue(active.Owner, out PropertySheet sheet)) SetActivePage(sheet, id); break;
             default: Console.WriteLine("[unknown] " + line); break;
         }

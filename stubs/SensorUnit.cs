@@ -124,7 +124,8 @@ internal partial class Module1
 
     /// <summary>
     /// The first byte written is a command; the bytes after it become the setting kept under it,
-    /// and the unit answers with the setting it keeps for that command.
+    /// and the unit answers with the setting it keeps for that command (nothing when it keeps
+    /// none), streaming no packet for a moment.
     /// </summary>
     internal static unsafe partial int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4)
     {
@@ -134,6 +135,7 @@ internal partial class Module1
         if (p2 > 0)
             lock (port)
             {
+                port.NextPacket = DateTime.UtcNow.AddMilliseconds(250);       // it answers before it streams again
                 if (p2 > 1)
                 {
                     var setting = new byte[p2 - 1];

@@ -1375,6 +1375,7 @@ internal partial class Module1
                 ejh((CDialog*)ChartDialgConstructor((CChartDialg*)@new((uint)sizeof(CChartDialg)), chart, (int)rtlog));
                 return 1;
             case 37333u: ejh((CDialog*)ColorSetConstructor(null)); return 1;
+            case 37334u: TelreTixConfigure(parent); return 1;
             case 37331u:
                 SESSIONREC* last = sessionlist;
                 while (last != null && *(int*)last != 0)
