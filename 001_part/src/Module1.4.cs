@@ -1392,6 +1392,7 @@ internal partial class Module1
             case 36996u:
                 logdialog = null;
                 return 1;
+            case 37337u: TelreTixConfigure(parent); return 1;
             case 37331u:
                 SESSIONREC* last = sessionlist;
                 while (last != null && *(int*)last != 0)
