@@ -72,12 +72,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The template ID is narrowed to 16 bits before the ushort overload is called, so only the low
-    /// word arrives: 0x10005 would become 5.
+    /// CDialog::Create with the template ID narrowed to 16 bits and passed as MAKEINTRESOURCE, so
+    /// only the low word arrives: 0x10005 would become 5.
     /// </summary>
     internal static unsafe int DialogCreate(CDialog* dialog, uint nIDTemplate, CWnd* pParentWnd)
     {
-        return DialogCreate(dialog, (ushort)nIDTemplate, pParentWnd);
+        return ccr(dialog, (sbyte*)(ushort)nIDTemplate, pParentWnd);
     }
 
     internal static unsafe void WindowEnable(CWnd* wnd)
