@@ -1016,7 +1016,7 @@ unsafe partial class Module1
     internal static sbyte floatchar = (sbyte)'.';
 
     /// <summary>The stoichiometric air-fuel ratio that an input's AFR byte keeps ten times (NewInputToOld).</summary>
-    internal static float ais = 14.7f;
+    internal static double ais = 14.7;
 
     /// <summary>The selected output's levels (+6 and +8 of its record) in volts in 1001 and 1003, the output in 1148.</summary>
     internal static unsafe void cqp(CLMDacsetPage* e)
