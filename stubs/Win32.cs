@@ -498,6 +498,8 @@ internal partial class Module1
     internal static unsafe int MoveWindow(HWND__* hWnd, int x, int y, int cx, int cy, int bRepaint) =>
         SetWindowPos((int)hWnd, 0, x, y, cx, cy, 0);
 
+    internal static unsafe int IsWindow(HWND__* hWnd) => FindWnd(hWnd) != null ? 1 : 0;
+
     internal static unsafe int DestroyWindow(HWND__* hWnd)
     {
         Wnd w = FindWnd(hWnd);

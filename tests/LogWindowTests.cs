@@ -38,7 +38,7 @@ public unsafe class LogWindowTests
         var seen = new int[6];
         string output = Host.Modal(dlg, "select 1364 1", "command 1055", "key 17", (Action)(() =>
         {
-            (seen[0], seen[1]) = (*(int*)(b + 208), *(int*)((byte*)graph + 92));
+            (seen[0], seen[1]) = (*(int*)(b + 212), *(int*)((byte*)graph + 92));
             Module1.kif(dlg, 300);
             seen[2] = *(int*)(b + 196);
             Module1.kif(dlg, 1);

@@ -1168,7 +1168,7 @@ internal unsafe partial class Module1
     /// <summary>The session before (0) or after (1) the one shown.</summary>
     internal static void klm(ClogDialg* dlg, int forward)
     {
-        int shown = *(int*)((byte*)dlg + 208);
+        int shown = *(int*)((byte*)dlg + 212);
         int count = GetNumSessions((SESSIONREC*)*(int*)((byte*)dlg + 204));
         int next = forward != 0 ? shown + 1 : shown - 1;
         if (next >= 0 && next < count)
@@ -1185,7 +1185,7 @@ internal unsafe partial class Module1
         {
             return;
         }
-        SESSIONREC* shown = GetSession(*(int*)((byte*)dlg + 208), (SESSIONREC*)list);
+        SESSIONREC* shown = GetSession(*(int*)((byte*)dlg + 212), (SESSIONREC*)list);
         if (copysession != null)
         {
             DeleteSession(copysession);
@@ -1256,7 +1256,7 @@ internal unsafe partial class Module1
         {
             return;
         }
-        *(int*)((byte*)dlg + 208) = n;
+        *(int*)((byte*)dlg + 212) = n;
         SendMessageA(*(int*)((byte*)uqj((CWnd*)dlg, 1364) + 32), 4876u, (uint)n, 0);
         var graph = (CGraphWnd*)*(int*)((byte*)dlg + 280);
         *(int*)((byte*)graph + 116) = (int)session;

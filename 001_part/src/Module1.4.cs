@@ -1316,6 +1316,14 @@ internal partial class Module1
         {
             case 37008u:
                 StartRecording();
+                // The real-time window: the log window on the real-time log, modeless; its +208
+                // says that it follows the recording (lre forwards samples to it only then).
+                if (rtdialog == null)
+                {
+                    rtdialog = (CDialog*)LogDialgConstructor((ClogDialg*)calloc(1u, (uint)sizeof(ClogDialg)), rtlog, sessionlist);
+                    *(int*)((byte*)rtdialog + 208) = 1;
+                    iwe(rtdialog, 198, null);
+                }
                 SersimDlg_UpdateRecordingState(_this);
                 return 1;
             case 37009u:
@@ -1391,6 +1399,10 @@ internal partial class Module1
                 return 1;
             case 36996u:
                 logdialog = null;
+                if (rtdialog != null && IsWindow(*(HWND__**)((byte*)rtdialog + 32)) == 0)
+                {
+                    rtdialog = null;
+                }
                 return 1;
             case 37331u:
                 SESSIONREC* last = sessionlist;

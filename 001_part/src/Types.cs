@@ -394,7 +394,7 @@ internal unsafe struct CXYTextWnd
     [FieldOffset(32)] public HWND__* m_hWnd;
 }
 
-/// <summary>The log window: its toolbar at +2520; the cursors it loads after it.</summary>
+/// <summary>The log window: set at +208 while it follows the real-time recording (rtdialog), the session shown at +212, its toolbar at +2520; the cursors it loads after it.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 2552)]
 internal unsafe struct ClogDialg
 {
