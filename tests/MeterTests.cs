@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using Xunit;
 
@@ -90,5 +91,55 @@ public unsafe class MeterTests
         Assert.False(window.Enabled);
         Module1.EnableWindow(owner);
         Assert.True(window.Enabled);
+    }
+
+    [Fact]
+    public void TheMainDialogShowsAMeterOfEachKindFedWithTheUnitsValues()
+    {
+        var dlg = Module1.SersimDlgConstructor(Host.New<CSersimDlg>(), null);
+        var list = Host.New<CMeterlist>();
+        for (int record = 0; record < 8; record++) // kinds 1 to 7 as main records, then one more channel of the multi-bar's group
+        {
+            byte* entry = (byte*)list + 144 + record * 200;
+            (*(int*)entry, *(int*)(entry + 100), *(int*)(entry + 116)) = (record < 7 ? record + 1 : 5, record / 7, record < 7 ? record : 4);
+            Module1.CopyAnsi(record < 7 ? "Input 2" : "Input 3", (sbyte*)(entry + 36), 64);
+        }
+        *(int*)((byte*)list + 25740) = 8;
+        var bounds = (tagRECT*)Module1.malloc(16);
+        *bounds = new tagRECT { left = 0, top = 100, right = 700, bottom = 200 };
+        Action sample = () => Module1.SendMessageA(((CWnd*)dlg)->m_hWnd, 0x402, 0, 0);
+        Bitmap light = null;
+        var shown = new Wnd[7];
+        Action[] steps = // each after the paints that the one before posted
+        {
+            () =>
+            {
+                Module1.rtlast = (MTS_DATA_STRUCT*)Module1.calloc(1, (uint)sizeof(MTS_DATA_STRUCT));
+                (*(int*)((byte*)Module1.rtlast + 8), *(short*)((byte*)Module1.rtlast + 26), *(short*)((byte*)Module1.rtlast + 34)) = (3, 4096, 8191);
+                sample();
+                Module1.lbn(Module1.meterlist = list, (CWnd*)dlg, bounds, 1700, null);
+            },
+            sample,
+            () => { light = Module1.FindWnd(((CWnd*)*(int*)((byte*)list + 32))->m_hWnd).Surface; sample(); },
+            () => { for (int i = 0; i < 7; i++) shown[i] = Module1.FindWnd(((CWnd*)*(int*)((byte*)list + 8 + i * 4))->m_hWnd); },
+        };
+        int step = 0;
+        Action next = null;
+        next = () => { steps[step++](); Module1.events.Add(step < steps.Length ? next : "close"); };
+        Host.Modal(dlg, next);
+        Module1.meterlist = null;
+
+        Assert.Equal("CDigMeter CVbarmeter CRoundmeter CHbarmeter CMultVbarmeter CVectormeter CLightmeter", string.Join(" ", Array.ConvertAll(shown, w => w.ClassName)));
+        Assert.Null(light);
+        int green = Color.FromArgb(0, 192, 0).ToArgb();
+        Color Pixel(int meter, int x, int y) => shown[meter].Surface.GetPixel(x, y);
+        Assert.Equal((Color.White.ToArgb(), Color.Black.ToArgb()), (Pixel(0, 3, 3).ToArgb(), Pixel(0, 50, 50).ToArgb()));
+        Assert.Equal((green, Color.FromArgb(32, 32, 32).ToArgb()), (Pixel(1, 50, 60).ToArgb(), Pixel(1, 50, 40).ToArgb()));
+        Assert.Equal(Color.Red.ToArgb(), Pixel(2, 50, 25).ToArgb());
+        Assert.Equal((green, green), (Pixel(3, 48, 50).ToArgb(), Pixel(4, 75, 5).ToArgb()));
+        Assert.NotEqual(green, Pixel(3, 52, 50).ToArgb());
+        Assert.NotEqual(green, Pixel(4, 25, 40).ToArgb());
+        Assert.Equal(Color.Blue.ToArgb(), Pixel(5, 25, 50).ToArgb());
+        Assert.Equal((green, Color.FromArgb(64, 64, 64).ToArgb()), (Pixel(6, 10, 50).ToArgb(), Pixel(6, 90, 50).ToArgb()));
     }
 }

@@ -1209,10 +1209,15 @@ void lnr(CRTTrigger* trigger)
     /// <summary>Set when the user cancels printing.</summary>
     internal static int printstopped;
 
+    /// <summary>The meters that the main dialog shows; made when the first meter is set up.</summary>
+    internal static unsafe CMeterlist* meterlist;
+
     /// <summary>The session player's accelerator table.</summary>
     internal static unsafe HACCEL__* hAccelSim;
 
-    static unsafe AfxVtbl* meterVtbl, metersetupVtbl, miniCalcVtbl, toolTipVtbl, nogaugesVtbl, overlaynameVtbl,
+    static unsafe CmeterVtbl* meterVtbl, digMeterVtbl, vbarmeterVtbl, roundmeterVtbl, hbarmeterVtbl, multVbarmeterVtbl,
+        vectormeterVtbl, lightmeterVtbl;
+    static unsafe AfxVtbl* metersetupVtbl, miniCalcVtbl, toolTipVtbl, nogaugesVtbl, overlaynameVtbl,
         triggerVtbl, printProgressVtbl, mtsWizardVtbl, playerVtbl, graphPrintVtbl, profManagerVtbl;
     static unsafe AFX_MSGMAP* meterMap, metersetupMap, miniCalcMap, mtsWizardMap, playerMap, graphPrintMap, profManagerMap, triggerMap;
 
@@ -1247,25 +1252,360 @@ void lnr(CRTTrigger* trigger)
     internal static unsafe void kzy(Cmeter* meter, int sel) => SetMeterMode(meter, sel);
 
     /// <summary>
+    /// A meter class's vtable: Cmeter's message map, the class's layout (Cmeter's by default),
+    /// drawing and sample feed (Cmeter's: the value is taken, then drawn).
+    /// </summary>
+    static unsafe CmeterVtbl* MeterNewVtbl(string className, void* calcLayout, void* plot, void* takeSample)
+    {
+        var vt = (CmeterVtbl*)ArenaAlloc((uint)sizeof(CmeterVtbl));
+        vt->Afx = *AfxNewVtbl(className, null);
+        vt->Afx.GetMessageMap = (delegate*<Cmeter*, AFX_MSGMAP*>)&Meter_GetMessageMap;
+        vt->CalcLayout = calcLayout != null ? calcLayout : (delegate*<Cmeter*, tagRECT*, int>)&Meter_CalcLayout;
+        vt->Plot = plot;
+        vt->TakeSample = takeSample != null ? takeSample : (delegate*<Cmeter*, MTS_DATA_STRUCT*, int, void>)&MeterTakeSample;
+        return vt;
+    }
+
+    /// <summary>
     /// The base meter, a child window that the meter list makes for each of its active main
     /// entries.
     /// </summary>
     internal static unsafe Cmeter* CmeterConstructor(Cmeter* meter)
     {
         if (meterVtbl == null)
-        {
-            meterVtbl = AfxNewVtbl("Cmeter", null);
-            meterVtbl->GetMessageMap = (delegate*<Cmeter*, AFX_MSGMAP*>)&Meter_GetMessageMap;
-        }
+            meterVtbl = MeterNewVtbl("Cmeter", null, null, null);
         *(int*)meter = (int)meterVtbl;
         *(int*)((nint)meter + 32) = 0;
         return meter;
     }
 
+    internal static unsafe CDigMeter* DigMeterConstructor(CDigMeter* meter)
+    {
+        CmeterConstructor((Cmeter*)meter);
+        if (digMeterVtbl == null)
+            digMeterVtbl = MeterNewVtbl("CDigMeter", (delegate*<CDigMeter*, tagRECT*, int>)&SetMeterRect, (delegate*<CDigMeter*, void>)&DigMeterPlot, null);
+        *(int*)meter = (int)digMeterVtbl;
+        return meter;
+    }
+
+    internal static unsafe CVbarmeter* VbarmeterConstructor(CVbarmeter* meter)
+    {
+        CmeterConstructor((Cmeter*)meter);
+        if (vbarmeterVtbl == null)
+            vbarmeterVtbl = MeterNewVtbl("CVbarmeter", null, (delegate*<CVbarmeter*, void>)&VbarmeterPlot, null);
+        *(int*)meter = (int)vbarmeterVtbl;
+        return meter;
+    }
+
+    internal static unsafe CRoundmeter* RoundmeterConstructor(CRoundmeter* meter)
+    {
+        CmeterConstructor((Cmeter*)meter);
+        if (roundmeterVtbl == null)
+            roundmeterVtbl = MeterNewVtbl("CRoundmeter", null, (delegate*<CRoundmeter*, void>)&RoundmeterPlot, null);
+        *(int*)meter = (int)roundmeterVtbl;
+        return meter;
+    }
+
+    internal static unsafe CHbarmeter* HbarmeterConstructor(CHbarmeter* meter)
+    {
+        CmeterConstructor((Cmeter*)meter);
+        if (hbarmeterVtbl == null)
+            hbarmeterVtbl = MeterNewVtbl("CHbarmeter", null, (delegate*<CHbarmeter*, void>)&HbarmeterPlot, null);
+        *(int*)meter = (int)hbarmeterVtbl;
+        return meter;
+    }
+
+    internal static unsafe CMultVbarmeter* MultVbarmeterConstructor(CMultVbarmeter* meter)
+    {
+        CmeterConstructor((Cmeter*)meter);
+        if (multVbarmeterVtbl == null)
+            multVbarmeterVtbl = MeterNewVtbl("CMultVbarmeter", null, (delegate*<CMultVbarmeter*, void>)&MultVbarmeterPlot,
+                (delegate*<CMultVbarmeter*, MTS_DATA_STRUCT*, int, void>)&MultVbarmeterTakeSample);
+        *(int*)meter = (int)multVbarmeterVtbl;
+        return meter;
+    }
+
+    internal static unsafe CVectormeter* VectormeterConstructor(CVectormeter* meter)
+    {
+        CmeterConstructor((Cmeter*)meter);
+        if (vectormeterVtbl == null)
+            vectormeterVtbl = MeterNewVtbl("CVectormeter", null, (delegate*<CVectormeter*, void>)&VectormeterPlot,
+                (delegate*<CVectormeter*, MTS_DATA_STRUCT*, int, void>)&VectormeterTakeSample);
+        *(int*)meter = (int)vectormeterVtbl;
+        *(float*)((nint)meter + 3380) = 1f;
+        return meter;
+    }
+
+    internal static unsafe CLightmeter* LightmeterConstructor(CLightmeter* meter)
+    {
+        CmeterConstructor((Cmeter*)meter);
+        if (lightmeterVtbl == null)
+            lightmeterVtbl = MeterNewVtbl("CLightmeter", (delegate*<CLightmeter*, tagRECT*, int>)&kex, (delegate*<CLightmeter*, void>)&LightmeterPlot,
+                (delegate*<CLightmeter*, MTS_DATA_STRUCT*, int, void>)&kez);
+        *(int*)meter = (int)lightmeterVtbl;
+        return meter;
+    }
+
     /// <summary>
-    /// Cmeter's message map: the background is its own, a click activates it and tells its owner.
+    /// Makes the meter of a record's kind (its entry's +0): 1 digital, 2 vertical bar, 3 round,
+    /// 4 horizontal bar, 5 multi-bar with the channels of the record's group, 6 vector, 7 light,
+    /// any other a base meter (the files do not number the kinds; this order is ours). The meter
+    /// reads the word of the real-time log's channel that the record names, in that channel's range.
+    /// </summary>
+    internal static unsafe Cmeter* MeterOfKind(CMeterlist* meterList, nint entry)
+    {
+        Cmeter* meter = *(int*)entry switch
+        {
+            1 => (Cmeter*)DigMeterConstructor((CDigMeter*)@new((uint)sizeof(CDigMeter))),
+            2 => (Cmeter*)VbarmeterConstructor((CVbarmeter*)@new((uint)sizeof(CVbarmeter))),
+            3 => (Cmeter*)RoundmeterConstructor((CRoundmeter*)@new((uint)sizeof(CRoundmeter))),
+            4 => (Cmeter*)HbarmeterConstructor((CHbarmeter*)@new((uint)sizeof(CHbarmeter))),
+            5 => (Cmeter*)MultVbarmeterConstructor((CMultVbarmeter*)@new((uint)sizeof(CMultVbarmeter))),
+            6 => (Cmeter*)VectormeterConstructor((CVectormeter*)@new((uint)sizeof(CVectormeter))),
+            7 => (Cmeter*)LightmeterConstructor((CLightmeter*)@new((uint)sizeof(CLightmeter))),
+            _ => CmeterConstructor((Cmeter*)@new((uint)sizeof(Cmeter))),
+        };
+        int slot = MeterChannelSlot((sbyte*)(entry + 36));
+        *(int*)((nint)meter + 668) = slot;
+        *(float*)((nint)meter + 660) = 1f;
+        if (slot >= 0)
+        {
+            int channel = *(int*)((nint)rtlog + 4 + slot * 4);
+            *(float*)((nint)meter + 656) = Math.Min(*(float*)(channel + 156), *(float*)(channel + 160));
+            *(float*)((nint)meter + 660) = Math.Max(*(float*)(channel + 156), *(float*)(channel + 160));
+        }
+        Meter_UpdatePrecision(meter);
+        for (int index = 0; *(int*)entry is 5 && index < *(int*)((nint)meterList + 25740); ++index)
+        {
+            nint other = (nint)meterList + 144 + index * 200;
+            int count = *(int*)((nint)meter + 404), channelSlot = MeterChannelSlot((sbyte*)(other + 36));
+            if (*(int*)other is 5 && *(int*)(other + 116) == *(int*)(entry + 116) && channelSlot >= 0 && count < 64)
+            {
+                *(int*)((nint)meter + 148 + count * 4) = *(int*)((nint)rtlog + 4 + channelSlot * 4);
+                *(int*)((nint)meter + 404) = count + 1;
+            }
+        }
+        return meter;
+    }
+
+    /// <summary>The real-time log's slot of the channel with this name, or -1.</summary>
+    static unsafe int MeterChannelSlot(sbyte* name)
+    {
+        for (int slot = 0; rtlog != null && slot < 96; slot++)
+        {
+            int channel = *(int*)((nint)rtlog + 4 + slot * 4);
+            if (channel != 0 && _stricmp((sbyte*)(channel + 12), name) is 0)
+                return slot;
+        }
+        return -1;
+    }
+
+    /// <summary>
+    /// A sample reaches each meter of the list through its vtable (the light meter's kez draws on
+    /// every second one).
+    /// </summary>
+    internal static unsafe void MeterlistTakeSample(CMeterlist* meterList, MTS_DATA_STRUCT* rx)
+    {
+        for (int index = 0; meterList != null && rx != null && index < *(int*)((nint)meterList + 136); ++index)
+        {
+            var meter = (Cmeter*)(*(int*)((nint)meterList + 8 + index * 4));
+            if (meter != null)
+                ((delegate*<Cmeter*, MTS_DATA_STRUCT*, int, void>)((CmeterVtbl*)Vtbl(meter))->TakeSample)(meter, rx, 1);
+        }
+    }
+
+    /// <summary>Cmeter's sample feed: the value is taken (kzt) and drawn (kzj).</summary>
+    internal static unsafe void MeterTakeSample(Cmeter* meter, MTS_DATA_STRUCT* rx, int realtime)
+    {
+        kzt(meter, rx, realtime);
+        kzj(meter, 0);
+    }
+
+    /// <summary>Cmeter's WM_PAINT: its class lays itself out in the client rect, then draws.</summary>
+    internal static unsafe void Meter_OnPaint(Cmeter* meter)
+    {
+        var vt = (CmeterVtbl*)Vtbl(meter);
+        tagRECT client;
+        GetClientRect(*(HWND__**)((nint)meter + 32), &client);
+        ((delegate*<Cmeter*, tagRECT*, int>)vt->CalcLayout)(meter, &client);
+        if (vt->Plot != null)
+            ((delegate*<Cmeter*, void>)vt->Plot)(meter);
+    }
+
+    /// <summary>A DC on the meter's window, its client rect, and its value (+664).</summary>
+    static unsafe HDC__* MeterDC(void* meter, tagRECT* client, float* value)
+    {
+        GetClientRect(*(HWND__**)((nint)meter + 32), client);
+        *value = *(float*)((nint)meter + 664);
+        return GetDC(*(HWND__**)((nint)meter + 32));
+    }
+
+    static unsafe void MeterFill(HDC__* hdc, int left, int top, int right, int bottom, uint color)
+    {
+        tagRECT rect;
+        (rect.left, rect.top, rect.right, rect.bottom) = (left, top, right, bottom);
+        HBRUSH__* brush = CreateSolidBrush(color);
+        FillRect(hdc, &rect, brush);
+        DeleteObject((void*)brush);
+    }
+
+    /// <summary>A line in a colour, 2 pixels wide.</summary>
+    static unsafe void MeterLine(HDC__* hdc, int x0, int y0, int x1, int y1, uint color)
+    {
+        tagPOINT* points = stackalloc tagPOINT[2];
+        (points[0].x, points[0].y, points[1].x, points[1].y) = (x0, y0, x1, y1);
+        void* pen = SelectObject(hdc, CreatePen(0, 2, color));
+        Polyline(hdc, points, 2);
+        DeleteObject(SelectObject(hdc, pen));
+    }
+
+    /// <summary>The digital meter: its scale (PlotMeter), then its value in digits at its top left.</summary>
+    internal static unsafe void DigMeterPlot(CDigMeter* meter)
+    {
+        PlotMeter(meter);
+        tagRECT client;
+        float value;
+        HDC__* hdc = MeterDC(meter, &client, &value);
+        sbyte* text = stackalloc sbyte[32];
+        int precision = Math.Max(0, Math.Min(6, *(int*)((nint)meter + 680)));
+        int length = CopyAnsi(value.ToString("F" + precision, System.Globalization.CultureInfo.InvariantCulture), text, 32);
+        MeterFill(hdc, 2, 2, 8 + length * 8, 20, 0xFFFFFF);
+        TextOutA(hdc, 4, 4, text, length);
+        ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
+    }
+
+    /// <summary>The vertical bar: from its bottom up to the value's point (mcy).</summary>
+    internal static unsafe void VbarmeterPlot(CVbarmeter* meter)
+    {
+        tagRECT client;
+        float value;
+        HDC__* hdc = MeterDC(meter, &client, &value);
+        (*(int*)((nint)meter + 1752), *(int*)((nint)meter + 1756), *(int*)((nint)meter + 1764)) = (client.right / 2, 4, client.bottom - 4);
+        tagPOINT point;
+        mcy(meter, &point, value);
+        MeterFill(hdc, 0, 0, client.right, client.bottom, 0x202020);
+        MeterFill(hdc, point.x - client.right / 4, point.y, point.x + client.right / 4, client.bottom - 4, 0x00C000);
+        ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
+    }
+
+    /// <summary>The horizontal bar: from its left across to the value's point (jzs).</summary>
+    internal static unsafe void HbarmeterPlot(CHbarmeter* meter)
+    {
+        tagRECT client;
+        float value;
+        HDC__* hdc = MeterDC(meter, &client, &value);
+        (meter->h_off, meter->v_off, meter->v_max) = (client.bottom / 2, 4, client.right - 4);
+        tagPOINT point;
+        jzs(meter, &point, value);
+        MeterFill(hdc, 0, 0, client.right, client.bottom, 0x202020);
+        MeterFill(hdc, meter->v_off, point.y - client.bottom / 4, point.x, point.y + client.bottom / 4, 0x00C000);
+        ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
+    }
+
+    /// <summary>The round meter: a dial with its needle at the value's angle (lmm).</summary>
+    internal static unsafe void RoundmeterPlot(CRoundmeter* meter)
+    {
+        tagRECT client;
+        float value;
+        HDC__* hdc = MeterDC(meter, &client, &value);
+        int radius = Math.Min(client.right, client.bottom) / 2 - 2;
+        (*(int*)((nint)meter + 1900), *(int*)((nint)meter + 1904)) = (client.right / 2, client.bottom / 2);
+        void* brush = SelectObject(hdc, CreateSolidBrush(0xFFFFFF));
+        Ellipse((int)hdc, client.right / 2 - radius, client.bottom / 2 - radius, client.right / 2 + radius, client.bottom / 2 + radius);
+        DeleteObject(SelectObject(hdc, brush));
+        tagPOINT tip;
+        lmm(meter, &tip, value, radius - 4);
+        MeterLine(hdc, client.right / 2, client.bottom / 2, tip.x, tip.y, 0x0000FF);
+        ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
+    }
+
+    /// <summary>The multi-bar meter: a bar (lfr) for each of its channels, side by side.</summary>
+    internal static unsafe void MultVbarmeterPlot(CMultVbarmeter* meter)
+    {
+        tagRECT client;
+        float value;
+        HDC__* hdc = MeterDC(meter, &client, &value);
+        int count = *(int*)((nint)meter + 404), width = client.right / Math.Max(count, 1);
+        MeterFill(hdc, 0, 0, client.right, client.bottom, 0x202020);
+        for (int index = 0; index < count; index++)
+        {
+            (*(int*)((nint)meter + 1752), *(int*)((nint)meter + 1756), *(int*)((nint)meter + 1764)) = (index * width + width / 2, 4, client.bottom - 4);
+            tagPOINT point;
+            lfr(meter, &point, *(float*)((nint)meter + 1768 + index * 4));
+            MeterFill(hdc, point.x - width / 4, point.y, point.x + width / 4, client.bottom - 4, 0x00C000);
+        }
+        ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
+    }
+
+    /// <summary>The multi-bar meter takes the word of each of its channels.</summary>
+    internal static unsafe void MultVbarmeterTakeSample(CMultVbarmeter* meter, MTS_DATA_STRUCT* rx, int realtime)
+    {
+        kzt((Cmeter*)meter, rx, realtime);
+        for (int index = 0; index < *(int*)((nint)meter + 404); index++)
+        {
+            int slot = MeterChannelSlot((sbyte*)(*(int*)((nint)meter + 148 + index * 4) + 12));
+            if (slot >= 0 && slot < *(int*)((nint)rx + 8))
+                *(float*)((nint)meter + 1768 + index * 4) = *(short*)((nint)rx + 18 + slot * 8);
+        }
+        kzj((Cmeter*)meter, 0);
+    }
+
+    /// <summary>
+    /// The vector meter points at the value: of its 181 directions (2 degrees apart, across its
+    /// range), the value's has magnitude 1 and the others none.
+    /// </summary>
+    internal static unsafe void VectormeterTakeSample(CVectormeter* meter, MTS_DATA_STRUCT* rx, int realtime)
+    {
+        kzt((Cmeter*)meter, rx, realtime);
+        float low = *(float*)((nint)meter + 656), high = *(float*)((nint)meter + 660);
+        int direction = (int)Math.Round(180.0 * (*(float*)((nint)meter + 664) - low) / (high - low));
+        for (int index = 0; index <= 180; index++)
+            *(float*)((nint)meter + 3384 + index * 4) = index == Math.Max(0, Math.Min(180, direction)) ? 1f : 0f;
+        kzj((Cmeter*)meter, 0);
+    }
+
+    /// <summary>The vector meter: a ring with a ray to each of its points (mdl) that has a magnitude.</summary>
+    internal static unsafe void VectormeterPlot(CVectormeter* meter)
+    {
+        tagRECT client;
+        float value;
+        HDC__* hdc = MeterDC(meter, &client, &value);
+        int size = Math.Min(client.right, client.bottom), x = client.right / 2, y = client.bottom / 2;
+        (*(int*)((nint)meter + 1784), *(int*)((nint)meter + 1792)) = (0, size);
+        (*(int*)((nint)meter + 3348), *(int*)((nint)meter + 3352)) = (x, y);
+        mdl(meter);
+        Ellipse((int)hdc, x - size / 2 + 1, y - size / 2 + 1, x + size / 2 - 1, y + size / 2 - 1);
+        for (int index = 0; index <= 180; index++)
+            if (*(float*)((nint)meter + 3384 + index * 4) != 0f)
+                MeterLine(hdc, x, y, *(int*)((nint)meter + 1900 + index * 8), *(int*)((nint)meter + 1904 + index * 8), 0xFF0000);
+        ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
+    }
+
+    /// <summary>
+    /// The light meter: a row of kep lights across its meterwidth (kex), lit up to the value,
+    /// green, then yellow, then red.
+    /// </summary>
+    internal static unsafe void LightmeterPlot(CLightmeter* meter)
+    {
+        tagRECT client;
+        float value;
+        HDC__* hdc = MeterDC(meter, &client, &value);
+        int lights = kep(meter), width = Math.Min(meter->meterwidth, meter->bmright - meter->bmleft), gap = width / lights >= 4 ? 1 : 0;
+        float low = *(float*)((nint)meter + 656), high = *(float*)((nint)meter + 660);
+        int lit = (int)Math.Round(lights * (value - low) / (high - low));
+        MeterFill(hdc, 0, 0, client.right, client.bottom, 0x202020);
+        for (int index = 0; index < lights; index++)
+            MeterFill(hdc, meter->bmleft + index * width / lights + gap, meter->bmtop + 2, meter->bmleft + (index + 1) * width / lights - gap, meter->bmbottom - 2,
+                index >= lit ? 0x404040u : index < lights * 6 / 10 ? 0x00C000u : index < lights * 85 / 100 ? 0x00E0E0u : 0x0000E0u);
+        ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
+    }
+
+    /// <summary>
+    /// Cmeter's message map: it paints itself, the background is its own, a click activates it
+    /// and tells its owner.
     /// </summary>
     internal static unsafe AFX_MSGMAP* kzf() => meterMap != null ? meterMap : (meterMap = AfxMessageMap(null,
+        new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<Cmeter*, void>)&Meter_OnPaint },
         new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<Cmeter*, CDC*, int>)&Meter_OnEraseBkgnd },
         new AFX_MSGMAP_ENTRY { nMessage = 0x21, nSig = (nint)AfxSig.AfxSig_iWww, pfn = (delegate*<Cmeter*, CWnd*, uint, uint, int>)&Meter_OnMouseActivate },
         new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<Cmeter*, uint, CPoint, void>)&Meter_OnMouseEvent }));
@@ -1337,7 +1677,7 @@ void lnr(CRTTrigger* trigger)
             rect.right = rect.left + width;
             rect.top = bounds->top;
             rect.bottom = bounds->bottom;
-            Cmeter* meter = CmeterConstructor((Cmeter*)@new((uint)sizeof(Cmeter)));
+            Cmeter* meter = MeterOfKind(meterList, entry);
             CWndCreate((CWnd*)meter, (sbyte*)(entry + 36), &rect, parent, (uint)(idbase + slot));
             lac((uint)meter, &rect);
             *(int*)((nint)meterList + 8 + slot * 4) = (int)meter;

@@ -72,6 +72,18 @@ internal struct CChannelclass
 internal struct Cmeter { }
 
 /// <summary>
+/// A meter's vtable: the host's slots, then the meters' own virtuals: the layout for a new client
+/// rect (Meter_CalcLayout, SetMeterRect, kex), the drawing, and the sample feed (kzt, kez).
+/// </summary>
+internal unsafe struct CmeterVtbl
+{
+    public AfxVtbl Afx;
+    public void* CalcLayout;             // int (this, RECT*)
+    public void* Plot;                   // void (this, HDC)
+    public void* TakeSample;             // void (this, MTS_DATA_STRUCT*, int realtime)
+}
+
+/// <summary>
 /// The digital meter, a Cmeter: its rect at +1736..+1748, the cache flag at +1800, the cached
 /// CDC at +1808 and bitmap at +1828.
 /// </summary>
@@ -132,8 +144,8 @@ internal struct METERLISTDESCR { }
 [StructLayout(LayoutKind.Explicit, Size = 228)]
 internal struct MTS_INPUT_DESCRIPTION { }
 
-/// <summary>The multi-bar meter, a Cmeter: +136 blinking channel, +148 channels (64), +404 their count, bar +1752..+1764.</summary>
-[StructLayout(LayoutKind.Explicit, Size = 1768)]
+/// <summary>The multi-bar meter, a Cmeter: +136 blinking channel, +148 channels (64), +404 their count, bar +1752..+1764, the channels' values from +1768.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 1768 + 64 * 4)]
 internal struct CMultVbarmeter { }
 
 /// <summary>The round meter, a Cmeter: its centre at +1900/+1904.</summary>
