@@ -1163,7 +1163,7 @@ internal partial class Module1
 
     /// <summary>
     /// A sample arrived: the log gets a channel for each new word (and the channel menu follows),
-    /// a recording takes the sample, and the meters and the display show it.
+    /// a recording takes the sample, and the display and the meters show it.
     /// </summary>
     internal static unsafe void kwk(CSersimDlg* _this)
     {
