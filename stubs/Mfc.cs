@@ -1173,6 +1173,9 @@ internal partial class Module1
     /// <summary>CWnd::GetDlgItemText.</summary>
     internal static unsafe partial int eir(CWnd* p0, int p1, sbyte* p2, int p3) => SendMessageA(GetDlgItem(p0, p1), WM_GETTEXT, (uint)p3, (int)p2);
 
+    /// <summary>CWnd::SetDlgItemText.</summary>
+    internal static unsafe partial void eii(CWnd* p0, int p1, sbyte* p2) => uqc(p0, p1, p2);
+
     /// <summary>CWnd::SendDlgItemMessage.</summary>
     internal static unsafe partial int eiw(CWnd* p0, int p1, uint p2, uint p3, int p4) => SendMessageA(GetDlgItem(p0, p1), p2, p3, p4);
 

@@ -40,10 +40,17 @@ namespace std
     internal struct _Container_base0 { }
     /// <summary>std::string under the name sersim3 gives it: the layout of NarrowString.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)] internal struct basic_string { }
+    /// <summary>std::string as 002 steps over it in a vector: text or its pointer, size +16, capacity +20, 28 bytes.</summary>
+    [StructLayout(LayoutKind.Explicit, Size = 28)] internal struct ce { }
+    /// <summary>std::allocator (empty).</summary>
+    internal struct fz { }
 }
 
 internal partial class Module1
 {
+    /// <summary>_Container_base0::_Orphan_all: no iterators are tracked, nothing to do.</summary>
+    internal static unsafe partial void eld(std._Container_base0* p0) { }
+
     /// <summary>_Iterator_base12::operator=: the iterator takes the other's container.</summary>
     internal static unsafe void AssignIterator(std._Iterator_base12* pThis, std._Iterator_base12* _Right)
     {

@@ -13,6 +13,7 @@ internal partial class Module1
     internal static readonly unsafe nint[] __xc_a =
     {
         (nint)(delegate*<void>)&InitGlobalStringObject, (nint)(delegate*<void>)&InitTheApp,
+        (nint)(delegate*<void>)&dow,
     };
 
     static unsafe void InitTheApp()

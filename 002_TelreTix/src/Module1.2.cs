@@ -1915,6 +1915,7 @@ internal partial class Module1
             (nint)Ecg1SetPageConstructor(NewDialog<ECG1SetPage>()), (nint)Ecg2SetPageConstructor(NewDialog<ECG2SetPage>()),
             (nint)LMDacsetPageCreateObject(), (nint)ConnDiagCreateObject(), (nint)csd(),
         };
+        pages = [.. pages, .. UnitPages()];
         foreach (nint page in pages) eke(gCSheet, (CPropertyPage*)page);
         int result = ekd(gCSheet);
         eli(gCSheet);

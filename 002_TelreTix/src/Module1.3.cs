@@ -1113,21 +1113,21 @@ unsafe partial class Module1
         return null;
     }
 
-    // The device-setting pages (J6) are finished with Module1.4.cs, which holds the rest of their
-    // handlers and their templates: until then their maps hold CPropertyPage's and their savers
-    // have no fields to send.
     internal static unsafe AFX_MSGMAP* cue() => ClassMap("mtsDeviceSetPage");
-    internal static unsafe AFX_MSGMAP* cum() => ClassMap("MTSLinkSetPage");
-    internal static unsafe AFX_MSGMAP* cvb() => ClassMap("CMTXAB");
-    internal static unsafe AFX_MSGMAP* cvu() => ClassMap("CMTXAE");
-    internal static unsafe AFX_MSGMAP* cwk() => ClassMap("CMTXAP");
-    internal static unsafe AFX_MSGMAP* cxa() => ClassMap("CMTXAT");
-    internal static unsafe AFX_MSGMAP* cxw() => ClassMap("CMTXBBoost");
-    internal static unsafe AFX_MSGMAP* cyt() => ClassMap("CMTXBDisp");
-    internal static unsafe void cwb(CMTXAE* e) { }
-    internal static unsafe void cwp(CMTXAP* e) { }
-    internal static unsafe void cxh(CMTXAT* e) { }
-    internal static unsafe void cym(CMTXBDisp* e) { }
+    internal static unsafe AFX_MSGMAP* cum() => ClassMap("MTSLinkSetPage", CommandEntry(1629, (delegate*<MTSLinkSetPage*, void>)&cut, 1));
+    internal static unsafe AFX_MSGMAP* cvb() => DeviceMap("CMTXAB", (nint)(delegate*<CMTXAB*, void>)&cvf);
+    internal static unsafe AFX_MSGMAP* cvu() => DeviceMap("CMTXAE", (nint)(delegate*<CMTXAE*, void>)&cvy);
+    internal static unsafe AFX_MSGMAP* cwk() => DeviceMap("CMTXAP", (nint)(delegate*<CMTXAP*, void>)&cwo);
+    internal static unsafe AFX_MSGMAP* cxa() => DeviceMap("CMTXAT", (nint)(delegate*<CMTXAT*, void>)&cxe);
+    internal static unsafe AFX_MSGMAP* cxw() => DeviceMap("CMTXBBoost", (nint)(delegate*<CMTXBBoost*, void>)&cyc);
+    internal static unsafe AFX_MSGMAP* cyt() => DeviceMap("CMTXBDisp", (nint)(delegate*<CMTXBDisp*, void>)&cyw, (nint)(delegate*<CMTXBDisp*, void>)&cyx,
+        (nint)(delegate*<CMTXBDisp*, void>)&cyy, (nint)(delegate*<CMTXBDisp*, void>)&cyz, (nint)(delegate*<CMTXBDisp*, void>)&cza, (nint)(delegate*<CMTXBDisp*, void>)&czb,
+        (nint)(delegate*<CMTXBDisp*, void>)&czc, (nint)(delegate*<CMTXBDisp*, void>)&czd, (nint)(delegate*<CMTXBDisp*, void>)&czf, (nint)(delegate*<CMTXBDisp*, void>)&czg,
+        (nint)(delegate*<CMTXBDisp*, void>)&cze);
+    internal static unsafe void cwb(CMTXAE* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe void cwp(CMTXAP* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe void cxh(CMTXAT* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe void cym(CMTXBDisp* e) => DevicePageTransfer((CWnd*)e, 1);
 
     /// <summary>The link (+172) to the unit; the page is clean again.</summary>
     internal static unsafe void cus(MTSLinkSetPage* e)

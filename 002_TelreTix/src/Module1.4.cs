@@ -1054,4 +1054,476 @@ internal partial class Module1 {
 
         dlb(e);
     }
+
+    /// <summary>
+    /// A device-setting page's template, its unit command and its controls: check boxes (1401
+    /// on), then combos. Each control is one byte of the page's record (a check's state, a
+    /// combo's selection); each control's change handler comes in this order in the page's map.
+    /// </summary>
+    static readonly System.Collections.Generic.Dictionary<string, (uint Idd, int Cmd, int[] Checks, int[] Combos)> deviceKinds =
+        new System.Collections.Generic.Dictionary<string, (uint, int, int[], int[])>
+        {
+            ["mtsDeviceSetPage"] = (260, 0, new int[0], new int[0]), ["MTSLinkSetPage"] = (261, 0, new int[0], new int[0]),
+            ["CMTXAB"] = (262, 82, new[] { 1401 }, new int[0]), ["CMTXAE"] = (263, 83, new[] { 1401 }, new int[0]),
+            ["CMTXAP"] = (264, 84, new[] { 1401 }, new int[0]), ["CMTXAT"] = (265, 85, new[] { 1401 }, new int[0]),
+            ["CMTXBBoost"] = (266, 86, new[] { 1401 }, new int[0]),
+            ["CMTXBDisp"] = (267, 87, new[] { 1401, 1402, 1403, 1404, 1405, 1406, 1407, 1408, 1410, 1426 }, new[] { 1425 }),
+            ["CMTXBRPM"] = (268, 88, new[] { 1401, 1402 }, new int[0]), ["CMTXE_EGT"] = (269, 89, new[] { 1401, 1402, 1403, 1404, 1405 }, new int[0]),
+            ["CMTXFTemp"] = (270, 90, new[] { 1401 }, new int[0]), ["CMTXFVolts"] = (271, 91, new[] { 1401, 1402, 1403, 1404, 1405 }, new int[0]),
+            ["CMTXLDisplPage"] = (272, 92, new[] { 1401, 1402, 1403, 1404, 1405, 1406 }, new int[0]),
+            ["CMTXODispPage"] = (273, 93, new[] { 1401, 1402, 1403, 1404, 1405, 1406 }, new int[0]),
+            ["CMTXPPressureDisp"] = (274, 94, new[] { 1401 }, new int[0]), ["CMTXPTempDisp"] = (275, 95, new[] { 1401, 1402, 1403, 1404, 1405 }, new int[0]),
+        };
+
+    /// <summary>The kind of each device page's vtable.</summary>
+    static readonly System.Collections.Generic.Dictionary<int, string> deviceVtbls = new System.Collections.Generic.Dictionary<int, string>();
+
+    /// <summary>A device page's map: its controls' handlers in the kind's order, and Apply (1375).</summary>
+    static unsafe AFX_MSGMAP* DeviceMap(string name, params nint[] handlers)
+    {
+        var kind = deviceKinds[name];
+        var entries = new AFX_MSGMAP_ENTRY[handlers.Length + 1];
+        for (int i = 0; i < handlers.Length; i++)
+            entries[i] = i < kind.Checks.Length ? CommandEntry((uint)kind.Checks[i], (void*)handlers[i])
+                : CommandEntry((uint)kind.Combos[i - kind.Checks.Length], (void*)handlers[i], 1);
+        entries[handlers.Length] = CommandEntry(1375, (delegate*<CWnd*, void>)&DevicePageOnApplyNow);
+        return ClassMap(name, entries);
+    }
+
+    /// <summary>A device page: its template, vtable and map, the unit's record shown as it opens; Apply saves it.</summary>
+    static unsafe T* DevicePageConstructor<T>(T* self, string name, void* getMessageMap, void* doDataExchange, void* onApply) where T : unmanaged
+    {
+        eiz((CPropertyPage*)self, deviceKinds[name].Idd, 0, 0);
+        AfxVtbl* vt = ClassVtbl(name, self, getMessageMap, doDataExchange);
+        vt->OnInitDialog = (delegate*<CWnd*, int>)&DevicePageOnInitDialog;
+        vt->OnApply = onApply != null ? onApply : (delegate*<CWnd*, int>)&DevicePageOnApply;
+        deviceVtbls[(int)vt] = name;
+        *(int*)((byte*)self + 168) = 0;
+        return self;
+    }
+
+    internal static unsafe int DevicePageOnInitDialog(CWnd* page)
+    {
+        eim((CDialog*)page);
+        DevicePageTransfer(page, 0);
+        eit(eis(page, 1375), 0);
+        return 1;
+    }
+
+    /// <summary>
+    /// save 0: the unit's record into the page's controls (when the unit answers); save 1: the
+    /// controls into the record, sent to the unit.
+    /// </summary>
+    internal static unsafe void DevicePageTransfer(CWnd* page, int save)
+    {
+        var kind = deviceKinds[deviceVtbls[*(int*)page]];
+        int checks = kind.Checks.Length, count = checks + kind.Combos.Length;
+        if (count == 0) return;
+        var record = (byte*)malloc((uint)count);
+        if (save != 0 || SendSerial1(kind.Cmd, 0, 0, record, count) != 0)
+            for (int i = 0; i < count; i++)
+            {
+                int id = i < checks ? kind.Checks[i] : kind.Combos[i - checks];
+                if (save != 0) record[i] = (byte)(i < checks ? eiq(page, id) : (uint)eiw(page, id, 327u, 0u, 0));
+                else if (i < checks) eig(page, id, record[i]);
+                else eiw(page, id, 334u, record[i], 0);
+            }
+        if (save != 0) SendSerial1(kind.Cmd, (int)record, count, record, count);
+        free(record);
+    }
+
+    /// <summary>Apply of a device page whose class has no saver of its own: the record to the unit, 1375 off, the page clean.</summary>
+    internal static unsafe int DevicePageOnApply(CWnd* page)
+    {
+        DevicePageTransfer(page, 1);
+        eit(eis(page, 1375), 0);
+        *(int*)((byte*)page + 168) = 0;
+        return eiu((CPropertyPage*)page);
+    }
+
+    /// <summary>Button 1375: the page's own Apply.</summary>
+    internal static unsafe void DevicePageOnApplyNow(CWnd* page) => ((delegate*<CWnd*, int>)Vtbl(page)->OnApply)(page);
+
+    internal static unsafe mtsDeviceSetPage* MtsDeviceSetPageConstructor(mtsDeviceSetPage* e) =>
+        DevicePageConstructor(e, "mtsDeviceSetPage", (delegate*<mtsDeviceSetPage*, AFX_MSGMAP*>)&cud, (delegate*<mtsDeviceSetPage*, CDataExchange*, void>)&cuc, null);
+
+    /// <summary>The link page shows the unit's link (+172) in 1629; leaving it dirty asks 1249.</summary>
+    internal static unsafe MTSLinkSetPage* MTSLinkSetPageConstructor(MTSLinkSetPage* e)
+    {
+        DevicePageConstructor(e, "MTSLinkSetPage", (delegate*<MTSLinkSetPage*, AFX_MSGMAP*>)&cul, (delegate*<MTSLinkSetPage*, CDataExchange*, void>)&cuk, (delegate*<MTSLinkSetPage*, int>)&MTSLinkSetPageOnApply);
+        AfxVtbl* vt = Vtbl(e);
+        vt->OnInitDialog = (delegate*<MTSLinkSetPage*, int>)&MTSLinkSetPageOnInitDialog;
+        vt->OnKillActive = (delegate*<MTSLinkSetPage*, int>)&cun;
+        return e;
+    }
+
+    internal static unsafe int MTSLinkSetPageOnInitDialog(MTSLinkSetPage* e)
+    {
+        eim((CDialog*)e);
+        SendSerial1((int)MTSLinkSetPage.CMD, 0, 0, (byte*)e + 172, 1);
+        eiw((CWnd*)e, 1629, 334u, *((byte*)e + 172), 0);
+        return 1;
+    }
+
+    internal static unsafe int MTSLinkSetPageOnApply(MTSLinkSetPage* e)
+    {
+        if (*(int*)((byte*)e + 168) != 0) cus(e);
+        return eiu((CPropertyPage*)e);
+    }
+
+    internal static unsafe CMTXAB* CMTXABConstructor(CMTXAB* e) =>
+        DevicePageConstructor(e, "CMTXAB", (delegate*<CMTXAB*, AFX_MSGMAP*>)&cva, (delegate*<CMTXAB*, CDataExchange*, void>)&cuz, null);
+    internal static unsafe CMTXAE* CMTXAEConstructor(CMTXAE* e) =>
+        DevicePageConstructor(e, "CMTXAE", (delegate*<CMTXAE*, AFX_MSGMAP*>)&cvt, (delegate*<CMTXAE*, CDataExchange*, void>)&cvs, (delegate*<CMTXAE*, int>)&cwa);
+    internal static unsafe CMTXAP* CMTXAPConstructor(CMTXAP* e) =>
+        DevicePageConstructor(e, "CMTXAP", (delegate*<CMTXAP*, AFX_MSGMAP*>)&cwj, (delegate*<CMTXAP*, CDataExchange*, void>)&cwi, (delegate*<CMTXAP*, int>)&cws);
+    internal static unsafe CMTXAT* CMTXATConstructor(CMTXAT* e) =>
+        DevicePageConstructor(e, "CMTXAT", (delegate*<CMTXAT*, AFX_MSGMAP*>)&cwz, (delegate*<CMTXAT*, CDataExchange*, void>)&cwy, (delegate*<CMTXAT*, int>)&cxf);
+    internal static unsafe CMTXBBoost* CMTXBBoostConstructor(CMTXBBoost* e) =>
+        DevicePageConstructor(e, "CMTXBBoost", (delegate*<CMTXBBoost*, AFX_MSGMAP*>)&cxv, (delegate*<CMTXBBoost*, CDataExchange*, void>)&cxo, null);
+
+    /// <summary>The display page also sets the enable states that its combo 1425 calls for, and starts clean.</summary>
+    internal static unsafe CMTXBDisp* CMTXBDispConstructor(CMTXBDisp* e)
+    {
+        DevicePageConstructor(e, "CMTXBDisp", (delegate*<CMTXBDisp*, AFX_MSGMAP*>)&cys, (delegate*<CMTXBDisp*, CDataExchange*, void>)&cyj, (delegate*<CMTXBDisp*, int>)&cyk);
+        Vtbl(e)->OnInitDialog = (delegate*<CMTXBDisp*, int>)&CMTXBDispOnInitDialog;
+        return e;
+    }
+
+    internal static unsafe int CMTXBDispOnInitDialog(CMTXBDisp* e)
+    {
+        DevicePageOnInitDialog((CWnd*)e);
+        cze(e);
+        eit(eis((CWnd*)e, 1375), 0);
+        *((byte*)e + 168) = 0;
+        return 1;
+    }
+
+    internal static unsafe CMTXBRPM* CMTXBRPMConstructor(CMTXBRPM* e) =>
+        DevicePageConstructor(e, "CMTXBRPM", (delegate*<CMTXBRPM*, AFX_MSGMAP*>)&czr, (delegate*<CMTXBRPM*, CDataExchange*, void>)&czm, (delegate*<CMTXBRPM*, int>)&czn);
+    internal static unsafe CMTXE_EGT* CMTXE_EGTConstructor(CMTXE_EGT* e) =>
+        DevicePageConstructor(e, "CMTXE_EGT", (delegate*<CMTXE_EGT*, AFX_MSGMAP*>)&dah, (delegate*<CMTXE_EGT*, CDataExchange*, void>)&dac, (delegate*<CMTXE_EGT*, int>)&dad);
+    internal static unsafe CMTXFTemp* CMTXFTempConstructor(CMTXFTemp* e) =>
+        DevicePageConstructor(e, "CMTXFTemp", (delegate*<CMTXFTemp*, AFX_MSGMAP*>)&dbd, (delegate*<CMTXFTemp*, CDataExchange*, void>)&dbc, (delegate*<CMTXFTemp*, int>)&dbf);
+    internal static unsafe CMTXFVolts* CMTXFVoltsConstructor(CMTXFVolts* e) =>
+        DevicePageConstructor(e, "CMTXFVolts", (delegate*<CMTXFVolts*, AFX_MSGMAP*>)&dbz, (delegate*<CMTXFVolts*, CDataExchange*, void>)&dbu, (delegate*<CMTXFVolts*, int>)&dbv);
+    internal static unsafe CMTXLDisplPage* dcm(CMTXLDisplPage* e) =>
+        DevicePageConstructor(e, "CMTXLDisplPage", (delegate*<CMTXLDisplPage*, AFX_MSGMAP*>)&dcq, (delegate*<CMTXLDisplPage*, CDataExchange*, void>)&dcp, null);
+    internal static unsafe CMTXODispPage* CMTXODispPageConstructor(CMTXODispPage* e) =>
+        DevicePageConstructor(e, "CMTXODispPage", (delegate*<CMTXODispPage*, AFX_MSGMAP*>)&ddr, (delegate*<CMTXODispPage*, CDataExchange*, void>)&ddq, null);
+    internal static unsafe CMTXPPressureDisp* CMTXPPressureDispConstructor(CMTXPPressureDisp* e) =>
+        DevicePageConstructor(e, "CMTXPPressureDisp", (delegate*<CMTXPPressureDisp*, AFX_MSGMAP*>)&del, (delegate*<CMTXPPressureDisp*, CDataExchange*, void>)&dek, (delegate*<CMTXPPressureDisp*, int>)&den);
+    internal static unsafe CMTXPTempDisp* CMTXPTempDispConstructor(CMTXPTempDisp* e) =>
+        DevicePageConstructor(e, "CMTXPTempDisp", (delegate*<CMTXPTempDisp*, AFX_MSGMAP*>)&dfh, (delegate*<CMTXPTempDisp*, CDataExchange*, void>)&dfc, null);
+
+    internal static unsafe AFX_MSGMAP* czs() => DeviceMap("CMTXBRPM", (nint)(delegate*<CMTXBRPM*, void>)&czv, (nint)(delegate*<CMTXBRPM*, void>)&czw);
+    internal static unsafe void czo(CMTXBRPM* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe AFX_MSGMAP* dai() => DeviceMap("CMTXE_EGT", (nint)(delegate*<CMTXE_EGT*, void>)&das, (nint)(delegate*<CMTXE_EGT*, void>)&dat,
+        (nint)(delegate*<CMTXE_EGT*, void>)&dau, (nint)(delegate*<CMTXE_EGT*, void>)&dav, (nint)(delegate*<CMTXE_EGT*, void>)&daw);
+    internal static unsafe void dae(CMTXE_EGT* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe AFX_MSGMAP* dbe() => DeviceMap("CMTXFTemp", (nint)(delegate*<CMTXFTemp*, void>)&dbo);
+    internal static unsafe void dbh(CMTXFTemp* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe AFX_MSGMAP* dca() => DeviceMap("CMTXFVolts", (nint)(delegate*<CMTXFVolts*, void>)&dce, (nint)(delegate*<CMTXFVolts*, void>)&dcf,
+        (nint)(delegate*<CMTXFVolts*, void>)&dcg, (nint)(delegate*<CMTXFVolts*, void>)&dch, (nint)(delegate*<CMTXFVolts*, void>)&dci);
+    internal static unsafe void dbw(CMTXFVolts* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe AFX_MSGMAP* dcr() => DeviceMap("CMTXLDisplPage", (nint)(delegate*<CMTXLDisplPage*, void>)&dcz, (nint)(delegate*<CMTXLDisplPage*, void>)&dda,
+        (nint)(delegate*<CMTXLDisplPage*, void>)&ddb, (nint)(delegate*<CMTXLDisplPage*, void>)&ddc, (nint)(delegate*<CMTXLDisplPage*, void>)&ddd, (nint)(delegate*<CMTXLDisplPage*, void>)&dde);
+    internal static unsafe AFX_MSGMAP* dds() => DeviceMap("CMTXODispPage", (nint)(delegate*<CMTXODispPage*, void>)&ddz, (nint)(delegate*<CMTXODispPage*, void>)&dea,
+        (nint)(delegate*<CMTXODispPage*, void>)&deb, (nint)(delegate*<CMTXODispPage*, void>)&dec, (nint)(delegate*<CMTXODispPage*, void>)&ded, (nint)(delegate*<CMTXODispPage*, void>)&dee);
+    internal static unsafe AFX_MSGMAP* dem() => DeviceMap("CMTXPPressureDisp", (nint)(delegate*<CMTXPPressureDisp*, void>)&dew);
+    internal static unsafe void dep(CMTXPPressureDisp* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe AFX_MSGMAP* dfi() => DeviceMap("CMTXPTempDisp", (nint)(delegate*<CMTXPTempDisp*, void>)&dfq, (nint)(delegate*<CMTXPTempDisp*, void>)&dfr,
+        (nint)(delegate*<CMTXPTempDisp*, void>)&dfs, (nint)(delegate*<CMTXPTempDisp*, void>)&dft, (nint)(delegate*<CMTXPTempDisp*, void>)&dfu);
+
+    /// <summary>The old-style aux descriptions (from malloc), released by deloldauxdescr.</summary>
+    internal static unsafe void* auxdescr;
+
+    internal static unsafe COT1DTCPage* dfy(COT1DTCPage* e)
+    {
+        eiz((CPropertyPage*)e, COT1DTCPage.IDD, 0, 0);
+        ClassVtbl("COT1DTCPage", e, (delegate*<COT1DTCPage*, AFX_MSGMAP*>)&dgc, (delegate*<COT1DTCPage*, CDataExchange*, void>)&dgb)->OnKillActive =
+            (delegate*<COT1DTCPage*, int>)&dge;
+        return e;
+    }
+
+    internal static unsafe AFX_MSGMAP* dgd() => ClassMap("COT1DTCPage");
+
+    internal static unsafe COT1EcuPage* dgm(COT1EcuPage* e)
+    {
+        eiz((CPropertyPage*)e, COT1EcuPage.IDD, 0, 0);
+        AfxVtbl* vt = ClassVtbl("COT1EcuPage", e, (delegate*<COT1EcuPage*, AFX_MSGMAP*>)&dgq, (delegate*<COT1EcuPage*, CDataExchange*, void>)&dgp);
+        vt->OnInitDialog = (delegate*<COT1EcuPage*, int>)&COT1EcuPageOnInitDialog;
+        vt->OnApply = (delegate*<COT1EcuPage*, int>)&COT1EcuPageOnApply;
+        return e;
+    }
+
+    internal static unsafe AFX_MSGMAP* dgr() => ClassMap("COT1EcuPage",
+        CommandEntry(1377, (delegate*<COT1EcuPage*, void>)&dgw, 1), CommandEntry(1375, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
+
+    /// <summary>The page shows the unit's ECU (+425) in 1377.</summary>
+    internal static unsafe int COT1EcuPageOnInitDialog(COT1EcuPage* e)
+    {
+        eim((CDialog*)e);
+        SendSerial1((int)COT1EcuPage.CMD, 0, 0, (byte*)e + 425, 1);
+        eiw((CWnd*)e, 1377, 334u, *((byte*)e + 425), 0);
+        eit(eis((CWnd*)e, 1375), 0);
+        return 1;
+    }
+
+    internal static unsafe int COT1EcuPageOnApply(COT1EcuPage* e)
+    {
+        SendSerial1((int)COT1EcuPage.CMD, (int)((byte*)e + 425), 1, (byte*)e + 425, 1);
+        eit(eis((CWnd*)e, 1375), 0);
+        return eiu((CPropertyPage*)e);
+    }
+
+    internal static unsafe COT1InputsPage* dhc(COT1InputsPage* e)
+    {
+        eiz((CPropertyPage*)e, COT1InputsPage.IDD, 0, 0);
+        AfxVtbl* vt = ClassVtbl("COT1InputsPage", e, (delegate*<COT1InputsPage*, AFX_MSGMAP*>)&dhg, (delegate*<COT1InputsPage*, CDataExchange*, void>)&dhf);
+        vt->OnInitDialog = (delegate*<COT1InputsPage*, int>)&COT1InputsPageOnInitDialog;
+        vt->OnApply = (delegate*<COT1InputsPage*, int>)&COT1InputsPageOnApply;
+        return e;
+    }
+
+    internal static unsafe AFX_MSGMAP* dhh() => ClassMap("COT1InputsPage",
+        CommandEntry(1381, (delegate*<COT1InputsPage*, void>)&dhn, 1), CommandEntry(1382, (delegate*<COT1InputsPage*, void>)&dho, 1),
+        CommandEntry(1383, (delegate*<COT1InputsPage*, void>)&dhp, 1), CommandEntry(1384, (delegate*<COT1InputsPage*, void>)&dhq, 1),
+        CommandEntry(1385, (delegate*<COT1InputsPage*, void>)&dhr, 1), CommandEntry(1386, (delegate*<COT1InputsPage*, void>)&dhs, 1),
+        CommandEntry(1387, (delegate*<COT1InputsPage*, void>)&dht, 1), CommandEntry(1388, (delegate*<COT1InputsPage*, void>)&dhu, 1),
+        CommandEntry(1389, (delegate*<COT1InputsPage*, void>)&dhv, 1), CommandEntry(1390, (delegate*<COT1InputsPage*, void>)&dhw, 1),
+        CommandEntry(1391, (delegate*<COT1InputsPage*, void>)&dhx, 1), CommandEntry(1392, (delegate*<COT1InputsPage*, void>)&dhy, 1),
+        CommandEntry(1393, (delegate*<COT1InputsPage*, void>)&dhz, 1), CommandEntry(1394, (delegate*<COT1InputsPage*, void>)&dia, 1),
+        CommandEntry(1395, (delegate*<COT1InputsPage*, void>)&dib, 1), CommandEntry(1396, (delegate*<COT1InputsPage*, void>)&dic, 1),
+        CommandEntry(1397, (delegate*<COT1InputsPage*, void>)&did), CommandEntry(1398, (delegate*<COT1InputsPage*, void>)&die),
+        CommandEntry(1399, (delegate*<COT1InputsPage*, void>)&dif), CommandEntry(1400, (delegate*<COT1InputsPage*, void>)&dig),
+        CommandEntry(1401, (delegate*<COT1InputsPage*, void>)&dih), CommandEntry(1402, (delegate*<COT1InputsPage*, void>)&dii),
+        CommandEntry(1403, (delegate*<COT1InputsPage*, void>)&dij), CommandEntry(1404, (delegate*<COT1InputsPage*, void>)&dik),
+        CommandEntry(1405, (delegate*<COT1InputsPage*, void>)&dil), CommandEntry(1406, (delegate*<COT1InputsPage*, void>)&dim),
+        CommandEntry(1407, (delegate*<COT1InputsPage*, void>)&din), CommandEntry(1408, (delegate*<COT1InputsPage*, void>)&dio),
+        CommandEntry(1409, (delegate*<COT1InputsPage*, void>)&dip), CommandEntry(1410, (delegate*<COT1InputsPage*, void>)&diq),
+        CommandEntry(1411, (delegate*<COT1InputsPage*, void>)&dis), CommandEntry(1412, (delegate*<COT1InputsPage*, void>)&dit),
+        CommandEntry(1375, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
+
+    /// <summary>The unit's record (+425): the PIDs it supports offered in the channels' combos, the options in the checks.</summary>
+    internal static unsafe int COT1InputsPageOnInitDialog(COT1InputsPage* e)
+    {
+        eim((CDialog*)e);
+        SendSerial1((int)COT1InputsPage.CMD, 0, 0, (byte*)e + 425, COT1InputsPage.LENGTH);
+        ObdChannelsShow((CWnd*)e, (delegate*<COT1InputsPage*, int, int>)&dhm, (short*)((byte*)e + 459), *(int*)((byte*)e + 491));
+        eit(eis((CWnd*)e, 1375), 0);
+        return 1;
+    }
+
+    internal static unsafe int COT1InputsPageOnApply(COT1InputsPage* e)
+    {
+        SendSerial1((int)COT1InputsPage.CMD, (int)((byte*)e + 425), COT1InputsPage.LENGTH, (byte*)e + 425, COT1InputsPage.LENGTH);
+        eit(eis((CWnd*)e, 1375), 0);
+        return eiu((CPropertyPage*)e);
+    }
+
+    /// <summary>
+    /// Combos 1381 to 1396 offer "none" (0) and each PID that the page's supported test passes,
+    /// as "PID n" with the PID as item data, each showing its channel's PID; checks 1397 to 1412
+    /// show the bits of the options mask.
+    /// </summary>
+    static unsafe void ObdChannelsShow(CWnd* page, void* supported, short* pids, int mask)
+    {
+        for (int k = 0; k < 16; k++)
+        {
+            for (int pid = 0; pid <= 256; pid++)
+            {
+                if (pid != 0 && ((delegate*<CWnd*, int, int>)supported)(page, pid) == 0) continue;
+                sbyte* text = ArenaString(pid == 0 ? "none" : "PID " + pid);
+                int item = eiw(page, 1381 + k, 323u, 0u, (int)text);
+                free(text);
+                eiw(page, 1381 + k, 337u, (uint)item, pid);
+                if (pid == (ushort)pids[k]) eiw(page, 1381 + k, 334u, (uint)item, 0);
+            }
+            eig(page, 1397 + k, (uint)(mask >> k & 1));
+        }
+    }
+
+    /// <summary>The programming indicator, shown from the RPM page (1197).</summary>
+    internal static unsafe CProgrammingIndic* ProgrammingIndicConstructor(CProgrammingIndic* e)
+    {
+        eip((CDialog*)e, CProgrammingIndic.IDD, null);
+        ClassVtbl("CProgrammingIndic", e, (delegate*<CProgrammingIndic*, AFX_MSGMAP*>)&diy, (delegate*<CProgrammingIndic*, CDataExchange*, void>)&dix);
+        return e;
+    }
+
+    internal static unsafe AFX_MSGMAP* diz() => ClassMap("CProgrammingIndic");
+
+    /// <summary>The RPM page (nIDCaption its caption): the unit's record from +176 shows as it opens, Apply programs it.</summary>
+    internal static unsafe CRPMCONV* djd(CRPMCONV* e, int nIDCaption)
+    {
+        eiz((CPropertyPage*)e, CRPMCONV.IDD, (uint)nIDCaption, 0);
+        AfxVtbl* vt = ClassVtbl("CRPMCONV", e, (delegate*<CRPMCONV*, AFX_MSGMAP*>)&djh, (delegate*<CRPMCONV*, CDataExchange*, void>)&djg);
+        vt->OnInitDialog = (delegate*<CRPMCONV*, int>)&RPMCONVOnInitDialog;
+        vt->OnApply = (delegate*<CRPMCONV*, int>)&RPMCONVOnApply;
+        return e;
+    }
+
+    internal static unsafe AFX_MSGMAP* dji() => ClassMap("CRPMCONV",
+        CommandEntry(1181, (delegate*<CRPMCONV*, void>)&djt), CommandEntry(1190, (delegate*<CRPMCONV*, void>)&dju, 1),
+        CommandEntry(1191, (delegate*<CRPMCONV*, void>)&djv, 1), RangeEntry(1195, 1197, (delegate*<CRPMCONV*, uint, void>)&RPMCONVOnOpen));
+
+    internal static unsafe int RPMCONVOnInitDialog(CRPMCONV* e)
+    {
+        eim((CDialog*)e);
+        SendSerial1((int)CRPMCONV.CMD, 0, 0, (byte*)e + 176, CRPMCONV.LENGTH);
+        eig((CWnd*)e, 1181, (uint)*(int*)((byte*)e + 176));
+        eiw((CWnd*)e, 1190, 334u, (uint)*(int*)((byte*)e + 188), 0);
+        eiw((CWnd*)e, 1191, 334u, (uint)*(int*)((byte*)e + 188), 0);
+        return 1;
+    }
+
+    /// <summary>The record goes to the unit when the RPM test passes.</summary>
+    internal static unsafe int RPMCONVOnApply(CRPMCONV* e)
+    {
+        if (TestRPM() == 0) return 0;
+        SendSerial1((int)CRPMCONV.CMD, (int)((byte*)e + 176), CRPMCONV.LENGTH, (byte*)e + 176, CRPMCONV.LENGTH);
+        return eiu((CPropertyPage*)e);
+    }
+
+    /// <summary>Buttons 1195 to 1197 open the sensing dialog (owned by this page), the RPM progress and the programming indicator.</summary>
+    internal static unsafe void RPMCONVOnOpen(CRPMCONV* e, uint id)
+    {
+        CDialog* dialog;
+        void* destructor;
+        switch (id)
+        {
+            case 1195: dialog = (CDialog*)RPMSensingConstructor(NewDialog<CRPMSensing>(), (int)e); destructor = (delegate*<CRPMSensing*, void>)&dkg; break;
+            case 1196: dialog = (CDialog*)RPMProgressConstructor(NewDialog<CRPMProgress>()); destructor = (delegate*<CRPMProgress*, void>)&dka; break;
+            default: dialog = (CDialog*)ProgrammingIndicConstructor(NewDialog<CProgrammingIndic>()); destructor = (delegate*<CProgrammingIndic*, void>)&diw; break;
+        }
+        ejh(dialog);
+        ((delegate*<CDialog*, void>)destructor)(dialog);
+        delete(dialog);
+    }
+
+    /// <summary>Check 1181 and combos 1190 and 1191 show the mode (+188); the page is modified.</summary>
+    internal static unsafe void djj(CRPMCONV* e)
+    {
+        eig((CWnd*)e, 1181, *(int*)((byte*)e + 176) != 0 ? 1u : 0u);
+        eiw((CWnd*)e, 1190, 334u, (uint)*(int*)((byte*)e + 188), 0);
+        eiw((CWnd*)e, 1191, 334u, (uint)*(int*)((byte*)e + 188), 0);
+        cen((int)e);
+    }
+
+    internal static unsafe CRPMProgress* RPMProgressConstructor(CRPMProgress* e)
+    {
+        eip((CDialog*)e, CRPMProgress.IDD, null);
+        ClassVtbl("CRPMProgress", e, (delegate*<CRPMProgress*, AFX_MSGMAP*>)&dkc, (delegate*<CRPMProgress*, CDataExchange*, void>)&dkb);
+        return e;
+    }
+
+    internal static unsafe AFX_MSGMAP* dkd() => ClassMap("CRPMProgress");
+
+    internal static unsafe CRPMSensing* RPMSensingConstructor(CRPMSensing* e, int owner)
+    {
+        eip((CDialog*)e, CRPMSensing.IDD, null);
+        ClassVtbl("CRPMSensing", e, (delegate*<CRPMSensing*, AFX_MSGMAP*>)&dki, (delegate*<CRPMSensing*, CDataExchange*, void>)&dkh)->OnInitDialog =
+            (delegate*<CRPMSensing*, int>)&RPMSensingOnInitDialog;
+        *(int*)((byte*)e + 168) = owner;
+        *((byte*)e + 162) = *((byte*)owner + 180);
+        return e;
+    }
+
+    internal static unsafe AFX_MSGMAP* dkj() => ClassMap("CRPMSensing",
+        CommandEntry(1263, (delegate*<CRPMSensing*, void>)&dkk), CommandEntry(1264, (delegate*<CRPMSensing*, void>)&dkp, 1));
+
+    internal static unsafe int RPMSensingOnInitDialog(CRPMSensing* e)
+    {
+        eim((CDialog*)e);
+        eiw((CWnd*)e, 1264, 334u, *((byte*)e + 162), 0);
+        return 1;
+    }
+
+    /// <summary>The sensing (+162) becomes the owning RPM page's (+180).</summary>
+    internal static unsafe void dkl(CRPMSensing* e)
+    {
+        *((byte*)*(int*)((byte*)e + 168) + 180) = *((byte*)e + 162);
+    }
+
+    /// <summary>The owning page (a pointer kept as int) is modified: the sheet's Apply is enabled.</summary>
+    internal static unsafe void cen(int owner) => SetModified((CPropertyPage*)owner, 1);
+
+    internal static unsafe SC1CommonBoost* dku(SC1CommonBoost* e)
+    {
+        eiz((CPropertyPage*)e, SC1CommonBoost.IDD, 0, 0);
+        AfxVtbl* vt = ClassVtbl("SC1CommonBoost", e, (delegate*<SC1CommonBoost*, AFX_MSGMAP*>)&dky, (delegate*<SC1CommonBoost*, CDataExchange*, void>)&dkx);
+        vt->OnInitDialog = (delegate*<SC1CommonBoost*, int>)&SC1CommonBoostOnInitDialog;
+        vt->OnKillActive = (delegate*<SC1CommonBoost*, int>)&dle;
+        vt->OnApply = (delegate*<SC1CommonBoost*, int>)&SC1CommonBoostOnApply;
+        *((byte*)e + 168) = 0;
+        return e;
+    }
+
+    internal static unsafe AFX_MSGMAP* dkz() => ClassMap("SC1CommonBoost",
+        CommandEntry(1401, (delegate*<SC1CommonBoost*, void>)&dlg), CommandEntry(1402, (delegate*<SC1CommonBoost*, void>)&dlh),
+        CommandEntry(1408, (delegate*<SC1CommonBoost*, void>)&dli, 1), CommandEntry(1491, (delegate*<SC1CommonBoost*, void>)&dlj, 1),
+        CommandEntry(1492, (delegate*<SC1CommonBoost*, void>)&dlk, 0x300), CommandEntry(1493, (delegate*<SC1CommonBoost*, void>)&dlm, 0x300),
+        CommandEntry(1494, (delegate*<SC1CommonBoost*, void>)&dlo, 0x300), CommandEntry(1495, (delegate*<SC1CommonBoost*, void>)&dlq, 0x300),
+        CommandEntry(1496, (delegate*<SC1CommonBoost*, void>)&dls, 0x300), CommandEntry(1497, (delegate*<SC1CommonBoost*, void>)&dlu, 0x300),
+        CommandEntry(1498, (delegate*<SC1CommonBoost*, void>)&dlw, 0x300), CommandEntry(1499, (delegate*<SC1CommonBoost*, void>)&dly, 0x300),
+        CommandEntry(1500, (delegate*<SC1CommonBoost*, void>)&dma, 0x300), CommandEntry(1501, (delegate*<SC1CommonBoost*, void>)&dmc, 0x300),
+        CommandEntry(1514, (delegate*<SC1CommonBoost*, void>)&dml));
+
+    /// <summary>The unit's record (+169) in the controls; the page starts clean.</summary>
+    internal static unsafe int SC1CommonBoostOnInitDialog(SC1CommonBoost* e)
+    {
+        eim((CDialog*)e);
+        SendSerial1((int)SC1CommonBoost.CMD, 0, 0, (byte*)e + 169, SC1CommonBoost.LENGTH);
+        for (int k = 0; k < 10; k++) DlgItemSetNumber((CWnd*)e, 1492 + k, *(ushort*)((byte*)e + 325 + 2 * k));
+        dlb(e);
+        dla(e, 0);
+        return 1;
+    }
+
+    internal static unsafe int SC1CommonBoostOnApply(SC1CommonBoost* e)
+    {
+        if (*((byte*)e + 168) != 0) dml(e);
+        return eiu((CPropertyPage*)e);
+    }
+
+    /// <summary>
+    /// Checks 1401 (+345) and 1402 (+224 inverted) and combos 1408 (+323) and 1491 (+324) show
+    /// the fields; 1001 and 1437 are enabled while boost is on (1402) and 1401 is set.
+    /// </summary>
+    internal static unsafe void dlb(SC1CommonBoost* e)
+    {
+        eig((CWnd*)e, 1401, *((byte*)e + 345) != 0 ? 1u : 0u);
+        eig((CWnd*)e, 1402, *((byte*)e + 224) == 0 ? 1u : 0u);
+        eiw((CWnd*)e, 1408, 334u, *((byte*)e + 323), 0);
+        eiw((CWnd*)e, 1491, 334u, *((byte*)e + 324), 0);
+        int enable = *((byte*)e + 224) == 0 && *((byte*)e + 345) != 0 ? 1 : 0;
+        eit(eis((CWnd*)e, 1001), enable);
+        eit(eis((CWnd*)e, 1437), enable);
+    }
+
+    /// <summary>The values of edits 1492 to 1501 (+325) and the record to the unit; the page is clean.</summary>
+    internal static unsafe void dml(SC1CommonBoost* e)
+    {
+        for (int k = 0; k < 10; k++) *(ushort*)((byte*)e + 325 + 2 * k) = (ushort)DlgItemNumber((CWnd*)e, 1492 + k);
+        SendSerial1((int)SC1CommonBoost.CMD, (int)((byte*)e + 169), SC1CommonBoost.LENGTH, (byte*)e + 169, SC1CommonBoost.LENGTH);
+        dla(e, 0);
+    }
+
+    /// <summary>The number an edit control shows (0 when none).</summary>
+    static unsafe int DlgItemNumber(CWnd* page, int id)
+    {
+        var text = (sbyte*)malloc(16u);
+        eir(page, id, text, 16);
+        int value = (int)textToFloat(text);
+        free(text);
+        return value;
+    }
+
+    static unsafe void DlgItemSetNumber(CWnd* page, int id, int value)
+    {
+        sbyte* text = ArenaString(value.ToString());
+        eii(page, id, text);
+        free(text);
+    }
 }

@@ -1387,4 +1387,255 @@ internal partial class Module1
 	{
 		return dur();
 	}
+
+	/// <summary>CComboBox::SetCurSel (the name Module1.2 gives it).</summary>
+	internal static unsafe int cew(CComboBox* combo, int nSelect) => ComboSetCurSel(combo, nSelect);
+
+	/// <summary>
+	/// Pastes the clipboard's text into the one selected cell; a TPS axis value (TABLETYPE_DUTY_TPS,
+	/// TABLE_GEARS_TPS) is kept within its neighbours (dmz).
+	/// </summary>
+	internal static unsafe void dmt(boost_type_e boostType, table_type_e tableType, System.Windows.Forms.DataGridView dataGridViewSrc)
+	{
+		System.Windows.Forms.DataGridViewCell cell = dataGridViewSrc.SelectedCells[0];
+		string[] values = System.Windows.Forms.Clipboard.GetText().Split('\t', '\r', '\n');
+		if (int.TryParse(values[0].Trim(), out int value)) dataGridViewSrc.Rows[cell.RowIndex].Cells[cell.ColumnIndex].Value = PasteBound(tableType, dataGridViewSrc, cell.RowIndex, cell.ColumnIndex, value);
+	}
+
+	/// <summary>
+	/// Pastes the clipboard's block (tab-separated columns, one row a line) from the selection's
+	/// top-left corner (dmv), as far as the grid reaches.
+	/// </summary>
+	internal static unsafe void dmu(boost_type_e boostType, table_type_e tableType, System.Windows.Forms.DataGridView dataGridViewSrc)
+	{
+		int topRow, topCol;
+		dmv(&topRow, &topCol, dataGridViewSrc);
+		string[] lines = System.Windows.Forms.Clipboard.GetText().Replace("\r", "").Split('\n');
+		for (int r = 0; r < lines.Length && topRow + r < dataGridViewSrc.Rows.Count; r++)
+		{
+			string[] values = lines[r].Split('\t');
+			for (int c = 0; c < values.Length && topCol + c < dataGridViewSrc.Columns.Count; c++)
+				if (int.TryParse(values[c].Trim(), out int value))
+					dataGridViewSrc.Rows[topRow + r].Cells[topCol + c].Value = PasteBound(tableType, dataGridViewSrc, topRow + r, topCol + c, value);
+		}
+	}
+
+	static unsafe int PasteBound(table_type_e tableType, System.Windows.Forms.DataGridView grid, int row, int col, int value)
+	{
+		if (tableType != table_type_e.TABLETYPE_DUTY_TPS && tableType != table_type_e.TABLE_GEARS_TPS) return value;
+		int tpsMin, tpsMax;
+		dmz(row, col, 1, grid, &tpsMin, &tpsMax);
+		return System.Math.Min(System.Math.Max(value, tpsMin), tpsMax);
+	}
+
+	/// <summary>The global vector of strings whose exit-time destructor dow registers (none is made).</summary>
+	static unsafe std.fy* globalStrings;
+
+	internal static unsafe void dox()
+	{
+		if (globalStrings != null) dnd(globalStrings);
+	}
+
+	internal static unsafe SC1General* dpb(SC1General* e)
+	{
+		eiz((CPropertyPage*)e, SC1General.IDD, 0, 0);
+		AfxVtbl* vt = ClassVtbl("SC1General", e, (delegate*<SC1General*, AFX_MSGMAP*>)&dpf, (delegate*<SC1General*, CDataExchange*, void>)&dpe);
+		vt->OnInitDialog = (delegate*<SC1General*, int>)&SC1GeneralOnInitDialog;
+		vt->OnApply = (delegate*<SC1General*, int>)&SC1GeneralOnApply;
+		*(sbyte*)((nint)e + 168) = 0;
+		return e;
+	}
+
+	internal static unsafe AFX_MSGMAP* dpg() => ClassMap("SC1General",
+		CommandEntry(1527, (delegate*<SC1General*, void>)&dpm), CommandEntry(1528, (delegate*<SC1General*, void>)&dpn),
+		CommandEntry(1529, (delegate*<SC1General*, void>)&dpo), CommandEntry(1524, (delegate*<SC1General*, void>)&dpp),
+		CommandEntry(1525, (delegate*<SC1General*, void>)&dpq), CommandEntry(1526, (delegate*<SC1General*, void>)&dpr),
+		CommandEntry(1428, (delegate*<SC1General*, void>)&dps), CommandEntry(1426, (delegate*<SC1General*, void>)&dpt),
+		CommandEntry(1410, (delegate*<SC1General*, void>)&dpu, 1), CommandEntry(1411, (delegate*<SC1General*, void>)&dpv, 1),
+		CommandEntry(1413, (delegate*<SC1General*, void>)&dpw, 1), CommandEntry(1414, (delegate*<SC1General*, void>)&dpx, 1),
+		CommandEntry(1412, (delegate*<SC1General*, void>)&dpy, 1), CommandEntry(1415, (delegate*<SC1General*, void>)&dpz, 1),
+		CommandEntry(1416, (delegate*<SC1General*, void>)&dqa, 1), CommandEntry(1418, (delegate*<SC1General*, void>)&dqb, 1),
+		CommandEntry(1534, (delegate*<SC1General*, void>)&dqc, 1), CommandEntry(1535, (delegate*<SC1General*, void>)&dqd, 1),
+		CommandEntry(1409, (delegate*<SC1General*, void>)&dqe, 1), CommandEntry(1417, (delegate*<SC1General*, void>)&dqf, 1),
+		CommandEntry(1536, (delegate*<SC1General*, void>)&dqg, 0x300), CommandEntry(1538, (delegate*<SC1General*, void>)&dqi, 0x300),
+		CommandEntry(1248, (delegate*<SC1General*, void>)&dqk, 0x300), CommandEntry(1248, (delegate*<SC1General*, void>)&dql, 0x200),
+		CommandEntry(1261, (delegate*<SC1General*, void>)&dqm, 0x300), CommandEntry(1261, (delegate*<SC1General*, void>)&dqn, 0x200),
+		CommandEntry(1262, (delegate*<SC1General*, void>)&dqo, 0x300), CommandEntry(1262, (delegate*<SC1General*, void>)&dqp, 0x200),
+		CommandEntry(1263, (delegate*<SC1General*, void>)&dqq, 0x300), CommandEntry(1263, (delegate*<SC1General*, void>)&dqr, 0x200),
+		CommandEntry(1264, (delegate*<SC1General*, void>)&dqs, 0x300), CommandEntry(1264, (delegate*<SC1General*, void>)&dqt, 0x200),
+		CommandEntry(1265, (delegate*<SC1General*, void>)&dqu, 0x300), CommandEntry(1265, (delegate*<SC1General*, void>)&dqv, 0x200),
+		CommandEntry(1266, (delegate*<SC1General*, void>)&dqw, 0x300), CommandEntry(1266, (delegate*<SC1General*, void>)&dqx, 0x200),
+		CommandEntry(1514, (delegate*<SC1General*, void>)&SC1GeneralOnApplyNow));
+
+	/// <summary>The unit's record (+205) in the controls (dpi, dpj); the page starts clean.</summary>
+	internal static unsafe int SC1GeneralOnInitDialog(SC1General* e)
+	{
+		eim((CDialog*)e);
+		SendSerial1((int)SC1General.CMD, 0, 0, (byte*)e + 205, SC1General.LENGTH);
+		dpi(e);
+		dpj(e);
+		dph(e, 0);
+		return 1;
+	}
+
+	/// <summary>The record to the unit; the page is clean.</summary>
+	internal static unsafe int SC1GeneralOnApply(SC1General* e)
+	{
+		SendSerial1((int)SC1General.CMD, (int)((byte*)e + 205), SC1General.LENGTH, (byte*)e + 205, SC1General.LENGTH);
+		dph(e, 0);
+		return eiu((CPropertyPage*)e);
+	}
+
+	internal static unsafe void SC1GeneralOnApplyNow(SC1General* e) => SC1GeneralOnApply(e);
+
+	/// <summary>Edits 1248 and 1261 to 1266 show their values (+227, a ushort each), once the units (+216) are chosen.</summary>
+	internal static unsafe void dpj(SC1General* e)
+	{
+		for (int k = 0; k < 7; k++) DlgItemSetNumber((CWnd*)e, k == 0 ? 1248 : 1260 + k, *(ushort*)((nint)e + 227 + 2 * k));
+	}
+
+	/// <summary>Leaving edit 1248 or 1261 to 1266: its number becomes its value (+227).</summary>
+	internal static unsafe void drb(SC1General* e, int ctrlId)
+	{
+		*(ushort*)((nint)e + 227 + 2 * (ctrlId == 1248 ? 0 : ctrlId - 1260)) = (ushort)DlgItemNumber((CWnd*)e, ctrlId);
+	}
+
+	internal static unsafe SC1Menu* drf(SC1Menu* e)
+	{
+		eiz((CPropertyPage*)e, SC1Menu.IDD, 0, 0);
+		AfxVtbl* vt = ClassVtbl("SC1Menu", e, (delegate*<SC1Menu*, AFX_MSGMAP*>)&drj, (delegate*<SC1Menu*, CDataExchange*, void>)&dri);
+		vt->OnKillActive = (delegate*<SC1Menu*, int>)&drl;
+		vt->OnApply = (delegate*<SC1Menu*, int>)&drm;
+		return e;
+	}
+
+	internal static unsafe AFX_MSGMAP* drk() => ClassMap("SC1Menu");
+
+	internal static unsafe SC1Network* drs(SC1Network* e)
+	{
+		eiz((CPropertyPage*)e, SC1Network.IDD, 0, 0);
+		AfxVtbl* vt = ClassVtbl("SC1Network", e, (delegate*<SC1Network*, AFX_MSGMAP*>)&drw, (delegate*<SC1Network*, CDataExchange*, void>)&drv);
+		vt->OnInitDialog = (delegate*<SC1Network*, int>)&SC1NetworkOnInitDialog;
+		vt->OnApply = (delegate*<SC1Network*, int>)&SC1NetworkOnApply;
+		*(sbyte*)((nint)e + 168) = 0;
+		return e;
+	}
+
+	internal static unsafe AFX_MSGMAP* drx() => ClassMap("SC1Network",
+		CommandEntry(1544, (delegate*<SC1Network*, void>)&dsd, 1), RangeEntry(1541, 1553, (delegate*<SC1Network*, uint, void>)&SC1NetworkOnText, 0x300),
+		CommandEntry(1514, (delegate*<SC1Network*, void>)&SC1NetworkOnApplyNow));
+
+	/// <summary>The unit's record (+169) in 1544 and the texts (dsa); the page starts clean.</summary>
+	internal static unsafe int SC1NetworkOnInitDialog(SC1Network* e)
+	{
+		eim((CDialog*)e);
+		SendSerial1((int)SC1Network.CMD, 0, 0, (byte*)e + 169, SC1Network.LENGTH);
+		drz(e);
+		dsa(e);
+		dry(e, 0);
+		return 1;
+	}
+
+	/// <summary>A text typed in 1541, 1543, 1547, 1549 or 1553 modifies the page.</summary>
+	internal static unsafe void SC1NetworkOnText(SC1Network* e, uint id) => dry(e, 1);
+
+	/// <summary>The texts back into the record (16 characters each), the record to the unit; the page is clean.</summary>
+	internal static unsafe int SC1NetworkOnApply(SC1Network* e)
+	{
+		int[] ids = { 1541, 1543, 1547, 1549, 1553 }, offsets = { 169, 185, 201, 225, 241 };
+		for (int k = 0; k < 5; k++) eir((CWnd*)e, ids[k], (sbyte*)((nint)e + offsets[k]), 16);
+		SendSerial1((int)SC1Network.CMD, (int)((byte*)e + 169), SC1Network.LENGTH, (byte*)e + 169, SC1Network.LENGTH);
+		dry(e, 0);
+		return eiu((CPropertyPage*)e);
+	}
+
+	internal static unsafe void SC1NetworkOnApplyNow(SC1Network* e) => SC1NetworkOnApply(e);
+
+	internal static unsafe SC1obdii* dsk(SC1obdii* e)
+	{
+		eiz((CPropertyPage*)e, SC1obdii.IDD, 0, 0);
+		AfxVtbl* vt = ClassVtbl("SC1obdii", e, (delegate*<SC1obdii*, AFX_MSGMAP*>)&dso, (delegate*<SC1obdii*, CDataExchange*, void>)&dsn);
+		vt->OnInitDialog = (delegate*<SC1obdii*, int>)&SC1obdiiOnInitDialog;
+		vt->OnApply = (delegate*<SC1obdii*, int>)&SC1obdiiOnApply;
+		*(sbyte*)((nint)e + 237) = 0;
+		return e;
+	}
+
+	internal static unsafe AFX_MSGMAP* dsp() => ClassMap("SC1obdii",
+		CommandEntry(1377, (delegate*<SC1obdii*, void>)&dsv, 1), CommandEntry(1378, (delegate*<SC1obdii*, void>)&dsw, 1),
+		CommandEntry(1397, (delegate*<SC1obdii*, void>)&dsx), CommandEntry(1398, (delegate*<SC1obdii*, void>)&dsy),
+		CommandEntry(1399, (delegate*<SC1obdii*, void>)&dsz), CommandEntry(1400, (delegate*<SC1obdii*, void>)&dta),
+		CommandEntry(1401, (delegate*<SC1obdii*, void>)&dtb), CommandEntry(1402, (delegate*<SC1obdii*, void>)&dtc),
+		CommandEntry(1403, (delegate*<SC1obdii*, void>)&dtd), CommandEntry(1404, (delegate*<SC1obdii*, void>)&dte),
+		CommandEntry(1405, (delegate*<SC1obdii*, void>)&dtf), CommandEntry(1406, (delegate*<SC1obdii*, void>)&dtg),
+		CommandEntry(1407, (delegate*<SC1obdii*, void>)&dth), CommandEntry(1408, (delegate*<SC1obdii*, void>)&dti),
+		CommandEntry(1409, (delegate*<SC1obdii*, void>)&dtj), CommandEntry(1410, (delegate*<SC1obdii*, void>)&dtk),
+		CommandEntry(1411, (delegate*<SC1obdii*, void>)&dtl), CommandEntry(1412, (delegate*<SC1obdii*, void>)&dtm),
+		CommandEntry(1381, (delegate*<SC1obdii*, void>)&dtn, 1), CommandEntry(1382, (delegate*<SC1obdii*, void>)&dto, 1),
+		CommandEntry(1383, (delegate*<SC1obdii*, void>)&dtp, 1), CommandEntry(1384, (delegate*<SC1obdii*, void>)&dtq, 1),
+		CommandEntry(1385, (delegate*<SC1obdii*, void>)&dtr, 1), CommandEntry(1386, (delegate*<SC1obdii*, void>)&dts, 1),
+		CommandEntry(1387, (delegate*<SC1obdii*, void>)&dtt, 1), CommandEntry(1388, (delegate*<SC1obdii*, void>)&dtu, 1),
+		CommandEntry(1389, (delegate*<SC1obdii*, void>)&dtv, 1), CommandEntry(1390, (delegate*<SC1obdii*, void>)&dtw, 1),
+		CommandEntry(1391, (delegate*<SC1obdii*, void>)&dtx, 1), CommandEntry(1392, (delegate*<SC1obdii*, void>)&dty, 1),
+		CommandEntry(1393, (delegate*<SC1obdii*, void>)&dtz, 1), CommandEntry(1394, (delegate*<SC1obdii*, void>)&dua, 1),
+		CommandEntry(1395, (delegate*<SC1obdii*, void>)&dub, 1), CommandEntry(1396, (delegate*<SC1obdii*, void>)&duc, 1),
+		CommandEntry(1514, (delegate*<SC1obdii*, void>)&SC1obdiiOnApplyNow));
+
+	/// <summary>The unit's record (+169): ECU, channel count, the supported PIDs in the channels' combos, the options.</summary>
+	internal static unsafe int SC1obdiiOnInitDialog(SC1obdii* e)
+	{
+		eim((CDialog*)e);
+		SendSerial1((int)SC1obdii.CMD, 0, 0, (byte*)e + 169, SC1obdii.LENGTH);
+		eiw((CWnd*)e, 1377, 334u, *(byte*)((nint)e + 202), 0);
+		eiw((CWnd*)e, 1378, 334u, *(byte*)((nint)e + 201) - 1u, 0);
+		ObdChannelsShow((CWnd*)e, (delegate*<SC1obdii*, int, int>)&dug, (short*)((nint)e + 203), *(ushort*)((nint)e + 235));
+		dsr(e);
+		dsq(e, 0);
+		return 1;
+	}
+
+	/// <summary>Only the first channels (+201 of them) can be set: their combos and option checks are enabled.</summary>
+	internal static unsafe void dsr(SC1obdii* e)
+	{
+		for (int k = 0; k < 16; k++)
+		{
+			int enable = k < *(byte*)((nint)e + 201) ? 1 : 0;
+			eit(eis((CWnd*)e, 1381 + k), enable);
+			eit(eis((CWnd*)e, 1397 + k), enable);
+		}
+	}
+
+	internal static unsafe int SC1obdiiOnApply(SC1obdii* e)
+	{
+		SendSerial1((int)SC1obdii.CMD, (int)((byte*)e + 169), SC1obdii.LENGTH, (byte*)e + 169, SC1obdii.LENGTH);
+		dsq(e, 0);
+		return eiu((CPropertyPage*)e);
+	}
+
+	internal static unsafe void SC1obdiiOnApplyNow(SC1obdii* e) => SC1obdiiOnApply(e);
+
+	internal static unsafe SC1tps* dum(SC1tps* e)
+	{
+		eiz((CPropertyPage*)e, SC1tps.IDD, 0, 0);
+		ClassVtbl("SC1tps", e, (delegate*<SC1tps*, AFX_MSGMAP*>)&duq, (delegate*<SC1tps*, CDataExchange*, void>)&dup);
+		return e;
+	}
+
+	internal static unsafe AFX_MSGMAP* dur() => ClassMap("SC1tps");
+
+	/// <summary>
+	/// The configuration sheet's pages that Module1.4.cs and Module1.5.cs define, after the
+	/// others: the device-setting pages, OBD-II, RPM and SC1, each made by its factory where the
+	/// files hold one.
+	/// </summary>
+	internal static unsafe nint[] UnitPages() => new[]
+	{
+		(nint)MtsDeviceSetPageConstructor(NewDialog<mtsDeviceSetPage>()), (nint)MTSLinkSetPageConstructor(NewDialog<MTSLinkSetPage>()),
+		(nint)CMTXABConstructor(NewDialog<CMTXAB>()), (nint)CMTXAEConstructor(NewDialog<CMTXAE>()), (nint)CMTXAPConstructor(NewDialog<CMTXAP>()),
+		(nint)CMTXATConstructor(NewDialog<CMTXAT>()), (nint)CMTXBBoostConstructor(NewDialog<CMTXBBoost>()), (nint)CMTXBDispConstructor(NewDialog<CMTXBDisp>()),
+		(nint)CMTXBRPMConstructor(NewDialog<CMTXBRPM>()), (nint)CMTXE_EGTConstructor(NewDialog<CMTXE_EGT>()), (nint)CMTXFTempConstructor(NewDialog<CMTXFTemp>()),
+		(nint)CMTXFVoltsConstructor(NewDialog<CMTXFVolts>()), (nint)dcj(), (nint)CMTXODispPageConstructor(NewDialog<CMTXODispPage>()),
+		(nint)CMTXPPressureDispConstructor(NewDialog<CMTXPPressureDisp>()), (nint)CMTXPTempDispConstructor(NewDialog<CMTXPTempDisp>()),
+		(nint)dfv(), (nint)dgj(), (nint)dgz(), (nint)dja(), (nint)dkr(), (nint)doy(), (nint)drc(), (nint)drp(), (nint)dsh(), (nint)duj(),
+	};
 }

@@ -155,9 +155,8 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe sbyte* eih(ba* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void eii(CWnd* p0, int p1, sbyte* p2);
+    internal static unsafe partial void eii(CWnd* p0, int p1, sbyte* p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eij(az* p0, uint p1);
@@ -864,9 +863,8 @@ internal partial class Module1
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial int FrameRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void eld(_Container_base0* p0);
+    internal static unsafe partial void eld(_Container_base0* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe az* ele(az* p0, char* p1);

@@ -136,3 +136,97 @@ internal struct LogChain { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct DACSETSTRUCT { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct DACADVSETTING { }
 [StructLayout(LayoutKind.Explicit, Size = 14)] internal struct DACSETSTRUCT2 { }
+
+// The device-setting, OBD-II, RPM and SC1 pages and dialogs of Module1.4.cs and Module1.5.cs, laid
+// out as their raw offsets imply; their template ids (IDD), unit commands (CMD) and the ids of the
+// controls that the code does not name are this port's own choices.
+[StructLayout(LayoutKind.Explicit, Size = 172)] internal struct CMTXE_EGT { }
+[StructLayout(LayoutKind.Explicit, Size = 172)] internal struct CMTXFTemp { }
+[StructLayout(LayoutKind.Explicit, Size = 172)] internal struct CMTXFVolts { }
+[StructLayout(LayoutKind.Explicit, Size = 172)] internal struct CMTXLDisplPage { }
+[StructLayout(LayoutKind.Explicit, Size = 172)] internal struct CMTXODispPage { }
+[StructLayout(LayoutKind.Explicit, Size = 172)] internal struct CMTXPPressureDisp { }
+[StructLayout(LayoutKind.Explicit, Size = 172)] internal struct CMTXPTempDisp { }
+
+/// <summary>The OBD-II trouble-code page: its timer 0 stops as it is left.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 496)]
+internal struct COT1DTCPage { internal const uint IDD = 240; }
+
+/// <summary>The OBD-II ECU page: +425 the ECU (combo 1377), sent to the unit under CMD.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 464)]
+internal struct COT1EcuPage { internal const uint IDD = 241, CMD = 100; }
+
+/// <summary>
+/// The OBD-II inputs page: its record under CMD from +425, the supported-PID bitmap (8 words,
+/// MSB first), then the PIDs of the 16 channels (+459, combos 1381 to 1396) and the options
+/// mask (+491, checks 1397 to 1412).
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 496)]
+internal struct COT1InputsPage { internal const uint IDD = 242, CMD = 101; internal const int LENGTH = 70; }
+
+/// <summary>A dialog shown while the unit is programmed.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 148)]
+internal struct CProgrammingIndic { internal const uint IDD = 243; }
+
+/// <summary>
+/// The RPM conversion page: its record under CMD from +176, the pulses (edit 1181) at +176, the
+/// sensing (CRPMSensing's choice) at +180 and the mode (combos 1190, 1191) at +188.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 192)]
+internal struct CRPMCONV { internal const uint IDD = 244, CMD = 102; internal const int LENGTH = 16; }
+
+[StructLayout(LayoutKind.Explicit, Size = 148)]
+internal struct CRPMProgress { internal const uint IDD = 245; }
+
+/// <summary>The RPM sensing dialog: +162 the sensing (combo 1264), +168 the owning CRPMCONV.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 172)]
+internal struct CRPMSensing { internal const uint IDD = 246; }
+
+/// <summary>
+/// The SC1 common boost page: +168 dirty (Apply 1514), its record under CMD from +169: +224
+/// boost off (check 1402 inverted), +323 boost type (1408), +324 (1491), the ten values of edits
+/// 1492 to 1501 at +325, +345 (check 1401).
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 392)]
+internal struct SC1CommonBoost { internal const uint IDD = 247, CMD = 103; internal const int LENGTH = 223; }
+
+/// <summary>
+/// The SC1 general page: +168 dirty (Apply 1514), its record under CMD from +205 to +247, with
+/// the values of edits 1248 and 1261 to 1266 at +227.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 384)]
+internal struct SC1General { internal const uint IDD = 248, CMD = 104; internal const int LENGTH = 43; }
+
+[StructLayout(LayoutKind.Explicit, Size = 168)]
+internal struct SC1Menu { internal const uint IDD = 249; }
+
+/// <summary>
+/// The SC1 network page: +168 dirty (Apply 1514), its record under CMD from +169: texts at +169,
+/// +185, +201, +225, +241 (1541, 1543, 1547, 1549, 1553), +223 the combo 1544 item plus one.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 264)]
+internal struct SC1Network { internal const uint IDD = 250, CMD = 105; internal const int LENGTH = 95; }
+
+/// <summary>
+/// The SC1 OBD-II page: its record under CMD from +169, the supported-PID bitmap, +201 channels
+/// (combo 1378, item plus one), +202 the ECU (1377), +203 the 16 channels' PIDs, +235 the options
+/// mask; +237 dirty (Apply 1514).
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 240)]
+internal struct SC1obdii { internal const uint IDD = 251, CMD = 106; internal const int LENGTH = 68; }
+
+[StructLayout(LayoutKind.Explicit, Size = 388)]
+internal struct SC1tps { internal const uint IDD = 252; }
+
+/// <summary>The boost-table editors' kinds, in the order of the boost page's combo 1408.</summary>
+internal enum boost_type_e { BOOST_TYPE_SC1, BOOSTTYPE_DUTY, C_SC1_BOOST_BY_GEARS_RPM, BOOST_GEARS_TPS, BOOST_BY_PID }
+
+/// <summary>The editors' grids: an axis, duty, cut pressure, cut percent or PID target pressure table of each editor.</summary>
+internal enum table_type_e
+{
+    WASTE_DUTY_TYPE_RPM, WASTE_DUTY_TYPE_DUTY, WASTE_DUTY_TYPE_CUTPRESSURE, WASTE_DUTY_TYPE_CUTPERCENT,
+    TABLETYPE_DUTY_TPS, TABLETYPE_DUTY_DUTY, TABLETYPE_DUTY_CUTPRESSURE, TABLETYPE_DUTY_CUTPERCENT,
+    C_RPM_TABLE, C_WGDC_RPM_TABLE, C_CUT_PRESSURE_RPM_TABLE, C_CUT_PERCENT_RPM_TABLE,
+    TABLE_GEARS_TPS, TABLE_GEARS_TPS_OP2, TABLE_GEARS_TPS_OP3, TABLE_GEARS_TPS_OP4,
+    BOOST_PID_RPM_RPM_5D_TABLE, BOOST_PID_RPM_PRESSURE_TABLE,
+}
