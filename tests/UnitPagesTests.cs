@@ -1,0 +1,35 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+/// <summary>The configuration sheet's device-setting, OBD-II, RPM and SC1 pages (command 37337), run as the user would.</summary>
+public class UnitPagesTests
+{
+    /// <summary>Runs the program on the actions with a unit whose settings file holds the lines; the sheet opens first.</summary>
+    static string Run(string actions, params string[] unit)
+    {
+        string path = Path.GetTempFileName();
+        File.WriteAllLines(path, unit);
+        try { return Host.Run("command 37337\n" + actions.Replace(';', '\n') + "\n", path); }
+        finally { File.Delete(path); }
+    }
+
+    static string Bytes(int count, params (int At, int Value)[] set) =>
+        string.Join(" ", Enumerable.Range(0, count).Select(i => set.FirstOrDefault(s => s.At == i).Value));
+
+    [Fact]
+    public void DeviceSettingPagesApplyToTheUnitAndTheLinkPageAsksOnADirtyFinish()
+    {
+        string output = Run("page 14;select 1425 0;check 1402 1;show;click 1375;show;page 8;select 1629 2;answer yes;page 9;"
+            + "click 2;command 37337;page 14;show;page 8;show");
+        string[] shown = output.Split(new[] { "[window] CPropertySheet" }, System.StringSplitOptions.None);
+        Assert.Contains("1375 button \"Apply\" enabled=1", shown[1]);
+        Assert.Contains("1401 check \"\" enabled=1", shown[1]);
+        Assert.Contains("1403 check \"\" enabled=0", shown[1]);
+        Assert.Contains("1375 button \"Apply\" enabled=0", shown[2]);
+        Assert.Contains("[message box] Apply the changes to the unit?", output);
+        Assert.Contains("1402 check \"\" enabled=1 checked=1", shown[3]);
+        Assert.Contains("1425 combo \"\" enabled=1 checked=0 sel=0", shown[3]);
+        Assert.Contains("1629 combo \"\" enabled=1 checked=0 sel=2", shown[4]);
+    }
+}
