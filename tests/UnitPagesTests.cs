@@ -32,4 +32,20 @@ public class UnitPagesTests
         Assert.Contains("1425 combo \"\" enabled=1 checked=0 sel=0", shown[3]);
         Assert.Contains("1629 combo \"\" enabled=1 checked=0 sel=2", shown[4]);
     }
+
+    [Fact]
+    public void ObdPagesOfferTheSupportedPidsAndKeepChannelsOptionsAndEcu()
+    {
+        string output = Run("page 25;show;select 1382 1;check 1398 1;click 1375;page 24;select 1377 2;click 1375;page 31;show;"
+            + "click 2;command 37337;page 25;show;page 24;show",
+            "101: " + Bytes(70, (2, 0x10), (3, 0x10), (34, 12)), "106: " + Bytes(68, (3, 0x80), (32, 2), (33, 1)));
+        string[] shown = output.Split(new[] { "[window] CPropertySheet" }, System.StringSplitOptions.None);
+        Assert.Contains("1381 combo \"\" enabled=1 checked=0 sel=2 items=none|PID 4|PID 12", shown[1]);
+        Assert.Contains("1377 combo \"\" enabled=1 checked=0 sel=1", shown[2]);
+        Assert.Contains("1381 combo \"\" enabled=1 checked=0 sel=0 items=none|PID 1", shown[2]);
+        Assert.Contains("1383 combo \"\" enabled=0", shown[2]);
+        Assert.Contains("1382 combo \"\" enabled=1 checked=0 sel=1 items=none|PID 4|PID 12", shown[3]);
+        Assert.Contains("1398 check \"\" enabled=1 checked=1", shown[3]);
+        Assert.Contains("1377 combo \"\" enabled=1 checked=0 sel=2", shown[4]);
+    }
 }
