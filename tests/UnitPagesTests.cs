@@ -48,4 +48,19 @@ public class UnitPagesTests
         Assert.Contains("1398 check \"\" enabled=1 checked=1", shown[3]);
         Assert.Contains("1377 combo \"\" enabled=1 checked=0 sel=2", shown[4]);
     }
+
+    [Fact]
+    public void RpmPageKeepsTheModeWithItsCheckAndItsDialogsSetTheSensing()
+    {
+        string output = Run("page 26;check 1181 1;show;click 1195;select 1264 2;close;click 1196;close;click 1197;close;click 12321;"
+            + "click 2;command 37337;page 26;show;click 1195;show", "102: " + Bytes(16, (4, 1)));
+        string[] shown = output.Split(new[] { "[window] CPropertySheet" }, System.StringSplitOptions.None);
+        Assert.Contains("1190 combo \"\" enabled=1 checked=0 sel=1", shown[1]);
+        Assert.Contains("12321 button \"Apply\" enabled=1", shown[1]);
+        Assert.Contains("[open] CRPMProgress", output);
+        Assert.Contains("[open] CProgrammingIndic", output);
+        Assert.Contains("1181 check \"\" enabled=1 checked=1", shown[2]);
+        Assert.Contains("1191 combo \"\" enabled=1 checked=0 sel=1", shown[2]);
+        Assert.Contains("1264 combo \"\" enabled=1 checked=0 sel=2", output.Split(new[] { "[window] CRPMSensing" }, System.StringSplitOptions.None)[1]);
+    }
 }
