@@ -63,4 +63,22 @@ public class UnitPagesTests
         Assert.Contains("1191 combo \"\" enabled=1 checked=0 sel=1", shown[2]);
         Assert.Contains("1264 combo \"\" enabled=1 checked=0 sel=2", output.Split(new[] { "[window] CRPMSensing" }, System.StringSplitOptions.None)[1]);
     }
+
+    [Fact]
+    public void BoostPageTracksChangesAndSavesOnYes()
+    {
+        string output = Run("page 27;check 1401 1;show;check 1402 0;select 1408 3;select 1491 2;text 1492 150;show;answer yes;page 28;"
+            + "click 2;command 37337;page 27;show");
+        string[] shown = output.Split(new[] { "[window] CPropertySheet" }, System.StringSplitOptions.None);
+        Assert.Contains("1437 button \"Tables...\" enabled=1", shown[1]);
+        Assert.Contains("1514 button \"Apply\" enabled=1", shown[1]);
+        Assert.Contains("1437 button \"Tables...\" enabled=0", shown[2]);
+        Assert.Contains("[message box] Apply the changes to the unit?", output);
+        Assert.Contains("1401 check \"\" enabled=1 checked=1", shown[3]);
+        Assert.Contains("1402 check \"Boost on\" enabled=1 checked=0", shown[3]);
+        Assert.Contains("1408 combo \"\" enabled=1 checked=0 sel=3", shown[3]);
+        Assert.Contains("1491 combo \"\" enabled=1 checked=0 sel=2", shown[3]);
+        Assert.Contains("1492 edit \"150\"", shown[3]);
+        Assert.Contains("1514 button \"Apply\" enabled=0", shown[3]);
+    }
 }
