@@ -1063,16 +1063,16 @@ internal partial class Module1 {
     static readonly System.Collections.Generic.Dictionary<string, (uint Idd, int Cmd, int[] Checks, int[] Combos)> deviceKinds =
         new System.Collections.Generic.Dictionary<string, (uint, int, int[], int[])>
         {
-            ["mtsDeviceSetPage"] = (260, 0, new int[0], new int[0]), ["MTSLinkSetPage"] = (261, 0, new int[0], new int[0]),
-            ["CMTXAB"] = (262, 82, new[] { 1401 }, new int[0]), ["CMTXAE"] = (263, 83, new[] { 1401 }, new int[0]),
-            ["CMTXAP"] = (264, 84, new[] { 1401 }, new int[0]), ["CMTXAT"] = (265, 85, new[] { 1401 }, new int[0]),
-            ["CMTXBBoost"] = (266, 86, new[] { 1401 }, new int[0]),
-            ["CMTXBDisp"] = (267, 87, new[] { 1401, 1402, 1403, 1404, 1405, 1406, 1407, 1408, 1410, 1426 }, new[] { 1425 }),
-            ["CMTXBRPM"] = (268, 88, new[] { 1401, 1402 }, new int[0]), ["CMTXE_EGT"] = (269, 89, new[] { 1401, 1402, 1403, 1404, 1405 }, new int[0]),
-            ["CMTXFTemp"] = (270, 90, new[] { 1401 }, new int[0]), ["CMTXFVolts"] = (271, 91, new[] { 1401, 1402, 1403, 1404, 1405 }, new int[0]),
-            ["CMTXLDisplPage"] = (272, 92, new[] { 1401, 1402, 1403, 1404, 1405, 1406 }, new int[0]),
-            ["CMTXODispPage"] = (273, 93, new[] { 1401, 1402, 1403, 1404, 1405, 1406 }, new int[0]),
-            ["CMTXPPressureDisp"] = (274, 94, new[] { 1401 }, new int[0]), ["CMTXPTempDisp"] = (275, 95, new[] { 1401, 1402, 1403, 1404, 1405 }, new int[0]),
+            ["mtsDeviceSetPage"] = (360, 0, new int[0], new int[0]), ["MTSLinkSetPage"] = (361, 0, new int[0], new int[0]),
+            ["CMTXAB"] = (362, 82, new[] { 1401 }, new int[0]), ["CMTXAE"] = (363, 83, new[] { 1401 }, new int[0]),
+            ["CMTXAP"] = (364, 84, new[] { 1401 }, new int[0]), ["CMTXAT"] = (365, 85, new[] { 1401 }, new int[0]),
+            ["CMTXBBoost"] = (366, 86, new[] { 1401 }, new int[0]),
+            ["CMTXBDisp"] = (367, 87, new[] { 1401, 1402, 1403, 1404, 1405, 1406, 1407, 1408, 1410, 1426 }, new[] { 1425 }),
+            ["CMTXBRPM"] = (368, 88, new[] { 1401, 1402 }, new int[0]), ["CMTXE_EGT"] = (369, 89, new[] { 1401, 1402, 1403, 1404, 1405 }, new int[0]),
+            ["CMTXFTemp"] = (370, 90, new[] { 1401 }, new int[0]), ["CMTXFVolts"] = (371, 91, new[] { 1401, 1402, 1403, 1404, 1405 }, new int[0]),
+            ["CMTXLDisplPage"] = (372, 92, new[] { 1401, 1402, 1403, 1404, 1405, 1406 }, new int[0]),
+            ["CMTXODispPage"] = (373, 93, new[] { 1401, 1402, 1403, 1404, 1405, 1406 }, new int[0]),
+            ["CMTXPPressureDisp"] = (374, 94, new[] { 1401 }, new int[0]), ["CMTXPTempDisp"] = (375, 95, new[] { 1401, 1402, 1403, 1404, 1405 }, new int[0]),
         };
 
     /// <summary>The kind of each device page's vtable.</summary>

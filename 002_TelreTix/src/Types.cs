@@ -150,11 +150,11 @@ internal struct LogChain { }
 
 /// <summary>The OBD-II trouble-code page: its timer 0 stops as it is left.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 496)]
-internal struct COT1DTCPage { internal const uint IDD = 240; }
+internal struct COT1DTCPage { internal const uint IDD = 340; }
 
 /// <summary>The OBD-II ECU page: +425 the ECU (combo 1377), sent to the unit under CMD.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 464)]
-internal struct COT1EcuPage { internal const uint IDD = 241, CMD = 100; }
+internal struct COT1EcuPage { internal const uint IDD = 341, CMD = 100; }
 
 /// <summary>
 /// The OBD-II inputs page: its record under CMD from +425, the supported-PID bitmap (8 words,
@@ -162,25 +162,25 @@ internal struct COT1EcuPage { internal const uint IDD = 241, CMD = 100; }
 /// mask (+491, checks 1397 to 1412).
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 496)]
-internal struct COT1InputsPage { internal const uint IDD = 242, CMD = 101; internal const int LENGTH = 70; }
+internal struct COT1InputsPage { internal const uint IDD = 342, CMD = 101; internal const int LENGTH = 70; }
 
 /// <summary>A dialog shown while the unit is programmed.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 148)]
-internal struct CProgrammingIndic { internal const uint IDD = 243; }
+internal struct CProgrammingIndic { internal const uint IDD = 343; }
 
 /// <summary>
 /// The RPM conversion page: its record under CMD from +176, the pulses (edit 1181) at +176, the
 /// sensing (CRPMSensing's choice) at +180 and the mode (combos 1190, 1191) at +188.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 192)]
-internal struct CRPMCONV { internal const uint IDD = 244, CMD = 102; internal const int LENGTH = 16; }
+internal struct CRPMCONV { internal const uint IDD = 344, CMD = 102; internal const int LENGTH = 16; }
 
 [StructLayout(LayoutKind.Explicit, Size = 148)]
-internal struct CRPMProgress { internal const uint IDD = 245; }
+internal struct CRPMProgress { internal const uint IDD = 345; }
 
 /// <summary>The RPM sensing dialog: +162 the sensing (combo 1264), +168 the owning CRPMCONV.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 172)]
-internal struct CRPMSensing { internal const uint IDD = 246; }
+internal struct CRPMSensing { internal const uint IDD = 346; }
 
 /// <summary>
 /// The SC1 common boost page: +168 dirty (Apply 1514), its record under CMD from +169: +224
@@ -188,24 +188,24 @@ internal struct CRPMSensing { internal const uint IDD = 246; }
 /// 1492 to 1501 at +325, +345 (check 1401).
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 392)]
-internal struct SC1CommonBoost { internal const uint IDD = 247, CMD = 103; internal const int LENGTH = 223; }
+internal struct SC1CommonBoost { internal const uint IDD = 347, CMD = 103; internal const int LENGTH = 223; }
 
 /// <summary>
 /// The SC1 general page: +168 dirty (Apply 1514), its record under CMD from +205 to +247, with
 /// the values of edits 1248 and 1261 to 1266 at +227.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 384)]
-internal struct SC1General { internal const uint IDD = 248, CMD = 104; internal const int LENGTH = 43; }
+internal struct SC1General { internal const uint IDD = 348, CMD = 104; internal const int LENGTH = 43; }
 
 [StructLayout(LayoutKind.Explicit, Size = 168)]
-internal struct SC1Menu { internal const uint IDD = 249; }
+internal struct SC1Menu { internal const uint IDD = 349; }
 
 /// <summary>
 /// The SC1 network page: +168 dirty (Apply 1514), its record under CMD from +169: texts at +169,
 /// +185, +201, +225, +241 (1541, 1543, 1547, 1549, 1553), +223 the combo 1544 item plus one.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 264)]
-internal struct SC1Network { internal const uint IDD = 250, CMD = 105; internal const int LENGTH = 95; }
+internal struct SC1Network { internal const uint IDD = 350, CMD = 105; internal const int LENGTH = 95; }
 
 /// <summary>
 /// The SC1 OBD-II page: its record under CMD from +169, the supported-PID bitmap, +201 channels
@@ -213,10 +213,10 @@ internal struct SC1Network { internal const uint IDD = 250, CMD = 105; internal 
 /// mask; +237 dirty (Apply 1514).
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 240)]
-internal struct SC1obdii { internal const uint IDD = 251, CMD = 106; internal const int LENGTH = 68; }
+internal struct SC1obdii { internal const uint IDD = 351, CMD = 106; internal const int LENGTH = 68; }
 
 [StructLayout(LayoutKind.Explicit, Size = 388)]
-internal struct SC1tps { internal const uint IDD = 252; }
+internal struct SC1tps { internal const uint IDD = 352; }
 
 /// <summary>The boost-table editors' kinds, in the order of the boost page's combo 1408.</summary>
 internal enum boost_type_e { BOOST_TYPE_SC1, BOOSTTYPE_DUTY, C_SC1_BOOST_BY_GEARS_RPM, BOOST_GEARS_TPS, BOOST_BY_PID }
