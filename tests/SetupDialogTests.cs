@@ -5,35 +5,25 @@ using Xunit;
 /// <summary>The dialogs and windows of 001 Module1.c.cs, opened as their openers will and used through the host.</summary>
 public unsafe class SetupDialogTests
 {
-    static HWND__* Control(void* dialog, int id) => Module1.GetDlgItem((CWnd*)dialog, id);
-
-    static void AddItems(void* dialog, int id, params string[] items)
-    {
-        foreach (string item in items) Module1.SendMessageA(Control(dialog, id), 0x143, 0, (int)Host.Text(item));
-    }
-
     [Fact]
-    public void MeterSetupShowsAutoSetForSignChangingChannelsAndEnablesOkForFlaggedItems()
+    public void MeterSetupListsTheUnitsChannelsFollowsTypeAndFlagsAndMakesTheFlaggedOnesMeters()
     {
-        var log = Host.New<CLogClass>();
-        var channel = Host.New<CChannelclass>();
-        Module1.CopyAnsi("Boost", (sbyte*)((byte*)channel + 12), 112);
-        *(float*)((byte*)channel + 156) = 30; *(float*)((byte*)channel + 160) = -15;
-        *(int*)((byte*)log + 8) = (int)channel;
-        var setup = Module1.MetersetupConstructor(Host.New<CMetersetup>(), (int)log, Host.Text("boost"), 0);
-
-        var (result, output) = Host.Modal(setup, (Action)(() => AddItems(setup, 1255, "Boost", "RPM")), "show",
-            "click 1252", "select 1255 1", "show", "click 1361", "select 1255 1", "click 1251", "show", "key 13");
+        string unit = Path.GetTempFileName();
+        File.WriteAllText(unit, "100\n2000\n8000\n");
+        string output = Host.Run("command 37007\nwait 600\ncommand 35200\nshow\nclick 1361\nclick 1251\nselect 1255 1\nshow\n"
+            + "key 13\nwait 300\nshow\ncommand 35201\nshow\n", unit);
+        File.Delete(unit);
 
         string[] shown = output.Split(new[] { "[window]" }, StringSplitOptions.None);
-        Assert.Equal(1, result);
         Assert.Contains("  1 button \"OK\" enabled=0", shown[1]);
-        Assert.Contains("1361 check \"\" enabled=1 checked=0 sel=-1 hidden", shown[1]);
+        Assert.Contains("1255 combo \"\" enabled=1 checked=0 sel=0 items=Input 1|Input 2|Input 3\n", shown[1]);
+        Assert.Contains("1361 check \"\" enabled=1 checked=0 sel=-1\n", shown[1]);
         Assert.Contains("  1 button \"OK\" enabled=1", shown[2]);
-        Assert.Contains("1361 check \"\" enabled=1 checked=0 sel=-1\n", shown[2]);
-        Assert.Contains("  1 button \"OK\" enabled=0", shown[3]);
-        Assert.Contains("1361 check \"\" enabled=1 checked=1 sel=-1 hidden", shown[3]);
-        Assert.Equal((1, 1), (*(int*)((byte*)setup + 352), *(int*)((byte*)setup + 464)));
+        Assert.Contains("1361 check \"\" enabled=1 checked=1 sel=-1 hidden", shown[2]);
+        Assert.Contains("[close] CMetersetup 1", shown[2]);
+        Assert.Contains("  1700 window \"Input 2 2000\"", shown[3]);
+        Assert.Contains("  1 button \"OK\" enabled=1", shown[4]);
+        Assert.Contains("sel=1 items=Input 1|Input 2|Input 3\n", shown[4]);
     }
 
     [Fact]
@@ -65,8 +55,15 @@ public unsafe class SetupDialogTests
         Host.Modal(calc, "click 1401", "click 1404", "click 1403", "close");
         Assert.Equal(1, *(int*)((byte*)calc + 152));
 
+        Module1.rtlog = Host.New<CLogClass>();
+        foreach (int slot in new[] { 0, 1 })
+        {
+            var channel = Host.New<CChannelclass>();
+            Module1.CopyAnsi(slot == 0 ? "AFR" : "EGT", (sbyte*)((byte*)channel + 12), 112);
+            *(int*)((byte*)Module1.rtlog + 4 + slot * 4) = (int)channel;
+        }
         var pick = Module1.NogaugesConstructor(Host.New<CNogauges>(), 1);
-        Assert.Equal(1, Host.Modal(pick, (Action)(() => AddItems(pick, 1208, "AFR", "EGT")), "select 1208 1", "key 13").Result);
+        Assert.Equal(1, Host.Modal(pick, "select 1208 1", "key 13").Result);
         Assert.Equal("EGT", Module1.AnsiString((sbyte*)((byte*)pick + 156)));
         Assert.Equal(1, Host.Modal(pick, "click 1209").Result);
         Assert.Equal("", Module1.AnsiString((sbyte*)((byte*)pick + 156)));

@@ -16,8 +16,7 @@ public unsafe class ToolDialogTests
         var owner = Host.New<CWnd>();
         owner->m_hWnd = (HWND__*)777;
         var smoothing = Module1.SmoothingConstructor(Host.New<CSmoothing>(), (int)owner);
-        Host.Modal(smoothing, (Action)(() => Module1.SendMessageA(Module1.GetDlgItem((CWnd*)smoothing, 1213), 0x406, 0, 20 << 16)),
-            "scroll 1213 7", "close");
+        Host.Modal(smoothing, "scroll 1213 7", "close");
         var scroll = NextPosted();
         var closing = NextPosted();
         Assert.Equal((777, 273u, 7u << 16 | 36996u), (scroll.Hwnd, scroll.Msg, scroll.WParam));

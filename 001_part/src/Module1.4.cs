@@ -1163,7 +1163,7 @@ internal partial class Module1
 
     /// <summary>
     /// A sample arrived: the log gets a channel for each new word (and the channel menu follows),
-    /// a recording takes the sample, and the display shows it.
+    /// a recording takes the sample, and the display and the meters show it.
     /// </summary>
     internal static unsafe void kwk(CSersimDlg* _this)
     {
@@ -1196,6 +1196,13 @@ internal partial class Module1
             }
         }
         kwh(_this, 1);
+        if (meterlist != null)
+        {
+            lock (rtlock)
+            {
+                MeterlistShowValues(meterlist, rtlast);
+            }
+        }
     }
 
     /// <summary>
@@ -1308,7 +1315,7 @@ internal partial class Module1
             int channel = *(int*)((byte*)rtlog + 4 + (int)(id - 35200u) * 4);
             if (channel != 0)
             {
-                ejh((CDialog*)MetersetupConstructor((CMetersetup*)@new((uint)sizeof(CMetersetup)), (int)rtlog, (sbyte*)(channel + 12), 2));
+                MetersetupOpen(_this, (sbyte*)(channel + 12), 2);
             }
             return 1;
         }
@@ -1328,7 +1335,7 @@ internal partial class Module1
             case 37310u:
             case 37010u:
                 var none = (sbyte*)calloc(1u, 1u);
-                ejh((CDialog*)MetersetupConstructor((CMetersetup*)@new((uint)sizeof(CMetersetup)), (int)rtlog, none, 0));
+                MetersetupOpen(_this, none, 0);
                 return 1;
             case 37311u: ejh((CDialog*)MiniCalcConstructor((CMiniCalc*)@new((uint)sizeof(CMiniCalc)))); return 1;
             case 37312u: ejh((CDialog*)NogaugesConstructor((CNogauges*)@new((uint)sizeof(CNogauges)), 1)); return 1;

@@ -1209,6 +1209,9 @@ void lnr(CRTTrigger* trigger)
     /// <summary>Set when the user cancels printing.</summary>
     internal static int printstopped;
 
+    /// <summary>The meters that the main dialog shows; made when the first meter is set up.</summary>
+    internal static unsafe CMeterlist* meterlist;
+
     /// <summary>The session player's accelerator table.</summary>
     internal static unsafe HACCEL__* hAccelSim;
 
@@ -1339,6 +1342,7 @@ void lnr(CRTTrigger* trigger)
             rect.bottom = bounds->bottom;
             Cmeter* meter = CmeterConstructor((Cmeter*)@new((uint)sizeof(Cmeter)));
             CWndCreate((CWnd*)meter, (sbyte*)(entry + 36), &rect, parent, (uint)(idbase + slot));
+            Meter_SetChannel(meter, null, (METERLISTDESCR*)(entry - 4));
             lac((uint)meter, &rect);
             *(int*)((nint)meterList + 8 + slot * 4) = (int)meter;
             ++slot;
@@ -1385,14 +1389,124 @@ void lnr(CRTTrigger* trigger)
     }
 
     /// <summary>
-    /// CMetersetup::OnInitDialog: the auto-set check and OK follow the stored settings.
+    /// CMetersetup::OnInitDialog: 1255 lists the log's channels, each flagged when the meter list
+    /// holds a meter for it, with the channel it was opened for selected; the auto-set check and
+    /// OK follow the stored settings.
     /// </summary>
     internal static unsafe int MetersetupOnInitDialog(CMetersetup* setup)
     {
         uqd((CDialog*)setup);
+        HWND__* combo = GetDlgItem((CWnd*)setup, 1255);
+        AddChannelItems(combo, *(int*)((nint)setup + 556));
+        var name = (sbyte*)malloc(128U);
+        for (int item = 0; item < SendMessageA(combo, 326U, 0U, 0); item++)
+        {
+            SendMessageA(combo, 328U, (uint)item, (int)name);
+            if (meterlist != null && lbf(meterlist, name, null) != null)
+                SendMessageA(combo, 337U, (uint)item, 1);
+            if (_stricmp(name, (sbyte*)((nint)setup + 388)) is 0)
+                SendMessageA(combo, 334U, (uint)item, 0);
+        }
+        free(name);
         lcx(setup);
         lcp(setup);
         return 1;
+    }
+
+    /// <summary>
+    /// CMetersetup::OnOK: each flagged channel of 1255 gets a main record in the meter list (a
+    /// free one, else a new one at the end, ordered last), of the kind picked (type + 1, since
+    /// kind 0 is a free record) with the style at +28; an unflagged channel loses its meters.
+    /// </summary>
+    internal static unsafe void MetersetupOnOK(CMetersetup* setup)
+    {
+        if (meterlist == null)
+            meterlist = (CMeterlist*)calloc(1U, (uint)sizeof(CMeterlist));
+        HWND__* combo = GetDlgItem((CWnd*)setup, 1255);
+        var name = (sbyte*)malloc(128U);
+        for (int item = 0; item < SendMessageA(combo, 326U, 0U, 0); item++)
+        {
+            SendMessageA(combo, 328U, (uint)item, (int)name);
+            METERLISTDESCR* descr = lbf(meterlist, name, null);
+            if ((SendMessageA(combo, 336U, (uint)item, 0) & 1) == 0)
+            {
+                if (descr != null)
+                    lbe(meterlist, name, 0);
+                continue;
+            }
+            int count = *(int*)((nint)meterlist + 25740), index = 0;
+            while (descr == null && index < count && *(int*)((nint)meterlist + 144 + index * 200) != 0)
+                ++index;
+            if (descr == null && index < 128)
+            {
+                descr = (METERLISTDESCR*)((nint)meterlist + 140 + index * 200);
+                int high;
+                lca(meterlist, null, &high);
+                *(int*)((nint)descr + 8) = high + 1;
+                CopyAnsi(AnsiString(name), (sbyte*)((nint)descr + 40), 64);
+                *(int*)((nint)descr + 104) = 0;
+                *(int*)((nint)descr + 120) = index;
+                if (index == count)
+                    *(int*)((nint)meterlist + 25740) = count + 1;
+            }
+            if (descr != null)
+            {
+                *(int*)((nint)descr + 4) = *(int*)((nint)setup + 352) + 1;
+                *(int*)((nint)descr + 28) = *(int*)((nint)setup + 356);
+            }
+        }
+        free(name);
+        uqe((CDialog*)setup);
+    }
+
+    /// <summary>
+    /// Meter setup on the real-time log's channels from the main dialog; after OK the main
+    /// dialog's meters are made again from the meter list, side by side in its lower half.
+    /// </summary>
+    internal static unsafe void MetersetupOpen(CSersimDlg* dlg, sbyte* channame, int maintype)
+    {
+        var setup = MetersetupConstructor((CMetersetup*)@new((uint)sizeof(CMetersetup)), (int)rtlog, channame, maintype);
+        if (ejh((CDialog*)setup) == 1)
+        {
+            tagRECT bounds;
+            GetClientRect(*(HWND__**)((nint)dlg + 32), &bounds);
+            bounds.top = bounds.bottom / 2;
+            lbn(meterlist, (CWnd*)dlg, &bounds, 1700, null);
+        }
+    }
+
+    /// <summary>
+    /// A sample reaches the main dialog's meters: each shows its record's name and the word of the
+    /// log's channel of that name (words come in the log's slot order).
+    /// </summary>
+    internal static unsafe void MeterlistShowValues(CMeterlist* list, MTS_DATA_STRUCT* rx)
+    {
+        for (int index = 0; rx != null && index < *(int*)((nint)list + 136); index++)
+        {
+            int meter = *(int*)((nint)list + 8 + index * 4), descr = *(int*)(meter + 608);
+            for (int slot = 0; slot < *(int*)((nint)rx + 8) && slot < 96; slot++)
+            {
+                int channel = *(int*)((nint)rtlog + 4 + slot * 4);
+                if (channel != 0 && _stricmp((sbyte*)(channel + 12), (sbyte*)(descr + 40)) is 0)
+                {
+                    var text = (sbyte*)malloc(128U);
+                    CopyAnsi(AnsiString((sbyte*)(descr + 40)) + " " + *(short*)((nint)rx + 18 + slot * 8), text, 128);
+                    SendMessageA(*(int*)(meter + 32), 12U, 0U, (int)text);
+                    free(text);
+                }
+            }
+        }
+    }
+
+    /// <summary>Adds the name of each of the log's channels to the combo box, in slot order.</summary>
+    internal static unsafe void AddChannelItems(HWND__* combo, int logObj)
+    {
+        for (int slot = 0; logObj != 0 && slot < 96; slot++)
+        {
+            int channel = *(int*)(logObj + 4 + slot * 4);
+            if (channel != 0)
+                SendMessageA(combo, 0x143U, 0U, channel + 12);
+        }
     }
 
     internal static unsafe AFX_MSGMAP* lcj()
@@ -1421,6 +1535,7 @@ void lnr(CRTTrigger* trigger)
             metersetupVtbl->GetMessageMap = (delegate*<CMetersetup*, AFX_MSGMAP*>)&lci;
             metersetupVtbl->DoDataExchange = (delegate*<CMetersetup*, CDataExchange*, void>)&lch;
             metersetupVtbl->OnInitDialog = (delegate*<CMetersetup*, int>)&MetersetupOnInitDialog;
+            metersetupVtbl->OnOK = (delegate*<CMetersetup*, void>)&MetersetupOnOK;
         }
         *(int*)setup = (int)metersetupVtbl;
         *(int*)((nint)setup + 352) = maintype;
@@ -1497,6 +1612,7 @@ void lnr(CRTTrigger* trigger)
             nogaugesVtbl->DoDataExchange = (delegate*<CNogauges*, CDataExchange*, void>)&lge;
             nogaugesVtbl->OnOK = (delegate*<CNogauges*, void>)&lgh;
             nogaugesVtbl->GetMessageMap = (delegate*<AFX_MSGMAP*>)&NogaugesMessageMap;
+            nogaugesVtbl->OnInitDialog = (delegate*<CNogauges*, int>)&NogaugesOnInitDialog;
         }
         *(int*)dialog = (int)nogaugesVtbl;
         *(int*)((nint)dialog + 148) = needed;
@@ -1505,6 +1621,14 @@ void lnr(CRTTrigger* trigger)
     }
 
     static unsafe AFX_MSGMAP* nogaugesMap;
+
+    /// <summary>CNogauges::OnInitDialog: 1208 lists the real-time log's channels to pick from.</summary>
+    internal static unsafe int NogaugesOnInitDialog(CNogauges* dialog)
+    {
+        uqd((CDialog*)dialog);
+        AddChannelItems(GetDlgItem((CWnd*)dialog, 1208), (int)rtlog);
+        return 1;
+    }
 
     internal static unsafe AFX_MSGMAP* NogaugesMessageMap() =>
         nogaugesMap != null ? nogaugesMap : (nogaugesMap = AfxMessageMap(&AfxDialogMessageMap,
