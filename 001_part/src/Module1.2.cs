@@ -185,7 +185,7 @@ internal partial class Module1
     /// <summary>
     /// Counts how many times the absolute value from jbx must be multiplied by 10 to reach at least
     /// 500. Example: 2.5 becomes 25, 250 and 2500, so the result is 3. A value already at 500 or
-    /// above gives 0.
+    /// above, or a zero range (as jsz guards it), gives 0.
     /// </summary>
     internal static unsafe int DIFCalcPrecision(CChannelclass* dld)
     {
@@ -195,7 +195,7 @@ internal partial class Module1
             dif = -dif;
         }
         int difIters = 0;
-        if (dif < 500.0d)
+        if (dif != 0.0f && dif < 500.0d)
         {
             do
             {

@@ -1,0 +1,46 @@
+using System.IO;
+using System.Threading.Tasks;
+using Xunit;
+
+/// <summary>Issue 15: the COM chooser, colour picker, histogram, wizard pages, small dialogs, formula functions and helpers.</summary>
+public unsafe class ToolWindowTests
+{
+    static CChannelclass* Channel(float low, float high, int type, int index)
+    {
+        var channel = Host.New<CChannelclass>();
+        *(float*)((byte*)channel + 156) = low; *(float*)((byte*)channel + 160) = high;
+        (channel->fieldG_type, channel->index) = (type, index);
+        return channel;
+    }
+
+    [Fact]
+    public void HelpersCountDigitsReadLinesSortRescaleParseAndClaimBits()
+    {
+        Assert.True(Task.Run(() => Module1.DIFCalcPrecision(Channel(3, 3, 0, 0))).Wait(2000));
+        Assert.Equal((3, 0), (Module1.DIFCalcPrecision(Channel(0, 2.5f, 0, 0)), Module1.DIFCalcPrecision(Channel(3, 3, 0, 0))));
+        Assert.Equal((6, 10, 0), (Module1.jsz(null, Channel(0, 0.003f, 0, 0)), Module1.jsz(null, Channel(0, 1e-20f, 0, 0)), Module1.jsz(null, Channel(1, 1, 0, 0))));
+        string path = Path.GetTempFileName();
+        File.WriteAllText(path, "ab\r\ncd\n");
+        var file = Module1.fopen(Host.Text(path), Host.Text("rb"));
+        var line = (sbyte*)Module1.malloc(4096);
+        Module1.readtxtline(file, line);
+        Assert.Equal("ab", Module1.AnsiString(line));
+        Module1.readtxtline(file, line);
+        Module1.readtxtline(file, line);
+        Assert.Equal("", Module1.AnsiString(line));
+        Module1.fclose(file);
+        var pair = (CChannelclass**)Module1.calloc(3, 8);
+        pair[0] = Channel(0, 1, 0xfc, 1);
+        pair[1] = Channel(0, 1, 7, 2);
+        Assert.Equal((1, -1, 1), (Module1.channelsort(pair, pair + 1), Module1.channelsort(pair + 1, pair), Module1.channelsort(pair + 2, pair)));
+        int* ints = stackalloc int[] { 4, 9 };
+        Assert.Equal((-1, 0), (Module1.scalordcomp(ints, ints + 1), Module1.scalordcomp(ints, ints)));
+        tagRECT src = new tagRECT { left = 100, top = 10, right = 200, bottom = 20 }, dpi = new tagRECT { left = 144, top = 1, right = 96, bottom = 2 }, dst;
+        Module1.transformtodpi(&src, &dst, &dpi);
+        Assert.Equal((150, 5, 300, 10), (dst.left, dst.top, dst.right, dst.bottom));
+        Assert.Equal((123, -1), (Module1.getstrvalend(Host.Text("chan123")), Module1.getstrvalend(Host.Text("chan"))));
+        var log = Host.New<CLogClass>();
+        log->curlogbits = 7;
+        Assert.Equal((8u, 15), (Module1.kgk(log), log->curlogbits));
+    }
+}
