@@ -15,8 +15,9 @@ using System.Threading;
 internal partial class Module1
 {
     /// <summary>One open port of the unit: its line settings, pending bytes and kept settings.</summary>
-    sealed class SensorPort
+    internal sealed class SensorPort
     {
+        public string Name;
         public _DCB Dcb;
         public _COMMTIMEOUTS Timeouts;
         public readonly Queue<byte> Pending = new Queue<byte>();
@@ -24,7 +25,7 @@ internal partial class Module1
         public DateTime NextPacket = DateTime.UtcNow;
     }
 
-    static readonly Dictionary<int, SensorPort> sensorPorts = new Dictionary<int, SensorPort>();
+    internal static readonly Dictionary<int, SensorPort> sensorPorts = new Dictionary<int, SensorPort>();
     static int nextPortHandle = 0x7000;
 
     /// <summary>The values the unit sends, from its settings file.</summary>
@@ -51,7 +52,7 @@ internal partial class Module1
             return (void*)-1;
         lock (sensorPorts)
         {
-            sensorPorts[nextPortHandle] = new SensorPort();
+            sensorPorts[nextPortHandle] = new SensorPort { Name = name };
             return (void*)nextPortHandle++;
         }
     }

@@ -44,3 +44,21 @@ public unsafe class ToolWindowTests
         Assert.Equal((8u, 15), (Module1.kgk(log), log->curlogbits));
     }
 }
+
+public unsafe partial class ToolWindowJobTests
+{
+    static CSersimDlg* MainDialog() => Module1.SersimDlgConstructor(Host.New<CSersimDlg>(), null);
+
+    [Fact]
+    public void ComSelectTakesThePortFromItemDataAndConnectingOpensIt()
+    {
+        string port = null;
+        var output = Host.Modal(MainDialog(), "command 37360", "select 1021 2", "check 1165 1", "click 1",
+            (System.Action)(() => { lock (Module1.sensorPorts) port = Module1.sensorPorts[Module1.idComDev].Name; }),
+            "command 37007", (System.Action)(() => { while (Module1.endcomthread != 0) System.Threading.Thread.Sleep(10); }), "close").Output;
+        Assert.Equal((2, (sbyte)1, "COM3"), (Module1.gserport, Module1.g_autoconnect, port));
+        Assert.Contains("[close] CComSelect 2", output);
+        Module1.g_autoconnect = 0;
+        Module1.gserport = 0;
+    }
+}

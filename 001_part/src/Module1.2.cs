@@ -1698,13 +1698,23 @@ internal partial class Module1
         InvalidateRect(*(HWND__**)((nint)a + 32), 0, 1);
     }
 
-    /// <summary>InConfigure's message map.</summary>
-    internal static unsafe AFX_MSGMAP* kcj() => inConfigureMap != null ? inConfigureMap : (inConfigureMap = AfxMessageMap(&AfxDialogMessageMap));
+    /// <summary>InConfigure's message map: the name (1036) and speed (1034) edits set their change flags, a new unit (1040) applies the gap and refills.</summary>
+    internal static unsafe AFX_MSGMAP* kcj() => inConfigureMap != null ? inConfigureMap : (inConfigureMap = AfxMessageMap(&AfxDialogMessageMap,
+        CommandEntry(1036, (delegate*<InConfigure*, void>)&kdd, 0x300), CommandEntry(1034, (delegate*<InConfigure*, void>)&kde, 0x300),
+        CommandEntry(1040, (delegate*<InConfigure*, void>)&kdf, 1)));
 
     /// <summary>CPropertyPage's constructor for the page, its channel (an address) and whether it is a new one.</summary>
     internal static unsafe InConfigure* kce(InConfigure* a, int chan, int isNew, int unused)
     {
         eiz((CPropertyPage*)a, InConfigure.IDD, 0u, 0u);
+        if (inConfigureVtbl == null)
+        {
+            inConfigureVtbl = AfxNewVtbl("InConfigure", Vtbl(a));
+            inConfigureVtbl->GetMessageMap = (delegate*<InConfigure*, AFX_MSGMAP*>)&kci;
+            inConfigureVtbl->DoDataExchange = (delegate*<InConfigure*, CDataExchange*, void>)&kch;
+            inConfigureVtbl->OnSetActive = (delegate*<InConfigure*, int>)&kdx;
+        }
+        *(int*)a = (int)inConfigureVtbl;
         a->pChanEditIndex = chan;
         a->is_appnew = isNew;
         a->changed_highlevel = 0;
@@ -1750,6 +1760,14 @@ internal partial class Module1
     internal static unsafe CLM1Wizard* kfh(CLM1Wizard* a, int type, uint unused)
     {
         eiz((CPropertyPage*)a, CLM1Wizard.IDD, 0u, 0u);
+        if (lm1WizardVtbl == null)
+        {
+            lm1WizardVtbl = AfxNewVtbl("CLM1Wizard", Vtbl(a));
+            lm1WizardVtbl->GetMessageMap = (delegate*<CLM1Wizard*, AFX_MSGMAP*>)&kfl;
+            lm1WizardVtbl->DoDataExchange = (delegate*<CLM1Wizard*, CDataExchange*, void>)&kfk;
+            lm1WizardVtbl->OnSetActive = (delegate*<CLM1Wizard*, int>)&kfp;
+        }
+        *(int*)a = (int)lm1WizardVtbl;
         a->lm1_type = type;
         a->m_icon = null;
         a->serialnumber = 0;
@@ -1788,5 +1806,163 @@ internal partial class Module1
         dir[last < 0 ? 0 : last] = 0;
         int m = 0;
         for (int k = last + 1; k <= n; k++) fname[m++] = path[k];
+    }
+
+    static unsafe AfxVtbl* comSelectVtbl, convTargVtbl, dlgAfrVtbl, dlgMainVtbl, writeFileProgVtbl, downloadProgressVtbl, fileExistVtbl;
+    static unsafe AfxVtbl* loadProgressVtbl, hideShowVtbl, histogramVtbl, inConfigureVtbl, lm1WizardVtbl;
+
+    /// <summary>A dialog of these files on its template: its vtable, made on first use, holds the class's map, DDX and initialisation.</summary>
+    internal static unsafe CDialog* ToolDialog(void* self, ref AfxVtbl* vtbl, string name, uint idd, void* map, void* ddx, void* init)
+    {
+        eip((CDialog*)self, idd, null);
+        if (vtbl == null)
+        {
+            vtbl = AfxNewVtbl(name, Vtbl(self));
+            vtbl->GetMessageMap = map;
+            vtbl->DoDataExchange = ddx;
+            vtbl->OnInitDialog = init;
+        }
+        *(int*)self = (int)vtbl;
+        return (CDialog*)self;
+    }
+
+    /// <summary>The serial port chooser: OK connects (jqe), Cancel keeps the auto-connect check (jqc), 1022 goes on without a port (jqb).</summary>
+    internal static unsafe CComSelect* ComSelectConstructor(CComSelect* a)
+    {
+        ToolDialog(a, ref comSelectVtbl, "CComSelect", CComSelect.IDD, (delegate*<CComSelect*, AFX_MSGMAP*>)&jpx, (delegate*<CComSelect*, CDataExchange*, void>)&jpw, (delegate*<CComSelect*, int>)&ComSelectOnInitDialog);
+        comSelectVtbl->OnOK = (delegate*<CComSelect*, void>)&jqe;
+        comSelectVtbl->OnCancel = (delegate*<CComSelect*, void>)&jqc;
+        return a;
+    }
+
+    /// <summary>Ports COM1 to COM8 in combo 1021, each with its number as item data; the port and auto-connect in use are shown.</summary>
+    internal static unsafe int ComSelectOnInitDialog(CComSelect* a)
+    {
+        uqd((CDialog*)a);
+        HWND__* combo = GetDlgItem((CWnd*)a, 1021);
+        var name = (sbyte*)malloc(8u);
+        for (int n = 1; n <= 8; n++)
+        {
+            CopyAnsi("COM" + n, name, 8);
+            SendMessageA(combo, 0x151u, (uint)SendMessageA(combo, 0x143u, 0u, name), n);
+        }
+        free(name);
+        SendMessageA(combo, 0x14Eu, (uint)gserport, 0);
+        usv((CWnd*)a, 1165, (uint)g_autoconnect);
+        return 1;
+    }
+
+    /// <summary>The small dialogs of J3, each on its template with its DDX, map and initialisation.</summary>
+    internal static unsafe CConvTarg* ConvTargConstructor(CConvTarg* a) =>
+        (CConvTarg*)ToolDialog(a, ref convTargVtbl, "CConvTarg", CConvTarg.IDD, null, (delegate*<CConvTarg*, CDataExchange*, void>)&jqj, (delegate*<CConvTarg*, int>)&jql);
+
+    internal static unsafe CDlgAFR* DlgAFRConstructor(CDlgAFR* a) =>
+        (CDlgAFR*)ToolDialog(a, ref dlgAfrVtbl, "CDlgAFR", CDlgAFR.IDD, null, (delegate*<CDlgAFR*, CDataExchange*, void>)&jqq, null);
+
+    internal static unsafe DlgMain* DlgMainConstructor(DlgMain* a) =>
+        (DlgMain*)ToolDialog(a, ref dlgMainVtbl, "DlgMain", DlgMain.IDD, null, (delegate*<DlgMain*, CDataExchange*, void>)&jqv, null);
+
+    /// <summary>The write-file progress shows the name of the file the log writes (the log's path, +0x498).</summary>
+    internal static unsafe DlgWriteFileProg* WriteFileProgConstructor(DlgWriteFileProg* a) =>
+        (DlgWriteFileProg*)ToolDialog(a, ref writeFileProgVtbl, "DlgWriteFileProg", DlgWriteFileProg.IDD, null, (delegate*<DlgWriteFileProg*, CDataExchange*, void>)&jra, (delegate*<DlgWriteFileProg*, int>)&WriteFileProgOnInitDialog);
+
+    internal static unsafe int WriteFileProgOnInitDialog(DlgWriteFileProg* a)
+    {
+        uqd((CDialog*)a);
+        if (rtlog != null)
+        {
+            jrb(a, (sbyte*)((nint)rtlog + 0x498));
+        }
+        return 1;
+    }
+
+    static unsafe AFX_MSGMAP* downloadProgressMap;
+
+    /// <summary>The download progress: Cancel only raises the abort flag (jrj), its timer closes it (jri).</summary>
+    internal static unsafe CDownloadProgress* DownloadProgressConstructor(CDownloadProgress* a)
+    {
+        ToolDialog(a, ref downloadProgressVtbl, "CDownloadProgress", CDownloadProgress.IDD, (delegate*<AFX_MSGMAP*>)&DownloadProgressMap, (delegate*<CDownloadProgress*, CDataExchange*, void>)&jrf, null);
+        downloadProgressVtbl->OnCancel = (delegate*<CDownloadProgress*, void>)&jrj;
+        return a;
+    }
+
+    internal static unsafe AFX_MSGMAP* DownloadProgressMap() => downloadProgressMap != null ? downloadProgressMap : (downloadProgressMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x113, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CDownloadProgress*, uint, void>)&jri }));
+
+    /// <summary>The file-exists dialog on a file name and its directory.</summary>
+    internal static unsafe CFileExistDlg* FileExistConstructor(CFileExistDlg* a, sbyte* fname, sbyte* dir)
+    {
+        ToolDialog(a, ref fileExistVtbl, "CFileExistDlg", CFileExistDlg.IDD, (delegate*<CFileExistDlg*, AFX_MSGMAP*>)&jro, (delegate*<CFileExistDlg*, CDataExchange*, void>)&jrn, (delegate*<CFileExistDlg*, int>)&jrq);
+        fileExistVtbl->OnOK = (delegate*<CFileExistDlg*, void>)&jrr;
+        CopyAnsi(AnsiString(fname), a->cFname, 260);
+        CopyAnsi(AnsiString(dir), a->Dir, 260);
+        return a;
+    }
+
+    static unsafe AFX_MSGMAP* loadProgressCloseMap;
+
+    /// <summary>The load progress: Cancel marks it finished (kgd), closing too (kge).</summary>
+    internal static unsafe CLoadProgress* LoadProgressConstructor(CLoadProgress* a)
+    {
+        ToolDialog(a, ref loadProgressVtbl, "CLoadProgress", CLoadProgress.IDD, (delegate*<CLoadProgress*, AFX_MSGMAP*>)&kfy, (delegate*<CLoadProgress*, CDataExchange*, void>)&kfx, (delegate*<CLoadProgress*, int>)&kgf);
+        loadProgressVtbl->OnCancel = (delegate*<CLoadProgress*, void>)&kgd;
+        return a;
+    }
+
+    internal static unsafe CHideShow* HideShowConstructor(CHideShow* a) =>
+        (CHideShow*)ToolDialog(a, ref hideShowVtbl, "CHideShow", CHideShow.IDD, (delegate*<CHideShow*, AFX_MSGMAP*>)&kaf, (delegate*<CHideShow*, CDataExchange*, void>)&kae, null);
+
+    /// <summary>The histogram of a channel's values in a session.</summary>
+    internal static unsafe Histogram* HistogramConstructor(Histogram* a, int chan, SESSIONREC* session)
+    {
+        ToolDialog(a, ref histogramVtbl, "Histogram", Histogram.IDD, (delegate*<Histogram*, AFX_MSGMAP*>)&kax, (delegate*<Histogram*, CDataExchange*, void>)&kaw, (delegate*<Histogram*, int>)&kba);
+        *(int*)((nint)a + 140) = chan;
+        *(SESSIONREC**)((nint)a + 144) = session;
+        return a;
+    }
+
+    /// <summary>
+    /// The colour settings window's picker: a press on the colour field (left of x 200) starts a
+    /// colour drag, elsewhere a brightness drag; jpn ends either.
+    /// </summary>
+    internal static unsafe void ColorSetOnLButtonDown(CColorSetDlg* a, uint nFlags, CPoint point)
+    {
+        if (point.x < 200)
+        {
+            a->dragging = 1;
+        }
+        else
+        {
+            a->draggingbright = 1;
+        }
+        ColorSetOnMouseMove(a, nFlags, point);
+    }
+
+    /// <summary>
+    /// While dragging: the colour field gives hue (x / 200) and saturation (1 - y / 200), the
+    /// brightness bar gives bright (1 - y / 200); the colour (+128, jpg) shows in 1000 as hex RRGGBB.
+    /// </summary>
+    internal static unsafe void ColorSetOnMouseMove(CColorSetDlg* a, uint nFlags, CPoint point)
+    {
+        float h, s, v, y = Math.Min(1.0f, Math.Max(0.0f, 1.0f - point.y / 200.0f));
+        var colour = (uint*)((nint)a + 128);
+        if (a->dragging != 0)
+        {
+            *colour = jpg(a, Math.Min(0.999f, Math.Max(0.0f, point.x / 200.0f)), y);
+        }
+        else if (a->draggingbright != 0)
+        {
+            jpf(a, *colour, &h, &s, &v);
+            a->bright = y;
+            *colour = jpg(a, h, s);
+        }
+        else
+        {
+            return;
+        }
+        var text = (sbyte*)malloc(8u);
+        CopyAnsi(((*colour & 0xFF) << 16 | *colour & 0xFF00 | *colour >> 16).ToString("X6"), text, 8);
+        uqc((CWnd*)a, 1000, text);
+        free(text);
     }
 }

@@ -1314,7 +1314,38 @@ internal unsafe partial class Module1
         fwrite(&sect, 4u, 1u, *(int*)((byte*)writer + 4));
     }
 
-    internal static AFX_MSGMAP* kqo() => mathCollectMap != null ? mathCollectMap : (mathCollectMap = AfxMessageMap(&AfxDialogMessageMap));
+    /// <summary>CMathCollect's message map: its three choices (1294 to 1296) each set a bit at +152 and enable 1297.</summary>
+    internal static AFX_MSGMAP* kqo() => mathCollectMap != null ? mathCollectMap : (mathCollectMap = AfxMessageMap(&AfxDialogMessageMap,
+        CommandEntry(1294, (delegate*<CMathCollect*, void>)&krg), CommandEntry(1295, (delegate*<CMathCollect*, void>)&krh), CommandEntry(1296, (delegate*<CMathCollect*, void>)&krb)));
+
+    static AfxVtbl* lostConnectionVtbl, mathAskVtbl, mathCollectVtbl;
+    static AFX_MSGMAP* lostConnectionMap, mathAskMap;
+
+    /// <summary>The lost-connection notice: its 1 s timer (id 2) closes it.</summary>
+    internal static CLostConnection* LostConnectionConstructor(CLostConnection* conn) =>
+        (CLostConnection*)ToolDialog(conn, ref lostConnectionVtbl, "CLostConnection", CLostConnection.IDD, (delegate*<AFX_MSGMAP*>)&LostConnectionMap, (delegate*<CLostConnection*, CDataExchange*, void>)&kpr, (delegate*<CLostConnection*, int>)&kpt);
+
+    internal static AFX_MSGMAP* LostConnectionMap() => lostConnectionMap != null ? lostConnectionMap : (lostConnectionMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x113, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLostConnection*, void>)&kpv }));
+
+    /// <summary>The math ask dialog: its button 1298 closes it (kqb).</summary>
+    internal static CMathAsk* MathAskConstructor(CMathAsk* ask) =>
+        (CMathAsk*)ToolDialog(ask, ref mathAskVtbl, "CMathAsk", CMathAsk.IDD, (delegate*<AFX_MSGMAP*>)&MathAskMap, (delegate*<CMathAsk*, CDataExchange*, void>)&kpz, null);
+
+    internal static AFX_MSGMAP* MathAskMap() => mathAskMap != null ? mathAskMap : (mathAskMap = AfxMessageMap(&AfxDialogMessageMap,
+        CommandEntry(1298, (delegate*<CMathAsk*, void>)&kqb)));
+
+    /// <summary>The math collect dialog: no choice yet, so 1297 waits disabled.</summary>
+    internal static CMathCollect* MathCollectConstructor(CMathCollect* collect) =>
+        (CMathCollect*)ToolDialog(collect, ref mathCollectVtbl, "CMathCollect", CMathCollect.IDD, (delegate*<CMathCollect*, AFX_MSGMAP*>)&kqn, (delegate*<CMathCollect*, CDataExchange*, void>)&kqm, (delegate*<CMathCollect*, int>)&MathCollectOnInitDialog);
+
+    internal static int MathCollectOnInitDialog(CMathCollect* collect)
+    {
+        uqd((CDialog*)collect);
+        *((sbyte*)collect + 152) = 0;
+        uqm(uqj((CWnd*)collect, 1297), 0);
+        return 1;
+    }
 
     /// <summary>The area function of a variable count (the spawn argument at +8), with no variables seen yet.</summary>
     internal static areasimple* ksi(areasimple* area, int arg)

@@ -1386,6 +1386,33 @@ internal partial class Module1
             case 37333u: ejh((CDialog*)ColorSetConstructor(null)); return 1;
             case 37334u: MathLibNewEntryOpen(parent); return 1;
             case 37335u: ejh((CDialog*)MathTraceConstructor((CMathTrace*)@new((uint)sizeof(CMathTrace)), parent, 1)); return 1;
+            case 37360u:
+                var chooser = ComSelectConstructor((CComSelect*)@new((uint)sizeof(CComSelect)));
+                ejh((CDialog*)chooser);
+                if (chooser->curslct == 1 && endcomthread == 0)
+                {
+                    kwg(_this);
+                }
+                return 1;
+            case 37361u:
+                SESSIONREC* recorded = sessionlist;
+                while (recorded != null && *(int*)recorded != 0)
+                {
+                    recorded = (SESSIONREC*)*(int*)recorded;
+                }
+                ejh((CDialog*)HistogramConstructor((Histogram*)@new((uint)sizeof(Histogram)), 0, recorded));
+                return 1;
+            case 37362u: ejh((CDialog*)ConvTargConstructor((CConvTarg*)@new((uint)sizeof(CConvTarg)))); return 1;
+            case 37363u: ejh((CDialog*)DlgAFRConstructor((CDlgAFR*)@new((uint)sizeof(CDlgAFR)))); return 1;
+            case 37364u: ejh((CDialog*)WriteFileProgConstructor((DlgWriteFileProg*)@new((uint)sizeof(DlgWriteFileProg)))); return 1;
+            case 37365u: ejh((CDialog*)DownloadProgressConstructor((CDownloadProgress*)@new((uint)sizeof(CDownloadProgress)))); return 1;
+            case 37366u: ejh((CDialog*)FileExistConstructor((CFileExistDlg*)@new((uint)sizeof(CFileExistDlg)), rtlog == null ? null : (sbyte*)((byte*)rtlog + 0x394), rtlog == null ? null : (sbyte*)((byte*)rtlog + 0x6a0))); return 1;
+            case 37367u: ejh((CDialog*)LoadProgressConstructor((CLoadProgress*)@new((uint)sizeof(CLoadProgress)))); return 1;
+            case 37368u: ejh((CDialog*)HideShowConstructor((CHideShow*)@new((uint)sizeof(CHideShow)))); return 1;
+            case 37369u: ejh((CDialog*)DlgMainConstructor((DlgMain*)@new((uint)sizeof(DlgMain)))); return 1;
+            case 37370u: ejh((CDialog*)LostConnectionConstructor((CLostConnection*)@new((uint)sizeof(CLostConnection)))); return 1;
+            case 37371u: ejh((CDialog*)MathAskConstructor((CMathAsk*)@new((uint)sizeof(CMathAsk)))); return 1;
+            case 37372u: ejh((CDialog*)MathCollectConstructor((CMathCollect*)@new((uint)sizeof(CMathCollect)))); return 1;
             case 37331u:
                 SESSIONREC* last = sessionlist;
                 while (last != null && *(int*)last != 0)

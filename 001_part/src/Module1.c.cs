@@ -1580,6 +1580,7 @@ void lnr(CRTTrigger* trigger)
             mtsWizardVtbl = AfxNewVtbl("CMTSWizard", Vtbl(wizard));
             mtsWizardVtbl->GetMessageMap = (delegate*<CMTSWizard*, AFX_MSGMAP*>)&lfb;
             mtsWizardVtbl->DoDataExchange = (delegate*<CMTSWizard*, CDataExchange*, void>)&lfa;
+            mtsWizardVtbl->OnKillActive = (delegate*<CMTSWizard*, int>)&lfi;
         }
         *(int*)wizard = (int)mtsWizardVtbl;
         return wizard;

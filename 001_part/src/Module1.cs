@@ -1348,11 +1348,21 @@ internal partial class Module1 {
         return pThis;
     }
     /// <summary>
-    /// The wizard shows its MTS page, made by the page's DYNCREATE factory.
+    /// The wizard's pages, each made by its DYNCREATE factory or constructor: the MTS page, the
+    /// input page on the log's first channel (a new one when there is none) and the sensor page;
+    /// they switch as a property sheet's do, the MTS page showing first.
     /// </summary>
     internal static unsafe int ChanwizardOnInitDialog(CChanwizard* pThis) {
         uqd((CDialog*)pThis);
-        Create((CDialog*)leu(), CMTSWizard.IDD, (CWnd*)pThis);
+        int channel = rtlog != null ? *(int*)((nint)rtlog + 4) : 0;
+        if (channel == 0) {
+            channel = (int)@new((uint)sizeof(CChannelclass));
+        }
+        var sheet = sheets[(int)pThis] = new PropertySheet { Active = -1, Window = FindWnd(((CWnd*)pThis)->m_hWnd) };
+        sheet.Pages.Add((nint)leu());
+        sheet.Pages.Add((nint)kce((InConfigure*)@new(0x2fc), channel, 1, 0));
+        sheet.Pages.Add((nint)kfe());
+        SetActivePage(sheet, 0);
         return 1;
     }
     /// <summary>

@@ -1424,7 +1424,10 @@ unsafe partial class Module1
         new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CWnd*, unsigned_int, CPoint, void>)&jms }));
 
     internal static AFX_MSGMAP* joz() => colorSetMap != null ? colorSetMap : (colorSetMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x135, nSig = (nint)AfxSig.AfxSig_hDWw, pfn = (delegate*<CColorSetDlg*, CDC*, CWnd*, unsigned_int, HBRUSH__*>)&jpc }));
+        new AFX_MSGMAP_ENTRY { nMessage = 0x135, nSig = (nint)AfxSig.AfxSig_hDWw, pfn = (delegate*<CColorSetDlg*, CDC*, CWnd*, unsigned_int, HBRUSH__*>)&jpc },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CColorSetDlg*, unsigned_int, CPoint, void>)&ColorSetOnLButtonDown },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CColorSetDlg*, unsigned_int, CPoint, void>)&ColorSetOnMouseMove },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CColorSetDlg*, unsigned_int, CPoint, void>)&jpn }));
 
     internal static CChartsetting* ChartSettingConstructor(CChartsetting* unused) =>
         (CChartsetting*)SmallDialog(ref chartSettingVtbl, "CChartsetting", CChartsetting.IDD, (delegate*<CChartsetting*, AFX_MSGMAP*>)&jkn, (delegate*<CChartsetting*, CDataExchange*, void>)&jkm);
@@ -1435,8 +1438,12 @@ unsafe partial class Module1
     internal static CChartmeasure* ChartMeasureConstructor(CChartmeasure* unused) =>
         (CChartmeasure*)SmallDialog(ref chartMeasureVtbl, "CChartmeasure", CChartmeasure.IDD, (delegate*<CChartmeasure*, AFX_MSGMAP*>)&jjm, null);
 
-    internal static CColorSetDlg* ColorSetConstructor(CColorSetDlg* unused) =>
-        (CColorSetDlg*)SmallDialog(ref colorSetVtbl, "CColorSetDlg", CColorSetDlg.IDD, (delegate*<CColorSetDlg*, AFX_MSGMAP*>)&joy, (delegate*<CColorSetDlg*, CDataExchange*, void>)&jox);
+    internal static CColorSetDlg* ColorSetConstructor(CColorSetDlg* unused)
+    {
+        var self = (CColorSetDlg*)SmallDialog(ref colorSetVtbl, "CColorSetDlg", CColorSetDlg.IDD, (delegate*<CColorSetDlg*, AFX_MSGMAP*>)&joy, (delegate*<CColorSetDlg*, CDataExchange*, void>)&jox);
+        self->bright = 1.0f;
+        return self;
+    }
 
     /// <summary>
     /// A chart variable named name with its block and variable counts.

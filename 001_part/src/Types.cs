@@ -579,7 +579,7 @@ namespace Buffers
 [StructLayout(LayoutKind.Explicit, Size = 124)]
 internal struct CComSelect
 {
-    internal const uint IDD = 182;
+    internal const uint IDD = 240;
     [FieldOffset(116)] public int curslct;
     [FieldOffset(120)] public int adialret;
 }
@@ -588,7 +588,7 @@ internal struct CComSelect
 [StructLayout(LayoutKind.Explicit, Size = 124)]
 internal struct CConvTarg
 {
-    internal const uint IDD = 183;
+    internal const uint IDD = 241;
     [FieldOffset(116)] public ATL.CString m_convokb;
     [FieldOffset(120)] public ATL.CString m_convmsg;
 }
@@ -597,20 +597,20 @@ internal struct CConvTarg
 [StructLayout(LayoutKind.Explicit, Size = 120)]
 internal struct CDlgAFR
 {
-    internal const uint IDD = 184;
+    internal const uint IDD = 242;
     [FieldOffset(116)] public int cSecondsTilStop;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 116)]
-internal struct DlgMain { internal const uint IDD = 185; }
+internal struct DlgMain { internal const uint IDD = 243; }
 
 [StructLayout(LayoutKind.Explicit, Size = 116)]
-internal struct DlgWriteFileProg { internal const uint IDD = 186; }
+internal struct DlgWriteFileProg { internal const uint IDD = 244; }
 
 [StructLayout(LayoutKind.Explicit, Size = 120)]
 internal struct CDownloadProgress
 {
-    internal const uint IDD = 187;
+    internal const uint IDD = 245;
     [FieldOffset(116)] public int aborting;
 }
 
@@ -618,29 +618,29 @@ internal struct CDownloadProgress
 [StructLayout(LayoutKind.Explicit, Size = 636)]
 internal unsafe struct CFileExistDlg
 {
-    internal const uint IDD = 188;
+    internal const uint IDD = 246;
     [FieldOffset(116)] public fixed sbyte cFname[260];
     [FieldOffset(376)] public fixed sbyte Dir[260];
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 116)]
-internal unsafe struct CLegend { internal const uint IDD = 189; [FieldOffset(32)] public HWND__* m_hWnd; }
+internal unsafe struct CLegend { internal const uint IDD = 247; [FieldOffset(32)] public HWND__* m_hWnd; }
 
 [StructLayout(LayoutKind.Explicit, Size = 120)]
 internal struct CLoadProgress
 {
-    internal const uint IDD = 190;
+    internal const uint IDD = 248;
     [FieldOffset(116)] public int isfinished;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 116)]
-internal struct CHideShow { internal const uint IDD = 195; }
+internal struct CHideShow { internal const uint IDD = 253; }
 
-/// <summary>The histogram dialog: its window rectangle when it opened, its minimum size.</summary>
-[StructLayout(LayoutKind.Explicit, Size = 140)]
+/// <summary>The histogram dialog: its window rectangle when it opened, its minimum size; its channel (+140), session (+144) and 20 counts from +148.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 228)]
 internal unsafe struct Histogram
 {
-    internal const uint IDD = 191;
+    internal const uint IDD = 249;
     [FieldOffset(32)] public HWND__* m_hWnd;
     [FieldOffset(116)] public tagRECT histwrect;
     [FieldOffset(132)] public int minwidth;
@@ -649,14 +649,14 @@ internal unsafe struct Histogram
 
 /// <summary>The math collect dialog: its choice bits at +152.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 156)]
-internal struct CMathCollect { internal const uint IDD = 192; }
+internal struct CMathCollect { internal const uint IDD = 250; }
 
 [StructLayout(LayoutKind.Explicit, Size = 116)]
-internal struct CMathAsk { internal const uint IDD = 193; }
+internal struct CMathAsk { internal const uint IDD = 251; }
 
 /// <summary>The lost-connection dialog.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 116)]
-internal struct CLostConnection { internal const uint IDD = 194; }
+internal struct CLostConnection { internal const uint IDD = 252; }
 
 /// <summary>
 /// The input configuration page, a CPropertyPage: its two controls, the change flags, the gap,
@@ -665,7 +665,7 @@ internal struct CLostConnection { internal const uint IDD = 194; }
 [StructLayout(LayoutKind.Explicit, Size = 764)]
 internal unsafe struct InConfigure
 {
-    internal const uint IDD = 196;
+    internal const uint IDD = 254;
     [FieldOffset(32)] public HWND__* m_hWnd;
     [FieldOffset(148)] public CWnd mbeditcom;
     [FieldOffset(232)] public CWnd mbeditspd;
@@ -681,7 +681,7 @@ internal unsafe struct InConfigure
 [StructLayout(LayoutKind.Explicit, Size = 448)]
 internal unsafe struct CLM1Wizard
 {
-    internal const uint IDD = 197;
+    internal const uint IDD = 255;
     [FieldOffset(32)] public HWND__* m_hWnd;
     [FieldOffset(152)] public HICON__* m_icon;
     [FieldOffset(160)] public int lm1_type;
