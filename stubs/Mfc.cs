@@ -527,6 +527,10 @@ internal partial class Module1
             case "save": SaveSurface(active, a.Length > 1 ? a[1] : "window.png"); break;
             case "focus": SetFocus((HWND__*)DlgItem(active, id).Handle); break;
             case "page": if (sheets.TryGetValue(active.Owner, out PropertySheet sheet)) SetActivePage(sheet, id); break;
+            case "mouse":                                                                 // mouse down|move|up X Y, left button
+                string[] xy = (a.Length > 2 ? a[2] : "0 0").Split(' ');
+                SendMessageA(h, a[1] == "down" ? 0x201u : a[1] == "up" ? 0x202u : 0x200u, a[1] == "up" ? 0u : 1u, int.Parse(xy[1]) << 16 | int.Parse(xy[0]) & 0xFFFF);
+                break;
             default: Console.WriteLine("[unknown] " + line); break;
         }
     }
