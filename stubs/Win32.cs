@@ -482,8 +482,13 @@ internal partial class Module1
         return was ? 1 : 0;
     }
 
-    internal static unsafe int MoveWindow(HWND__* hWnd, int x, int y, int cx, int cy, int bRepaint) =>
-        SetWindowPos((int)hWnd, 0, x, y, cx, cy, 0);
+    /// <summary>MoveWindow: with bRepaint the moved window paints again (an owner-drawn control through its dialog).</summary>
+    internal static unsafe int MoveWindow(HWND__* hWnd, int x, int y, int cx, int cy, int bRepaint)
+    {
+        int moved = SetWindowPos((int)hWnd, 0, x, y, cx, cy, 0);
+        if (bRepaint != 0) InvalidateRect(hWnd, null, 1);
+        return moved;
+    }
 
     internal static unsafe int DestroyWindow(HWND__* hWnd)
     {

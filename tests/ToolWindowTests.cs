@@ -69,4 +69,26 @@ public unsafe partial class ToolWindowJobTests
             "mouse move 150 100", "show", "mouse down 250 100", "mouse up 250 100", "show", "close").Output;
         Assert.Matches("\"00FFFF\"(.|\n)*\"FF0000\"(.|\n)*\"7F0000\"", output);
     }
+
+    [Fact]
+    public void HistogramDrawsTheChannelsCountsAsBarsAndKeepsItsMinimumSize()
+    {
+        var session = (byte*)Module1.calloc(1, 464);
+        var data = (short*)Module1.calloc(3, 2);
+        data[2] = 8191;
+        (*(int*)(session + 24), *(int*)(session + 116)) = (3, (int)data);
+        var histogram = Module1.HistogramConstructor(Host.New<Histogram>(), 0, (SESSIONREC*)session);
+        var sizing = (tagRECT*)Module1.calloc(1, 16);
+        string png = Path.GetTempFileName();
+        Host.Modal(histogram, (System.Action)(() =>
+        {
+            Module1.SendMessageA(histogram->m_hWnd, 0x214, 8, (int)sizing);
+            Module1.events.Add("save " + png);
+            Module1.events.Add("close");
+        }));
+        Assert.Equal((histogram->minwidth, histogram->minheight), (sizing->right, sizing->bottom));
+        using var shown = new System.Drawing.Bitmap(png);
+        int right = shown.Width - 12, bottom = shown.Height - 12;
+        Assert.Equal((0xFF0000FF, 0xFFFFFFFF, 0xFF0000FF), ((uint)shown.GetPixel(10, 10).ToArgb(), (uint)shown.GetPixel(right, 10).ToArgb(), (uint)shown.GetPixel(right, bottom).ToArgb()));
+    }
 }
