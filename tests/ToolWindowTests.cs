@@ -91,4 +91,14 @@ public unsafe partial class ToolWindowJobTests
         int right = shown.Width - 12, bottom = shown.Height - 12;
         Assert.Equal((0xFF0000FF, 0xFFFFFFFF, 0xFF0000FF), ((uint)shown.GetPixel(10, 10).ToArgb(), (uint)shown.GetPixel(right, 10).ToArgb(), (uint)shown.GetPixel(right, bottom).ToArgb()));
     }
+
+    [Fact]
+    public void ChannelWizardPagesSwitchCommitTheNameAndCarryTheSensorCheck()
+    {
+        var wizard = Module1.ChanwizardConstructor(Host.New<CChanwizard>(), null);
+        string output = Host.Modal(wizard, "page 1", "text 1036 Boost", "page 2", "click 1375", "page 0", "page 1", "page 2", "show", "close").Output;
+        var input = (InConfigure*)Module1.sheets[(int)wizard].Pages[1];
+        Assert.Equal(("Boost", 1, 0), (Module1.AnsiString((sbyte*)(input->pChanEditIndex + 12)), *(int*)((byte*)wizard + 476), input->isactive));
+        Assert.Contains("[window] CLM1Wizard \"\"\n    1345 static \"\" enabled=1 checked=0 sel=-1\n    1346 static \"\" enabled=1 checked=0 sel=-1\n    1375 check \"\" enabled=1 checked=1", output);
+    }
 }
