@@ -435,7 +435,7 @@ internal partial class Module1
         inputThread.Start();
     }
 
-    /// <summary>The next input line or posted message; due timers fire while it waits.</summary>
+    /// <summary>The next input line or posted message, or a due timer's WM_TIMER, whichever comes first.</summary>
     static unsafe object NextEvent()
     {
         while (true)
@@ -450,7 +450,7 @@ internal partial class Module1
             lock (timers)
                 if (timers.TryGetValue(due, out var timer))
                     timers[due] = (timer.Elapse, DateTime.UtcNow.AddMilliseconds(timer.Elapse));
-            SendMessageA((HWND__*)due.Hwnd, WM_TIMER, due.Id, 0);
+            return (Action)(() => SendMessageA((HWND__*)due.Hwnd, WM_TIMER, due.Id, 0));   // the loop sees a dialog the timer ended
         }
     }
 

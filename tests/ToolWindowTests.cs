@@ -101,4 +101,13 @@ public unsafe partial class ToolWindowJobTests
         Assert.Equal(("Boost", 1, 0), (Module1.AnsiString((sbyte*)(input->pChanEditIndex + 12)), *(int*)((byte*)wizard + 476), input->isactive));
         Assert.Contains("[window] CLM1Wizard \"\"\n    1345 static \"\" enabled=1 checked=0 sel=-1\n    1346 static \"\" enabled=1 checked=0 sel=-1\n    1375 check \"\" enabled=1 checked=1", output);
     }
+
+    [Fact]
+    public void SmallDialogsEndAsTheirCodeSaysAndLostConnectionClosesItself()
+    {
+        string output = Host.Modal(MainDialog(), "command 37372", "click 1297", "click 1295", "click 1297", "command 37366", "click 1213",
+            "command 37365", "key 27", "show", "timer 1", "command 37363", "text 1000 12", "key 13",
+            (System.Action)(() => Task.Delay(2500).ContinueWith(_ => Module1.events.Add("close"))), "command 37370").Output;
+        Assert.Matches("\\[disabled\\] 1297\\n\\[close\\] CMathCollect 1\\n(.|\\n)*CFileExistDlg 1213\\n(.|\\n)*\\[window\\] CDownloadProgress(.|\\n)*CDownloadProgress 2\\n(.|\\n)*CDlgAFR 1\\n\\[open\\] CLostConnection\\n\\[close\\] CLostConnection 2\\n\\[close\\] CSersimDlg", output);
+    }
 }

@@ -1314,9 +1314,10 @@ internal unsafe partial class Module1
         fwrite(&sect, 4u, 1u, *(int*)((byte*)writer + 4));
     }
 
-    /// <summary>CMathCollect's message map: its three choices (1294 to 1296) each set a bit at +152 and enable 1297.</summary>
+    /// <summary>CMathCollect's message map: its three choices (1294 to 1296) each set a bit at +152 and enable 1297, which ends it with IDOK.</summary>
     internal static AFX_MSGMAP* kqo() => mathCollectMap != null ? mathCollectMap : (mathCollectMap = AfxMessageMap(&AfxDialogMessageMap,
-        CommandEntry(1294, (delegate*<CMathCollect*, void>)&krg), CommandEntry(1295, (delegate*<CMathCollect*, void>)&krh), CommandEntry(1296, (delegate*<CMathCollect*, void>)&krb)));
+        CommandEntry(1294, (delegate*<CMathCollect*, void>)&krg), CommandEntry(1295, (delegate*<CMathCollect*, void>)&krh), CommandEntry(1296, (delegate*<CMathCollect*, void>)&krb),
+        CommandEntry(1297, (delegate*<CDialog*, void>)&uqe)));
 
     static AfxVtbl* lostConnectionVtbl, mathAskVtbl, mathCollectVtbl;
     static AFX_MSGMAP* lostConnectionMap, mathAskMap;
