@@ -110,4 +110,14 @@ public unsafe partial class ToolWindowJobTests
             (System.Action)(() => Task.Delay(2500).ContinueWith(_ => Module1.events.Add("close"))), "command 37370").Output;
         Assert.Matches("\\[disabled\\] 1297\\n\\[close\\] CMathCollect 1\\n(.|\\n)*CFileExistDlg 1213\\n(.|\\n)*\\[window\\] CDownloadProgress(.|\\n)*CDownloadProgress 2\\n(.|\\n)*CDlgAFR 1\\n\\[open\\] CLostConnection\\n\\[close\\] CLostConnection 2\\n\\[close\\] CSersimDlg", output);
     }
+
+    [Fact]
+    public void AreaFunctionSumsEachVariablesValuesFromItsFirst()
+    {
+        var area = Module1.ksi((areasimple*)Module1.calloc(1, 2320), 1);
+        Module1.g_lastvar = Host.Text("rpm");
+        double* value = stackalloc double[] { 10, 5 };
+        Assert.Equal((0.8192, 1.2288), (System.Math.Round(Module1.ksl(area, 1, value), 6), System.Math.Round(Module1.ksl(area, 1, value + 1), 6)));
+        Module1.g_lastvar = null;
+    }
 }

@@ -855,8 +855,9 @@ internal unsafe partial class Module1
             while ((*dst++ = *src++) != 0)
             {
             }
-            *(double*)(self + count * 72 + 80) = 0d;
+            *(double*)(self + count * 72 + 80) = *pArg;
             *(int*)(self + 4) = count + 1;
+            return *pArg * 81920d / 1e+06;
         }
         return 0d;
     }
