@@ -436,7 +436,7 @@ internal partial class Module1
         inputThread.Start();
     }
 
-    /// <summary>The next input line or posted message; due timers fire while it waits.</summary>
+    /// <summary>The next input line or posted message, or a due timer's WM_TIMER, whichever comes first.</summary>
     static unsafe object NextEvent()
     {
         while (true)
@@ -451,7 +451,7 @@ internal partial class Module1
             lock (timers)
                 if (timers.TryGetValue(due, out var timer))
                     timers[due] = (timer.Elapse, DateTime.UtcNow.AddMilliseconds(timer.Elapse));
-            SendMessageA((HWND__*)due.Hwnd, WM_TIMER, due.Id, 0);
+            return (Action)(() => SendMessageA((HWND__*)due.Hwnd, WM_TIMER, due.Id, 0));   // the loop sees a dialog the timer ended
         }
     }
 
@@ -535,6 +535,10 @@ internal partial class Module1
             case "save": SaveSurface(active, a.Length > 1 ? a[1] : "window.png"); break;
             case "focus": SetFocus((HWND__*)(FindItem(active, id) ?? DlgItem(active, id)).Handle); break;
             case "page": if (sheets.TryGetValue(active.Owner, out PropertySheet sheet)) SetActivePage(sheet, id); break;
+            case "mouse":                                                                 // mouse down|move|up X Y, left button
+                string[] xy = (a.Length > 2 ? a[2] : "0 0").Split(' ');
+                SendMessageA(h, a[1] == "down" ? 0x201u : a[1] == "up" ? 0x202u : 0x200u, a[1] == "up" ? 0u : 1u, int.Parse(xy[1]) << 16 | int.Parse(xy[0]) & 0xFFFF);
+                break;
             default: Console.WriteLine("[unknown] " + line); break;
         }
     }

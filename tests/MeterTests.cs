@@ -119,7 +119,7 @@ public unsafe class MeterTests
                 sample();
                 Module1.lbn(Module1.meterlist = list, (CWnd*)dlg, bounds, 1700, null);
             },
-            sample,
+            () => { Module1.FindWnd(((CWnd*)*(int*)((byte*)list + 32))->m_hWnd).Surface = null; sample(); },   // what the move painted goes
             () => { light = Module1.FindWnd(((CWnd*)*(int*)((byte*)list + 32))->m_hWnd).Surface; sample(); },
             () => { for (int i = 0; i < 7; i++) shown[i] = Module1.FindWnd(((CWnd*)*(int*)((byte*)list + 8 + i * 4))->m_hWnd); },
         };
