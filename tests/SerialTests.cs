@@ -63,7 +63,7 @@ public unsafe class SerialTests
         string first = Path.GetTempFileName(), second = Path.GetTempFileName();
         File.WriteAllText(first, "12\n345\n8191\n");
         File.WriteAllText(second, "4000\n7\n");
-        const string actions = "command 37007\nwait 600\nshow\ncommand 37007\nwait 100\nshow\n";
+        const string actions = "command 37009\nwait 600\nshow\ncommand 37009\nwait 100\nshow\n";
         string one = Host.Run(actions, first), two = Host.Run(actions, second);
         File.Delete(first);
         File.Delete(second);

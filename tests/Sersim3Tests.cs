@@ -9,7 +9,7 @@ public unsafe class Sersim3Tests
     [Fact]
     public void RecordingGraysMenuOneAndDisablesItsButtonsUntilItStops()
     {
-        string[] shown = Host.Run("command 37007\nwait 400\ncommand 37008\nwait 300\nshow\ncommand 37009\nshow\n").Split(new[] { "[window]" }, StringSplitOptions.None);
+        string[] shown = Host.Run("command 37009\nwait 400\ncommand 37007\nwait 300\nshow\ncommand 37008\nshow\n").Split(new[] { "[window]" }, StringSplitOptions.None);
         Assert.Contains("popup \"View\" grayed", shown[1]);
         Assert.Contains("button37012=off \"Print graph\" button37141=on \"Profiles\" button37191=off", shown[1]);
         Assert.DoesNotContain("grayed", shown[2]);

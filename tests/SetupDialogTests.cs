@@ -10,7 +10,7 @@ public unsafe class SetupDialogTests
     {
         string unit = Path.GetTempFileName();
         File.WriteAllText(unit, "100\n2000\n8000\n");
-        string output = Host.Run("command 37007\nwait 600\ncommand 35200\nshow\nclick 1361\nclick 1251\nselect 1255 1\nshow\n"
+        string output = Host.Run("command 37009\nwait 600\ncommand 35200\nshow\nclick 1361\nclick 1251\nselect 1255 1\nshow\n"
             + "key 13\nwait 300\nshow\ncommand 35201\nshow\n", unit);
         File.Delete(unit);
 

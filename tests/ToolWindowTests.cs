@@ -55,7 +55,7 @@ public unsafe partial class ToolWindowJobTests
         string port = null;
         var output = Host.Modal(MainDialog(), "command 37360", "select 1021 2", "check 1165 1", "click 1",
             (System.Action)(() => { lock (Module1.sensorPorts) port = Module1.sensorPorts[Module1.idComDev].Name; }),
-            "command 37007", (System.Action)(() => { while (Module1.endcomthread != 0) System.Threading.Thread.Sleep(10); }), "close").Output;
+            "command 37009", (System.Action)(() => { while (Module1.endcomthread != 0) System.Threading.Thread.Sleep(10); }), "close").Output;
         Assert.Equal((2, (sbyte)1, "COM3"), (Module1.gserport, Module1.g_autoconnect, port));
         Assert.Contains("[close] CComSelect 2", output);
         Module1.g_autoconnect = 0;

@@ -1325,7 +1325,7 @@ internal partial class Module1
         }
         switch (id)
         {
-            case 37008u:
+            case 37007u:
                 StartRecording();
                 // The real-time window: the log window on the real-time log, modeless; its +208
                 // says that it follows the recording (lre forwards samples to it only then).
@@ -1337,7 +1337,7 @@ internal partial class Module1
                 }
                 SersimDlg_UpdateRecordingState(_this);
                 return 1;
-            case 37009u:
+            case 37008u:
                 StopRecording();
                 SersimDlg_UpdateRecordingState(_this);
                 return 1;

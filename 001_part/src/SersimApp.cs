@@ -78,7 +78,7 @@ internal partial class Module1
                 CommandEntry(37305, (delegate*<CSersimDlg*, void>)&lrk),
                 CommandEntry(37306, (delegate*<CSersimDlg*, void>)&lsj),
                 CommandEntry(37307, (delegate*<CSersimDlg*, void>)&SersimDlg_Refresh),
-                CommandEntry(37007, (delegate*<CSersimDlg*, void>)&SersimDlg_ToggleConnection),
+                CommandEntry(37009, (delegate*<CSersimDlg*, void>)&SersimDlg_ToggleConnection),
                 CommandEntry(2, (delegate*<CSersimDlg*, void>)&SersimDlg_PostClose),
                 CommandEntry(37301, (delegate*<CSersimDlg*, void>)&ltk, 1),
                 CommandEntry(37302, (delegate*<CSersimDlg*, void>)&ltl, 1),
