@@ -493,6 +493,7 @@ internal partial class Module1
             if (code > 0) answers.Enqueue(code);
             return;
         }
+        if (forms.Count > 0) { FormAction(forms.Peek(), line); return; }
         if (active == null) { Console.WriteLine("[no window] " + line); return; }
         HWND__* h = (HWND__*)active.Handle;
         Wnd control = a[0] == "click" || a[0] == "check" || a[0] == "select" || a[0] == "text" || a[0] == "scroll"
@@ -562,6 +563,96 @@ internal partial class Module1
             else SendMessageA((HWND__*)active.Handle, WM_KEYDOWN, (uint)vk, 1);
         }
         ArenaFree(msg);
+    }
+
+    static readonly Stack<System.Windows.Forms.Form> forms = new Stack<System.Windows.Forms.Form>();
+
+    /// <summary>
+    /// Shows a WinForms form (the boost-table editors) as the host's modal window: while it is
+    /// open the user's actions go to it, and before each one WinForms runs its own messages and
+    /// timers for a moment. It closes on the user's close; at the end of input it goes unclosed.
+    /// </summary>
+    internal static void RunForm(System.Windows.Forms.Form form)
+    {
+        StartInput();
+        forms.Push(form);
+        Console.WriteLine("[open] " + form.Name);
+        form.Show();
+        while (!form.IsDisposed && form.Visible && !inputEnded)
+        {
+            for (int k = 0; k < 6; k++) { System.Windows.Forms.Application.DoEvents(); Thread.Sleep(5); }
+            if (!events.TryTake(out object item, 20)) continue;
+            if (item == EndOfInput) inputEnded = true;
+            else if (item is string line) UserAction(line);
+            else if (item is Action run) run();
+        }
+        forms.Pop();
+        Console.WriteLine("[close] " + form.Name);
+        form.Dispose();
+    }
+
+    /// <summary>
+    /// The user on a form: `show`, `click NAME|TEXT` (a button), `select GRID ROW COL [ROW2 COL2]`
+    /// (a cell or block, the grid takes the focus), `cell GRID ROW COL VALUE` (typed into the cell),
+    /// `key VK [ctrl]` (to the focused control), `close`. GRID is a grid's name or its last part.
+    /// </summary>
+    static void FormAction(System.Windows.Forms.Form form, string line)
+    {
+        string[] a = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        var controls = new List<System.Windows.Forms.Control>();
+        foreach (System.Windows.Forms.Control c in form.Controls)
+            if (c is System.Windows.Forms.Button || c is System.Windows.Forms.DataGridView) controls.Add(c);
+        controls.Sort((x, y) => x.Top != y.Top ? x.Top - y.Top : x.Left - y.Left);
+        var grid = a.Length > 1 ? controls.Find(c => c.Name == a[1] || c.Name.EndsWith("_" + a[1])) as System.Windows.Forms.DataGridView : null;
+        var n = new int[a.Length];
+        for (int k = 1; k < a.Length; k++) int.TryParse(a[k], out n[k]);
+        switch (a[0])
+        {
+            case "show":
+                Console.WriteLine("[window] " + form.Name + " \"" + form.Text + "\"");
+                foreach (System.Windows.Forms.Control c in controls)
+                {
+                    if (c is System.Windows.Forms.Button) { Console.WriteLine("  " + c.Name + " button \"" + c.Text + "\" enabled=" + (c.Enabled ? 1 : 0)); continue; }
+                    var g = (System.Windows.Forms.DataGridView)c;
+                    var headers = new List<string>();
+                    foreach (System.Windows.Forms.DataGridViewColumn column in g.Columns) headers.Add(column.HeaderText);
+                    Console.WriteLine("  " + g.Name + " grid \"" + string.Join("|", headers) + "\"");
+                    foreach (System.Windows.Forms.DataGridViewRow row in g.Rows)
+                    {
+                        var cells = new List<string>();
+                        foreach (System.Windows.Forms.DataGridViewCell cell in row.Cells) cells.Add(Convert.ToString(cell.Value));
+                        Console.WriteLine("    \"" + row.HeaderCell.Value + "\" " + string.Join(" ", cells));
+                    }
+                }
+                break;
+            case "click":
+                string name = line.Trim().Substring(6);
+                var button = controls.Find(c => c is System.Windows.Forms.Button && (c.Name == name || c.Text == name)) as System.Windows.Forms.Button;
+                if (button == null || !button.Enabled) Console.WriteLine("[disabled] " + name);
+                else button.PerformClick();
+                break;
+            case "select":
+                form.ActiveControl = grid;
+                grid.CurrentCell = grid[n[3], n[2]];
+                grid.ClearSelection();
+                for (int r = n[2]; r <= (a.Length > 5 ? n[4] : n[2]); r++)
+                    for (int c = n[3]; c <= (a.Length > 5 ? n[5] : n[3]); c++) grid[c, r].Selected = true;
+                break;
+            case "cell":
+                form.ActiveControl = grid;
+                grid.CurrentCell = grid[n[3], n[2]];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = a.Length > 4 ? a[4] : "";
+                grid.EndEdit();
+                break;
+            case "key":
+                var keys = (System.Windows.Forms.Keys)n[1] | (a.Length > 2 && a[2] == "ctrl" ? System.Windows.Forms.Keys.Control : 0);
+                typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(form.ActiveControl ?? form, new object[] { new System.Windows.Forms.KeyEventArgs(keys) });
+                break;
+            case "close": form.Close(); break;
+            default: Console.WriteLine("[unknown] " + line); break;
+        }
     }
 
     /// <summary>Prints the active window and each of its controls.</summary>

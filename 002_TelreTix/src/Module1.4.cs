@@ -1468,7 +1468,7 @@ internal partial class Module1 {
         CommandEntry(1496, (delegate*<SC1CommonBoost*, void>)&dls, 0x300), CommandEntry(1497, (delegate*<SC1CommonBoost*, void>)&dlu, 0x300),
         CommandEntry(1498, (delegate*<SC1CommonBoost*, void>)&dlw, 0x300), CommandEntry(1499, (delegate*<SC1CommonBoost*, void>)&dly, 0x300),
         CommandEntry(1500, (delegate*<SC1CommonBoost*, void>)&dma, 0x300), CommandEntry(1501, (delegate*<SC1CommonBoost*, void>)&dmc, 0x300),
-        CommandEntry(1514, (delegate*<SC1CommonBoost*, void>)&dml));
+        CommandEntry(1514, (delegate*<SC1CommonBoost*, void>)&dml), CommandEntry(1437, (delegate*<SC1CommonBoost*, void>)&SC1CommonBoostTables));
 
     /// <summary>The unit's record (+169) in the controls; the page starts clean.</summary>
     internal static unsafe int SC1CommonBoostOnInitDialog(SC1CommonBoost* e)
@@ -1500,6 +1500,28 @@ internal partial class Module1 {
         int enable = *((byte*)e + 224) == 0 && *((byte*)e + 345) != 0 ? 1 : 0;
         eit(eis((CWnd*)e, 1001), enable);
         eit(eis((CWnd*)e, 1437), enable);
+    }
+
+    /// <summary>
+    /// Button 1437: the table editor of the boost type that combo 1408 chose (+323, dli), on the
+    /// unit's tables of that type (TABLES_CMD + type) in a block that the editor edits and programs.
+    /// </summary>
+    internal static unsafe void SC1CommonBoostTables(SC1CommonBoost* e)
+    {
+        var type = (boost_type_e)(*((byte*)e + 323));
+        int size = type == boost_type_e.BOOST_BY_PID ? sizeof(boost_pid_rpm_s) : sizeof(boost_gears_rpm_s);
+        void* block = calloc(1u, (uint)size);
+        SendSerial1(SC1CommonBoost.TABLES_CMD + (int)type, 0, 0, (byte*)block, size);
+        System.Windows.Forms.Form form = type switch
+        {
+            boost_type_e.BOOST_TYPE_SC1 => new TelreTix.SC1DutyRpm((boost_gears_rpm_s*)block),
+            boost_type_e.BOOSTTYPE_DUTY => new TelreTix.SC1DutyTps((boost_gears_tps_s*)block),
+            boost_type_e.C_SC1_BOOST_BY_GEARS_RPM => new TelreTix.SC1GearsRpm((boost_gears_rpm_s*)block),
+            boost_type_e.BOOST_GEARS_TPS => new TelreTix.SC1GearsTps((boost_gears_tps_s*)block),
+            _ => new TelreTix.SC1pidGearsRpm((boost_pid_rpm_s*)block),
+        };
+        RunForm(form);
+        free(block);
     }
 
     /// <summary>The values of edits 1492 to 1501 (+325) and the record to the unit; the page is clean.</summary>

@@ -103,6 +103,21 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// Ctrl+Up or Ctrl+Down steps each selected value by one; a TPS axis value (TABLETYPE_DUTY_TPS,
+	/// TABLE_GEARS_TPS) stays within its neighbours (dmz). The cells furthest in the step's
+	/// direction go first, so a run of selected values moves together.
+	/// </summary>
+	internal static unsafe void dmr(boost_type_e boostType, table_type_e tableType, System.Windows.Forms.KeyEventArgs e, System.Windows.Forms.DataGridView dataGridViewSrc)
+	{
+		int step = e.KeyCode == System.Windows.Forms.Keys.Up ? 1 : -1;
+		var cells = new System.Collections.Generic.List<System.Windows.Forms.DataGridViewCell>();
+		foreach (System.Windows.Forms.DataGridViewCell cell in dataGridViewSrc.SelectedCells) cells.Add(cell);
+		cells.Sort((a, b) => step * (b.ColumnIndex - a.ColumnIndex));
+		foreach (System.Windows.Forms.DataGridViewCell cell in cells)
+			cell.Value = PasteBound(tableType, dataGridViewSrc, cell.RowIndex, cell.ColumnIndex, System.Convert.ToInt32(cell.Value) + step);
+	}
+
+	/// <summary>
 	/// Chooses the copy path by how many grid cells are selected: exactly one goes to dmt, two or
 	/// more go to dmu, and an empty selection does nothing.
 	/// </summary>

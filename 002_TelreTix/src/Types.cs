@@ -188,7 +188,12 @@ internal struct CRPMSensing { internal const uint IDD = 346; }
 /// 1492 to 1501 at +325, +345 (check 1401).
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 392)]
-internal struct SC1CommonBoost { internal const uint IDD = 347, CMD = 103; internal const int LENGTH = 223; }
+internal struct SC1CommonBoost
+{
+    internal const uint IDD = 347, CMD = 103; internal const int LENGTH = 223;
+    /// <summary>The unit's boost tables of each boost_type_e (TABLES_CMD + type) and its factory tables (FACTORY_CMD + type).</summary>
+    internal const int TABLES_CMD = 107, FACTORY_CMD = 112;
+}
 
 /// <summary>
 /// The SC1 general page: +168 dirty (Apply 1514), its record under CMD from +205 to +247, with
@@ -229,4 +234,36 @@ internal enum table_type_e
     C_RPM_TABLE, C_WGDC_RPM_TABLE, C_CUT_PRESSURE_RPM_TABLE, C_CUT_PERCENT_RPM_TABLE,
     TABLE_GEARS_TPS, TABLE_GEARS_TPS_OP2, TABLE_GEARS_TPS_OP3, TABLE_GEARS_TPS_OP4,
     BOOST_PID_RPM_RPM_5D_TABLE, BOOST_PID_RPM_PRESSURE_TABLE,
+}
+
+/// <summary>
+/// The boost tables by RPM: the RPM axis (11 columns), then per gear (GEARS rows; the duty editor
+/// uses the first) the wastegate duty (%), the cut pressure (kPa) and the cut percent.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+public unsafe struct boost_gears_rpm_s
+{
+    internal const int COLS = 11, GEARS = 5;
+    public fixed ushort rpm[COLS];
+    public fixed byte duty[GEARS * COLS];
+    public fixed ushort cutPressure[GEARS * COLS];
+    public fixed byte cutPercent[GEARS * COLS];
+}
+
+/// <summary>The boost tables by TPS, as boost_gears_rpm_s with the TPS axis (%) first.</summary>
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+public unsafe struct boost_gears_tps_s
+{
+    public fixed ushort tps[boost_gears_rpm_s.COLS];
+    public fixed byte duty[boost_gears_rpm_s.GEARS * boost_gears_rpm_s.COLS];
+    public fixed ushort cutPressure[boost_gears_rpm_s.GEARS * boost_gears_rpm_s.COLS];
+    public fixed byte cutPercent[boost_gears_rpm_s.GEARS * boost_gears_rpm_s.COLS];
+}
+
+/// <summary>The PID boost tables: the RPM axis, then per gear the target pressure (%).</summary>
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+public unsafe struct boost_pid_rpm_s
+{
+    public fixed ushort rpm[boost_gears_rpm_s.COLS];
+    public fixed byte targetPressure[boost_gears_rpm_s.GEARS * boost_gears_rpm_s.COLS];
 }
