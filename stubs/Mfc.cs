@@ -572,7 +572,7 @@ internal partial class Module1
     /// open the user's actions go to it, and before each one WinForms runs its own messages and
     /// timers for a moment. It closes on the user's close; at the end of input it goes unclosed.
     /// </summary>
-    internal static void RunForm(System.Windows.Forms.Form form)
+    internal static unsafe void RunForm(System.Windows.Forms.Form form)
     {
         StartInput();
         forms.Push(form);
@@ -585,6 +585,7 @@ internal partial class Module1
             if (item == EndOfInput) inputEnded = true;
             else if (item is string line) UserAction(line);
             else if (item is Action run) run();
+            else if (item is ValueTuple<int, uint, uint, int> m) SendMessageA((HWND__*)m.Item1, m.Item2, m.Item3, m.Item4);
         }
         forms.Pop();
         Console.WriteLine("[close] " + form.Name);
