@@ -190,9 +190,15 @@ internal partial class Module1
     internal static unsafe partial int ejh(CDialog* p0)
     {
         if (sheets.ContainsKey((int)p0)) return ekd((CPropertySheet*)p0);     // DoModal is virtual
+        return RunModal(p0, w => InitDialog(p0));
+    }
+
+    /// <summary>The dialog's window, made active and set up by init, until the dialog ends.</summary>
+    static unsafe int RunModal(CDialog* p0, Action<Wnd> init)
+    {
         Wnd w = OpenDialogWindow(p0, modal.Count > 0 ? modal.Peek().Handle : 0);
         modal.Push(w);
-        InitDialog(p0);
+        init(w);
         RunModalLoop(w);
         modal.Pop();
         Console.WriteLine("[close] " + w.ClassName + " " + w.Result);
@@ -1177,21 +1183,17 @@ internal partial class Module1
     internal static unsafe partial int ekd(CPropertySheet* p0)
     {
         PropertySheet sheet = sheets[(int)p0];
-        Wnd w = sheet.Window = OpenDialogWindow((CDialog*)p0, modal.Count > 0 ? modal.Peek().Handle : 0);
-        CreateWnd(0, w.Handle, 1, "button").Text = "OK";
-        CreateWnd(0, w.Handle, 2, "button").Text = "Cancel";
-        Wnd apply = CreateWnd(0, w.Handle, ID_APPLY_NOW, "button");
-        (apply.Text, apply.Enabled) = ("Apply", false);
-        modal.Push(w);
-        int first = sheet.Active;
-        sheet.Active = -1;
-        SetActivePage(sheet, first);
-        RunModalLoop(w);
-        modal.Pop();
-        Console.WriteLine("[close] " + w.ClassName + " " + w.Result);
-        DestroyWnd(w);
-        ((CWnd*)p0)->m_hWnd = null;
-        return w.Result;
+        return RunModal((CDialog*)p0, w =>
+        {
+            sheet.Window = w;
+            CreateWnd(0, w.Handle, 1, "button").Text = "OK";
+            CreateWnd(0, w.Handle, 2, "button").Text = "Cancel";
+            Wnd apply = CreateWnd(0, w.Handle, ID_APPLY_NOW, "button");
+            (apply.Text, apply.Enabled) = ("Apply", false);
+            int first = sheet.Active;
+            sheet.Active = -1;
+            SetActivePage(sheet, first);
+        });
     }
 
     /// <summary>PSN_KILLACTIVE to the active page (it may refuse), then PSN_SETACTIVE to page n.</summary>
