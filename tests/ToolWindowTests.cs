@@ -112,6 +112,25 @@ public unsafe partial class ToolWindowJobTests
     }
 
     [Fact]
+    public void NewLibraryEntrysFormulaRunsOverTheLastSessionsChannelThroughTheParser()
+    {
+        var session = (byte*)Module1.calloc(1, 464);
+        var data = (short*)Module1.calloc(3, 2);
+        (data[0], data[1], data[2]) = (10, 20, 30);
+        (*(int*)(session + 24), *(int*)(session + 116)) = (3, (int)data);
+        Module1.sessionlist = (SESSIONREC*)session;
+        var channel = Host.New<CChannelclass>();
+        Module1.CopyAnsi("rpm", (sbyte*)((byte*)channel + 12), 64);
+        double[] values = null;
+        Host.Modal(MainDialog(), (System.Action)(() => *(int*)((byte*)Module1.rtlog + 4) = (int)channel), "command 37334", "text 1208 Dist",
+            "text 1001 area(rpm) * 2 ^ 3 / (1 + 1)", "click 1", (System.Action)(() => values = new[] { Module1.mathvalues[0], Module1.mathvalues[2] }),
+            "command 37334", "text 1208 Bad", "text 1001 area(rpm, 1)", "click 1", "close");
+        Module1.sessionlist = null;
+        Module1.mathlibrary = 0;
+        Assert.Equal((3.2768, 19.6608, -1), (System.Math.Round(values[0], 6), System.Math.Round(values[1], 6), Module1.mathvaluecount));
+    }
+
+    [Fact]
     public void AreaFunctionSumsEachVariablesValuesFromItsFirst()
     {
         var area = Module1.ksi((areasimple*)Module1.calloc(1, 2320), 1);

@@ -920,6 +920,7 @@ internal unsafe partial class Module1
     internal static HACCEL__* hAccelTable;
     internal static sbyte* g_lastvar;
     static AFX_MSGMAP* logDialgMap, mathCollectMap;
+    static MTFunctionVtbl* areaVtbl;
 
     /// <summary>Fills the sessions menu: one item a session of the log window (ids from idbase).</summary>
     internal static void kgs(int logWindowSessions, CMenu* menu, int idbase, int unused)
@@ -1363,9 +1364,20 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    /// <summary>The area function of a variable count (the spawn argument at +8), with no variables seen yet.</summary>
+    /// <summary>The area function of a variable count (the spawn argument at +8), with no variables seen yet; its vtable holds krj to ksl.</summary>
     internal static areasimple* ksi(areasimple* area, int arg)
     {
+        if (areaVtbl == null)
+        {
+            areaVtbl = (MTFunctionVtbl*)calloc(1u, (uint)sizeof(MTFunctionVtbl));
+            areaVtbl->CompilerState = (delegate*<MTFunctionI*, MTCompilerStateI*>)&krj;
+            areaVtbl->Compile = (delegate*<MTFunctionI*, MTCompilerI*, MTRegistrarI*, void>)&krk;
+            areaVtbl->Usable = (delegate*<MTFunctionI*, bool>)&krl;
+            areaVtbl->NbArgs = (delegate*<areasimple*, int>)&krr;
+            areaVtbl->Spawn = (delegate*<areasimple*, MTFunctionI*>)&krs;
+            areaVtbl->Evaluate = (delegate*<areasimple*, uint, double*, double>)&ksl;
+        }
+        *(int*)area = (int)areaVtbl;
         *(int*)((byte*)area + 4) = 0;
         *(int*)((byte*)area + 8) = arg;
         return area;

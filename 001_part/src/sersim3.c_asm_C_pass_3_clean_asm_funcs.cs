@@ -1083,9 +1083,62 @@ internal partial class Module1
             mathlibrary = (int)calloc(1u, 132u);
         var dlg = MathLibNewEntryConstructor((CMathLibNewEntry*)@new((uint)sizeof(CMathLibNewEntry)), parent, mathlibrary);
         if (ejh((CDialog*)dlg) == 1)
+        {
             MathLibAddEntry(mathlibrary, uqf((ATL.CSimpleString*)((nint)dlg + 156)), uqf((ATL.CSimpleString*)((nint)dlg + 152)));
+            MathLibEvaluate(uqf((ATL.CSimpleString*)((nint)dlg + 152)));
+        }
         upz((CDialog*)dlg);
         delete(dlg);
+    }
+
+    /// <summary>The values of the last formula evaluated over a channel, and their count (-1: the formula did not compile).</summary>
+    internal static unsafe double* mathvalues;
+    internal static int mathvaluecount;
+
+    /// <summary>A new entry's formula over the last session's first channel, the log's first channel name standing for its value.</summary>
+    static unsafe void MathLibEvaluate(sbyte* formula)
+    {
+        SESSIONREC* session = sessionlist;
+        while (session != null && *(int*)session != 0)
+            session = (SESSIONREC*)*(int*)session;
+        int channel = rtlog == null ? 0 : *(int*)((nint)rtlog + 4);
+        if (session == null || channel == 0)
+            return;
+        var parser = (CMathpars*)calloc(1u, (uint)sizeof(CMathpars));
+        Mathpars_SetFormula(parser, formula);
+        free(mathvalues);
+        mathvalues = (double*)malloc((uint)(8 * *(int*)((nint)session + 24) + 8));
+        mathvaluecount = Mathpars_Evaluate(parser, (sbyte*)(channel + 12), (short*)*(int*)((nint)session + 116), *(int*)((nint)session + 24), mathvalues);
+        free((uint)*(int*)((nint)parser + 28860));
+        free(parser);
+    }
+
+    /// <summary>
+    /// Evaluates the parser's formula (+28860) at each of count samples, the variable name standing
+    /// for the sample (and naming the area function's running sum, g_lastvar), with the program's
+    /// formula function registered as area. The values go to results; their count, or -1 when the
+    /// formula does not compile.
+    /// </summary>
+    internal static unsafe int Mathpars_Evaluate(CMathpars* parser, sbyte* name, short* data, int count, double* results)
+    {
+        var registrar = MTNewRegistrar();
+        var area = ksi((areasimple*)@new(2320u), 1);
+        MTDefineFunc(registrar, ArenaString("area"), (MTFunctionI*)area);
+        var value = (double*)malloc(8u);
+        MTDefineVar(registrar, name, value);
+        var compiled = MTCompile(registrar, (sbyte*)*(int*)((nint)parser + 28860));
+        g_lastvar = name;
+        int n = 0;
+        for (; compiled != null && n < count; n++)
+        {
+            *value = data[n];
+            results[n] = MTEvaluate(compiled);
+        }
+        g_lastvar = null;
+        MTRelease(registrar);
+        delete(area);
+        free(value);
+        return compiled == null ? -1 : n;
     }
 
     /// <summary>CMathTrace's message map: 1300 confirms.</summary>
