@@ -65,6 +65,8 @@ public unsafe class SerialTests
         File.WriteAllText(second, "4000\n7\n");
         const string actions = "command 37009\nwait 600\nshow\ncommand 37009\nwait 100\nshow\n";
         string one = Host.Run(actions, first), two = Host.Run(actions, second);
+        File.WriteAllText(second, "");      // a unit that sends nothing: the lost-connection dialog shows and closes itself
+        Assert.Contains("[open] CLostConnection\n[close] CLostConnection 2\n", Host.Run("command 37009\nwait 2000\n", second));
         File.Delete(first);
         File.Delete(second);
 

@@ -1574,8 +1574,8 @@ internal partial class Module1
     /// <summary>
     /// The real-time thread: reads the unit's bytes through the decoder; each packet that ends
     /// with words becomes the last sample and the main window hears of it (0x402); a new unit
-    /// status is posted too (0x401). It closes the port and clears endcomthread when asked to
-    /// stop.
+    /// status is posted too (0x401), and a second without a packet once (0x405). It closes the
+    /// port and clears endcomthread when asked to stop.
     /// </summary>
     static unsafe void RTSerThread()
     {
@@ -1584,6 +1584,7 @@ internal partial class Module1
         lpe(sm);
         lpg(sm);
         sbyte status = lm1rtstatus;
+        DateTime lastPacket = DateTime.UtcNow;
         while (endcomthread == 1)
         {
             uint count;
@@ -1605,11 +1606,17 @@ internal partial class Module1
                         Buffer.MemoryCopy(sm, rtlast, sizeof(MTS_DATA_STRUCT), sizeof(MTS_DATA_STRUCT));
                     }
                     *(int*)((byte*)sm + 8) = 0;
+                    lastPacket = DateTime.UtcNow;
                     if (thedlg != null)
                     {
                         PostMessageA(*(HWND__**)((byte*)thedlg + 32), 0x402u, 0u, 0);
                     }
                 }
+            }
+            if (DateTime.UtcNow - lastPacket > TimeSpan.FromSeconds(1) && thedlg != null)
+            {
+                lastPacket = DateTime.MaxValue;
+                PostMessageA(*(HWND__**)((byte*)thedlg + 32), 0x405u, 0u, 0);
             }
             if (status != lm1rtstatus && thedlg != null)
             {

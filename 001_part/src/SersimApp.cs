@@ -63,7 +63,8 @@ internal partial class Module1
 
     /// <summary>
     /// CSersimDlg's message map, on CDialog's; lqm returns it. The real-time thread's messages are
-    /// 0x401 (status, lre), 0x402 (a sample, lrb), 0x403 and 0x404 (channels changed, lqx).
+    /// 0x401 (status, lre), 0x402 (a sample, lrb), 0x403 and 0x404 (channels changed, lqx), 0x405
+    /// (the unit stopped answering: the lost-connection dialog).
     /// </summary>
     internal static unsafe AFX_MSGMAP* lqn()
     {
@@ -88,6 +89,7 @@ internal partial class Module1
                 new AFX_MSGMAP_ENTRY { nMessage = 0x402, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CSersimDlg*, uint, int, int>)&lrb },
                 new AFX_MSGMAP_ENTRY { nMessage = 0x403, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CSersimDlg*, uint, int, int>)&lsb },
                 new AFX_MSGMAP_ENTRY { nMessage = 0x404, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CSersimDlg*, int, void>)&lqx },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x405, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CSersimDlg*, uint, int, int>)&SersimDlgOnLostConnection },
                 new AFX_MSGMAP_ENTRY { nMessage = WM_TIMER, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CSersimDlg*, uint, void>)&SersimDlgOnTimer },
                 new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CSersimDlg*, void>)&lqv },
                 new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CSersimDlg*, void>)&lqw },
@@ -96,5 +98,12 @@ internal partial class Module1
                 new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CSersimDlg*, uint, CPoint, void>)&lsv },
                 new AFX_MSGMAP_ENTRY { nMessage = WM_NOTIFY, nCode = 0xFFFFFDF8, nID = 0, nLastID = 0xFFFF, nSig = (nint)AfxSig.AfxSig_bwNMHDR, pfn = (delegate*<CSersimDlg*, uint, tagNMHDR*, int*, int>)&lss });
         return sersimDlgMessageMap;
+    }
+
+    /// <summary>The unit stopped answering: the lost-connection dialog, which closes itself.</summary>
+    internal static unsafe int SersimDlgOnLostConnection(CSersimDlg* self, uint wParam, int lParam)
+    {
+        ejh((CDialog*)LostConnectionConstructor((CLostConnection*)@new((uint)sizeof(CLostConnection))));
+        return 0;
     }
 }
