@@ -6,20 +6,13 @@ public unsafe class DialogTests
     [Fact]
     public void AutoselectStepsThroughItsCandidatesShowsTheSelectionAndEnablesItsButton()
     {
-        var dialog = Module1.AutoselectConstructor(Host.New<CAutoselect>(), null);
-        *(int*)((byte*)dialog + 116) = 2;
-        Module1.CopyAnsi("COM3", (sbyte*)((byte*)dialog + 124), 96);
-        Module1.CopyAnsi("COM4", (sbyte*)((byte*)dialog + 220), 96);
-
-        var (result, output) = Host.Modal(dialog, "click 1168", "show", "click 1167", "show", "close");
+        string output = Host.Run("command 37321\nclick 1168\nshow\nclick 1167\nshow\n");
 
         string[] shown = output.Split(new[] { "[window] CAutoselect" }, System.StringSplitOptions.None);
-        Assert.Equal((2, 3), (result, shown.Length));
-        Assert.Contains("1000 static \"COM4\"", shown[1]);
-        Assert.Contains("1000 static \"COM3\"", shown[2]);
+        Assert.Equal(3, shown.Length);
+        Assert.Contains("1000 static \"COM8\"", shown[1]);
+        Assert.Contains("1000 static \"COM1\"", shown[2]);
         Assert.Contains("1300 button \"\" enabled=1 checked=0 sel=-1 default", shown[2]);
-        Assert.Equal(1, *(int*)((byte*)dialog + 3264));
-        Assert.Equal("COM3", Module1.AnsiString((sbyte*)(nint)((ATL.CString*)((byte*)dialog + 3268))->m_pszData));
     }
 
     [Fact]

@@ -1371,7 +1371,20 @@ internal partial class Module1
             case 37318u: ejh((CDialog*)ChanwizardConstructor((CChanwizard*)@new((uint)sizeof(CChanwizard)), parent)); return 1;
             case 37319u: ejh((CDialog*)ApplysmoothConstructor((CApplysmooth*)@new((uint)sizeof(CApplysmooth)), parent)); return 1;
             case 37320u: ejh((CDialog*)AtmpressConstructor((Catmpressdlg*)@new((uint)sizeof(Catmpressdlg)), parent)); return 1;
-            case 37321u: ejh((CDialog*)AutoselectConstructor((CAutoselect*)@new((uint)sizeof(CAutoselect)), parent)); return 1;
+            case 37321u:
+                // The candidates are the ports that open (checkoutport), COM1 to COM8, probed
+                // while no connection holds the port.
+                var autoselect = AutoselectConstructor((CAutoselect*)@new((uint)sizeof(CAutoselect)), parent);
+                for (int port = 0; port < 8 && endcomthread == 0; port++)
+                {
+                    if (checkoutport(port) != 0)
+                    {
+                        int n = (*(int*)((byte*)autoselect + 116))++;
+                        CopyAnsi("COM" + (port + 1), (sbyte*)((byte*)autoselect + 124 + n * 96), 96);
+                    }
+                }
+                ejh((CDialog*)autoselect);
+                return 1;
             case 37322u: ejh((CDialog*)CalcProgressConstructor((CCalcProgress*)@new((uint)sizeof(CCalcProgress)), parent)); return 1;
             case 37323u: ejh((CDialog*)PrintProgressConstructor((PrintProgress*)@new((uint)sizeof(PrintProgress)))); return 1;
             case 37324u: ejh((CDialog*)SmoothingConstructor((CSmoothing*)@new((uint)sizeof(CSmoothing)), 0)); return 1;
