@@ -810,7 +810,6 @@ internal partial class Module1
         return 1;
     }
     internal static unsafe int InvalidateRect(HWND__* hWnd, int lpRect, int bErase) => InvalidateRect(hWnd, (tagRECT*)lpRect, bErase);
-    internal static unsafe int SendMessageA(HWND__* hWnd, uint msg, uint wParam, sbyte* lParam) => SendMessageA(hWnd, msg, wParam, (int)lParam);
 
     /// <summary>The frame of a rectangle, one pixel wide, in the brush.</summary>
     internal static unsafe partial int FrameRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2)
