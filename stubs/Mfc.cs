@@ -473,12 +473,17 @@ internal partial class Module1
                 if (dialog != null) { dialog.Result = 2; dialog.Ended = true; }
                 return;
             }
-            object item = NextEvent();
-            if (item == EndOfInput) inputEnded = true;
-            else if (item is string line) UserAction(line);
-            else if (item is ValueTuple<int, uint, uint, int> m) SendMessageA((HWND__*)m.Item1, m.Item2, m.Item3, m.Item4);
-            else if (item is Action run) run();
+            HandleEvent(NextEvent());
         }
+    }
+
+    /// <summary>One event of the loop: the end of input, the user's line, a posted message or work for the UI thread.</summary>
+    static unsafe void HandleEvent(object item)
+    {
+        if (item == EndOfInput) inputEnded = true;
+        else if (item is string line) UserAction(line);
+        else if (item is ValueTuple<int, uint, uint, int> m) SendMessageA((HWND__*)m.Item1, m.Item2, m.Item3, m.Item4);
+        else if (item is Action run) run();
     }
 
     /// <summary>The control's notification goes to its own parent: the dialog, or the page holding it.</summary>
@@ -591,11 +596,7 @@ internal partial class Module1
         while (!form.IsDisposed && form.Visible && !inputEnded)
         {
             for (int k = 0; k < 6; k++) { System.Windows.Forms.Application.DoEvents(); Thread.Sleep(5); }
-            if (!events.TryTake(out object item, 20)) continue;
-            if (item == EndOfInput) inputEnded = true;
-            else if (item is string line) UserAction(line);
-            else if (item is Action run) run();
-            else if (item is ValueTuple<int, uint, uint, int> m) SendMessageA((HWND__*)m.Item1, m.Item2, m.Item3, m.Item4);
+            if (events.TryTake(out object item, 20)) HandleEvent(item);
         }
         forms.Pop();
         Console.WriteLine("[close] " + form.Name);
