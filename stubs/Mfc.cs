@@ -445,20 +445,17 @@ internal partial class Module1
     /// <summary>The next input line or posted message, or a due timer's WM_TIMER, whichever comes first.</summary>
     static unsafe object NextEvent()
     {
-        while (true)
-        {
-            (int Hwnd, uint Id) due = default;
-            DateTime when = DateTime.MaxValue;
-            lock (timers)
-                foreach (var t in timers)
-                    if (t.Value.Due < when) { when = t.Value.Due; due = t.Key; }
-            int wait = when == DateTime.MaxValue ? -1 : (int)Math.Max(0, (when - DateTime.UtcNow).TotalMilliseconds);
-            if (events.TryTake(out object item, wait)) return item;
-            lock (timers)
-                if (timers.TryGetValue(due, out var timer))
-                    timers[due] = (timer.Elapse, DateTime.UtcNow.AddMilliseconds(timer.Elapse));
-            return (Action)(() => SendMessageA((HWND__*)due.Hwnd, WM_TIMER, due.Id, 0));   // the loop sees a dialog the timer ended
-        }
+        (int Hwnd, uint Id) due = default;
+        DateTime when = DateTime.MaxValue;
+        lock (timers)
+            foreach (var t in timers)
+                if (t.Value.Due < when) { when = t.Value.Due; due = t.Key; }
+        int wait = when == DateTime.MaxValue ? -1 : (int)Math.Max(0, (when - DateTime.UtcNow).TotalMilliseconds);
+        if (events.TryTake(out object item, wait)) return item;
+        lock (timers)
+            if (timers.TryGetValue(due, out var timer))
+                timers[due] = (timer.Elapse, DateTime.UtcNow.AddMilliseconds(timer.Elapse));
+        return (Action)(() => SendMessageA((HWND__*)due.Hwnd, WM_TIMER, due.Id, 0));   // the loop sees a dialog the timer ended
     }
 
     /// <summary>Runs until the dialog ends; at the end of input every open dialog ends with IDCANCEL.</summary>
