@@ -909,7 +909,6 @@ internal partial class Module1
     /// <summary>CCommonDialog::OnOK.</summary>
     internal static unsafe void uxs(CCommonDialog* pThis) => uqe((CDialog*)pThis);
 
-    /// <summary>DDX_Text for a CString: the control's text in or out.</summary>
     /// <summary>DDX_Text for a number: the edit control's text to and from an int.</summary>
     internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, int* value)
     {
@@ -925,16 +924,12 @@ internal partial class Module1
     /// <summary>CPropertyPage::OnSetActive: the page may show.</summary>
     internal static unsafe int uvl(CPropertyPage* pThis) => 1;
 
+    /// <summary>DDX_Text for a CString: the control's text in or out.</summary>
     internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, ATL.CString* value)
     {
-        HWND__* control = GetDlgItem((CWnd*)(nint)pDX->m_pDlgWnd, nIDC);
-        if (pDX->m_bSaveAndValidate == 0) SendMessageA(control, WM_SETTEXT, 0, value->m_pszData);
-        else
-        {
-            sbyte* text = ArenaString(FindWnd(control).Text);
-            eil(value, text);
-            ArenaFree(text);
-        }
+        var dialog = (CWnd*)(nint)pDX->m_pDlgWnd;
+        if (pDX->m_bSaveAndValidate != 0) uqb(dialog, nIDC, value);
+        else SetDlgItemText(dialog, nIDC, value);
     }
 
     /// <summary>A text in the low arena, kept.</summary>
