@@ -1117,19 +1117,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe HWND__* CreateToolBar(HWND__* parent, int width, params uint[] buttons)
     {
-        sbyte* className = ArenaString("ToolbarWindow32");
-        HWND__* toolbar = CreateWindowExA(0, className, null, 0x50000000, 0, 0, width, 28, parent, 59392);
-        ArenaFree(className);
-        var tbbuttons = (byte*)ArenaAlloc((uint)buttons.Length * 20);
-        for (int i = 0; i < buttons.Length; i++)
-        {
-            *(int*)(tbbuttons + i * 20) = i;
-            *(int*)(tbbuttons + i * 20 + 4) = (int)buttons[i];
-            tbbuttons[i * 20 + 8] = 4;      // TBSTATE_ENABLED
-        }
-        SendMessageA(toolbar, TB_ADDBUTTONSA, (uint)buttons.Length, (int)tbbuttons);
-        ArenaFree(tbbuttons);
-        return toolbar;
+        Wnd toolbar = CreateWnd(0, (int)parent, 59392, "toolbar");
+        (toolbar.X, toolbar.Y, toolbar.Width, toolbar.Height) = (0, 0, width, 28);
+        foreach (uint command in buttons)
+            if (command != 0) toolbar.Buttons[(int)command] = (true, false);
+        return (HWND__*)toolbar.Handle;
     }
 
     /// <summary>A property sheet: its pages in order and the active one.</summary>

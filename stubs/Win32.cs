@@ -123,7 +123,7 @@ internal partial class Module1
         CB_GETITEMDATA = 0x150, CB_SETITEMDATA = 0x151,
         TBM_GETPOS = 0x400, TBM_GETRANGEMIN = 0x401, TBM_GETRANGEMAX = 0x402, TBM_SETPOS = 0x405,
         TBM_SETRANGE = 0x406, TBM_SETRANGEMIN = 0x407, TBM_SETRANGEMAX = 0x408,
-        TB_ENABLEBUTTON = 0x401, TB_CHECKBUTTON = 0x402, TB_ADDBUTTONSA = 0x414,
+        TB_ENABLEBUTTON = 0x401, TB_CHECKBUTTON = 0x402,
         LB_ADDSTRING = 0x180, LB_RESETCONTENT = 0x184, LB_GETCURSEL = 0x188, LB_GETTEXT = 0x189, LB_GETCOUNT = 0x18B;
 
     internal static readonly Encoding Ansi = Encoding.GetEncoding(28591);
@@ -194,12 +194,11 @@ internal partial class Module1
         return null;
     }
 
-    /// <summary>CreateWindowExA for the common controls the code makes: "ToolbarWindow32" makes a toolbar.</summary>
+    /// <summary>CreateWindowExA for the common controls the code makes: a control of the parent.</summary>
     internal static unsafe HWND__* CreateWindowExA(uint dwExStyle, sbyte* lpClassName, sbyte* lpWindowName, uint dwStyle,
         int x, int y, int nWidth, int nHeight, HWND__* hWndParent, int id)
     {
-        string cls = AnsiString(lpClassName);
-        Wnd w = CreateWnd(0, (int)hWndParent, id, cls == "ToolbarWindow32" ? "toolbar" : "control");
+        Wnd w = CreateWnd(0, (int)hWndParent, id, "control");
         (w.X, w.Y, w.Width, w.Height, w.Text) = (x, y, nWidth, nHeight, AnsiString(lpWindowName));
         return (HWND__*)w.Handle;
     }
@@ -303,15 +302,6 @@ internal partial class Module1
             if (!w.Buttons.TryGetValue((int)wParam, out var button)) button = (true, false);
             if (msg == TB_ENABLEBUTTON) { w.Buttons[(int)wParam] = ((short)lParam != 0, button.Checked); return 1; }
             if (msg == TB_CHECKBUTTON) { w.Buttons[(int)wParam] = (button.Enabled, (short)lParam != 0); return 1; }
-            if (msg == TB_ADDBUTTONSA)
-            {
-                for (int i = 0; i < (int)wParam; i++)
-                {
-                    int command = *(int*)(lParam + i * 20 + 4);
-                    if (command != 0) w.Buttons[command] = ((*(byte*)(lParam + i * 20 + 8) & 4) != 0, false);
-                }
-                return 1;
-            }
         }
         switch (msg)
         {
