@@ -895,11 +895,14 @@ internal partial class Module1
         return 1;
     }
 
+    static unsafe AfxVtbl* pageVtbl;
+
     /// <summary>CPropertyPage::CPropertyPage(nIDTemplate, nIDCaption, dwSize).</summary>
     internal static unsafe partial CPropertyPage* eiz(CPropertyPage* p0, uint p1, uint p2, uint p3)
     {
         eip((CDialog*)p0, p1, null);
-        *(int*)p0 = (int)AfxNewVtbl("CPropertyPage", Vtbl(p0));
+        if (pageVtbl == null) pageVtbl = AfxNewVtbl("CPropertyPage", Vtbl(p0));
+        *(int*)p0 = (int)pageVtbl;
         return p0;
     }
 
