@@ -656,6 +656,13 @@ internal partial class Module1
     internal static int GetCurrentObject(int hdc, uint type) =>
         !deviceContexts.TryGetValue(hdc, out var dc) ? 0 : type == 1 ? dc.Pen : type == 2 ? dc.Brush : type == 6 ? dc.Font : type == 7 ? dc.Bitmap : 0;
 
+    /// <summary>The context's pen as a GDI+ pen; black, one pixel wide, when it has none.</summary>
+    static unsafe Pen PenOf(DeviceContext dc)
+    {
+        GdiObject pen = dc.Pen != 0 ? Gdi((void*)dc.Pen) : null;
+        return new Pen(pen?.Color ?? Color.Black, pen?.Width ?? 1);
+    }
+
     /// <summary>A rectangle outlined in the context's pen and filled with its brush.</summary>
     internal static unsafe partial int Rectangle(HDC__* p0, int p1, int p2, int p3, int p4)
     {
@@ -664,8 +671,7 @@ internal partial class Module1
         DeviceContext dc = deviceContexts[(int)p0];
         using var g = Graphics.FromImage(target);
         if (dc.Brush != 0) using (var b = new SolidBrush(Gdi((void*)dc.Brush).Color)) g.FillRectangle(b, p1, p2, p3 - p1, p4 - p2);
-        GdiObject pen = dc.Pen != 0 ? Gdi((void*)dc.Pen) : null;
-        using var p = new Pen(pen?.Color ?? Color.Black, pen?.Width ?? 1);
+        using var p = PenOf(dc);
         g.DrawRectangle(p, p1, p2, p3 - p1 - 1, p4 - p2 - 1);
         return 1;
     }
@@ -761,8 +767,7 @@ internal partial class Module1
         for (int i = 0; i < cpt; i++) points[i] = new Point(apt[i].x, apt[i].y);
         using var g = Graphics.FromImage(target);
         if (closed && dc.Brush != 0) using (var b = new SolidBrush(Gdi((void*)dc.Brush).Color)) g.FillPolygon(b, points);
-        GdiObject pen = dc.Pen != 0 ? Gdi((void*)dc.Pen) : null;
-        using var p = new Pen(pen?.Color ?? Color.Black, pen?.Width ?? 1);
+        using var p = PenOf(dc);
         if (closed) g.DrawPolygon(p, points); else g.DrawLines(p, points);
         return 1;
     }
@@ -928,8 +933,7 @@ internal partial class Module1
         DeviceContext dc = deviceContexts[hdc];
         using var g = Graphics.FromImage(target);
         if (dc.Brush != 0) using (var b = new SolidBrush(Gdi((void*)dc.Brush).Color)) g.FillEllipse(b, left, top, right - left - 1, bottom - top - 1);
-        GdiObject pen = dc.Pen != 0 ? Gdi((void*)dc.Pen) : null;
-        using var p = new Pen(pen?.Color ?? Color.Black, pen?.Width ?? 1);
+        using var p = PenOf(dc);
         g.DrawEllipse(p, left, top, right - left - 1, bottom - top - 1);
         return 1;
     }
@@ -1054,12 +1058,11 @@ internal partial class Module1
     {
         Bitmap target = Target(hdc);
         if (target == null) return 0;
-        GdiObject pen = deviceContexts[(int)hdc].Pen != 0 ? Gdi((void*)deviceContexts[(int)hdc].Pen) : null;
         double cx = (x1 + x2) / 2.0, cy = (y1 + y2) / 2.0;
         double start = Math.Atan2(y3 - cy, x3 - cx) * 180 / Math.PI, end = Math.Atan2(y4 - cy, x4 - cx) * 180 / Math.PI;
         double sweep = ((start - end) % 360 + 360) % 360;
         using var g = Graphics.FromImage(target);
-        using var p = new Pen(pen?.Color ?? Color.Black, pen?.Width ?? 1);
+        using var p = PenOf(deviceContexts[(int)hdc]);
         g.DrawArc(p, x1, y1, x2 - x1 - 1, y2 - y1 - 1, (float)start, -(float)(sweep == 0 ? 360 : sweep));
         return 1;
     }
