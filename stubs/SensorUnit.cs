@@ -19,7 +19,6 @@ internal partial class Module1
     internal sealed class SensorPort
     {
         public string Name;
-        public _DCB Dcb;
         public _COMMTIMEOUTS Timeouts;
         public readonly Queue<byte> Pending = new Queue<byte>();
         public DateTime NextPacket = DateTime.UtcNow;
@@ -35,15 +34,20 @@ internal partial class Module1
     {
         if (unitSettings != null) return unitSettings;
         unitSettings = new Dictionary<byte, byte[]>();
-        string path = Environment.GetEnvironmentVariable("SERSIM_UNIT") ?? "sensor-unit.txt";
-        if (File.Exists(path))
-            foreach (string line in File.ReadAllLines(path))
-            {
-                string[] a = line.Split(':');
-                if (a.Length == 2 && byte.TryParse(a[0].Trim(), out byte cmd))
-                    unitSettings[cmd] = Array.ConvertAll(a[1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries), byte.Parse);
-            }
+        foreach (string line in UnitFileLines())
+        {
+            string[] a = line.Split(':');
+            if (a.Length == 2 && byte.TryParse(a[0].Trim(), out byte cmd))
+                unitSettings[cmd] = Array.ConvertAll(a[1].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries), byte.Parse);
+        }
         return unitSettings;
+    }
+
+    /// <summary>The lines of the unit's settings file (SERSIM_UNIT, else sensor-unit.txt); none when it is missing.</summary>
+    static string[] UnitFileLines()
+    {
+        string path = Environment.GetEnvironmentVariable("SERSIM_UNIT") ?? "sensor-unit.txt";
+        return File.Exists(path) ? File.ReadAllLines(path) : new string[0];
     }
 
     internal static readonly Dictionary<int, SensorPort> sensorPorts = new Dictionary<int, SensorPort>();
@@ -53,9 +57,7 @@ internal partial class Module1
     internal static List<int> SensorValues()
     {
         var values = new List<int>();
-        string path = Environment.GetEnvironmentVariable("SERSIM_UNIT") ?? "sensor-unit.txt";
-        if (!File.Exists(path)) return values;
-        foreach (string line in File.ReadAllLines(path))
+        foreach (string line in UnitFileLines())
             if (int.TryParse(line.Trim(), out int v)) values.Add(v & 0x1FFF);
         return values;
     }
@@ -100,10 +102,7 @@ internal partial class Module1
 
     internal static unsafe partial int SetCommState(void* p0, _DCB* p1)
     {
-        var port = PortOf(p0);
-        if (port == null) return 0;
-        port.Dcb = *p1;
-        return 1;
+        return PortOf(p0) == null ? 0 : 1;
     }
 
     internal static unsafe partial int SetCommTimeouts(void* p0, _COMMTIMEOUTS* p1)
