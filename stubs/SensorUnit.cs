@@ -5,7 +5,8 @@
  * streams one data packet every 81.92 ms in the unit's packet format: a header byte (0xB2),
  * 0x80 | the word count, then each 13-bit value as a high byte (bits 7..12) and a low byte
  * (bits 0..6). The values come from the settings file named by SERSIM_UNIT (default
- * sensor-unit.txt in the working directory), one value per line, read again for every packet;
+ * sensor-unit.txt in the working directory), one value per line, read again for every read
+ * that finds packets due;
  * its "CMD: b1 b2 ..." lines are the settings the unit starts with.
  */
 using System;
@@ -160,6 +161,7 @@ internal partial class Module1
         uint timeout = port.Timeouts.ReadTotalTimeoutConstant + port.Timeouts.ReadTotalTimeoutMultiplier * p2;
         DateTime deadline = DateTime.UtcNow.AddMilliseconds(timeout == 0 ? 100 : timeout);
         uint n = 0;
+        List<int> values = null;
         while (true)
         {
             lock (port)
@@ -167,7 +169,7 @@ internal partial class Module1
                 if (port.NextPacket < DateTime.UtcNow.AddSeconds(-1)) port.NextPacket = DateTime.UtcNow;
                 while (DateTime.UtcNow >= port.NextPacket)
                 {
-                    List<int> values = SensorValues();
+                    values ??= SensorValues();
                     port.NextPacket = port.NextPacket.AddMilliseconds(81.92);
                     if (values.Count == 0) continue;
                     port.Pending.Enqueue(0xB2);
