@@ -58,29 +58,12 @@ internal partial class Module1
         *(int*)((nint)pThis + 4) = 0;
     }
 
-    /// <summary>
-    /// basic_string::assign(str, pos, n): at most n characters of _Right from pos; a text longer
-    /// than the capacity moves to a heap block of capacity (length | 15).
-    /// </summary>
+    /// <summary>basic_string::assign(str, pos, n): at most n characters of _Right from pos.</summary>
     internal static unsafe std.NarrowString* AssignString(std.NarrowString* pThis, std.NarrowString* _Right, uint pos, uint n)
     {
         uint size = *(uint*)((nint)_Right + 16);
         if (pos > size) throw new ArgumentOutOfRangeException(nameof(pos), "invalid string position");
-        uint count = Math.Min(n, size - pos);
-        byte[] text = new byte[count];
-        Marshal.Copy((nint)StringPtr(_Right) + (nint)pos, text, 0, (int)count);
-        uint capacity = *(uint*)((nint)pThis + 20);
-        if (count > capacity)
-        {
-            if (capacity >= 16) delete((void*)(nint)(*(int*)pThis));
-            *(int*)((nint)pThis + 20) = (int)(count | 15);
-            *(int*)pThis = (int)@new((count | 15) + 1);
-        }
-        sbyte* dest = StringPtr(pThis);
-        Marshal.Copy(text, 0, (nint)dest, (int)count);
-        dest[count] = 0;
-        *(int*)((nint)pThis + 16) = (int)count;
-        return pThis;
+        return (std.NarrowString*)izx((std.fy*)pThis, StringPtr(_Right) + pos, Math.Min(n, size - pos));
     }
 
     static unsafe sbyte* StringPtr(std.NarrowString* s) =>
@@ -100,7 +83,7 @@ internal partial class Module1
         ((sbyte*)s)[s->dynSize] = 0;
     }
 
-    /// <summary>basic_string::assign(ptr, count).</summary>
+    /// <summary>basic_string::assign(ptr, count): a text longer than the capacity moves to a heap block of capacity (count | 15).</summary>
     internal static unsafe std.fy* izx(std.fy* s, sbyte* ptr, uint count)
     {
         var text = new byte[count];
@@ -111,7 +94,7 @@ internal partial class Module1
             s->bufSize = count | 15;
             *(int*)s = (int)@new((count | 15) + 1);
         }
-        sbyte* dest = s->bufSize >= 16 ? (sbyte*)*(int*)s : (sbyte*)s;
+        sbyte* dest = StringPtr((std.NarrowString*)s);
         Marshal.Copy(text, 0, (IntPtr)dest, (int)count);
         dest[count] = 0;
         s->dynSize = count;
