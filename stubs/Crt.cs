@@ -102,6 +102,7 @@ internal partial class Module1
         return moved;
     }
     internal static unsafe partial void* @new(uint p0) => ArenaAlloc(p0);
+    /// <summary>Byte by byte, in the direction that keeps an overlap: Mono's Buffer.MemoryCopy does not for short blocks.</summary>
     internal static unsafe partial void* memmove(void* p0, void* p1, uint p2)
     {
         byte* dest = (byte*)p0, src = (byte*)p1;
@@ -123,7 +124,6 @@ internal partial class Module1
         Buffer.MemoryCopy(src, dest, count, count);
         return dest;
     }
-    internal static unsafe void* memcpy(sbyte* dest, sbyte* src, uint count) => memcpy((void*)dest, (void*)src, count);
 
     /// <summary>The unwind helper for a throwing constructor: the deleter frees the block.</summary>
     internal static unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> deleter, void* block) => deleter(block);
