@@ -89,7 +89,10 @@ internal unsafe partial class Module1
             if (!Regex.IsMatch(compiled.Text, "\\b" + Regex.Escape(function.Key) + "\\s*\\("))
                 continue;
             if (!((delegate*<nint, bool>)vtbl->Usable)(function.Value) || ((delegate*<nint, MTCompilerStateI*>)vtbl->CompilerState)(function.Value) != null)
+            {
+                free(compiler);
                 return null;
+            }
             ((delegate*<nint, MTCompilerI*, MTRegistrarI*, void>)vtbl->Compile)(function.Value, compiler, registrar);
             table.Spawned.Add(compiled.Calls[function.Key] = ((delegate*<nint, nint>)vtbl->Spawn)(function.Value));
         }
