@@ -1231,11 +1231,7 @@ internal unsafe partial class Module1
         {
             return 0;
         }
-        SESSIONREC* last = (SESSIONREC*)*(int*)(list + 4);
-        while (last != null && *(int*)last != 0)
-        {
-            last = (SESSIONREC*)*(int*)last;
-        }
+        SESSIONREC* last = LastSession((SESSIONREC*)*(int*)(list + 4));
         *(int*)session = 0;
         *(int*)((byte*)session + 4) = *(int*)(list + 4);
         if (last != null)

@@ -1438,12 +1438,7 @@ internal partial class Module1
                 }
                 return 1;
             case 37361u:
-                SESSIONREC* recorded = sessionlist;
-                while (recorded != null && *(int*)recorded != 0)
-                {
-                    recorded = (SESSIONREC*)*(int*)recorded;
-                }
-                ejh((CDialog*)HistogramConstructor((Histogram*)@new((uint)sizeof(Histogram)), 0, recorded));
+                ejh((CDialog*)HistogramConstructor((Histogram*)@new((uint)sizeof(Histogram)), 0, LastSession(sessionlist)));
                 return 1;
             case 37362u: ejh((CDialog*)ConvTargConstructor((CConvTarg*)@new((uint)sizeof(CConvTarg)))); return 1;
             case 37363u: ejh((CDialog*)DlgAFRConstructor((CDlgAFR*)@new((uint)sizeof(CDlgAFR)))); return 1;
@@ -1457,13 +1452,8 @@ internal partial class Module1
             case 37371u: ejh((CDialog*)MathAskConstructor((CMathAsk*)@new((uint)sizeof(CMathAsk)))); return 1;
             case 37372u: ejh((CDialog*)MathCollectConstructor((CMathCollect*)@new((uint)sizeof(CMathCollect)))); return 1;
             case 37331u:
-                SESSIONREC* last = sessionlist;
-                while (last != null && *(int*)last != 0)
-                {
-                    last = (SESSIONREC*)*(int*)last;
-                }
                 var logWindow = logdialog != null ? (ClogDialg*)logdialog : (ClogDialg*)calloc(1u, (uint)sizeof(ClogDialg));
-                ejh((CDialog*)XYPlotConstructor((XYPlot*)@new((uint)sizeof(XYPlot)), logWindow, last));
+                ejh((CDialog*)XYPlotConstructor((XYPlot*)@new((uint)sizeof(XYPlot)), logWindow, LastSession(sessionlist)));
                 return 1;
         }
         return 0;
@@ -1486,12 +1476,7 @@ internal partial class Module1
         }
         else
         {
-            SESSIONREC* last = sessionlist;
-            while (*(int*)last != 0)
-            {
-                last = (SESSIONREC*)*(int*)last;
-            }
-            *(int*)last = (int)session;
+            *(int*)LastSession(sessionlist) = (int)session;
         }
         *(int*)((byte*)session + 4) = (int)sessionlist;
         rtsession = session;

@@ -199,6 +199,16 @@ internal unsafe partial class Module1
         return current;
     }
 
+    /// <summary>Follows the next pointers from first to the record whose next is null; null for a null first.</summary>
+    internal static SESSIONREC* LastSession(SESSIONREC* first)
+    {
+        while (first != null && *(int*)first != 0)
+        {
+            first = (SESSIONREC*)*(int*)first;
+        }
+        return first;
+    }
+
     /// <summary>
     /// Reads the list head from ses's own offset 4 and returns the zero-based position at which ses
     /// appears in that list, or -1 if the walk reaches null first.

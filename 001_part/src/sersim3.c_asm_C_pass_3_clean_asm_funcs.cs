@@ -1098,9 +1098,7 @@ internal partial class Module1
     /// <summary>A new entry's formula over the last session's first channel, the log's first channel name standing for its value.</summary>
     static unsafe void MathLibEvaluate(sbyte* formula)
     {
-        SESSIONREC* session = sessionlist;
-        while (session != null && *(int*)session != 0)
-            session = (SESSIONREC*)*(int*)session;
+        SESSIONREC* session = LastSession(sessionlist);
         int channel = rtlog == null ? 0 : *(int*)((nint)rtlog + 4);
         if (session == null || channel == 0)
             return;
