@@ -1167,42 +1167,32 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void kwk(CSersimDlg* _this)
     {
-        int words;
         lock (rtlock)
         {
-            words = rtlast == null ? 0 : *(int*)((byte*)rtlast + 8);
-        }
-        bool added = false;
-        for (int k = 0; k < words && k < 96; k++)
-        {
-            if (*(int*)((byte*)rtlog + 4 + k * 4) == 0)
+            int words = rtlast == null ? 0 : *(int*)((byte*)rtlast + 8);
+            bool added = false;
+            for (int k = 0; k < words && k < 96; k++)
             {
-                var channel = (CChannelclass*)@new((uint)sizeof(CChannelclass));
-                CopyAnsi("Input " + (k + 1), (sbyte*)((byte*)channel + 12), 64);
-                SetRange(channel, 0f, 8191f);
-                *(int*)((byte*)rtlog + 4 + k * 4) = (int)channel;
-                added = true;
+                if (*(int*)((byte*)rtlog + 4 + k * 4) == 0)
+                {
+                    var channel = (CChannelclass*)@new((uint)sizeof(CChannelclass));
+                    CopyAnsi("Input " + (k + 1), (sbyte*)((byte*)channel + 12), 64);
+                    SetRange(channel, 0f, 8191f);
+                    *(int*)((byte*)rtlog + 4 + k * 4) = (int)channel;
+                    added = true;
+                }
             }
-        }
-        if (added)
-        {
-            lqx(_this, 0);
-        }
-        if (isrecording != 0 && recordingpaused == 0 && rtsession != null)
-        {
-            lock (rtlock)
+            if (added)
+            {
+                lqx(_this, 0);
+            }
+            if (isrecording != 0 && recordingpaused == 0 && rtsession != null)
             {
                 AddRxToSession2(rtlog, rtsession, rtlast);
             }
-        }
-        lock (rtlock)
-        {
             MeterlistTakeSample(meterlist, rtlast);
-        }
-        kwh(_this, 1);
-        if (meterlist != null)
-        {
-            lock (rtlock)
+            kwh(_this, 1);
+            if (meterlist != null)
             {
                 MeterlistShowValues(meterlist, rtlast);
             }

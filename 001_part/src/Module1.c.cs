@@ -1231,14 +1231,8 @@ void lnr(CRTTrigger* trigger)
     /// </summary>
     internal static unsafe CChannelclass* kgm(int logObj, sbyte* name, LGETMODE mode)
     {
-        for (int index = 0; index < 96; ++index)
-        {
-            int channel = *(int*)(logObj + 4 + index * 4);
-            if (channel != 0 && _stricmp((sbyte*)(channel + 12), name) is 0)
-                return (CChannelclass*)channel;
-        }
-
-        return null;
+        int slot = ChannelSlot(logObj, name);
+        return slot < 0 ? null : (CChannelclass*)*(int*)(logObj + 4 + slot * 4);
     }
 
     /// <summary>The wizard keeps check box 1375 of its pages at +476.</summary>
@@ -1365,7 +1359,7 @@ void lnr(CRTTrigger* trigger)
             7 => (Cmeter*)LightmeterConstructor((CLightmeter*)@new((uint)sizeof(CLightmeter))),
             _ => CmeterConstructor((Cmeter*)@new((uint)sizeof(Cmeter))),
         };
-        int slot = MeterChannelSlot((sbyte*)(entry + 36));
+        int slot = ChannelSlot((int)rtlog, (sbyte*)(entry + 36));
         *(int*)((nint)meter + 668) = slot;
         *(float*)((nint)meter + 660) = 1f;
         if (slot >= 0)
@@ -1378,7 +1372,7 @@ void lnr(CRTTrigger* trigger)
         for (int index = 0; *(int*)entry is 5 && index < *(int*)((nint)meterList + 25740); ++index)
         {
             nint other = (nint)meterList + 144 + index * 200;
-            int count = *(int*)((nint)meter + 404), channelSlot = MeterChannelSlot((sbyte*)(other + 36));
+            int count = *(int*)((nint)meter + 404), channelSlot = ChannelSlot((int)rtlog, (sbyte*)(other + 36));
             if (*(int*)other is 5 && *(int*)(other + 116) == *(int*)(entry + 116) && channelSlot >= 0 && count < 64)
             {
                 *(int*)((nint)meter + 148 + count * 4) = *(int*)((nint)rtlog + 4 + channelSlot * 4);
@@ -1388,12 +1382,12 @@ void lnr(CRTTrigger* trigger)
         return meter;
     }
 
-    /// <summary>The real-time log's slot of the channel with this name, or -1.</summary>
-    static unsafe int MeterChannelSlot(sbyte* name)
+    /// <summary>The log's slot of the channel with this name (without regard to case), or -1.</summary>
+    static unsafe int ChannelSlot(int logObj, sbyte* name)
     {
-        for (int slot = 0; rtlog != null && slot < 96; slot++)
+        for (int slot = 0; logObj != 0 && slot < 96; slot++)
         {
-            int channel = *(int*)((nint)rtlog + 4 + slot * 4);
+            int channel = *(int*)(logObj + 4 + slot * 4);
             if (channel != 0 && _stricmp((sbyte*)(channel + 12), name) is 0)
                 return slot;
         }
@@ -1543,7 +1537,7 @@ void lnr(CRTTrigger* trigger)
         kzt((Cmeter*)meter, rx, realtime);
         for (int index = 0; index < *(int*)((nint)meter + 404); index++)
         {
-            int slot = MeterChannelSlot((sbyte*)(*(int*)((nint)meter + 148 + index * 4) + 12));
+            int slot = ChannelSlot((int)rtlog, (sbyte*)(*(int*)((nint)meter + 148 + index * 4) + 12));
             if (slot >= 0 && slot < *(int*)((nint)rx + 8))
                 *(float*)((nint)meter + 1768 + index * 4) = *(short*)((nint)rx + 18 + slot * 8);
         }
@@ -1813,24 +1807,20 @@ void lnr(CRTTrigger* trigger)
     }
 
     /// <summary>
-    /// A sample reaches the main dialog's meters: each shows its record's name and the word of the
-    /// log's channel of that name (words come in the log's slot order).
+    /// A sample reaches the main dialog's meters: each shows its record's name and the word of its
+    /// channel's slot (+668, found by name when the meter was made; words come in slot order).
     /// </summary>
     internal static unsafe void MeterlistShowValues(CMeterlist* list, MTS_DATA_STRUCT* rx)
     {
         for (int index = 0; rx != null && index < *(int*)((nint)list + 136); index++)
         {
-            int meter = *(int*)((nint)list + 8 + index * 4), descr = *(int*)(meter + 608);
-            for (int slot = 0; slot < *(int*)((nint)rx + 8) && slot < 96; slot++)
+            int meter = *(int*)((nint)list + 8 + index * 4), descr = *(int*)(meter + 608), slot = *(int*)(meter + 668);
+            if (slot >= 0 && slot < *(int*)((nint)rx + 8))
             {
-                int channel = *(int*)((nint)rtlog + 4 + slot * 4);
-                if (channel != 0 && _stricmp((sbyte*)(channel + 12), (sbyte*)(descr + 40)) is 0)
-                {
-                    var text = (sbyte*)malloc(128U);
-                    CopyAnsi(AnsiString((sbyte*)(descr + 40)) + " " + *(short*)((nint)rx + 18 + slot * 8), text, 128);
-                    SendMessageA(*(int*)(meter + 32), 12U, 0U, (int)text);
-                    free(text);
-                }
+                var text = (sbyte*)malloc(128U);
+                CopyAnsi(AnsiString((sbyte*)(descr + 40)) + " " + *(short*)((nint)rx + 18 + slot * 8), text, 128);
+                SendMessageA(*(int*)(meter + 32), 12U, 0U, (int)text);
+                free(text);
             }
         }
     }
