@@ -1392,15 +1392,14 @@ internal partial class Module1
 
     /// <summary>CComSelect's message map: a new port in combo 1021 is taken at once.</summary>
     internal static unsafe AFX_MSGMAP* jpy() => comSelectMap != null ? comSelectMap : (comSelectMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nCode = 1, nID = 1021, nLastID = 1021, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CComSelect*, void>)&jqa }));
+        CommandEntry(1021, (delegate*<CComSelect*, void>)&jqa, 1)));
 
     /// <summary>The chosen port (gserport) answers: 1 when it opens.</summary>
     internal static unsafe int jqd(CComSelect* a) => checkoutport(gserport);
 
     /// <summary>CFileExistDlg's message map: its two buttons end it with 1212 and 1213.</summary>
     internal static unsafe AFX_MSGMAP* jrp() => fileExistMap != null ? fileExistMap : (fileExistMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nID = 1212, nLastID = 1212, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CFileExistDlg*, void>)&jrs },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nID = 1213, nLastID = 1213, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CFileExistDlg*, void>)&jrt }));
+        CommandEntry(1212, (delegate*<CFileExistDlg*, void>)&jrs), CommandEntry(1213, (delegate*<CFileExistDlg*, void>)&jrt)));
 
     internal static unsafe AFX_MSGMAP* jry() => graphBitMap != null ? graphBitMap : (graphBitMap = AfxMessageMap(null));
 
@@ -1776,7 +1775,7 @@ internal partial class Module1
     }
 
     internal static unsafe AFX_MSGMAP* kfm() => lm1WizardMap != null ? lm1WizardMap : (lm1WizardMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nID = 0x55f, nLastID = 0x55f, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLM1Wizard*, void>)&kfs }));
+        CommandEntry(0x55f, (delegate*<CLM1Wizard*, void>)&kfs)));
 
     /// <summary>The page shows its sensor's icon (control 1345).</summary>
     internal static unsafe void kfo(CLM1Wizard* a)

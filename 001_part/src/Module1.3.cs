@@ -972,14 +972,15 @@ internal unsafe partial class Module1
         new AFX_MSGMAP_ENTRY { nMessage = 0x4E, nCode = unchecked((uint)-551), nID = 1364, nLastID = 1364, nSig = (nint)AfxSig.AfxSig_vNMHDR, pfn = (delegate*<ClogDialg*, tagNMHDR*, int*, void>)&kkj },
         new AFX_MSGMAP_ENTRY { nMessage = 0x401, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<ClogDialg*, uint, int, int>)&kiz },
         new AFX_MSGMAP_ENTRY { nMessage = 0x2, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<ClogDialg*, void>)&kks },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nCode = 0x300, nID = 1365, nLastID = 1365, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<ClogDialg*, void>)&LogDialgOnPathChange },
-        LogCommand(1049, &kjb), LogCommand(1060, &kjc), LogCommand(1062, &klg), LogCommand(1051, &kmy), LogCommand(1054, &kml), LogCommand(1055, &kmm),
-        LogCommand(37340, &kjo), LogCommand(37341, &kjp), LogCommand(37342, &kjq), LogCommand(37343, &kjr), LogCommand(37344, &kjs), LogCommand(37345, &kjt),
-        LogCommand(37346, &kkb), LogCommand(37347, &kkf), LogCommand(37348, &kln), LogCommand(37349, &klo), LogCommand(37350, &klp),
-        LogCommand(37351, &klv), LogCommand(37352, &klw), LogCommand(37353, &kly), LogCommand(37354, &kmz), LogCommand(37355, &kiw)));
-
-    static AFX_MSGMAP_ENTRY LogCommand(uint id, delegate*<ClogDialg*, void> handler) =>
-        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nID = id, nLastID = id, nSig = (nint)AfxSig.AfxSig_vv, pfn = handler };
+        CommandEntry(1365, (delegate*<ClogDialg*, void>)&LogDialgOnPathChange, 0x300),
+        CommandEntry(1049, (delegate*<ClogDialg*, void>)&kjb), CommandEntry(1060, (delegate*<ClogDialg*, void>)&kjc), CommandEntry(1062, (delegate*<ClogDialg*, void>)&klg),
+        CommandEntry(1051, (delegate*<ClogDialg*, void>)&kmy), CommandEntry(1054, (delegate*<ClogDialg*, void>)&kml), CommandEntry(1055, (delegate*<ClogDialg*, void>)&kmm),
+        CommandEntry(37340, (delegate*<ClogDialg*, void>)&kjo), CommandEntry(37341, (delegate*<ClogDialg*, void>)&kjp), CommandEntry(37342, (delegate*<ClogDialg*, void>)&kjq),
+        CommandEntry(37343, (delegate*<ClogDialg*, void>)&kjr), CommandEntry(37344, (delegate*<ClogDialg*, void>)&kjs), CommandEntry(37345, (delegate*<ClogDialg*, void>)&kjt),
+        CommandEntry(37346, (delegate*<ClogDialg*, void>)&kkb), CommandEntry(37347, (delegate*<ClogDialg*, void>)&kkf), CommandEntry(37348, (delegate*<ClogDialg*, void>)&kln),
+        CommandEntry(37349, (delegate*<ClogDialg*, void>)&klo), CommandEntry(37350, (delegate*<ClogDialg*, void>)&klp), CommandEntry(37351, (delegate*<ClogDialg*, void>)&klv),
+        CommandEntry(37352, (delegate*<ClogDialg*, void>)&klw), CommandEntry(37353, (delegate*<ClogDialg*, void>)&kly), CommandEntry(37354, (delegate*<ClogDialg*, void>)&kmz),
+        CommandEntry(37355, (delegate*<ClogDialg*, void>)&kiw)));
 
     internal static void LogDialgOnSize(ClogDialg* dlg, uint nType, int cx, int cy) => kic(dlg);
 

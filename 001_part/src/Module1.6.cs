@@ -1750,8 +1750,8 @@ internal partial class Module1
               CommandEntry(37204, (delegate*<XYPlot*, void>)&mhm),
               CommandEntry(37206, (delegate*<XYPlot*, void>)&mhp),
               CommandEntry(37224, (delegate*<XYPlot*, void>)&mhn),
-              new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nID = 37211, nLastID = 37214, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<XYPlot*, uint, void>)&XYPlotOnCurves },
-              new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nID = 37215, nLastID = 37222, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<XYPlot*, uint, void>)&XYPlotOnMode });
+              RangeEntry(37211, 37214, (delegate*<XYPlot*, uint, void>)&XYPlotOnCurves),
+              RangeEntry(37215, 37222, (delegate*<XYPlot*, uint, void>)&XYPlotOnMode));
           }
           return xyPlotMap;
         }

@@ -2119,7 +2119,7 @@ void lnr(CRTTrigger* trigger)
     {
         if (graphPrintMap == null)
             graphPrintMap = AfxMessageMap(&AfxDialogMessageMap,
-                new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nID = 1134, nLastID = 1135, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CGraphPrint*, int, void>)&ljr },
+                RangeEntry(1134, 1135, (delegate*<CGraphPrint*, int, void>)&ljr),
                 CommandEntry(1120, (delegate*<CGraphPrint*, void>)&ljs),
                 CommandEntry(2009, (delegate*<CGraphPrint*, void>)&ljt));
         return graphPrintMap;

@@ -1276,8 +1276,8 @@ internal partial class Module1 {
     internal static unsafe AFX_MSGMAP* GetThisMessageMap() {
         if (autoselectMessageMap == null) {
             autoselectMessageMap = AfxMessageMap(&AfxDialogMessageMap,
-                new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nID = 1167, nLastID = 1167, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CAutoselect*, void>)&OnClickednext },
-                new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nID = 1168, nLastID = 1168, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CAutoselect*, void>)&OnClickedprev });
+                CommandEntry(1167, (delegate*<CAutoselect*, void>)&OnClickednext),
+                CommandEntry(1168, (delegate*<CAutoselect*, void>)&OnClickedprev));
         }
         return autoselectMessageMap;
     }
