@@ -65,7 +65,7 @@ public unsafe partial class ToolWindowJobTests
     [Fact]
     public void ColourPickerDragsHueAndBrightnessUntilTheButtonIsUp()
     {
-        string output = Host.Modal(Module1.ColorSetConstructor(null), "mouse down 100 0", "show", "mouse move 0 0", "mouse up 0 0",
+        string output = Host.Modal(Module1.ColorSetConstructor(Host.New<CColorSetDlg>()), "mouse down 100 0", "show", "mouse move 0 0", "mouse up 0 0",
             "mouse move 150 100", "show", "mouse down 250 100", "mouse up 250 100", "show", "close").Output;
         Assert.Matches("\"00FFFF\"(.|\n)*\"FF0000\"(.|\n)*\"7F0000\"", output);
     }

@@ -1405,7 +1405,7 @@ internal partial class Module1
                 MakeRuled(chart);
                 ejh((CDialog*)ChartDialgConstructor((CChartDialg*)@new((uint)sizeof(CChartDialg)), chart, (int)rtlog));
                 return 1;
-            case 37333u: ejh((CDialog*)ColorSetConstructor(null)); return 1;
+            case 37333u: ejh((CDialog*)ColorSetConstructor((CColorSetDlg*)@new((uint)sizeof(CColorSetDlg)))); return 1;
             case 37334u: MathLibNewEntryOpen(parent); return 1;
             case 37335u: ejh((CDialog*)MathTraceConstructor((CMathTrace*)@new((uint)sizeof(CMathTrace)), parent, 1)); return 1;
             case 37336u:

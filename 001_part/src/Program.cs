@@ -1401,21 +1401,6 @@ unsafe partial class Module1
         return self;
     }
 
-    /// <summary>A chart dialog that only shows its controls: its vtable made on first use.</summary>
-    static CDialog* SmallDialog(ref AfxVtbl* vtbl, string name, unsigned_int idd, void* map, void* ddx)
-    {
-        var self = (CDialog*)@new(132);
-        eip(self, idd, null);
-        if (vtbl == null)
-        {
-            vtbl = AfxNewVtbl(name, Vtbl(self));
-            vtbl->GetMessageMap = map;
-            vtbl->DoDataExchange = ddx;
-        }
-        *(int*)self = (int)vtbl;
-        return self;
-    }
-
     internal static AFX_MSGMAP* jko() => chartSettingMap != null ? chartSettingMap : (chartSettingMap = AfxMessageMap(&AfxDialogMessageMap));
 
     internal static AFX_MSGMAP* jjc() => chartInfoMap != null ? chartInfoMap : (chartInfoMap = AfxMessageMap(&AfxDialogMessageMap));
@@ -1429,18 +1414,18 @@ unsafe partial class Module1
         new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CColorSetDlg*, unsigned_int, CPoint, void>)&ColorSetOnMouseMove },
         new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CColorSetDlg*, unsigned_int, CPoint, void>)&jpn }));
 
-    internal static CChartsetting* ChartSettingConstructor(CChartsetting* unused) =>
-        (CChartsetting*)SmallDialog(ref chartSettingVtbl, "CChartsetting", CChartsetting.IDD, (delegate*<CChartsetting*, AFX_MSGMAP*>)&jkn, (delegate*<CChartsetting*, CDataExchange*, void>)&jkm);
+    internal static CChartsetting* ChartSettingConstructor(CChartsetting* self) =>
+        (CChartsetting*)ToolDialog(self, ref chartSettingVtbl, "CChartsetting", CChartsetting.IDD, (delegate*<CChartsetting*, AFX_MSGMAP*>)&jkn, (delegate*<CChartsetting*, CDataExchange*, void>)&jkm, null);
 
-    internal static CChartInfo* ChartInfoConstructor(CChartInfo* unused) =>
-        (CChartInfo*)SmallDialog(ref chartInfoVtbl, "CChartInfo", CChartInfo.IDD, (delegate*<CChartInfo*, AFX_MSGMAP*>)&jjb, (delegate*<CChartInfo*, CDataExchange*, void>)&jja);
+    internal static CChartInfo* ChartInfoConstructor(CChartInfo* self) =>
+        (CChartInfo*)ToolDialog(self, ref chartInfoVtbl, "CChartInfo", CChartInfo.IDD, (delegate*<CChartInfo*, AFX_MSGMAP*>)&jjb, (delegate*<CChartInfo*, CDataExchange*, void>)&jja, null);
 
-    internal static CChartmeasure* ChartMeasureConstructor(CChartmeasure* unused) =>
-        (CChartmeasure*)SmallDialog(ref chartMeasureVtbl, "CChartmeasure", CChartmeasure.IDD, (delegate*<CChartmeasure*, AFX_MSGMAP*>)&jjm, null);
+    internal static CChartmeasure* ChartMeasureConstructor(CChartmeasure* self) =>
+        (CChartmeasure*)ToolDialog(self, ref chartMeasureVtbl, "CChartmeasure", CChartmeasure.IDD, (delegate*<CChartmeasure*, AFX_MSGMAP*>)&jjm, null, null);
 
-    internal static CColorSetDlg* ColorSetConstructor(CColorSetDlg* unused)
+    internal static CColorSetDlg* ColorSetConstructor(CColorSetDlg* self)
     {
-        var self = (CColorSetDlg*)SmallDialog(ref colorSetVtbl, "CColorSetDlg", CColorSetDlg.IDD, (delegate*<CColorSetDlg*, AFX_MSGMAP*>)&joy, (delegate*<CColorSetDlg*, CDataExchange*, void>)&jox);
+        ToolDialog(self, ref colorSetVtbl, "CColorSetDlg", CColorSetDlg.IDD, (delegate*<CColorSetDlg*, AFX_MSGMAP*>)&joy, (delegate*<CColorSetDlg*, CDataExchange*, void>)&jox, null);
         self->bright = 1.0f;
         return self;
     }
