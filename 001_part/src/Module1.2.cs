@@ -1812,9 +1812,9 @@ internal partial class Module1
     static unsafe AfxVtbl* loadProgressVtbl, hideShowVtbl, histogramVtbl, inConfigureVtbl, lm1WizardVtbl;
 
     /// <summary>A dialog of these files on its template: its vtable, made on first use, holds the class's map, DDX and initialisation.</summary>
-    internal static unsafe CDialog* ToolDialog(void* self, ref AfxVtbl* vtbl, string name, uint idd, void* map, void* ddx, void* init)
+    internal static unsafe CDialog* ToolDialog(void* self, ref AfxVtbl* vtbl, string name, uint idd, void* map, void* ddx, void* init, CWnd* parent = null)
     {
-        eip((CDialog*)self, idd, null);
+        eip((CDialog*)self, idd, parent);
         if (vtbl == null)
         {
             vtbl = AfxNewVtbl(name, Vtbl(self));

@@ -991,17 +991,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal static ClogDialg* LogDialgConstructor(ClogDialg* dlg, CLogClass* log, SESSIONREC* sessions)
     {
-        eip((CDialog*)dlg, 198u, null);
-        if (logDialgVtbl == null)
-        {
-            logDialgVtbl = AfxNewVtbl("ClogDialg", Vtbl(dlg));
-            logDialgVtbl->GetMessageMap = (delegate*<ClogDialg*, AFX_MSGMAP*>)&khw;
-            logDialgVtbl->DoDataExchange = (delegate*<ClogDialg*, CDataExchange*, void>)&khv;
-            logDialgVtbl->OnInitDialog = (delegate*<ClogDialg*, int>)&LogDialgOnInitDialog;
-            logDialgVtbl->OnCommand = (delegate*<ClogDialg*, uint, int, int>)&kiq;
-            logDialgVtbl->PreTranslateMessage = (delegate*<ClogDialg*, tagMSG*, int>)&kiy;
-        }
-        *(int*)dlg = (int)logDialgVtbl;
+        ToolDialog(dlg, ref logDialgVtbl, "ClogDialg", 198u, (delegate*<ClogDialg*, AFX_MSGMAP*>)&khw, (delegate*<ClogDialg*, CDataExchange*, void>)&khv, (delegate*<ClogDialg*, int>)&LogDialgOnInitDialog);
+        logDialgVtbl->OnCommand = (delegate*<ClogDialg*, uint, int, int>)&kiq;
+        logDialgVtbl->PreTranslateMessage = (delegate*<ClogDialg*, tagMSG*, int>)&kiy;
         *(int*)((byte*)dlg + 200) = (int)log;
         *(int*)((byte*)dlg + 204) = (int)sessions;
         var graph = (CGraphWnd*)@new((uint)sizeof(CGraphWnd));

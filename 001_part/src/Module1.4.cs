@@ -1067,26 +1067,13 @@ internal partial class Module1
 
     internal static unsafe CAboutDlg* AboutConstructor(CAboutDlg* _this)
     {
-        eip((CDialog*)_this, 100u, null);
-        if (aboutVtbl == null)
-        {
-            aboutVtbl = AfxNewVtbl("CAboutDlg", Vtbl(_this));
-            aboutVtbl->DoDataExchange = (delegate*<CAboutDlg*, CDataExchange*, void>)&lqg;
-            aboutVtbl->GetMessageMap = (delegate*<AFX_MSGMAP*>)&AboutMessageMap;
-        }
-        *(int*)_this = (int)aboutVtbl;
+        ToolDialog(_this, ref aboutVtbl, "CAboutDlg", 100u, (delegate*<AFX_MSGMAP*>)&AboutMessageMap, (delegate*<CAboutDlg*, CDataExchange*, void>)&lqg, null);
         return _this;
     }
 
     internal static unsafe CSessinfo* SessinfoConstructor(CSessinfo* _this)
     {
-        eip((CDialog*)_this, 175u, null);
-        if (sessinfoVtbl == null)
-        {
-            sessinfoVtbl = AfxNewVtbl("CSessinfo", Vtbl(_this));
-            sessinfoVtbl->DoDataExchange = (delegate*<CSessinfo*, CDataExchange*, void>)&lum;
-        }
-        *(int*)_this = (int)sessinfoVtbl;
+        ToolDialog(_this, ref sessinfoVtbl, "CSessinfo", 175u, null, (delegate*<CSessinfo*, CDataExchange*, void>)&lum, null);
         return _this;
     }
 

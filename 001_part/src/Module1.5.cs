@@ -1496,14 +1496,7 @@ internal unsafe partial class Module1
 
     internal static CSmoothing* SmoothingConstructor(CSmoothing* self, int owner)
     {
-        eip((CDialog*)self, CSmoothing.IDD, null);
-        if (smoothingVtbl == null)
-        {
-            smoothingVtbl = AfxNewVtbl("CSmoothing", Vtbl(self));
-            smoothingVtbl->GetMessageMap = (delegate*<CSmoothing*, AFX_MSGMAP*>)&lvl;
-            smoothingVtbl->DoDataExchange = (delegate*<CSmoothing*, CDataExchange*, void>)&lvk;
-        }
-        *(int*)self = (int)smoothingVtbl;
+        ToolDialog(self, ref smoothingVtbl, "CSmoothing", CSmoothing.IDD, (delegate*<CSmoothing*, AFX_MSGMAP*>)&lvl, (delegate*<CSmoothing*, CDataExchange*, void>)&lvk, null);
         *(int*)((IntPtr)((void*)self) + 148) = owner;
         return self;
     }
@@ -1690,15 +1683,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static CtabDialog* TabDialogConstructor(CtabDialog* self, LOOKTAB1024* tab)
     {
-        eip((CDialog*)self, 172U, null);
-        if (tabDialogVtbl == null)
-        {
-            tabDialogVtbl = AfxNewVtbl("CtabDialog", Vtbl(self));
-            tabDialogVtbl->GetMessageMap = (delegate*<CtabDialog*, AFX_MSGMAP*>)&lxm;
-            tabDialogVtbl->DoDataExchange = (delegate*<CtabDialog*, CDataExchange*, void>)&lxl;
-            tabDialogVtbl->PreTranslateMessage = (delegate*<CtabDialog*, tagMSG*, int>)&lyo;
-        }
-        *(int*)self = (int)tabDialogVtbl;
+        ToolDialog(self, ref tabDialogVtbl, "CtabDialog", 172U, (delegate*<CtabDialog*, AFX_MSGMAP*>)&lxm, (delegate*<CtabDialog*, CDataExchange*, void>)&lxl, null);
+        tabDialogVtbl->PreTranslateMessage = (delegate*<CtabDialog*, tagMSG*, int>)&lyo;
         if (whitebrush == null)
         {
             whitebrush = CreateSolidBrush(0xFFFFFFU);
@@ -1741,15 +1727,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static CTextNote* TextNoteConstructor(CTextNote* self, int note)
     {
-        eip((CDialog*)self, 173U, null);
-        if (textNoteVtbl == null)
-        {
-            textNoteVtbl = AfxNewVtbl("CTextNote", Vtbl(self));
-            textNoteVtbl->GetMessageMap = (delegate*<CTextNote*, AFX_MSGMAP*>)&lza;
-            textNoteVtbl->DoDataExchange = (delegate*<CTextNote*, CDataExchange*, void>)&lyz;
-            textNoteVtbl->OnInitDialog = (delegate*<CTextNote*, int>)&lzc;
-        }
-        *(int*)self = (int)textNoteVtbl;
+        ToolDialog(self, ref textNoteVtbl, "CTextNote", 173U, (delegate*<CTextNote*, AFX_MSGMAP*>)&lza, (delegate*<CTextNote*, CDataExchange*, void>)&lyz, (delegate*<CTextNote*, int>)&lzc);
         *(int*)((IntPtr)((void*)self) + 168) = note;
         return self;
     }
@@ -1831,15 +1809,8 @@ internal unsafe partial class Module1
 
     internal static CThermistorcalcDlg* ThermistorConstructor(CThermistorcalcDlg* self)
     {
-        eip((CDialog*)self, 174U, null);
-        if (thermistorVtbl == null)
-        {
-            thermistorVtbl = AfxNewVtbl("CThermistorcalcDlg", Vtbl(self));
-            thermistorVtbl->GetMessageMap = (delegate*<CThermistorcalcDlg*, AFX_MSGMAP*>)&lzw;
-            thermistorVtbl->DoDataExchange = (delegate*<CThermistorcalcDlg*, CDataExchange*, void>)&lzv;
-            thermistorVtbl->OnOK = (delegate*<CThermistorcalcDlg*, void>)&ThermistorOnOK;
-        }
-        *(int*)self = (int)thermistorVtbl;
+        ToolDialog(self, ref thermistorVtbl, "CThermistorcalcDlg", 174U, (delegate*<CThermistorcalcDlg*, AFX_MSGMAP*>)&lzw, (delegate*<CThermistorcalcDlg*, CDataExchange*, void>)&lzv, null);
+        thermistorVtbl->OnOK = (delegate*<CThermistorcalcDlg*, void>)&ThermistorOnOK;
         return self;
     }
 

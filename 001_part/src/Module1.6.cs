@@ -1783,16 +1783,8 @@ internal partial class Module1
         /// </summary>
         internal static unsafe XYPlot* XYPlotConstructor(XYPlot* a, ClogDialg* logWindow, SESSIONREC* session)
         {
-          eip((CDialog*)a, XYPlot.IDD, null);
-          if (xyPlotVtbl == null)
-          {
-            xyPlotVtbl = AfxNewVtbl("XYPlot", Vtbl(a));
-            xyPlotVtbl->GetMessageMap = (delegate*<XYPlot*, AFX_MSGMAP*>)&mfi;
-            xyPlotVtbl->DoDataExchange = (delegate*<XYPlot*, CDataExchange*, void>)&mfh;
-            xyPlotVtbl->OnInitDialog = (delegate*<XYPlot*, int>)&XYPlotOnInitDialog;
-            xyPlotVtbl->PreTranslateMessage = (delegate*<XYPlot*, tagMSG*, int>)&mhi;
-          }
-          *(int*)a = (int)xyPlotVtbl;
+          ToolDialog(a, ref xyPlotVtbl, "XYPlot", XYPlot.IDD, (delegate*<XYPlot*, AFX_MSGMAP*>)&mfi, (delegate*<XYPlot*, CDataExchange*, void>)&mfh, (delegate*<XYPlot*, int>)&XYPlotOnInitDialog);
+          xyPlotVtbl->PreTranslateMessage = (delegate*<XYPlot*, tagMSG*, int>)&mhi;
           a->m_dlgWindow = logWindow;
           a->m_hDlgCurve = XYGraphConstructor((CXYGraphWnd*)@new((uint)sizeof(CXYGraphWnd)), session);
           a->m_nCurveCount = 1;

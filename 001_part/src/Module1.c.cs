@@ -1855,16 +1855,8 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CMetersetup* MetersetupConstructor(CMetersetup* setup, int logObj, sbyte* channame, int maintype)
     {
-        eip((CDialog*)setup, CMetersetup.IDD, null);
-        if (metersetupVtbl == null)
-        {
-            metersetupVtbl = AfxNewVtbl("CMetersetup", Vtbl(setup));
-            metersetupVtbl->GetMessageMap = (delegate*<CMetersetup*, AFX_MSGMAP*>)&lci;
-            metersetupVtbl->DoDataExchange = (delegate*<CMetersetup*, CDataExchange*, void>)&lch;
-            metersetupVtbl->OnInitDialog = (delegate*<CMetersetup*, int>)&MetersetupOnInitDialog;
-            metersetupVtbl->OnOK = (delegate*<CMetersetup*, void>)&MetersetupOnOK;
-        }
-        *(int*)setup = (int)metersetupVtbl;
+        ToolDialog(setup, ref metersetupVtbl, "CMetersetup", CMetersetup.IDD, (delegate*<CMetersetup*, AFX_MSGMAP*>)&lci, (delegate*<CMetersetup*, CDataExchange*, void>)&lch, (delegate*<CMetersetup*, int>)&MetersetupOnInitDialog);
+        metersetupVtbl->OnOK = (delegate*<CMetersetup*, void>)&MetersetupOnOK;
         *(int*)((nint)setup + 352) = maintype;
         *(int*)((nint)setup + 556) = logObj;
         int n = 0;
@@ -1887,14 +1879,7 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CMiniCalc* MiniCalcConstructor(CMiniCalc* calc)
     {
-        eip((CDialog*)calc, CMiniCalc.IDD, null);
-        if (miniCalcVtbl == null)
-        {
-            miniCalcVtbl = AfxNewVtbl("CMiniCalc", Vtbl(calc));
-            miniCalcVtbl->GetMessageMap = (delegate*<CMiniCalc*, AFX_MSGMAP*>)&ldu;
-            miniCalcVtbl->DoDataExchange = (delegate*<CMiniCalc*, CDataExchange*, void>)&ldt;
-        }
-        *(int*)calc = (int)miniCalcVtbl;
+        ToolDialog(calc, ref miniCalcVtbl, "CMiniCalc", CMiniCalc.IDD, (delegate*<CMiniCalc*, AFX_MSGMAP*>)&ldu, (delegate*<CMiniCalc*, CDataExchange*, void>)&ldt, null);
         return calc;
     }
 
@@ -1932,16 +1917,8 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CNogauges* NogaugesConstructor(CNogauges* dialog, int needed)
     {
-        eip((CDialog*)dialog, CNogauges.IDD, null);
-        if (nogaugesVtbl == null)
-        {
-            nogaugesVtbl = AfxNewVtbl("CNogauges", Vtbl(dialog));
-            nogaugesVtbl->DoDataExchange = (delegate*<CNogauges*, CDataExchange*, void>)&lge;
-            nogaugesVtbl->OnOK = (delegate*<CNogauges*, void>)&lgh;
-            nogaugesVtbl->GetMessageMap = (delegate*<AFX_MSGMAP*>)&NogaugesMessageMap;
-            nogaugesVtbl->OnInitDialog = (delegate*<CNogauges*, int>)&NogaugesOnInitDialog;
-        }
-        *(int*)dialog = (int)nogaugesVtbl;
+        ToolDialog(dialog, ref nogaugesVtbl, "CNogauges", CNogauges.IDD, (delegate*<AFX_MSGMAP*>)&NogaugesMessageMap, (delegate*<CNogauges*, CDataExchange*, void>)&lge, (delegate*<CNogauges*, int>)&NogaugesOnInitDialog);
+        nogaugesVtbl->OnOK = (delegate*<CNogauges*, void>)&lgh;
         *(int*)((nint)dialog + 148) = needed;
         *(sbyte*)((nint)dialog + 156) = 0;
         return dialog;
@@ -1963,13 +1940,7 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe COverlayname* OverlaynameConstructor(COverlayname* dialog)
     {
-        eip((CDialog*)dialog, COverlayname.IDD, null);
-        if (overlaynameVtbl == null)
-        {
-            overlaynameVtbl = AfxNewVtbl("COverlayname", Vtbl(dialog));
-            overlaynameVtbl->DoDataExchange = (delegate*<COverlayname*, CDataExchange*, void>)&lgl;
-        }
-        *(int*)dialog = (int)overlaynameVtbl;
+        ToolDialog(dialog, ref overlaynameVtbl, "COverlayname", COverlayname.IDD, null, (delegate*<COverlayname*, CDataExchange*, void>)&lgl, null);
         eil((az*)((nint)dialog + 148));
         return dialog;
     }
@@ -1996,27 +1967,14 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CRTTrigger* TriggerConstructor(CRTTrigger* trigger)
     {
-        eip((CDialog*)trigger, CRTTrigger.IDD, null);
-        if (triggerVtbl == null)
-        {
-            triggerVtbl = AfxNewVtbl("CRTTrigger", Vtbl(trigger));
-            triggerVtbl->GetMessageMap = (delegate*<CRTTrigger*, AFX_MSGMAP*>)&lna;
-            triggerVtbl->DoDataExchange = (delegate*<CRTTrigger*, CDataExchange*, void>)&lmz;
-        }
-        *(int*)trigger = (int)triggerVtbl;
+        ToolDialog(trigger, ref triggerVtbl, "CRTTrigger", CRTTrigger.IDD, (delegate*<CRTTrigger*, AFX_MSGMAP*>)&lna, (delegate*<CRTTrigger*, CDataExchange*, void>)&lmz, null);
         return trigger;
     }
 
     internal static unsafe PrintProgress* PrintProgressConstructor(PrintProgress* progress)
     {
-        eip((CDialog*)progress, PrintProgress.IDD, null);
-        if (printProgressVtbl == null)
-        {
-            printProgressVtbl = AfxNewVtbl("PrintProgress", Vtbl(progress));
-            printProgressVtbl->DoDataExchange = (delegate*<PrintProgress*, CDataExchange*, void>)&ljx;
-            printProgressVtbl->OnCancel = (delegate*<PrintProgress*, void>)&ljz;
-        }
-        *(int*)progress = (int)printProgressVtbl;
+        ToolDialog(progress, ref printProgressVtbl, "PrintProgress", PrintProgress.IDD, null, (delegate*<PrintProgress*, CDataExchange*, void>)&ljx, null);
+        printProgressVtbl->OnCancel = (delegate*<PrintProgress*, void>)&ljz;
         return progress;
     }
 
@@ -2101,15 +2059,8 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CPlayer* PlayerConstructor(CPlayer* player)
     {
-        eip((CDialog*)player, CPlayer.IDD, null);
-        if (playerVtbl == null)
-        {
-            playerVtbl = AfxNewVtbl("CPlayer", Vtbl(player));
-            playerVtbl->GetMessageMap = (delegate*<CPlayer*, AFX_MSGMAP*>)&lgt;
-            playerVtbl->DoDataExchange = (delegate*<CPlayer*, CDataExchange*, void>)&lgs;
-            playerVtbl->PreTranslateMessage = (delegate*<CPlayer*, tagMSG*, int>)&liv;
-        }
-        *(int*)player = (int)playerVtbl;
+        ToolDialog(player, ref playerVtbl, "CPlayer", CPlayer.IDD, (delegate*<CPlayer*, AFX_MSGMAP*>)&lgt, (delegate*<CPlayer*, CDataExchange*, void>)&lgs, null);
+        playerVtbl->PreTranslateMessage = (delegate*<CPlayer*, tagMSG*, int>)&liv;
         *(int*)((nint)player + 708) = -1;
         MtrToolTipConstructor((CMtrToolTip*)((nint)player + 1072));
         return player;
@@ -2127,15 +2078,8 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CGraphPrint* GraphPrintConstructor(CGraphPrint* printDialog)
     {
-        eip((CDialog*)printDialog, CGraphPrint.IDD, null);
-        if (graphPrintVtbl == null)
-        {
-            graphPrintVtbl = AfxNewVtbl("CGraphPrint", Vtbl(printDialog));
-            graphPrintVtbl->GetMessageMap = (delegate*<AFX_MSGMAP*>)&GraphPrintMessageMap;
-            graphPrintVtbl->OnInitDialog = (delegate*<CGraphPrint*, int>)&ljn;
-            graphPrintVtbl->OnCommand = (delegate*<CGraphPrint*, uint, int, int>)&ljq;
-        }
-        *(int*)printDialog = (int)graphPrintVtbl;
+        ToolDialog(printDialog, ref graphPrintVtbl, "CGraphPrint", CGraphPrint.IDD, (delegate*<AFX_MSGMAP*>)&GraphPrintMessageMap, null, (delegate*<CGraphPrint*, int>)&ljn);
+        graphPrintVtbl->OnCommand = (delegate*<CGraphPrint*, uint, int, int>)&ljq;
         return printDialog;
     }
 
@@ -2205,15 +2149,7 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CProfManager* ProfManagerConstructor(CProfManager* manager)
     {
-        eip((CDialog*)manager, CProfManager.IDD, null);
-        if (profManagerVtbl == null)
-        {
-            profManagerVtbl = AfxNewVtbl("CProfManager", Vtbl(manager));
-            profManagerVtbl->GetMessageMap = (delegate*<CProfManager*, AFX_MSGMAP*>)&lke;
-            profManagerVtbl->DoDataExchange = (delegate*<CProfManager*, CDataExchange*, void>)&lkd;
-            profManagerVtbl->OnInitDialog = (delegate*<CProfManager*, int>)&lkg;
-        }
-        *(int*)manager = (int)profManagerVtbl;
+        ToolDialog(manager, ref profManagerVtbl, "CProfManager", CProfManager.IDD, (delegate*<CProfManager*, AFX_MSGMAP*>)&lke, (delegate*<CProfManager*, CDataExchange*, void>)&lkd, (delegate*<CProfManager*, int>)&lkg);
         return manager;
     }
 

@@ -1285,13 +1285,7 @@ internal partial class Module1 {
     /// No candidate is shown until next or previous is pressed.
     /// </summary>
     internal static unsafe CAutoselect* AutoselectConstructor(CAutoselect* pThis, CWnd* pParent) {
-        eip((CDialog*)pThis, CAutoselect.IDD, pParent);
-        if (autoselectVtbl == null) {
-            autoselectVtbl = AfxNewVtbl("CAutoselect", Vtbl(pThis));
-            autoselectVtbl->GetMessageMap = (delegate*<CAutoselect*, AFX_MSGMAP*>)&GetMessageMap;
-            autoselectVtbl->DoDataExchange = (delegate*<CAutoselect*, CDataExchange*, void>)&DoDataExchange;
-        }
-        *(int*)pThis = (int)autoselectVtbl;
+        ToolDialog(pThis, ref autoselectVtbl, "CAutoselect", CAutoselect.IDD, (delegate*<CAutoselect*, AFX_MSGMAP*>)&GetMessageMap, (delegate*<CAutoselect*, CDataExchange*, void>)&DoDataExchange, null, pParent);
         *(int*)((nint)pThis + 120) = -1;
         eil((az*)((nint)pThis + 3268));
         return pThis;
@@ -1305,45 +1299,24 @@ internal partial class Module1 {
         return 1;
     }
     internal static unsafe CApplysmooth* ApplysmoothConstructor(CApplysmooth* pThis, CWnd* pParent) {
-        eip((CDialog*)pThis, CApplysmooth.IDD, pParent);
-        if (applysmoothVtbl == null) {
-            applysmoothVtbl = AfxNewVtbl("CApplysmooth", Vtbl(pThis));
-            applysmoothVtbl->OnInitDialog = (delegate*<CApplysmooth*, int>)&OnInitDialog;
-            applysmoothVtbl->OnCancel = (delegate*<CApplysmooth*, void>)&OnCancel;
-            applysmoothVtbl->DoDataExchange = (delegate*<CApplysmooth*, CDataExchange*, void>)&DoDataExchange;
-        }
-        *(int*)pThis = (int)applysmoothVtbl;
+        ToolDialog(pThis, ref applysmoothVtbl, "CApplysmooth", CApplysmooth.IDD, null, (delegate*<CApplysmooth*, CDataExchange*, void>)&DoDataExchange, (delegate*<CApplysmooth*, int>)&OnInitDialog, pParent);
+        applysmoothVtbl->OnCancel = (delegate*<CApplysmooth*, void>)&OnCancel;
         return pThis;
     }
     internal static unsafe Catmpressdlg* AtmpressConstructor(Catmpressdlg* pThis, CWnd* pParent) {
-        eip((CDialog*)pThis, Catmpressdlg.IDD, pParent);
-        if (atmpressVtbl == null) {
-            atmpressVtbl = AfxNewVtbl("Catmpressdlg", Vtbl(pThis));
-            atmpressVtbl->OnCancel = (delegate*<Catmpressdlg*, void>)&OnCancel;
-            atmpressVtbl->DoDataExchange = (delegate*<Catmpressdlg*, CDataExchange*, void>)&DoDataExchange;
-        }
-        *(int*)pThis = (int)atmpressVtbl;
+        ToolDialog(pThis, ref atmpressVtbl, "Catmpressdlg", Catmpressdlg.IDD, null, (delegate*<Catmpressdlg*, CDataExchange*, void>)&DoDataExchange, null, pParent);
+        atmpressVtbl->OnCancel = (delegate*<Catmpressdlg*, void>)&OnCancel;
         return pThis;
     }
     internal static unsafe CCalcProgress* CalcProgressConstructor(CCalcProgress* pThis, CWnd* pParent) {
-        eip((CDialog*)pThis, CCalcProgress.IDD, pParent);
-        if (calcProgressVtbl == null) {
-            calcProgressVtbl = AfxNewVtbl("CCalcProgress", Vtbl(pThis));
-            calcProgressVtbl->DoDataExchange = (delegate*<CCalcProgress*, CDataExchange*, void>)&DoDataExchange;
-        }
-        *(int*)pThis = (int)calcProgressVtbl;
+        ToolDialog(pThis, ref calcProgressVtbl, "CCalcProgress", CCalcProgress.IDD, null, (delegate*<CCalcProgress*, CDataExchange*, void>)&DoDataExchange, null, pParent);
         return pThis;
     }
     /// <summary>
     /// The wizard starts with no channels.
     /// </summary>
     internal static unsafe CChanwizard* ChanwizardConstructor(CChanwizard* pThis, CWnd* pParent) {
-        eip((CDialog*)pThis, CChanwizard.IDD, pParent);
-        if (chanwizardVtbl == null) {
-            chanwizardVtbl = AfxNewVtbl("CChanwizard", Vtbl(pThis));
-            chanwizardVtbl->OnInitDialog = (delegate*<CChanwizard*, int>)&ChanwizardOnInitDialog;
-        }
-        *(int*)pThis = (int)chanwizardVtbl;
+        ToolDialog(pThis, ref chanwizardVtbl, "CChanwizard", CChanwizard.IDD, null, null, (delegate*<CChanwizard*, int>)&ChanwizardOnInitDialog, pParent);
         *(int*)((nint)pThis + 472) = 0;
         return pThis;
     }

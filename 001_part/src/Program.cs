@@ -1385,15 +1385,7 @@ unsafe partial class Module1
     /// </summary>
     internal static CChartDialg* ChartDialgConstructor(CChartDialg* self, ChanChart* chart, int log)
     {
-        eip((CDialog*)self, CChartDialg.IDD, null);
-        if (chartDialgVtbl == null)
-        {
-            chartDialgVtbl = AfxNewVtbl("CChartDialg", Vtbl(self));
-            chartDialgVtbl->GetMessageMap = (delegate*<CChartDialg*, AFX_MSGMAP*>)&jet;
-            chartDialgVtbl->DoDataExchange = (delegate*<CChartDialg*, CDataExchange*, void>)&jes;
-            chartDialgVtbl->OnInitDialog = (delegate*<CChartDialg*, int>)&ChartDialgOnInitDialog;
-        }
-        *(int*)self = (int)chartDialgVtbl;
+        ToolDialog(self, ref chartDialgVtbl, "CChartDialg", CChartDialg.IDD, (delegate*<CChartDialg*, AFX_MSGMAP*>)&jet, (delegate*<CChartDialg*, CDataExchange*, void>)&jes, (delegate*<CChartDialg*, int>)&ChartDialgOnInitDialog);
         self->chartParams = (int)chart;
         self->paramPivot = log;
         self->chartnodes0 = ChartWndConstructor((CChartWnd*)@new((unsigned_int)sizeof(CChartWnd)), chart);

@@ -47,17 +47,9 @@ internal partial class Module1
 
     internal static unsafe CSersimDlg* SersimDlgConstructor(CSersimDlg* self, CWnd* pParent)
     {
-        eip((CDialog*)self, CSersimDlg.IDD, pParent);
-        if (sersimDlgVtbl == null)
-        {
-            sersimDlgVtbl = AfxNewVtbl("CSersimDlg", Vtbl(self));
-            sersimDlgVtbl->GetMessageMap = (delegate*<CSersimDlg*, AFX_MSGMAP*>)&lqm;
-            sersimDlgVtbl->DoDataExchange = (delegate*<CSersimDlg*, CDataExchange*, void>)&lql;
-            sersimDlgVtbl->OnInitDialog = (delegate*<CSersimDlg*, int>)&SersimDlgOnInitDialog;
-            sersimDlgVtbl->OnCommand = (delegate*<CSersimDlg*, uint, int, int>)&lra;
-            sersimDlgVtbl->PreTranslateMessage = (delegate*<CSersimDlg*, tagMSG*, int>)&lrj;
-        }
-        *(int*)self = (int)sersimDlgVtbl;
+        ToolDialog(self, ref sersimDlgVtbl, "CSersimDlg", CSersimDlg.IDD, (delegate*<CSersimDlg*, AFX_MSGMAP*>)&lqm, (delegate*<CSersimDlg*, CDataExchange*, void>)&lql, (delegate*<CSersimDlg*, int>)&SersimDlgOnInitDialog, pParent);
+        sersimDlgVtbl->OnCommand = (delegate*<CSersimDlg*, uint, int, int>)&lra;
+        sersimDlgVtbl->PreTranslateMessage = (delegate*<CSersimDlg*, tagMSG*, int>)&lrj;
         return self;
     }
 

@@ -1061,15 +1061,8 @@ internal partial class Module1
 
     internal static unsafe CMathLibNewEntry* MathLibNewEntryConstructor(CMathLibNewEntry* dlg, CWnd* pParent, int library)
     {
-        eip((CDialog*)dlg, CMathLibNewEntry.IDD, pParent);
-        if (mathLibNewEntryVtbl == null)
-        {
-            mathLibNewEntryVtbl = AfxNewVtbl("CMathLibNewEntry", Vtbl(dlg));
-            mathLibNewEntryVtbl->DoDataExchange = (delegate*<CMathLibNewEntry*, CDataExchange*, void>)&MathLibNewEntry_DoDataExchange;
-            mathLibNewEntryVtbl->OnInitDialog = (delegate*<CMathLibNewEntry*, int>)&MathLibNewEntry_OnInitDialog;
-            mathLibNewEntryVtbl->OnOK = (delegate*<CMathLibNewEntry*, void>)&MathLibNewEntry_OnOK;
-        }
-        *(int*)dlg = (int)mathLibNewEntryVtbl;
+        ToolDialog(dlg, ref mathLibNewEntryVtbl, "CMathLibNewEntry", CMathLibNewEntry.IDD, null, (delegate*<CMathLibNewEntry*, CDataExchange*, void>)&MathLibNewEntry_DoDataExchange, (delegate*<CMathLibNewEntry*, int>)&MathLibNewEntry_OnInitDialog, pParent);
+        mathLibNewEntryVtbl->OnOK = (delegate*<CMathLibNewEntry*, void>)&MathLibNewEntry_OnOK;
         for (int offset = 148; offset <= 164; offset += offset == 156 ? 8 : 4)
             eil((az*)((nint)dlg + offset));
         *(int*)((nint)dlg + 160) = library;
@@ -1145,15 +1138,7 @@ internal partial class Module1
 
     internal static unsafe CMathTrace* MathTraceConstructor(CMathTrace* dlg, CWnd* pParent, int enableConfirm)
     {
-        eip((CDialog*)dlg, CMathTrace.IDD, pParent);
-        if (mathTraceVtbl == null)
-        {
-            mathTraceVtbl = AfxNewVtbl("CMathTrace", Vtbl(dlg));
-            mathTraceVtbl->GetMessageMap = (delegate*<CMathTrace*, AFX_MSGMAP*>)&MathTrace_GetMessageMap;
-            mathTraceVtbl->DoDataExchange = (delegate*<CMathTrace*, CDataExchange*, void>)&MathTrace_DoDataExchange;
-            mathTraceVtbl->OnInitDialog = (delegate*<CMathTrace*, int>)&MathTraceOnInitDialog;
-        }
-        *(int*)dlg = (int)mathTraceVtbl;
+        ToolDialog(dlg, ref mathTraceVtbl, "CMathTrace", CMathTrace.IDD, (delegate*<CMathTrace*, AFX_MSGMAP*>)&MathTrace_GetMessageMap, (delegate*<CMathTrace*, CDataExchange*, void>)&MathTrace_DoDataExchange, (delegate*<CMathTrace*, int>)&MathTraceOnInitDialog, pParent);
         eil((az*)((nint)dlg + 148));
         *(int*)((nint)dlg + 176) = enableConfirm;
         return dlg;
