@@ -51,7 +51,7 @@ public unsafe class DialogTests
         *(int*)((byte*)wizard + 216) = (int)second;
         *(int*)((byte*)wizard + 472) = 3;
 
-        Module1.ChanwizardDestructor(wizard);
+        Module1.ReleaseChannels(wizard);
 
         Assert.True(Host.New<CChannelclass>() == second);
         Assert.True(Host.New<CChannelclass>() == first);

@@ -1899,8 +1899,6 @@ internal partial class Module1
         return a;
     }
 
-    static unsafe AFX_MSGMAP* loadProgressCloseMap;
-
     /// <summary>The load progress: Cancel marks it finished (kgd), closing too (kge).</summary>
     internal static unsafe CLoadProgress* LoadProgressConstructor(CLoadProgress* a)
     {

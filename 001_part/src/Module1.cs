@@ -1338,10 +1338,4 @@ internal partial class Module1 {
         SetActivePage(sheet, 0);
         return 1;
     }
-    /// <summary>
-    /// The wizard's channels go with it.
-    /// </summary>
-    internal static unsafe void ChanwizardDestructor(CChanwizard* pThis) {
-        ReleaseChannels(pThis);
-    }
 }
