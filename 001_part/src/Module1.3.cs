@@ -997,7 +997,7 @@ internal unsafe partial class Module1
         *(int*)((byte*)dlg + 200) = (int)log;
         *(int*)((byte*)dlg + 204) = (int)sessions;
         var graph = (CGraphWnd*)@new((uint)sizeof(CGraphWnd));
-        *(int*)graph = (int)GraphVtbl("CGraphWnd", (delegate*<CGraphWnd*, AFX_MSGMAP*>)&jyu);
+        *(int*)graph = (int)GraphVtbl(ref graphWndVtbl, "CGraphWnd", (delegate*<CGraphWnd*, AFX_MSGMAP*>)&jyu);
         graph->_cgscale = (CGraphDraw*)calloc(1u, (uint)(24 + CGraphDraw.Channels * CGraphDraw.ChannelStride));
         graph->_cgscale->hscaleval = 1.0f;
         for (int k = 0; k < CGraphDraw.Channels; k++)
@@ -1006,7 +1006,7 @@ internal unsafe partial class Module1
         }
         *(int*)((byte*)graph + 124) = (int)log;
         var scale = (CGraphScale*)@new((uint)sizeof(CGraphScale));
-        *(int*)scale = (int)GraphVtbl("CGraphScale", (delegate*<CGraphScale*, AFX_MSGMAP*>)&jwr);
+        *(int*)scale = (int)GraphVtbl(ref graphScaleVtbl, "CGraphScale", (delegate*<CGraphScale*, AFX_MSGMAP*>)&jwr);
         *(int*)((byte*)scale + 108) = (int)graph;
         *(int*)((byte*)graph + 112) = (int)scale;
         *(int*)((byte*)dlg + 280) = (int)graph;
@@ -1014,19 +1014,17 @@ internal unsafe partial class Module1
         return dlg;
     }
 
-    static AfxVtbl* logDialgVtbl;
-    static readonly System.Collections.Generic.Dictionary<string, nint> graphVtbls = new System.Collections.Generic.Dictionary<string, nint>();
+    static AfxVtbl* logDialgVtbl, graphWndVtbl, graphScaleVtbl;
 
-    /// <summary>The vtable of a graph pane class: its message map.</summary>
-    static AfxVtbl* GraphVtbl(string name, void* map)
+    /// <summary>The vtable of a graph pane class, made on first use: its message map.</summary>
+    static AfxVtbl* GraphVtbl(ref AfxVtbl* vtbl, string name, void* map)
     {
-        if (!graphVtbls.TryGetValue(name, out nint vt))
+        if (vtbl == null)
         {
-            var v = AfxNewVtbl(name, null);
-            v->GetMessageMap = map;
-            graphVtbls[name] = vt = (nint)v;
+            vtbl = AfxNewVtbl(name, null);
+            vtbl->GetMessageMap = map;
         }
-        return (AfxVtbl*)vt;
+        return vtbl;
     }
 
     /// <summary>

@@ -1013,17 +1013,14 @@ internal partial class Module1
     static unsafe AfxVtbl* mathLibNewEntryVtbl, mathTraceVtbl;
     static unsafe AFX_MSGMAP* mathTraceMap;
 
-    /// <summary>The library's entry of that name (case ignored), or 0.</summary>
-    static unsafe int MathLibFind(int library, sbyte* name)
+    /// <summary>1 when the library already has an entry of that name (case ignored), else 0.</summary>
+    internal static unsafe int kqi(int library, sbyte* name)
     {
         for (int i = 0; i < *(int*)library; i++)
             if (_stricmp((sbyte*)*(int*)(library + 4 + i * 4), name) == 0)
-                return *(int*)(library + 4 + i * 4);
+                return 1;
         return 0;
     }
-
-    /// <summary>Nonzero when the library already has an entry of that name.</summary>
-    internal static unsafe int kqi(int library, sbyte* name) => MathLibFind(library, name) != 0 ? 1 : 0;
 
     /// <summary>
     /// Fills the dialog from the library: combo 1299 lists no entry (item 0) and then each entry;
