@@ -2204,11 +2204,8 @@ void lnr(CRTTrigger* trigger)
         }
     }
 
-    /// <summary>Redraws the meter (sersim3's Meter_Invalidate does the same).</summary>
-    internal static unsafe void kzj(Cmeter* meter, int bErase)
-    {
-        InvalidateRect(*(int*)((nint)meter + 32), 0, 0);
-    }
+    /// <summary>Redraws the meter.</summary>
+    internal static unsafe void kzj(Cmeter* meter, int bErase) => Meter_Invalidate(meter, bErase);
 
     /// <summary>The player hides with its log window and shows again with it.</summary>
     internal static unsafe void lil(uint player) => ShowWindow(*(HWND__**)((nint)player + 32), 0);
