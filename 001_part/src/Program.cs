@@ -1427,7 +1427,7 @@ unsafe partial class Module1
     /// </summary>
     internal static ChartVariable* jlw(ChartVariable* self, sbyte* name, int nblocks, int ninternalVariables, int nvariable2)
     {
-        CopyName((sbyte*)self + 4, name, 228);
+        CopyAnsi(AnsiString(name), (sbyte*)self + 4, 228);
         self->v232.nblocks = nblocks;
         self->v232.ninternalVariables = ninternalVariables;
         self->v232.nvariable2 = nvariable2;
@@ -1450,20 +1450,9 @@ unsafe partial class Module1
 
     internal static PartialResult* jmk(PartialResult* self, sbyte* name, int nvariable2)
     {
-        CopyName((sbyte*)self + 4, name, 224);
+        CopyAnsi(AnsiString(name), (sbyte*)self + 4, 224);
         self->v228.nvariable2 = nvariable2;
         return self;
-    }
-
-    static void CopyName(sbyte* dest, sbyte* name, int max)
-    {
-        int n = 0;
-        while (n < max - 1 && name[n] != 0)
-        {
-            dest[n] = name[n];
-            n++;
-        }
-        dest[n] = 0;
     }
 
     /// <summary>
