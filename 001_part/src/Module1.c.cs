@@ -1273,70 +1273,16 @@ void lnr(CRTTrigger* trigger)
         return meter;
     }
 
-    internal static unsafe CDigMeter* DigMeterConstructor(CDigMeter* meter)
+    /// <summary>
+    /// A meter of its own class: the base meter on a block of the class's size, with the class's
+    /// vtable (made on first use).
+    /// </summary>
+    static unsafe Cmeter* MeterOfClass(uint size, ref CmeterVtbl* vtbl, string className, void* calcLayout, void* plot, void* takeSample)
     {
-        CmeterConstructor((Cmeter*)meter);
-        if (digMeterVtbl == null)
-            digMeterVtbl = MeterNewVtbl("CDigMeter", (delegate*<CDigMeter*, tagRECT*, int>)&SetMeterRect, (delegate*<CDigMeter*, void>)&DigMeterPlot, null);
-        *(int*)meter = (int)digMeterVtbl;
-        return meter;
-    }
-
-    internal static unsafe CVbarmeter* VbarmeterConstructor(CVbarmeter* meter)
-    {
-        CmeterConstructor((Cmeter*)meter);
-        if (vbarmeterVtbl == null)
-            vbarmeterVtbl = MeterNewVtbl("CVbarmeter", null, (delegate*<CVbarmeter*, void>)&VbarmeterPlot, null);
-        *(int*)meter = (int)vbarmeterVtbl;
-        return meter;
-    }
-
-    internal static unsafe CRoundmeter* RoundmeterConstructor(CRoundmeter* meter)
-    {
-        CmeterConstructor((Cmeter*)meter);
-        if (roundmeterVtbl == null)
-            roundmeterVtbl = MeterNewVtbl("CRoundmeter", null, (delegate*<CRoundmeter*, void>)&RoundmeterPlot, null);
-        *(int*)meter = (int)roundmeterVtbl;
-        return meter;
-    }
-
-    internal static unsafe CHbarmeter* HbarmeterConstructor(CHbarmeter* meter)
-    {
-        CmeterConstructor((Cmeter*)meter);
-        if (hbarmeterVtbl == null)
-            hbarmeterVtbl = MeterNewVtbl("CHbarmeter", null, (delegate*<CHbarmeter*, void>)&HbarmeterPlot, null);
-        *(int*)meter = (int)hbarmeterVtbl;
-        return meter;
-    }
-
-    internal static unsafe CMultVbarmeter* MultVbarmeterConstructor(CMultVbarmeter* meter)
-    {
-        CmeterConstructor((Cmeter*)meter);
-        if (multVbarmeterVtbl == null)
-            multVbarmeterVtbl = MeterNewVtbl("CMultVbarmeter", null, (delegate*<CMultVbarmeter*, void>)&MultVbarmeterPlot,
-                (delegate*<CMultVbarmeter*, MTS_DATA_STRUCT*, int, void>)&MultVbarmeterTakeSample);
-        *(int*)meter = (int)multVbarmeterVtbl;
-        return meter;
-    }
-
-    internal static unsafe CVectormeter* VectormeterConstructor(CVectormeter* meter)
-    {
-        CmeterConstructor((Cmeter*)meter);
-        if (vectormeterVtbl == null)
-            vectormeterVtbl = MeterNewVtbl("CVectormeter", null, (delegate*<CVectormeter*, void>)&VectormeterPlot,
-                (delegate*<CVectormeter*, MTS_DATA_STRUCT*, int, void>)&VectormeterTakeSample);
-        *(int*)meter = (int)vectormeterVtbl;
-        *(float*)((nint)meter + 3380) = 1f;
-        return meter;
-    }
-
-    internal static unsafe CLightmeter* LightmeterConstructor(CLightmeter* meter)
-    {
-        CmeterConstructor((Cmeter*)meter);
-        if (lightmeterVtbl == null)
-            lightmeterVtbl = MeterNewVtbl("CLightmeter", (delegate*<CLightmeter*, tagRECT*, int>)&kex, (delegate*<CLightmeter*, void>)&LightmeterPlot,
-                (delegate*<CLightmeter*, MTS_DATA_STRUCT*, int, void>)&kez);
-        *(int*)meter = (int)lightmeterVtbl;
+        Cmeter* meter = CmeterConstructor((Cmeter*)@new(size));
+        if (vtbl == null)
+            vtbl = MeterNewVtbl(className, calcLayout, plot, takeSample);
+        *(int*)meter = (int)vtbl;
         return meter;
     }
 
@@ -1350,15 +1296,20 @@ void lnr(CRTTrigger* trigger)
     {
         Cmeter* meter = *(int*)entry switch
         {
-            1 => (Cmeter*)DigMeterConstructor((CDigMeter*)@new((uint)sizeof(CDigMeter))),
-            2 => (Cmeter*)VbarmeterConstructor((CVbarmeter*)@new((uint)sizeof(CVbarmeter))),
-            3 => (Cmeter*)RoundmeterConstructor((CRoundmeter*)@new((uint)sizeof(CRoundmeter))),
-            4 => (Cmeter*)HbarmeterConstructor((CHbarmeter*)@new((uint)sizeof(CHbarmeter))),
-            5 => (Cmeter*)MultVbarmeterConstructor((CMultVbarmeter*)@new((uint)sizeof(CMultVbarmeter))),
-            6 => (Cmeter*)VectormeterConstructor((CVectormeter*)@new((uint)sizeof(CVectormeter))),
-            7 => (Cmeter*)LightmeterConstructor((CLightmeter*)@new((uint)sizeof(CLightmeter))),
+            1 => MeterOfClass((uint)sizeof(CDigMeter), ref digMeterVtbl, "CDigMeter", (delegate*<CDigMeter*, tagRECT*, int>)&SetMeterRect, (delegate*<CDigMeter*, void>)&DigMeterPlot, null),
+            2 => MeterOfClass((uint)sizeof(CVbarmeter), ref vbarmeterVtbl, "CVbarmeter", null, (delegate*<CVbarmeter*, void>)&VbarmeterPlot, null),
+            3 => MeterOfClass((uint)sizeof(CRoundmeter), ref roundmeterVtbl, "CRoundmeter", null, (delegate*<CRoundmeter*, void>)&RoundmeterPlot, null),
+            4 => MeterOfClass((uint)sizeof(CHbarmeter), ref hbarmeterVtbl, "CHbarmeter", null, (delegate*<CHbarmeter*, void>)&HbarmeterPlot, null),
+            5 => MeterOfClass((uint)sizeof(CMultVbarmeter), ref multVbarmeterVtbl, "CMultVbarmeter", null, (delegate*<CMultVbarmeter*, void>)&MultVbarmeterPlot,
+                (delegate*<CMultVbarmeter*, MTS_DATA_STRUCT*, int, void>)&MultVbarmeterTakeSample),
+            6 => MeterOfClass((uint)sizeof(CVectormeter), ref vectormeterVtbl, "CVectormeter", null, (delegate*<CVectormeter*, void>)&VectormeterPlot,
+                (delegate*<CVectormeter*, MTS_DATA_STRUCT*, int, void>)&VectormeterTakeSample),
+            7 => MeterOfClass((uint)sizeof(CLightmeter), ref lightmeterVtbl, "CLightmeter", (delegate*<CLightmeter*, tagRECT*, int>)&kex, (delegate*<CLightmeter*, void>)&LightmeterPlot,
+                (delegate*<CLightmeter*, MTS_DATA_STRUCT*, int, void>)&kez),
             _ => CmeterConstructor((Cmeter*)@new((uint)sizeof(Cmeter))),
         };
+        if (*(int*)entry is 6)
+            *(float*)((nint)meter + 3380) = 1f;
         int slot = ChannelSlot((int)rtlog, (sbyte*)(entry + 36));
         *(int*)((nint)meter + 668) = slot;
         *(float*)((nint)meter + 660) = 1f;

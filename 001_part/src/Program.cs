@@ -1071,16 +1071,7 @@ unsafe partial class Module1
         GetClientRect(self->m_hWnd, &client);
         HDC__* hdc = GetDC(self->m_hWnd);
         for (int y = client.top; y < client.bottom; y++)
-        {
-            HBRUSH__* brush = CreateSolidBrush(jec(self, jdo(self, &client, y + 0.5f)));
-            tagRECT row;
-            row.left = client.left;
-            row.right = client.right;
-            row.top = y;
-            row.bottom = y + 1;
-            FillRect(hdc, &row, brush);
-            DeleteObject((void*)brush);
-        }
+            MeterFill(hdc, client.left, y, client.right, y + 1, jec(self, jdo(self, &client, y + 0.5f)));
         ReleaseDC(self->m_hWnd, hdc);
     }
 
