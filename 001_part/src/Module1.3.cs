@@ -1387,10 +1387,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int LogFileSave(ClogDialg* dlg, sbyte* path)
     {
-        var mode = (sbyte*)malloc(4u);
-        CopyAnsi("wb", mode, 4);
+        var mode = ArenaString("wb");
         var file = fopen(path, mode);
-        free(mode);
+        ArenaFree(mode);
         if (file == null)
         {
             return 0;
@@ -1459,10 +1458,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int LogFileOpen(ClogDialg* dlg, sbyte* path)
     {
-        var mode = (sbyte*)malloc(4u);
-        CopyAnsi("rb", mode, 4);
+        var mode = ArenaString("rb");
         var file = fopen(path, mode);
-        free(mode);
+        ArenaFree(mode);
         if (file == null)
         {
             return 0;
