@@ -1390,9 +1390,9 @@ internal partial class Module1
     static unsafe AFX_MSGMAP* comSelectMap, fileExistMap, graphBitMap, dividerMap, hdividerMap, measureMap, scaleMap, graphMap;
     static unsafe AFX_MSGMAP* hideShowMap, histogramMap, inConfigureMap, legendMap, lm1WizardMap, loadProgressMap;
 
-    /// <summary>CComSelect's message map: a new port in combo 1021 is taken at once.</summary>
+    /// <summary>CComSelect's message map: a new port in combo 1021 is taken at once; button 1022 goes on without a port (jqb).</summary>
     internal static unsafe AFX_MSGMAP* jpy() => comSelectMap != null ? comSelectMap : (comSelectMap = AfxMessageMap(&AfxDialogMessageMap,
-        CommandEntry(1021, (delegate*<CComSelect*, void>)&jqa, 1)));
+        CommandEntry(1021, (delegate*<CComSelect*, void>)&jqa, 1), CommandEntry(1022, (delegate*<CComSelect*, void>)&jqb)));
 
     /// <summary>The chosen port (gserport) answers: 1 when it opens.</summary>
     internal static unsafe int jqd(CComSelect* a) => checkoutport(gserport);
