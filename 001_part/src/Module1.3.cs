@@ -972,14 +972,15 @@ internal unsafe partial class Module1
         new AFX_MSGMAP_ENTRY { nMessage = 0x4E, nCode = unchecked((uint)-551), nID = 1364, nLastID = 1364, nSig = (nint)AfxSig.AfxSig_vNMHDR, pfn = (delegate*<ClogDialg*, tagNMHDR*, int*, void>)&kkj },
         new AFX_MSGMAP_ENTRY { nMessage = 0x401, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<ClogDialg*, uint, int, int>)&kiz },
         new AFX_MSGMAP_ENTRY { nMessage = 0x2, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<ClogDialg*, void>)&kks },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nCode = 0x300, nID = 1365, nLastID = 1365, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<ClogDialg*, void>)&LogDialgOnPathChange },
-        LogCommand(1049, &kjb), LogCommand(1060, &kjc), LogCommand(1062, &klg), LogCommand(1051, &kmy), LogCommand(1054, &kml), LogCommand(1055, &kmm),
-        LogCommand(37340, &kjo), LogCommand(37341, &kjp), LogCommand(37342, &kjq), LogCommand(37343, &kjr), LogCommand(37344, &kjs), LogCommand(37345, &kjt),
-        LogCommand(37346, &kkb), LogCommand(37347, &kkf), LogCommand(37348, &kln), LogCommand(37349, &klo), LogCommand(37350, &klp),
-        LogCommand(37351, &klv), LogCommand(37352, &klw), LogCommand(37353, &kly), LogCommand(37354, &kmz), LogCommand(37355, &kiw)));
-
-    static AFX_MSGMAP_ENTRY LogCommand(uint id, delegate*<ClogDialg*, void> handler) =>
-        new AFX_MSGMAP_ENTRY { nMessage = 0x111, nID = id, nLastID = id, nSig = (nint)AfxSig.AfxSig_vv, pfn = handler };
+        CommandEntry(1365, (delegate*<ClogDialg*, void>)&LogDialgOnPathChange, 0x300),
+        CommandEntry(1049, (delegate*<ClogDialg*, void>)&kjb), CommandEntry(1060, (delegate*<ClogDialg*, void>)&kjc), CommandEntry(1062, (delegate*<ClogDialg*, void>)&klg),
+        CommandEntry(1051, (delegate*<ClogDialg*, void>)&kmy), CommandEntry(1054, (delegate*<ClogDialg*, void>)&kml), CommandEntry(1055, (delegate*<ClogDialg*, void>)&kmm),
+        CommandEntry(37340, (delegate*<ClogDialg*, void>)&kjo), CommandEntry(37341, (delegate*<ClogDialg*, void>)&kjp), CommandEntry(37342, (delegate*<ClogDialg*, void>)&kjq),
+        CommandEntry(37343, (delegate*<ClogDialg*, void>)&kjr), CommandEntry(37344, (delegate*<ClogDialg*, void>)&kjs), CommandEntry(37345, (delegate*<ClogDialg*, void>)&kjt),
+        CommandEntry(37346, (delegate*<ClogDialg*, void>)&kkb), CommandEntry(37347, (delegate*<ClogDialg*, void>)&kkf), CommandEntry(37348, (delegate*<ClogDialg*, void>)&kln),
+        CommandEntry(37349, (delegate*<ClogDialg*, void>)&klo), CommandEntry(37350, (delegate*<ClogDialg*, void>)&klp), CommandEntry(37351, (delegate*<ClogDialg*, void>)&klv),
+        CommandEntry(37352, (delegate*<ClogDialg*, void>)&klw), CommandEntry(37353, (delegate*<ClogDialg*, void>)&kly), CommandEntry(37354, (delegate*<ClogDialg*, void>)&kmz),
+        CommandEntry(37355, (delegate*<ClogDialg*, void>)&kiw)));
 
     internal static void LogDialgOnSize(ClogDialg* dlg, uint nType, int cx, int cy) => kic(dlg);
 
@@ -990,21 +991,13 @@ internal unsafe partial class Module1
     /// </summary>
     internal static ClogDialg* LogDialgConstructor(ClogDialg* dlg, CLogClass* log, SESSIONREC* sessions)
     {
-        eip((CDialog*)dlg, 198u, null);
-        if (logDialgVtbl == null)
-        {
-            logDialgVtbl = AfxNewVtbl("ClogDialg", Vtbl(dlg));
-            logDialgVtbl->GetMessageMap = (delegate*<ClogDialg*, AFX_MSGMAP*>)&khw;
-            logDialgVtbl->DoDataExchange = (delegate*<ClogDialg*, CDataExchange*, void>)&khv;
-            logDialgVtbl->OnInitDialog = (delegate*<ClogDialg*, int>)&LogDialgOnInitDialog;
-            logDialgVtbl->OnCommand = (delegate*<ClogDialg*, uint, int, int>)&kiq;
-            logDialgVtbl->PreTranslateMessage = (delegate*<ClogDialg*, tagMSG*, int>)&kiy;
-        }
-        *(int*)dlg = (int)logDialgVtbl;
+        ToolDialog(dlg, ref logDialgVtbl, "ClogDialg", 198u, (delegate*<ClogDialg*, AFX_MSGMAP*>)&khw, (delegate*<ClogDialg*, CDataExchange*, void>)&khv, (delegate*<ClogDialg*, int>)&LogDialgOnInitDialog);
+        logDialgVtbl->OnCommand = (delegate*<ClogDialg*, uint, int, int>)&kiq;
+        logDialgVtbl->PreTranslateMessage = (delegate*<ClogDialg*, tagMSG*, int>)&kiy;
         *(int*)((byte*)dlg + 200) = (int)log;
         *(int*)((byte*)dlg + 204) = (int)sessions;
         var graph = (CGraphWnd*)@new((uint)sizeof(CGraphWnd));
-        *(int*)graph = (int)GraphVtbl("CGraphWnd", (delegate*<CGraphWnd*, AFX_MSGMAP*>)&jyu);
+        *(int*)graph = (int)GraphVtbl(ref graphWndVtbl, "CGraphWnd", (delegate*<CGraphWnd*, AFX_MSGMAP*>)&jyu);
         graph->_cgscale = (CGraphDraw*)calloc(1u, (uint)(24 + CGraphDraw.Channels * CGraphDraw.ChannelStride));
         graph->_cgscale->hscaleval = 1.0f;
         for (int k = 0; k < CGraphDraw.Channels; k++)
@@ -1013,7 +1006,7 @@ internal unsafe partial class Module1
         }
         *(int*)((byte*)graph + 124) = (int)log;
         var scale = (CGraphScale*)@new((uint)sizeof(CGraphScale));
-        *(int*)scale = (int)GraphVtbl("CGraphScale", (delegate*<CGraphScale*, AFX_MSGMAP*>)&jwr);
+        *(int*)scale = (int)GraphVtbl(ref graphScaleVtbl, "CGraphScale", (delegate*<CGraphScale*, AFX_MSGMAP*>)&jwr);
         *(int*)((byte*)scale + 108) = (int)graph;
         *(int*)((byte*)graph + 112) = (int)scale;
         *(int*)((byte*)dlg + 280) = (int)graph;
@@ -1021,19 +1014,17 @@ internal unsafe partial class Module1
         return dlg;
     }
 
-    static AfxVtbl* logDialgVtbl;
-    static readonly System.Collections.Generic.Dictionary<string, nint> graphVtbls = new System.Collections.Generic.Dictionary<string, nint>();
+    static AfxVtbl* logDialgVtbl, graphWndVtbl, graphScaleVtbl;
 
-    /// <summary>The vtable of a graph pane class: its message map.</summary>
-    static AfxVtbl* GraphVtbl(string name, void* map)
+    /// <summary>The vtable of a graph pane class, made on first use: its message map.</summary>
+    static AfxVtbl* GraphVtbl(ref AfxVtbl* vtbl, string name, void* map)
     {
-        if (!graphVtbls.TryGetValue(name, out nint vt))
+        if (vtbl == null)
         {
-            var v = AfxNewVtbl(name, null);
-            v->GetMessageMap = map;
-            graphVtbls[name] = vt = (nint)v;
+            vtbl = AfxNewVtbl(name, null);
+            vtbl->GetMessageMap = map;
         }
-        return (AfxVtbl*)vt;
+        return vtbl;
     }
 
     /// <summary>
@@ -1231,11 +1222,7 @@ internal unsafe partial class Module1
         {
             return 0;
         }
-        SESSIONREC* last = (SESSIONREC*)*(int*)(list + 4);
-        while (last != null && *(int*)last != 0)
-        {
-            last = (SESSIONREC*)*(int*)last;
-        }
+        SESSIONREC* last = LastSession((SESSIONREC*)*(int*)(list + 4));
         *(int*)session = 0;
         *(int*)((byte*)session + 4) = *(int*)(list + 4);
         if (last != null)
@@ -1400,10 +1387,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int LogFileSave(ClogDialg* dlg, sbyte* path)
     {
-        var mode = (sbyte*)malloc(4u);
-        CopyAnsi("wb", mode, 4);
+        var mode = ArenaString("wb");
         var file = fopen(path, mode);
-        free(mode);
+        ArenaFree(mode);
         if (file == null)
         {
             return 0;
@@ -1472,10 +1458,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int LogFileOpen(ClogDialg* dlg, sbyte* path)
     {
-        var mode = (sbyte*)malloc(4u);
-        CopyAnsi("rb", mode, 4);
+        var mode = ArenaString("rb");
         var file = fopen(path, mode);
-        free(mode);
+        ArenaFree(mode);
         if (file == null)
         {
             return 0;

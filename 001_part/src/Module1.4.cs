@@ -1067,26 +1067,13 @@ internal partial class Module1
 
     internal static unsafe CAboutDlg* AboutConstructor(CAboutDlg* _this)
     {
-        eip((CDialog*)_this, 100u, null);
-        if (aboutVtbl == null)
-        {
-            aboutVtbl = AfxNewVtbl("CAboutDlg", Vtbl(_this));
-            aboutVtbl->DoDataExchange = (delegate*<CAboutDlg*, CDataExchange*, void>)&lqg;
-            aboutVtbl->GetMessageMap = (delegate*<AFX_MSGMAP*>)&AboutMessageMap;
-        }
-        *(int*)_this = (int)aboutVtbl;
+        ToolDialog(_this, ref aboutVtbl, "CAboutDlg", 100u, (delegate*<AFX_MSGMAP*>)&AboutMessageMap, (delegate*<CAboutDlg*, CDataExchange*, void>)&lqg, null);
         return _this;
     }
 
     internal static unsafe CSessinfo* SessinfoConstructor(CSessinfo* _this)
     {
-        eip((CDialog*)_this, 175u, null);
-        if (sessinfoVtbl == null)
-        {
-            sessinfoVtbl = AfxNewVtbl("CSessinfo", Vtbl(_this));
-            sessinfoVtbl->DoDataExchange = (delegate*<CSessinfo*, CDataExchange*, void>)&lum;
-        }
-        *(int*)_this = (int)sessinfoVtbl;
+        ToolDialog(_this, ref sessinfoVtbl, "CSessinfo", 175u, null, (delegate*<CSessinfo*, CDataExchange*, void>)&lum, null);
         return _this;
     }
 
@@ -1167,42 +1154,32 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void kwk(CSersimDlg* _this)
     {
-        int words;
         lock (rtlock)
         {
-            words = rtlast == null ? 0 : *(int*)((byte*)rtlast + 8);
-        }
-        bool added = false;
-        for (int k = 0; k < words && k < 96; k++)
-        {
-            if (*(int*)((byte*)rtlog + 4 + k * 4) == 0)
+            int words = rtlast == null ? 0 : *(int*)((byte*)rtlast + 8);
+            bool added = false;
+            for (int k = 0; k < words && k < 96; k++)
             {
-                var channel = (CChannelclass*)@new((uint)sizeof(CChannelclass));
-                CopyAnsi("Input " + (k + 1), (sbyte*)((byte*)channel + 12), 64);
-                SetRange(channel, 0f, 8191f);
-                *(int*)((byte*)rtlog + 4 + k * 4) = (int)channel;
-                added = true;
+                if (*(int*)((byte*)rtlog + 4 + k * 4) == 0)
+                {
+                    var channel = (CChannelclass*)@new((uint)sizeof(CChannelclass));
+                    CopyAnsi("Input " + (k + 1), (sbyte*)((byte*)channel + 12), 64);
+                    SetRange(channel, 0f, 8191f);
+                    *(int*)((byte*)rtlog + 4 + k * 4) = (int)channel;
+                    added = true;
+                }
             }
-        }
-        if (added)
-        {
-            lqx(_this, 0);
-        }
-        if (isrecording != 0 && recordingpaused == 0 && rtsession != null)
-        {
-            lock (rtlock)
+            if (added)
+            {
+                lqx(_this, 0);
+            }
+            if (isrecording != 0 && recordingpaused == 0 && rtsession != null)
             {
                 AddRxToSession2(rtlog, rtsession, rtlast);
             }
-        }
-        lock (rtlock)
-        {
             MeterlistTakeSample(meterlist, rtlast);
-        }
-        kwh(_this, 1);
-        if (meterlist != null)
-        {
-            lock (rtlock)
+            kwh(_this, 1);
+            if (meterlist != null)
             {
                 MeterlistShowValues(meterlist, rtlast);
             }
@@ -1415,7 +1392,7 @@ internal partial class Module1
                 MakeRuled(chart);
                 ejh((CDialog*)ChartDialgConstructor((CChartDialg*)@new((uint)sizeof(CChartDialg)), chart, (int)rtlog));
                 return 1;
-            case 37333u: ejh((CDialog*)ColorSetConstructor(null)); return 1;
+            case 37333u: ejh((CDialog*)ColorSetConstructor((CColorSetDlg*)@new((uint)sizeof(CColorSetDlg)))); return 1;
             case 37334u: MathLibNewEntryOpen(parent); return 1;
             case 37335u: ejh((CDialog*)MathTraceConstructor((CMathTrace*)@new((uint)sizeof(CMathTrace)), parent, 1)); return 1;
             case 37336u:
@@ -1438,12 +1415,7 @@ internal partial class Module1
                 }
                 return 1;
             case 37361u:
-                SESSIONREC* recorded = sessionlist;
-                while (recorded != null && *(int*)recorded != 0)
-                {
-                    recorded = (SESSIONREC*)*(int*)recorded;
-                }
-                ejh((CDialog*)HistogramConstructor((Histogram*)@new((uint)sizeof(Histogram)), 0, recorded));
+                ejh((CDialog*)HistogramConstructor((Histogram*)@new((uint)sizeof(Histogram)), 0, LastSession(sessionlist)));
                 return 1;
             case 37362u: ejh((CDialog*)ConvTargConstructor((CConvTarg*)@new((uint)sizeof(CConvTarg)))); return 1;
             case 37363u: ejh((CDialog*)DlgAFRConstructor((CDlgAFR*)@new((uint)sizeof(CDlgAFR)))); return 1;
@@ -1457,13 +1429,8 @@ internal partial class Module1
             case 37371u: ejh((CDialog*)MathAskConstructor((CMathAsk*)@new((uint)sizeof(CMathAsk)))); return 1;
             case 37372u: ejh((CDialog*)MathCollectConstructor((CMathCollect*)@new((uint)sizeof(CMathCollect)))); return 1;
             case 37331u:
-                SESSIONREC* last = sessionlist;
-                while (last != null && *(int*)last != 0)
-                {
-                    last = (SESSIONREC*)*(int*)last;
-                }
                 var logWindow = logdialog != null ? (ClogDialg*)logdialog : (ClogDialg*)calloc(1u, (uint)sizeof(ClogDialg));
-                ejh((CDialog*)XYPlotConstructor((XYPlot*)@new((uint)sizeof(XYPlot)), logWindow, last));
+                ejh((CDialog*)XYPlotConstructor((XYPlot*)@new((uint)sizeof(XYPlot)), logWindow, LastSession(sessionlist)));
                 return 1;
         }
         return 0;
@@ -1486,12 +1453,7 @@ internal partial class Module1
         }
         else
         {
-            SESSIONREC* last = sessionlist;
-            while (*(int*)last != 0)
-            {
-                last = (SESSIONREC*)*(int*)last;
-            }
-            *(int*)last = (int)session;
+            *(int*)LastSession(sessionlist) = (int)session;
         }
         *(int*)((byte*)session + 4) = (int)sessionlist;
         rtsession = session;

@@ -1231,14 +1231,8 @@ void lnr(CRTTrigger* trigger)
     /// </summary>
     internal static unsafe CChannelclass* kgm(int logObj, sbyte* name, LGETMODE mode)
     {
-        for (int index = 0; index < 96; ++index)
-        {
-            int channel = *(int*)(logObj + 4 + index * 4);
-            if (channel != 0 && _stricmp((sbyte*)(channel + 12), name) is 0)
-                return (CChannelclass*)channel;
-        }
-
-        return null;
+        int slot = ChannelSlot(logObj, name);
+        return slot < 0 ? null : (CChannelclass*)*(int*)(logObj + 4 + slot * 4);
     }
 
     /// <summary>The wizard keeps check box 1375 of its pages at +476.</summary>
@@ -1279,70 +1273,16 @@ void lnr(CRTTrigger* trigger)
         return meter;
     }
 
-    internal static unsafe CDigMeter* DigMeterConstructor(CDigMeter* meter)
+    /// <summary>
+    /// A meter of its own class: the base meter on a block of the class's size, with the class's
+    /// vtable (made on first use).
+    /// </summary>
+    static unsafe Cmeter* MeterOfClass(uint size, ref CmeterVtbl* vtbl, string className, void* calcLayout, void* plot, void* takeSample)
     {
-        CmeterConstructor((Cmeter*)meter);
-        if (digMeterVtbl == null)
-            digMeterVtbl = MeterNewVtbl("CDigMeter", (delegate*<CDigMeter*, tagRECT*, int>)&SetMeterRect, (delegate*<CDigMeter*, void>)&DigMeterPlot, null);
-        *(int*)meter = (int)digMeterVtbl;
-        return meter;
-    }
-
-    internal static unsafe CVbarmeter* VbarmeterConstructor(CVbarmeter* meter)
-    {
-        CmeterConstructor((Cmeter*)meter);
-        if (vbarmeterVtbl == null)
-            vbarmeterVtbl = MeterNewVtbl("CVbarmeter", null, (delegate*<CVbarmeter*, void>)&VbarmeterPlot, null);
-        *(int*)meter = (int)vbarmeterVtbl;
-        return meter;
-    }
-
-    internal static unsafe CRoundmeter* RoundmeterConstructor(CRoundmeter* meter)
-    {
-        CmeterConstructor((Cmeter*)meter);
-        if (roundmeterVtbl == null)
-            roundmeterVtbl = MeterNewVtbl("CRoundmeter", null, (delegate*<CRoundmeter*, void>)&RoundmeterPlot, null);
-        *(int*)meter = (int)roundmeterVtbl;
-        return meter;
-    }
-
-    internal static unsafe CHbarmeter* HbarmeterConstructor(CHbarmeter* meter)
-    {
-        CmeterConstructor((Cmeter*)meter);
-        if (hbarmeterVtbl == null)
-            hbarmeterVtbl = MeterNewVtbl("CHbarmeter", null, (delegate*<CHbarmeter*, void>)&HbarmeterPlot, null);
-        *(int*)meter = (int)hbarmeterVtbl;
-        return meter;
-    }
-
-    internal static unsafe CMultVbarmeter* MultVbarmeterConstructor(CMultVbarmeter* meter)
-    {
-        CmeterConstructor((Cmeter*)meter);
-        if (multVbarmeterVtbl == null)
-            multVbarmeterVtbl = MeterNewVtbl("CMultVbarmeter", null, (delegate*<CMultVbarmeter*, void>)&MultVbarmeterPlot,
-                (delegate*<CMultVbarmeter*, MTS_DATA_STRUCT*, int, void>)&MultVbarmeterTakeSample);
-        *(int*)meter = (int)multVbarmeterVtbl;
-        return meter;
-    }
-
-    internal static unsafe CVectormeter* VectormeterConstructor(CVectormeter* meter)
-    {
-        CmeterConstructor((Cmeter*)meter);
-        if (vectormeterVtbl == null)
-            vectormeterVtbl = MeterNewVtbl("CVectormeter", null, (delegate*<CVectormeter*, void>)&VectormeterPlot,
-                (delegate*<CVectormeter*, MTS_DATA_STRUCT*, int, void>)&VectormeterTakeSample);
-        *(int*)meter = (int)vectormeterVtbl;
-        *(float*)((nint)meter + 3380) = 1f;
-        return meter;
-    }
-
-    internal static unsafe CLightmeter* LightmeterConstructor(CLightmeter* meter)
-    {
-        CmeterConstructor((Cmeter*)meter);
-        if (lightmeterVtbl == null)
-            lightmeterVtbl = MeterNewVtbl("CLightmeter", (delegate*<CLightmeter*, tagRECT*, int>)&kex, (delegate*<CLightmeter*, void>)&LightmeterPlot,
-                (delegate*<CLightmeter*, MTS_DATA_STRUCT*, int, void>)&kez);
-        *(int*)meter = (int)lightmeterVtbl;
+        Cmeter* meter = CmeterConstructor((Cmeter*)@new(size));
+        if (vtbl == null)
+            vtbl = MeterNewVtbl(className, calcLayout, plot, takeSample);
+        *(int*)meter = (int)vtbl;
         return meter;
     }
 
@@ -1356,16 +1296,21 @@ void lnr(CRTTrigger* trigger)
     {
         Cmeter* meter = *(int*)entry switch
         {
-            1 => (Cmeter*)DigMeterConstructor((CDigMeter*)@new((uint)sizeof(CDigMeter))),
-            2 => (Cmeter*)VbarmeterConstructor((CVbarmeter*)@new((uint)sizeof(CVbarmeter))),
-            3 => (Cmeter*)RoundmeterConstructor((CRoundmeter*)@new((uint)sizeof(CRoundmeter))),
-            4 => (Cmeter*)HbarmeterConstructor((CHbarmeter*)@new((uint)sizeof(CHbarmeter))),
-            5 => (Cmeter*)MultVbarmeterConstructor((CMultVbarmeter*)@new((uint)sizeof(CMultVbarmeter))),
-            6 => (Cmeter*)VectormeterConstructor((CVectormeter*)@new((uint)sizeof(CVectormeter))),
-            7 => (Cmeter*)LightmeterConstructor((CLightmeter*)@new((uint)sizeof(CLightmeter))),
+            1 => MeterOfClass((uint)sizeof(CDigMeter), ref digMeterVtbl, "CDigMeter", (delegate*<CDigMeter*, tagRECT*, int>)&SetMeterRect, (delegate*<CDigMeter*, void>)&DigMeterPlot, null),
+            2 => MeterOfClass((uint)sizeof(CVbarmeter), ref vbarmeterVtbl, "CVbarmeter", null, (delegate*<CVbarmeter*, void>)&VbarmeterPlot, null),
+            3 => MeterOfClass((uint)sizeof(CRoundmeter), ref roundmeterVtbl, "CRoundmeter", null, (delegate*<CRoundmeter*, void>)&RoundmeterPlot, null),
+            4 => MeterOfClass((uint)sizeof(CHbarmeter), ref hbarmeterVtbl, "CHbarmeter", null, (delegate*<CHbarmeter*, void>)&HbarmeterPlot, null),
+            5 => MeterOfClass((uint)sizeof(CMultVbarmeter), ref multVbarmeterVtbl, "CMultVbarmeter", null, (delegate*<CMultVbarmeter*, void>)&MultVbarmeterPlot,
+                (delegate*<CMultVbarmeter*, MTS_DATA_STRUCT*, int, void>)&MultVbarmeterTakeSample),
+            6 => MeterOfClass((uint)sizeof(CVectormeter), ref vectormeterVtbl, "CVectormeter", null, (delegate*<CVectormeter*, void>)&VectormeterPlot,
+                (delegate*<CVectormeter*, MTS_DATA_STRUCT*, int, void>)&VectormeterTakeSample),
+            7 => MeterOfClass((uint)sizeof(CLightmeter), ref lightmeterVtbl, "CLightmeter", (delegate*<CLightmeter*, tagRECT*, int>)&kex, (delegate*<CLightmeter*, void>)&LightmeterPlot,
+                (delegate*<CLightmeter*, MTS_DATA_STRUCT*, int, void>)&kez),
             _ => CmeterConstructor((Cmeter*)@new((uint)sizeof(Cmeter))),
         };
-        int slot = MeterChannelSlot((sbyte*)(entry + 36));
+        if (*(int*)entry is 6)
+            *(float*)((nint)meter + 3380) = 1f;
+        int slot = ChannelSlot((int)rtlog, (sbyte*)(entry + 36));
         *(int*)((nint)meter + 668) = slot;
         *(float*)((nint)meter + 660) = 1f;
         if (slot >= 0)
@@ -1378,7 +1323,7 @@ void lnr(CRTTrigger* trigger)
         for (int index = 0; *(int*)entry is 5 && index < *(int*)((nint)meterList + 25740); ++index)
         {
             nint other = (nint)meterList + 144 + index * 200;
-            int count = *(int*)((nint)meter + 404), channelSlot = MeterChannelSlot((sbyte*)(other + 36));
+            int count = *(int*)((nint)meter + 404), channelSlot = ChannelSlot((int)rtlog, (sbyte*)(other + 36));
             if (*(int*)other is 5 && *(int*)(other + 116) == *(int*)(entry + 116) && channelSlot >= 0 && count < 64)
             {
                 *(int*)((nint)meter + 148 + count * 4) = *(int*)((nint)rtlog + 4 + channelSlot * 4);
@@ -1388,12 +1333,12 @@ void lnr(CRTTrigger* trigger)
         return meter;
     }
 
-    /// <summary>The real-time log's slot of the channel with this name, or -1.</summary>
-    static unsafe int MeterChannelSlot(sbyte* name)
+    /// <summary>The log's slot of the channel with this name (without regard to case), or -1.</summary>
+    static unsafe int ChannelSlot(int logObj, sbyte* name)
     {
-        for (int slot = 0; rtlog != null && slot < 96; slot++)
+        for (int slot = 0; logObj != 0 && slot < 96; slot++)
         {
-            int channel = *(int*)((nint)rtlog + 4 + slot * 4);
+            int channel = *(int*)(logObj + 4 + slot * 4);
             if (channel != 0 && _stricmp((sbyte*)(channel + 12), name) is 0)
                 return slot;
         }
@@ -1543,7 +1488,7 @@ void lnr(CRTTrigger* trigger)
         kzt((Cmeter*)meter, rx, realtime);
         for (int index = 0; index < *(int*)((nint)meter + 404); index++)
         {
-            int slot = MeterChannelSlot((sbyte*)(*(int*)((nint)meter + 148 + index * 4) + 12));
+            int slot = ChannelSlot((int)rtlog, (sbyte*)(*(int*)((nint)meter + 148 + index * 4) + 12));
             if (slot >= 0 && slot < *(int*)((nint)rx + 8))
                 *(float*)((nint)meter + 1768 + index * 4) = *(short*)((nint)rx + 18 + slot * 8);
         }
@@ -1813,24 +1758,20 @@ void lnr(CRTTrigger* trigger)
     }
 
     /// <summary>
-    /// A sample reaches the main dialog's meters: each shows its record's name and the word of the
-    /// log's channel of that name (words come in the log's slot order).
+    /// A sample reaches the main dialog's meters: each shows its record's name and the word of its
+    /// channel's slot (+668, found by name when the meter was made; words come in slot order).
     /// </summary>
     internal static unsafe void MeterlistShowValues(CMeterlist* list, MTS_DATA_STRUCT* rx)
     {
         for (int index = 0; rx != null && index < *(int*)((nint)list + 136); index++)
         {
-            int meter = *(int*)((nint)list + 8 + index * 4), descr = *(int*)(meter + 608);
-            for (int slot = 0; slot < *(int*)((nint)rx + 8) && slot < 96; slot++)
+            int meter = *(int*)((nint)list + 8 + index * 4), descr = *(int*)(meter + 608), slot = *(int*)(meter + 668);
+            if (slot >= 0 && slot < *(int*)((nint)rx + 8))
             {
-                int channel = *(int*)((nint)rtlog + 4 + slot * 4);
-                if (channel != 0 && _stricmp((sbyte*)(channel + 12), (sbyte*)(descr + 40)) is 0)
-                {
-                    var text = (sbyte*)malloc(128U);
-                    CopyAnsi(AnsiString((sbyte*)(descr + 40)) + " " + *(short*)((nint)rx + 18 + slot * 8), text, 128);
-                    SendMessageA(*(int*)(meter + 32), 12U, 0U, (int)text);
-                    free(text);
-                }
+                var text = (sbyte*)malloc(128U);
+                CopyAnsi(AnsiString((sbyte*)(descr + 40)) + " " + *(short*)((nint)rx + 18 + slot * 8), text, 128);
+                SendMessageA(*(int*)(meter + 32), 12U, 0U, (int)text);
+                free(text);
             }
         }
     }
@@ -1865,16 +1806,8 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CMetersetup* MetersetupConstructor(CMetersetup* setup, int logObj, sbyte* channame, int maintype)
     {
-        eip((CDialog*)setup, CMetersetup.IDD, null);
-        if (metersetupVtbl == null)
-        {
-            metersetupVtbl = AfxNewVtbl("CMetersetup", Vtbl(setup));
-            metersetupVtbl->GetMessageMap = (delegate*<CMetersetup*, AFX_MSGMAP*>)&lci;
-            metersetupVtbl->DoDataExchange = (delegate*<CMetersetup*, CDataExchange*, void>)&lch;
-            metersetupVtbl->OnInitDialog = (delegate*<CMetersetup*, int>)&MetersetupOnInitDialog;
-            metersetupVtbl->OnOK = (delegate*<CMetersetup*, void>)&MetersetupOnOK;
-        }
-        *(int*)setup = (int)metersetupVtbl;
+        ToolDialog(setup, ref metersetupVtbl, "CMetersetup", CMetersetup.IDD, (delegate*<CMetersetup*, AFX_MSGMAP*>)&lci, (delegate*<CMetersetup*, CDataExchange*, void>)&lch, (delegate*<CMetersetup*, int>)&MetersetupOnInitDialog);
+        metersetupVtbl->OnOK = (delegate*<CMetersetup*, void>)&MetersetupOnOK;
         *(int*)((nint)setup + 352) = maintype;
         *(int*)((nint)setup + 556) = logObj;
         int n = 0;
@@ -1897,14 +1830,7 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CMiniCalc* MiniCalcConstructor(CMiniCalc* calc)
     {
-        eip((CDialog*)calc, CMiniCalc.IDD, null);
-        if (miniCalcVtbl == null)
-        {
-            miniCalcVtbl = AfxNewVtbl("CMiniCalc", Vtbl(calc));
-            miniCalcVtbl->GetMessageMap = (delegate*<CMiniCalc*, AFX_MSGMAP*>)&ldu;
-            miniCalcVtbl->DoDataExchange = (delegate*<CMiniCalc*, CDataExchange*, void>)&ldt;
-        }
-        *(int*)calc = (int)miniCalcVtbl;
+        ToolDialog(calc, ref miniCalcVtbl, "CMiniCalc", CMiniCalc.IDD, (delegate*<CMiniCalc*, AFX_MSGMAP*>)&ldu, (delegate*<CMiniCalc*, CDataExchange*, void>)&ldt, null);
         return calc;
     }
 
@@ -1942,16 +1868,8 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CNogauges* NogaugesConstructor(CNogauges* dialog, int needed)
     {
-        eip((CDialog*)dialog, CNogauges.IDD, null);
-        if (nogaugesVtbl == null)
-        {
-            nogaugesVtbl = AfxNewVtbl("CNogauges", Vtbl(dialog));
-            nogaugesVtbl->DoDataExchange = (delegate*<CNogauges*, CDataExchange*, void>)&lge;
-            nogaugesVtbl->OnOK = (delegate*<CNogauges*, void>)&lgh;
-            nogaugesVtbl->GetMessageMap = (delegate*<AFX_MSGMAP*>)&NogaugesMessageMap;
-            nogaugesVtbl->OnInitDialog = (delegate*<CNogauges*, int>)&NogaugesOnInitDialog;
-        }
-        *(int*)dialog = (int)nogaugesVtbl;
+        ToolDialog(dialog, ref nogaugesVtbl, "CNogauges", CNogauges.IDD, (delegate*<AFX_MSGMAP*>)&NogaugesMessageMap, (delegate*<CNogauges*, CDataExchange*, void>)&lge, (delegate*<CNogauges*, int>)&NogaugesOnInitDialog);
+        nogaugesVtbl->OnOK = (delegate*<CNogauges*, void>)&lgh;
         *(int*)((nint)dialog + 148) = needed;
         *(sbyte*)((nint)dialog + 156) = 0;
         return dialog;
@@ -1973,13 +1891,7 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe COverlayname* OverlaynameConstructor(COverlayname* dialog)
     {
-        eip((CDialog*)dialog, COverlayname.IDD, null);
-        if (overlaynameVtbl == null)
-        {
-            overlaynameVtbl = AfxNewVtbl("COverlayname", Vtbl(dialog));
-            overlaynameVtbl->DoDataExchange = (delegate*<COverlayname*, CDataExchange*, void>)&lgl;
-        }
-        *(int*)dialog = (int)overlaynameVtbl;
+        ToolDialog(dialog, ref overlaynameVtbl, "COverlayname", COverlayname.IDD, null, (delegate*<COverlayname*, CDataExchange*, void>)&lgl, null);
         eil((az*)((nint)dialog + 148));
         return dialog;
     }
@@ -2006,27 +1918,14 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CRTTrigger* TriggerConstructor(CRTTrigger* trigger)
     {
-        eip((CDialog*)trigger, CRTTrigger.IDD, null);
-        if (triggerVtbl == null)
-        {
-            triggerVtbl = AfxNewVtbl("CRTTrigger", Vtbl(trigger));
-            triggerVtbl->GetMessageMap = (delegate*<CRTTrigger*, AFX_MSGMAP*>)&lna;
-            triggerVtbl->DoDataExchange = (delegate*<CRTTrigger*, CDataExchange*, void>)&lmz;
-        }
-        *(int*)trigger = (int)triggerVtbl;
+        ToolDialog(trigger, ref triggerVtbl, "CRTTrigger", CRTTrigger.IDD, (delegate*<CRTTrigger*, AFX_MSGMAP*>)&lna, (delegate*<CRTTrigger*, CDataExchange*, void>)&lmz, null);
         return trigger;
     }
 
     internal static unsafe PrintProgress* PrintProgressConstructor(PrintProgress* progress)
     {
-        eip((CDialog*)progress, PrintProgress.IDD, null);
-        if (printProgressVtbl == null)
-        {
-            printProgressVtbl = AfxNewVtbl("PrintProgress", Vtbl(progress));
-            printProgressVtbl->DoDataExchange = (delegate*<PrintProgress*, CDataExchange*, void>)&ljx;
-            printProgressVtbl->OnCancel = (delegate*<PrintProgress*, void>)&ljz;
-        }
-        *(int*)progress = (int)printProgressVtbl;
+        ToolDialog(progress, ref printProgressVtbl, "PrintProgress", PrintProgress.IDD, null, (delegate*<PrintProgress*, CDataExchange*, void>)&ljx, null);
+        printProgressVtbl->OnCancel = (delegate*<PrintProgress*, void>)&ljz;
         return progress;
     }
 
@@ -2111,15 +2010,8 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CPlayer* PlayerConstructor(CPlayer* player)
     {
-        eip((CDialog*)player, CPlayer.IDD, null);
-        if (playerVtbl == null)
-        {
-            playerVtbl = AfxNewVtbl("CPlayer", Vtbl(player));
-            playerVtbl->GetMessageMap = (delegate*<CPlayer*, AFX_MSGMAP*>)&lgt;
-            playerVtbl->DoDataExchange = (delegate*<CPlayer*, CDataExchange*, void>)&lgs;
-            playerVtbl->PreTranslateMessage = (delegate*<CPlayer*, tagMSG*, int>)&liv;
-        }
-        *(int*)player = (int)playerVtbl;
+        ToolDialog(player, ref playerVtbl, "CPlayer", CPlayer.IDD, (delegate*<CPlayer*, AFX_MSGMAP*>)&lgt, (delegate*<CPlayer*, CDataExchange*, void>)&lgs, null);
+        playerVtbl->PreTranslateMessage = (delegate*<CPlayer*, tagMSG*, int>)&liv;
         *(int*)((nint)player + 708) = -1;
         MtrToolTipConstructor((CMtrToolTip*)((nint)player + 1072));
         return player;
@@ -2129,7 +2021,7 @@ void lnr(CRTTrigger* trigger)
     {
         if (graphPrintMap == null)
             graphPrintMap = AfxMessageMap(&AfxDialogMessageMap,
-                new AFX_MSGMAP_ENTRY { nMessage = WM_COMMAND, nID = 1134, nLastID = 1135, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CGraphPrint*, int, void>)&ljr },
+                RangeEntry(1134, 1135, (delegate*<CGraphPrint*, int, void>)&ljr),
                 CommandEntry(1120, (delegate*<CGraphPrint*, void>)&ljs),
                 CommandEntry(2009, (delegate*<CGraphPrint*, void>)&ljt));
         return graphPrintMap;
@@ -2137,15 +2029,8 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CGraphPrint* GraphPrintConstructor(CGraphPrint* printDialog)
     {
-        eip((CDialog*)printDialog, CGraphPrint.IDD, null);
-        if (graphPrintVtbl == null)
-        {
-            graphPrintVtbl = AfxNewVtbl("CGraphPrint", Vtbl(printDialog));
-            graphPrintVtbl->GetMessageMap = (delegate*<AFX_MSGMAP*>)&GraphPrintMessageMap;
-            graphPrintVtbl->OnInitDialog = (delegate*<CGraphPrint*, int>)&ljn;
-            graphPrintVtbl->OnCommand = (delegate*<CGraphPrint*, uint, int, int>)&ljq;
-        }
-        *(int*)printDialog = (int)graphPrintVtbl;
+        ToolDialog(printDialog, ref graphPrintVtbl, "CGraphPrint", CGraphPrint.IDD, (delegate*<AFX_MSGMAP*>)&GraphPrintMessageMap, null, (delegate*<CGraphPrint*, int>)&ljn);
+        graphPrintVtbl->OnCommand = (delegate*<CGraphPrint*, uint, int, int>)&ljq;
         return printDialog;
     }
 
@@ -2215,15 +2100,7 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CProfManager* ProfManagerConstructor(CProfManager* manager)
     {
-        eip((CDialog*)manager, CProfManager.IDD, null);
-        if (profManagerVtbl == null)
-        {
-            profManagerVtbl = AfxNewVtbl("CProfManager", Vtbl(manager));
-            profManagerVtbl->GetMessageMap = (delegate*<CProfManager*, AFX_MSGMAP*>)&lke;
-            profManagerVtbl->DoDataExchange = (delegate*<CProfManager*, CDataExchange*, void>)&lkd;
-            profManagerVtbl->OnInitDialog = (delegate*<CProfManager*, int>)&lkg;
-        }
-        *(int*)manager = (int)profManagerVtbl;
+        ToolDialog(manager, ref profManagerVtbl, "CProfManager", CProfManager.IDD, (delegate*<CProfManager*, AFX_MSGMAP*>)&lke, (delegate*<CProfManager*, CDataExchange*, void>)&lkd, (delegate*<CProfManager*, int>)&lkg);
         return manager;
     }
 
@@ -2278,11 +2155,8 @@ void lnr(CRTTrigger* trigger)
         }
     }
 
-    /// <summary>Redraws the meter (sersim3's Meter_Invalidate does the same).</summary>
-    internal static unsafe void kzj(Cmeter* meter, int bErase)
-    {
-        InvalidateRect(*(int*)((nint)meter + 32), 0, 0);
-    }
+    /// <summary>Redraws the meter.</summary>
+    internal static unsafe void kzj(Cmeter* meter, int bErase) => Meter_Invalidate(meter, bErase);
 
     /// <summary>The player hides with its log window and shows again with it.</summary>
     internal static unsafe void lil(uint player) => ShowWindow(*(HWND__**)((nint)player + 32), 0);

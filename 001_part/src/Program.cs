@@ -1071,16 +1071,7 @@ unsafe partial class Module1
         GetClientRect(self->m_hWnd, &client);
         HDC__* hdc = GetDC(self->m_hWnd);
         for (int y = client.top; y < client.bottom; y++)
-        {
-            HBRUSH__* brush = CreateSolidBrush(jec(self, jdo(self, &client, y + 0.5f)));
-            tagRECT row;
-            row.left = client.left;
-            row.right = client.right;
-            row.top = y;
-            row.bottom = y + 1;
-            FillRect(hdc, &row, brush);
-            DeleteObject((void*)brush);
-        }
+            MeterFill(hdc, client.left, y, client.right, y + 1, jec(self, jdo(self, &client, y + 0.5f)));
         ReleaseDC(self->m_hWnd, hdc);
     }
 
@@ -1385,34 +1376,11 @@ unsafe partial class Module1
     /// </summary>
     internal static CChartDialg* ChartDialgConstructor(CChartDialg* self, ChanChart* chart, int log)
     {
-        eip((CDialog*)self, CChartDialg.IDD, null);
-        if (chartDialgVtbl == null)
-        {
-            chartDialgVtbl = AfxNewVtbl("CChartDialg", Vtbl(self));
-            chartDialgVtbl->GetMessageMap = (delegate*<CChartDialg*, AFX_MSGMAP*>)&jet;
-            chartDialgVtbl->DoDataExchange = (delegate*<CChartDialg*, CDataExchange*, void>)&jes;
-            chartDialgVtbl->OnInitDialog = (delegate*<CChartDialg*, int>)&ChartDialgOnInitDialog;
-        }
-        *(int*)self = (int)chartDialgVtbl;
+        ToolDialog(self, ref chartDialgVtbl, "CChartDialg", CChartDialg.IDD, (delegate*<CChartDialg*, AFX_MSGMAP*>)&jet, (delegate*<CChartDialg*, CDataExchange*, void>)&jes, (delegate*<CChartDialg*, int>)&ChartDialgOnInitDialog);
         self->chartParams = (int)chart;
         self->paramPivot = log;
         self->chartnodes0 = ChartWndConstructor((CChartWnd*)@new((unsigned_int)sizeof(CChartWnd)), chart);
         self->chartnodes0barSctrl = ChartBarConstructor((CChartcbarWnd*)@new((unsigned_int)sizeof(CChartcbarWnd)));
-        return self;
-    }
-
-    /// <summary>A chart dialog that only shows its controls: its vtable made on first use.</summary>
-    static CDialog* SmallDialog(ref AfxVtbl* vtbl, string name, unsigned_int idd, void* map, void* ddx)
-    {
-        var self = (CDialog*)@new(132);
-        eip(self, idd, null);
-        if (vtbl == null)
-        {
-            vtbl = AfxNewVtbl(name, Vtbl(self));
-            vtbl->GetMessageMap = map;
-            vtbl->DoDataExchange = ddx;
-        }
-        *(int*)self = (int)vtbl;
         return self;
     }
 
@@ -1429,18 +1397,18 @@ unsafe partial class Module1
         new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CColorSetDlg*, unsigned_int, CPoint, void>)&ColorSetOnMouseMove },
         new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CColorSetDlg*, unsigned_int, CPoint, void>)&jpn }));
 
-    internal static CChartsetting* ChartSettingConstructor(CChartsetting* unused) =>
-        (CChartsetting*)SmallDialog(ref chartSettingVtbl, "CChartsetting", CChartsetting.IDD, (delegate*<CChartsetting*, AFX_MSGMAP*>)&jkn, (delegate*<CChartsetting*, CDataExchange*, void>)&jkm);
+    internal static CChartsetting* ChartSettingConstructor(CChartsetting* self) =>
+        (CChartsetting*)ToolDialog(self, ref chartSettingVtbl, "CChartsetting", CChartsetting.IDD, (delegate*<CChartsetting*, AFX_MSGMAP*>)&jkn, (delegate*<CChartsetting*, CDataExchange*, void>)&jkm, null);
 
-    internal static CChartInfo* ChartInfoConstructor(CChartInfo* unused) =>
-        (CChartInfo*)SmallDialog(ref chartInfoVtbl, "CChartInfo", CChartInfo.IDD, (delegate*<CChartInfo*, AFX_MSGMAP*>)&jjb, (delegate*<CChartInfo*, CDataExchange*, void>)&jja);
+    internal static CChartInfo* ChartInfoConstructor(CChartInfo* self) =>
+        (CChartInfo*)ToolDialog(self, ref chartInfoVtbl, "CChartInfo", CChartInfo.IDD, (delegate*<CChartInfo*, AFX_MSGMAP*>)&jjb, (delegate*<CChartInfo*, CDataExchange*, void>)&jja, null);
 
-    internal static CChartmeasure* ChartMeasureConstructor(CChartmeasure* unused) =>
-        (CChartmeasure*)SmallDialog(ref chartMeasureVtbl, "CChartmeasure", CChartmeasure.IDD, (delegate*<CChartmeasure*, AFX_MSGMAP*>)&jjm, null);
+    internal static CChartmeasure* ChartMeasureConstructor(CChartmeasure* self) =>
+        (CChartmeasure*)ToolDialog(self, ref chartMeasureVtbl, "CChartmeasure", CChartmeasure.IDD, (delegate*<CChartmeasure*, AFX_MSGMAP*>)&jjm, null, null);
 
-    internal static CColorSetDlg* ColorSetConstructor(CColorSetDlg* unused)
+    internal static CColorSetDlg* ColorSetConstructor(CColorSetDlg* self)
     {
-        var self = (CColorSetDlg*)SmallDialog(ref colorSetVtbl, "CColorSetDlg", CColorSetDlg.IDD, (delegate*<CColorSetDlg*, AFX_MSGMAP*>)&joy, (delegate*<CColorSetDlg*, CDataExchange*, void>)&jox);
+        ToolDialog(self, ref colorSetVtbl, "CColorSetDlg", CColorSetDlg.IDD, (delegate*<CColorSetDlg*, AFX_MSGMAP*>)&joy, (delegate*<CColorSetDlg*, CDataExchange*, void>)&jox, null);
         self->bright = 1.0f;
         return self;
     }
@@ -1450,7 +1418,7 @@ unsafe partial class Module1
     /// </summary>
     internal static ChartVariable* jlw(ChartVariable* self, sbyte* name, int nblocks, int ninternalVariables, int nvariable2)
     {
-        CopyName((sbyte*)self + 4, name, 228);
+        CopyAnsi(AnsiString(name), (sbyte*)self + 4, 228);
         self->v232.nblocks = nblocks;
         self->v232.ninternalVariables = ninternalVariables;
         self->v232.nvariable2 = nvariable2;
@@ -1473,20 +1441,9 @@ unsafe partial class Module1
 
     internal static PartialResult* jmk(PartialResult* self, sbyte* name, int nvariable2)
     {
-        CopyName((sbyte*)self + 4, name, 224);
+        CopyAnsi(AnsiString(name), (sbyte*)self + 4, 224);
         self->v228.nvariable2 = nvariable2;
         return self;
-    }
-
-    static void CopyName(sbyte* dest, sbyte* name, int max)
-    {
-        int n = 0;
-        while (n < max - 1 && name[n] != 0)
-        {
-            dest[n] = name[n];
-            n++;
-        }
-        dest[n] = 0;
     }
 
     /// <summary>

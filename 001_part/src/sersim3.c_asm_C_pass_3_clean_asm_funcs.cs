@@ -1013,17 +1013,14 @@ internal partial class Module1
     static unsafe AfxVtbl* mathLibNewEntryVtbl, mathTraceVtbl;
     static unsafe AFX_MSGMAP* mathTraceMap;
 
-    /// <summary>The library's entry of that name (case ignored), or 0.</summary>
-    static unsafe int MathLibFind(int library, sbyte* name)
+    /// <summary>1 when the library already has an entry of that name (case ignored), else 0.</summary>
+    internal static unsafe int kqi(int library, sbyte* name)
     {
         for (int i = 0; i < *(int*)library; i++)
             if (_stricmp((sbyte*)*(int*)(library + 4 + i * 4), name) == 0)
-                return *(int*)(library + 4 + i * 4);
+                return 1;
         return 0;
     }
-
-    /// <summary>Nonzero when the library already has an entry of that name.</summary>
-    internal static unsafe int kqi(int library, sbyte* name) => MathLibFind(library, name) != 0 ? 1 : 0;
 
     /// <summary>
     /// Fills the dialog from the library: combo 1299 lists no entry (item 0) and then each entry;
@@ -1061,15 +1058,8 @@ internal partial class Module1
 
     internal static unsafe CMathLibNewEntry* MathLibNewEntryConstructor(CMathLibNewEntry* dlg, CWnd* pParent, int library)
     {
-        eip((CDialog*)dlg, CMathLibNewEntry.IDD, pParent);
-        if (mathLibNewEntryVtbl == null)
-        {
-            mathLibNewEntryVtbl = AfxNewVtbl("CMathLibNewEntry", Vtbl(dlg));
-            mathLibNewEntryVtbl->DoDataExchange = (delegate*<CMathLibNewEntry*, CDataExchange*, void>)&MathLibNewEntry_DoDataExchange;
-            mathLibNewEntryVtbl->OnInitDialog = (delegate*<CMathLibNewEntry*, int>)&MathLibNewEntry_OnInitDialog;
-            mathLibNewEntryVtbl->OnOK = (delegate*<CMathLibNewEntry*, void>)&MathLibNewEntry_OnOK;
-        }
-        *(int*)dlg = (int)mathLibNewEntryVtbl;
+        ToolDialog(dlg, ref mathLibNewEntryVtbl, "CMathLibNewEntry", CMathLibNewEntry.IDD, null, (delegate*<CMathLibNewEntry*, CDataExchange*, void>)&MathLibNewEntry_DoDataExchange, (delegate*<CMathLibNewEntry*, int>)&MathLibNewEntry_OnInitDialog, pParent);
+        mathLibNewEntryVtbl->OnOK = (delegate*<CMathLibNewEntry*, void>)&MathLibNewEntry_OnOK;
         for (int offset = 148; offset <= 164; offset += offset == 156 ? 8 : 4)
             eil((az*)((nint)dlg + offset));
         *(int*)((nint)dlg + 160) = library;
@@ -1098,9 +1088,7 @@ internal partial class Module1
     /// <summary>A new entry's formula over the last session's first channel, the log's first channel name standing for its value.</summary>
     static unsafe void MathLibEvaluate(sbyte* formula)
     {
-        SESSIONREC* session = sessionlist;
-        while (session != null && *(int*)session != 0)
-            session = (SESSIONREC*)*(int*)session;
+        SESSIONREC* session = LastSession(sessionlist);
         int channel = rtlog == null ? 0 : *(int*)((nint)rtlog + 4);
         if (session == null || channel == 0)
             return;
@@ -1147,15 +1135,7 @@ internal partial class Module1
 
     internal static unsafe CMathTrace* MathTraceConstructor(CMathTrace* dlg, CWnd* pParent, int enableConfirm)
     {
-        eip((CDialog*)dlg, CMathTrace.IDD, pParent);
-        if (mathTraceVtbl == null)
-        {
-            mathTraceVtbl = AfxNewVtbl("CMathTrace", Vtbl(dlg));
-            mathTraceVtbl->GetMessageMap = (delegate*<CMathTrace*, AFX_MSGMAP*>)&MathTrace_GetMessageMap;
-            mathTraceVtbl->DoDataExchange = (delegate*<CMathTrace*, CDataExchange*, void>)&MathTrace_DoDataExchange;
-            mathTraceVtbl->OnInitDialog = (delegate*<CMathTrace*, int>)&MathTraceOnInitDialog;
-        }
-        *(int*)dlg = (int)mathTraceVtbl;
+        ToolDialog(dlg, ref mathTraceVtbl, "CMathTrace", CMathTrace.IDD, (delegate*<CMathTrace*, AFX_MSGMAP*>)&MathTrace_GetMessageMap, (delegate*<CMathTrace*, CDataExchange*, void>)&MathTrace_DoDataExchange, (delegate*<CMathTrace*, int>)&MathTraceOnInitDialog, pParent);
         eil((az*)((nint)dlg + 148));
         *(int*)((nint)dlg + 176) = enableConfirm;
         return dlg;
