@@ -1944,7 +1944,7 @@ internal partial class Module1
         RangeEntry(1001, 1003, (delegate*<CLMDacsetPage*, uint, void>)&LMDacsetPageOnLevel, 0x200),
         CommandEntry(1148, (delegate*<CLMDacsetPage*, void>)&LMDacsetPageOnOutput, 1),
         CommandEntry(1157, (delegate*<CLMDacsetPage*, void>)&LMDacsetPageOnAdvanced),
-        CommandEntry(1000, (delegate*<CLMDacsetPage*, void>)&LMDacsetPageOnApplyNow),
+        CommandEntry(1000, (delegate*<CWnd*, void>)&DevicePageOnApplyNow),
         new AFX_MSGMAP_ENTRY { nMessage = WM_NOTIFY, nCode = unchecked((uint)-520), nLastID = uint.MaxValue, nSig = (nint)AfxSig.AfxSig_bwNMHDR, pfn = (delegate*<CLMDacsetPage*, uint, tagNMHDR*, int*, int>)&cqq });
 
     /// <summary>The unit's nine DAC records become the working values and the saved copy.</summary>
@@ -1966,8 +1966,6 @@ internal partial class Module1
         cqu(self);
         return eiu((CPropertyPage*)self);
     }
-
-    internal static unsafe void LMDacsetPageOnApplyNow(CLMDacsetPage* self) => LMDacsetPageOnApply(self);
 
     /// <summary>Combo 1148 picks the output (record) that the page shows.</summary>
     internal static unsafe void LMDacsetPageOnOutput(CLMDacsetPage* self)

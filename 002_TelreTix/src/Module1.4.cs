@@ -1141,7 +1141,7 @@ internal partial class Module1 {
         return eiu((CPropertyPage*)page);
     }
 
-    /// <summary>Button 1375: the page's own Apply.</summary>
+    /// <summary>A page's Apply-now button (1375 on the device pages, 1000 on the LM DAC page, 1514 on the SC1 pages): the page's own Apply.</summary>
     internal static unsafe void DevicePageOnApplyNow(CWnd* page) => ((delegate*<CWnd*, int>)Vtbl(page)->OnApply)(page);
 
     internal static unsafe mtsDeviceSetPage* MtsDeviceSetPageConstructor(mtsDeviceSetPage* e) =>

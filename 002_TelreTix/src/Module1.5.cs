@@ -1480,7 +1480,7 @@ internal partial class Module1
 		CommandEntry(1264, (delegate*<SC1General*, void>)&dqs, 0x300), CommandEntry(1264, (delegate*<SC1General*, void>)&dqt, 0x200),
 		CommandEntry(1265, (delegate*<SC1General*, void>)&dqu, 0x300), CommandEntry(1265, (delegate*<SC1General*, void>)&dqv, 0x200),
 		CommandEntry(1266, (delegate*<SC1General*, void>)&dqw, 0x300), CommandEntry(1266, (delegate*<SC1General*, void>)&dqx, 0x200),
-		CommandEntry(1514, (delegate*<SC1General*, void>)&SC1GeneralOnApplyNow));
+		CommandEntry(1514, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
 
 	/// <summary>The unit's record (+205) in the controls (dpi, dpj); the page starts clean.</summary>
 	internal static unsafe int SC1GeneralOnInitDialog(SC1General* e)
@@ -1500,8 +1500,6 @@ internal partial class Module1
 		dph(e, 0);
 		return eiu((CPropertyPage*)e);
 	}
-
-	internal static unsafe void SC1GeneralOnApplyNow(SC1General* e) => SC1GeneralOnApply(e);
 
 	/// <summary>Edits 1248 and 1261 to 1266 show their values (+227, a ushort each), once the units (+216) are chosen.</summary>
 	internal static unsafe void dpj(SC1General* e)
@@ -1538,7 +1536,7 @@ internal partial class Module1
 
 	internal static unsafe AFX_MSGMAP* drx() => ClassMap("SC1Network",
 		CommandEntry(1544, (delegate*<SC1Network*, void>)&dsd, 1), RangeEntry(1541, 1553, (delegate*<SC1Network*, uint, void>)&SC1NetworkOnText, 0x300),
-		CommandEntry(1514, (delegate*<SC1Network*, void>)&SC1NetworkOnApplyNow));
+		CommandEntry(1514, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
 
 	/// <summary>The unit's record (+169) in 1544 and the texts (dsa); the page starts clean.</summary>
 	internal static unsafe int SC1NetworkOnInitDialog(SC1Network* e)
@@ -1563,8 +1561,6 @@ internal partial class Module1
 		dry(e, 0);
 		return eiu((CPropertyPage*)e);
 	}
-
-	internal static unsafe void SC1NetworkOnApplyNow(SC1Network* e) => SC1NetworkOnApply(e);
 
 	internal static unsafe SC1obdii* dsk(SC1obdii* e)
 	{
@@ -1594,7 +1590,7 @@ internal partial class Module1
 		CommandEntry(1391, (delegate*<SC1obdii*, void>)&dtx, 1), CommandEntry(1392, (delegate*<SC1obdii*, void>)&dty, 1),
 		CommandEntry(1393, (delegate*<SC1obdii*, void>)&dtz, 1), CommandEntry(1394, (delegate*<SC1obdii*, void>)&dua, 1),
 		CommandEntry(1395, (delegate*<SC1obdii*, void>)&dub, 1), CommandEntry(1396, (delegate*<SC1obdii*, void>)&duc, 1),
-		CommandEntry(1514, (delegate*<SC1obdii*, void>)&SC1obdiiOnApplyNow));
+		CommandEntry(1514, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
 
 	/// <summary>The unit's record (+169): ECU, channel count, the supported PIDs in the channels' combos, the options.</summary>
 	internal static unsafe int SC1obdiiOnInitDialog(SC1obdii* e)
@@ -1626,8 +1622,6 @@ internal partial class Module1
 		dsq(e, 0);
 		return eiu((CPropertyPage*)e);
 	}
-
-	internal static unsafe void SC1obdiiOnApplyNow(SC1obdii* e) => SC1obdiiOnApply(e);
 
 	internal static unsafe SC1tps* dum(SC1tps* e)
 	{
