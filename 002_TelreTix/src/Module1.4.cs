@@ -1075,9 +1075,6 @@ internal partial class Module1 {
             ["CMTXPPressureDisp"] = (374, 94, new[] { 1401 }, new int[0]), ["CMTXPTempDisp"] = (375, 95, new[] { 1401, 1402, 1403, 1404, 1405 }, new int[0]),
         };
 
-    /// <summary>The kind of each device page's vtable.</summary>
-    static readonly System.Collections.Generic.Dictionary<int, string> deviceVtbls = new System.Collections.Generic.Dictionary<int, string>();
-
     /// <summary>A device page's map: its controls' handlers in the kind's order, and Apply (1375).</summary>
     static unsafe AFX_MSGMAP* DeviceMap(string name, params nint[] handlers)
     {
@@ -1097,7 +1094,6 @@ internal partial class Module1 {
         AfxVtbl* vt = ClassVtbl(name, self, getMessageMap, doDataExchange);
         vt->OnInitDialog = (delegate*<CWnd*, int>)&DevicePageOnInitDialog;
         vt->OnApply = onApply != null ? onApply : (delegate*<CWnd*, int>)&DevicePageOnApply;
-        deviceVtbls[(int)vt] = name;
         *(int*)((byte*)self + 168) = 0;
         return self;
     }
@@ -1116,7 +1112,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void DevicePageTransfer(CWnd* page, int save)
     {
-        var kind = deviceKinds[deviceVtbls[*(int*)page]];
+        var kind = deviceKinds[AnsiString(Vtbl(page)->ClassName)];
         int checks = kind.Checks.Length, count = checks + kind.Combos.Length;
         if (count == 0) return;
         var record = (byte*)malloc((uint)count);
