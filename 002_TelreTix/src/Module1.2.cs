@@ -1633,14 +1633,8 @@ internal partial class Module1
     internal static unsafe void CanImsAdvancedApplySettings(canImsAdvanced* self)
     {
         var record = (byte*)*(int*)((byte*)self + 148) + 184;
-        var text = (sbyte*)malloc(16u);
         for (int i = 0; i < 2; i++)
-            if (*(int*)((byte*)self + 152 + i * 4) != 0)
-            {
-                eir((CWnd*)self, 1412 + i, text, 16);
-                record[18 + i] = (byte)textToFloat(text);
-            }
-        free(text);
+            if (*(int*)((byte*)self + 152 + i * 4) != 0) record[18 + i] = (byte)DlgItemNumber((CWnd*)self, 1412 + i);
         SendSerial1((int)canImsSetPage.CMD, (int)record, canImsSetPage.LENGTH, record, canImsSetPage.LENGTH);
     }
 
@@ -1846,12 +1840,8 @@ internal partial class Module1
     }
 
     /// <summary>A 12-bit count shown in volts (0 to 5) in the control.</summary>
-    static unsafe void DlgItemVolts(CWnd* dialog, int id, int counts)
-    {
-        sbyte* text = ArenaString((counts * 5 / 4095f).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
-        eiw(dialog, id, WM_SETTEXT, 0u, (int)text);
-        free(text);
-    }
+    static unsafe void DlgItemVolts(CWnd* dialog, int id, int counts) =>
+        DlgItemSetText(dialog, id, (counts * 5 / 4095f).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 
     internal static unsafe CLEDColorset* LEDColorsetConstructor(CLEDColorset* self, int diode, ushort* table, int count)
     {

@@ -1471,7 +1471,7 @@ internal partial class Module1 {
     {
         eim((CDialog*)e);
         SendSerial1((int)SC1CommonBoost.CMD, 0, 0, (byte*)e + 169, SC1CommonBoost.LENGTH);
-        for (int k = 0; k < 10; k++) DlgItemSetNumber((CWnd*)e, 1492 + k, *(ushort*)((byte*)e + 325 + 2 * k));
+        for (int k = 0; k < 10; k++) DlgItemSetText((CWnd*)e, 1492 + k, (*(ushort*)((byte*)e + 325 + 2 * k)).ToString());
         dlb(e);
         dla(e, 0);
         return 1;
@@ -1538,9 +1538,10 @@ internal partial class Module1 {
         return value;
     }
 
-    static unsafe void DlgItemSetNumber(CWnd* page, int id, int value)
+    /// <summary>A control's text set from a managed string.</summary>
+    static unsafe void DlgItemSetText(CWnd* page, int id, string value)
     {
-        sbyte* text = ArenaString(value.ToString());
+        sbyte* text = ArenaString(value);
         eii(page, id, text);
         free(text);
     }

@@ -1504,7 +1504,7 @@ internal partial class Module1
 	/// <summary>Edits 1248 and 1261 to 1266 show their values (+227, a ushort each), once the units (+216) are chosen.</summary>
 	internal static unsafe void dpj(SC1General* e)
 	{
-		for (int k = 0; k < 7; k++) DlgItemSetNumber((CWnd*)e, k == 0 ? 1248 : 1260 + k, *(ushort*)((nint)e + 227 + 2 * k));
+		for (int k = 0; k < 7; k++) DlgItemSetText((CWnd*)e, k == 0 ? 1248 : 1260 + k, (*(ushort*)((nint)e + 227 + 2 * k)).ToString());
 	}
 
 	/// <summary>Leaving edit 1248 or 1261 to 1266: its number becomes its value (+227).</summary>
