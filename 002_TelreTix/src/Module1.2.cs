@@ -1702,12 +1702,14 @@ internal partial class Module1
         for (int i = 0; i < 3; i++) eit(eis((CWnd*)self, 1546 + i), i < 4 - *((byte*)self + 189) ? 1 : 0);
     }
 
-    /// <summary>The record goes to the unit; the page is clean again.</summary>
-    internal static unsafe void Ecg1SetPageApplySettings(ECG1SetPage* self)
+    internal static unsafe void Ecg1SetPageApplySettings(ECG1SetPage* self) => EcgSetPageApplySettings((CWnd*)self, (int)ECG1SetPage.CMD);
+
+    /// <summary>An ECG page's record (+170) goes to the unit with its command; the page is clean again.</summary>
+    static unsafe void EcgSetPageApplySettings(CWnd* page, int cmd)
     {
-        SendSerial1((int)ECG1SetPage.CMD, (int)((byte*)self + 170), 32, (byte*)self + 170, 32);
-        *((byte*)self + 168) = 0;
-        eit(eis((CWnd*)self, 1375), 0);
+        SendSerial1(cmd, (int)((byte*)page + 170), 32, (byte*)page + 170, 32);
+        *((byte*)page + 168) = 0;
+        eit(eis(page, 1375), 0);
     }
 
     internal static unsafe ECG2SetPage* Ecg2SetPageConstructor(ECG2SetPage* self)
@@ -1773,12 +1775,7 @@ internal partial class Module1
         for (int i = 0; i < 3; i++) eit(eis((CWnd*)self, 1546 + i), i < *((byte*)self + 189) ? 1 : 0);
     }
 
-    internal static unsafe void Ecg2SetPageApplySettings(ECG2SetPage* self)
-    {
-        SendSerial1((int)ECG2SetPage.CMD, (int)((byte*)self + 170), 32, (byte*)self + 170, 32);
-        *((byte*)self + 168) = 0;
-        eit(eis((CWnd*)self, 1375), 0);
-    }
+    internal static unsafe void Ecg2SetPageApplySettings(ECG2SetPage* self) => EcgSetPageApplySettings((CWnd*)self, (int)ECG2SetPage.CMD);
 
     internal static unsafe CDacAdvanced* DacAdvancedConstructor(CDacAdvanced* self, CLMDacsetPage* owner)
     {
