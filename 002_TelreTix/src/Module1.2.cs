@@ -1471,13 +1471,13 @@ internal partial class Module1
         byte* record = (byte*)self + 168;
         if (save == 0)
         {
-            if (withUnit != 0 && SendSerial1((int)CAuxPage.CMD, 0, 0, record, 928) != 0) Globalaccaxis = record[400];
+            if (withUnit != 0 && UnitLoad((int)CAuxPage.CMD, record, 928) != 0) Globalaccaxis = record[400];
             eig((CWnd*)self, 1374, *(byte*)((byte*)self + 567));
             return 1;
         }
         *(sbyte*)((byte*)self + 567) = (sbyte)eiq((CWnd*)self, 1374);
         record[400] = (byte)Globalaccaxis;
-        if (withUnit != 0 && SendSerial1((int)CAuxPage.CMD, (int)record, 928, record, 928) == 0) return 0;
+        if (withUnit != 0 && UnitSave((int)CAuxPage.CMD, record, 928) == 0) return 0;
         *(int*)((byte*)self + 1096) = 0;
         return 1;
     }
@@ -1587,7 +1587,7 @@ internal partial class Module1
     internal static unsafe int CanImsSetPageOnInitDialog(canImsSetPage* self)
     {
         eim((CDialog*)self);
-        SendSerial1((int)canImsSetPage.CMD, 0, 0, (byte*)self + 184, canImsSetPage.LENGTH);
+        UnitLoad((int)canImsSetPage.CMD, (byte*)self + 184, canImsSetPage.LENGTH);
         eiw((CWnd*)self, 1408, 334u, *((byte*)self + 184), 0);
         eiw((CWnd*)self, 1409, 334u, *((byte*)self + 185), 0);
         eiw((CWnd*)self, 1410, 334u, *((byte*)self + 186), 0);
@@ -1635,7 +1635,7 @@ internal partial class Module1
         var record = (byte*)*(int*)((byte*)self + 148) + 184;
         for (int i = 0; i < 2; i++)
             if (*(int*)((byte*)self + 152 + i * 4) != 0) record[18 + i] = (byte)DlgItemNumber((CWnd*)self, 1412 + i);
-        SendSerial1((int)canImsSetPage.CMD, (int)record, canImsSetPage.LENGTH, record, canImsSetPage.LENGTH);
+        UnitSave((int)canImsSetPage.CMD, record, canImsSetPage.LENGTH);
     }
 
     internal static unsafe CConnDiag* ConnDiagConstructor(CConnDiag* self)
@@ -1676,7 +1676,7 @@ internal partial class Module1
     {
         eim((CDialog*)self);
         var record = (byte*)self;
-        SendSerial1((int)ECG1SetPage.CMD, 0, 0, record + 170, 32);
+        UnitLoad((int)ECG1SetPage.CMD, record + 170, 32);
         eig((CWnd*)self, 1415, record[170] == 0 ? 1u : 0u);
         eig((CWnd*)self, 1416, record[170] != 0 ? 1u : 0u);
         eig((CWnd*)self, 1400, record[171]);
@@ -1707,7 +1707,7 @@ internal partial class Module1
     /// <summary>An ECG page's record (+170) goes to the unit with its command; the page is clean again.</summary>
     static unsafe void EcgSetPageApplySettings(CWnd* page, int cmd)
     {
-        SendSerial1(cmd, (int)((byte*)page + 170), 32, (byte*)page + 170, 32);
+        UnitSave(cmd, (byte*)page + 170, 32);
         *((byte*)page + 168) = 0;
         eit(eis(page, 1375), 0);
     }
@@ -1749,7 +1749,7 @@ internal partial class Module1
     {
         eim((CDialog*)self);
         var record = (byte*)self;
-        SendSerial1((int)ECG2SetPage.CMD, 0, 0, record + 170, 32);
+        UnitLoad((int)ECG2SetPage.CMD, record + 170, 32);
         eig((CWnd*)self, 1415, record[201]);
         eig((CWnd*)self, 1416, record[201] == 0 ? 1u : 0u);
         eig((CWnd*)self, 1400, record[171]);
@@ -1871,7 +1871,7 @@ internal partial class Module1
     {
         var buffer = (byte*)malloc(3u);
         (buffer[0], buffer[1], buffer[2]) = ((byte)diode, (byte)colour, (byte)(colour >> 8));
-        int result = SendSerial1((int)CLEDColorset.CMD, (int)buffer, 3, buffer, 3);
+        int result = UnitSave((int)CLEDColorset.CMD, buffer, 3);
         free(buffer);
         return result;
     }
@@ -1938,7 +1938,7 @@ internal partial class Module1
     internal static unsafe int LMDacsetPageOnInitDialog(CLMDacsetPage* self)
     {
         eim((CDialog*)self);
-        SendSerial1((int)CLMDacsetPage.CMD, 0, 0, (byte*)self + 172, 126);
+        UnitLoad((int)CLMDacsetPage.CMD, (byte*)self + 172, 126);
         memmove((byte*)self + 298, (byte*)self + 172, 126u);
         cqp(self);
         cqu(self);
@@ -1948,7 +1948,7 @@ internal partial class Module1
     /// <summary>The working records go to the unit and become the saved copy; 0 when the unit does not take them.</summary>
     internal static unsafe int LMDacsetPageOnApply(CLMDacsetPage* self)
     {
-        if (SendSerial1((int)CLMDacsetPage.CMD, (int)((byte*)self + 172), 126, (byte*)self + 172, 126) == 0) return 0;
+        if (UnitSave((int)CLMDacsetPage.CMD, (byte*)self + 172, 126) == 0) return 0;
         memmove((byte*)self + 298, (byte*)self + 172, 126u);
         cqu(self);
         return eiu((CPropertyPage*)self);

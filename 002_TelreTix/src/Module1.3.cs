@@ -1034,6 +1034,12 @@ unsafe partial class Module1
         return SendSerial((sbyte)cmd, (byte*)sendbuff, slen, rxbuff, rlen);
     }
 
+    /// <summary>A record saved on the unit: sent under cmd, the unit's echo read back into it; 1 when it came.</summary>
+    internal static unsafe int UnitSave(int cmd, void* record, int length) => SendSerial1(cmd, (int)record, length, (byte*)record, length);
+
+    /// <summary>A record loaded from the unit: cmd sent with no data, the reply read into the record; 1 when it came.</summary>
+    internal static unsafe int UnitLoad(int cmd, void* record, int length) => SendSerial1(cmd, 0, 0, (byte*)record, length);
+
     internal static unsafe CLMInfo* LMInfoConstructor(CLMInfo* e)
     {
         eip((CDialog*)e, CLMInfo.IDD, null);
@@ -1132,7 +1138,7 @@ unsafe partial class Module1
     /// <summary>The link (+172) to the unit; the page is clean again.</summary>
     internal static unsafe void cus(MTSLinkSetPage* e)
     {
-        SendSerial1((int)MTSLinkSetPage.CMD, (int)e + 172, 1, (byte*)((int)e + 172), 1);
+        UnitSave((int)MTSLinkSetPage.CMD, (byte*)e + 172, 1);
         *(int*)((int)e + 168) = 0;
     }
 

@@ -1116,7 +1116,7 @@ internal partial class Module1 {
         int checks = kind.Checks.Length, count = checks + kind.Combos.Length;
         if (count == 0) return;
         var record = (byte*)malloc((uint)count);
-        if (save != 0 || SendSerial1(kind.Cmd, 0, 0, record, count) != 0)
+        if (save != 0 || UnitLoad(kind.Cmd, record, count) != 0)
             for (int i = 0; i < count; i++)
             {
                 int id = i < checks ? kind.Checks[i] : kind.Combos[i - checks];
@@ -1124,7 +1124,7 @@ internal partial class Module1 {
                 else if (i < checks) eig(page, id, record[i]);
                 else eiw(page, id, 334u, record[i], 0);
             }
-        if (save != 0) SendSerial1(kind.Cmd, (int)record, count, record, count);
+        if (save != 0) UnitSave(kind.Cmd, record, count);
         free(record);
     }
 
@@ -1156,7 +1156,7 @@ internal partial class Module1 {
     internal static unsafe int MTSLinkSetPageOnInitDialog(MTSLinkSetPage* e)
     {
         eim((CDialog*)e);
-        SendSerial1((int)MTSLinkSetPage.CMD, 0, 0, (byte*)e + 172, 1);
+        UnitLoad((int)MTSLinkSetPage.CMD, (byte*)e + 172, 1);
         eiw((CWnd*)e, 1629, 334u, *((byte*)e + 172), 0);
         return 1;
     }
@@ -1260,7 +1260,7 @@ internal partial class Module1 {
     internal static unsafe int COT1EcuPageOnInitDialog(COT1EcuPage* e)
     {
         eim((CDialog*)e);
-        SendSerial1((int)COT1EcuPage.CMD, 0, 0, (byte*)e + 425, 1);
+        UnitLoad((int)COT1EcuPage.CMD, (byte*)e + 425, 1);
         eiw((CWnd*)e, 1377, 334u, *((byte*)e + 425), 0);
         eit(eis((CWnd*)e, 1375), 0);
         return 1;
@@ -1268,7 +1268,7 @@ internal partial class Module1 {
 
     internal static unsafe int COT1EcuPageOnApply(COT1EcuPage* e)
     {
-        SendSerial1((int)COT1EcuPage.CMD, (int)((byte*)e + 425), 1, (byte*)e + 425, 1);
+        UnitSave((int)COT1EcuPage.CMD, (byte*)e + 425, 1);
         eit(eis((CWnd*)e, 1375), 0);
         return eiu((CPropertyPage*)e);
     }
@@ -1305,7 +1305,7 @@ internal partial class Module1 {
     internal static unsafe int COT1InputsPageOnInitDialog(COT1InputsPage* e)
     {
         eim((CDialog*)e);
-        SendSerial1((int)COT1InputsPage.CMD, 0, 0, (byte*)e + 425, COT1InputsPage.LENGTH);
+        UnitLoad((int)COT1InputsPage.CMD, (byte*)e + 425, COT1InputsPage.LENGTH);
         ObdChannelsShow((CWnd*)e, (delegate*<COT1InputsPage*, int, int>)&dhm, (short*)((byte*)e + 459), *(int*)((byte*)e + 491));
         eit(eis((CWnd*)e, 1375), 0);
         return 1;
@@ -1313,7 +1313,7 @@ internal partial class Module1 {
 
     internal static unsafe int COT1InputsPageOnApply(COT1InputsPage* e)
     {
-        SendSerial1((int)COT1InputsPage.CMD, (int)((byte*)e + 425), COT1InputsPage.LENGTH, (byte*)e + 425, COT1InputsPage.LENGTH);
+        UnitSave((int)COT1InputsPage.CMD, (byte*)e + 425, COT1InputsPage.LENGTH);
         eit(eis((CWnd*)e, 1375), 0);
         return eiu((CPropertyPage*)e);
     }
@@ -1367,7 +1367,7 @@ internal partial class Module1 {
     internal static unsafe int RPMCONVOnInitDialog(CRPMCONV* e)
     {
         eim((CDialog*)e);
-        SendSerial1((int)CRPMCONV.CMD, 0, 0, (byte*)e + 176, CRPMCONV.LENGTH);
+        UnitLoad((int)CRPMCONV.CMD, (byte*)e + 176, CRPMCONV.LENGTH);
         eig((CWnd*)e, 1181, (uint)*(int*)((byte*)e + 176));
         eiw((CWnd*)e, 1190, 334u, (uint)*(int*)((byte*)e + 188), 0);
         eiw((CWnd*)e, 1191, 334u, (uint)*(int*)((byte*)e + 188), 0);
@@ -1378,7 +1378,7 @@ internal partial class Module1 {
     internal static unsafe int RPMCONVOnApply(CRPMCONV* e)
     {
         if (TestRPM() == 0) return 0;
-        SendSerial1((int)CRPMCONV.CMD, (int)((byte*)e + 176), CRPMCONV.LENGTH, (byte*)e + 176, CRPMCONV.LENGTH);
+        UnitSave((int)CRPMCONV.CMD, (byte*)e + 176, CRPMCONV.LENGTH);
         return eiu((CPropertyPage*)e);
     }
 
@@ -1470,7 +1470,7 @@ internal partial class Module1 {
     internal static unsafe int SC1CommonBoostOnInitDialog(SC1CommonBoost* e)
     {
         eim((CDialog*)e);
-        SendSerial1((int)SC1CommonBoost.CMD, 0, 0, (byte*)e + 169, SC1CommonBoost.LENGTH);
+        UnitLoad((int)SC1CommonBoost.CMD, (byte*)e + 169, SC1CommonBoost.LENGTH);
         for (int k = 0; k < 10; k++) DlgItemSetText((CWnd*)e, 1492 + k, (*(ushort*)((byte*)e + 325 + 2 * k)).ToString());
         dlb(e);
         dla(e, 0);
@@ -1507,7 +1507,7 @@ internal partial class Module1 {
         var type = (boost_type_e)(*((byte*)e + 323));
         int size = type == boost_type_e.BOOST_BY_PID ? sizeof(boost_pid_rpm_s) : sizeof(boost_gears_rpm_s);
         void* block = calloc(1u, (uint)size);
-        SendSerial1(SC1CommonBoost.TABLES_CMD + (int)type, 0, 0, (byte*)block, size);
+        UnitLoad(SC1CommonBoost.TABLES_CMD + (int)type, block, size);
         System.Windows.Forms.Form form = type switch
         {
             boost_type_e.BOOST_TYPE_SC1 => new TelreTix.SC1DutyRpm((boost_gears_rpm_s*)block),
@@ -1524,7 +1524,7 @@ internal partial class Module1 {
     internal static unsafe void dml(SC1CommonBoost* e)
     {
         for (int k = 0; k < 10; k++) *(ushort*)((byte*)e + 325 + 2 * k) = (ushort)DlgItemNumber((CWnd*)e, 1492 + k);
-        SendSerial1((int)SC1CommonBoost.CMD, (int)((byte*)e + 169), SC1CommonBoost.LENGTH, (byte*)e + 169, SC1CommonBoost.LENGTH);
+        UnitSave((int)SC1CommonBoost.CMD, (byte*)e + 169, SC1CommonBoost.LENGTH);
         dla(e, 0);
     }
 

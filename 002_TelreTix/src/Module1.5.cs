@@ -1486,7 +1486,7 @@ internal partial class Module1
 	internal static unsafe int SC1GeneralOnInitDialog(SC1General* e)
 	{
 		eim((CDialog*)e);
-		SendSerial1((int)SC1General.CMD, 0, 0, (byte*)e + 205, SC1General.LENGTH);
+		UnitLoad((int)SC1General.CMD, (byte*)e + 205, SC1General.LENGTH);
 		dpi(e);
 		dpj(e);
 		dph(e, 0);
@@ -1496,7 +1496,7 @@ internal partial class Module1
 	/// <summary>The record to the unit; the page is clean.</summary>
 	internal static unsafe int SC1GeneralOnApply(SC1General* e)
 	{
-		SendSerial1((int)SC1General.CMD, (int)((byte*)e + 205), SC1General.LENGTH, (byte*)e + 205, SC1General.LENGTH);
+		UnitSave((int)SC1General.CMD, (byte*)e + 205, SC1General.LENGTH);
 		dph(e, 0);
 		return eiu((CPropertyPage*)e);
 	}
@@ -1542,7 +1542,7 @@ internal partial class Module1
 	internal static unsafe int SC1NetworkOnInitDialog(SC1Network* e)
 	{
 		eim((CDialog*)e);
-		SendSerial1((int)SC1Network.CMD, 0, 0, (byte*)e + 169, SC1Network.LENGTH);
+		UnitLoad((int)SC1Network.CMD, (byte*)e + 169, SC1Network.LENGTH);
 		drz(e);
 		dsa(e);
 		dry(e, 0);
@@ -1557,7 +1557,7 @@ internal partial class Module1
 	{
 		int[] ids = { 1541, 1543, 1547, 1549, 1553 }, offsets = { 169, 185, 201, 225, 241 };
 		for (int k = 0; k < 5; k++) eir((CWnd*)e, ids[k], (sbyte*)((nint)e + offsets[k]), 16);
-		SendSerial1((int)SC1Network.CMD, (int)((byte*)e + 169), SC1Network.LENGTH, (byte*)e + 169, SC1Network.LENGTH);
+		UnitSave((int)SC1Network.CMD, (byte*)e + 169, SC1Network.LENGTH);
 		dry(e, 0);
 		return eiu((CPropertyPage*)e);
 	}
@@ -1596,7 +1596,7 @@ internal partial class Module1
 	internal static unsafe int SC1obdiiOnInitDialog(SC1obdii* e)
 	{
 		eim((CDialog*)e);
-		SendSerial1((int)SC1obdii.CMD, 0, 0, (byte*)e + 169, SC1obdii.LENGTH);
+		UnitLoad((int)SC1obdii.CMD, (byte*)e + 169, SC1obdii.LENGTH);
 		eiw((CWnd*)e, 1377, 334u, *(byte*)((nint)e + 202), 0);
 		eiw((CWnd*)e, 1378, 334u, *(byte*)((nint)e + 201) - 1u, 0);
 		ObdChannelsShow((CWnd*)e, (delegate*<SC1obdii*, int, int>)&dug, (short*)((nint)e + 203), *(ushort*)((nint)e + 235));
@@ -1618,7 +1618,7 @@ internal partial class Module1
 
 	internal static unsafe int SC1obdiiOnApply(SC1obdii* e)
 	{
-		SendSerial1((int)SC1obdii.CMD, (int)((byte*)e + 169), SC1obdii.LENGTH, (byte*)e + 169, SC1obdii.LENGTH);
+		UnitSave((int)SC1obdii.CMD, (byte*)e + 169, SC1obdii.LENGTH);
 		dsq(e, 0);
 		return eiu((CPropertyPage*)e);
 	}

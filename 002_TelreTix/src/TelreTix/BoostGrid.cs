@@ -87,10 +87,10 @@ namespace TelreTix
 
 		/// <summary>Program: the block to the unit under the boost type's tables command.</summary>
 		internal static void Program(boost_type_e type, void* block, int size) =>
-			Module1.SendSerial1(SC1CommonBoost.TABLES_CMD + (int)type, (int)block, size, (byte*)block, size);
+			Module1.UnitSave(SC1CommonBoost.TABLES_CMD + (int)type, block, size);
 
 		/// <summary>Factory Defaults: the unit's factory tables of the boost type into the block.</summary>
 		internal static void Factory(boost_type_e type, void* block, int size) =>
-			Module1.SendSerial1(SC1CommonBoost.FACTORY_CMD + (int)type, 0, 0, (byte*)block, size);
+			Module1.UnitLoad(SC1CommonBoost.FACTORY_CMD + (int)type, block, size);
 	}
 }
