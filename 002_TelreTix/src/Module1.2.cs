@@ -1440,6 +1440,14 @@ internal partial class Module1
     /// <summary>A dialog of this part made in the low arena with its constructor.</summary>
     static unsafe T* NewDialog<T>() where T : unmanaged => (T*)@new((uint)sizeof(T));
 
+    /// <summary>A dialog made with NewDialog runs modal, then goes with its destructor.</summary>
+    static unsafe void RunModalDialog(CDialog* dialog, void* destructor)
+    {
+        ejh(dialog);
+        ((delegate*<CDialog*, void>)destructor)(dialog);
+        delete(dialog);
+    }
+
     internal static unsafe CAuxPage* AuxPageConstructor(CAuxPage* self, int nIDCaption)
     {
         eiz((CPropertyPage*)self, CAuxPage.IDD, (uint)nIDCaption, 0);
@@ -1501,9 +1509,7 @@ internal partial class Module1
                 return;
             default: dialog = (CDialog*)InputOrigConstructor(NewDialog<CInputOrig>()); destructor = (delegate*<CInputOrig*, void>)&InputOrigDestructor; break;
         }
-        ejh(dialog);
-        ((delegate*<CDialog*, void>)destructor)(dialog);
-        delete(dialog);
+        RunModalDialog(dialog, destructor);
     }
 
     internal static unsafe CAccelSens* AccelSensConstructor(CAccelSens* self, CAuxPage* owner)
@@ -1607,10 +1613,7 @@ internal partial class Module1
     /// <summary>Button 1411: the advanced dialog, owned by this page, applies the page's record.</summary>
     internal static unsafe void CanImsSetPageOnAdvanced(canImsSetPage* self)
     {
-        var dialog = CanImsAdvancedConstructor(NewDialog<canImsAdvanced>(), (int)self);
-        ejh((CDialog*)dialog);
-        eio((CDialog*)dialog);
-        delete(dialog);
+        RunModalDialog((CDialog*)CanImsAdvancedConstructor(NewDialog<canImsAdvanced>(), (int)self), (delegate*<CDialog*, void>)&eio);
     }
 
     internal static unsafe canImsAdvanced* CanImsAdvancedConstructor(canImsAdvanced* self, int owner)
@@ -1975,10 +1978,7 @@ internal partial class Module1
     /// <summary>Button 1157: the advanced dialog on the selected output.</summary>
     internal static unsafe void LMDacsetPageOnAdvanced(CLMDacsetPage* self)
     {
-        var dialog = DacAdvancedConstructor(NewDialog<CDacAdvanced>(), self);
-        ejh((CDialog*)dialog);
-        DacAdvancedDestructor(dialog);
-        delete(dialog);
+        RunModalDialog((CDialog*)DacAdvancedConstructor(NewDialog<CDacAdvanced>(), self), (delegate*<CDacAdvanced*, void>)&DacAdvancedDestructor);
         cqp(self);
     }
 

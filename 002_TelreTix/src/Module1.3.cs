@@ -1089,9 +1089,7 @@ unsafe partial class Module1
             case 1432: dialog = (CDialog*)LMAfrConstructor(NewDialog<LMAfr>()); destructor = (delegate*<LMAfr*, void>)&LMAfrDestructor; break;
             default: dialog = (CDialog*)SensorWarningConstructor(NewDialog<CSensorWarning>()); destructor = (delegate*<CSensorWarning*, void>)&crv; break;
         }
-        ejh(dialog);
-        ((delegate*<CDialog*, void>)destructor)(dialog);
-        delete(dialog);
+        RunModalDialog(dialog, destructor);
     }
 
     /// <summary>Any other kind of input gets the linear table over its raw range (+8360 to +8364).</summary>

@@ -1393,9 +1393,7 @@ internal partial class Module1 {
             case 1196: dialog = (CDialog*)RPMProgressConstructor(NewDialog<CRPMProgress>()); destructor = (delegate*<CRPMProgress*, void>)&dka; break;
             default: dialog = (CDialog*)ProgrammingIndicConstructor(NewDialog<CProgrammingIndic>()); destructor = (delegate*<CProgrammingIndic*, void>)&diw; break;
         }
-        ejh(dialog);
-        ((delegate*<CDialog*, void>)destructor)(dialog);
-        delete(dialog);
+        RunModalDialog(dialog, destructor);
     }
 
     /// <summary>Check 1181 and combos 1190 and 1191 show the mode (+188); the page is modified.</summary>
