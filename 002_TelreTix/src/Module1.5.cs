@@ -1443,12 +1443,9 @@ internal partial class Module1
 		return System.Math.Min(System.Math.Max(value, tpsMin), tpsMax);
 	}
 
-	/// <summary>The global vector of strings whose exit-time destructor dow registers (none is made).</summary>
-	static unsafe std.fy* globalStrings;
-
+	/// <summary>The exit-time destructor that dow registers: these files make no global vector of strings for it to free (dnd would).</summary>
 	internal static unsafe void dox()
 	{
-		if (globalStrings != null) dnd(globalStrings);
 	}
 
 	internal static unsafe SC1General* dpb(SC1General* e)

@@ -14,7 +14,7 @@ using System.Runtime.InteropServices;
 internal struct CAuxPage
 {
     internal const uint IDD = 201, CMD = 65;
-    internal const int IDC_ACCEL = 1232, IDC_INPUTORIG = 1236, IDC_AUXBINFO = 1235;
+    internal const int IDC_ACCEL = 1232, IDC_INPUTORIG = 1236;
 }
 
 /// <summary>The accelerometer-axis dialog: +148 the owning CAuxPage.</summary>
