@@ -41,16 +41,20 @@ namespace TelreTix
 			BoostGrid.Fill(this.dataGridViewDuty_duty, this.bstGrsRpmPrgPtr->duty, 1);
 			BoostGrid.Fill(this.dataGridViewDuty_cutPressure, this.bstGrsRpmPrgPtr->cutPressure, 2);
 			BoostGrid.Fill(this.dataGridViewDuty_cutPercent, this.bstGrsRpmPrgPtr->cutPercent, 1);
-			BoostGrid.ColumnHeaders(this.bstGrsRpmPrgPtr->rpm, this.dataGridViewDuty_duty, this.dataGridViewDuty_cutPressure, this.dataGridViewDuty_cutPercent);
+			this.updateColumnHeader();
 			this.internalChanged = false;
 		}
+
+		/// <summary>The other grids' column headers from the RPM axis.</summary>
+		private unsafe void updateColumnHeader() =>
+			BoostGrid.ColumnHeaders(this.bstGrsRpmPrgPtr->rpm, this.dataGridViewDuty_duty, this.dataGridViewDuty_cutPressure, this.dataGridViewDuty_cutPercent);
 
 		/// <summary>An axis value changed: the other grids' column headers follow it.</summary>
 		private unsafe void dataGridViewDuty_rpm_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
 			if (!this.internalChanged && BoostGrid.Take(this.dataGridViewDuty_rpm, e, this.labelSC1_rpm_range, this.bstGrsRpmPrgPtr->rpm, 2, true))
 			{
-				BoostGrid.ColumnHeaders(this.bstGrsRpmPrgPtr->rpm, this.dataGridViewDuty_duty, this.dataGridViewDuty_cutPressure, this.dataGridViewDuty_cutPercent);
+				this.updateColumnHeader();
 				this.setHasChanged();
 			}
 		}
