@@ -53,11 +53,13 @@ namespace TelreTix
 		/// <summary>
 		/// An edited cell goes into the table when it is valid and within the range of the unit
 		/// label ("(1 - 10230)", "(0 - 100)%"; a label without one, "(kPa)", leaves the range of the
-		/// value's size); else the cell gets the table's value back. True when the table changed.
+		/// value's size) and passes the grid's own check, which runs only for a real cell; else the
+		/// cell gets the table's value back. True when the table changed.
 		/// </summary>
-		internal static bool Take(DataGridView grid, DataGridViewCellEventArgs e, Label unit, void* table, int size, bool valid)
+		internal static bool Take(DataGridView grid, DataGridViewCellEventArgs e, Label unit, void* table, int size, Func<bool> check = null)
 		{
 			if (e.RowIndex < 0 || e.ColumnIndex < 0) return false;
+			bool valid = check == null || check();
 			DataGridViewCell cell = grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
 			int i = e.RowIndex * grid.ColumnCount + e.ColumnIndex, value = Convert.ToInt32(cell.Value);
 			if (value == Get(table, size, i)) return false;

@@ -52,7 +52,7 @@ namespace TelreTix
 		/// <summary>An axis value changed: the other grids' column headers follow it.</summary>
 		private unsafe void dataGridViewDuty_rpm_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			if (!this.internalChanged && BoostGrid.Take(this.dataGridViewDuty_rpm, e, this.labelSC1_rpm_range, this.bstGrsRpmPrgPtr->rpm, 2, true))
+			if (!this.internalChanged && BoostGrid.Take(this.dataGridViewDuty_rpm, e, this.labelSC1_rpm_range, this.bstGrsRpmPrgPtr->rpm, 2))
 			{
 				this.updateColumnHeader();
 				this.setHasChanged();
@@ -66,7 +66,7 @@ namespace TelreTix
 
 		private unsafe void dataGridViewDuty_duty_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			if (!this.internalChanged && BoostGrid.Take(this.dataGridViewDuty_duty, e, this.labelSC1_duty_rpm_unit, this.bstGrsRpmPrgPtr->duty, 1, true))
+			if (!this.internalChanged && BoostGrid.Take(this.dataGridViewDuty_duty, e, this.labelSC1_duty_rpm_unit, this.bstGrsRpmPrgPtr->duty, 1))
 			{
 				this.setHasChanged();
 			}
@@ -79,7 +79,7 @@ namespace TelreTix
 
 		private unsafe void dataGridViewDuty_cutPressure_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			if (!this.internalChanged && BoostGrid.Take(this.dataGridViewDuty_cutPressure, e, this.labelSC1_cutPressure_rpm_unit, this.bstGrsRpmPrgPtr->cutPressure, 2, true))
+			if (!this.internalChanged && BoostGrid.Take(this.dataGridViewDuty_cutPressure, e, this.labelSC1_cutPressure_rpm_unit, this.bstGrsRpmPrgPtr->cutPressure, 2))
 			{
 				this.setHasChanged();
 			}
@@ -92,7 +92,7 @@ namespace TelreTix
 
 		private unsafe void dataGridViewDuty_cutPercent_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			if (!this.internalChanged && BoostGrid.Take(this.dataGridViewDuty_cutPercent, e, this.labelSC1_cutPrecent_rpm_unit, this.bstGrsRpmPrgPtr->cutPercent, 1, true))
+			if (!this.internalChanged && BoostGrid.Take(this.dataGridViewDuty_cutPercent, e, this.labelSC1_cutPrecent_rpm_unit, this.bstGrsRpmPrgPtr->cutPercent, 1))
 			{
 				this.setHasChanged();
 			}

@@ -48,7 +48,7 @@ namespace TelreTix
         /// <summary>An axis value changed: the other grids' column headers follow it.</summary>
         private unsafe void dataGridViewGears_tps_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (!this.internalChanged && BoostGrid.Take(this.dataGridViewGears_tps, e, this.labelSC1_tps_range, this.bstGrsTpsPrgPtr->tps, 2, this.verifyGearsTpsTable(e.RowIndex, e.ColumnIndex)))
+            if (!this.internalChanged && BoostGrid.Take(this.dataGridViewGears_tps, e, this.labelSC1_tps_range, this.bstGrsTpsPrgPtr->tps, 2, () => this.verifyGearsTpsTable(e.RowIndex, e.ColumnIndex)))
             {
                 this.updateColumnHeader();
                 this.setHasChanged();
@@ -62,7 +62,7 @@ namespace TelreTix
 
         private unsafe void dataGridViewGears_duty_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (!this.internalChanged && BoostGrid.Take(this.dataGridViewGears_duty, e, this.labelSC1_duty_unit, this.bstGrsTpsPrgPtr->duty, 1, true))
+            if (!this.internalChanged && BoostGrid.Take(this.dataGridViewGears_duty, e, this.labelSC1_duty_unit, this.bstGrsTpsPrgPtr->duty, 1))
             {
                 this.setHasChanged();
             }
@@ -75,7 +75,7 @@ namespace TelreTix
 
         private unsafe void dataGridViewGears_cutPressure_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (!this.internalChanged && BoostGrid.Take(this.dataGridViewGears_cutPressure, e, this.labelSC1_cutPressure_unit, this.bstGrsTpsPrgPtr->cutPressure, 2, true))
+            if (!this.internalChanged && BoostGrid.Take(this.dataGridViewGears_cutPressure, e, this.labelSC1_cutPressure_unit, this.bstGrsTpsPrgPtr->cutPressure, 2))
             {
                 this.setHasChanged();
             }
@@ -88,7 +88,7 @@ namespace TelreTix
 
         private unsafe void dataGridViewGears_cutPercent_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (!this.internalChanged && BoostGrid.Take(this.dataGridViewGears_cutPercent, e, this.labelSC1_cutPrecent_unit, this.bstGrsTpsPrgPtr->cutPercent, 1, true))
+            if (!this.internalChanged && BoostGrid.Take(this.dataGridViewGears_cutPercent, e, this.labelSC1_cutPrecent_unit, this.bstGrsTpsPrgPtr->cutPercent, 1))
             {
                 this.setHasChanged();
             }

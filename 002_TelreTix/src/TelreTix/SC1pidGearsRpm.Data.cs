@@ -42,7 +42,7 @@ namespace TelreTix
         /// <summary>An axis value changed: the other grids' column headers follow it.</summary>
         private unsafe void dataGridViewPID_rpm_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (!this.internalChanged && BoostGrid.Take(this.dataGridViewPID_rpm, e, this.labelSC1_rpm_range, this.bstPidRpmPrgPtr->rpm, 2, true))
+            if (!this.internalChanged && BoostGrid.Take(this.dataGridViewPID_rpm, e, this.labelSC1_rpm_range, this.bstPidRpmPrgPtr->rpm, 2))
             {
                 BoostGrid.ColumnHeaders(this.bstPidRpmPrgPtr->rpm, this.dataGridViewPID_targetPressure);
                 this.setHasChanged();
@@ -56,7 +56,7 @@ namespace TelreTix
 
         private unsafe void dataGridViewPID_targetPressure_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (!this.internalChanged && BoostGrid.Take(this.dataGridViewPID_targetPressure, e, this.labelSC1_TargetPressure_unit, this.bstPidRpmPrgPtr->targetPressure, 1, true))
+            if (!this.internalChanged && BoostGrid.Take(this.dataGridViewPID_targetPressure, e, this.labelSC1_TargetPressure_unit, this.bstPidRpmPrgPtr->targetPressure, 1))
             {
                 this.setHasChanged();
             }
