@@ -1440,6 +1440,14 @@ internal partial class Module1
     /// <summary>A dialog of this part made in the low arena with its constructor.</summary>
     static unsafe T* NewDialog<T>() where T : unmanaged => (T*)@new((uint)sizeof(T));
 
+    /// <summary>A dialog made with NewDialog runs modal, then goes with its destructor.</summary>
+    static unsafe void RunModalDialog(CDialog* dialog, void* destructor)
+    {
+        ejh(dialog);
+        ((delegate*<CDialog*, void>)destructor)(dialog);
+        delete(dialog);
+    }
+
     internal static unsafe CAuxPage* AuxPageConstructor(CAuxPage* self, int nIDCaption)
     {
         eiz((CPropertyPage*)self, CAuxPage.IDD, (uint)nIDCaption, 0);
@@ -1471,13 +1479,13 @@ internal partial class Module1
         byte* record = (byte*)self + 168;
         if (save == 0)
         {
-            if (withUnit != 0 && SendSerial1((int)CAuxPage.CMD, 0, 0, record, 928) != 0) Globalaccaxis = record[400];
+            if (withUnit != 0 && UnitLoad((int)CAuxPage.CMD, record, 928) != 0) Globalaccaxis = record[400];
             eig((CWnd*)self, 1374, *(byte*)((byte*)self + 567));
             return 1;
         }
         *(sbyte*)((byte*)self + 567) = (sbyte)eiq((CWnd*)self, 1374);
         record[400] = (byte)Globalaccaxis;
-        if (withUnit != 0 && SendSerial1((int)CAuxPage.CMD, (int)record, 928, record, 928) == 0) return 0;
+        if (withUnit != 0 && UnitSave((int)CAuxPage.CMD, record, 928) == 0) return 0;
         *(int*)((byte*)self + 1096) = 0;
         return 1;
     }
@@ -1501,9 +1509,7 @@ internal partial class Module1
                 return;
             default: dialog = (CDialog*)InputOrigConstructor(NewDialog<CInputOrig>()); destructor = (delegate*<CInputOrig*, void>)&InputOrigDestructor; break;
         }
-        ejh(dialog);
-        ((delegate*<CDialog*, void>)destructor)(dialog);
-        delete(dialog);
+        RunModalDialog(dialog, destructor);
     }
 
     internal static unsafe CAccelSens* AccelSensConstructor(CAccelSens* self, CAuxPage* owner)
@@ -1587,7 +1593,7 @@ internal partial class Module1
     internal static unsafe int CanImsSetPageOnInitDialog(canImsSetPage* self)
     {
         eim((CDialog*)self);
-        SendSerial1((int)canImsSetPage.CMD, 0, 0, (byte*)self + 184, canImsSetPage.LENGTH);
+        UnitLoad((int)canImsSetPage.CMD, (byte*)self + 184, canImsSetPage.LENGTH);
         eiw((CWnd*)self, 1408, 334u, *((byte*)self + 184), 0);
         eiw((CWnd*)self, 1409, 334u, *((byte*)self + 185), 0);
         eiw((CWnd*)self, 1410, 334u, *((byte*)self + 186), 0);
@@ -1607,10 +1613,7 @@ internal partial class Module1
     /// <summary>Button 1411: the advanced dialog, owned by this page, applies the page's record.</summary>
     internal static unsafe void CanImsSetPageOnAdvanced(canImsSetPage* self)
     {
-        var dialog = CanImsAdvancedConstructor(NewDialog<canImsAdvanced>(), (int)self);
-        ejh((CDialog*)dialog);
-        eio((CDialog*)dialog);
-        delete(dialog);
+        RunModalDialog((CDialog*)CanImsAdvancedConstructor(NewDialog<canImsAdvanced>(), (int)self), (delegate*<CDialog*, void>)&eio);
     }
 
     internal static unsafe canImsAdvanced* CanImsAdvancedConstructor(canImsAdvanced* self, int owner)
@@ -1633,15 +1636,9 @@ internal partial class Module1
     internal static unsafe void CanImsAdvancedApplySettings(canImsAdvanced* self)
     {
         var record = (byte*)*(int*)((byte*)self + 148) + 184;
-        var text = (sbyte*)malloc(16u);
         for (int i = 0; i < 2; i++)
-            if (*(int*)((byte*)self + 152 + i * 4) != 0)
-            {
-                eir((CWnd*)self, 1412 + i, text, 16);
-                record[18 + i] = (byte)textToFloat(text);
-            }
-        free(text);
-        SendSerial1((int)canImsSetPage.CMD, (int)record, canImsSetPage.LENGTH, record, canImsSetPage.LENGTH);
+            if (*(int*)((byte*)self + 152 + i * 4) != 0) record[18 + i] = (byte)DlgItemNumber((CWnd*)self, 1412 + i);
+        UnitSave((int)canImsSetPage.CMD, record, canImsSetPage.LENGTH);
     }
 
     internal static unsafe CConnDiag* ConnDiagConstructor(CConnDiag* self)
@@ -1682,7 +1679,7 @@ internal partial class Module1
     {
         eim((CDialog*)self);
         var record = (byte*)self;
-        SendSerial1((int)ECG1SetPage.CMD, 0, 0, record + 170, 32);
+        UnitLoad((int)ECG1SetPage.CMD, record + 170, 32);
         eig((CWnd*)self, 1415, record[170] == 0 ? 1u : 0u);
         eig((CWnd*)self, 1416, record[170] != 0 ? 1u : 0u);
         eig((CWnd*)self, 1400, record[171]);
@@ -1708,12 +1705,14 @@ internal partial class Module1
         for (int i = 0; i < 3; i++) eit(eis((CWnd*)self, 1546 + i), i < 4 - *((byte*)self + 189) ? 1 : 0);
     }
 
-    /// <summary>The record goes to the unit; the page is clean again.</summary>
-    internal static unsafe void Ecg1SetPageApplySettings(ECG1SetPage* self)
+    internal static unsafe void Ecg1SetPageApplySettings(ECG1SetPage* self) => EcgSetPageApplySettings((CWnd*)self, (int)ECG1SetPage.CMD);
+
+    /// <summary>An ECG page's record (+170) goes to the unit with its command; the page is clean again.</summary>
+    static unsafe void EcgSetPageApplySettings(CWnd* page, int cmd)
     {
-        SendSerial1((int)ECG1SetPage.CMD, (int)((byte*)self + 170), 32, (byte*)self + 170, 32);
-        *((byte*)self + 168) = 0;
-        eit(eis((CWnd*)self, 1375), 0);
+        UnitSave(cmd, (byte*)page + 170, 32);
+        *((byte*)page + 168) = 0;
+        eit(eis(page, 1375), 0);
     }
 
     internal static unsafe ECG2SetPage* Ecg2SetPageConstructor(ECG2SetPage* self)
@@ -1753,7 +1752,7 @@ internal partial class Module1
     {
         eim((CDialog*)self);
         var record = (byte*)self;
-        SendSerial1((int)ECG2SetPage.CMD, 0, 0, record + 170, 32);
+        UnitLoad((int)ECG2SetPage.CMD, record + 170, 32);
         eig((CWnd*)self, 1415, record[201]);
         eig((CWnd*)self, 1416, record[201] == 0 ? 1u : 0u);
         eig((CWnd*)self, 1400, record[171]);
@@ -1779,12 +1778,7 @@ internal partial class Module1
         for (int i = 0; i < 3; i++) eit(eis((CWnd*)self, 1546 + i), i < *((byte*)self + 189) ? 1 : 0);
     }
 
-    internal static unsafe void Ecg2SetPageApplySettings(ECG2SetPage* self)
-    {
-        SendSerial1((int)ECG2SetPage.CMD, (int)((byte*)self + 170), 32, (byte*)self + 170, 32);
-        *((byte*)self + 168) = 0;
-        eit(eis((CWnd*)self, 1375), 0);
-    }
+    internal static unsafe void Ecg2SetPageApplySettings(ECG2SetPage* self) => EcgSetPageApplySettings((CWnd*)self, (int)ECG2SetPage.CMD);
 
     internal static unsafe CDacAdvanced* DacAdvancedConstructor(CDacAdvanced* self, CLMDacsetPage* owner)
     {
@@ -1846,12 +1840,8 @@ internal partial class Module1
     }
 
     /// <summary>A 12-bit count shown in volts (0 to 5) in the control.</summary>
-    static unsafe void DlgItemVolts(CWnd* dialog, int id, int counts)
-    {
-        sbyte* text = ArenaString((counts * 5 / 4095f).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
-        eiw(dialog, id, WM_SETTEXT, 0u, (int)text);
-        free(text);
-    }
+    static unsafe void DlgItemVolts(CWnd* dialog, int id, int counts) =>
+        DlgItemSetText(dialog, id, (counts * 5 / 4095f).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
 
     internal static unsafe CLEDColorset* LEDColorsetConstructor(CLEDColorset* self, int diode, ushort* table, int count)
     {
@@ -1884,7 +1874,7 @@ internal partial class Module1
     {
         var buffer = (byte*)malloc(3u);
         (buffer[0], buffer[1], buffer[2]) = ((byte)diode, (byte)colour, (byte)(colour >> 8));
-        int result = SendSerial1((int)CLEDColorset.CMD, (int)buffer, 3, buffer, 3);
+        int result = UnitSave((int)CLEDColorset.CMD, buffer, 3);
         free(buffer);
         return result;
     }
@@ -1944,14 +1934,14 @@ internal partial class Module1
         RangeEntry(1001, 1003, (delegate*<CLMDacsetPage*, uint, void>)&LMDacsetPageOnLevel, 0x200),
         CommandEntry(1148, (delegate*<CLMDacsetPage*, void>)&LMDacsetPageOnOutput, 1),
         CommandEntry(1157, (delegate*<CLMDacsetPage*, void>)&LMDacsetPageOnAdvanced),
-        CommandEntry(1000, (delegate*<CLMDacsetPage*, void>)&LMDacsetPageOnApplyNow),
+        CommandEntry(1000, (delegate*<CWnd*, void>)&DevicePageOnApplyNow),
         new AFX_MSGMAP_ENTRY { nMessage = WM_NOTIFY, nCode = unchecked((uint)-520), nLastID = uint.MaxValue, nSig = (nint)AfxSig.AfxSig_bwNMHDR, pfn = (delegate*<CLMDacsetPage*, uint, tagNMHDR*, int*, int>)&cqq });
 
     /// <summary>The unit's nine DAC records become the working values and the saved copy.</summary>
     internal static unsafe int LMDacsetPageOnInitDialog(CLMDacsetPage* self)
     {
         eim((CDialog*)self);
-        SendSerial1((int)CLMDacsetPage.CMD, 0, 0, (byte*)self + 172, 126);
+        UnitLoad((int)CLMDacsetPage.CMD, (byte*)self + 172, 126);
         memmove((byte*)self + 298, (byte*)self + 172, 126u);
         cqp(self);
         cqu(self);
@@ -1961,13 +1951,11 @@ internal partial class Module1
     /// <summary>The working records go to the unit and become the saved copy; 0 when the unit does not take them.</summary>
     internal static unsafe int LMDacsetPageOnApply(CLMDacsetPage* self)
     {
-        if (SendSerial1((int)CLMDacsetPage.CMD, (int)((byte*)self + 172), 126, (byte*)self + 172, 126) == 0) return 0;
+        if (UnitSave((int)CLMDacsetPage.CMD, (byte*)self + 172, 126) == 0) return 0;
         memmove((byte*)self + 298, (byte*)self + 172, 126u);
         cqu(self);
         return eiu((CPropertyPage*)self);
     }
-
-    internal static unsafe void LMDacsetPageOnApplyNow(CLMDacsetPage* self) => LMDacsetPageOnApply(self);
 
     /// <summary>Combo 1148 picks the output (record) that the page shows.</summary>
     internal static unsafe void LMDacsetPageOnOutput(CLMDacsetPage* self)
@@ -1990,10 +1978,7 @@ internal partial class Module1
     /// <summary>Button 1157: the advanced dialog on the selected output.</summary>
     internal static unsafe void LMDacsetPageOnAdvanced(CLMDacsetPage* self)
     {
-        var dialog = DacAdvancedConstructor(NewDialog<CDacAdvanced>(), self);
-        ejh((CDialog*)dialog);
-        DacAdvancedDestructor(dialog);
-        delete(dialog);
+        RunModalDialog((CDialog*)DacAdvancedConstructor(NewDialog<CDacAdvanced>(), self), (delegate*<CDacAdvanced*, void>)&DacAdvancedDestructor);
         cqp(self);
     }
 

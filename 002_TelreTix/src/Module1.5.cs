@@ -1443,12 +1443,9 @@ internal partial class Module1
 		return System.Math.Min(System.Math.Max(value, tpsMin), tpsMax);
 	}
 
-	/// <summary>The global vector of strings whose exit-time destructor dow registers (none is made).</summary>
-	static unsafe std.fy* globalStrings;
-
+	/// <summary>The exit-time destructor that dow registers: these files make no global vector of strings for it to free (dnd would).</summary>
 	internal static unsafe void dox()
 	{
-		if (globalStrings != null) dnd(globalStrings);
 	}
 
 	internal static unsafe SC1General* dpb(SC1General* e)
@@ -1480,13 +1477,13 @@ internal partial class Module1
 		CommandEntry(1264, (delegate*<SC1General*, void>)&dqs, 0x300), CommandEntry(1264, (delegate*<SC1General*, void>)&dqt, 0x200),
 		CommandEntry(1265, (delegate*<SC1General*, void>)&dqu, 0x300), CommandEntry(1265, (delegate*<SC1General*, void>)&dqv, 0x200),
 		CommandEntry(1266, (delegate*<SC1General*, void>)&dqw, 0x300), CommandEntry(1266, (delegate*<SC1General*, void>)&dqx, 0x200),
-		CommandEntry(1514, (delegate*<SC1General*, void>)&SC1GeneralOnApplyNow));
+		CommandEntry(1514, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
 
 	/// <summary>The unit's record (+205) in the controls (dpi, dpj); the page starts clean.</summary>
 	internal static unsafe int SC1GeneralOnInitDialog(SC1General* e)
 	{
 		eim((CDialog*)e);
-		SendSerial1((int)SC1General.CMD, 0, 0, (byte*)e + 205, SC1General.LENGTH);
+		UnitLoad((int)SC1General.CMD, (byte*)e + 205, SC1General.LENGTH);
 		dpi(e);
 		dpj(e);
 		dph(e, 0);
@@ -1496,17 +1493,15 @@ internal partial class Module1
 	/// <summary>The record to the unit; the page is clean.</summary>
 	internal static unsafe int SC1GeneralOnApply(SC1General* e)
 	{
-		SendSerial1((int)SC1General.CMD, (int)((byte*)e + 205), SC1General.LENGTH, (byte*)e + 205, SC1General.LENGTH);
+		UnitSave((int)SC1General.CMD, (byte*)e + 205, SC1General.LENGTH);
 		dph(e, 0);
 		return eiu((CPropertyPage*)e);
 	}
 
-	internal static unsafe void SC1GeneralOnApplyNow(SC1General* e) => SC1GeneralOnApply(e);
-
 	/// <summary>Edits 1248 and 1261 to 1266 show their values (+227, a ushort each), once the units (+216) are chosen.</summary>
 	internal static unsafe void dpj(SC1General* e)
 	{
-		for (int k = 0; k < 7; k++) DlgItemSetNumber((CWnd*)e, k == 0 ? 1248 : 1260 + k, *(ushort*)((nint)e + 227 + 2 * k));
+		for (int k = 0; k < 7; k++) DlgItemSetText((CWnd*)e, k == 0 ? 1248 : 1260 + k, (*(ushort*)((nint)e + 227 + 2 * k)).ToString());
 	}
 
 	/// <summary>Leaving edit 1248 or 1261 to 1266: its number becomes its value (+227).</summary>
@@ -1538,13 +1533,13 @@ internal partial class Module1
 
 	internal static unsafe AFX_MSGMAP* drx() => ClassMap("SC1Network",
 		CommandEntry(1544, (delegate*<SC1Network*, void>)&dsd, 1), RangeEntry(1541, 1553, (delegate*<SC1Network*, uint, void>)&SC1NetworkOnText, 0x300),
-		CommandEntry(1514, (delegate*<SC1Network*, void>)&SC1NetworkOnApplyNow));
+		CommandEntry(1514, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
 
 	/// <summary>The unit's record (+169) in 1544 and the texts (dsa); the page starts clean.</summary>
 	internal static unsafe int SC1NetworkOnInitDialog(SC1Network* e)
 	{
 		eim((CDialog*)e);
-		SendSerial1((int)SC1Network.CMD, 0, 0, (byte*)e + 169, SC1Network.LENGTH);
+		UnitLoad((int)SC1Network.CMD, (byte*)e + 169, SC1Network.LENGTH);
 		drz(e);
 		dsa(e);
 		dry(e, 0);
@@ -1559,12 +1554,10 @@ internal partial class Module1
 	{
 		int[] ids = { 1541, 1543, 1547, 1549, 1553 }, offsets = { 169, 185, 201, 225, 241 };
 		for (int k = 0; k < 5; k++) eir((CWnd*)e, ids[k], (sbyte*)((nint)e + offsets[k]), 16);
-		SendSerial1((int)SC1Network.CMD, (int)((byte*)e + 169), SC1Network.LENGTH, (byte*)e + 169, SC1Network.LENGTH);
+		UnitSave((int)SC1Network.CMD, (byte*)e + 169, SC1Network.LENGTH);
 		dry(e, 0);
 		return eiu((CPropertyPage*)e);
 	}
-
-	internal static unsafe void SC1NetworkOnApplyNow(SC1Network* e) => SC1NetworkOnApply(e);
 
 	internal static unsafe SC1obdii* dsk(SC1obdii* e)
 	{
@@ -1594,13 +1587,13 @@ internal partial class Module1
 		CommandEntry(1391, (delegate*<SC1obdii*, void>)&dtx, 1), CommandEntry(1392, (delegate*<SC1obdii*, void>)&dty, 1),
 		CommandEntry(1393, (delegate*<SC1obdii*, void>)&dtz, 1), CommandEntry(1394, (delegate*<SC1obdii*, void>)&dua, 1),
 		CommandEntry(1395, (delegate*<SC1obdii*, void>)&dub, 1), CommandEntry(1396, (delegate*<SC1obdii*, void>)&duc, 1),
-		CommandEntry(1514, (delegate*<SC1obdii*, void>)&SC1obdiiOnApplyNow));
+		CommandEntry(1514, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
 
 	/// <summary>The unit's record (+169): ECU, channel count, the supported PIDs in the channels' combos, the options.</summary>
 	internal static unsafe int SC1obdiiOnInitDialog(SC1obdii* e)
 	{
 		eim((CDialog*)e);
-		SendSerial1((int)SC1obdii.CMD, 0, 0, (byte*)e + 169, SC1obdii.LENGTH);
+		UnitLoad((int)SC1obdii.CMD, (byte*)e + 169, SC1obdii.LENGTH);
 		eiw((CWnd*)e, 1377, 334u, *(byte*)((nint)e + 202), 0);
 		eiw((CWnd*)e, 1378, 334u, *(byte*)((nint)e + 201) - 1u, 0);
 		ObdChannelsShow((CWnd*)e, (delegate*<SC1obdii*, int, int>)&dug, (short*)((nint)e + 203), *(ushort*)((nint)e + 235));
@@ -1622,12 +1615,10 @@ internal partial class Module1
 
 	internal static unsafe int SC1obdiiOnApply(SC1obdii* e)
 	{
-		SendSerial1((int)SC1obdii.CMD, (int)((byte*)e + 169), SC1obdii.LENGTH, (byte*)e + 169, SC1obdii.LENGTH);
+		UnitSave((int)SC1obdii.CMD, (byte*)e + 169, SC1obdii.LENGTH);
 		dsq(e, 0);
 		return eiu((CPropertyPage*)e);
 	}
-
-	internal static unsafe void SC1obdiiOnApplyNow(SC1obdii* e) => SC1obdiiOnApply(e);
 
 	internal static unsafe SC1tps* dum(SC1tps* e)
 	{
