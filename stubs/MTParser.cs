@@ -76,7 +76,8 @@ internal unsafe partial class Module1
     /// Compiles a formula: each registered function it calls must be usable and want no compiler
     /// state; it is told of the compiler and spawned for the formula. A dry run then reads the
     /// formula with no function evaluated. Null when the formula names what is not defined,
-    /// calls a function with another number of arguments than it takes, or does not parse.
+    /// calls a function with another number of arguments than it takes, does not parse, or its
+    /// value is no number.
     /// </summary>
     internal static MTCompilerI* MTCompile(MTRegistrarI* registrar, sbyte* formula)
     {
@@ -114,7 +115,7 @@ internal unsafe partial class Module1
         };
         try
         {
-            compiled.Evaluator.Evaluate(compiled.Text);
+            Convert.ToDouble(compiled.Evaluator.Evaluate(compiled.Text));
         }
         catch (Exception)
         {

@@ -254,7 +254,10 @@ internal partial class Module1
         w.Ended = true;
     }
 
-    /// <summary>CWnd::UpdateData: DoDataExchange in the direction given.</summary>
+    /// <summary>CDataExchange::Fail: a DDX routine refused a control's value.</summary>
+    sealed class DataExchangeFailure : Exception { }
+
+    /// <summary>CWnd::UpdateData: DoDataExchange in the direction given; 0 when an exchange failed.</summary>
     internal static unsafe int UpdateData(CWnd* wnd, int bSaveAndValidate)
     {
         AfxVtbl* vt = Vtbl(wnd);
@@ -262,9 +265,11 @@ internal partial class Module1
         var dx = (CDataExchange*)ArenaAlloc((uint)sizeof(CDataExchange));
         dx->m_bSaveAndValidate = bSaveAndValidate;
         dx->m_pDlgWnd = (int)wnd;
-        ((delegate*<CWnd*, CDataExchange*, void>)vt->DoDataExchange)(wnd, dx);
+        int ok = 1;
+        try { ((delegate*<CWnd*, CDataExchange*, void>)vt->DoDataExchange)(wnd, dx); }
+        catch (DataExchangeFailure) { ok = 0; }
         ArenaFree(dx);
-        return 1;
+        return ok;
     }
 
     /// <summary>CDialog::OnInitDialog: fills the controls from the members.</summary>
@@ -504,8 +509,9 @@ internal partial class Module1
         if (forms.Count > 0) { FormAction(forms.Peek(), line); return; }
         if (active == null) { Console.WriteLine("[no window] " + line); return; }
         HWND__* h = (HWND__*)active.Handle;
-        Wnd control = a[0] == "click" || a[0] == "check" || a[0] == "select" || a[0] == "text" || a[0] == "scroll"
-            ? FindItem(active, id) ?? DlgItem(Children(active).FindLast(c => c.Kind == "dialog" && c.Visible) ?? active, id) : null;
+        bool onControl = a[0] == "click" || a[0] == "check" || a[0] == "select" || a[0] == "text" || a[0] == "scroll" || a[0] == "focus";
+        Wnd control = onControl ? FindItem(active, id) : null;
+        if (onControl && control == null) { Console.WriteLine("[no control] " + id); return; }
         if (control != null && !control.Enabled) { Console.WriteLine("[disabled] " + id); return; }
         if (control != null) SetFocus((HWND__*)control.Handle);
         switch (a[0])
@@ -542,11 +548,17 @@ internal partial class Module1
                 break;
             case "close": SendMessageA(h, WM_CLOSE, 0, 0); break;
             case "save": SaveSurface(active, a.Length > 1 ? a[1] : "window.png"); break;
-            case "focus": SetFocus((HWND__*)(FindItem(active, id) ?? DlgItem(active, id)).Handle); break;
+            case "focus": break;
             case "page": if (sheets.TryGetValue(active.Owner, out PropertySheet sheet)) SetActivePage(sheet, id); break;
             case "mouse":                                                                 // mouse down|move|up X Y, left button
                 string[] xy = (a.Length > 2 ? a[2] : "0 0").Split(' ');
-                SendMessageA(h, a[1] == "down" ? 0x201u : a[1] == "up" ? 0x202u : 0x200u, a[1] == "up" ? 0u : 1u, int.Parse(xy[1]) << 16 | int.Parse(xy[0]) & 0xFFFF);
+                int x = int.Parse(xy[0]), y = int.Parse(xy[1]);
+                // To the window under the pointer, in its own coordinates: a visible child window of the
+                // program's (a template's controls have no place here and answer no mouse message), else the window.
+                Wnd under = Children(active).FindLast(c => c.Visible && c.Owner != 0 && c.Kind != "dialog"
+                    && x >= c.X && y >= c.Y && x < c.X + c.Width && y < c.Y + c.Height);
+                if (under != null) { h = (HWND__*)under.Handle; (x, y) = (x - under.X, y - under.Y); }
+                SendMessageA(h, a[1] == "down" ? 0x201u : a[1] == "up" ? 0x202u : 0x200u, a[1] == "up" ? 0u : 1u, y << 16 | x & 0xFFFF);
                 break;
             default: Console.WriteLine("[unknown] " + line); break;
         }
@@ -571,7 +583,8 @@ internal partial class Module1
         }
         if (!translated)
         {
-            if (vk == 13 || vk == 27) SendMessageA((HWND__*)active.Handle, WM_COMMAND, vk == 13 ? (uint)active.DefId : 2u, 0);
+            if (vk == 13 && FindItem(active, active.DefId)?.Enabled == false) Console.WriteLine("[disabled] " + active.DefId); // Windows presses no disabled button
+            else if (vk == 13 || vk == 27) SendMessageA((HWND__*)active.Handle, WM_COMMAND, vk == 13 ? (uint)active.DefId : 2u, 0);
             else SendMessageA((HWND__*)active.Handle, WM_KEYDOWN, (uint)vk, 1);
         }
         ArenaFree(msg);
@@ -615,6 +628,12 @@ internal partial class Module1
         var grid = a.Length > 1 ? controls.Find(c => c.Name == a[1] || c.Name.EndsWith("_" + a[1])) as System.Windows.Forms.DataGridView : null;
         var n = new int[a.Length];
         for (int k = 1; k < a.Length; k++) int.TryParse(a[k], out n[k]);
+        bool HasCell(int row, int col) => grid != null && row >= 0 && col >= 0 && row < grid.RowCount && col < grid.ColumnCount;
+        if ((a[0] == "select" || a[0] == "cell") && !(HasCell(n[2], n[3]) && (a[0] == "cell" || a.Length < 6 || HasCell(n[4], n[5]))))
+        {
+            Console.WriteLine("[no cell] " + string.Join(" ", a, 1, Math.Min(a.Length - 1, a[0] == "cell" ? 3 : 5)));
+            return;
+        }
         switch (a[0])
         {
             case "show":
@@ -655,9 +674,17 @@ internal partial class Module1
                 grid.EndEdit();
                 break;
             case "key":
-                var keys = (System.Windows.Forms.Keys)n[1] | (a.Length > 2 && a[2] == "ctrl" ? System.Windows.Forms.Keys.Control : 0);
-                typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(form.ActiveControl ?? form, new object[] { new System.Windows.Forms.KeyEventArgs(keys) });
+                var keys = new System.Windows.Forms.KeyEventArgs((System.Windows.Forms.Keys)n[1] | (a.Length > 2 && a[2] == "ctrl" ? System.Windows.Forms.Keys.Control : 0));
+                const System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic;
+                if (form.ActiveControl is System.Windows.Forms.DataGridView focused)
+                {
+                    // The grid's KeyDown, then its own key handling unless the handler took the key
+                    // (e.Handled), as .NET's DataGridView does; Mono's OnKeyDown ignores the flag.
+                    var events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", hidden).GetValue(focused);
+                    ((System.Windows.Forms.KeyEventHandler)events[typeof(System.Windows.Forms.Control).GetField("KeyDownEvent", hidden).GetValue(null)])?.Invoke(focused, keys);
+                    if (!keys.Handled) typeof(System.Windows.Forms.DataGridView).GetMethod("ProcessDataGridViewKey", hidden).Invoke(focused, new object[] { keys });
+                }
+                else typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", hidden).Invoke(form.ActiveControl ?? form, new object[] { keys });
                 break;
             case "close": form.Close(); break;
             default: Console.WriteLine("[unknown] " + line); break;
@@ -917,8 +944,14 @@ internal partial class Module1
     {
         Wnd control = FindWnd(GetDlgItem((CWnd*)(nint)pDX->m_pDlgWnd, nIDC));
         if (control == null) return;
-        if (pDX->m_bSaveAndValidate != 0) int.TryParse(control.Text.Trim(), out *value);
-        else control.Text = (*value).ToString();
+        if (pDX->m_bSaveAndValidate == 0) control.Text = (*value).ToString();
+        else if (int.TryParse(control.Text.Trim(), out int typed)) *value = typed;
+        else
+        {
+            MessageBoxAnswer("Please enter an integer.", 0x30);            // AFX_IDP_PARSE_INT, MB_ICONEXCLAMATION
+            SetFocus((HWND__*)control.Handle);
+            throw new DataExchangeFailure();                               // CDataExchange::Fail
+        }
     }
 
     /// <summary>CSimpleStringT::GetLength.</summary>

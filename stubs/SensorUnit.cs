@@ -68,7 +68,10 @@ internal partial class Module1
         lock (sensorPorts) return sensorPorts.TryGetValue((int)h, out var port) ? port : null;
     }
 
-    /// <summary>"COMn" (or "\\.\COMn") opens the unit's port; -1 (INVALID_HANDLE_VALUE) otherwise.</summary>
+    /// <summary>
+    /// "COMn" (or "\\.\COMn") opens the unit's port; -1 (INVALID_HANDLE_VALUE) otherwise, and for a
+    /// port that is open already, which the serial driver opens once (ERROR_ACCESS_DENIED).
+    /// </summary>
     internal static unsafe partial void* CreateFileA(sbyte* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6)
     {
         string name = AnsiString(p0).Replace(@"\\.\", "");
@@ -76,6 +79,8 @@ internal partial class Module1
             return (void*)-1;
         lock (sensorPorts)
         {
+            foreach (var open in sensorPorts.Values)
+                if (string.Equals(open.Name, name, StringComparison.OrdinalIgnoreCase)) return (void*)-1;
             sensorPorts[nextPortHandle] = new SensorPort { Name = name };
             return (void*)nextPortHandle++;
         }

@@ -265,7 +265,7 @@ internal partial class Module1
             case LB_GETCOUNT: w.Kind = "list"; return w.Items.Count;
             case LB_GETCURSEL: w.Kind = "list"; return w.Sel;
             case LB_GETTEXT:
-                return (int)wParam < w.Items.Count ? CopyAnsi(w.Items[(int)wParam].Text, (sbyte*)lParam, int.MaxValue) : -1;
+                return wParam < (uint)w.Items.Count ? CopyAnsi(w.Items[(int)wParam].Text, (sbyte*)lParam, int.MaxValue) : -1;
             case LB_RESETCONTENT: w.Items.Clear(); w.Sel = -1; return 0;
             case CB_GETCOUNT: w.Kind = "combo"; return w.Items.Count;
             case CB_GETCURSEL: w.Kind = "combo"; return w.Sel;
@@ -275,12 +275,12 @@ internal partial class Module1
                 w.Sel = (int)wParam < w.Items.Count ? (int)wParam : -1;
                 return w.Sel;
             case CB_GETLBTEXT:
-                return (int)wParam < w.Items.Count ? CopyAnsi(w.Items[(int)wParam].Text, (sbyte*)lParam, int.MaxValue) : -1;
+                return wParam < (uint)w.Items.Count ? CopyAnsi(w.Items[(int)wParam].Text, (sbyte*)lParam, int.MaxValue) : -1;
             case CB_GETLBTEXTLEN:
-                return (int)wParam < w.Items.Count ? Ansi.GetByteCount(w.Items[(int)wParam].Text) : -1;
-            case CB_GETITEMDATA: return (int)wParam < w.Items.Count ? w.Items[(int)wParam].Data : -1;
+                return wParam < (uint)w.Items.Count ? Ansi.GetByteCount(w.Items[(int)wParam].Text) : -1;
+            case CB_GETITEMDATA: return wParam < (uint)w.Items.Count ? w.Items[(int)wParam].Data : -1;
             case CB_SETITEMDATA:
-                if ((int)wParam >= w.Items.Count) return -1;
+                if (wParam >= (uint)w.Items.Count) return -1;
                 w.Items[(int)wParam] = (w.Items[(int)wParam].Text, lParam);
                 return 0;
         }
@@ -428,6 +428,9 @@ internal partial class Module1
         if (w.Owner != 0) SendMessageA(p0, WM_PAINT, 0, 0);
         return 1;
     }
+
+    /// <summary>The host's mouse goes to the window under the pointer and no window takes the capture: nothing to end.</summary>
+    internal static partial int ReleaseCapture() => 1;
 
     internal static unsafe int GetClientRect(HWND__* hWnd, tagRECT* lpRect)
     {

@@ -60,9 +60,10 @@ public class BoostEditorTests
     [Fact]
     public void CopyPasteAndCtrlUpDownStayWithinTheTpsBounds()
     {
-        string output = Run(3, "select duty 0 0 1 1;key 67;select duty 3 8 4 9;key 86;select tps 0 9 0 10;key 38 ctrl;select tps 0 0;key 40 ctrl;select duty 0 5;key 38 ctrl;show");
+        string output = Run(3, "select duty 0 0 1 1;key 67;select duty 3 8 4 9;key 86;select tps 0 9 0 10;key 38 ctrl;select tps 0 0;key 40 ctrl;select duty 2 5;key 38 ctrl;key 38 ctrl;key 38 ctrl;show");
         Assert.Contains("\"TPS %\" 0 10 20 30 40 50 60 70 80 91 100", output);
-        Assert.Contains("\"Gear 1\" 0 1 2 3 4 6 6", output);
+        Assert.Contains("\"Gear 1\" 0 1 2 3 4 5 6", output);
+        Assert.Contains("\"Gear 3\" 22 23 24 25 26 30 28", output);
         Assert.Contains("\"Gear 4\" 33 34 35 36 37 38 39 40 0 1 43", output);
         Assert.Contains("\"Gear 5\" 44 45 46 47 48 49 50 51 11 12 54", output);
         Assert.Contains("buttonGears_program button \"Program\" enabled=1", output);

@@ -28,6 +28,17 @@ public unsafe class DialogTests
     }
 
     [Fact]
+    public void HarmlessMistakesAreAnsweredAsWindowsAndMfcWould()
+    {
+        string output = Host.Run("command 37312\nclick 1\ncommand 37310\nkey 13\nselect 1254 0\nclose\n"
+            + "command 37363\ntext 1000 abc\nclick 1\nshow\ntext 1000 12\nclick 1\n");
+        Assert.Contains("[close] CNogauges 1\n", output);
+        Assert.Contains("[open] CMetersetup\n[disabled] 1\n[no control] 1254\n[close] CMetersetup 2\n", output);
+        Assert.Contains("[message box] Please enter an integer.\n[window] CDlgAFR", output);
+        Assert.Contains("[close] CDlgAFR 1\n", output);
+    }
+
+    [Fact]
     public void CreateOpensTheDialogModelessFromItsTemplate()
     {
         var smooth = Module1.ApplysmoothConstructor(Host.New<CApplysmooth>(), null);

@@ -80,6 +80,13 @@ public unsafe class SerialTests
     }
 
     [Fact]
+    public void AnOpenPortOpensNoSecondTimeSoTheChoosersTestLeavesTheLinkRunning()
+    {
+        string output = Host.Run("command 37009\nwait 500\ncommand 37360\nselect 1021 0\nclick 1\nclick 2\ncommand 37009\nwait 200\nshow\n");
+        Assert.Contains("[close] CComSelect 2\n[window] CSersimDlg \"Sersim - not connected\"", output);
+    }
+
+    [Fact]
     public void NumericHelpersAccessorsAboutAndTheAxisActorsIntForm()
     {
         Assert.Equal((1, 0, 1, 0), (Module1.IsNumeric(Host.Text("12:30"), 1), Module1.IsNumeric(Host.Text("12:30"), 0),

@@ -423,9 +423,8 @@ internal partial class Module1
     /// Ends the capture taken by SetCapture; without it on button-up or on a cancelled drag, the
     /// control keeps getting all mouse input.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static int ReleaseCapture();
+    internal static partial int ReleaseCapture();
     /// <summary>
     /// Text form of AfxMessageBox; the overloads differ only in whether p0 is text or a resource
     /// ID.
