@@ -1759,7 +1759,7 @@ internal partial class Module1
         eig((CWnd*)self, 1401, record[190]);
         eig((CWnd*)self, 1417, record[170] == 0 ? 1u : 0u);
         eig((CWnd*)self, 1418, record[170]);
-        for (int i = 0; i < 3; i++) eiw((CWnd*)self, 1546 + i, 334u, (uint)(record[195 - i] - 1), 0);
+        for (int i = 0; i < 3; i++) eiw((CWnd*)self, 1546 + i, 334u, (uint)(record[new[] { 195, 193, 194 }[i]] - 1), 0);
         for (int i = 0; i < 4; i++) eiw((CWnd*)self, 1549 + i, 334u, (uint)(record[new[] { 196, 198, 197, 199 }[i]] - 1), 0);
         Ecg2SetPageSetTypeRateVisibility(self);
         Ecg2SetPageUpdateRateVisibility(self);
