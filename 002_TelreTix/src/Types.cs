@@ -190,7 +190,7 @@ internal struct CRPMSensing { internal const uint IDD = 346; }
 [StructLayout(LayoutKind.Explicit, Size = 392)]
 internal struct SC1CommonBoost
 {
-    internal const uint IDD = 347, CMD = 103; internal const int LENGTH = 223;
+    internal const uint IDD = 347, CMD = 77; internal const int LENGTH = 223;
     /// <summary>The unit's boost tables of each boost_type_e (TABLES_CMD + type) and its factory tables (FACTORY_CMD + type).</summary>
     internal const int TABLES_CMD = 107, FACTORY_CMD = 112;
 }
