@@ -1076,7 +1076,7 @@ unsafe partial class Module1
     internal static unsafe AFX_MSGMAP* csl() => ClassMap("CLMMainpage",
         RangeEntry(1430, 1433, (delegate*<CLMMainpage*, uint, void>)&LMMainpageOnOpen));
 
-    /// <summary>Buttons 1430 to 1433 open sensor info, the first diode's LED colour, AFR and the sensor warning.</summary>
+    /// <summary>Buttons 1430 to 1433 open sensor info, the first diode's LED colour (from the unit's LED record when it is that diode's), AFR and the sensor warning.</summary>
     internal static unsafe void LMMainpageOnOpen(CLMMainpage* e, uint id)
     {
         if (ledColors == null) ledColors = (ushort*)calloc(4u, 2u);
@@ -1085,7 +1085,11 @@ unsafe partial class Module1
         switch (id)
         {
             case 1430: dialog = (CDialog*)LMInfoConstructor(NewDialog<CLMInfo>()); destructor = (delegate*<CLMInfo*, void>)&crn; break;
-            case 1431: dialog = (CDialog*)LEDColorsetConstructor(NewDialog<CLEDColorset>(), 0, ledColors, 4); destructor = (delegate*<CLEDColorset*, void>)&LEDColorsetDestructor; break;
+            case 1431:
+                var led = (byte*)malloc(3u);
+                if (UnitLoad((int)CLEDColorset.CMD, led, 3) != 0 && led[0] == 0) ledColors[0] = (ushort)(led[1] | led[2] << 8);
+                free(led);
+                dialog = (CDialog*)LEDColorsetConstructor(NewDialog<CLEDColorset>(), 0, ledColors, 4); destructor = (delegate*<CLEDColorset*, void>)&LEDColorsetDestructor; break;
             case 1432: dialog = (CDialog*)LMAfrConstructor(NewDialog<LMAfr>()); destructor = (delegate*<LMAfr*, void>)&LMAfrDestructor; break;
             default: dialog = (CDialog*)SensorWarningConstructor(NewDialog<CSensorWarning>()); destructor = (delegate*<CSensorWarning*, void>)&crv; break;
         }
