@@ -1621,13 +1621,19 @@ internal partial class Module1
         eip((CDialog*)self, canImsAdvanced.IDD, null);
         AfxVtbl* vt = ClassVtbl("canImsAdvanced", self, (delegate*<canImsAdvanced*, AFX_MSGMAP*>)&CanImsAdvancedGetMessageMap, (delegate*<canImsAdvanced*, CDataExchange*, void>)&CanImsAdvancedDoDataExchange);
         vt->OnOK = (delegate*<canImsAdvanced*, void>)&CanImsAdvancedOnOK;
-        *(int*)((byte*)self + 148) = owner;
+        *(int*)((byte*)self + 160) = owner;
         return self;
     }
 
     internal static unsafe AFX_MSGMAP* CanImsAdvancedGetThisMessageMap() => ClassMap("canImsAdvanced",
-        CommandEntry(1412, (delegate*<canImsAdvanced*, void>)&CanImsAdvancedOnEnAutsetautseted, 0x300),
-        CommandEntry(1413, (delegate*<canImsAdvanced*, void>)&CanImsAdvancedOnEnAutorefautorefted, 0x300));
+        RangeEntry(1412, 1413, (delegate*<canImsAdvanced*, uint, void>)&CanImsAdvancedOnEdit, 0x300));
+
+    /// <summary>An edit of 1412 or 1413 marks the dialog changed (+148, which OnOK tests) and that value edited.</summary>
+    static unsafe void CanImsAdvancedOnEdit(canImsAdvanced* self, uint id)
+    {
+        *(int*)((byte*)self + 148) = 1;
+        if (id == 1412) CanImsAdvancedOnEnAutsetautseted(self); else CanImsAdvancedOnEnAutorefautorefted(self);
+    }
 
     /// <summary>
     /// The edited auto-set (1412) and auto-ref (1413) values go into the owning page's record
@@ -1635,7 +1641,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void CanImsAdvancedApplySettings(canImsAdvanced* self)
     {
-        var record = (byte*)*(int*)((byte*)self + 148) + 184;
+        var record = (byte*)*(int*)((byte*)self + 160) + 184;
         for (int i = 0; i < 2; i++)
             if (*(int*)((byte*)self + 152 + i * 4) != 0) record[18 + i] = (byte)DlgItemNumber((CWnd*)self, 1412 + i);
         UnitSave((int)canImsSetPage.CMD, record, canImsSetPage.LENGTH);

@@ -45,8 +45,8 @@ internal struct CInputOrig { internal const uint IDD = 206; }
 internal struct canImsSetPage { internal const uint IDD = 207, CMD = 73; internal const int LENGTH = 20; }
 
 /// <summary>
-/// The CAN/IMS advanced dialog: +148 the owning canImsSetPage (ask before applying), +152 and
-/// +156 auto-set (1412) and auto-ref (1413) edited.
+/// The CAN/IMS advanced dialog: +148 changed (ask before applying), +152 and +156 auto-set (1412)
+/// and auto-ref (1413) edited, +160 the owning canImsSetPage.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 184)]
 internal struct canImsAdvanced { internal const uint IDD = 208; }
