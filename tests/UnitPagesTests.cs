@@ -68,7 +68,7 @@ public class UnitPagesTests
     public void BoostPageTracksChangesAndSavesOnYes()
     {
         string output = Run("page 27;check 1401 1;show;check 1402 0;select 1408 3;select 1491 2;text 1492 150;show;answer yes;page 28;"
-            + "click 2;command 37337;page 27;show");
+            + "click 2;command 37337;page 27;show;select 1408 1;answer no;page 28;click 1;command 37337;page 27;show");
         string[] shown = output.Split(new[] { "[window] CPropertySheet" }, System.StringSplitOptions.None);
         Assert.Contains("1437 button \"Tables...\" enabled=1", shown[1]);
         Assert.Contains("1514 button \"Apply\" enabled=1", shown[1]);
@@ -80,5 +80,6 @@ public class UnitPagesTests
         Assert.Contains("1491 combo \"\" enabled=1 checked=0 sel=2", shown[3]);
         Assert.Contains("1492 edit \"150\"", shown[3]);
         Assert.Contains("1514 button \"Apply\" enabled=0", shown[3]);
+        Assert.Contains("1408 combo \"\" enabled=1 checked=0 sel=3", shown[4]);
     }
 }

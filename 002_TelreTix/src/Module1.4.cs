@@ -1146,7 +1146,7 @@ internal partial class Module1 {
     /// <summary>The link page shows the unit's link (+172) in 1629; leaving it dirty asks 1249.</summary>
     internal static unsafe MTSLinkSetPage* MTSLinkSetPageConstructor(MTSLinkSetPage* e)
     {
-        DevicePageConstructor(e, "MTSLinkSetPage", (delegate*<MTSLinkSetPage*, AFX_MSGMAP*>)&cul, (delegate*<MTSLinkSetPage*, CDataExchange*, void>)&cuk, (delegate*<MTSLinkSetPage*, int>)&MTSLinkSetPageOnApply);
+        DevicePageConstructor(e, "MTSLinkSetPage", (delegate*<MTSLinkSetPage*, AFX_MSGMAP*>)&cul, (delegate*<MTSLinkSetPage*, CDataExchange*, void>)&cuk, (delegate*<CPropertyPage*, int>)&eiu);
         AfxVtbl* vt = Vtbl(e);
         vt->OnInitDialog = (delegate*<MTSLinkSetPage*, int>)&MTSLinkSetPageOnInitDialog;
         vt->OnKillActive = (delegate*<MTSLinkSetPage*, int>)&cun;
@@ -1159,12 +1159,6 @@ internal partial class Module1 {
         UnitLoad((int)MTSLinkSetPage.CMD, (byte*)e + 172, 1);
         eiw((CWnd*)e, 1629, 334u, *((byte*)e + 172), 0);
         return 1;
-    }
-
-    internal static unsafe int MTSLinkSetPageOnApply(MTSLinkSetPage* e)
-    {
-        if (*(int*)((byte*)e + 168) != 0) cus(e);
-        return eiu((CPropertyPage*)e);
     }
 
     internal static unsafe CMTXAB* CMTXABConstructor(CMTXAB* e) =>
@@ -1449,7 +1443,6 @@ internal partial class Module1 {
         AfxVtbl* vt = ClassVtbl("SC1CommonBoost", e, (delegate*<SC1CommonBoost*, AFX_MSGMAP*>)&dky, (delegate*<SC1CommonBoost*, CDataExchange*, void>)&dkx);
         vt->OnInitDialog = (delegate*<SC1CommonBoost*, int>)&SC1CommonBoostOnInitDialog;
         vt->OnKillActive = (delegate*<SC1CommonBoost*, int>)&dle;
-        vt->OnApply = (delegate*<SC1CommonBoost*, int>)&SC1CommonBoostOnApply;
         *((byte*)e + 168) = 0;
         return e;
     }
@@ -1473,12 +1466,6 @@ internal partial class Module1 {
         dlb(e);
         dla(e, 0);
         return 1;
-    }
-
-    internal static unsafe int SC1CommonBoostOnApply(SC1CommonBoost* e)
-    {
-        if (*((byte*)e + 168) != 0) dml(e);
-        return eiu((CPropertyPage*)e);
     }
 
     /// <summary>
