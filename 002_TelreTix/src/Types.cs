@@ -45,8 +45,8 @@ internal struct CInputOrig { internal const uint IDD = 206; }
 internal struct canImsSetPage { internal const uint IDD = 207, CMD = 73; internal const int LENGTH = 20; }
 
 /// <summary>
-/// The CAN/IMS advanced dialog: +148 the owning canImsSetPage (ask before applying), +152 and
-/// +156 auto-set (1412) and auto-ref (1413) edited.
+/// The CAN/IMS advanced dialog: +148 changed (ask before applying), +152 and +156 auto-set (1412)
+/// and auto-ref (1413) edited, +160 the owning canImsSetPage.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 184)]
 internal struct canImsAdvanced { internal const uint IDD = 208; }
@@ -190,7 +190,7 @@ internal struct CRPMSensing { internal const uint IDD = 346; }
 [StructLayout(LayoutKind.Explicit, Size = 392)]
 internal struct SC1CommonBoost
 {
-    internal const uint IDD = 347, CMD = 103; internal const int LENGTH = 223;
+    internal const uint IDD = 347, CMD = 77; internal const int LENGTH = 223;
     /// <summary>The unit's boost tables of each boost_type_e (TABLES_CMD + type) and its factory tables (FACTORY_CMD + type).</summary>
     internal const int TABLES_CMD = 107, FACTORY_CMD = 112;
 }
