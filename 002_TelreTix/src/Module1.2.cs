@@ -407,17 +407,17 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The two edit handlers set separate flags at offsets 152 and 156 and leave the flag at offset
-    /// 148, which OnOK checks, unchanged.
+    /// The two edit handlers set separate flags at offsets 152 and 156, and the flag at offset
+    /// 148, which OnOK checks.
     /// </summary>
     internal static unsafe void CanImsAdvancedOnEnAutsetautseted(canImsAdvanced* self)
     {
-        *(int*)((byte*)self + 152) = 1;
+        *(int*)((byte*)self + 148) = *(int*)((byte*)self + 152) = 1;
     }
 
     internal static unsafe void CanImsAdvancedOnEnAutorefautorefted(canImsAdvanced* self)
     {
-        *(int*)((byte*)self + 156) = 1;
+        *(int*)((byte*)self + 148) = *(int*)((byte*)self + 156) = 1;
     }
 
     internal static unsafe void CanImsAdvancedOnOK(canImsAdvanced* self)
@@ -1626,14 +1626,8 @@ internal partial class Module1
     }
 
     internal static unsafe AFX_MSGMAP* CanImsAdvancedGetThisMessageMap() => ClassMap("canImsAdvanced",
-        RangeEntry(1412, 1413, (delegate*<canImsAdvanced*, uint, void>)&CanImsAdvancedOnEdit, 0x300));
-
-    /// <summary>An edit of 1412 or 1413 marks the dialog changed (+148, which OnOK tests) and that value edited.</summary>
-    static unsafe void CanImsAdvancedOnEdit(canImsAdvanced* self, uint id)
-    {
-        *(int*)((byte*)self + 148) = 1;
-        if (id == 1412) CanImsAdvancedOnEnAutsetautseted(self); else CanImsAdvancedOnEnAutorefautorefted(self);
-    }
+        CommandEntry(1412, (delegate*<canImsAdvanced*, void>)&CanImsAdvancedOnEnAutsetautseted, 0x300),
+        CommandEntry(1413, (delegate*<canImsAdvanced*, void>)&CanImsAdvancedOnEnAutorefautorefted, 0x300));
 
     /// <summary>
     /// The edited auto-set (1412) and auto-ref (1413) values go into the owning page's record
