@@ -68,14 +68,15 @@ public unsafe class LogWindowTests
     }
 
     [Fact]
-    public void RecordedSessionsAreSavedToTheLogFileAndOpenedAgain()
+    public void RecordedSessionsAreSavedToTheLogFileOpenedInAFreshRun()
     {
         string file = System.IO.Path.GetTempFileName();
         string output = Host.Run("command 37009\nwait 400\ncommand 37007\nwait 600\ncommand 37008\ncommand 37336\ncommand 36997\n"
-            + $"text 1365 {file}\ncommand 36997\nclose\ncommand 37336\ntext 1365 {file}\ncommand 36998\nshow\n");
+            + $"text 1365 {file}\ncommand 36997\n");
         Assert.Contains("[message box] Type the log file's path first.", output);
-        Assert.Contains("items=Session 1|Session 2\n", output);
         Assert.True(new System.IO.FileInfo(file).Length > 3000);
+        output = Host.Run($"command 37336\ntext 1365 {file}\ncommand 36998\nshow\n");
+        Assert.Contains("items=Session 1\n", output);
     }
 
     [Fact]

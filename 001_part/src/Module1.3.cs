@@ -1214,16 +1214,17 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>Adds a session at the end of the log window's list; 0 when there is no list.</summary>
+    /// <summary>Adds a session at the end of the log window's list (an empty window's list, and sessionlist when it has none, starts with it).</summary>
     internal static int klu(ClogDialg* dlg, SESSIONREC* session)
     {
         int list = *(int*)((byte*)dlg + 204);
+        SESSIONREC* last = list == 0 ? null : LastSession((SESSIONREC*)*(int*)(list + 4));
+        *(int*)session = 0;
         if (list == 0)
         {
-            return 0;
+            list = *(int*)((byte*)dlg + 204) = *(int*)((byte*)session + 4) = (int)session;
+            sessionlist = sessionlist == null ? session : sessionlist;
         }
-        SESSIONREC* last = LastSession((SESSIONREC*)*(int*)(list + 4));
-        *(int*)session = 0;
         *(int*)((byte*)session + 4) = *(int*)(list + 4);
         if (last != null)
         {
