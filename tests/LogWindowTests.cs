@@ -68,15 +68,17 @@ public unsafe class LogWindowTests
     }
 
     [Fact]
-    public void RecordedSessionsAreSavedToTheLogFileOpenedInAFreshRun()
+    public void RecordedSessionsAreSavedToTheLogFileOpenedInAFreshRunAndPasted()
     {
         string file = System.IO.Path.GetTempFileName();
         string output = Host.Run("command 37009\nwait 400\ncommand 37007\nwait 600\ncommand 37008\ncommand 37336\ncommand 36997\n"
             + $"text 1365 {file}\ncommand 36997\n");
         Assert.Contains("[message box] Type the log file's path first.", output);
         Assert.True(new System.IO.FileInfo(file).Length > 3000);
-        output = Host.Run($"command 37336\ntext 1365 {file}\ncommand 36998\nshow\n");
-        Assert.Contains("items=Session 1\n", output);
+        output = Host.Run($"command 37336\ntext 1365 {file}\ncommand 36998\nshow\ncommand 37352\ncommand 37351\nshow\n"
+            + "");
+        Assert.Contains("sel=0 items=Session 1\n", output);
+        Assert.Contains("sel=1 items=Session 1|Session 2\n", output);
     }
 
     [Fact]

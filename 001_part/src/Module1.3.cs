@@ -922,23 +922,8 @@ internal unsafe partial class Module1
     static AFX_MSGMAP* logDialgMap, mathCollectMap;
     static MTFunctionVtbl* areaVtbl;
 
-    /// <summary>Fills the sessions menu: one item a session of the log window (ids from idbase).</summary>
-    internal static void kgs(int logWindowSessions, CMenu* menu, int idbase, int unused)
-    {
-        var hMenu = (HMENU__*)*(int*)((byte*)menu + 4);
-        while (GetMenuItemCount(hMenu) > 0)
-        {
-            DeleteMenu(hMenu, 0u, 0x400u);
-        }
-        var text = (sbyte*)malloc(32u);
-        int n = 0;
-        for (var session = logWindowSessions == 0 ? null : (SESSIONREC*)*(int*)(logWindowSessions + 4); session != null; session = (SESSIONREC*)*(int*)session)
-        {
-            CopyAnsi("Session " + (n + 1), text, 32);
-            AppendMenuA(hMenu, 0u, (uint)(idbase + n++), text);
-        }
-        free(text);
-    }
+    /// <summary>Fills a menu with the log's channels (its +4 on), item idbase + slot, as kgq does.</summary>
+    internal static void kgs(int log, CMenu* menu, int idbase, int unused) => kgq(log, menu, idbase, LGETMODE.LZERO);
 
     /// <summary>A channel of the log window's log: its graph band is shown again at zoom 1 and offset 0.</summary>
     internal static void kgx(int log, int k, void* dlg)
@@ -1103,31 +1088,32 @@ internal unsafe partial class Module1
         jzg(*(int*)((byte*)dlg + 280), mode, 0u, 1);
     }
 
-    /// <summary>The log window's user message: the sessions changed; menu, toolbar and panes follow.</summary>
+    /// <summary>The log window's user message: the sessions changed; the channels menu, the tab (a session each, the shown one selected), toolbar and panes follow.</summary>
     internal static void kle(ClogDialg* dlg, int code)
     {
         CMenu* menu = uqq(GetSubMenu(*(int*)((byte*)dlg + 152), 2));
-        kgs(*(int*)((byte*)dlg + 204), menu, 34000, 0);
+        kgs(*(int*)((byte*)dlg + 200), menu, 34000, 0);
         int tab = *(int*)((byte*)uqj((CWnd*)dlg, 1364) + 32);
         SendMessageA(tab, 0x1309u, 0u, 0);
         var item = (int*)calloc(1u, 28u);
         item[0] = 1;
-        for (int k = 0; k < GetMenuItemCount((HMENU__*)*(int*)((byte*)menu + 4)); k++)
+        for (int k = 0; k < GetNumSessions((SESSIONREC*)*(int*)((byte*)dlg + 204)); k++)
         {
             item[3] = (int)malloc(64u);
-            GetMenuStringA((HMENU__*)*(int*)((byte*)menu + 4), (uint)k, (sbyte*)item[3], 64, 0x400u);
+            CopyAnsi("Session " + (k + 1), (sbyte*)item[3], 64);
             SendMessageA(tab, 0x1307u, (uint)k, (int)item);
             free((void*)item[3]);
         }
         free(item);
         kna(dlg, 0u, 0);
         kmz(dlg);
+        kkw(dlg, *(int*)((byte*)dlg + 212));
         InvalidateRect(*(int*)((byte*)dlg + 280) == 0 ? 0 : *(int*)(*(int*)((byte*)dlg + 280) + 32), 0, 1);
     }
 
     /// <summary>
-    /// The log window's own commands: a session of the sessions menu (34000 on), the log file
-    /// (36997 save, 36998 open); 1 when handled.
+    /// The log window's own commands: a channel of the channels menu (34000 on, its band reset as
+    /// kkf does), the log file (36997 save, 36998 open); 1 when handled.
     /// </summary>
     internal static int kli(ClogDialg* dlg, uint wParam, int lParam)
     {
@@ -1138,7 +1124,7 @@ internal unsafe partial class Module1
         }
         if (id >= 34000u && id < 34100u)
         {
-            kkw(dlg, (int)(id - 34000u));
+            kgx(*(int*)((byte*)dlg + 200), (int)(id - 34000u), dlg);
             return 1;
         }
         if (id == 36997u || id == 36998u)
@@ -1214,7 +1200,7 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>Adds a session at the end of the log window's list (an empty window's list, and sessionlist when it has none, starts with it).</summary>
+    /// <summary>Adds a session at the end of the log window's list (an empty window's list, and sessionlist when it has none, starts with it); the window follows (kle).</summary>
     internal static int klu(ClogDialg* dlg, SESSIONREC* session)
     {
         int list = *(int*)((byte*)dlg + 204);
@@ -1230,6 +1216,7 @@ internal unsafe partial class Module1
         {
             *(int*)last = (int)session;
         }
+        kle(dlg, 0);
         return 1;
     }
 
