@@ -68,7 +68,7 @@ public unsafe class LogWindowTests
     }
 
     [Fact]
-    public void RecordedSessionsAreSavedToTheLogFileOpenedInAFreshRunAndPasted()
+    public void RecordedSessionsAreSavedToTheLogFileOpenedInAFreshRunPastedAndZoomed()
     {
         string file = System.IO.Path.GetTempFileName();
         string output = Host.Run("command 37009\nwait 400\ncommand 37007\nwait 600\ncommand 37008\ncommand 37336\ncommand 36997\n"
@@ -76,9 +76,14 @@ public unsafe class LogWindowTests
         Assert.Contains("[message box] Type the log file's path first.", output);
         Assert.True(new System.IO.FileInfo(file).Length > 3000);
         output = Host.Run($"command 37336\ntext 1365 {file}\ncommand 36998\nshow\ncommand 37352\ncommand 37351\nshow\n"
-            + "");
+            + $"wait 300\nsave {file}1.png\ncommand 37353\nwait 300\nsave {file}2.png\n");
         Assert.Contains("sel=0 items=Session 1\n", output);
         Assert.Contains("sel=1 items=Session 1|Session 2\n", output);
+        using var before = new System.Drawing.Bitmap(file + "1.png");
+        using var after = new System.Drawing.Bitmap(file + "2.png");
+        bool relabelled = false;
+        for (int x = 0; x < 40; x++) for (int y = 52; y < 72; y++) relabelled |= before.GetPixel(x, y) != after.GetPixel(x, y);
+        Assert.True(relabelled);
     }
 
     [Fact]

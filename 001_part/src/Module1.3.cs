@@ -1172,7 +1172,7 @@ internal unsafe partial class Module1
         copysession = SesscopySelect(0, shown);
     }
 
-    /// <summary>Zooms the graph's time axis in (0, up to 16 with jth) or back to 1.</summary>
+    /// <summary>Zooms the graph's time axis in (0, up to 16 with jth) or back to 1; the scale pane follows (jxh).</summary>
     internal static void klz(ClogDialg* dlg, int reset)
     {
         var graph = (CGraphWnd*)*(int*)((byte*)dlg + 280);
@@ -1186,6 +1186,7 @@ internal unsafe partial class Module1
         }
         jun(graph->_cgscale);
         InvalidateRect(graph->m_hWnd, 0, 1);
+        jxh((CGraphScale*)*(int*)((byte*)dlg + 284), 0);
     }
 
     /// <summary>Each record button's state (kix): enabled and pressed.</summary>
