@@ -44,6 +44,26 @@ public unsafe class SessionTests
         Assert.Equal(1032, Module1.Sessionsize(second));
         Assert.Equal((0, 1), (Module1.EnumSession(first), Module1.EnumSession(second)));
         Module1.sessionlist = null;
+
+        var dlg = Module1.SersimDlgConstructor(Host.New<CSersimDlg>(), null);
+        int traced = 0, hwnd = 0;
+        Host.Modal(dlg, "command 37007", (System.Action)(() =>
+        {
+            hwnd = (int)((CWnd*)dlg)->m_hWnd;
+            Module1.rtlast = Sample(0, 100, 7);
+            for (int i = 0; i < 2; i++) Module1.SendMessageA(hwnd, 0x402, 0, 0);
+            var graph = (CGraphWnd*)*(int*)((byte*)Module1.rtdialog + 280);
+            Module1.SendMessageA(graph->m_hWnd, 0xF, 0, 0);
+            Bitmap surface = Module1.FindWnd(graph->m_hWnd).Surface;
+            for (int y = 0; y < surface.Height; y++) traced += surface.GetPixel(10, y).ToArgb() == Color.Lime.ToArgb() ? 1 : 0;
+        }), "command 37008", "close");
+        var posted = new System.Collections.Generic.List<object>();
+        while (Module1.events.TryTake(out object item)) posted.Add(item);
+        Assert.Contains((hwnd, 0x401u, 1u, 0), posted);
+        Assert.Equal(2, traced);
+        Module1.rtdialog = null;
+        Module1.sessionlist = null;
+        Module1.rtlast = null;
     }
 
     [Fact]

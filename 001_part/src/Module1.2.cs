@@ -1586,9 +1586,9 @@ internal partial class Module1
         CGraphDraw* draw = a->_cgscale;
         if (session != null && draw != null && client.right > 1)
         {
-            draw->curhsize = *(int*)((nint)session + 28);
+            draw->curhsize = *(int*)((nint)session + 24);
             jtj(draw, session);
-            int samples = *(int*)((nint)session + 28) - session->recordstampval;
+            int samples = *(int*)((nint)session + 24) - session->recordstampval;
             int shown = Math.Min(samples, Math.Max(2, (int)(client.right * 1.0f)) );
             int lanes = 0;
             for (int k = 0; k < 64; k++)

@@ -1150,7 +1150,8 @@ internal partial class Module1
 
     /// <summary>
     /// A sample arrived: the log gets a channel for each new word (and the channel menu follows),
-    /// a recording takes the sample, and the display and the meters show it.
+    /// a recording takes the sample (0x401 with bit 0 tells the real-time window), and the display
+    /// and the meters show it.
     /// </summary>
     internal static unsafe void kwk(CSersimDlg* _this)
     {
@@ -1176,6 +1177,7 @@ internal partial class Module1
             if (isrecording != 0 && recordingpaused == 0 && rtsession != null)
             {
                 AddRxToSession2(rtlog, rtsession, rtlast);
+                PostMessageA(*(HWND__**)((byte*)_this + 32), 0x401u, 1u, 0);
             }
             MeterlistTakeSample(meterlist, rtlast);
             kwh(_this, 1);
