@@ -47,7 +47,7 @@ public unsafe class SessionTests
 
         var dlg = Module1.SersimDlgConstructor(Host.New<CSersimDlg>(), null);
         int traced = 0, hwnd = 0;
-        Host.Modal(dlg, "command 37007", (System.Action)(() =>
+        Host.Modal(dlg, "command 37314", "click 1170", "key 27", "command 37007", (System.Action)(() =>
         {
             hwnd = (int)((CWnd*)dlg)->m_hWnd;
             Module1.rtlast = Sample(0, 100, 7);
@@ -60,7 +60,8 @@ public unsafe class SessionTests
         var posted = new System.Collections.Generic.List<object>();
         while (Module1.events.TryTake(out object item)) posted.Add(item);
         Assert.Contains((hwnd, 0x401u, 1u, 0), posted);
-        Assert.Equal(2, traced);
+        Assert.Equal((2, 2), (traced, *(int*)((byte*)Module1.sessionlist + 24)));
+        Assert.True(Module1.g_trig == null);
         Module1.rtdialog = null;
         Module1.sessionlist = null;
         Module1.rtlast = null;

@@ -1332,8 +1332,11 @@ internal partial class Module1
             case 37312u: ejh((CDialog*)NogaugesConstructor((CNogauges*)@new((uint)sizeof(CNogauges)), 1)); return 1;
             case 37313u: ejh((CDialog*)OverlaynameConstructor((COverlayname*)@new((uint)sizeof(COverlayname)))); return 1;
             case 37314u:
-                g_trig = TriggerConstructor((CRTTrigger*)@new((uint)sizeof(CRTTrigger)));
-                ejh((CDialog*)g_trig);
+                var trigger = TriggerConstructor((CRTTrigger*)@new((uint)sizeof(CRTTrigger)));
+                if (ejh((CDialog*)trigger) == 1)
+                {
+                    g_trig = trigger;
+                }
                 return 1;
             case 37315u:
             case 37011u:
