@@ -499,6 +499,7 @@ internal partial class Module1
     {
         Wnd w = FindWnd(hWnd);
         if (w == null) return 0;
+        if (w.Kind == "dialog") Console.WriteLine("[close] " + w.ClassName + " " + w.Result);
         DestroyWnd(w);
         return 1;
     }

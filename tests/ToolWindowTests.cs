@@ -103,12 +103,12 @@ public unsafe partial class ToolWindowJobTests
     }
 
     [Fact]
-    public void SmallDialogsEndAsTheirCodeSaysAndLostConnectionClosesItself()
+    public void SmallDialogsEndAsTheirCodeSaysAndLostConnectionAndSplashCloseThemselves()
     {
         string output = Host.Modal(MainDialog(), "command 37372", "click 1297", "click 1295", "click 1297", "command 37366", "click 1213",
-            "command 37365", "key 27", "show", "timer 1", "command 37363", "text 1000 12", "key 13",
+            "command 37365", "key 27", "show", "timer 1", "command 37363", "text 1000 12", "key 13", "command 37325",
             (System.Action)(() => Task.Delay(2500).ContinueWith(_ => Module1.events.Add("close"))), "command 37370").Output;
-        Assert.Matches("\\[disabled\\] 1297\\n\\[close\\] CMathCollect 1\\n(.|\\n)*CFileExistDlg 1213\\n(.|\\n)*\\[window\\] CDownloadProgress(.|\\n)*CDownloadProgress 2\\n(.|\\n)*CDlgAFR 1\\n\\[open\\] CLostConnection\\n\\[close\\] CLostConnection 2\\n\\[close\\] CSersimDlg", output);
+        Assert.Matches("\\[disabled\\] 1297\\n\\[close\\] CMathCollect 1\\n(.|\\n)*CFileExistDlg 1213\\n(.|\\n)*\\[window\\] CDownloadProgress(.|\\n)*CDownloadProgress 2\\n(.|\\n)*CDlgAFR 1\\n\\[open\\] CSplash\\n\\[open\\] CLostConnection\\n\\[close\\] CLostConnection 2\\n\\[close\\] CSplash 0\\n\\[close\\] CSersimDlg", output);
     }
 
     [Fact]

@@ -1370,7 +1370,11 @@ internal partial class Module1
             case 37322u: ejh((CDialog*)CalcProgressConstructor((CCalcProgress*)@new((uint)sizeof(CCalcProgress)), parent)); return 1;
             case 37323u: ejh((CDialog*)PrintProgressConstructor((PrintProgress*)@new((uint)sizeof(PrintProgress)))); return 1;
             case 37324u: ejh((CDialog*)SmoothingConstructor((CSmoothing*)@new((uint)sizeof(CSmoothing)), 0)); return 1;
-            case 37325u: lvt(SplashConstructor((CSplash*)@new((uint)sizeof(CSplash)), 240, 160), parent); return 1;
+            case 37325u:
+                var splash = SplashConstructor((CSplash*)@new((uint)sizeof(CSplash)), 240, 160);
+                lvt(splash, parent);
+                SetTimer(*(int*)((byte*)splash + 32), 1u, 100u, 0);
+                return 1;
             case 37326u:
                 var table = (LOOKTAB1024*)calloc(1u, (uint)sizeof(LOOKTAB1024));
                 ejh((CDialog*)TabDialogConstructor((CtabDialog*)@new((uint)sizeof(CtabDialog)), table));

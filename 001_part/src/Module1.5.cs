@@ -1335,7 +1335,7 @@ internal unsafe partial class Module1
     internal static HBRUSH__* whitebrush;
 
     static AfxVtbl* smoothingVtbl, splashVtbl, bigIconVtbl, tabDialogVtbl, textNoteVtbl, thermistorVtbl, surfActorVtbl;
-    static AFX_MSGMAP* smoothingMap, bigIconMap, tabDialogMap, textNoteMap, thermistorMap, xyGraphMap;
+    static AFX_MSGMAP* smoothingMap, splashMap, bigIconMap, tabDialogMap, textNoteMap, thermistorMap, xyGraphMap;
 
     /// <summary>
     /// The trigger test: with the edge at +188 clear, a sample passes once its first word is at
@@ -1520,7 +1520,8 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The splash screen, width by height; its icon control is a CBigIcon.
+    /// The splash screen, width by height; its icon control is a CBigIcon; its map's WM_TIMER
+    /// (the opener's timer) closes it once lvv says its two seconds are over.
     /// </summary>
     internal static CSplash* SplashConstructor(CSplash* self, int width, int height)
     {
@@ -1529,6 +1530,7 @@ internal unsafe partial class Module1
         {
             splashVtbl = AfxNewVtbl("CSplash", Vtbl(self));
             splashVtbl->OnInitDialog = (delegate*<CSplash*, int>)&lvu;
+            splashVtbl->GetMessageMap = (delegate*<AFX_MSGMAP*>)&SplashMap;
             bigIconVtbl = AfxNewVtbl("CBigIcon", null);
             bigIconVtbl->GetMessageMap = (delegate*<CBigIcon*, AFX_MSGMAP*>)&lvw;
         }
@@ -1537,6 +1539,17 @@ internal unsafe partial class Module1
         *(int*)((IntPtr)((void*)self) + 280) = width;
         *(int*)((IntPtr)((void*)self) + 284) = height;
         return self;
+    }
+
+    internal static AFX_MSGMAP* SplashMap() => splashMap != null ? splashMap : (splashMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x113, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CSplash*, uint, void>)&SplashOnTimer }));
+
+    internal static void SplashOnTimer(CSplash* self, uint nIDEvent)
+    {
+        if (lvv(self) != 0)
+        {
+            DestroyWindow(*(HWND__**)((IntPtr)((void*)self) + 32));
+        }
     }
 
     /// <summary>
