@@ -62,7 +62,7 @@ public unsafe class SessionTests
         Assert.Contains((hwnd, 0x401u, 1u, 0), posted);
         Assert.Equal((2, 2), (traced, *(int*)((byte*)Module1.sessionlist + 24)));
         Assert.True(Module1.g_trig == null);
-        Module1.rtdialog = null;
+        Module1.rtdialog = Module1.logdialog = null;
         Module1.sessionlist = null;
         Module1.rtlast = null;
     }
