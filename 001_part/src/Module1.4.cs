@@ -1150,7 +1150,8 @@ internal partial class Module1
 
     /// <summary>
     /// A sample arrived: the log gets a channel for each new word (and the channel menu follows),
-    /// a recording takes the sample, and the display and the meters show it.
+    /// a recording takes the sample (0x401 with bit 0 tells the real-time window), and the display
+    /// and the meters show it.
     /// </summary>
     internal static unsafe void kwk(CSersimDlg* _this)
     {
@@ -1176,6 +1177,7 @@ internal partial class Module1
             if (isrecording != 0 && recordingpaused == 0 && rtsession != null)
             {
                 AddRxToSession2(rtlog, rtsession, rtlast);
+                PostMessageA(*(HWND__**)((byte*)_this + 32), 0x401u, 1u, 0);
             }
             MeterlistTakeSample(meterlist, rtlast);
             kwh(_this, 1);
@@ -1330,8 +1332,11 @@ internal partial class Module1
             case 37312u: ejh((CDialog*)NogaugesConstructor((CNogauges*)@new((uint)sizeof(CNogauges)), 1)); return 1;
             case 37313u: ejh((CDialog*)OverlaynameConstructor((COverlayname*)@new((uint)sizeof(COverlayname)))); return 1;
             case 37314u:
-                g_trig = TriggerConstructor((CRTTrigger*)@new((uint)sizeof(CRTTrigger)));
-                ejh((CDialog*)g_trig);
+                var trigger = TriggerConstructor((CRTTrigger*)@new((uint)sizeof(CRTTrigger)));
+                if (ejh((CDialog*)trigger) == 1)
+                {
+                    g_trig = trigger;
+                }
                 return 1;
             case 37315u:
             case 37011u:
@@ -1365,7 +1370,11 @@ internal partial class Module1
             case 37322u: ejh((CDialog*)CalcProgressConstructor((CCalcProgress*)@new((uint)sizeof(CCalcProgress)), parent)); return 1;
             case 37323u: ejh((CDialog*)PrintProgressConstructor((PrintProgress*)@new((uint)sizeof(PrintProgress)))); return 1;
             case 37324u: ejh((CDialog*)SmoothingConstructor((CSmoothing*)@new((uint)sizeof(CSmoothing)), 0)); return 1;
-            case 37325u: lvt(SplashConstructor((CSplash*)@new((uint)sizeof(CSplash)), 240, 160), parent); return 1;
+            case 37325u:
+                var splash = SplashConstructor((CSplash*)@new((uint)sizeof(CSplash)), 240, 160);
+                lvt(splash, parent);
+                SetTimer(*(int*)((byte*)splash + 32), 1u, 100u, 0);
+                return 1;
             case 37326u:
                 var table = (LOOKTAB1024*)calloc(1u, (uint)sizeof(LOOKTAB1024));
                 ejh((CDialog*)TabDialogConstructor((CtabDialog*)@new((uint)sizeof(CtabDialog)), table));
