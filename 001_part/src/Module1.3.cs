@@ -1505,7 +1505,6 @@ internal unsafe partial class Module1
         free(old);
         free(reader);
         fclose(file);
-        kle(dlg, 0);
         return ok;
     }
 }
