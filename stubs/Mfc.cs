@@ -118,6 +118,8 @@ namespace b { }
 internal partial class Module1
 {
     static readonly Stack<Wnd> modal = new Stack<Wnd>();
+    /// <summary>The window the user's `window` action chose, and how many modal dialogs were open then.</summary>
+    static int chosenWindow, chosenDepth;
     static readonly Queue<int> answers = new Queue<int>();
     static readonly object EndOfInput = new object();
     /// <summary>Reads the user's actions; a test that queues its own actions sets one that never starts.</summary>
@@ -507,6 +509,18 @@ internal partial class Module1
             return;
         }
         if (forms.Count > 0) { FormAction(forms.Peek(), line); return; }
+        if (a[0] == "window")
+        {
+            // The user clicks an open window of the class: it is the active one until it closes, another
+            // is chosen, or a modal dialog opened since is open.
+            Wnd chosen = null;
+            foreach (Wnd w in windows.Values) if (w.Kind == "dialog" && w.Visible && w.ClassName == (a.Length > 1 ? a[1] : "")) chosen = w;
+            if (chosen == null) Console.WriteLine("[no window] " + line);
+            else (chosenWindow, chosenDepth) = (chosen.Handle, modal.Count);
+            return;
+        }
+        chosenDepth = Math.Min(chosenDepth, modal.Count);
+        if (FindWnd((HWND__*)chosenWindow) is Wnd picked && modal.Count == chosenDepth) active = picked;
         if (active == null) { Console.WriteLine("[no window] " + line); return; }
         HWND__* h = (HWND__*)active.Handle;
         bool onControl = a[0] == "click" || a[0] == "check" || a[0] == "select" || a[0] == "text" || a[0] == "scroll" || a[0] == "focus";
@@ -555,9 +569,10 @@ internal partial class Module1
                 int x = int.Parse(xy[0]), y = int.Parse(xy[1]);
                 // To the window under the pointer, in its own coordinates: a visible child window of the
                 // program's (a template's controls have no place here and answer no mouse message), else the window.
-                Wnd under = Children(active).FindLast(c => c.Visible && c.Owner != 0 && c.Kind != "dialog"
+                // The window holding the capture gets it wherever the pointer is.
+                Wnd under = FindWnd((HWND__*)captureWindow) ?? Children(active).FindLast(c => c.Visible && c.Owner != 0 && c.Kind != "dialog"
                     && x >= c.X && y >= c.Y && x < c.X + c.Width && y < c.Y + c.Height);
-                if (under != null) { h = (HWND__*)under.Handle; (x, y) = (x - under.X, y - under.Y); }
+                for (Wnd p = under; p != null && p != active; p = FindWnd((HWND__*)p.Parent)) { h = (HWND__*)under.Handle; (x, y) = (x - p.X, y - p.Y); }
                 SendMessageA(h, a[1] == "down" ? 0x201u : a[1] == "up" ? 0x202u : 0x200u, a[1] == "up" ? 0u : 1u, y << 16 | x & 0xFFFF);
                 break;
             default: Console.WriteLine("[unknown] " + line); break;

@@ -429,8 +429,21 @@ internal partial class Module1
         return 1;
     }
 
-    /// <summary>The host's mouse goes to the window under the pointer and no window takes the capture: nothing to end.</summary>
-    internal static partial int ReleaseCapture() => 1;
+    /// <summary>The window that takes all mouse input until ReleaseCapture (0: none).</summary>
+    internal static int captureWindow;
+
+    internal static unsafe partial HWND__* SetCapture(HWND__* p0)
+    {
+        int previous = captureWindow;
+        captureWindow = (int)p0;
+        return windows.ContainsKey(previous) ? (HWND__*)previous : null;
+    }
+
+    internal static partial int ReleaseCapture()
+    {
+        captureWindow = 0;
+        return 1;
+    }
 
     internal static unsafe int GetClientRect(HWND__* hWnd, tagRECT* lpRect)
     {

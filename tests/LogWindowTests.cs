@@ -76,14 +76,16 @@ public unsafe class LogWindowTests
         Assert.Contains("[message box] Type the log file's path first.", output);
         Assert.True(new System.IO.FileInfo(file).Length > 3000);
         output = Host.Run($"command 37336\ntext 1365 {file}\ncommand 36998\nshow\ncommand 37352\ncommand 37351\nshow\n"
-            + $"wait 300\nsave {file}1.png\ncommand 37353\nwait 300\nsave {file}2.png\n");
+            + $"wait 300\nsave {file}1.png\ncommand 37353\nwait 300\nsave {file}2.png\nmouse down 5 100\nmouse move 75 100\nmouse up 75 100\nwait 300\nsave {file}3.png\n");
         Assert.Contains("sel=0 items=Session 1\n", output);
         Assert.Contains("sel=1 items=Session 1|Session 2\n", output);
         using var before = new System.Drawing.Bitmap(file + "1.png");
         using var after = new System.Drawing.Bitmap(file + "2.png");
-        bool relabelled = false;
+        using var dragged = new System.Drawing.Bitmap(file + "3.png");
+        bool relabelled = false, relabelledByDrag = false;
         for (int x = 0; x < 40; x++) for (int y = 52; y < 72; y++) relabelled |= before.GetPixel(x, y) != after.GetPixel(x, y);
-        Assert.True(relabelled);
+        for (int x = 0; x < 40; x++) for (int y = 52; y < 72; y++) relabelledByDrag |= after.GetPixel(x, y) != dragged.GetPixel(x, y);
+        Assert.True(relabelled && relabelledByDrag);
     }
 
     [Fact]
@@ -95,18 +97,13 @@ public unsafe class LogWindowTests
         CGraphDraw* draw = graph->_cgscale;
         var zooms = new float[2];
         var pixel = new int[1];
-        Host.Modal(dlg, (Action)(() =>
+        Host.Modal(dlg, "mouse down 10 100", "mouse move 50 100", (Action)(() =>
         {
-            var scale = (HWND__*)*(int*)(*(int*)((byte*)dlg + 284) + 32);
-            Module1.SendMessageA(scale, 0x201, 1, 10);
-            Module1.SendMessageA(scale, 0x200, 1, 50);
             zooms[0] = draw->hscaleval;
             Module1.SendMessageA(graph->m_hWnd, 0xF, 0, 0);
             var surface = Module1.FindWnd(graph->m_hWnd).Surface;
             for (int y = 0; y < surface.Height; y++) pixel[0] += surface.GetPixel(10, y).ToArgb() == System.Drawing.Color.Lime.ToArgb() ? 1 : 0;
-            Module1.SendMessageA(scale, 0x200, 1, 150);
-            zooms[1] = draw->hscaleval;
-        }), "close");
+        }), "mouse move 150 100", "mouse up 150 100", (Action)(() => zooms[1] = draw->hscaleval), "close");
         Module1.logdialog = null;
         Assert.Equal(new[] { 4f, 16f }, zooms);
         Assert.Equal(3, pixel[0]);

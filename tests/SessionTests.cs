@@ -55,7 +55,7 @@ public unsafe class SessionTests
             var graph = (CGraphWnd*)*(int*)((byte*)Module1.rtdialog + 280);
             Module1.SendMessageA(graph->m_hWnd, 0xF, 0, 0);
             Bitmap surface = Module1.FindWnd(graph->m_hWnd).Surface;
-            for (int y = 0; y < surface.Height; y++) traced += surface.GetPixel(10, y).ToArgb() == Color.Lime.ToArgb() ? 1 : 0;
+            for (int y = 0; y < surface.Height; y++) traced += surface.GetPixel(0, y).ToArgb() == Color.Lime.ToArgb() ? 1 : 0;
         }), "command 37008", "close");
         var posted = new System.Collections.Generic.List<object>();
         while (Module1.events.TryTake(out object item)) posted.Add(item);

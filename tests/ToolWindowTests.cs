@@ -122,12 +122,14 @@ public unsafe partial class ToolWindowJobTests
         var channel = Host.New<CChannelclass>();
         Module1.CopyAnsi("rpm", (sbyte*)((byte*)channel + 12), 64);
         double[] values = null;
+        int skipped = 0;
         Host.Modal(MainDialog(), (System.Action)(() => *(int*)((byte*)Module1.rtlog + 4) = (int)channel), "command 37334", "text 1208 Dist",
             "text 1001 area(rpm) * 2 ^ 3 / (1 + 1)", "click 1", (System.Action)(() => values = new[] { Module1.mathvalues[0], Module1.mathvalues[2] }),
+            "command 37334", "text 1208 Zz", "text 1001 area(rpm) > 0 ? zz : 1", "click 1", (System.Action)(() => skipped = Module1.mathvaluecount),
             "command 37334", "text 1208 Bad", "text 1001 area(rpm, 1)", "click 1", "close");
         Module1.sessionlist = null;
         Module1.mathlibrary = 0;
-        Assert.Equal((3.2768, 19.6608, -1), (System.Math.Round(values[0], 6), System.Math.Round(values[1], 6), Module1.mathvaluecount));
+        Assert.Equal((3.2768, 19.6608, -1, -1), (System.Math.Round(values[0], 6), System.Math.Round(values[1], 6), skipped, Module1.mathvaluecount));
     }
 
     [Fact]

@@ -1448,9 +1448,10 @@ internal partial class Module1
         a->fleghit = 0;
     }
 
-    /// <summary>Starts the zoom drag where the button went down.</summary>
+    /// <summary>Starts the zoom drag where the button went down; the pane takes the mouse until jxb or jxc releases it.</summary>
     internal static unsafe void ScaleOnLButtonDown(CGraphScale* a, uint nFlags, CPoint point)
     {
+        SetCapture(a->m_hWnd);
         a->inzoom = 1;
         *(int*)((nint)a + 100) = point.x;
         *(int*)((nint)a + 104) = point.x;
@@ -1458,7 +1459,7 @@ internal partial class Module1
 
     /// <summary>
     /// Continues the zoom drag to point: each 20 pixels to the right zoom the graph in once (jth),
-    /// each 20 to the left out once; the graph (+108) redraws.
+    /// each 20 to the left out once; the graph (+108) and the pane, which shows its zoom, redraw.
     /// </summary>
     internal static unsafe void jww(CGraphScale* a, uint nFlags, CPoint point, int redraw, int chan)
     {
@@ -1488,6 +1489,7 @@ internal partial class Module1
         if (redraw != 0)
         {
             InvalidateRect(graph->m_hWnd, 0, 1);
+            InvalidateRect(a->m_hWnd, 0, 1);
         }
     }
 
@@ -1569,9 +1571,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Draws the session of the graph (+116) through the host's GDI: each channel's samples as a
-    /// line over the visible record (samplesinrec samples from recordstampval), scaled into the
-    /// channel's band by its range, zoom and offset.
+    /// Draws the session of the graph (+116) through the host's GDI: each channel's samples from
+    /// recordstampval as a line, hscaleval pixels a sample (the time zoom), scaled into the
+    /// channel's band by its range, zoom and offset; a trace grows as its session does.
     /// </summary>
     internal static unsafe void GraphOnPaint(CGraphWnd* a)
     {
@@ -1589,7 +1591,8 @@ internal partial class Module1
             draw->curhsize = *(int*)((nint)session + 24);
             jtj(draw, session);
             int samples = *(int*)((nint)session + 24) - session->recordstampval;
-            int shown = Math.Min(samples, Math.Max(2, (int)(client.right * 1.0f)) );
+            float step = Math.Max(1.0f, draw->hscaleval);
+            int shown = Math.Min(samples, Math.Max(2, (int)(client.right / step) + 1));
             int lanes = 0;
             for (int k = 0; k < 64; k++)
             {
@@ -1611,7 +1614,7 @@ internal partial class Module1
                 {
                     float frac = (data[session->recordstampval + i] - min) / (extent == 0.0f ? 1.0f : extent);
                     frac = (frac - block->minoroffsetvalue) * zoom;
-                    points[i].x = (int)((long)i * (client.right - 1) * (long)draw->hscaleval / Math.Max(1, shown - 1));
+                    points[i].x = (int)(i * step);
                     points[i].y = top + height - 1 - (int)(frac * (height - 1));
                 }
                 Polyline(hDC, points, shown);

@@ -442,9 +442,8 @@ internal partial class Module1
     /// Sends all mouse input to p0 even when the cursor leaves it, which a drag over a custom
     /// control needs in order to see the button-up. Returns the previous capturing window.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe HWND__* SetCapture(HWND__* p0);
+    internal static unsafe partial HWND__* SetCapture(HWND__* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ejw(CWnd* p0, tagRECT* p1);
