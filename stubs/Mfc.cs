@@ -572,7 +572,8 @@ internal partial class Module1
                 // The window holding the capture gets it wherever the pointer is.
                 Wnd under = FindWnd((HWND__*)captureWindow) ?? Children(active).FindLast(c => c.Visible && c.Owner != 0 && c.Kind != "dialog"
                     && x >= c.X && y >= c.Y && x < c.X + c.Width && y < c.Y + c.Height);
-                for (Wnd p = under; p != null && p != active; p = FindWnd((HWND__*)p.Parent)) { h = (HWND__*)under.Handle; (x, y) = (x - p.X, y - p.Y); }
+                if (under != null) h = (HWND__*)under.Handle;
+                for (Wnd p = under; p != null && p != active; p = FindWnd((HWND__*)p.Parent)) (x, y) = (x - p.X, y - p.Y);
                 SendMessageA(h, a[1] == "down" ? 0x201u : a[1] == "up" ? 0x202u : 0x200u, a[1] == "up" ? 0u : 1u, y << 16 | x & 0xFFFF);
                 break;
             default: Console.WriteLine("[unknown] " + line); break;
