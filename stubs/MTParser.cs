@@ -75,19 +75,19 @@ internal unsafe partial class Module1
     /// <summary>
     /// Compiles a formula: each registered function it calls must be usable and want no compiler
     /// state; it is told of the compiler and spawned for the formula. A dry run then reads the
-    /// formula with no function evaluated. Null when the formula names what is neither a
-    /// registered variable nor a registered function, or holds a quoted string, wherever it
-    /// stands, calls a function with another number of arguments than it takes, does not parse, or its
-    /// value is no number.
+    /// formula with no function evaluated. Null when, wherever it stands, a name the formula
+    /// calls is no registered function, another name no registered variable, or it holds a
+    /// quoted string; when it calls a function with another number of arguments than it takes,
+    /// does not parse, or its value is no number.
     /// </summary>
     internal static MTCompilerI* MTCompile(MTRegistrarI* registrar, sbyte* formula)
     {
         var table = (MTTable)mtObjects[(nint)registrar];
         var compiler = (MTCompilerI*)malloc(4u);
         var compiled = new MTFormula { Text = AnsiString(formula) };
-        foreach (Match name in Regex.Matches(compiled.Text, "[\"']|\\b[A-Za-z_]\\w*"))
+        foreach (Match name in Regex.Matches(compiled.Text, "[\"']|\\b([A-Za-z_]\\w*)\\s*(\\()?"))
         {
-            if (!table.Variables.ContainsKey(name.Value) && !table.Functions.ContainsKey(name.Value))
+            if (!(name.Groups[2].Success ? table.Functions : table.Variables).ContainsKey(name.Groups[1].Value))
             {
                 free(compiler);
                 return null;
