@@ -60,7 +60,7 @@ public class BoostEditorTests
     [Fact]
     public void CopyPasteAndCtrlUpDownStayWithinTheTpsBounds()
     {
-        string output = Run(3, "select duty 0 0 1 1;key 67;select duty 3 8 4 9;key 86;select tps 0 9 0 10;key 38 ctrl;select tps 0 0;key 40 ctrl;select duty 2 5;key 38 ctrl;key 38 ctrl;key 38 ctrl;show");
+        string output = Run(3, "select duty 0 0 1 1;key 67 ctrl;select duty 3 8 4 9;key 86 ctrl;select tps 0 9 0 10;key 38 ctrl;select tps 0 0;key 40 ctrl;select duty 2 5;key 38 ctrl;key 38 ctrl;key 38 ctrl;show");
         Assert.Contains("\"TPS %\" 0 10 20 30 40 50 60 70 80 91 100", output);
         Assert.Contains("\"Gear 1\" 0 1 2 3 4 5 6", output);
         Assert.Contains("\"Gear 3\" 22 23 24 25 26 30 28", output);

@@ -260,6 +260,8 @@ public unsafe class ChartPartsTests
         float h, sat, v;
         Module1.jpf(null, 0x00FF00, &h, &sat, &v);
         Assert.Equal((1 / 3f, 1f, 1f), (h, sat, v));
+        Module1.jpf(null, 0x8000FF, &h, &sat, &v);
+        Assert.Equal(1 - 128 / 255f / 6, h, 5);
         Module1.jpf(null, 0x808080, &h, &sat, &v);
         Assert.Equal((0f, 0f), (h, sat));
     }

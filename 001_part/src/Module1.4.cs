@@ -403,8 +403,8 @@ internal partial class Module1
                 }
                 byte* slot = (byte*)_this + *msgCount * 8;
                 *(short*)(slot + 18) = (short)((((short)(*header << 7)) & 0x1F80) + (cr & 0x7F));
-                // The slot count is incremented in both branches, so ending the packet here still
-                // keeps this word.
+                // The slot count is incremented in both branches, and before the early return, so
+                // ending the packet here still keeps this word.
                 if (*advCommMsg == 0 && *mainSynch == 0)
                 {
                     *(int*)(slot + 12) = 0;
@@ -417,6 +417,7 @@ internal partial class Module1
                         *state = 0;
                         if (*mainRetries >= 3)
                         {
+                            *msgCount = *msgCount + 1;
                             return 1;
                         }
                         *mainRetries = (sbyte)(*mainRetries + 1);

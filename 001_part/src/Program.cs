@@ -966,6 +966,10 @@ unsafe partial class Module1
             {
                 case 0:
                     *h = (float)(((double)green - blue) / delta / 6.0);
+                    if (*h < 0.0f)
+                    {
+                        *h = *h + 1.0f;
+                    }
                     break;
                 case 1:
                     *h = (float)((((double)blue - red) / delta + 2.0) / 6.0);

@@ -68,8 +68,8 @@ internal partial class Module1
                     // k is the partner element mmax doubles further on. The pair is replaced by
                     // the sum and the difference with the partner rotated by w.
                     int k = i + mmax;
-                    float tempr = (float)(data[k] * wr - data[k + 1] * wi);
-                    float tempi = (float)(data[k] * wi + data[k + 1] * wr);
+                    double tempr = data[k] * wr - data[k + 1] * wi;
+                    double tempi = data[k] * wi + data[k + 1] * wr;
                     data[k] = data[i] - tempr;
                     data[k + 1] = data[i + 1] - tempi;
                     data[i] = tempr + data[i];

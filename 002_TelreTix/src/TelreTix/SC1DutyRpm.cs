@@ -510,7 +510,7 @@ namespace TelreTix
 			bool flag = this.dataGridViewDuty_rpm_strip == null;
 			if (flag)
 			{
-				this.dataGridViewDuty_rpm_strip = new ContextMenuStrip();
+				this.dataGridViewDuty_rpm_strip = new ContextMenuStrip(this.components ??= new Container());
 				this.dataGridViewDuty_rpm_menuCopy = new ToolStripMenuItem();
 				this.dataGridViewDuty_rpm_menuPaste = new ToolStripMenuItem();
 				this.dataGridViewDuty_rpm_menuCopy.Text = "Copy";
@@ -525,18 +525,17 @@ namespace TelreTix
 
 
 		/// <summary>
-		/// Checks C and V by key code alone. Setting Handled keeps the grid from also processing
-		/// that key.
+		/// Checks Ctrl+C and Ctrl+V. Setting Handled keeps the grid from also processing that key.
 		/// </summary>
 		private void dataGridViewDuty_rpm_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.C;
+			bool flag = e.KeyCode == Keys.C && e.Control;
 			if (flag)
 			{
 				Clipboard.SetDataObject(this.dataGridViewDuty_rpm.GetClipboardContent());
 				e.Handled = true;
 			}
-			bool flag2 = e.KeyCode == Keys.V;
+			bool flag2 = e.KeyCode == Keys.V && e.Control;
 			if (flag2)
 			{
 				// Paste is passed to Module1 with the table kind, so the shared helper knows which
@@ -587,7 +586,7 @@ namespace TelreTix
 			bool flag = this.dataGridViewDuty_duty_strip == null;
 			if (flag)
 			{
-				this.dataGridViewDuty_duty_strip = new ContextMenuStrip();
+				this.dataGridViewDuty_duty_strip = new ContextMenuStrip(this.components ??= new Container());
 				this.dataGridViewDuty_duty_menuCopy = new ToolStripMenuItem();
 				this.dataGridViewDuty_duty_menuPaste = new ToolStripMenuItem();
 				this.dataGridViewDuty_duty_menuCopy.Text = "Copy";
@@ -606,13 +605,13 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_duty_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.C;
+			bool flag = e.KeyCode == Keys.C && e.Control;
 			if (flag)
 			{
 				Clipboard.SetDataObject(this.dataGridViewDuty_duty.GetClipboardContent());
 				e.Handled = true;
 			}
-			bool flag2 = e.KeyCode == Keys.V;
+			bool flag2 = e.KeyCode == Keys.V && e.Control;
 			if (flag2)
 			{
 				Module1.dms(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_DUTY, this.dataGridViewDuty_duty);
@@ -655,7 +654,7 @@ namespace TelreTix
 			bool flag = this.dataGridViewDuty_cutPressure_strip == null;
 			if (flag)
 			{
-				this.dataGridViewDuty_cutPressure_strip = new ContextMenuStrip();
+				this.dataGridViewDuty_cutPressure_strip = new ContextMenuStrip(this.components ??= new Container());
 				this.dataGridViewDuty_cutPressure_menuCopy = new ToolStripMenuItem();
 				this.dataGridViewDuty_cutPressure_menuPaste = new ToolStripMenuItem();
 				this.dataGridViewDuty_cutPressure_menuCopy.Text = "Copy";
@@ -674,13 +673,13 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_cutPressure_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.C;
+			bool flag = e.KeyCode == Keys.C && e.Control;
 			if (flag)
 			{
 				Clipboard.SetDataObject(this.dataGridViewDuty_cutPressure.GetClipboardContent());
 				e.Handled = true;
 			}
-			bool flag2 = e.KeyCode == Keys.V;
+			bool flag2 = e.KeyCode == Keys.V && e.Control;
 			if (flag2)
 			{
 				Module1.dms(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPRESSURE, this.dataGridViewDuty_cutPressure);
@@ -722,7 +721,7 @@ namespace TelreTix
 			bool flag = this.dataGridViewDuty_cutPercent_strip == null;
 			if (flag)
 			{
-				this.dataGridViewDuty_cutPercent_strip = new ContextMenuStrip();
+				this.dataGridViewDuty_cutPercent_strip = new ContextMenuStrip(this.components ??= new Container());
 				this.dataGridViewDuty_cutPercent_menuCopy = new ToolStripMenuItem();
 				this.dataGridViewDuty_cutPercent_menuPaste = new ToolStripMenuItem();
 				this.dataGridViewDuty_cutPercent_menuCopy.Text = "Copy";
@@ -741,13 +740,13 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_cutPercent_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.C;
+			bool flag = e.KeyCode == Keys.C && e.Control;
 			if (flag)
 			{
 				Clipboard.SetDataObject(this.dataGridViewDuty_cutPercent.GetClipboardContent());
 				e.Handled = true;
 			}
-			bool flag2 = e.KeyCode == Keys.V;
+			bool flag2 = e.KeyCode == Keys.V && e.Control;
 			if (flag2)
 			{
 				Module1.dms(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPERCENT, this.dataGridViewDuty_cutPercent);

@@ -560,7 +560,7 @@ namespace TelreTix
 			// right-clicks reuse the same strip and the Click handlers are wired only once.
 			if (dataGridViewDuty_tps_strip == null)
 			{
-				dataGridViewDuty_tps_strip = new ContextMenuStrip();
+				dataGridViewDuty_tps_strip = new ContextMenuStrip(this.components ??= new Container());
 				dataGridViewDuty_tps_menuCopy = new ToolStripMenuItem();
 				dataGridViewDuty_tps_menuPaste = new ToolStripMenuItem();
                 
@@ -583,15 +583,15 @@ namespace TelreTix
 		//
 		private void dataGridViewDuty_tps_KeyDown(object sender, KeyEventArgs e)
 		{
-			// The key code is matched on its own, with no modifier check, and e.Handled keeps the
-			// grid from also acting on the key.
-			if (e.KeyCode == Keys.C)
+			// C and V count only with Control held, and e.Handled keeps the grid from also acting
+			// on the key.
+			if (e.KeyCode == Keys.C && e.Control)
 			{
 				Clipboard.SetDataObject(dataGridViewDuty_tps.GetClipboardContent());
 				e.Handled = true;
 			}
 
-			if (e.KeyCode == Keys.V)
+			if (e.KeyCode == Keys.V && e.Control)
 			{
 				// Paste goes through Module1.dms with the duty boost type and the TPS table type,
 				// so the grid is not written here.
@@ -648,7 +648,7 @@ namespace TelreTix
 			// the duty grid.
 			if (dataGridViewDuty_duty_strip == null)
 			{
-				dataGridViewDuty_duty_strip = new ContextMenuStrip();
+				dataGridViewDuty_duty_strip = new ContextMenuStrip(this.components ??= new Container());
 				dataGridViewDuty_duty_menuCopy = new ToolStripMenuItem();
 				dataGridViewDuty_duty_menuPaste = new ToolStripMenuItem();
                 
@@ -672,13 +672,13 @@ namespace TelreTix
 		private void dataGridViewDuty_duty_KeyDown(object sender, KeyEventArgs e)
 		{
 			// Same key handling as the TPS grid; only the table type passed on differs.
-			if (e.KeyCode == Keys.C)
+			if (e.KeyCode == Keys.C && e.Control)
 			{
 				Clipboard.SetDataObject(dataGridViewDuty_duty.GetClipboardContent());
 				e.Handled = true;
 			}
 
-			if (e.KeyCode == Keys.V)
+			if (e.KeyCode == Keys.V && e.Control)
 			{
 				Module1.dms(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_DUTY, dataGridViewDuty_duty);
 				e.Handled = true;
@@ -730,7 +730,7 @@ namespace TelreTix
 			// grid.
 			if (dataGridViewDuty_cutPressure_strip == null)
 			{
-				dataGridViewDuty_cutPressure_strip = new ContextMenuStrip();
+				dataGridViewDuty_cutPressure_strip = new ContextMenuStrip(this.components ??= new Container());
 				dataGridViewDuty_cutPressure_menuCopy = new ToolStripMenuItem();
 				dataGridViewDuty_cutPressure_menuPaste = new ToolStripMenuItem();
                 
@@ -754,13 +754,13 @@ namespace TelreTix
 		private void dataGridViewDuty_cutPressure_KeyDown(object sender, KeyEventArgs e)
 		{
 			// Key handling mirrors the other grids, with the cut pressure table type passed on.
-			if (e.KeyCode == Keys.C)
+			if (e.KeyCode == Keys.C && e.Control)
 			{
 				Clipboard.SetDataObject(dataGridViewDuty_cutPressure.GetClipboardContent());
 				e.Handled = true;
 			}
 
-			if (e.KeyCode == Keys.V)
+			if (e.KeyCode == Keys.V && e.Control)
 			{
 				Module1.dms(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPRESSURE, dataGridViewDuty_cutPressure);
 				e.Handled = true;
@@ -808,7 +808,7 @@ namespace TelreTix
 			// menus.
 			if (dataGridViewDuty_cutPercent_strip == null)
 			{
-				dataGridViewDuty_cutPercent_strip = new ContextMenuStrip();
+				dataGridViewDuty_cutPercent_strip = new ContextMenuStrip(this.components ??= new Container());
 				dataGridViewDuty_cutPercent_menuCopy = new ToolStripMenuItem();
 				dataGridViewDuty_cutPercent_menuPaste = new ToolStripMenuItem();
                 
@@ -832,13 +832,13 @@ namespace TelreTix
 		private void dataGridViewDuty_cutPercent_KeyDown(object sender, KeyEventArgs e)
 		{
 			// Key handling mirrors the other grids, with the cut percent table type passed on.
-			if (e.KeyCode == Keys.C)
+			if (e.KeyCode == Keys.C && e.Control)
 			{
 				Clipboard.SetDataObject(dataGridViewDuty_cutPercent.GetClipboardContent());
 				e.Handled = true;
 			}
 
-			if (e.KeyCode == Keys.V)
+			if (e.KeyCode == Keys.V && e.Control)
 			{
 				Module1.dms(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPERCENT, dataGridViewDuty_cutPercent);
 				e.Handled = true;

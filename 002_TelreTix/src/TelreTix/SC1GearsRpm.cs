@@ -484,7 +484,7 @@ namespace TelreTix
 	        // Every later cell, in any row or column, gets that same menu instead of a new one.
 	        if(dataGridViewGears_rpm_strip == null)
 	        {
-		        dataGridViewGears_rpm_strip = new ContextMenuStrip();
+		        dataGridViewGears_rpm_strip = new ContextMenuStrip(this.components ??= new Container());
 		        dataGridViewGears_rpm_menuCopy = new ToolStripMenuItem();
 		        dataGridViewGears_rpm_menuPaste = new ToolStripMenuItem();
 		        dataGridViewGears_rpm_menuCopy.Text = "Copy";
@@ -503,12 +503,12 @@ namespace TelreTix
         {
             // Copy puts the selected cells on the clipboard in the grid's own format. Setting
             // Handled keeps the grid from also acting on the key.
-            if (e.KeyCode == Keys.C)
+            if (e.KeyCode == Keys.C && e.Control)
             {
                 Clipboard.SetDataObject(dataGridViewGears_rpm.GetClipboardContent());
                 e.Handled = true;
             }
-            if (e.KeyCode == Keys.V)
+            if (e.KeyCode == Keys.V && e.Control)
             {
                 // Paste is not parsed here. The grid goes to Module1.dms together with the board
                 // type and C_RPM_TABLE.
@@ -545,7 +545,7 @@ namespace TelreTix
 	        // Same lazy, cached strip as the RPM grid, wired to the duty copy and paste handlers.
 	        if(dataGridViewGears_duty_strip == null)
 	        {
-		        dataGridViewGears_duty_strip = new ContextMenuStrip();
+		        dataGridViewGears_duty_strip = new ContextMenuStrip(this.components ??= new Container());
 		        dataGridViewGears_duty_menuCopy = new ToolStripMenuItem();
 		        dataGridViewGears_duty_menuPaste = new ToolStripMenuItem();
 		        dataGridViewGears_duty_menuCopy.Text = "Copy";
@@ -562,12 +562,12 @@ namespace TelreTix
 
         private void dataGridViewGears_duty_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.C)
+            if (e.KeyCode == Keys.C && e.Control)
             {
                 Clipboard.SetDataObject(dataGridViewGears_duty.GetClipboardContent());
                 e.Handled = true;
             }
-            if (e.KeyCode == Keys.V)
+            if (e.KeyCode == Keys.V && e.Control)
             {
                 // Same routing as the RPM grid, but C_WGDC_RPM_TABLE marks this as the duty table.
                 Module1.dms(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_WGDC_RPM_TABLE, dataGridViewGears_duty);
@@ -602,7 +602,7 @@ namespace TelreTix
 	        // Lazily built and cached like the other strips, wired to the cut-pressure handlers.
 	        if(dataGridViewGears_cutPressure_strip == null)
 	        {
-		        dataGridViewGears_cutPressure_strip = new ContextMenuStrip();
+		        dataGridViewGears_cutPressure_strip = new ContextMenuStrip(this.components ??= new Container());
 		        dataGridViewGears_cutPressure_menuCopy = new ToolStripMenuItem();
 		        dataGridViewGears_cutPressure_menuPaste = new ToolStripMenuItem();
 		        dataGridViewGears_cutPressure_menuCopy.Text = "Copy";
@@ -619,12 +619,12 @@ namespace TelreTix
 
         private void dataGridViewGears_cutPressure_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.C)
+            if (e.KeyCode == Keys.C && e.Control)
             {
                 Clipboard.SetDataObject(dataGridViewGears_cutPressure.GetClipboardContent());
                 e.Handled = true;
             }
-            if (e.KeyCode == Keys.V)
+            if (e.KeyCode == Keys.V && e.Control)
             {
                 // Paste for the cut-pressure grid is tagged C_CUT_PRESSURE_RPM_TABLE, keeping it
                 // apart from the other tables.
@@ -660,7 +660,7 @@ namespace TelreTix
 	        // Lazily built and cached like the other strips, wired to the cut-percent handlers.
 	        if(dataGridViewGears_cutPercent_strip == null)
 	        {
-		        dataGridViewGears_cutPercent_strip = new ContextMenuStrip();
+		        dataGridViewGears_cutPercent_strip = new ContextMenuStrip(this.components ??= new Container());
 		        dataGridViewGears_cutPercent_menuCopy = new ToolStripMenuItem();
 		        dataGridViewGears_cutPercent_menuPaste = new ToolStripMenuItem();
 		        dataGridViewGears_cutPercent_menuCopy.Text = "Copy";
@@ -677,12 +677,12 @@ namespace TelreTix
 
         private void dataGridViewGears_cutPercent_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.C)
+            if (e.KeyCode == Keys.C && e.Control)
             {
                 Clipboard.SetDataObject(dataGridViewGears_cutPercent.GetClipboardContent());
                 e.Handled = true;
             }
-            if (e.KeyCode == Keys.V)
+            if (e.KeyCode == Keys.V && e.Control)
             {
                 // Paste for the cut-percent grid is tagged C_CUT_PERCENT_RPM_TABLE.
                 Module1.dms(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_CUT_PERCENT_RPM_TABLE, dataGridViewGears_cutPercent);

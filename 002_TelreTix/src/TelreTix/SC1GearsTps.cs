@@ -470,7 +470,7 @@ namespace TelreTix
 			// later cell, so each Click handler is attached only once.
 			if (this.dataGridViewGears_tps_strip == null)
 			{
-				this.dataGridViewGears_tps_strip = new ContextMenuStrip();
+				this.dataGridViewGears_tps_strip = new ContextMenuStrip(this.components ??= new Container());
 				this.dataGridViewGears_tps_menuCopy = new ToolStripMenuItem();
 				this.dataGridViewGears_tps_menuPaste = new ToolStripMenuItem();
 				this.dataGridViewGears_tps_menuCopy.Text = "Copy";
@@ -487,13 +487,13 @@ namespace TelreTix
         {
             // The three checks are independent ifs, and the row move needs Control together with
             // Up or Down.
-            if (e.KeyCode == Keys.C)
+            if (e.KeyCode == Keys.C && e.Control)
             {
                 // The grid uses CellSelect mode, so GetClipboardContent copies the selected cells.
                 Clipboard.SetDataObject(this.dataGridViewGears_tps.GetClipboardContent());
                 e.Handled = true;
             }
-            if (e.KeyCode == Keys.V)
+            if (e.KeyCode == Keys.V && e.Control)
             {
                 // Paste goes to Module1.dms with TABLE_GEARS_TPS, the value that tells this grid
                 // from the other three.
@@ -530,7 +530,7 @@ namespace TelreTix
 			// Same once-only strip as the breakpoint grid, wired to this grid's copy and paste.
 			if (this.dataGridViewGears_duty_strip == null)
 			{
-				this.dataGridViewGears_duty_strip = new ContextMenuStrip();
+				this.dataGridViewGears_duty_strip = new ContextMenuStrip(this.components ??= new Container());
 				this.dataGridViewGears_duty_menuCopy = new ToolStripMenuItem();
 				this.dataGridViewGears_duty_menuPaste = new ToolStripMenuItem();
 				this.dataGridViewGears_duty_menuCopy.Text = "Copy";
@@ -549,12 +549,12 @@ namespace TelreTix
         /// </summary>
         private void dataGridViewGears_duty_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.C)
+            if (e.KeyCode == Keys.C && e.Control)
             {
                 Clipboard.SetDataObject(this.dataGridViewGears_duty.GetClipboardContent());
                 e.Handled = true;
             }
-            if (e.KeyCode == Keys.V)
+            if (e.KeyCode == Keys.V && e.Control)
             {
                 Module1.dms(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP2, this.dataGridViewGears_duty);
                 e.Handled = true;
@@ -581,7 +581,7 @@ namespace TelreTix
 			// Same once-only strip, wired to the cut-pressure grid.
 			if (this.dataGridViewGears_cutPressure_strip == null)
 			{
-				this.dataGridViewGears_cutPressure_strip = new ContextMenuStrip();
+				this.dataGridViewGears_cutPressure_strip = new ContextMenuStrip(this.components ??= new Container());
 				this.dataGridViewGears_cutPressure_menuCopy = new ToolStripMenuItem();
 				this.dataGridViewGears_cutPressure_menuPaste = new ToolStripMenuItem();
 				this.dataGridViewGears_cutPressure_menuCopy.Text = "Copy";
@@ -599,12 +599,12 @@ namespace TelreTix
         /// </summary>
         private void dataGridViewGears_cutPressure_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.C)
+            if (e.KeyCode == Keys.C && e.Control)
             {
                 Clipboard.SetDataObject(this.dataGridViewGears_cutPressure.GetClipboardContent());
                 e.Handled = true;
             }
-            if (e.KeyCode == Keys.V)
+            if (e.KeyCode == Keys.V && e.Control)
             {
                 Module1.dms(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP3, this.dataGridViewGears_cutPressure);
                 e.Handled = true;
@@ -631,7 +631,7 @@ namespace TelreTix
 			// Same once-only strip, wired to the cut-percent grid.
 			if (this.dataGridViewGears_cutPercent_strip == null)
 			{
-				this.dataGridViewGears_cutPercent_strip = new ContextMenuStrip();
+				this.dataGridViewGears_cutPercent_strip = new ContextMenuStrip(this.components ??= new Container());
 				this.dataGridViewGears_cutPercent_menuCopy = new ToolStripMenuItem();
 				this.dataGridViewGears_cutPercent_menuPaste = new ToolStripMenuItem();
 				this.dataGridViewGears_cutPercent_menuCopy.Text = "Copy";
@@ -649,12 +649,12 @@ namespace TelreTix
         /// </summary>
         private void dataGridViewGears_cutPercent_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.C)
+            if (e.KeyCode == Keys.C && e.Control)
             {
                 Clipboard.SetDataObject(this.dataGridViewGears_cutPercent.GetClipboardContent());
                 e.Handled = true;
             }
-            if (e.KeyCode == Keys.V)
+            if (e.KeyCode == Keys.V && e.Control)
             {
                 Module1.dms(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP4, this.dataGridViewGears_cutPercent);
                 e.Handled = true;

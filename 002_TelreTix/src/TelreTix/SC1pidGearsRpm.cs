@@ -312,7 +312,7 @@ namespace TelreTix
             // every cell afterwards.
             if (dataGridViewPID_rpm_strip == null)
             {
-                this.dataGridViewPID_rpm_strip = new System.Windows.Forms.ContextMenuStrip();
+                this.dataGridViewPID_rpm_strip = new System.Windows.Forms.ContextMenuStrip(this.components ??= new System.ComponentModel.Container());
                 this.dataGridViewPID_rpm_menuCopy = new System.Windows.Forms.ToolStripMenuItem();
                 this.dataGridViewPID_rpm_menuPaste = new System.Windows.Forms.ToolStripMenuItem();
 
@@ -331,12 +331,12 @@ namespace TelreTix
         private void dataGridViewPID_rpm_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             // Copy places the selected cells on the clipboard in the grid's own clipboard format.
-            if (e.KeyCode == Keys.C)
+            if (e.KeyCode == Keys.C && e.Control)
             {
                 Clipboard.SetDataObject(dataGridViewPID_rpm.GetClipboardContent());
                 e.Handled = true;
             }
-            if (e.KeyCode == Keys.V)
+            if (e.KeyCode == Keys.V && e.Control)
             {
                 // The table kind tells Module1.dms which table this grid holds; e.Handled stops
                 // the grid's own handling of the key.
@@ -371,7 +371,7 @@ namespace TelreTix
         {
             if (dataGridViewPID_targetPressure_strip == null)
             {
-                this.dataGridViewPID_targetPressure_strip = new System.Windows.Forms.ContextMenuStrip();
+                this.dataGridViewPID_targetPressure_strip = new System.Windows.Forms.ContextMenuStrip(this.components ??= new System.ComponentModel.Container());
                 this.dataGridViewPID_targetPressure_menuCopy = new System.Windows.Forms.ToolStripMenuItem();
                 this.dataGridViewPID_targetPressure_menuPaste = new System.Windows.Forms.ToolStripMenuItem();
 
@@ -389,12 +389,12 @@ namespace TelreTix
         }
         private void dataGridViewPID_targetPressure_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.C)
+            if (e.KeyCode == Keys.C && e.Control)
             {
                 Clipboard.SetDataObject(dataGridViewPID_targetPressure.GetClipboardContent());
                 e.Handled = true;
             }
-            if (e.KeyCode == Keys.V)
+            if (e.KeyCode == Keys.V && e.Control)
             {
                 // Same paste route as the speed grid, but with the pressure table kind.
                 Module1.dms(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_PRESSURE_TABLE, this.dataGridViewPID_targetPressure);
