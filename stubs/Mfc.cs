@@ -153,12 +153,12 @@ internal partial class Module1
         return map;
     }
 
-    /// <summary>CDialog::GetThisMessageMap: IDOK and IDCANCEL reach OnOK and OnCancel in uqo.</summary>
+    /// <summary>CDialog::GetThisMessageMap: IDOK and IDCANCEL reach OnOK and OnCancel in OnCommand.</summary>
     internal static unsafe AFX_MSGMAP* AfxDialogMessageMap() =>
         dialogMessageMap != null ? dialogMessageMap : (dialogMessageMap = AfxMessageMap(null));
 
     /// <summary>CWinApp::CWinApp: the object becomes the application this module runs.</summary>
-    internal static unsafe partial CWinApp* eki(CWinApp* p0, sbyte* p1)
+    internal static unsafe partial CWinApp* WinAppConstructor(CWinApp* p0, sbyte* p1)
     {
         if (winAppVtbl == null) winAppVtbl = AfxNewVtbl("CWinApp", null);
         *(int*)p0 = (int)winAppVtbl;
@@ -167,7 +167,7 @@ internal partial class Module1
     }
 
     /// <summary>CDialog::CDialog(nIDTemplate, pParentWnd): the template name (an id) at +88.</summary>
-    internal static unsafe partial CDialog* eip(CDialog* p0, uint p1, CWnd* p2)
+    internal static unsafe partial CDialog* DialogConstructor(CDialog* p0, uint p1, CWnd* p2)
     {
         if (dialogVtbl == null) dialogVtbl = AfxNewVtbl("CDialog", null);
         *(int*)p0 = (int)dialogVtbl;
@@ -189,9 +189,9 @@ internal partial class Module1
     }
 
     /// <summary>CDialog::DoModal: creates the window, runs OnInitDialog and the modal loop.</summary>
-    internal static unsafe partial int ejh(CDialog* p0)
+    internal static unsafe partial int DoModal(CDialog* p0)
     {
-        if (sheets.ContainsKey((int)p0)) return ekd((CPropertySheet*)p0);     // DoModal is virtual
+        if (sheets.ContainsKey((int)p0)) return PropertySheetDoModal((CPropertySheet*)p0);     // DoModal is virtual
         return RunModal(p0, w => InitDialog(p0));
     }
 
@@ -244,11 +244,11 @@ internal partial class Module1
     {
         AfxVtbl* vt = Vtbl(dlg);
         if (vt->OnInitDialog != null) ((delegate*<CDialog*, int>)vt->OnInitDialog)(dlg);
-        else uqd(dlg);
+        else DialogOnInitDialog(dlg);
     }
 
     /// <summary>CDialog::EndDialog: the modal loop returns nResult.</summary>
-    internal static unsafe void upy(CDialog* dlg, int nResult)
+    internal static unsafe void EndDialog(CDialog* dlg, int nResult)
     {
         Wnd w = FindWnd(((CWnd*)dlg)->m_hWnd);
         if (w == null) return;
@@ -275,33 +275,33 @@ internal partial class Module1
     }
 
     /// <summary>CDialog::OnInitDialog: fills the controls from the members.</summary>
-    internal static unsafe int uqd(CDialog* dlg)
+    internal static unsafe partial int DialogOnInitDialog(CDialog* dlg)
     {
         UpdateData((CWnd*)dlg, 0);
         return 1;
     }
 
     /// <summary>CDialog::OnOK: takes the controls back into the members and ends with IDOK.</summary>
-    internal static unsafe void uqe(CDialog* dlg)
+    internal static unsafe partial void DialogOnOK(CDialog* dlg)
     {
-        if (UpdateData((CWnd*)dlg, 1) != 0) upy(dlg, 1);
+        if (UpdateData((CWnd*)dlg, 1) != 0) EndDialog(dlg, 1);
     }
 
     /// <summary>CDialog::OnCancel: ends with IDCANCEL.</summary>
-    internal static unsafe void uts(CDialog* dlg) => upy(dlg, 2);
+    internal static unsafe partial void DialogOnCancel(CDialog* dlg) => EndDialog(dlg, 2);
 
     static unsafe void OnOK(void* obj)
     {
         AfxVtbl* vt = Vtbl(obj);
         if (vt->OnOK != null) ((delegate*<void*, void>)vt->OnOK)(obj);
-        else uqe((CDialog*)obj);
+        else DialogOnOK((CDialog*)obj);
     }
 
     static unsafe void OnCancel(void* obj)
     {
         AfxVtbl* vt = Vtbl(obj);
         if (vt->OnCancel != null) ((delegate*<void*, void>)vt->OnCancel)(obj);
-        else uts((CDialog*)obj);
+        else DialogOnCancel((CDialog*)obj);
     }
 
     /// <summary>Walks the message-map chain from the object's own map to its bases.</summary>
@@ -329,7 +329,7 @@ internal partial class Module1
                 ((delegate*<void*, uint, uint, uint, void>)e->pfn)(obj, wParam, (uint)lParam & 0xFFFF, (uint)lParam >> 16);
                 return 0;
             case AfxSig.AfxSig_vwwW:
-                ((delegate*<void*, uint, uint, void*, void>)e->pfn)(obj, wParam & 0xFFFF, wParam >> 16, utx((HWND__*)lParam));
+                ((delegate*<void*, uint, uint, void*, void>)e->pfn)(obj, wParam & 0xFFFF, wParam >> 16, CWndFromHandle((HWND__*)lParam));
                 return 0;
             case AfxSig.AfxSig_bD: return ((delegate*<void*, CDC*, int>)e->pfn)(obj, null);
             case AfxSig.AfxSig_bwNMHDR:
@@ -343,8 +343,8 @@ internal partial class Module1
             case AfxSig.AfxSig_vMwb:
                 ((delegate*<void*, CMenu*, uint, int, void>)e->pfn)(obj, MenuFromHandle((HMENU__*)wParam), (uint)lParam & 0xFFFF, lParam >> 16);
                 return 0;
-            case AfxSig.AfxSig_hDWw: return (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)e->pfn)(obj, uqz(wParam), utx((HWND__*)lParam), 0);
-            case AfxSig.AfxSig_iWww: return ((delegate*<void*, CWnd*, uint, uint, int>)e->pfn)(obj, utx((HWND__*)wParam), (uint)lParam & 0xFFFF, (uint)lParam >> 16);
+            case AfxSig.AfxSig_hDWw: return (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)e->pfn)(obj, DCFromHandle(wParam), CWndFromHandle((HWND__*)lParam), 0);
+            case AfxSig.AfxSig_iWww: return ((delegate*<void*, CWnd*, uint, uint, int>)e->pfn)(obj, CWndFromHandle((HWND__*)wParam), (uint)lParam & 0xFFFF, (uint)lParam >> 16);
             case AfxSig.AfxSig_vwl: ((delegate*<void*, uint, int, void>)e->pfn)(obj, wParam, lParam); return 0;
             case AfxSig.AfxSig_vNMHDR:
                 int notified = 0;
@@ -356,7 +356,7 @@ internal partial class Module1
     }
 
     /// <summary>CWnd::OnCommand: the command's entry in the map; IDOK and IDCANCEL by default.</summary>
-    internal static unsafe int uqo(CWnd* wnd, uint wParam, int lParam)
+    internal static unsafe partial int OnCommand(CWnd* wnd, uint wParam, int lParam)
     {
         uint id = wParam & 0xFFFF, code = wParam >> 16;
         AFX_MSGMAP_ENTRY* e = FindEntry(wnd, WM_COMMAND, code, id);
@@ -390,7 +390,7 @@ internal partial class Module1
             AfxVtbl* vt = Vtbl(obj);
             return vt->OnCommand != null
                 ? ((delegate*<void*, uint, int, int>)vt->OnCommand)(obj, wParam, lParam)
-                : uqo((CWnd*)obj, wParam, lParam);
+                : OnCommand((CWnd*)obj, wParam, lParam);
         }
         AFX_MSGMAP_ENTRY* e = msg == WM_NOTIFY
             ? FindEntry(obj, msg, (uint)*(int*)(lParam + 8), (uint)*(int*)(lParam + 4))
@@ -745,21 +745,21 @@ internal partial class Module1
     }
 
     /// <summary>CGdiObject::FromHandle: the temporary wrapper of a pen, brush, font or bitmap.</summary>
-    internal static unsafe CGdiObject* uvf(int h) => (CGdiObject*)TempWrapper(tempGdiObjects, (void*)h);
+    internal static unsafe CGdiObject* GdiObjectFromHandle(int h) => (CGdiObject*)TempWrapper(tempGdiObjects, (void*)h);
 
     /// <summary>
     /// Tells the owner object (a CWnd) that wnd was activated, as a meter does on WM_MOUSEACTIVATE:
     /// what the framework member does beyond that is not in the files, so the owner's window gets
     /// WM_COMMAND with value from wnd's window.
     /// </summary>
-    internal static unsafe void uwo(uint obj, CWnd* wnd, uint value) =>
+    internal static unsafe void NotifyOwnerActivated(uint obj, CWnd* wnd, uint value) =>
         SendMessageA(((CWnd*)obj)->m_hWnd, WM_COMMAND, value & 0xFFFF, (int)wnd->m_hWnd);
 
     /// <summary>CMenu::FromHandle.</summary>
     internal static unsafe CMenu* MenuFromHandle(HMENU__* hMenu) => (CMenu*)TempWrapper(tempMenus, hMenu);
 
     /// <summary>CDialog::Create: the modeless dialog's window, then OnInitDialog.</summary>
-    internal static unsafe partial int ccr(CDialog* p0, sbyte* p1, CWnd* p2)
+    internal static unsafe partial int Create(CDialog* p0, sbyte* p1, CWnd* p2)
     {
         if ((nint)p1 < 0x10000) *(int*)((byte*)p0 + 88) = (int)p1;
         OpenDialogWindow(p0, p2 != null ? (int)p2->m_hWnd : 0);
@@ -767,7 +767,6 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe void DialogOnCancel(CDialog* pThis) => uts(pThis);
 
     /// <summary>CDialog::SetDefID: the button that Enter presses.</summary>
     internal static unsafe void SetDefID(CDialog* pThis, int nID)
@@ -784,17 +783,17 @@ internal partial class Module1
     }
 
     internal static unsafe void SetDlgItemText(CWnd* pThis, int nID, ATL.CString* lpszString) =>
-        uqc(pThis, nID, (sbyte*)lpszString->m_pszData);
+        SetDlgItemText(pThis, nID, (sbyte*)lpszString->m_pszData);
 
     /// <summary>CString::CString(): an empty string in the low arena.</summary>
-    internal static unsafe partial az* eil(az* p0)
+    internal static unsafe partial az* CStringConstructor(az* p0)
     {
         p0->m_pszData = (int)ArenaAlloc(1);
         return p0;
     }
 
     /// <summary>CString::operator=(const char*).</summary>
-    internal static unsafe partial az* eil(az* p0, sbyte* p1)
+    internal static unsafe partial az* CStringConstructor(az* p0, sbyte* p1)
     {
         int length = p1 == null ? 0 : StrLen(p1);
         var text = (sbyte*)ArenaAlloc((uint)length + 1);
@@ -805,26 +804,26 @@ internal partial class Module1
     }
 
     /// <summary>CWnd::GetDlgItemText(nID, CString&amp;): the control's text into the string; its length.</summary>
-    internal static unsafe int uqb(CWnd* pThis, int nID, ATL.CString* rString)
+    internal static unsafe partial int GetDlgItemText(CWnd* pThis, int nID, ATL.CString* rString)
     {
         Wnd control = FindWnd(GetDlgItem(pThis, nID));
         sbyte* text = ArenaString(control?.Text ?? "");
-        eil(rString, text);
+        CStringConstructor(rString, text);
         ArenaFree(text);
         return StrLen((sbyte*)rString->m_pszData);
     }
 
     /// <summary>CString::operator=(const char*).</summary>
-    internal static unsafe ATL.CString* usc(ATL.CString* pThis, sbyte* text) => eil(pThis, text);
+    internal static unsafe ATL.CString* CStringAssign(ATL.CString* pThis, sbyte* text) => CStringConstructor(pThis, text);
     /// <summary>CSimpleString::Empty.</summary>
-    internal static unsafe void urk(ATL.CSimpleString* pThis) => eil((az*)pThis, null);
+    internal static unsafe void Empty(ATL.CSimpleString* pThis) => CStringConstructor((az*)pThis, null);
     /// <summary>CSimpleString::IsEmpty.</summary>
-    internal static unsafe bool uqg(ATL.CSimpleString* pThis) => pThis->m_pszData == 0 || *(sbyte*)pThis->m_pszData == 0;
+    internal static unsafe bool IsEmpty(ATL.CSimpleString* pThis) => pThis->m_pszData == 0 || *(sbyte*)pThis->m_pszData == 0;
     /// <summary>CSimpleString::GetString.</summary>
-    internal static unsafe sbyte* uqf(ATL.CSimpleString* pThis) => (sbyte*)pThis->m_pszData;
+    internal static unsafe partial sbyte* GetString(ATL.CSimpleString* pThis) => (sbyte*)pThis->m_pszData;
 
     /// <summary>CDC::Attach.</summary>
-    internal static unsafe partial int ekz(CDC* p0, HDC__* p1)
+    internal static unsafe partial int AttachDC(CDC* p0, HDC__* p1)
     {
         if (p1 == null) return 0;
         *(int*)((nint)p0 + 4) = (int)p1;
@@ -832,7 +831,6 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe int AttachDC(CDC* pThis, HDC__* hDC) => ekz(pThis, hDC);
 
     /// <summary>CDC::DeleteDC: the context is deleted and the wrapper detached.</summary>
     internal static unsafe int DeleteDC(CDC* pThis)
@@ -845,25 +843,22 @@ internal partial class Module1
     }
 
     /// <summary>CDC::SelectGdiObject: the object replaced, in a temporary wrapper.</summary>
-    internal static unsafe partial CGdiObject* eky(HDC__* p0, void* p1) =>
+    internal static unsafe partial CGdiObject* SelectGdiObject(HDC__* p0, void* p1) =>
         (CGdiObject*)TempWrapper(tempGdiObjects, SelectObject(p0, p1));
 
-    internal static unsafe CGdiObject* SelectGdiObject(HDC__* hDC, void* h) => eky(hDC, h);
 
     /// <summary>CGdiObject::Attach.</summary>
-    internal static unsafe partial int ekc(CGdiObject* p0, void* p1)
+    internal static unsafe partial int AttachObject(CGdiObject* p0, void* p1)
     {
         if (p1 == null) return 0;
         *(int*)((nint)p0 + 4) = (int)p1;
         return 1;
     }
 
-    internal static unsafe int AttachObject(CGdiObject* pThis, void* hObject) => ekc(pThis, hObject);
 
-    internal static unsafe int urc(CGdiObject* pThis, void* hObject) => ekc(pThis, hObject);
 
     /// <summary>CGdiObject::DeleteObject: the handle is deleted and the wrapper detached.</summary>
-    internal static unsafe int DeleteObject(CGdiObject* pThis)
+    internal static unsafe partial int DeleteObject(CGdiObject* pThis)
     {
         void* h = (void*)(nint)(*(int*)((nint)pThis + 4));
         if (h == null) return 0;
@@ -872,7 +867,7 @@ internal partial class Module1
     }
 
     /// <summary>RUNTIME_CLASS(CDialog).</summary>
-    internal static unsafe CRuntimeClass* GetDialogClass() => RuntimeClass("CDialog");
+    internal static unsafe partial CRuntimeClass* GetDialogClass() => RuntimeClass("CDialog");
 
     internal static void AfxThrowMemoryException() => throw new OutOfMemoryException();
 
@@ -882,7 +877,7 @@ internal partial class Module1
     static readonly Dictionary<string, nint> runtimeClasses = new Dictionary<string, nint>();
 
     /// <summary>CWnd::FromHandle: the owning object, else a temporary CWnd holding the handle.</summary>
-    internal static unsafe CWnd* utx(HWND__* hWnd)
+    internal static unsafe partial CWnd* CWndFromHandle(HWND__* hWnd)
     {
         Wnd w = FindWnd(hWnd);
         if (w == null) return null;
@@ -896,31 +891,31 @@ internal partial class Module1
     }
 
     /// <summary>CWnd::GetDlgItem.</summary>
-    internal static unsafe CWnd* uqj(CWnd* pThis, int nID) => utx(GetDlgItem(pThis, nID));
+    internal static unsafe partial CWnd* CWndGetDlgItem(CWnd* pThis, int nID) => CWndFromHandle(GetDlgItem(pThis, nID));
 
     /// <summary>CWnd::ShowWindow (SW_SHOW 5, SW_HIDE 0).</summary>
-    internal static unsafe int uql(CWnd* pThis, int nCmdShow) => ShowWindow(pThis->m_hWnd, nCmdShow);
+    internal static unsafe int ShowWindow(CWnd* pThis, int nCmdShow) => ShowWindow(pThis->m_hWnd, nCmdShow);
 
     /// <summary>CWnd::EnableWindow.</summary>
-    internal static unsafe int uqm(CWnd* pThis, int bEnable) => EnableWindow(pThis->m_hWnd, bEnable);
+    internal static unsafe partial int EnableWindow(CWnd* pThis, int bEnable) => EnableWindow(pThis->m_hWnd, bEnable);
 
     /// <summary>CWnd::CheckDlgButton.</summary>
-    internal static unsafe void usv(CWnd* pThis, int nIDButton, uint nCheck) =>
+    internal static unsafe partial void CheckDlgButton(CWnd* pThis, int nIDButton, uint nCheck) =>
         SendMessageA(GetDlgItem(pThis, nIDButton), BM_SETCHECK, nCheck, 0);
 
     /// <summary>CWnd::IsDlgButtonChecked.</summary>
-    internal static unsafe uint uus(CWnd* pThis, int nIDButton) =>
+    internal static unsafe partial uint IsDlgButtonChecked(CWnd* pThis, int nIDButton) =>
         (uint)SendMessageA(GetDlgItem(pThis, nIDButton), BM_GETCHECK, 0, 0);
 
     /// <summary>CWnd::Default: the default handling of the message being handled.</summary>
-    internal static unsafe int urw(CWnd* pThis) =>
+    internal static unsafe int Default(CWnd* pThis) =>
         currentMessage.Window == null ? 0 : DefWindowProc(currentMessage.Window, currentMessage.Msg, currentMessage.WParam, currentMessage.LParam);
 
     /// <summary>CWnd::PreTranslateMessage: nothing to translate.</summary>
-    internal static unsafe int uty(CWnd* pThis, tagMSG* pMsg) => 0;
+    internal static unsafe int PreTranslateMessage(CWnd* pThis, tagMSG* pMsg) => 0;
 
     /// <summary>CDialog::~CDialog: a window still open goes.</summary>
-    internal static unsafe void upz(CDialog* pThis)
+    internal static unsafe partial void DialogDestructor(CDialog* pThis)
     {
         Wnd w = FindWnd(((CWnd*)pThis)->m_hWnd);
         if (w != null) DestroyWnd(w);
@@ -941,19 +936,19 @@ internal partial class Module1
     static unsafe AfxVtbl* pageVtbl;
 
     /// <summary>CPropertyPage::CPropertyPage(nIDTemplate, nIDCaption, dwSize).</summary>
-    internal static unsafe partial CPropertyPage* eiz(CPropertyPage* p0, uint p1, uint p2, uint p3)
+    internal static unsafe partial CPropertyPage* PropertyPageConstructor(CPropertyPage* p0, uint p1, uint p2, uint p3)
     {
-        eip((CDialog*)p0, p1, null);
+        DialogConstructor((CDialog*)p0, p1, null);
         if (pageVtbl == null) pageVtbl = AfxNewVtbl("CPropertyPage", Vtbl(p0));
         *(int*)p0 = (int)pageVtbl;
         return p0;
     }
 
     /// <summary>CPropertyPage::OnKillActive: the page takes its controls back.</summary>
-    internal static unsafe int uvm(CPropertyPage* pThis) => UpdateData((CWnd*)pThis, 1);
+    internal static unsafe partial int PropertyPageOnKillActive(CPropertyPage* pThis) => UpdateData((CWnd*)pThis, 1);
 
     /// <summary>CCommonDialog::OnOK.</summary>
-    internal static unsafe void uxs(CCommonDialog* pThis) => uqe((CDialog*)pThis);
+    internal static unsafe void CommonDialogOnOK(CCommonDialog* pThis) => DialogOnOK((CDialog*)pThis);
 
     /// <summary>DDX_Text for a number: the edit control's text to and from an int.</summary>
     internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, int* value)
@@ -971,16 +966,16 @@ internal partial class Module1
     }
 
     /// <summary>CSimpleStringT::GetLength.</summary>
-    internal static unsafe int url(ATL.CSimpleString* s) => s->m_pszData == 0 ? 0 : StrLen((sbyte*)s->m_pszData);
+    internal static unsafe partial int GetLength(ATL.CSimpleString* s) => s->m_pszData == 0 ? 0 : StrLen((sbyte*)s->m_pszData);
 
     /// <summary>CPropertyPage::OnSetActive: the page may show.</summary>
-    internal static unsafe int uvl(CPropertyPage* pThis) => 1;
+    internal static unsafe int PropertyPageOnSetActive(CPropertyPage* pThis) => 1;
 
     /// <summary>DDX_Text for a CString: the control's text in or out.</summary>
     internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, ATL.CString* value)
     {
         var dialog = (CWnd*)(nint)pDX->m_pDlgWnd;
-        if (pDX->m_bSaveAndValidate != 0) uqb(dialog, nIDC, value);
+        if (pDX->m_bSaveAndValidate != 0) GetDlgItemText(dialog, nIDC, value);
         else SetDlgItemText(dialog, nIDC, value);
     }
 
@@ -1004,10 +999,10 @@ internal partial class Module1
     }
 
     /// <summary>RUNTIME_CLASS(CPropertyPage).</summary>
-    internal static unsafe CRuntimeClass* uvj() => RuntimeClass("CPropertyPage");
+    internal static unsafe partial CRuntimeClass* GetPropertyPageClass() => RuntimeClass("CPropertyPage");
 
     /// <summary>RUNTIME_CLASS(CPrintDialog).</summary>
-    internal static unsafe CRuntimeClass* uxr() => RuntimeClass("CPrintDialog");
+    internal static unsafe CRuntimeClass* GetPrintDialogClass() => RuntimeClass("CPrintDialog");
 
     /// <summary>
     /// Prints a menu's items, one line each, with their sub-menus' items after them; each sub-menu
@@ -1046,12 +1041,11 @@ internal partial class Module1
     internal static unsafe partial AFX_MODULE_STATE* AfxGetModuleState() =>
         moduleState != null ? moduleState : (moduleState = (AFX_MODULE_STATE*)ArenaAlloc((uint)sizeof(AFX_MODULE_STATE)));
 
-    internal static unsafe CMenu* uqq(HMENU__* hMenu) => MenuFromHandle(hMenu);
 
     static readonly Dictionary<int, nint> tempDCs = new Dictionary<int, nint>();
 
     /// <summary>CDC::FromHandle: a temporary CDC holding the context.</summary>
-    internal static unsafe CDC* uqz(uint hDC)
+    internal static unsafe CDC* DCFromHandle(uint hDC)
     {
         if (hDC == 0) return null;
         if (!tempDCs.TryGetValue((int)hDC, out nint dc))
@@ -1062,21 +1056,21 @@ internal partial class Module1
         return (CDC*)dc;
     }
 
-    internal static unsafe CDC* uqz(int hDC) => uqz((uint)hDC);
+    internal static unsafe CDC* DCFromHandle(int hDC) => DCFromHandle((uint)hDC);
 
     /// <summary>CWnd::SetWindowPos.</summary>
-    internal static unsafe int usf(CWnd* pThis, int pWndInsertAfter, int x, int y, int cx, int cy, uint nFlags) =>
+    internal static unsafe int CWndSetWindowPos(CWnd* pThis, int pWndInsertAfter, int x, int y, int cx, int cy, uint nFlags) =>
         SetWindowPos((int)pThis->m_hWnd, pWndInsertAfter, x, y, cx, cy, nFlags);
 
     /// <summary>CWnd::SetWindowPlacement: the normal position (rcNormalPosition at +28) and showCmd (+8, SW_HIDE 0).</summary>
-    internal static unsafe int ush(CWnd* pThis, tagWINDOWPLACEMENT* lpwndpl)
+    internal static unsafe int SetWindowPlacement(CWnd* pThis, tagWINDOWPLACEMENT* lpwndpl)
     {
         var rc = (tagRECT*)((byte*)lpwndpl + 28);
         return SetWindowPos((int)pThis->m_hWnd, 0, rc->left, rc->top, rc->right - rc->left, rc->bottom - rc->top,
             *(int*)((byte*)lpwndpl + 8) == 0 ? 0x80u : 0x40u);
     }
 
-    /// <summary>CWnd::GetWindowPlacement, as ush reads it.</summary>
+    /// <summary>CWnd::GetWindowPlacement, as SetWindowPlacement reads it.</summary>
     internal static unsafe int GetWindowPlacement(CWnd* pThis, tagWINDOWPLACEMENT* lpwndpl)
     {
         Wnd w = FindWnd(pThis->m_hWnd);
@@ -1088,19 +1082,19 @@ internal partial class Module1
     }
 
     /// <summary>CWnd::GetDlgCtrlID.</summary>
-    internal static unsafe int uvg(CWnd* pThis) => pThis == null ? 0 : FindWnd(pThis->m_hWnd)?.Id ?? 0;
+    internal static unsafe int GetDlgCtrlID(CWnd* pThis) => pThis == null ? 0 : FindWnd(pThis->m_hWnd)?.Id ?? 0;
 
     /// <summary>CWnd::OnDrawItem: nothing more to draw.</summary>
-    internal static unsafe void uve(CWnd* pThis, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct) { }
+    internal static unsafe partial void OnDrawItem(CWnd* pThis, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct) { }
 
     /// <summary>CWnd::OnCtlColor: the system's default brush, none here.</summary>
-    internal static unsafe HBRUSH__* uuq(CWnd* pThis, CDC* pDC, CWnd* pWnd, uint nCtlColor) => null;
+    internal static unsafe HBRUSH__* OnCtlColor(CWnd* pThis, CDC* pDC, CWnd* pWnd, uint nCtlColor) => null;
 
     /// <summary>CDialog::PreTranslateMessage: the host does the dialog's own keys.</summary>
-    internal static unsafe int usl(CDialog* pThis, tagMSG* pMsg) => 0;
+    internal static unsafe partial int DialogPreTranslateMessage(CDialog* pThis, tagMSG* pMsg) => 0;
 
     /// <summary>CWnd::NextDlgCtrl: the focus moves to the next control of the dialog.</summary>
-    internal static unsafe void uqn(CWnd* pThis)
+    internal static unsafe void NextDlgCtrl(CWnd* pThis)
     {
         Wnd w = FindWnd(pThis->m_hWnd);
         if (w == null) return;
@@ -1112,17 +1106,17 @@ internal partial class Module1
     }
 
     /// <summary>CWnd::SetDlgItemText.</summary>
-    internal static unsafe void uqc(CWnd* pThis, int nID, sbyte* lpszString) =>
+    internal static unsafe partial void SetDlgItemText(CWnd* pThis, int nID, sbyte* lpszString) =>
         SendMessageA(GetDlgItem(pThis, nID), WM_SETTEXT, 0, (int)lpszString);
 
-    internal static unsafe void uqc(CWnd* pThis, int nID, uint lpszString) => uqc(pThis, nID, (sbyte*)lpszString);
+    internal static unsafe void SetDlgItemText(CWnd* pThis, int nID, uint lpszString) => SetDlgItemText(pThis, nID, (sbyte*)lpszString);
 
     /// <summary>CDialog::Create(UINT nIDTemplate, CWnd*).</summary>
-    internal static unsafe int iwe(CDialog* pThis, int nIDTemplate, CWnd* pParentWnd) =>
-        ccr(pThis, (sbyte*)(ushort)nIDTemplate, pParentWnd);
+    internal static unsafe int Create(CDialog* pThis, int nIDTemplate, CWnd* pParentWnd) =>
+        Create(pThis, (sbyte*)(ushort)nIDTemplate, pParentWnd);
 
     /// <summary>CWnd::SubclassDlgItem: the object takes over the parent's control.</summary>
-    internal static unsafe int uyr(CWnd* pThis, uint nID, CWnd* pParent)
+    internal static unsafe int SubclassDlgItem(CWnd* pThis, uint nID, CWnd* pParent)
     {
         Wnd parent = FindWnd(pParent->m_hWnd);
         if (parent == null) return 0;
@@ -1134,7 +1128,7 @@ internal partial class Module1
     }
 
     /// <summary>CWnd::CenterWindow: centred on the parent, else on a 1024 by 768 screen.</summary>
-    internal static unsafe void uys(CWnd* pThis, CWnd* pAlternateOwner)
+    internal static unsafe void CenterWindow(CWnd* pThis, CWnd* pAlternateOwner)
     {
         Wnd w = FindWnd(pThis->m_hWnd);
         if (w == null) return;
@@ -1143,10 +1137,10 @@ internal partial class Module1
         (w.X, w.Y) = (cx - w.Width / 2, cy - w.Height / 2);
     }
 
-    internal static unsafe void uys(CWnd* pThis, int pAlternateOwner) => uys(pThis, (CWnd*)pAlternateOwner);
+    internal static unsafe void CenterWindow(CWnd* pThis, int pAlternateOwner) => CenterWindow(pThis, (CWnd*)pAlternateOwner);
 
     /// <summary>CWinApp::~CWinApp.</summary>
-    internal static unsafe void uyl(CWinApp* pThis)
+    internal static unsafe partial void WinAppDestructor(CWinApp* pThis)
     {
         if (afxCurrentWinApp == pThis) afxCurrentWinApp = null;
     }
@@ -1158,10 +1152,8 @@ internal partial class Module1
     }
 
     /// <summary>CWnd::OnDestroy: the default handling.</summary>
-    internal static unsafe void usi(CWnd* pThis) => urw(pThis);
+    internal static unsafe void OnDestroy(CWnd* pThis) => Default(pThis);
 
-    /// <summary>CDC::Attach (the name other files use).</summary>
-    internal static unsafe int urf(CDC* pThis, HDC__* hDC) => ekz(pThis, hDC);
 
     /// <summary>
     /// CToolBar::CreateEx and SetButtons: a toolbar (AFX_IDW_TOOLBAR, 59392) 28 pixels high along
@@ -1189,9 +1181,9 @@ internal partial class Module1
     const int ID_APPLY_NOW = 0x3021;
 
     /// <summary>CPropertySheet::CPropertySheet(nIDCaption, pParentWnd, iSelectPage).</summary>
-    internal static unsafe partial CPropertySheet* elj(CPropertySheet* p0, uint p1, CWnd* p2, uint p3)
+    internal static unsafe partial CPropertySheet* PropertySheetConstructor(CPropertySheet* p0, uint p1, CWnd* p2, uint p3)
     {
-        eip((CDialog*)p0, 0, p2);
+        DialogConstructor((CDialog*)p0, 0, p2);
         if (sheetVtbl == null)
         {
             sheetVtbl = AfxNewVtbl("CPropertySheet", Vtbl(p0));
@@ -1204,12 +1196,12 @@ internal partial class Module1
     }
 
     /// <summary>CPropertySheet::AddPage.</summary>
-    internal static unsafe partial void eke(CPropertySheet* p0, CPropertyPage* p1) => sheets[(int)p0].Pages.Add((nint)p1);
+    internal static unsafe partial void AddPage(CPropertySheet* p0, CPropertyPage* p1) => sheets[(int)p0].Pages.Add((nint)p1);
 
     /// <summary>CPropertySheet::~CPropertySheet.</summary>
-    internal static unsafe partial void eli(CPropertySheet* p0)
+    internal static unsafe partial void PropertySheetDestructor(CPropertySheet* p0)
     {
-        upz((CDialog*)p0);
+        DialogDestructor((CDialog*)p0);
         sheets.Remove((int)p0);
     }
 
@@ -1217,7 +1209,7 @@ internal partial class Module1
     /// CPropertySheet::DoModal: the sheet's window with OK, Cancel and Apply (disabled until a
     /// page is modified), and its first page active; a page's window is made when it first shows.
     /// </summary>
-    internal static unsafe partial int ekd(CPropertySheet* p0)
+    internal static unsafe partial int PropertySheetDoModal(CPropertySheet* p0)
     {
         PropertySheet sheet = sheets[(int)p0];
         return RunModal((CDialog*)p0, w =>
@@ -1271,13 +1263,13 @@ internal partial class Module1
 
     static unsafe void SheetOnOK(CPropertySheet* p0)
     {
-        if (SheetApply(sheets[(int)p0]) != 0) upy((CDialog*)p0, 1);
+        if (SheetApply(sheets[(int)p0]) != 0) EndDialog((CDialog*)p0, 1);
     }
 
     static unsafe int SheetOnCommand(CPropertySheet* p0, uint wParam, int lParam)
     {
         if (wParam == ID_APPLY_NOW) return SheetApply(sheets[(int)p0]);
-        return uqo((CWnd*)p0, wParam, lParam);
+        return OnCommand((CWnd*)p0, wParam, lParam);
     }
 
     /// <summary>CPropertyPage::SetModified: the sheet's Apply button follows.</summary>
@@ -1288,33 +1280,18 @@ internal partial class Module1
     }
 
     // 002's names of the CWnd, CDialog and CPropertyPage members above, each one line.
-    internal static unsafe partial void eig(CWnd* p0, int p1, uint p2) => usv(p0, p1, p2);
-    internal static unsafe partial uint eiq(CWnd* p0, int p1) => uus(p0, p1);
-    internal static unsafe partial CWnd* eis(CWnd* p0, int p1) => uqj(p0, p1);
-    internal static unsafe partial int eit(CWnd* p0, int p1) => uqm(p0, p1);
-    internal static unsafe partial int eim(CDialog* p0) => uqd(p0);
-    internal static unsafe partial void eio(CDialog* p0) => upz(p0);
-    internal static unsafe partial void ejc(CDialog* p0) => uqe(p0);
-    internal static unsafe partial void ejz(CDialog* p0) => uts(p0);
-    internal static unsafe partial int ejy(CDialog* p0, tagMSG* p1) => usl(p0, p1);
-    internal static unsafe partial int eka(CWnd* p0, uint p1, int p2) => uqo(p0, p1, p2);
-    internal static unsafe partial CRuntimeClass* eja() => uvj();
-    internal static unsafe partial CRuntimeClass* ejd() => GetDialogClass();
-    internal static unsafe partial int eiv(CPropertyPage* p0) => uvm(p0);
 
     /// <summary>CPropertyPage::OnApply: nothing to save beyond the page's own override.</summary>
-    internal static unsafe partial int eiu(CPropertyPage* p0) => 1;
+    internal static unsafe partial int PropertyPageOnApply(CPropertyPage* p0) => 1;
 
     /// <summary>CWnd::GetDlgItemText.</summary>
-    internal static unsafe partial int eir(CWnd* p0, int p1, sbyte* p2, int p3) => SendMessageA(GetDlgItem(p0, p1), WM_GETTEXT, (uint)p3, (int)p2);
+    internal static unsafe partial int GetDlgItemText(CWnd* p0, int p1, sbyte* p2, int p3) => SendMessageA(GetDlgItem(p0, p1), WM_GETTEXT, (uint)p3, (int)p2);
 
-    /// <summary>CWnd::SetDlgItemText.</summary>
-    internal static unsafe partial void eii(CWnd* p0, int p1, sbyte* p2) => uqc(p0, p1, p2);
 
     /// <summary>CWnd::SendDlgItemMessage.</summary>
-    internal static unsafe partial int eiw(CWnd* p0, int p1, uint p2, uint p3, int p4) => SendMessageA(GetDlgItem(p0, p1), p2, p3, p4);
+    internal static unsafe partial int SendDlgItemMessage(CWnd* p0, int p1, uint p2, uint p3, int p4) => SendMessageA(GetDlgItem(p0, p1), p2, p3, p4);
 
     /// <summary>CSliderCtrl::SetRange (TBM_SETRANGE).</summary>
-    internal static unsafe partial void ekb(CSliderCtrl* p0, int p1, int p2, int p3) =>
+    internal static unsafe partial void SliderCtrlSetRange(CSliderCtrl* p0, int p1, int p2, int p3) =>
         SendMessageA(((CWnd*)p0)->m_hWnd, TBM_SETRANGE, (uint)p3, (p1 & 0xFFFF) | p2 << 16);
 }

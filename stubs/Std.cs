@@ -49,7 +49,7 @@ namespace std
 internal partial class Module1
 {
     /// <summary>_Container_base0::_Orphan_all: no iterators are tracked, nothing to do.</summary>
-    internal static unsafe partial void eld(std._Container_base0* p0) { }
+    internal static unsafe partial void _Orphan_all(std._Container_base0* p0) { }
 
     /// <summary>_Iterator_base12::operator=: the iterator takes the other's container.</summary>
     internal static unsafe void AssignIterator(std._Iterator_base12* pThis, std._Iterator_base12* _Right)
@@ -63,14 +63,14 @@ internal partial class Module1
     {
         uint size = *(uint*)((nint)_Right + 16);
         if (pos > size) throw new ArgumentOutOfRangeException(nameof(pos), "invalid string position");
-        return (std.NarrowString*)izx((std.fy*)pThis, StringPtr(_Right) + pos, Math.Min(n, size - pos));
+        return (std.NarrowString*)AssignString((std.fy*)pThis, StringPtr(_Right) + pos, Math.Min(n, size - pos));
     }
 
     static unsafe sbyte* StringPtr(std.NarrowString* s) =>
         *(uint*)((nint)s + 20) >= 16 ? (sbyte*)(nint)(*(int*)s) : (sbyte*)s;
 
     /// <summary>basic_string::_Tidy(built, newsize): a heap text is freed (keeping newsize characters of it when built), the string is inline again.</summary>
-    internal static unsafe void izy(std.fy* s, bool built, uint newsize)
+    internal static unsafe void TidyString(std.fy* s, bool built, uint newsize)
     {
         if (s->bufSize >= 16)
         {
@@ -84,7 +84,7 @@ internal partial class Module1
     }
 
     /// <summary>basic_string::assign(ptr, count): a text longer than the capacity moves to a heap block of capacity (count | 15).</summary>
-    internal static unsafe std.fy* izx(std.fy* s, sbyte* ptr, uint count)
+    internal static unsafe std.fy* AssignString(std.fy* s, sbyte* ptr, uint count)
     {
         var text = new byte[count];
         Marshal.Copy((IntPtr)ptr, text, 0, (int)count);
@@ -102,21 +102,21 @@ internal partial class Module1
     }
 
     /// <summary>basic_string::assign(str, pos, n) under the name sersim3 calls.</summary>
-    internal static unsafe std.basic_string* izx(std.basic_string* s, std.basic_string* _Right, uint pos, uint n) =>
+    internal static unsafe std.basic_string* AssignString(std.basic_string* s, std.basic_string* _Right, uint pos, uint n) =>
         (std.basic_string*)AssignString((std.NarrowString*)s, (std.NarrowString*)_Right, pos, n);
 
     /// <summary>allocator&lt;char&gt;::allocate.</summary>
-    internal static unsafe sbyte* jae(uint count, int hint) => (sbyte*)@new(count);
+    internal static unsafe sbyte* allocate(uint count, int hint) => (sbyte*)@new(count);
 
     static unsafe sbyte* StreamPtr(std.gb* b, int offset) => (sbyte*)*(int*)((byte*)b + offset);
-    internal static unsafe sbyte* uzh(std.gb* b) => StreamPtr(b, 4);
-    internal static unsafe sbyte* uzi(std.gb* b) => StreamPtr(b, 8);
-    internal static unsafe sbyte* uzl(std.gb* b) => StreamPtr(b, 12);
-    internal static unsafe sbyte* uzk(std.gb* b) => StreamPtr(b, 20);
-    internal static unsafe sbyte* uzn(std.gb* b) => StreamPtr(b, 24);
+    internal static unsafe sbyte* eback(std.gb* b) => StreamPtr(b, 4);
+    internal static unsafe sbyte* gptr(std.gb* b) => StreamPtr(b, 8);
+    internal static unsafe sbyte* egptr(std.gb* b) => StreamPtr(b, 12);
+    internal static unsafe sbyte* pptr(std.gb* b) => StreamPtr(b, 20);
+    internal static unsafe sbyte* epptr(std.gb* b) => StreamPtr(b, 24);
 
     /// <summary>basic_streambuf::setg(first, next, last).</summary>
-    internal static unsafe void uzm(std.gb* b, sbyte* first, sbyte* next, sbyte* last)
+    internal static unsafe void setg(std.gb* b, sbyte* first, sbyte* next, sbyte* last)
     {
         *(int*)((byte*)b + 4) = (int)first;
         *(int*)((byte*)b + 8) = (int)next;
@@ -124,10 +124,10 @@ internal partial class Module1
     }
 
     /// <summary>basic_streambuf::setp(first, last).</summary>
-    internal static unsafe void uzo(std.gb* b, sbyte* first, sbyte* last) => uzo(b, first, first, last);
+    internal static unsafe void setp(std.gb* b, sbyte* first, sbyte* last) => setp(b, first, first, last);
 
     /// <summary>basic_streambuf::setp(first, next, last).</summary>
-    internal static unsafe void uzo(std.gb* b, sbyte* first, sbyte* next, sbyte* last)
+    internal static unsafe void setp(std.gb* b, sbyte* first, sbyte* next, sbyte* last)
     {
         *(int*)((byte*)b + 16) = (int)first;
         *(int*)((byte*)b + 20) = (int)next;
@@ -135,7 +135,7 @@ internal partial class Module1
     }
 
     /// <summary>list::clear: every node but the head goes; the head links to itself.</summary>
-    internal static unsafe void mkg(std.mv* list)
+    internal static unsafe void ListClear(std.mv* list)
     {
         int head = *(int*)list;
         if (head == 0) return;
@@ -151,7 +151,7 @@ internal partial class Module1
     }
 
     /// <summary>The list's storage goes: its head node.</summary>
-    internal static unsafe void uzp(std.gc* list)
+    internal static unsafe void ListFreeHeadNode(std.gc* list)
     {
         delete((void*)*(int*)list);
         *(int*)list = 0;

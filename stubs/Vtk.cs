@@ -25,10 +25,10 @@ internal partial class Module1
     static uint vtkTime;
 
     /// <summary>vtkTimeStamp::Modified: the next value of the global modification clock.</summary>
-    internal static unsafe void myd(vtkTimeStamp* stamp) => stamp->ModifiedTime = ++vtkTime;
+    internal static unsafe void vtkTimeStampModified(vtkTimeStamp* stamp) => stamp->ModifiedTime = ++vtkTime;
 
     /// <summary>vtkAxisActor2D::PrintSelf: the stand-in keeps none of the base actor's state to print.</summary>
-    internal static unsafe void uxw(vtkAxisActor2D* actor, std.gd* os, vtkIndent indent) { }
+    internal static unsafe void vtkAxisActor2DPrintSelf(vtkAxisActor2D* actor, std.gd* os, vtkIndent indent) { }
 
     /// <summary>The superclass chains of the VTK classes the program derives from.</summary>
     static readonly System.Collections.Generic.Dictionary<string, string> vtkSuperclass = new System.Collections.Generic.Dictionary<string, string>
@@ -64,15 +64,15 @@ internal partial class Module1
     /// vtkIdTypeArray::InsertNextValue on the stand-in's id array (gw): the values at +24 as an
     /// arena block, its capacity at +28, MaxId at +32. Returns the new value's index.
     /// </summary>
-    internal static unsafe int mtp(gw* array, int value)
+    internal static unsafe int vtkIdTypeArrayInsertNextValue(gw* array, int value)
     {
         int id = *(int*)((byte*)array + 32) + 1;
-        mtn((int)array, id, value);
+        vtkIdTypeArrayInsertValue((int)array, id, value);
         return id;
     }
 
     /// <summary>vtkIdTypeArray::InsertValue: the array grows to hold id.</summary>
-    internal static unsafe void mtn(int array, int id, int value)
+    internal static unsafe void vtkIdTypeArrayInsertValue(int array, int id, int value)
     {
         byte* a = (byte*)array;
         int capacity = *(int*)(a + 28);
@@ -87,7 +87,7 @@ internal partial class Module1
     }
 
     /// <summary>vtkOpenGLActor::PrintSelf: the stand-in keeps none of the base actor's state to print.</summary>
-    internal static unsafe void uyh(vtkOpenGLActor* actor, std.gd* os, vtkIndent indent) { }
+    internal static unsafe void vtkOpenGLActorPrintSelf(vtkOpenGLActor* actor, std.gd* os, vtkIndent indent) { }
 }
 
 /// <summary>vtkObject: vtable, reference count, weak pointers, Debug (+12), MTime (+16), SubjectHelper (+20).</summary>
@@ -126,28 +126,28 @@ internal unsafe struct vtkLookupTable
 internal partial class Module1
 {
     /// <summary>vtkObjectBase::Print: the stand-in keeps no state to print.</summary>
-    internal static unsafe void mjt(vtkObjectBase* o, std.gd* os) { }
+    internal static unsafe void vtkObjectBasePrint(vtkObjectBase* o, std.gd* os) { }
 
     /// <summary>vtkObjectBase::IsTypeOf.</summary>
-    internal static unsafe int mjp(sbyte* name) => AnsiString(name) == "vtkObjectBase" ? 1 : 0;
+    internal static unsafe int vtkObjectBaseIsTypeOf(sbyte* name) => AnsiString(name) == "vtkObjectBase" ? 1 : 0;
 
     /// <summary>vtkGarbageCollector::TakeReference: the stand-in collects nothing, so no reference is taken over.</summary>
-    internal static unsafe int nwm(vtkObjectBase* o) => 0;
+    internal static unsafe int vtkGarbageCollectorTakeReference(vtkObjectBase* o) => 0;
 
     /// <summary>vtkObject's constructor on a 24-byte block: one reference, not debugging, modified now, no observers.</summary>
-    internal static unsafe vtkObject* moq(vtkObject* o)
+    internal static unsafe vtkObject* vtkObjectConstructor(vtkObject* o)
     {
         for (int i = 0; i < 24; i++) ((byte*)o)[i] = 0;
         *(int*)((byte*)o + 4) = 1;
-        myd((vtkTimeStamp*)((byte*)o + 16));
+        vtkTimeStampModified((vtkTimeStamp*)((byte*)o + 16));
         return o;
     }
 
     /// <summary>vtkLookupTable::New: 256 colours, ranges 0 to 1, hue 0 to 0.66667, saturation and value 1, alpha 1, its table of 256 RGBA entries.</summary>
-    internal static unsafe vtkLookupTable* mmc()
+    internal static unsafe vtkLookupTable* vtkLookupTableNew()
     {
         var lut = (vtkLookupTable*)ArenaAlloc((uint)sizeof(vtkLookupTable));
-        moq((vtkObject*)lut);
+        vtkObjectConstructor((vtkObject*)lut);
         lut->NumberOfColors = 256;
         double* r = (double*)((byte*)lut + 104);
         r[0] = 0; r[1] = 1;                 // table range
@@ -171,10 +171,10 @@ internal partial class Module1
     };
 
     /// <summary>vtkCommand::GetEventIdFromString: the event's number, NoEvent (0) for a name it does not know.</summary>
-    internal static unsafe uint moa(sbyte* name) => (uint)System.Math.Max(0, System.Array.IndexOf(vtkEvents, AnsiString(name)));
+    internal static unsafe uint vtkCommandGetEventIdFromString(sbyte* name) => (uint)System.Math.Max(0, System.Array.IndexOf(vtkEvents, AnsiString(name)));
 
     /// <summary>vtkObserver's destructor: its command loses the reference the observer held.</summary>
-    internal static unsafe void mpa(vtkObserver* observer)
+    internal static unsafe void vtkObserverDestructor(vtkObserver* observer)
     {
         int command = *(int*)observer;
         if (command != 0) *(int*)(command + 4) -= 1;
@@ -184,9 +184,9 @@ internal partial class Module1
     /// vtkSubjectHelper::AddObserver: a new observer holding a reference to the command, before
     /// the first one of lower priority; its tag is the helper's next tag.
     /// </summary>
-    internal static unsafe uint mpd(vtkSubjectHelper* helper, uint @event, vtkCommand* cmd, float priority)
+    internal static unsafe uint vtkSubjectHelperAddObserver(vtkSubjectHelper* helper, uint @event, vtkCommand* cmd, float priority)
     {
-        var observer = mom((vtkObserver*)@new(20));
+        var observer = VtkObserverConstructor((vtkObserver*)@new(20));
         *(int*)observer = (int)cmd;
         *(int*)((byte*)cmd + 4) += 1;
         *(uint*)((byte*)observer + 4) = @event;
@@ -206,7 +206,7 @@ internal partial class Module1
     /// command's Execute(caller, event, callData) in priority order; a command that sets its
     /// AbortFlag stops the rest, and 1 is returned.
     /// </summary>
-    internal static unsafe int mpi(vtkSubjectHelper* helper, uint @event, void* callData, vtkObject* caller)
+    internal static unsafe int vtkSubjectHelperInvokeEvent(vtkSubjectHelper* helper, uint @event, void* callData, vtkObject* caller)
     {
         *(int*)helper = 0;
         for (int observer = *(int*)((byte*)helper + 12); observer != 0; observer = *(int*)(observer + 12))
@@ -222,7 +222,7 @@ internal partial class Module1
     }
 
     /// <summary>vtkObjectBase's constructor on a 12-byte block: one reference, no weak pointers.</summary>
-    internal static unsafe vtkObjectBase* mjl(vtkObjectBase* o)
+    internal static unsafe vtkObjectBase* vtkObjectBaseConstructor(vtkObjectBase* o)
     {
         *(int*)o = 0;
         *(int*)((byte*)o + 4) = 1;
@@ -231,7 +231,7 @@ internal partial class Module1
     }
 
     /// <summary>The viewer camera's clipping range (near, far).</summary>
-    internal static unsafe void uuk(uint camera, double near, double far)
+    internal static unsafe void vtkCameraSetClippingRange(uint camera, double near, double far)
     {
         ((vtkCamera*)camera)->ClippingRange[0] = near;
         ((vtkCamera*)camera)->ClippingRange[1] = far;
@@ -244,17 +244,17 @@ internal partial class Module1
     }
 
     /// <summary>The camera's position.</summary>
-    internal static unsafe void uug(vtkCamera* camera, double x, double y, double z)
+    internal static unsafe void vtkCameraSetPosition(vtkCamera* camera, double x, double y, double z)
     {
         camera->Position[0] = x; camera->Position[1] = y; camera->Position[2] = z;
     }
 
     /// <summary>The camera's focal point.</summary>
-    internal static unsafe void uui(vtkCamera* camera, double x, double y, double z)
+    internal static unsafe void vtkCameraSetFocalPoint(vtkCamera* camera, double x, double y, double z)
     {
         camera->FocalPoint[0] = x; camera->FocalPoint[1] = y; camera->FocalPoint[2] = z;
     }
 
     /// <summary>The camera's view angle in degrees.</summary>
-    internal static unsafe void uuj(vtkCamera* camera, double angle) => camera->ViewAngle = angle;
+    internal static unsafe void vtkCameraSetViewAngle(vtkCamera* camera, double angle) => camera->ViewAngle = angle;
 }

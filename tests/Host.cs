@@ -41,7 +41,7 @@ static class Host
         var output = new StringWriter();
         TextWriter console = Console.Out;
         Console.SetOut(output);
-        try { return (Module1.ejh((CDialog*)dialog), output.ToString().Replace("\r", "")); }
+        try { return (Module1.DoModal((CDialog*)dialog), output.ToString().Replace("\r", "")); }
         finally { Console.SetOut(console); }
     }
 }

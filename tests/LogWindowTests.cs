@@ -39,9 +39,9 @@ public unsafe class LogWindowTests
         string output = Host.Modal(dlg, "select 1364 1", "command 1055", "key 17", (Action)(() =>
         {
             (seen[0], seen[1]) = (*(int*)(b + 212), *(int*)((byte*)graph + 92));
-            Module1.kif(dlg, 300);
+            Module1.LogDialgSetScalePaneWidth(dlg, 300);
             seen[2] = *(int*)(b + 196);
-            Module1.kif(dlg, 1);
+            Module1.LogDialgSetScalePaneWidth(dlg, 1);
             seen[3] = *(int*)(b + 196);
             *rect = new tagRECT { left = 10, top = 10, right = 100, bottom = 100 };
             Module1.SendMessageA((HWND__*)*(int*)(b + 32), 0x214, 2, (int)rect);
@@ -52,7 +52,7 @@ public unsafe class LogWindowTests
             Module1.SendMessageA((HWND__*)*(int*)(b + 32), 0x112, 61728, 0);
             seen[5] = Module1.FindWnd(child->m_hWnd).Visible ? 1 : 0;
             Module1.isrecording = 1;
-            Module1.kna(dlg, 0, 0);
+            Module1.LogDialgUpdateRecordButtons(dlg, 0, 0);
             Module1.isrecording = 0;
         }), "command 37343", "show", "close").Output;
         Assert.Equal(new[] { 1, 5, 265, 5, 0, 1 }, seen);
@@ -107,16 +107,16 @@ public unsafe class LogWindowTests
         Module1.logdialog = null;
         Assert.Equal(new[] { 4f, 16f }, zooms);
         Assert.Equal(3, pixel[0]);
-        Assert.Equal(0, Module1.jth(draw));
+        Assert.Equal(0, Module1.GraphDrawZoomIn(draw));
         var session = (SESSIONREC*)*(int*)((byte*)*(int*)((byte*)dlg + 204) + 4);
-        Module1.jtj(draw, session);
+        Module1.GraphDrawSetRecordLength(draw, session);
         Assert.Equal((5120, 100000 * 0.08192), (session->samplesinrec, session->recordsecs));
         draw->minorscalevalue = 4f;
-        Assert.Equal((1, 0.75f), (Module1.jur(draw, 0.5f, 400, 200, 0), draw->minoroffsetvalue));
-        Assert.Equal(0, Module1.jur(draw, 0.9f, 0, 200, 0));
+        Assert.Equal((1, 0.75f), (Module1.GraphDrawScrollChannel(draw, 0.5f, 400, 200, 0), draw->minoroffsetvalue));
+        Assert.Equal(0, Module1.GraphDrawScrollChannel(draw, 0.9f, 0, 200, 0));
         var measure = (Cgraphmeasure*)Module1.calloc(1, 1108);
         (measure->incdegcnval, measure->degheightval, *(short*)((byte*)measure + 342), *(int*)((byte*)measure + 600)) = (2, 10, 30, 7);
-        Assert.Equal((7, -1), (Module1.jvi(measure, 39), Module1.jvi(measure, 40)));
+        Assert.Equal((7, -1), (Module1.GraphMeasureDegRowAtY(measure, 39), Module1.GraphMeasureDegRowAtY(measure, 40)));
     }
 
     [Fact]
@@ -128,17 +128,17 @@ public unsafe class LogWindowTests
         Module1.SetRange(chan, 0f, 2f);
         *(int*)((byte*)chan + 228) = 1;
         *(int*)((byte*)log + 4 + 70 * 4) = *(int*)((byte*)log + 8) = (int)chan;
-        Module1.kgz(log, 14.7f);
+        Module1.LogClassSetAfrMultiplier(log, 14.7f);
         Assert.Equal((14.7f, 2), (*(float*)((byte*)chan + 568), *(int*)((byte*)chan + 228)));
-        Assert.Equal(2, Module1.khi(log));
+        Assert.Equal(2, Module1.LogClassCountActiveChannels(log));
         var axis = (OLDCHARTAXIS*)Module1.calloc(1, 32);
         (*(int*)((byte*)axis + 4), *(float*)((byte*)axis + 8), *(float*)((byte*)axis + 12), *(int*)((byte*)axis + 28)) = (2, 0.5f, 1f, 3);
         var pwd = (CHARTWDESCR*)Module1.calloc(1, 1448);
-        Module1.kha(log, axis, chan, pwd);
+        Module1.LogClassBindChartAxis(log, axis, chan, pwd);
         Assert.Equal((1, 3, 2f), (*(int*)((byte*)pwd + 52), *(int*)((byte*)pwd + 144), *(float*)((byte*)pwd + 156)));
         Assert.Equal("Lambda", Module1.AnsiString((sbyte*)pwd + 56));
         Assert.NotEqual(0.0, *(double*)((byte*)pwd + 1352 + 88));
-        Module1.kgj(log, Host.Text("C:\\logs\\run.lw"));
+        Module1.LogClassSetFilePath(log, Host.Text("C:\\logs\\run.lw"));
         Assert.Equal(("C:\\logs", "run.lw"), (Module1.AnsiString((sbyte*)log + 0x6a0), Module1.AnsiString((sbyte*)log + 0x394)));
     }
 }

@@ -29,10 +29,10 @@ public unsafe class MeterListTests
         Add(list, 6, "EGT2", 1, 3);
         Add(list, 5, "AFR", 1, 2);
 
-        Assert.True(Module1.lbf(list, Host.Text("map"), null) == (METERLISTDESCR*)(Entry(list, 2) - 4));
-        Assert.True(Module1.lbf(list, Host.Text("MAP"), Host.Text("afr")) == (METERLISTDESCR*)(Entry(list, 5) - 4));
-        Assert.True(Module1.lbf(list, Host.Text("AFR"), null) == null);
-        Module1.lbg(list, 1);
+        Assert.True(Module1.MeterlistFindDescr(list, Host.Text("map"), null) == (METERLISTDESCR*)(Entry(list, 2) - 4));
+        Assert.True(Module1.MeterlistFindDescr(list, Host.Text("MAP"), Host.Text("afr")) == (METERLISTDESCR*)(Entry(list, 5) - 4));
+        Assert.True(Module1.MeterlistFindDescr(list, Host.Text("AFR"), null) == null);
+        Module1.MeterlistRenumberOrders(list, 1);
         Assert.Equal((0, 1, 2), (*(int*)(Entry(list, 0) + 4), *(int*)(Entry(list, 2) + 4), *(int*)(Entry(list, 3) + 4)));
         int low, high;
         Module1.lca(list, &low, &high);
@@ -40,11 +40,11 @@ public unsafe class MeterListTests
 
         var channel = Host.New<CChannelclass>();
         Module1.CopyAnsi("RPM", (sbyte*)((byte*)channel + 12), 112);
-        Module1.lbe(list, channel);
+        Module1.MeterlistRemoveChannel(list, channel);
         Assert.Equal(new[] { 0, 0, 5, 6, 6, 5 }, new[] { State(list, 0), State(list, 1), State(list, 2), State(list, 3), State(list, 4), State(list, 5) });
-        Module1.lbe(list, Host.Text("EGT"), 1);
+        Module1.MeterlistRemoveChannel(list, Host.Text("EGT"), 1);
         Assert.Equal((0, 0), (State(list, 3), State(list, 4)));
-        Module1.lbe(list, Host.Text("AFR"), 0);
+        Module1.MeterlistRemoveChannel(list, Host.Text("AFR"), 0);
         Assert.Equal((5, 0), (State(list, 2), State(list, 5)));
     }
 
@@ -60,12 +60,12 @@ public unsafe class MeterListTests
         var bounds = (tagRECT*)Module1.malloc(16);
         *bounds = new tagRECT { left = 10, top = 0, right = 210, bottom = 50 };
 
-        Module1.lbn(list, parent, bounds, 3000, null);
+        Module1.MeterlistRebuildMeters(list, parent, bounds, 3000, null);
 
         Assert.Equal(2, *(int*)((byte*)list + 136));
         Wnd second = Module1.FindWnd(((CWnd*)*(int*)((byte*)list + 12))->m_hWnd);
         Assert.Equal(("MAP", 3001, 110, 100), (second.Text, second.Id, second.X, second.Width));
-        Module1.lbl(list);
+        Module1.MeterlistDestroyMeters(list);
         Assert.Null(Module1.FindWnd((HWND__*)second.Handle));
         Assert.Equal(0, *(int*)((byte*)list + 136));
     }
@@ -82,7 +82,7 @@ public unsafe class MeterListTests
         Module1.lfr(bar, point, 250);
         Assert.Equal(10, point->y);
         *(int*)((byte*)bar + 120) = 257;
-        Assert.Equal((26, 25), (Module1.lfj(bar), Module1.lfk(bar)));
+        Assert.Equal((26, 25), (Module1.MultVbarmeterGetSegCount(bar), Module1.MultVbarmeterGetWidthDiv(bar)));
 
         var rpm = Host.New<CChannelclass>();
         var rpm2 = Host.New<CChannelclass>();
@@ -93,7 +93,7 @@ public unsafe class MeterListTests
         *(int*)((byte*)bar + 148) = (int)rpm2; *(int*)((byte*)bar + 152) = (int)afr;
         *(int*)((byte*)bar + 404) = 2;
         *(int*)((byte*)bar + 136) = (int)rpm;
-        Assert.Equal((1, 0, 1), (Module1.lga(bar, rpm2), Module1.lga(bar, afr), Module1.lga(bar, rpm)));
+        Assert.Equal((1, 0, 1), (Module1.MultVbarmeterMatchesBlinkingChannel(bar, rpm2), Module1.MultVbarmeterMatchesBlinkingChannel(bar, afr), Module1.MultVbarmeterMatchesBlinkingChannel(bar, rpm)));
 
         var round = Host.New<CRoundmeter>();
         Wnd window = Module1.CreateWnd((int)round, 0, 0, "meter");
@@ -105,7 +105,7 @@ public unsafe class MeterListTests
         Assert.False(window.Region.IsVisible(5, 5));
         Module1.lmv(round, 1);
         Assert.Null(window.Region);
-        Assert.Equal((77, 10), (Module1.lmf(round), Module1.lmg(round)));
+        Assert.Equal((77, 10), (Module1.RoundmeterGetSegCount(round), Module1.RoundmeterGetWidthDiv(round)));
 
         *(float*)((byte*)round + 656) = 0; *(float*)((byte*)round + 660) = 100;
         *(int*)((byte*)round + 1900) = 150; *(int*)((byte*)round + 1904) = 100;
@@ -115,7 +115,7 @@ public unsafe class MeterListTests
         var region = Host.New<CRgn>();
         var rect = (tagRECT*)Module1.malloc(16);
         *rect = new tagRECT { right = 40, bottom = 40 };
-        Assert.Equal(1, Module1.lmd(region, rect));
+        Assert.Equal(1, Module1.CRgnCreateEllipticRgnIndirect(region, rect));
         Assert.True(Module1.gdiObjects[*(int*)((byte*)region + 4)].Path.IsVisible(20, 20));
     }
 
@@ -124,21 +124,21 @@ public unsafe class MeterListTests
     {
         var actor = (RLGAxisActor2D*)Module1.llr(null);
         Assert.Equal(1, *(int*)((byte*)actor + 4));
-        Module1.llv(actor, 42);
+        Module1.RLGAxisActor2DSetValueCount(actor, 42);
         float* values = (float*)Module1.malloc(8);
-        Module1.llw(actor, values);
+        Module1.RLGAxisActor2DSetValues(actor, values);
         Assert.Equal((42, (int)values), (*(int*)((byte*)actor + 328), *(int*)((byte*)actor + 332)));
 
-        Module1.llx(actor, 5);
+        Module1.RLGAxisActor2DSetLeft(actor, 5);
         uint stamp = *(uint*)((byte*)actor + 324);
         Assert.Equal((5, 1), (*(int*)((byte*)actor + 344), *(int*)((byte*)actor + 336)));
         *(int*)((byte*)actor + 336) = 0;
-        Module1.llx(actor, 5);
+        Module1.RLGAxisActor2DSetLeft(actor, 5);
         Assert.Equal((stamp, 0), (*(uint*)((byte*)actor + 324), *(int*)((byte*)actor + 336)));
-        Module1.llx(actor, 6);
+        Module1.RLGAxisActor2DSetLeft(actor, 6);
         Assert.True(*(uint*)((byte*)actor + 324) > stamp);
 
-        Assert.Equal((1, 1, 0), (Module1.llq(actor, Host.Text("RLGAxisActor2D")), Module1.llq(actor, Host.Text("vtkProp")), Module1.llq(actor, Host.Text("vtkPolyData"))));
-        Assert.Equal((1, 0), (Module1.loa(null, Host.Text("vtkActor2D")), Module1.loa(null, Host.Text("vtkAxisActor2D"))));
+        Assert.Equal((1, 1, 0), (Module1.RLGAxisActor2DIsA(actor, Host.Text("RLGAxisActor2D")), Module1.RLGAxisActor2DIsA(actor, Host.Text("vtkProp")), Module1.RLGAxisActor2DIsA(actor, Host.Text("vtkPolyData"))));
+        Assert.Equal((1, 0), (Module1.ScaleGridIsA(null, Host.Text("vtkActor2D")), Module1.ScaleGridIsA(null, Host.Text("vtkAxisActor2D"))));
     }
 }

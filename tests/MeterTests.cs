@@ -117,7 +117,7 @@ public unsafe class MeterTests
                 Module1.rtlast = (MTS_DATA_STRUCT*)Module1.calloc(1, (uint)sizeof(MTS_DATA_STRUCT));
                 (*(int*)((byte*)Module1.rtlast + 8), *(short*)((byte*)Module1.rtlast + 26), *(short*)((byte*)Module1.rtlast + 34)) = (3, 4096, 8191);
                 sample();
-                Module1.lbn(Module1.meterlist = list, (CWnd*)dlg, bounds, 1700, null);
+                Module1.MeterlistRebuildMeters(Module1.meterlist = list, (CWnd*)dlg, bounds, 1700, null);
             },
             () => { Module1.FindWnd(((CWnd*)*(int*)((byte*)list + 32))->m_hWnd).Surface = null; sample(); },   // what the move painted goes
             () => { light = Module1.FindWnd(((CWnd*)*(int*)((byte*)list + 32))->m_hWnd).Surface; sample(); },

@@ -37,11 +37,11 @@ public unsafe class NumericTests
         double* output = Alloc<double>(5);
         output[4] = -1;
 
-        Module1.ouk(input, output, 2, 1, 2);
+        Module1.CopyTupleRangeInt16ToDouble(input, output, 2, 1, 2);
 
         Assert.Equal(new[] { 0.0, 10.0, 20.0, 30.0, -1.0 }, new[] { output[0], output[1], output[2], output[3], output[4] });
         output[0] = -1;
-        Module1.ouk(input, output, 2, 3, 2);
+        Module1.CopyTupleRangeInt16ToDouble(input, output, 2, 3, 2);
         Assert.Equal(-1.0, output[0]);
     }
 
@@ -50,20 +50,20 @@ public unsafe class NumericTests
     {
         var a = Alloc<vtkScalarsToColors>(1);
         var b = Alloc<vtkScalarsToColors>(1);
-        Module1.oxf(a, 1.5);
+        Module1.SetAlpha(a, 1.5);
         Assert.Equal(1.0, a->_Alpha);
-        Module1.oxf(a, -0.25);
+        Module1.SetAlpha(a, -0.25);
         Assert.Equal(0.0, a->_Alpha);
-        Module1.oxf(a, 0.4);
+        Module1.SetAlpha(a, 0.4);
         a->_Range[0] = -3; a->_Range[1] = 9;
         a->_VectorMode = 2; a->_VectorSize = 3; a->_VectorComponent = 1;
 
-        Module1.oxj(b, a);
+        Module1.ScalarsToColorsDeepCopy(b, a);
 
         Assert.Equal(0.4, b->_Alpha);
-        Assert.Equal(new[] { -3.0, 9.0 }, new[] { Module1.oxh(b)[0], Module1.oxh(b)[1] });
+        Assert.Equal(new[] { -3.0, 9.0 }, new[] { Module1.ScalarsToColorsGetRange(b)[0], Module1.ScalarsToColorsGetRange(b)[1] });
         Assert.Equal((2, 3, 1), (b->_VectorMode, b->_VectorSize, b->_VectorComponent));
-        Assert.Equal(1 << 24, Module1.oxi(b));
+        Assert.Equal(1 << 24, Module1.GetNumberOfAvailableColors(b));
     }
 
     [Fact]
@@ -73,21 +73,21 @@ public unsafe class NumericTests
         rgb[0] = -10; rgb[1] = 100; rgb[2] = 300;      // below the floor, inside, above the cap
         rgb[3] = 3; rgb[4] = 4; rgb[5] = 5;             // scaled by 0.5: 1.5, 2, 2.5
         byte* rgba = Alloc<byte>(8);
-        Module1.ozh(rgb, rgba, 1, 3, 0.0, 1.0, 0.5);
+        Module1.vtkScalarsToColorsRGBToRGBA(rgb, rgba, 1, 3, 0.0, 1.0, 0.5);
         Assert.Equal(new byte[] { 0, 100, 255, 128 }, new[] { rgba[0], rgba[1], rgba[2], rgba[3] });
-        Module1.ozh(rgb + 3, rgba, 1, 3, 0.0, 0.5, 1.0);
+        Module1.vtkScalarsToColorsRGBToRGBA(rgb + 3, rgba, 1, 3, 0.0, 0.5, 1.0);
         Assert.Equal(new byte[] { 2, 2, 3, 255 }, new[] { rgba[0], rgba[1], rgba[2], rgba[3] });
 
         double* colour = Alloc<double>(3);
         colour[0] = 100; colour[1] = 200; colour[2] = 1000;
         byte* la = Alloc<byte>(2);
-        Module1.pbj(colour, la, 1, 3, 0.0, 1.0, 0.0);
+        Module1.vtkScalarsToColorsRGBToLuminanceAlpha(colour, la, 1, 3, 0.0, 1.0, 0.0);
         Assert.Equal(new byte[] { 176, 0 }, new[] { la[0], la[1] });   // 30 + 118 + 28.05, rounded
 
         byte* gray = Alloc<byte>(2);
         gray[0] = 0; gray[1] = 201;
         byte* rgbOut = Alloc<byte>(6);
-        Module1.oxq(gray, rgbOut, 2, 1);
+        Module1.vtkScalarsToColorsLuminanceToRGB(gray, rgbOut, 2, 1);
         Assert.Equal(new byte[] { 0, 0, 0, 201, 201, 201 }, new[] { rgbOut[0], rgbOut[1], rgbOut[2], rgbOut[3], rgbOut[4], rgbOut[5] });
     }
 }

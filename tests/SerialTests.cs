@@ -8,7 +8,7 @@ public unsafe class SerialTests
     static int Feed(CSerial2SM* sm, params int[] bytes)
     {
         int ended = 0;
-        foreach (int b in bytes) ended += Module1.lph(sm, (byte)b);
+        foreach (int b in bytes) ended += Module1.Serial2SMProcessByte(sm, (byte)b);
         return ended;
     }
 
@@ -17,7 +17,7 @@ public unsafe class SerialTests
     [Fact]
     public void DecoderReadsMainWordsAuxReadingsAndRawPayloads()
     {
-        var sm = Module1.lpe(Host.New<CSerial2SM>());
+        var sm = Module1.Serial2SMConstructor(Host.New<CSerial2SM>());
         Assert.Equal(0, Feed(sm, 0x12, 0xB2, 0x82, 0x03, 0x10, 0x3F, 0x7F));
         Assert.Equal((2, (short)400, (short)8191, 0), (*(int*)((byte*)sm + 8), Word(sm, 0), Word(sm, 1), *(int*)((byte*)sm + 1572)));
         Assert.Equal(0, *(int*)((byte*)sm + 12));
@@ -25,19 +25,19 @@ public unsafe class SerialTests
         Assert.Equal(1, Feed(sm, 0xB2, 0x81, 0x00, 0x03));
         Assert.Equal((1, 1, (short)7), (Feed(sm, 0xB2, 0x82, 0x42, 0x01, 0x00, 0x07), *(int*)((byte*)sm + 8), Word(sm, 0)));
 
-        Module1.lpe(sm);
+        Module1.Serial2SMConstructor(sm);
         Feed(sm, 0x00, 0x95, 0x25, 0x00, 0x05, 0x0B, 0x7F);
         Assert.Equal((0xA5, 5, (short)5), (*(int*)sm, (int)Module1.lm1rtstatus, Word(sm, 0)));
         Assert.Equal(511 * 1 * 5 / 1023f, *(float*)((byte*)sm + 4), 3);
 
-        Module1.lpe(sm);
+        Module1.Serial2SMConstructor(sm);
         Assert.Equal(1, Feed(sm, 0xA2, 0x82, 0x01, 0x00, 0x41, 0x42));
         Assert.Equal((0x80, 0x41, 0x42), (*((byte*)sm + 532), *((byte*)sm + 533), *((byte*)sm + 534)));
 
-        Module1.lpe(sm);
+        Module1.Serial2SMConstructor(sm);
         Feed(sm, 0xB2, 0x82, 0xA0);
         Assert.Equal(0, *(int*)((byte*)sm + 1572));
-        Module1.lpf(sm);
+        Module1.Serial2SMDestructor(sm);
     }
 
     [Fact]
@@ -101,13 +101,13 @@ public unsafe class SerialTests
 
         var app = (CWinApp*)Module1.calloc(1, 176);
         *(int*)((byte*)app + 172) = 0x24;
-        Assert.Equal((0, 4, 0x20, 5000u), (Module1.lpi(app), Module1.lpk(app), Module1.lpn(app), Module1.lpq(app)));
+        Assert.Equal((0, 4, 0x20, 5000u), (Module1.SupportsRestartManager(app), Module1.SupportsAutosaveAtRestart(app), Module1.RestoreAutosavedFilesAtRestart(app), Module1.GetApplicationRecoveryPingInterval(app)));
 
         var about = Module1.AboutConstructor(Host.New<CAboutDlg>());
         Assert.Equal(1, Host.Modal(about, "key 13").Result);
 
         var actor = (RLGAxisActor2D*)Module1.llr(null);
-        Module1.llv((int)actor, 12);
+        Module1.RLGAxisActor2DSetValueCount((int)actor, 12);
         Assert.Equal(12, *(int*)((byte*)actor + 328));
     }
 }

@@ -103,14 +103,14 @@ public unsafe class SessionTests
         var cinfo = (jpeg_compress_struct*)Module1.calloc(1, 48);
         var dest = (my_destination_mgr*)Module1.calloc(1, 36);
         *(int*)((byte*)cinfo + 24) = (int)dest;
-        Module1.luq(cinfo);
+        Module1.JpegInitDestination(cinfo);
         Assert.Equal((16384, 16384), (*(int*)((byte*)dest + 4), *(int*)((byte*)dest + 32)));
         *(int*)((byte*)dest + 4) = 0;
-        Assert.Equal(1, Module1.lur(cinfo));
+        Assert.Equal(1, Module1.JpegEmptyOutputBuffer(cinfo));
         Assert.Equal((32768, 16384), (*(int*)((byte*)dest + 32), *(int*)dest - *(int*)((byte*)dest + 20)));
         *(byte*)(*(int*)dest) = 0xD9;
         *(int*)((byte*)dest + 4) = 16383;
-        Module1.lus(cinfo);
+        Module1.JpegTermDestination(cinfo);
         Assert.Equal(16385, Module1.JPBacklen);
         Assert.Equal(0xD9, Module1.JPBackBuffer[16384]);
     }

@@ -31,20 +31,20 @@ public unsafe class SetupDialogTests
     {
         var tip = Module1.MtrToolTipConstructor(Host.New<CMtrToolTip>());
         var msg = (tagMSG*)Module1.malloc((uint)sizeof(tagMSG));
-        Module1.leq(tip, Host.Text("12.5 V"));
+        Module1.MtrToolTipSetText(tip, Host.Text("12.5 V"));
         Assert.Equal(0, ((CWnd*)tip)->m_hWnd == null ? 0 : 1);
 
         msg->message = 673;
         Module1.les(tip, msg);
         Wnd window = Module1.FindWnd(((CWnd*)tip)->m_hWnd);
         Assert.Equal(("12.5 V", true), (window.Text, window.Visible));
-        Module1.leq(tip, Host.Text("13.0 V"));
+        Module1.MtrToolTipSetText(tip, Host.Text("13.0 V"));
         Assert.Equal("13.0 V", window.Text);
 
         msg->message = 675;
         Module1.les(tip, msg);
         Assert.False(window.Visible);
-        Module1.leq(tip, Host.Text("14.1 V"));
+        Module1.MtrToolTipSetText(tip, Host.Text("14.1 V"));
         Assert.Equal("13.0 V", window.Text);
     }
 
@@ -86,7 +86,7 @@ public unsafe class SetupDialogTests
     [Fact]
     public void WizardPageFromItsFactoryHandsCheck1375ToTheWizard()
     {
-        Assert.Equal("CPropertyPage", Module1.AnsiString(Module1.lev()->m_lpszClassName));
+        Assert.Equal("CPropertyPage", Module1.AnsiString(Module1.MTSWizardGetBaseClass()->m_lpszClassName));
         var wizard = Module1.ChanwizardConstructor(Host.New<CChanwizard>(), null);
         string output = Host.Modal(wizard, "check 1375 1", "show", "close").Output;
         Assert.Contains("[open] CMTSWizard\n", output);
@@ -141,7 +141,7 @@ public unsafe class SetupDialogTests
             var prof = (CHANPROFILE*)Module1.malloc(40);
             *(int*)prof = 40;
             Module1.CopyAnsi(name, (sbyte*)prof + 4, 36);
-            Assert.Equal(1, Module1.lkr(null, prof, file));
+            Assert.Equal(1, Module1.ProfManagerWriteProfile(null, prof, file));
         }
         Module1.fclose(file);
 

@@ -27,15 +27,15 @@ public unsafe class ToolDialogTests
     public void SplashComesFromTemplate200SizedCentredAndReportsAfterTwoSeconds()
     {
         var splash = Module1.SplashConstructor(Host.New<CSplash>(), 240, 160);
-        Assert.Equal(1, Module1.lvt(splash, null));
+        Assert.Equal(1, Module1.SplashCreate(splash, null));
         Wnd window = Module1.FindWnd(((CWnd*)splash)->m_hWnd);
         Assert.Equal((240, 160, 392, 304), (window.Width, window.Height, window.X, window.Y));
         Wnd icon = Module1.FindWnd(*(HWND__**)((byte*)splash + 148 + 32));
         Assert.Equal((1166, "CBigIcon", 32), (icon.Id, icon.ClassName, icon.Width));
-        Assert.Equal(0, Module1.lvv(splash));
+        Assert.Equal(0, Module1.SplashDelayElapsed(splash));
         *(int*)((byte*)splash + 288) = (int)Module1.GetTickCount() - 1;
-        Assert.Equal(1, Module1.lvv(splash));
-        Module1.upz((CDialog*)splash);
+        Assert.Equal(1, Module1.SplashDelayElapsed(splash));
+        Module1.DialogDestructor((CDialog*)splash);
     }
 
     [Fact]
@@ -88,7 +88,7 @@ public unsafe class ToolDialogTests
         var b = (double*)Module1.malloc(24);
         b[0] = -2; b[1] = 3000; b[2] = 1e6;
         double x = 1 / 298.15;
-        Assert.Equal(Math.Exp(-2 + 3000 * x + 1e6 * x * x * x), Module1.lzs(dialog, 25, b), 9);
+        Assert.Equal(Math.Exp(-2 + 3000 * x + 1e6 * x * x * x), Module1.ThermistorCalcResistance(dialog, 25, b), 9);
 
         var (result, output) = Host.Modal(dialog, "text 1005 -50", "text 1006 100", "key 13", "text 1005 0", "text 1006 40",
             "key 13", "click 1010", "key 13", "text 1006 600", "key 13", "text 1006 212", "key 13");
@@ -97,6 +97,6 @@ public unsafe class ToolDialogTests
             "[message box] The range must span at least 50 C.\n[message box] The range must span at least 90 F.\n" +
             "[message box] The highest temperature is above 500 F.\n[close] CThermistorcalcDlg 1\n", output);
         *(int*)((byte*)dialog + 152) = 1;
-        Assert.Equal(Math.Exp(-2 + 3000 * x + 1e6 * x * x * x), Module1.lzs(dialog, 77, b), 9);
+        Assert.Equal(Math.Exp(-2 + 3000 * x + 1e6 * x * x * x), Module1.ThermistorCalcResistance(dialog, 77, b), 9);
     }
 }

@@ -18,7 +18,7 @@ public unsafe class ToolWindowTests
     {
         Assert.True(Task.Run(() => Module1.DIFCalcPrecision(Channel(3, 3, 0, 0))).Wait(2000));
         Assert.Equal((3, 0), (Module1.DIFCalcPrecision(Channel(0, 2.5f, 0, 0)), Module1.DIFCalcPrecision(Channel(3, 3, 0, 0))));
-        Assert.Equal((6, 10, 0), (Module1.jsz(null, Channel(0, 0.003f, 0, 0)), Module1.jsz(null, Channel(0, 1e-20f, 0, 0)), Module1.jsz(null, Channel(1, 1, 0, 0))));
+        Assert.Equal((6, 10, 0), (Module1.GraphDrawCalcPrecision(null, Channel(0, 0.003f, 0, 0)), Module1.GraphDrawCalcPrecision(null, Channel(0, 1e-20f, 0, 0)), Module1.GraphDrawCalcPrecision(null, Channel(1, 1, 0, 0))));
         string path = Path.GetTempFileName();
         File.WriteAllText(path, "ab\r\ncd\n");
         var file = Module1.fopen(Host.Text(path), Host.Text("rb"));
@@ -41,7 +41,7 @@ public unsafe class ToolWindowTests
         Assert.Equal((123, -1), (Module1.getstrvalend(Host.Text("chan123")), Module1.getstrvalend(Host.Text("chan"))));
         var log = Host.New<CLogClass>();
         log->curlogbits = 7;
-        Assert.Equal((8u, 15), (Module1.kgk(log), log->curlogbits));
+        Assert.Equal((8u, 15), (Module1.LogClassAllocLogBit(log), log->curlogbits));
     }
 }
 
@@ -135,10 +135,10 @@ public unsafe partial class ToolWindowJobTests
     [Fact]
     public void AreaFunctionSumsEachVariablesValuesFromItsFirst()
     {
-        var area = Module1.ksi((areasimple*)Module1.calloc(1, 2320), 1);
+        var area = Module1.AreasimpleConstructor((areasimple*)Module1.calloc(1, 2320), 1);
         Module1.g_lastvar = Host.Text("rpm");
         double* value = stackalloc double[] { 10, 5 };
-        Assert.Equal((0.8192, 1.2288), (System.Math.Round(Module1.ksl(area, 1, value), 6), System.Math.Round(Module1.ksl(area, 1, value + 1), 6)));
+        Assert.Equal((0.8192, 1.2288), (System.Math.Round(Module1.AreasimpleEvaluate(area, 1, value), 6), System.Math.Round(Module1.AreasimpleEvaluate(area, 1, value + 1), 6)));
         Module1.g_lastvar = null;
     }
 }

@@ -66,7 +66,7 @@ public unsafe class XYTests
         Assert.DoesNotContain("1501 window \"\" enabled=1 checked=0 sel=-1 hidden", shown[2]);
         Assert.Equal((13, 12), (cursors[0], cursors[1]));
         Assert.Equal((110, 160), (rect->right, rect->bottom));
-        Assert.Equal(2, Module1.mgs(plot));
+        Assert.Equal(2, Module1.XYPlotGetCurveCount(plot));
     }
 
     [Fact]
@@ -99,21 +99,21 @@ public unsafe class XYTests
     {
         var s = Host.New<std.fy>();
         s->bufSize = 15;
-        Module1.izw(s, Host.Text("a longer text than fifteen"), 8);
+        Module1.StringConstructor(s, Host.Text("a longer text than fifteen"), 8);
         Assert.Equal(("a longer", 8u, 15u), (Module1.AnsiString((sbyte*)s), s->dynSize, s->bufSize));
-        Module1.izw(s, Host.Text("a longer text than fifteen"), 26);
+        Module1.StringConstructor(s, Host.Text("a longer text than fifteen"), 26);
         Assert.Equal(("a longer text than fifteen", 31u), (Module1.AnsiString((sbyte*)s->dynBuf), s->bufSize));
 
         var buf = (std.mw*)Module1.calloc(1, 68);
-        Assert.Equal((0, 0x14, 6), (Module1.mks(buf, 3), Module1.mks(buf, 6), Module1.mks(buf, 0) & 6));
-        Module1.mkr(buf, Host.Text("hello"), 5, 0x10);
-        sbyte* data = Module1.uzh((std.gb*)buf);
-        Assert.Equal(("hello", 5, 5, 1), (new string(data, 0, 5), (int)(Module1.uzl((std.gb*)buf) - data), (int)(Module1.uzk((std.gb*)buf) - data), *(int*)((byte*)buf + 64) & 1));
-        Module1.mkn(buf);
-        Assert.True(Module1.uzh((std.gb*)buf) == null && Module1.uzk((std.gb*)buf) == null);
+        Assert.Equal((0, 0x14, 6), (Module1.StringBufGetState(buf, 3), Module1.StringBufGetState(buf, 6), Module1.StringBufGetState(buf, 0) & 6));
+        Module1.StringBufInit(buf, Host.Text("hello"), 5, 0x10);
+        sbyte* data = Module1.eback((std.gb*)buf);
+        Assert.Equal(("hello", 5, 5, 1), (new string(data, 0, 5), (int)(Module1.egptr((std.gb*)buf) - data), (int)(Module1.pptr((std.gb*)buf) - data), *(int*)((byte*)buf + 64) & 1));
+        Module1.StringBufTidy(buf);
+        Assert.True(Module1.eback((std.gb*)buf) == null && Module1.pptr((std.gb*)buf) == null);
         Assert.Equal(0, *(int*)((byte*)buf + 64) & 1);
-        Module1.mkr(buf, Host.Text("x"), 1, 6);
-        Assert.True(Module1.uzh((std.gb*)buf) == null);
+        Module1.StringBufInit(buf, Host.Text("x"), 1, 6);
+        Assert.True(Module1.eback((std.gb*)buf) == null);
 
         var holder = (std.mv*)Module1.calloc(1, 88);
         var head = (int*)Module1.calloc(1, 12);
@@ -122,14 +122,14 @@ public unsafe class XYTests
         node[0] = node[1] = (int)head;
         *(int*)((byte*)holder + 80) = (int)head;
         *(int*)((byte*)holder + 84) = 1;
-        Module1.mkb(holder);
+        Module1.ListHolderDestructor(holder);
         Assert.Equal((0, 0), (*(int*)((byte*)holder + 80), *(int*)((byte*)holder + 84)));
 
-        void* block = Module1.mji(16);
-        Module1.mjj(block);
+        void* block = Module1.VtkObjectBaseOperatorNew(16);
+        Module1.VtkObjectBaseOperatorDelete(block);
         Module1.delete(block, null);
-        Module1.mok(7);
-        Assert.Equal(7, Module1.mol());
+        Module1.VtkObjectSetGlobalWarningDisplay(7);
+        Assert.Equal(7, Module1.VtkObjectGetGlobalWarningDisplay());
     }
 
     static int executed;
@@ -147,10 +147,10 @@ public unsafe class XYTests
         var range = (double*)Module1.malloc(16);
         var log = (double*)Module1.malloc(16);
         range[0] = 0; range[1] = 100;
-        Module1.mmn(range, log);
+        Module1.vtkLookupTableLogRange(range, log);
         Assert.Equal((-4.0, 2.0), (log[0], log[1]));
         range[0] = 1; range[1] = 1000; log[0] = 0; log[1] = 3;
-        Assert.Equal((0.0, 2.0), (Module1.mmo(-5, range, log), Module1.mmo(100, range, log)));
+        Assert.Equal((0.0, 2.0), (Module1.vtkApplyLogScale(-5, range, log), Module1.vtkApplyLogScale(100, range, log)));
         range[0] = -100; range[1] = -1;
         Module1.vtkLookupTableLogRange(range, log);
         Assert.Equal((2.0, 0.0, 0.0), (log[0], log[1], Module1.vtkApplyLogScale(5, range, log)));
@@ -160,41 +160,41 @@ public unsafe class XYTests
         Assert.True(Module1.vtkLinearLookup(5.0, table, 255, 0, 10, nan) == table + 200);
         Assert.True(Module1.vtkLinearLookup(100f, table, 255, 0, 10, nan) == table + 1020);
         Assert.True(Module1.vtkLinearLookup(double.NaN, table, 255, 0, 10, nan) == nan);
-        Assert.True(Module1.mnr(-3, table, 255, 0, 1, null) == table && Module1.mnk(7, table, 255, 1, 2, null) == table + 64);
+        Assert.True(Module1.vtkLinearLookup(-3, table, 255, 0, 1, null) == table && Module1.vtkLinearLookup(7, table, 255, 1, 2, null) == table + 64);
 
-        var lut = (vtkLookupTable*)Module1.mle(null);
-        Assert.Equal((256, 256, 1.0, 0.66667), (Module1.mlh(lut), Module1.mmw(lut), Module1.mli(lut)[1], Module1.mlk(lut)[1]));
+        var lut = (vtkLookupTable*)Module1.VtkLookupTableNewInstanceInternal(null);
+        Assert.Equal((256, 256, 1.0, 0.66667), (Module1.VtkLookupTableGetNumberOfColors(lut), Module1.VtkLookupTableCountTableTuples(lut), Module1.VtkLookupTableGetTableRange(lut)[1], Module1.VtkLookupTableGetHueRange(lut)[1]));
         double lo, hi;
-        Module1.mlm(lut, &lo, &hi);
-        Assert.Equal((1.0, 4), (hi, Module1.mkz((vtkAbstractArray*)Module1.mma(lut))));
+        Module1.VtkLookupTableGetSaturationRange(lut, &lo, &hi);
+        Assert.Equal((1.0, 4), (hi, Module1.VtkAbstractArrayGetNumberOfComponents((vtkAbstractArray*)Module1.VtkLookupTableGetTable(lut))));
 
-        var o = (vtkObject*)Module1.mod(null);
-        uint created = Module1.mot(o);
-        Module1.mov(o);
-        Assert.Equal(1, Module1.mox(o));
-        Module1.moy(o, 0);
-        Assert.Equal((0, 1), (Module1.mox(o), *(int*)((byte*)o + 4)));
-        Module1.mkc((vtkObjectBase*)o, null, 1);
+        var o = (vtkObject*)Module1.VtkObjectNewInstanceInternal(null);
+        uint created = Module1.VtkObjectGetMTime(o);
+        Module1.VtkObjectDebugOn(o);
+        Assert.Equal(1, Module1.VtkObjectGetDebug(o));
+        Module1.VtkObjectSetDebug(o, 0);
+        Assert.Equal((0, 1), (Module1.VtkObjectGetDebug(o), *(int*)((byte*)o + 4)));
+        Module1.VtkObjectBaseRegisterInternal((vtkObjectBase*)o, null, 1);
         Assert.Equal(2, *(int*)((byte*)o + 4));
-        Module1.mjx((vtkObjectBase*)o, 1);
+        Module1.VtkObjectBaseSetReferenceCount((vtkObjectBase*)o, 1);
         Assert.True(created > 0);
 
         var first = (vtkCommand*)Module1.calloc(1, 16);
         var second = (vtkCommand*)Module1.calloc(1, 16);
         *(int*)((byte*)first + 8) = *(int*)((byte*)second + 8) = Module1.CodeHandle((delegate*<vtkCommand*, vtkObject*, uint, void*, void>)&Execute);
-        uint tag = Module1.mpm(o, 3, first, 0);
-        Module1.mpm(o, 1, second, 0);
-        Assert.Equal((1, 1, 1), (Module1.mpr(o, 3), Module1.mpr(o, 7), *(int*)((byte*)first + 4)));
+        uint tag = Module1.VtkObjectAddObserver(o, 3, first, 0);
+        Module1.VtkObjectAddObserver(o, 1, second, 0);
+        Assert.Equal((1, 1, 1), (Module1.VtkObjectHasObserver(o, 3), Module1.VtkObjectHasObserver(o, 7), *(int*)((byte*)first + 4)));
         executed = 0;
-        Module1.mpq(o, Host.Text("StartEvent"), null);
+        Module1.VtkObjectInvokeEvent(o, Host.Text("StartEvent"), null);
         Assert.Equal((2, 3u), (executed, executedEvent));
-        Module1.mpn(o, tag);
-        Module1.mpo(o, 1, second);
-        Assert.Equal((0, 0), (Module1.mpr(o, 3), *(int*)((byte*)first + 4)));
-        Module1.mpm(o, 5, first, 0);
-        Module1.mpn(o, first);
-        Module1.mpm(o, 5, second, 0);
-        Module1.mpp(o);
-        Assert.Equal(0, Module1.mpr(o, 5));
+        Module1.VtkObjectRemoveObserver(o, tag);
+        Module1.VtkObjectRemoveObservers(o, 1, second);
+        Assert.Equal((0, 0), (Module1.VtkObjectHasObserver(o, 3), *(int*)((byte*)first + 4)));
+        Module1.VtkObjectAddObserver(o, 5, first, 0);
+        Module1.VtkObjectRemoveObserver(o, first);
+        Module1.VtkObjectAddObserver(o, 5, second, 0);
+        Module1.VtkObjectRemoveAllObservers(o);
+        Assert.Equal(0, Module1.VtkObjectHasObserver(o, 5));
     }
 }

@@ -20,7 +20,7 @@ partial class Module1
     /// 2147483648 becomes -2147483648. The output must hold (p2 - p1 + 1) * nComp ints, and the
     /// input must hold at least (p2 + 1) * nComp values.
     /// </summary>
-    internal static unsafe void oub(uint* input, int* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeULongToInt32(uint* input, int* output, int nComp, int p1, int p2)
     {
         int rowsLeft, count;
         uint* src, srcRow;
@@ -70,10 +70,10 @@ partial class Module1
     }
 
     /// <summary>
-    /// Performs the same uint-to-int bit copy as oub, with the same row handling. With nComp = 2,
+    /// Performs the same uint-to-int bit copy as CopyTupleRangeULongToInt32, with the same row handling. With nComp = 2,
     /// p1 = 0, p2 = 1 and source values 5, 4294967294, 7, 8, the output receives 5, -2, 7, 8.
     /// </summary>
-    internal static unsafe void ouc(uint* input, int* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeULongToLong(uint* input, int* output, int nComp, int p1, int p2)
     {
         int rowsLeft, count;
         uint* src, srcRow;
@@ -114,7 +114,7 @@ partial class Module1
     /// which leaves every bit pattern unchanged, so 4294967295 in the source is still 4294967295 in
     /// the output. Only rows p1 through p2 are taken, and they are written from the output's start.
     /// </summary>
-    internal static unsafe void oud(uint* input, uint* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeULongToUInt32(uint* input, uint* output, int nComp, int p1, int p2)
     {
         int rowsLeft, count;
         uint* dst, dstRow;
@@ -151,10 +151,10 @@ partial class Module1
     }
 
     /// <summary>
-    /// Performs the same unchanged 32-bit copy as oud. With nComp = 4 and p1 = p2 = 10, it copies
+    /// Performs the same unchanged 32-bit copy as CopyTupleRangeULongToUInt32. With nComp = 4 and p1 = p2 = 10, it copies
     /// the single row at source elements 40 to 43 into output elements 0 to 3.
     /// </summary>
-    internal static unsafe void oue(uint* input, uint* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeULongToULong(uint* input, uint* output, int nComp, int p1, int p2)
     {
         int rowsLeft, count;
         uint* dst, dstRow;
@@ -195,7 +195,7 @@ partial class Module1
     /// becomes 4464, 65535 becomes -1 and 32768 becomes -32768. Source and output have different
     /// element sizes, so each has its own row stride.
     /// </summary>
-    internal static unsafe void ouf(uint* input, short* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeULongToInt16(uint* input, short* output, int nComp, int p1, int p2)
     {
         int rowsLeft, count;
         int srcStride, dstStride;
@@ -239,11 +239,11 @@ partial class Module1
     }
 
     /// <summary>
-    /// Keeps the low 16 bits of each uint, as ouf does, but writes them into a ushort buffer
+    /// Keeps the low 16 bits of each uint, as CopyTupleRangeULongToInt16 does, but writes them into a ushort buffer
     /// through a short pointer, so the stored bits read back as unsigned: 70000 becomes 4464 and
     /// 65535 stays 65535.
     /// </summary>
-    internal static unsafe void oug(uint* input, ushort* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeULongToUInt16(uint* input, ushort* output, int nComp, int p1, int p2)
     {
         int rowsLeft, count;
         int srcStride, dstStride;
@@ -287,7 +287,7 @@ partial class Module1
     /// The output row is addressed by index from a row base instead of by a moving pointer, and it
     /// advances by nComp bytes because each output element is one byte.
     /// </summary>
-    internal static unsafe void ouh(uint* input, sbyte* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeULongToChar(uint* input, sbyte* output, int nComp, int p1, int p2)
     {
         int rowsLeft, index;
         sbyte* dstRow;
@@ -329,10 +329,10 @@ partial class Module1
     }
 
     /// <summary>
-    /// Performs the same low-8-bit narrowing from uint to sbyte as ouh. With nComp = 2, p1 = p2 = 1
+    /// Performs the same low-8-bit narrowing from uint to sbyte as CopyTupleRangeULongToChar. With nComp = 2, p1 = p2 = 1
     /// and source 1, 2, 511, 128, it reads elements 2 and 3 and writes -1 and -128.
     /// </summary>
-    internal static unsafe void oui(uint* input, sbyte* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeULongToSByte(uint* input, sbyte* output, int nComp, int p1, int p2)
     {
         int rowsLeft, index;
         sbyte* dstRow;
@@ -374,7 +374,7 @@ partial class Module1
     /// stored byte reads back as unsigned: 200 stays 200 and 300 becomes 44. Only the bits above
     /// the low byte are lost.
     /// </summary>
-    internal static unsafe void ouj(uint* input, byte* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeULongToByte(uint* input, byte* output, int nComp, int p1, int p2)
     {
         int rowsLeft, index;
         byte* dstRow;
@@ -416,7 +416,7 @@ partial class Module1
     /// -32768.0 and 7 becomes 7.0. Source rows step by nComp * 2 bytes and output rows by nComp *
     /// 8.
     /// </summary>
-    internal static unsafe void ouk(short* input, double* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToDouble(short* input, double* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -461,7 +461,7 @@ partial class Module1
     /// Widens each short to a float. Every 16-bit integer fits in a float's 24-bit significand, so
     /// no rounding occurs and -1 becomes -1.0f.
     /// </summary>
-    internal static unsafe void oul(short* input, float* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToSingle(short* input, float* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -505,7 +505,7 @@ partial class Module1
     /// takes 8 bytes, so with nComp = 3 the output row pointer moves 24 bytes while the source
     /// pointer moves 6.
     /// </summary>
-    internal static unsafe void oum(short* input, long* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToInt64(short* input, long* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -549,7 +549,7 @@ partial class Module1
     /// long pointer, so negative samples become very large unsigned values: -1 reads back as
     /// 18446744073709551615 and -2 as 18446744073709551614. Positive values keep their value.
     /// </summary>
-    internal static unsafe void oun(short* input, ulong* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToUInt64(short* input, ulong* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -592,7 +592,7 @@ partial class Module1
     /// Sign-extends each short to an int, so -300 stays -300. Output rows advance 4 bytes per value
     /// against the source's 2.
     /// </summary>
-    internal static unsafe void ouo(short* input, int* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToInt32(short* input, int* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -632,10 +632,10 @@ partial class Module1
     }
 
     /// <summary>
-    /// Performs the same short-to-int widening as ouo. With nComp = 1 and p1 = 5, p2 = 7, it copies
+    /// Performs the same short-to-int widening as CopyTupleRangeInt16ToInt32. With nComp = 1 and p1 = 5, p2 = 7, it copies
     /// source elements 5, 6 and 7 into output elements 0, 1 and 2.
     /// </summary>
-    internal static unsafe void oup(short* input, int* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToLong(short* input, int* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -679,7 +679,7 @@ partial class Module1
     /// pointer. As a result -1 reads back as 4294967295 and -32768 as 4294934528, while
     /// non-negative shorts keep their value.
     /// </summary>
-    internal static unsafe void ouq(short* input, uint* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToUInt32(short* input, uint* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -719,10 +719,10 @@ partial class Module1
     }
 
     /// <summary>
-    /// Stores short values as uint bits in the same way as ouq. A row of -3, 0, 3 becomes
+    /// Stores short values as uint bits in the same way as CopyTupleRangeInt16ToUInt32. A row of -3, 0, 3 becomes
     /// 4294967293, 0, 3.
     /// </summary>
-    internal static unsafe void our(short* input, uint* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToULong(short* input, uint* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -765,7 +765,7 @@ partial class Module1
     /// Copies shorts unchanged. Source and output both use 2-byte elements, so a single nComp * 2
     /// byte stride moves both row pointers.
     /// </summary>
-    internal static unsafe void ous(short* input, short* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToInt16(short* input, short* output, int nComp, int p1, int p2)
     {
         int rowsLeft, count;
         short* dst, dstRow;
@@ -805,7 +805,7 @@ partial class Module1
     /// Casts each short to ushort, which keeps all 16 bits: -1 becomes 65535 and -32768 becomes
     /// 32768, while non-negative values are unchanged.
     /// </summary>
-    internal static unsafe void ouu(short* input, ushort* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToUInt16(short* input, ushort* output, int nComp, int p1, int p2)
     {
         int rowsLeft, count;
         ushort* dst, dstRow;
@@ -845,7 +845,7 @@ partial class Module1
     /// Keeps the low 8 bits of each short as an sbyte: 300 becomes 44, 128 becomes -128 and -1
     /// stays -1. The output row steps by nComp bytes and the source row by nComp * 2.
     /// </summary>
-    internal static unsafe void ouv(short* input, sbyte* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToChar(short* input, sbyte* output, int nComp, int p1, int p2)
     {
         int rowsLeft, index;
         sbyte* dstRow;
@@ -883,10 +883,10 @@ partial class Module1
     }
 
     /// <summary>
-    /// Performs the same short-to-sbyte narrowing as ouv. With nComp = 2, p1 = p2 = 0 and a first
+    /// Performs the same short-to-sbyte narrowing as CopyTupleRangeInt16ToChar. With nComp = 2, p1 = p2 = 0 and a first
     /// row of 255, 256, it writes -1 and 0.
     /// </summary>
-    internal static unsafe void ouw(short* input, sbyte* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToSByte(short* input, sbyte* output, int nComp, int p1, int p2)
     {
         int rowsLeft, index;
         sbyte* dstRow;
@@ -927,7 +927,7 @@ partial class Module1
     /// Stores the low 8 bits of each short in a byte buffer through an sbyte pointer, so the bytes
     /// read back as unsigned: -1 becomes 255, 300 becomes 44 and 100 stays 100.
     /// </summary>
-    internal static unsafe void oux(short* input, byte* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeInt16ToByte(short* input, byte* output, int nComp, int p1, int p2)
     {
         int rowsLeft, index;
         byte* dstRow;
@@ -968,7 +968,7 @@ partial class Module1
     /// Zero-extends each ushort through uint before converting it to double, so 65535 becomes
     /// 65535.0 and never a negative value. Output rows advance 8 bytes per value and source rows 2.
     /// </summary>
-    internal static unsafe void ouy(ushort* input, double* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToDouble(ushort* input, double* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -1011,7 +1011,7 @@ partial class Module1
     /// Converts each ushort to float. Every value up to 65535 is exact in a float, so 40000 becomes
     /// 40000.0f.
     /// </summary>
-    internal static unsafe void ouz(ushort* input, float* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToSingle(ushort* input, float* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -1055,7 +1055,7 @@ partial class Module1
     /// pointer. The value never exceeds 65535, so the long reads it unchanged: 65535 stays 65535
     /// and never turns negative.
     /// </summary>
-    internal static unsafe void ova(ushort* input, long* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToInt64(ushort* input, long* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -1098,7 +1098,7 @@ partial class Module1
     /// Zero-extends each ushort to a ulong, so 50000 stays 50000. With nComp = 2 and p1 = 4, p2 =
     /// 5, it reads source elements 8 to 11 into output elements 0 to 3.
     /// </summary>
-    internal static unsafe void ovb(ushort* input, ulong* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToUInt64(ushort* input, ulong* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -1141,7 +1141,7 @@ partial class Module1
     /// Widens each ushort to int with zero extension, so 65535 stays 65535. Output rows move 4
     /// bytes per value and source rows 2.
     /// </summary>
-    internal static unsafe void ovc(ushort* input, int* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToInt32(ushort* input, int* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -1181,10 +1181,10 @@ partial class Module1
     }
 
     /// <summary>
-    /// Performs the same ushort-to-int widening as ovc. 40000 is written as 40000, not as the
+    /// Performs the same ushort-to-int widening as CopyTupleRangeUInt16ToInt32. 40000 is written as 40000, not as the
     /// negative short that shares its bits.
     /// </summary>
-    internal static unsafe void ovd(ushort* input, int* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToLong(ushort* input, int* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -1228,7 +1228,7 @@ partial class Module1
     /// widened value is never negative, so the uint reads back the original value and 65535 stays
     /// 65535.
     /// </summary>
-    internal static unsafe void ove(ushort* input, uint* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToUInt32(ushort* input, uint* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -1268,10 +1268,10 @@ partial class Module1
     }
 
     /// <summary>
-    /// Performs the same ushort-to-uint widening as ove. A row of 0, 1, 65535 is written as 0, 1,
+    /// Performs the same ushort-to-uint widening as CopyTupleRangeUInt16ToUInt32. A row of 0, 1, 65535 is written as 0, 1,
     /// 65535.
     /// </summary>
-    internal static unsafe void ovf(ushort* input, uint* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToULong(ushort* input, uint* output, int nComp, int p1, int p2)
     {
         int srcStride, count;
         int rowsLeft, dstStride;
@@ -1315,7 +1315,7 @@ partial class Module1
     /// and 32767 stays 32767. Both element sizes are 2 bytes, so both row pointers step by nComp *
     /// 2.
     /// </summary>
-    internal static unsafe void ovg(ushort* input, short* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToInt16(ushort* input, short* output, int nComp, int p1, int p2)
     {
         int rowsLeft, count;
         short* dst, dstRow;
@@ -1355,7 +1355,7 @@ partial class Module1
     /// Copies ushort values unchanged from the selected rows to the front of the output, using one
     /// shared row stride of nComp * 2 bytes.
     /// </summary>
-    internal static unsafe void ovh(ushort* input, ushort* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToUInt16(ushort* input, ushort* output, int nComp, int p1, int p2)
     {
         int rowsLeft, count;
         ushort* dst, dstRow;
@@ -1395,7 +1395,7 @@ partial class Module1
     /// Keeps the low 8 bits of each ushort as an sbyte: 511 becomes -1, 256 becomes 0 and 127 stays
     /// 127.
     /// </summary>
-    internal static unsafe void ovi(ushort* input, sbyte* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToChar(ushort* input, sbyte* output, int nComp, int p1, int p2)
     {
         int rowsLeft, index;
         sbyte* dstRow;
@@ -1433,10 +1433,10 @@ partial class Module1
     }
 
     /// <summary>
-    /// Performs the same ushort-to-sbyte narrowing as ovi. With nComp = 3 and p1 = p2 = 2, it reads
+    /// Performs the same ushort-to-sbyte narrowing as CopyTupleRangeUInt16ToChar. With nComp = 3 and p1 = p2 = 2, it reads
     /// source elements 6 to 8 and writes output elements 0 to 2.
     /// </summary>
-    internal static unsafe void ovj(ushort* input, sbyte* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToSByte(ushort* input, sbyte* output, int nComp, int p1, int p2)
     {
         int rowsLeft, index;
         sbyte* dstRow;
@@ -1477,7 +1477,7 @@ partial class Module1
     /// Stores the low 8 bits of each ushort in a byte buffer through an sbyte pointer, so the bytes
     /// read back as unsigned: 511 becomes 255 and 1000 becomes 232.
     /// </summary>
-    internal static unsafe void ovk(ushort* input, byte* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeUInt16ToByte(ushort* input, byte* output, int nComp, int p1, int p2)
     {
         int rowsLeft, index;
         byte* dstRow;
@@ -1518,7 +1518,7 @@ partial class Module1
     /// Widens each sbyte to a double with its sign kept, so -128 becomes -128.0. The source is read
     /// by index from a row base, and the output pointer moves one double at a time.
     /// </summary>
-    internal static unsafe void ovm(sbyte* input, double* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeCharToDouble(sbyte* input, double* output, int nComp, int p1, int p2)
     {
         int dstStride;
         int rowsLeft, index;
@@ -1564,7 +1564,7 @@ partial class Module1
     /// Widens each sbyte to a float exactly, so -1 becomes -1.0f and 127 becomes 127.0f. Output
     /// rows advance 4 bytes per value and source rows 1.
     /// </summary>
-    internal static unsafe void ovn(sbyte* input, float* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeCharToSingle(sbyte* input, float* output, int nComp, int p1, int p2)
     {
         int dstStride;
         int rowsLeft, index;
@@ -1604,7 +1604,7 @@ partial class Module1
     /// Sign-extends each sbyte to a long, so -100 stays -100. The output stride is nComp * 8 bytes
     /// against a source stride of nComp bytes; with nComp = 2 these are 16 and 2.
     /// </summary>
-    internal static unsafe void ovo(sbyte* input, long* output, int nComp, int p1, int p2)
+    internal static unsafe void CopyTupleRangeCharToInt64(sbyte* input, long* output, int nComp, int p1, int p2)
     {
         int dstStride;
         int rowsLeft, index;

@@ -6,7 +6,7 @@ unsafe partial class Module1
     /// default unchecked context each value is sign-extended, so -1 becomes 18446744073709551615
     /// and 5 stays 5. Example: nComp 3, p1 2 and p2 4 read input[6..14] and fill output[0..8].
     /// </summary>
-    unsafe internal static void ovp(sbyte* input, ulong* output,
+    unsafe internal static void CopyTupleRangeCharToUInt64(sbyte* input, ulong* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -52,10 +52,10 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Same tuple-range copy as ovp, but into int. The sign is kept, so -128 stays -128 and every
+    /// Same tuple-range copy as CopyTupleRangeCharToUInt64, but into int. The sign is kept, so -128 stays -128 and every
     /// int holds the exact source value.
     /// </summary>
-    unsafe internal static void ovq(sbyte* input, int* output,
+    unsafe internal static void CopyTupleRangeCharToInt32(sbyte* input, int* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -90,10 +90,10 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Behaves exactly like ovq. Signed bytes are widened to int with their sign, and tuples p1..p2
+    /// Behaves exactly like CopyTupleRangeCharToInt32. Signed bytes are widened to int with their sign, and tuples p1..p2
     /// are packed from output[0].
     /// </summary>
-    unsafe internal static void ovr(sbyte* input, int* output,
+    unsafe internal static void CopyTupleRangeCharToLong(sbyte* input, int* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -130,7 +130,7 @@ unsafe partial class Module1
     /// Copies the tuple range into uint. The explicit cast sign-extends negatives: -1 becomes
     /// 4294967295 and -128 becomes 4294967168, while 0..127 are unchanged.
     /// </summary>
-    unsafe internal static void ovs(sbyte* input, uint* output,
+    unsafe internal static void CopyTupleRangeCharToUInt32(sbyte* input, uint* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -165,10 +165,10 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Same conversion as ovs. Negative signed bytes wrap to large uint values and non-negative
+    /// Same conversion as CopyTupleRangeCharToUInt32. Negative signed bytes wrap to large uint values and non-negative
     /// ones are copied as they are.
     /// </summary>
-    unsafe internal static void ovt(sbyte* input, uint* output,
+    unsafe internal static void CopyTupleRangeCharToULong(sbyte* input, uint* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -205,7 +205,7 @@ unsafe partial class Module1
     /// Copies into short. Every sbyte value fits, so the implicit widening keeps values exactly: -5
     /// stays -5.
     /// </summary>
-    unsafe internal static void ovu(sbyte* input, short* output,
+    unsafe internal static void CopyTupleRangeCharToInt16(sbyte* input, short* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -243,7 +243,7 @@ unsafe partial class Module1
     /// Copies into ushort with a cast that wraps negatives modulo 65536: -1 becomes 65535 and -128
     /// becomes 65408.
     /// </summary>
-    unsafe internal static void ovv(sbyte* input, ushort* output,
+    unsafe internal static void CopyTupleRangeCharToUInt16(sbyte* input, ushort* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -280,7 +280,7 @@ unsafe partial class Module1
     /// Straight sbyte-to-sbyte copy of the tuple range. It indexes components by compctr and steps
     /// both tuple pointers by nComp, because the element sizes match.
     /// </summary>
-    unsafe internal static void ovw(sbyte* input, sbyte* output,
+    unsafe internal static void CopyTupleRangeCharToChar(sbyte* input, sbyte* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -315,9 +315,9 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Same packed sbyte copy as ovw. The output receives tuples p1..p2 unchanged.
+    /// Same packed sbyte copy as CopyTupleRangeCharToChar. The output receives tuples p1..p2 unchanged.
     /// </summary>
-    unsafe internal static void ovx(sbyte* input, sbyte* output,
+    unsafe internal static void CopyTupleRangeCharToSByte(sbyte* input, sbyte* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -351,7 +351,7 @@ unsafe partial class Module1
     /// Copies signed bytes into bytes. The cast keeps the bit pattern, so -1 becomes 255 and -128
     /// becomes 128, while 0..127 are unchanged.
     /// </summary>
-    unsafe internal static void ovy(sbyte* input, byte* output,
+    unsafe internal static void CopyTupleRangeCharToByte(sbyte* input, byte* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -385,7 +385,7 @@ unsafe partial class Module1
     /// <summary>
     /// Copies into double. Every sbyte is exactly representable, so -3 becomes -3.0.
     /// </summary>
-    unsafe internal static void ovz(sbyte* input, double* output,
+    unsafe internal static void CopyTupleRangeSByteToDouble(sbyte* input, double* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -422,7 +422,7 @@ unsafe partial class Module1
     /// <summary>
     /// Copies into float. All values from -128 to 127 are exact in float.
     /// </summary>
-    unsafe internal static void owa(sbyte* input, float* output,
+    unsafe internal static void CopyTupleRangeSByteToSingle(sbyte* input, float* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -459,7 +459,7 @@ unsafe partial class Module1
     /// <summary>
     /// Copies into long with the sign kept: -100 stays -100.
     /// </summary>
-    unsafe internal static void owb(sbyte* input, long* output,
+    unsafe internal static void CopyTupleRangeSByteToInt64(sbyte* input, long* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -494,10 +494,10 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Same as ovp. Negative values sign-extend into very large ulong values, for example -2
+    /// Same as CopyTupleRangeCharToUInt64. Negative values sign-extend into very large ulong values, for example -2
     /// becomes 18446744073709551614.
     /// </summary>
-    unsafe internal static void owc(sbyte* input, ulong* output,
+    unsafe internal static void CopyTupleRangeSByteToUInt64(sbyte* input, ulong* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -533,7 +533,7 @@ unsafe partial class Module1
     /// <summary>
     /// Widens signed bytes to int with their sign. Tuples p1..p2 are packed from output[0].
     /// </summary>
-    unsafe internal static void owd(sbyte* input, int* output,
+    unsafe internal static void CopyTupleRangeSByteToInt32(sbyte* input, int* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -567,9 +567,9 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Same signed widening to int as owd.
+    /// Same signed widening to int as CopyTupleRangeSByteToInt32.
     /// </summary>
-    unsafe internal static void owe(sbyte* input, int* output,
+    unsafe internal static void CopyTupleRangeSByteToLong(sbyte* input, int* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -605,7 +605,7 @@ unsafe partial class Module1
     /// <summary>
     /// Copies into uint with wraparound of negatives: -1 becomes 4294967295.
     /// </summary>
-    unsafe internal static void owf(sbyte* input, uint* output,
+    unsafe internal static void CopyTupleRangeSByteToUInt32(sbyte* input, uint* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -639,9 +639,9 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Same uint conversion as owf. Only negative inputs change their numeric value.
+    /// Same uint conversion as CopyTupleRangeSByteToUInt32. Only negative inputs change their numeric value.
     /// </summary>
-    unsafe internal static void owg(sbyte* input, uint* output,
+    unsafe internal static void CopyTupleRangeSByteToULong(sbyte* input, uint* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -677,7 +677,7 @@ unsafe partial class Module1
     /// <summary>
     /// Exact widening of signed bytes to short.
     /// </summary>
-    unsafe internal static void owh(sbyte* input, short* output,
+    unsafe internal static void CopyTupleRangeSByteToInt16(sbyte* input, short* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -713,7 +713,7 @@ unsafe partial class Module1
     /// <summary>
     /// Copies into ushort, where negatives wrap: -2 becomes 65534.
     /// </summary>
-    unsafe internal static void owi(sbyte* input, ushort* output,
+    unsafe internal static void CopyTupleRangeSByteToUInt16(sbyte* input, ushort* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -749,7 +749,7 @@ unsafe partial class Module1
     /// <summary>
     /// Packed sbyte copy of tuples p1..p2, component by component.
     /// </summary>
-    unsafe internal static void owj(sbyte* input, sbyte* output,
+    unsafe internal static void CopyTupleRangeSByteToChar(sbyte* input, sbyte* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -780,9 +780,9 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Same packed sbyte copy as owj.
+    /// Same packed sbyte copy as CopyTupleRangeSByteToChar.
     /// </summary>
-    unsafe internal static void owk(sbyte* input, sbyte* output,
+    unsafe internal static void CopyTupleRangeSByteToSByte(sbyte* input, sbyte* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -815,7 +815,7 @@ unsafe partial class Module1
     /// <summary>
     /// Signed to unsigned byte by bit pattern: -56 becomes 200.
     /// </summary>
-    unsafe internal static void owl(sbyte* input, byte* output,
+    unsafe internal static void CopyTupleRangeSByteToByte(sbyte* input, byte* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -846,10 +846,10 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Unsigned-byte counterpart of ovz. Values 0..255 carry over exactly, so 200 becomes 200.0.
+    /// Unsigned-byte counterpart of CopyTupleRangeSByteToDouble. Values 0..255 carry over exactly, so 200 becomes 200.0.
     /// From here on the input is never negative, so wider targets get plain zero extension.
     /// </summary>
-    unsafe internal static void owm(byte* input, double* output,
+    unsafe internal static void CopyTupleRangeByteToDouble(byte* input, double* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -886,7 +886,7 @@ unsafe partial class Module1
     /// <summary>
     /// Copies unsigned bytes into float. All values from 0 to 255 are exact.
     /// </summary>
-    unsafe internal static void own(byte* input, float* output,
+    unsafe internal static void CopyTupleRangeByteToSingle(byte* input, float* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -922,7 +922,7 @@ unsafe partial class Module1
     /// <summary>
     /// Widens unsigned bytes to long. The value range stays 0..255.
     /// </summary>
-    unsafe internal static void owo(byte* input, long* output,
+    unsafe internal static void CopyTupleRangeByteToInt64(byte* input, long* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -959,7 +959,7 @@ unsafe partial class Module1
     /// Widens into ulong with zero extension: 255 stays 255. This differs from the sign-extending
     /// signed versions.
     /// </summary>
-    unsafe internal static void owp(byte* input, ulong* output,
+    unsafe internal static void CopyTupleRangeByteToUInt64(byte* input, ulong* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -996,7 +996,7 @@ unsafe partial class Module1
     /// <summary>
     /// Widens unsigned bytes to int, producing values 0..255.
     /// </summary>
-    unsafe internal static void owq(byte* input, int* output,
+    unsafe internal static void CopyTupleRangeByteToInt32(byte* input, int* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -1030,9 +1030,9 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Same unsigned widening to int as owq.
+    /// Same unsigned widening to int as CopyTupleRangeByteToInt32.
     /// </summary>
-    unsafe internal static void owr(byte* input, int* output,
+    unsafe internal static void CopyTupleRangeByteToLong(byte* input, int* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -1068,7 +1068,7 @@ unsafe partial class Module1
     /// <summary>
     /// Widens unsigned bytes to uint. No wraparound is possible.
     /// </summary>
-    unsafe internal static void ows(byte* input, uint* output,
+    unsafe internal static void CopyTupleRangeByteToUInt32(byte* input, uint* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -1102,9 +1102,9 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Same uint widening as ows.
+    /// Same uint widening as CopyTupleRangeByteToUInt32.
     /// </summary>
-    unsafe internal static void owt(byte* input, uint* output,
+    unsafe internal static void CopyTupleRangeByteToULong(byte* input, uint* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -1140,7 +1140,7 @@ unsafe partial class Module1
     /// <summary>
     /// Unsigned bytes fit in short, so the implicit conversion keeps each value exactly.
     /// </summary>
-    unsafe internal static void owu(byte* input, short* output,
+    unsafe internal static void CopyTupleRangeByteToInt16(byte* input, short* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -1176,7 +1176,7 @@ unsafe partial class Module1
     /// <summary>
     /// Widens unsigned bytes into ushort without any change in value.
     /// </summary>
-    unsafe internal static void owv(byte* input, ushort* output,
+    unsafe internal static void CopyTupleRangeByteToUInt16(byte* input, ushort* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -1213,7 +1213,7 @@ unsafe partial class Module1
     /// Unsigned to signed byte. The cast wraps values above 127: 200 becomes -56, 128 becomes -128
     /// and 255 becomes -1.
     /// </summary>
-    unsafe internal static void oww(byte* input, sbyte* output,
+    unsafe internal static void CopyTupleRangeByteToChar(byte* input, sbyte* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -1246,9 +1246,9 @@ unsafe partial class Module1
         }
     }
     /// <summary>
-    /// Same byte-to-sbyte wrap as oww.
+    /// Same byte-to-sbyte wrap as CopyTupleRangeByteToChar.
     /// </summary>
-    unsafe internal static void owx(byte* input, sbyte* output,
+    unsafe internal static void CopyTupleRangeByteToSByte(byte* input, sbyte* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -1281,7 +1281,7 @@ unsafe partial class Module1
     /// <summary>
     /// Plain byte copy of tuples p1..p2, packed from output[0].
     /// </summary>
-    unsafe internal static void owy(byte* input, byte* output,
+    unsafe internal static void CopyTupleRangeByteToByte(byte* input, byte* output,
                                                      int nComp,
                                                      int p1, int p2)
     {
@@ -1314,7 +1314,7 @@ unsafe partial class Module1
 /// <summary>
 /// The result is the same constant for every instance passed in.
 /// </summary>
-unsafe internal static int oxd (vtkScalarsToColors *a)
+unsafe internal static int IsOpaque (vtkScalarsToColors *a)
 { 
   return 1;
 }
@@ -1322,7 +1322,7 @@ unsafe internal static int oxd (vtkScalarsToColors *a)
 /// Stores alpha into a's _Alpha, clamped to the range 0..1. For example, -0.2 stores 0.0, 1.7
 /// stores 1.0 and 0.4 stores 0.4.
 /// </summary>
-unsafe internal static void oxf (vtkScalarsToColors *a, double alpha)
+unsafe internal static void SetAlpha (vtkScalarsToColors *a, double alpha)
 { 
     double temp = alpha;
 
@@ -1342,14 +1342,14 @@ unsafe internal static void oxf (vtkScalarsToColors *a, double alpha)
 /// Returns the address of a's own range storage, not a copy. The two ends at [0] and [1] can
 /// therefore be read and changed through the result.
 /// </summary>
-unsafe internal static double * oxh (vtkScalarsToColors *a)
+unsafe internal static double * ScalarsToColorsGetRange (vtkScalarsToColors *a)
 { 
   return a->_Range; 
 }
 /// <summary>
 /// Fixed value, independent of a.
 /// </summary>
-unsafe internal static int oxi (vtkScalarsToColors *a)
+unsafe internal static int GetNumberOfAvailableColors (vtkScalarsToColors *a)
 { 
   return 16777216;
 }
@@ -1357,7 +1357,7 @@ unsafe internal static int oxi (vtkScalarsToColors *a)
 /// Copies alpha, vector mode, vector size, vector component and both range ends from o into a. When
 /// o is null, a is left unchanged. No other field of a is written.
 /// </summary>
-unsafe internal static void oxj (vtkScalarsToColors *a, vtkScalarsToColors *o)
+unsafe internal static void ScalarsToColorsDeepCopy (vtkScalarsToColors *a, vtkScalarsToColors *o)
 { if (o != null)
     {
     a->_Alpha = o->_Alpha;
@@ -1372,7 +1372,7 @@ unsafe internal static void oxj (vtkScalarsToColors *a, vtkScalarsToColors *o)
 /// <summary>
 /// The result is 1.0 for every v and every a.
 /// </summary>
-unsafe internal static double oxl (vtkScalarsToColors *a, double v)
+unsafe internal static double GetOpacity (vtkScalarsToColors *a, double v)
 { 
   return 1.0;
 }
@@ -1381,7 +1381,7 @@ unsafe internal static double oxl (vtkScalarsToColors *a, double v)
 /// numComponents is the input stride; with 2, for luminance-alpha bytes, L is kept and A dropped.
 /// count must be at least 1, because the do-while writes before it tests.
 /// </summary>
-unsafe internal static void oxp(byte *inPtr, byte *outPtr, int count, int numComponents)
+unsafe internal static void vtkScalarsToColorsLuminanceToLuminance(byte *inPtr, byte *outPtr, int count, int numComponents)
 {
   byte *newOutPtr = outPtr;
 
@@ -1397,7 +1397,7 @@ unsafe internal static void oxp(byte *inPtr, byte *outPtr, int count, int numCom
 /// Expands luminance to RGB. The first component of each tuple is written to all three output
 /// bytes, so L 90 becomes 90, 90, 90. The output must hold 3*count bytes.
 /// </summary>
-unsafe internal static void oxq(byte *inPtr, byte *outPtr, int count,
+unsafe internal static void vtkScalarsToColorsLuminanceToRGB(byte *inPtr, byte *outPtr, int count,
                   int numComponents)
 {
   // The pointer sits on the third byte of the current output triple, so offsets -2, -1 and 0
@@ -1422,7 +1422,7 @@ unsafe internal static void oxq(byte *inPtr, byte *outPtr, int count,
 /// (255, 255, 255) gives 255.5, which truncates to 255 and cannot overflow. Needs at least three
 /// components per tuple.
 /// </summary>
-unsafe internal static void oxr(byte *inPtr, byte *outPtr, int count,
+unsafe internal static void vtkScalarsToColorsRGBToLuminance(byte *inPtr, byte *outPtr, int count,
                   int numComponents)
 {
   // Starting at byte 2 makes newInPtr-2, newInPtr-1 and newInPtr the first, second and third
@@ -1444,7 +1444,7 @@ unsafe internal static void oxr(byte *inPtr, byte *outPtr, int count,
 /// Copies the first three components of each tuple into packed RGB, dropping any further component
 /// such as alpha when numComponents is 4. The output holds 3*count bytes.
 /// </summary>
-unsafe internal static void oxs(byte *inPtr, byte *outPtr, int count,
+unsafe internal static void vtkScalarsToColorsRGBToRGB(byte *inPtr, byte *outPtr, int count,
                   int numComponents)
 {
   byte *newInPtr = inPtr + 2;
@@ -1465,7 +1465,7 @@ unsafe internal static void oxs(byte *inPtr, byte *outPtr, int count,
 /// Builds luminance-alpha pairs. Each pixel gets its first component followed by one constant alpha
 /// byte, so the output holds 2*count bytes and any alpha in the input is ignored.
 /// </summary>
-unsafe internal static void oxt(byte *inPtr, byte *outPtr, int count,
+unsafe internal static void vtkScalarsToColorsLuminanceToLuminanceAlpha(byte *inPtr, byte *outPtr, int count,
                   int numComponents, double alpha)
 {
   // Alpha in 0..1 maps to a rounded byte: 0.5 becomes 128.0, giving 128, and 1.0 becomes 255.5,
@@ -1484,12 +1484,12 @@ unsafe internal static void oxt(byte *inPtr, byte *outPtr, int count,
 /// Expands luminance to RGBA. L goes to bytes 0, 1 and 2 and the constant alpha to byte 3, so the
 /// output holds 4*count bytes.
 /// </summary>
-unsafe internal static void oxu(byte *inPtr, byte *outPtr, int count,
+unsafe internal static void vtkScalarsToColorsLuminanceToRGBA(byte *inPtr, byte *outPtr, int count,
                   int numComponents, double alpha)
 {
   byte *newOutPtr = outPtr + 2;
   byte val;
-  // Same rounding as oxt: alpha 0.25 gives 64.25, which truncates to 64.
+  // Same rounding as vtkScalarsToColorsLuminanceToLuminanceAlpha: alpha 0.25 gives 64.25, which truncates to 64.
   byte alphaChar = (byte)(alpha*255.0 + 0.5);
 
   do
@@ -1506,15 +1506,15 @@ unsafe internal static void oxu(byte *inPtr, byte *outPtr, int count,
     } while (--count != 0);
 }
 /// <summary>
-/// Converts RGB to luminance-alpha. It uses the same weighted, rounded gray as oxr, followed by the
+/// Converts RGB to luminance-alpha. It uses the same weighted, rounded gray as vtkScalarsToColorsRGBToLuminance, followed by the
 /// constant alpha byte, two bytes per pixel. Example: (0, 0, 255) with alpha 1 gives 255*0.11 + 0.5
 /// = 28.55, so 28, then 255.
 /// </summary>
-unsafe internal static void oxv(byte *inPtr, byte *outPtr, int count,
+unsafe internal static void vtkScalarsToColorsRGBToLuminanceAlpha(byte *inPtr, byte *outPtr, int count,
                   int numComponents, double alpha)
 {
   byte *newInPtr = inPtr + 2;
-  // Alpha is converted once, outside the loop, with the same rounding as oxt.
+  // Alpha is converted once, outside the loop, with the same rounding as vtkScalarsToColorsLuminanceToLuminanceAlpha.
   byte alphaChar = (byte)(alpha*255.0 + 0.5);
 
   do

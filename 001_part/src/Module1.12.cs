@@ -6,7 +6,7 @@ partial class Module1
     /// gfk and gjf, and are rounded to a byte. Every pixel gets the same opacity byte, which is
     /// taken from alpha.
     /// </summary>
-    unsafe internal static void ozd (long* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBToRGBA (long* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         // This value does not depend on the samples, so it is worked out once before the loop.
         // Adding 0.5 before the uint cast rounds half up. Alpha 0.5 gives 127.5 + 0.5 = 128, and
@@ -49,10 +49,10 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the same conversion as ozd, but for ulong samples, and holds the channels between gbt
+    /// Does the same conversion as vtkScalarsToColorsRGBToRGBA, but for ulong samples, and holds the channels between gbt
     /// and gev.
     /// </summary>
-    unsafe internal static void oze (ulong* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBToRGBA (ulong* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         byte opacity = (byte)((uint)(alpha * 255.0 + 0.5) & 255u);
         do
@@ -71,7 +71,7 @@ partial class Module1
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
-            // The opacity byte is fixed per call, just as in ozd.
+            // The opacity byte is fixed per call, just as in vtkScalarsToColorsRGBToRGBA.
             outPtr[3] = opacity;
             inPtr += numComponents;
             outPtr += 4;
@@ -82,7 +82,7 @@ partial class Module1
     /// Does the same conversion for int samples, held between ggu and gjl. Every int converts
     /// exactly to double, so no precision is lost before the shift.
     /// </summary>
-    unsafe internal static void ozf (int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBToRGBA (int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         byte opacity = (byte)((uint)(alpha * 255.0 + 0.5) & 255u);
         do
@@ -111,7 +111,7 @@ partial class Module1
     /// Does the same conversion for uint samples, held between gjk and gjd. Every uint is exact as
     /// a double.
     /// </summary>
-    unsafe internal static void ozg (uint* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBToRGBA (uint* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         byte opacity = (byte)((uint)(alpha * 255.0 + 0.5) & 255u);
         do
@@ -138,7 +138,7 @@ partial class Module1
     /// Does the same conversion for short samples, held between gih and ggk. A negative sample
     /// keeps its sign until shift is added.
     /// </summary>
-    unsafe internal static void ozh (short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBToRGBA (short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         byte opacity = (byte)((uint)(alpha * 255.0 + 0.5) & 255u);
         do
@@ -164,7 +164,7 @@ partial class Module1
     /// <summary>
     /// Does the same conversion for ushort samples, held between ghe and gby.
     /// </summary>
-    unsafe internal static void ozi (ushort* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
+    unsafe internal static void vtkScalarsToColorsRGBToRGBA (ushort* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
                                double alpha)
     {
         byte opacity = (byte)((uint)(alpha * 255.0 + 0.5) & 255u);
@@ -193,7 +193,7 @@ partial class Module1
     /// 127 enter the arithmetic signed, so a shift of 128 moves them to 0 through 255 before
     /// scaling.
     /// </summary>
-    unsafe internal static void ozj (sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBToRGBA (sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         byte opacity = (byte)((uint)(alpha * 255.0 + 0.5) & 255u);
         do
@@ -220,7 +220,7 @@ partial class Module1
     /// Does the same conversion for byte samples, held between gbb and ghk. The input is read byte
     /// by byte with the same stride rule as the wider types.
     /// </summary>
-    unsafe internal static void ozk (byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBToRGBA (byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         byte opacity = (byte)((uint)(alpha * 255.0 + 0.5) & 255u);
         do
@@ -248,7 +248,7 @@ partial class Module1
     /// scaled and clamped like the colours. It is then multiplied by alpha, so here alpha scales
     /// each pixel's own opacity instead of replacing it.
     /// </summary>
-    unsafe internal static void ozl (double* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
+    unsafe internal static void vtkScalarsToColorsRGBAToRGBA (double* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
                                double alpha)
     {
         do
@@ -287,7 +287,7 @@ partial class Module1
     /// Does the four-channel conversion for float samples, held between ggi and ghy. Each float is
     /// widened to double before shift is added, so the arithmetic runs in double precision.
     /// </summary>
-    unsafe internal static void ozm (float* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBAToRGBA (float* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         do
         {
@@ -318,7 +318,7 @@ partial class Module1
     /// Does the four-channel conversion for long samples, held between gaq and gaw. Magnitudes
     /// beyond 2^53 lose their low bits when converted to double.
     /// </summary>
-    unsafe internal static void ozn (long* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBAToRGBA (long* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         do
         {
@@ -346,7 +346,7 @@ partial class Module1
     /// <summary>
     /// Does the four-channel conversion for ulong samples, held between git and gaz.
     /// </summary>
-    unsafe internal static void ozo (ulong* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
+    unsafe internal static void vtkScalarsToColorsRGBAToRGBA (ulong* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
                                double alpha)
     {
         do
@@ -375,7 +375,7 @@ partial class Module1
     /// <summary>
     /// Does the four-channel conversion for int samples, held between gch and gdr.
     /// </summary>
-    unsafe internal static void ozp (int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBAToRGBA (int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         do
         {
@@ -403,7 +403,7 @@ partial class Module1
     /// <summary>
     /// Does the four-channel conversion for uint samples, held between ghp and gay.
     /// </summary>
-    unsafe internal static void ozq (uint* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
+    unsafe internal static void vtkScalarsToColorsRGBAToRGBA (uint* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
                                double alpha)
     {
         do
@@ -432,7 +432,7 @@ partial class Module1
     /// <summary>
     /// Does the four-channel conversion for short samples, held between gdl and giz.
     /// </summary>
-    unsafe internal static void ozr (short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBAToRGBA (short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         do
         {
@@ -460,7 +460,7 @@ partial class Module1
     /// <summary>
     /// Does the four-channel conversion for ushort samples, held between gep and ggy.
     /// </summary>
-    unsafe internal static void ozs (ushort* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
+    unsafe internal static void vtkScalarsToColorsRGBAToRGBA (ushort* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
                                double alpha)
     {
         do
@@ -489,7 +489,7 @@ partial class Module1
     /// <summary>
     /// Does the four-channel conversion for sbyte samples, held between gbd and giw.
     /// </summary>
-    unsafe internal static void ozt (sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBAToRGBA (sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         do
         {
@@ -517,7 +517,7 @@ partial class Module1
     /// <summary>
     /// Does the four-channel conversion for byte samples, held between gjo and ghf.
     /// </summary>
-    unsafe internal static void ozu (byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    unsafe internal static void vtkScalarsToColorsRGBAToRGBA (byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         do
         {
@@ -548,7 +548,7 @@ partial class Module1
     /// There is no opacity byte and no alpha parameter. The value is shifted, scaled, held between
     /// gdv and gew, and rounded like the colour channels elsewhere.
     /// </summary>
-    unsafe internal static void ozv (double* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale)
+    unsafe internal static void vtkScalarsToColorsLuminanceToRGB (double* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale)
     {
         do
         {
@@ -575,23 +575,23 @@ partial class Module1
     /// Clamp bounds of the mappers above, one (floor, cap) pair each: every component is kept
     /// within 0..255 before it is rounded to a byte.
     /// </summary>
-    internal const double gfk = 0.0, gjf = 255.0;   // ozd (long)
-    internal const double gbt = 0.0, gev = 255.0;   // oze (ulong)
-    internal const double ggu = 0.0, gjl = 255.0;   // ozf (int)
-    internal const double gjk = 0.0, gjd = 255.0;   // ozg (uint)
-    internal const double gih = 0.0, ggk = 255.0;   // ozh (short)
-    internal const double ghe = 0.0, gby = 255.0;   // ozi (ushort)
-    internal const double ghb = 0.0, gjh = 255.0;   // ozj (sbyte)
-    internal const double gbb = 0.0, ghk = 255.0;   // ozk (byte)
-    internal const double gfz = 0.0, ghr = 255.0;   // ozl (double)
-    internal const double ggi = 0.0, ghy = 255.0;   // ozm (float)
-    internal const double gaq = 0.0, gaw = 255.0;   // ozn (long)
-    internal const double git = 0.0, gaz = 255.0;   // ozo (ulong)
-    internal const double gch = 0.0, gdr = 255.0;   // ozp (int)
-    internal const double ghp = 0.0, gay = 255.0;   // ozq (uint)
-    internal const double gdl = 0.0, giz = 255.0;   // ozr (short)
-    internal const double gep = 0.0, ggy = 255.0;   // ozs (ushort)
-    internal const double gbd = 0.0, giw = 255.0;   // ozt (sbyte)
-    internal const double gjo = 0.0, ghf = 255.0;   // ozu (byte)
-    internal const double gdv = 0.0, gew = 255.0;   // ozv (double)
+    internal const double gfk = 0.0, gjf = 255.0;   // vtkScalarsToColorsRGBToRGBA (long)
+    internal const double gbt = 0.0, gev = 255.0;   // vtkScalarsToColorsRGBToRGBA (ulong)
+    internal const double ggu = 0.0, gjl = 255.0;   // vtkScalarsToColorsRGBToRGBA (int)
+    internal const double gjk = 0.0, gjd = 255.0;   // vtkScalarsToColorsRGBToRGBA (uint)
+    internal const double gih = 0.0, ggk = 255.0;   // vtkScalarsToColorsRGBToRGBA (short)
+    internal const double ghe = 0.0, gby = 255.0;   // vtkScalarsToColorsRGBToRGBA (ushort)
+    internal const double ghb = 0.0, gjh = 255.0;   // vtkScalarsToColorsRGBToRGBA (sbyte)
+    internal const double gbb = 0.0, ghk = 255.0;   // vtkScalarsToColorsRGBToRGBA (byte)
+    internal const double gfz = 0.0, ghr = 255.0;   // vtkScalarsToColorsRGBAToRGBA (double)
+    internal const double ggi = 0.0, ghy = 255.0;   // vtkScalarsToColorsRGBAToRGBA (float)
+    internal const double gaq = 0.0, gaw = 255.0;   // vtkScalarsToColorsRGBAToRGBA (long)
+    internal const double git = 0.0, gaz = 255.0;   // vtkScalarsToColorsRGBAToRGBA (ulong)
+    internal const double gch = 0.0, gdr = 255.0;   // vtkScalarsToColorsRGBAToRGBA (int)
+    internal const double ghp = 0.0, gay = 255.0;   // vtkScalarsToColorsRGBAToRGBA (uint)
+    internal const double gdl = 0.0, giz = 255.0;   // vtkScalarsToColorsRGBAToRGBA (short)
+    internal const double gep = 0.0, ggy = 255.0;   // vtkScalarsToColorsRGBAToRGBA (ushort)
+    internal const double gbd = 0.0, giw = 255.0;   // vtkScalarsToColorsRGBAToRGBA (sbyte)
+    internal const double gjo = 0.0, ghf = 255.0;   // vtkScalarsToColorsRGBAToRGBA (byte)
+    internal const double gdv = 0.0, gew = 255.0;   // vtkScalarsToColorsLuminanceToRGB (double)
 }

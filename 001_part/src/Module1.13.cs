@@ -3,9 +3,9 @@
  * then one opacity byte. Every method has the same shape. A do-while loop reads the components it
  * needs through a typed pointer and computes (sample + shift) * scale in double for each. It
  * clamps each result between a lower and an upper Module1 field that belongs to that method,
- * rounds, and writes two bytes before moving on by numComponents components. Methods pbb to pbi
- * read gray and opacity from the first two components. Methods pbj to pbs weight three colour
- * components into gray and write a single fixed opacity byte. Methods pbt to pby do the same but
+ * rounds, and writes two bytes before moving on by numComponents components. Methods vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha to vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha
+ * read gray and opacity from the first two components. Methods vtkScalarsToColorsRGBToLuminanceAlpha to vtkScalarsToColorsRGBToLuminanceAlpha weight three colour
+ * components into gray and write a single fixed opacity byte. Methods vtkScalarsToColorsRGBAToLuminanceAlpha to vtkScalarsToColorsRGBAToLuminanceAlpha do the same but
  * scale a fourth component by alpha for opacity. Across calls the code reads only the bound fields
  * and writes only the output buffer.
  */
@@ -19,7 +19,7 @@ unsafe partial class Module1
     /// the first pixel is always converted, so callers must pass count of at least 1. Each pixel
     /// needs at least two components, and the output must hold 2 * count bytes.
     /// </summary>
-    internal static void pbb(System.Int64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(System.Int64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         // The variable clamped holds the value after the floor test. It is reused for the opacity
         // test, so gray is copied out of it before the opacity test overwrites it.
@@ -96,7 +96,7 @@ unsafe partial class Module1
     /// with an eight-byte stride per component. The count of at least 1 and the two-component
     /// minimum hold here too.
     /// </summary>
-    internal static void pbc(System.UInt64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(System.UInt64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         double clamped;
         double opacity;
@@ -162,7 +162,7 @@ unsafe partial class Module1
     /// Applies the gray-and-opacity conversion to 32-bit signed samples, clamped between gda and
     /// gcl. Component 0 gives gray and component 1 gives opacity.
     /// </summary>
-    internal static void pbd(int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         double clamped;
         double opacity;
@@ -228,7 +228,7 @@ unsafe partial class Module1
     /// Applies the gray-and-opacity conversion to UInt32 samples, clamped between gdf and ggv.
     /// Callers must pass count of at least 1 and at least two components per pixel.
     /// </summary>
-    internal static void pbe(System.UInt32* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(System.UInt32* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         double clamped;
         double opacity;
@@ -292,7 +292,7 @@ unsafe partial class Module1
     /// Applies the gray-and-opacity conversion to signed 16-bit samples, clamped between gba and
     /// gee.
     /// </summary>
-    internal static void pbf(short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         double clamped;
         double opacity;
@@ -357,7 +357,7 @@ unsafe partial class Module1
     /// Applies the gray-and-opacity conversion to unsigned 16-bit samples, clamped between gfx and
     /// gja.
     /// </summary>
-    internal static void pbg(ushort* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(ushort* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         double clamped;
         double opacity;
@@ -420,7 +420,7 @@ unsafe partial class Module1
     /// Applies the gray-and-opacity conversion to signed bytes, clamped between gid and gez. This
     /// method needs no stride variable because each component is one byte.
     /// </summary>
-    internal static void pbh(sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         double clamped;
         double opacity;
@@ -478,7 +478,7 @@ unsafe partial class Module1
     /// <summary>
     /// Applies the gray-and-opacity conversion to unsigned bytes, clamped between ggg and ggz.
     /// </summary>
-    internal static void pbi(byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         double clamped;
         double opacity;
@@ -540,7 +540,7 @@ unsafe partial class Module1
     /// before count is tested, so count must be at least 1, and each pixel needs at least three
     /// components.
     /// </summary>
-    internal static void pbj(double* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBToLuminanceAlpha(double* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         double* sample;
         double clamped;
@@ -633,7 +633,7 @@ unsafe partial class Module1
     /// Applies the three-channel luminance conversion with a fixed opacity to float samples,
     /// clamping each channel between gjz and gci.
     /// </summary>
-    internal static void pbk(float* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBToLuminanceAlpha(float* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         float* sample;
         double clamped;
@@ -721,7 +721,7 @@ unsafe partial class Module1
     /// Applies the three-channel luminance conversion with a fixed opacity to Int64 samples,
     /// clamping each channel between ght and ghd.
     /// </summary>
-    internal static void pbl(System.Int64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBToLuminanceAlpha(System.Int64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         System.Int64* sample;
         double clamped;
@@ -810,7 +810,7 @@ unsafe partial class Module1
     /// Applies the three-channel luminance conversion with a fixed opacity to UInt64 samples,
     /// clamping each channel between gcq and gcx.
     /// </summary>
-    internal static void pbm(System.UInt64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBToLuminanceAlpha(System.UInt64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         System.UInt64* sample;
         double clamped;
@@ -896,7 +896,7 @@ unsafe partial class Module1
     /// Applies the three-channel luminance conversion with a fixed opacity to 32-bit signed
     /// samples, clamping each channel between gga and ggq.
     /// </summary>
-    internal static void pbn(int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBToLuminanceAlpha(int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         int* sample;
         double clamped;
@@ -983,7 +983,7 @@ unsafe partial class Module1
     /// Applies the three-channel luminance conversion with a fixed opacity to UInt32 samples,
     /// clamping each channel between gft and ger.
     /// </summary>
-    internal static void pbo(System.UInt32* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBToLuminanceAlpha(System.UInt32* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         System.UInt32* sample;
         double clamped;
@@ -1067,7 +1067,7 @@ unsafe partial class Module1
     /// Applies the three-channel luminance conversion with a fixed opacity to signed 16-bit
     /// samples, clamping each channel between gbs and gfu.
     /// </summary>
-    internal static void pbp(short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBToLuminanceAlpha(short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         short* sample;
         double clamped;
@@ -1152,7 +1152,7 @@ unsafe partial class Module1
     /// Applies the three-channel luminance conversion with a fixed opacity to unsigned 16-bit
     /// samples, clamping each channel between ggb and gdu.
     /// </summary>
-    internal static void pbq(System.UInt16* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBToLuminanceAlpha(System.UInt16* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         System.UInt16* sample;
         double clamped;
@@ -1237,7 +1237,7 @@ unsafe partial class Module1
     /// Applies the three-channel luminance conversion with a fixed opacity to signed bytes,
     /// clamping each channel between geo and ghm. No stride variable is needed.
     /// </summary>
-    internal static void pbr(sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBToLuminanceAlpha(sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         sbyte* sample;
         double clamped;
@@ -1319,7 +1319,7 @@ unsafe partial class Module1
     /// Applies the three-channel luminance conversion with a fixed opacity to unsigned bytes,
     /// clamping each channel between ghv and gji.
     /// </summary>
-    internal static void pbs(byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBToLuminanceAlpha(byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         byte* sample;
         double clamped;
@@ -1404,7 +1404,7 @@ unsafe partial class Module1
     /// least 1 because the loop tests it only after converting a pixel. All four values are clamped
     /// between ggj and gfn.
     /// </summary>
-    internal static void pbt(double* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBAToLuminanceAlpha(double* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         double* sample;
         double clamped;
@@ -1480,7 +1480,7 @@ unsafe partial class Module1
             {
                 blue = Module1.gfn;
             }
-            // Unlike pbj, opacity varies per pixel here. It is clamped with the same bounds, then
+            // Unlike vtkScalarsToColorsRGBToLuminanceAlpha, opacity varies per pixel here. It is clamped with the same bounds, then
             // multiplied by alpha and rounded half up into the second byte.
             if (alphaValue > Module1.ggj)
             {
@@ -1511,7 +1511,7 @@ unsafe partial class Module1
     /// Converts float pixels with three colour components and an opacity component into gray and
     /// opacity bytes, clamping all four values between ghn and geh.
     /// </summary>
-    internal static void pbu(float* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBAToLuminanceAlpha(float* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         float* sample;
         double clamped;
@@ -1614,7 +1614,7 @@ unsafe partial class Module1
     /// Converts Int64 pixels with three colour components and an opacity component into gray and
     /// opacity bytes, clamping between gdp and gel.
     /// </summary>
-    internal static void pbv(System.Int64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBAToLuminanceAlpha(System.Int64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         System.Int64* sample;
         double clamped;
@@ -1718,7 +1718,7 @@ unsafe partial class Module1
     /// Converts UInt64 pixels with three colour components and an opacity component into gray and
     /// opacity bytes, clamping between gbq and ggh.
     /// </summary>
-    internal static void pbw(System.UInt64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBAToLuminanceAlpha(System.UInt64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         System.UInt64* sample;
         double clamped;
@@ -1821,7 +1821,7 @@ unsafe partial class Module1
     /// Converts int pixels with three colour components and an opacity component into gray and
     /// opacity bytes, clamping between gbj and gil.
     /// </summary>
-    internal static void pbx(int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBAToLuminanceAlpha(int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         int* sample;
         double clamped;
@@ -1924,7 +1924,7 @@ unsafe partial class Module1
     /// Converts UInt32 pixels with three colour components and an opacity component into gray and
     /// opacity bytes, clamping between gbz and ggn.
     /// </summary>
-    internal static void pby(System.UInt32* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
+    internal static void vtkScalarsToColorsRGBAToLuminanceAlpha(System.UInt32* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
         System.UInt32* sample;
         double clamped;
@@ -2028,28 +2028,28 @@ unsafe partial class Module1
     /// Clamp bounds of the mappers above, one (floor, cap) pair each: every component is kept
     /// within 0..255 before it is rounded to a byte.
     /// </summary>
-    internal const double gem = 0.0, gjc = 255.0;   // pbb (long)
-    internal const double gge = 0.0, gha = 255.0;   // pbc (ulong)
-    internal const double gda = 0.0, gcl = 255.0;   // pbd (int)
-    internal const double gdf = 0.0, ggv = 255.0;   // pbe (uint)
-    internal const double gba = 0.0, gee = 255.0;   // pbf (short)
-    internal const double gfx = 0.0, gja = 255.0;   // pbg (ushort)
-    internal const double gid = 0.0, gez = 255.0;   // pbh (sbyte)
-    internal const double ggg = 0.0, ggz = 255.0;   // pbi (byte)
-    internal const double gcs = 0.0, gfi = 255.0;   // pbj (double)
-    internal const double gjz = 0.0, gci = 255.0;   // pbk (float)
-    internal const double ght = 0.0, ghd = 255.0;   // pbl (long)
-    internal const double gcq = 0.0, gcx = 255.0;   // pbm (ulong)
-    internal const double gga = 0.0, ggq = 255.0;   // pbn (int)
-    internal const double gft = 0.0, ger = 255.0;   // pbo (uint)
-    internal const double gbs = 0.0, gfu = 255.0;   // pbp (short)
-    internal const double ggb = 0.0, gdu = 255.0;   // pbq (ushort)
-    internal const double geo = 0.0, ghm = 255.0;   // pbr (sbyte)
-    internal const double ghv = 0.0, gji = 255.0;   // pbs (byte)
-    internal const double ggj = 0.0, gfn = 255.0;   // pbt (double)
-    internal const double ghn = 0.0, geh = 255.0;   // pbu (float)
-    internal const double gdp = 0.0, gel = 255.0;   // pbv (long)
-    internal const double gbq = 0.0, ggh = 255.0;   // pbw (ulong)
-    internal const double gbj = 0.0, gil = 255.0;   // pbx (int)
-    internal const double gbz = 0.0, ggn = 255.0;   // pby (uint)
+    internal const double gem = 0.0, gjc = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (long)
+    internal const double gge = 0.0, gha = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (ulong)
+    internal const double gda = 0.0, gcl = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (int)
+    internal const double gdf = 0.0, ggv = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (uint)
+    internal const double gba = 0.0, gee = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (short)
+    internal const double gfx = 0.0, gja = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (ushort)
+    internal const double gid = 0.0, gez = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (sbyte)
+    internal const double ggg = 0.0, ggz = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (byte)
+    internal const double gcs = 0.0, gfi = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (double)
+    internal const double gjz = 0.0, gci = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (float)
+    internal const double ght = 0.0, ghd = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (long)
+    internal const double gcq = 0.0, gcx = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (ulong)
+    internal const double gga = 0.0, ggq = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (int)
+    internal const double gft = 0.0, ger = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (uint)
+    internal const double gbs = 0.0, gfu = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (short)
+    internal const double ggb = 0.0, gdu = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (ushort)
+    internal const double geo = 0.0, ghm = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (sbyte)
+    internal const double ghv = 0.0, gji = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (byte)
+    internal const double ggj = 0.0, gfn = 255.0;   // vtkScalarsToColorsRGBAToLuminanceAlpha (double)
+    internal const double ghn = 0.0, geh = 255.0;   // vtkScalarsToColorsRGBAToLuminanceAlpha (float)
+    internal const double gdp = 0.0, gel = 255.0;   // vtkScalarsToColorsRGBAToLuminanceAlpha (long)
+    internal const double gbq = 0.0, ggh = 255.0;   // vtkScalarsToColorsRGBAToLuminanceAlpha (ulong)
+    internal const double gbj = 0.0, gil = 255.0;   // vtkScalarsToColorsRGBAToLuminanceAlpha (int)
+    internal const double gbz = 0.0, ggn = 255.0;   // vtkScalarsToColorsRGBAToLuminanceAlpha (uint)
 }

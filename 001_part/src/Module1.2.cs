@@ -2,7 +2,7 @@
  * Static handlers and helpers for the tool's dialogs, graph panes, meters and log objects, each
  * taking the object it works on as the pointer a and reaching its fields directly or by fixed byte
  * offsets. Most handlers only set flags on that object and pass control to other routines such as
- * urw, uts or kcy, so the real work happens there. The self-contained helpers are an HSV-to-RGB
+ * Default, DialogOnCancel or InConfigureMarkChanged, so the real work happens there. The self-contained helpers are an HSV-to-RGB
  * packer, decimal precision counters, a line reader, two sort comparators for qsort-style callers,
  * a DPI rescaler, a trailing-number parser and a free-bit allocator. Shared state is the globals
  * gserport and g_autoconnect, which the port dialog writes.
@@ -18,7 +18,7 @@ internal partial class Module1
     /// 1, so hue runs 0 to 1 over the circle. Example: bright 1, s 1, h 0 gives sector 0, r 1, g 0,
     /// b 0, and returns 0xFF.
     /// </summary>
-    internal static unsafe uint jpg(CColorSetDlg* a, float h, float s)
+    internal static unsafe uint ColorSetHsvToRgb(CColorSetDlg* a, float h, float s)
     {
         float r = default, g = default, b = default, v, f, q, t;
         int i;
@@ -93,76 +93,76 @@ internal partial class Module1
         return ((((uint)(b * 255.0d) & 0xFFu) << 8 | (uint)(g * 255.0d) & 255u) << 8 | (uint)(r * 255.0d) & 255u);
     }
 
-    internal static unsafe void jpn(CColorSetDlg* a, uint nFlags, CPoint point)
+    internal static unsafe void ColorSetOnLButtonUp(CColorSetDlg* a, uint nFlags, CPoint point)
     {
         // Ending a drag clears both drag modes, the colour drag and the brightness drag, before
-        // the default handling in urw.
+        // the default handling in Default.
         a->dragging = 0;
         a->draggingbright = 0;
-        urw((CWnd*)a);
+        Default((CWnd*)a);
     }
 
-    internal static unsafe void jpv(CComSelect* a)
+    internal static unsafe void ComSelectDestructor(CComSelect* a)
     {
-        upz((CDialog*)a);
+        DialogDestructor((CDialog*)a);
     }
 
-    internal static unsafe void jpw(CComSelect* a, CDataExchange* pDX)
+    internal static unsafe void ComSelectDoDataExchange(CComSelect* a, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* jpx(CComSelect* a)
+    internal static unsafe AFX_MSGMAP* ComSelectGetMessageMap(CComSelect* a)
     {
-        return jpy();
+        return ComSelectGetThisMessageMap();
     }
 
     /// <summary>
     /// Reads the current selection of combo 1021 and stores that item's attached data minus 1 in
     /// the global gserport, so each list item carries its port number offset by one.
     /// </summary>
-    internal static unsafe void jqa(CComSelect* a)
+    internal static unsafe void ComSelectOnSelchangePort(CComSelect* a)
     {
-        CComboBox* ccb = (CComboBox*)uqj((CWnd*)a, 1021);
+        CComboBox* ccb = (CComboBox*)CWndGetDlgItem((CWnd*)a, 1021);
         int index = SendMessageA(ccb->m_hWnd, 327, 0, 0);
         gserport = SendMessageA(ccb->m_hWnd, 336, (uint)index, 0) - 1;
     }
 
     /// <summary>
-    /// Sets curslct to 0 and adialret to 1 before closing through uts, so the caller can tell this
+    /// Sets curslct to 0 and adialret to 1 before closing through DialogOnCancel, so the caller can tell this
     /// exit apart from the others in this dialog.
     /// </summary>
-    internal static unsafe void jqb(CComSelect* a)
+    internal static unsafe void ComSelectOnNoPort(CComSelect* a)
     {
         a->curslct = 0;
         a->adialret = 1;
-        uts((CDialog*)a);
+        DialogOnCancel((CDialog*)a);
     }
 
     /// <summary>
     /// Saves the state of control 1165 in g_autoconnect, then closes with curslct 0.
     /// </summary>
-    internal static unsafe void jqc(CComSelect* a)
+    internal static unsafe void ComSelectOnCancel(CComSelect* a)
     {
-        g_autoconnect = (sbyte)uus((CWnd*)a, 1165);
+        g_autoconnect = (sbyte)IsDlgButtonChecked((CWnd*)a, 1165);
         a->curslct = 0;
-        uts((CDialog*)a);
+        DialogOnCancel((CDialog*)a);
     }
 
     /// <summary>
-    /// Stores the chosen port the same way as jqa. The dialog closes only when jqd returns nonzero,
+    /// Stores the chosen port the same way as ComSelectOnSelchangePort. The dialog closes only when ComSelectCheckPort returns nonzero,
     /// and only then are g_autoconnect saved and curslct set to 1. Otherwise the dialog stays open,
     /// though gserport has already changed.
     /// </summary>
-    internal static unsafe void jqe(CComSelect* a)
+    internal static unsafe void ComSelectOnOK(CComSelect* a)
     {
-        CComboBox* ccb = (CComboBox*)uqj((CWnd*)a, 1021);
+        CComboBox* ccb = (CComboBox*)CWndGetDlgItem((CWnd*)a, 1021);
         int index = SendMessageA(ccb->m_hWnd, 327, 0, 0);
         gserport = SendMessageA(ccb->m_hWnd, 336, (uint)index, 0) - 1;
-        if (jqd(a) != 0)
+        if (ComSelectCheckPort(a) != 0)
         {
-            g_autoconnect = (sbyte)uus((CWnd*)a, 1165);
+            g_autoconnect = (sbyte)IsDlgButtonChecked((CWnd*)a, 1165);
             a->curslct = 1;
-            uts((CDialog*)a);
+            DialogOnCancel((CDialog*)a);
         }
     }
 
@@ -170,26 +170,26 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void jqj(CConvTarg* a, CDataExchange* pDX)
+    internal static unsafe void ConvTargDoDataExchange(CConvTarg* a, CDataExchange* pDX)
     {
         DDX_Text(pDX, 1000, &a->m_convokb);
         DDX_Text(pDX, 1214, &a->m_convmsg);
     }
 
-    internal static unsafe int jql(CConvTarg* a)
+    internal static unsafe int ConvTargOnInitDialog(CConvTarg* a)
     {
-        uqd((CDialog*)a);
+        DialogOnInitDialog((CDialog*)a);
         return 1;
     }
 
     /// <summary>
-    /// Counts how many times the absolute value from jbx must be multiplied by 10 to reach at least
+    /// Counts how many times the absolute value from getExtent must be multiplied by 10 to reach at least
     /// 500. Example: 2.5 becomes 25, 250 and 2500, so the result is 3. A value already at 500 or
-    /// above, or a zero range (as jsz guards it), gives 0.
+    /// above, or a zero range (as GraphDrawCalcPrecision guards it), gives 0.
     /// </summary>
     internal static unsafe int DIFCalcPrecision(CChannelclass* dld)
     {
-        float dif = jbx(dld);
+        float dif = getExtent(dld);
         if (dif < 0.0f)
         {
             dif = -dif;
@@ -289,21 +289,21 @@ internal partial class Module1
         return -1;
     }
 
-    internal static unsafe void jqq(CDlgAFR* a, CDataExchange* pDX)
+    internal static unsafe void DlgAFRDoDataExchange(CDlgAFR* a, CDataExchange* pDX)
     {
         DDX_Text(pDX, 1000, &a->cSecondsTilStop);
     }
 
-    internal static unsafe void jqu(DlgMain* a)
+    internal static unsafe void DlgMainDestructor(DlgMain* a)
     {
-        upz((CDialog*)a);
+        DialogDestructor((CDialog*)a);
     }
 
-    internal static unsafe void jqv(DlgMain* a, CDataExchange* pDX)
+    internal static unsafe void DlgMainDoDataExchange(DlgMain* a, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe void jra(DlgWriteFileProg* a, CDataExchange* pDX)
+    internal static unsafe void WriteFileProgDoDataExchange(DlgWriteFileProg* a, CDataExchange* pDX)
     {
     }
 
@@ -312,7 +312,7 @@ internal partial class Module1
     /// stops before position 0, so a leading backslash is not used. A path with no backslash, or an
     /// empty one, leaves the control unchanged.
     /// </summary>
-    internal static unsafe void jrb(DlgWriteFileProg* a, sbyte* thepath)
+    internal static unsafe void WriteFileProgShowFileName(DlgWriteFileProg* a, sbyte* thepath)
     {
         int index = 0;
         while (thepath[index] != 0)
@@ -324,112 +324,112 @@ internal partial class Module1
         {
             if (thepath[index] == 0x5c)
             {
-                uqc((CWnd*)a, 1357, thepath + index + 1);
+                SetDlgItemText((CWnd*)a, 1357, thepath + index + 1);
                 break;
             }
             index = index - 1;
         }
     }
 
-    internal static unsafe void jre(CDownloadProgress* a)
+    internal static unsafe void DownloadProgressDestructor(CDownloadProgress* a)
     {
-        upz((CDialog*)a);
+        DialogDestructor((CDialog*)a);
     }
 
-    internal static unsafe void jrf(CDownloadProgress* a, CDataExchange* pDX)
+    internal static unsafe void DownloadProgressDoDataExchange(CDownloadProgress* a, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe void jri(CDownloadProgress* a, uint nIDEvent)
+    internal static unsafe void DownloadProgressOnTimer(CDownloadProgress* a, uint nIDEvent)
     {
-        uts((CDialog*)a);
+        DialogOnCancel((CDialog*)a);
     }
 
     /// <summary>
     /// Only raises the aborting flag. The download loop is expected to poll it, so the dialog does
     /// not close here.
     /// </summary>
-    internal static unsafe void jrj(CDownloadProgress* a)
+    internal static unsafe void DownloadProgressOnCancel(CDownloadProgress* a)
     {
         a->aborting = 1;
     }
 
-    internal static unsafe void jrm(CFileExistDlg* a)
+    internal static unsafe void FileExistDestructor(CFileExistDlg* a)
     {
-        upz((CDialog*)a);
+        DialogDestructor((CDialog*)a);
     }
 
-    internal static unsafe void jrn(CFileExistDlg* a, CDataExchange* pDX)
+    internal static unsafe void FileExistDoDataExchange(CFileExistDlg* a, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* jro(CFileExistDlg* a)
+    internal static unsafe AFX_MSGMAP* FileExistGetMessageMap(CFileExistDlg* a)
     {
-        return jrp();
+        return FileExistGetThisMessageMap();
     }
 
     /// <summary>
     /// Fills controls 1355 and 1356 with the file name and directory after the base dialog setup
-    /// from uqd. Returning 1 leaves the default focus in place.
+    /// from DialogOnInitDialog. Returning 1 leaves the default focus in place.
     /// </summary>
-    internal static unsafe int jrq(CFileExistDlg* a)
+    internal static unsafe int FileExistOnInitDialog(CFileExistDlg* a)
     {
-        uqd((CDialog*)a);
-        uqc((CWnd*)a, 1355, a->cFname);
-        uqc((CWnd*)a, 1356, a->Dir);
+        DialogOnInitDialog((CDialog*)a);
+        SetDlgItemText((CWnd*)a, 1355, a->cFname);
+        SetDlgItemText((CWnd*)a, 1356, a->Dir);
         return 1;
     }
 
-    internal static unsafe void jrr(CFileExistDlg* a)
+    internal static unsafe void FileExistOnOK(CFileExistDlg* a)
     {
-        uqe((CDialog*)a);
+        DialogOnOK((CDialog*)a);
     }
 
     /// <summary>
-    /// jrs and jrt end the dialog with result codes 1212 and 1213, so the caller can tell which
+    /// FileExistOnOverwrite and FileExistOnRename end the dialog with result codes 1212 and 1213, so the caller can tell which
     /// button was chosen.
     /// </summary>
-    internal static unsafe void jrs(CFileExistDlg* a)
+    internal static unsafe void FileExistOnOverwrite(CFileExistDlg* a)
     {
-        upy((CDialog*)a, 1212);
+        EndDialog((CDialog*)a, 1212);
     }
 
-    internal static unsafe void jrt(CFileExistDlg* a)
+    internal static unsafe void FileExistOnRename(CFileExistDlg* a)
     {
-        upy((CDialog*)a, 1213);
+        EndDialog((CDialog*)a, 1213);
     }
 
-    internal static unsafe AFX_MSGMAP* jrx(CGraphBitWnd* a)
+    internal static unsafe AFX_MSGMAP* GraphBitWndGetMessageMap(CGraphBitWnd* a)
     {
-        return jry();
+        return GraphBitWndGetThisMessageMap();
     }
 
-    internal static unsafe AFX_MSGMAP* jsj(CGraphdivider* a)
+    internal static unsafe AFX_MSGMAP* GraphDividerGetMessageMap(CGraphdivider* a)
     {
-        return jsk();
+        return GraphDividerGetThisMessageMap();
     }
 
     /// <summary>
     /// Releases the mouse capture taken when the divider drag began. When iC is set, it calls jig
     /// on it with 0 and 1 before the default handling.
     /// </summary>
-    internal static unsafe void jsn(CGraphdivider* a, uint nFlags, CPoint point)
+    internal static unsafe void GraphDividerOnLButtonUp(CGraphdivider* a, uint nFlags, CPoint point)
     {
         uint target;
         ReleaseCapture();
         target = (uint)a->iC;
         if (target != 0)
         {
-            jig(target, 0, 1);
+            LogDialgDividerMoved(target, 0, 1);
         }
-        urw((CWnd*)a);
+        Default((CWnd*)a);
     }
 
     /// <summary>
     /// A null pBitmap is passed on as a null bitmap handle rather than being dereferenced. The new
-    /// brush handle is attached to a through urc.
+    /// brush handle is attached to a through AttachObject.
     /// </summary>
-    internal static unsafe int jsq(CBrush* a, CBitmap* pBitmap)
+    internal static unsafe int CBrushCreatePatternBrush(CBrush* a, CBitmap* pBitmap)
     {
         void* bitmapHandle;
         if (pBitmap == null)
@@ -440,20 +440,20 @@ internal partial class Module1
         {
             bitmapHandle = pBitmap->m_hObject;
         }
-        return urc((CGdiObject*)a, (void*)CreatePatternBrush((HBITMAP__*)bitmapHandle));
+        return AttachObject((CGdiObject*)a, (void*)CreatePatternBrush((HBITMAP__*)bitmapHandle));
     }
 
-    internal static unsafe int jsw(CDC* a, tagPOINT* lpPoints, int nCount)
+    internal static unsafe int DC_Polyline(CDC* a, tagPOINT* lpPoints, int nCount)
     {
         return Polyline(a->m_hDC, lpPoints, nCount);
     }
 
-    internal static unsafe int jsx(CDC* a, tagPOINT* lpPoints, int nCount)
+    internal static unsafe int DC_Polygon(CDC* a, tagPOINT* lpPoints, int nCount)
     {
         return Polygon(a->m_hDC, lpPoints, nCount);
     }
 
-    internal static unsafe int jsy(CDC* a, int x, int y, int nWidth, int nHeight, uint dwRop)
+    internal static unsafe int DC_PatBlt(CDC* a, int x, int y, int nWidth, int nHeight, uint dwRop)
     {
         return PatBlt(a->m_hDC, x, y, nWidth, nHeight, dwRop);
     }
@@ -462,9 +462,9 @@ internal partial class Module1
     /// Same digit count as DIFCalcPrecision, but a zero difference returns 0 at once and the count
     /// stops at 10. Example: 0.003 becomes 0.03, 0.3, 3, 30, 300 and 3000, giving 6.
     /// </summary>
-    internal static unsafe int jsz(CGraphDraw* a, CChannelclass* dld)
+    internal static unsafe int GraphDrawCalcPrecision(CGraphDraw* a, CChannelclass* dld)
     {
-        float difValue = jbx(dld);
+        float difValue = getExtent(dld);
         if (difValue < 0.0f)
         {
             difValue = -difValue;
@@ -498,7 +498,7 @@ internal partial class Module1
     /// Zooms in by doubling hscaleval. Returns 0 and changes nothing once the scale has reached 16.
     /// Starting from 1, the steps are 2, 4, 8 and 16, so four calls succeed.
     /// </summary>
-    internal static unsafe int jth(CGraphDraw* a)
+    internal static unsafe int GraphDrawZoomIn(CGraphDraw* a)
     {
         if (a->hscaleval >= 16.0f)
         {
@@ -512,7 +512,7 @@ internal partial class Module1
     /// Samples per record is 81920 divided by the horizontal scale. Example: hscaleval 4 gives
     /// 20480. A scale of 0 keeps the full 81920 to avoid dividing by zero.
     /// </summary>
-    internal static unsafe void jtj(CGraphDraw* a, SESSIONREC* ses)
+    internal static unsafe void GraphDrawSetRecordLength(CGraphDraw* a, SESSIONREC* ses)
     {
         double chart_scale = 81920.0d;
         if (0.0d != a->hscaleval)
@@ -524,7 +524,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void jun(CGraphDraw* a)
+    internal static unsafe void GraphDrawRequestRecalc(CGraphDraw* a)
     {
         a->dorecalc = 1;
     }
@@ -536,7 +536,7 @@ internal partial class Module1
     /// limit 1 - 1/4 = 0.75. Returns 1 only when the stored offset changes, so the caller can skip
     /// needless redraws.
     /// </summary>
-    internal static unsafe int jur(CGraphDraw* a, float oldvoffset, int dy, int height, int inp)
+    internal static unsafe int GraphDrawScrollChannel(CGraphDraw* a, float oldvoffset, int dy, int height, int inp)
     {
         float newvoffset;
         float chart_range;
@@ -561,20 +561,20 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe AFX_MSGMAP* juv(CGraphHdivider* a)
+    internal static unsafe AFX_MSGMAP* GraphHDividerGetMessageMap(CGraphHdivider* a)
     {
-        return juw();
+        return GraphHDividerGetThisMessageMap();
     }
 
-    internal static unsafe void juy(CGraphHdivider* a, uint nFlags, CPoint point)
+    internal static unsafe void GraphHDividerOnLButtonUp(CGraphHdivider* a, uint nFlags, CPoint point)
     {
         ReleaseCapture();
-        urw((CWnd*)a);
+        Default((CWnd*)a);
     }
 
-    internal static unsafe AFX_MSGMAP* jve(Cgraphmeasure* a)
+    internal static unsafe AFX_MSGMAP* GraphMeasureGetMessageMap(Cgraphmeasure* a)
     {
-        return jvf();
+        return GraphMeasureGetThisMessageMap();
     }
 
     /// <summary>
@@ -582,7 +582,7 @@ internal partial class Module1
     /// of a. A row spans degheightval pixels. On a hit, the int at the same position in the table
     /// at offset 596 is returned, otherwise -1.
     /// </summary>
-    internal static unsafe int jvi(Cgraphmeasure* a, int y)
+    internal static unsafe int GraphMeasureDegRowAtY(Cgraphmeasure* a, int y)
     {
         int offset;
         short* p;
@@ -610,10 +610,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same hit test as jvi for the other row set: incclinval tops at offset 468, results from the
+    /// Same hit test as GraphMeasureDegRowAtY for the other row set: incclinval tops at offset 468, results from the
     /// int table at 0x354, and -1 when no row matches.
     /// </summary>
-    internal static unsafe int jvj(Cgraphmeasure* a, int y)
+    internal static unsafe int GraphMeasureClinRowAtY(Cgraphmeasure* a, int y)
     {
         int offset;
         short* p;
@@ -641,10 +641,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Returns 1 without painting. jzi and jxk follow the same pattern, which suppresses background
+    /// Returns 1 without painting. GraphOnEraseBkgnd and ScaleOnEraseBkgnd follow the same pattern, which suppresses background
     /// erasing for these windows.
     /// </summary>
-    internal static unsafe int jvm(Cgraphmeasure* a, CDC* pDC)
+    internal static unsafe int GraphMeasureOnEraseBkgnd(Cgraphmeasure* a, CDC* pDC)
     {
         return 1;
     }
@@ -653,24 +653,24 @@ internal partial class Module1
     /// Releases the capture and clears dofocusval only when a focus drag is active, so that a stray
     /// button-up does not release a capture held elsewhere.
     /// </summary>
-    internal static unsafe void jvq(Cgraphmeasure* a, uint nFlags, CPoint point)
+    internal static unsafe void GraphMeasureOnLButtonUp(Cgraphmeasure* a, uint nFlags, CPoint point)
     {
         if (a->dofocusval != 0)
         {
             ReleaseCapture();
             a->dofocusval = 0;
         }
-        urw((CWnd*)a);
+        Default((CWnd*)a);
     }
 
     /// <summary>
     /// Copies every message to the window in e_hWnd with message 0x407 before normal translation
-    /// through uty. jzj does the same with helpcat.
+    /// through PreTranslateMessage. GraphPreTranslateMessage does the same with helpcat.
     /// </summary>
-    internal static unsafe int jvt(Cgraphmeasure* a, tagMSG* pMsg)
+    internal static unsafe int GraphMeasurePreTranslateMessage(Cgraphmeasure* a, tagMSG* pMsg)
     {
         SendMessageA(a->e_hWnd, 0x407, 0, pMsg);
-        return uty((CWnd*)a, pMsg);
+        return PreTranslateMessage((CWnd*)a, pMsg);
     }
 
     /// <summary>
@@ -686,9 +686,9 @@ internal partial class Module1
         dst->bottom = (int)((double)src->bottom * (double)dpi->top / dpi->bottom);
     }
 
-    internal static unsafe AFX_MSGMAP* jwr(CGraphScale* a)
+    internal static unsafe AFX_MSGMAP* ScaleGetMessageMap(CGraphScale* a)
     {
-        return jws();
+        return ScaleGetThisMessageMap();
     }
 
     /// <summary>
@@ -725,24 +725,24 @@ internal partial class Module1
         return pos;
     }
 
-    internal static unsafe void jxb(CGraphScale* a, uint nFlags, CPoint point)
+    internal static unsafe void ScaleOnLButtonUp(CGraphScale* a, uint nFlags, CPoint point)
     {
         if (a->inzoom != 0)
         {
             ReleaseCapture();
             a->inzoom = 0;
         }
-        urw((CWnd*)a);
+        Default((CWnd*)a);
     }
 
     /// <summary>
-    /// Updates the cursor shape through jxt first, passing flag bit 8. During a zoom drag, if bit 1
+    /// Updates the cursor shape through ScaleSetCursorMode first, passing flag bit 8. During a zoom drag, if bit 1
     /// of nFlags is clear the button was released without an up message, so the capture is dropped.
-    /// Otherwise the drag continues through jww.
+    /// Otherwise the drag continues through ScaleDragZoom.
     /// </summary>
-    internal static unsafe void jxc(CGraphScale* a, uint nFlags, CPoint point)
+    internal static unsafe void ScaleOnMouseMove(CGraphScale* a, uint nFlags, CPoint point)
     {
-        jxt(a, (CURSMODE)a->cursmode, (int)nFlags & 8);
+        ScaleSetCursorMode(a, (CURSMODE)a->cursmode, (int)nFlags & 8);
         if (a->inzoom != 0)
         {
             if ((nFlags & 1) == 0)
@@ -752,47 +752,47 @@ internal partial class Module1
             }
             else
             {
-                jww(a, nFlags, point, 1, -1);
+                ScaleDragZoom(a, nFlags, point, 1, -1);
             }
         }
-        urw((CWnd*)a);
+        Default((CWnd*)a);
     }
 
-    internal static unsafe int jxg(CGraphScale* a)
+    internal static unsafe int ScaleGetFleghit(CGraphScale* a)
     {
         return a->fleghit;
     }
 
     /// <summary>
-    /// Recomputes through jwv and then jxj before repainting with the background erased. jxi does
+    /// Recomputes through ScaleRecalc and then ScaleRecalcLayout before repainting with the background erased. ScaleRefreshForChannel does
     /// the same only for channels whose int flag at offset 976 + 4 * chanidx is nonzero.
     /// </summary>
-    internal static unsafe void jxh(CGraphScale* a, int chanidx)
+    internal static unsafe void ScaleRefresh(CGraphScale* a, int chanidx)
     {
-        jwv(a);
-        jxj(a);
+        ScaleRecalc(a);
+        ScaleRecalcLayout(a);
         InvalidateRect(a->m_hWnd, 0, 1);
     }
 
-    internal static unsafe void jxi(CGraphScale* a, int chanidx)
+    internal static unsafe void ScaleRefreshForChannel(CGraphScale* a, int chanidx)
     {
         if (*(int*)((nint)a + 976 + chanidx * 4) != 0)
         {
-            jwv(a);
-            jxj(a);
+            ScaleRecalc(a);
+            ScaleRecalcLayout(a);
             InvalidateRect(a->m_hWnd, 0, 1);
         }
     }
 
-    internal static unsafe int jxk(CGraphScale* a, CDC* pDC)
+    internal static unsafe int ScaleOnEraseBkgnd(CGraphScale* a, CDC* pDC)
     {
         return 1;
     }
 
-    internal static unsafe void jxl(CGraphScale* a, uint nType, int cx, int cy)
+    internal static unsafe void ScaleOnSize(CGraphScale* a, uint nType, int cx, int cy)
     {
-        urw((CWnd*)a);
-        jxj(a);
+        Default((CWnd*)a);
+        ScaleRecalcLayout(a);
     }
 
     internal static unsafe void jxr(CGraphScale* a)
@@ -803,7 +803,7 @@ internal partial class Module1
     /// Passes on a button change only when the cursor is visible and its code is 4 or 5. Other
     /// cursor modes ignore it.
     /// </summary>
-    internal static unsafe void jyf(CGraphWnd* a, int down)
+    internal static unsafe void GraphOnCtrlKey(CGraphWnd* a, int down)
     {
         int code;
         if (a->cursvisible != 0)
@@ -811,49 +811,49 @@ internal partial class Module1
             code = a->curscode;
             if ((code == 4) || (code == 5))
             {
-                jya(a, (CURSMODE)code, down);
+                GraphSwapZoomCursor(a, (CURSMODE)code, down);
             }
         }
     }
 
-    internal static unsafe void jyi(CTextNote* a)
+    internal static unsafe void TextNoteDestructor(CTextNote* a)
     {
-        upz((CDialog*)a);
+        DialogDestructor((CDialog*)a);
         return;
     }
 
-    internal static unsafe void jyq(CWnd* a, uint nFlags, CPoint point)
+    internal static unsafe void GraphOnLButtonUp(CWnd* a, uint nFlags, CPoint point)
     {
-        urw(a);
+        Default(a);
     }
 
-    internal static unsafe AFX_MSGMAP* jyu(CGraphWnd* a)
+    internal static unsafe AFX_MSGMAP* GraphGetMessageMap(CGraphWnd* a)
     {
-        return jyv();
+        return GraphGetThisMessageMap();
     }
 
-    internal static unsafe void jyw(CGraphWnd* a, int chanidx)
+    internal static unsafe void GraphUpdateChannelScale(CGraphWnd* a, int chanidx)
     {
-        jtc(a->_cgscale, chanidx);
+        GraphDrawUpdateChannelScale(a->_cgscale, chanidx);
         InvalidateRect(a->m_hWnd, 0, 1);
     }
 
-    internal static unsafe int jzi(CGraphWnd* a, CDC* pDC)
+    internal static unsafe int GraphOnEraseBkgnd(CGraphWnd* a, CDC* pDC)
     {
         return 1;
     }
 
-    internal static unsafe int jzj(CGraphWnd* a, tagMSG* pMsg)
+    internal static unsafe int GraphPreTranslateMessage(CGraphWnd* a, tagMSG* pMsg)
     {
         SendMessageA(a->helpcat, 0x407, 0, pMsg);
-        return uty((CWnd*)a, pMsg);
+        return PreTranslateMessage((CWnd*)a, pMsg);
     }
 
     /// <summary>
     /// A null source DC is passed as a null handle, which lets StretchBlt be used with raster
     /// operations that read no source.
     /// </summary>
-    internal static unsafe int jzm(CDC* a, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, int nSrcWidth, int nSrcHeight, uint dwRop)
+    internal static unsafe int DC_StretchBlt(CDC* a, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, int nSrcWidth, int nSrcHeight, uint dwRop)
     {
         HDC__* srcDC;
         if (pSrcDC == null)
@@ -877,9 +877,9 @@ internal partial class Module1
         return a->meterwidth / 10;
     }
 
-    internal static unsafe void jzr(CHbarmeter* a)
+    internal static unsafe void HbarmeterDestructor(CHbarmeter* a)
     {
-        kzi((Cmeter*)a);
+        Meter_Destructor((Cmeter*)a);
     }
 
     /// <summary>
@@ -887,7 +887,7 @@ internal partial class Module1
     /// v_max, with y fixed at h_off. Example: range 0 to 100, v_off 10, v_max 210 and value 25 give
     /// x = 60. The point is written into b, which is also returned.
     /// </summary>
-    internal static unsafe tagPOINT* jzs(CHbarmeter* a, tagPOINT* b, float value)
+    internal static unsafe tagPOINT* HbarmeterValueToPoint(CHbarmeter* a, tagPOINT* b, float value)
     {
         if (value < a->metertext)
         {
@@ -905,60 +905,60 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void kae(CHideShow* a, CDataExchange* pDX)
+    internal static unsafe void HideShowDoDataExchange(CHideShow* a, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* kaf(CHideShow* a)
+    internal static unsafe AFX_MSGMAP* HideShowGetMessageMap(CHideShow* a)
     {
-        return kag();
+        return HideShowGetThisMessageMap();
     }
 
     internal static unsafe void kai(CHideShow* a)
     {
     }
 
-    internal static unsafe void kaw(Histogram* a, CDataExchange* pDX)
+    internal static unsafe void HistogramDoDataExchange(Histogram* a, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* kax(Histogram* a)
+    internal static unsafe AFX_MSGMAP* HistogramGetMessageMap(Histogram* a)
     {
-        return kay();
+        return HistogramGetThisMessageMap();
     }
 
     /// <summary>
-    /// Order matters: base setup through uqd, then kaz, then the window rectangle is saved in
-    /// histwrect before kbj and kbi use it.
+    /// Order matters: base setup through DialogOnInitDialog, then HistogramComputeBins, then the window rectangle is saved in
+    /// histwrect before HistogramSetMinSize and HistogramLayoutBars use it.
     /// </summary>
-    internal static unsafe int kba(Histogram* a)
+    internal static unsafe int HistogramOnInitDialog(Histogram* a)
     {
-        uqd((CDialog*)a);
-        kaz(a);
+        DialogOnInitDialog((CDialog*)a);
+        HistogramComputeBins(a);
         GetWindowRect(a->m_hWnd, &a->histwrect);
-        kbj(a);
-        kbi(a, 0, 0);
+        HistogramSetMinSize(a);
+        HistogramLayoutBars(a, 0, 0);
         return 1;
     }
 
     /// <summary>
-    /// Only control 0x446 is drawn by kbh. Every item still goes on to the default owner-draw
-    /// handling in uve.
+    /// Only control 0x446 is drawn by HistogramDrawBars. Every item still goes on to the default owner-draw
+    /// handling in OnDrawItem.
     /// </summary>
-    internal static unsafe void kbb(Histogram* a, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct)
+    internal static unsafe void HistogramOnDrawItem(Histogram* a, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct)
     {
-        CDC* pDC = uqz(lpDrawItemStruct->hDC);
+        CDC* pDC = DCFromHandle(lpDrawItemStruct->hDC);
         if (nIDCtl == 0x446)
         {
-            kbh(a, pDC, 0);
+            HistogramDrawBars(a, pDC, 0);
         }
-        uve((CWnd*)a, nIDCtl, lpDrawItemStruct);
+        OnDrawItem((CWnd*)a, nIDCtl, lpDrawItemStruct);
     }
 
-    internal static unsafe void kbm(Histogram* a, uint nType, int cx, int cy)
+    internal static unsafe void HistogramOnSize(Histogram* a, uint nType, int cx, int cy)
     {
-        urw((CWnd*)a);
-        kbe(a);
+        Default((CWnd*)a);
+        HistogramRelayout(a);
         InvalidateRect(a->m_hWnd, 0, 1);
     }
 
@@ -966,7 +966,7 @@ internal partial class Module1
     /// Enforces minwidth and minheight while the window is sized by pushing the right and bottom
     /// edges out. The left and top edges are never moved.
     /// </summary>
-    internal static unsafe void kbn(Histogram* a, uint fwSide, tagRECT* pRect)
+    internal static unsafe void HistogramOnSizing(Histogram* a, uint fwSide, tagRECT* pRect)
     {
 
         {
@@ -987,20 +987,20 @@ internal partial class Module1
             }
         }
 
-        urw((CWnd*)a);
+        Default((CWnd*)a);
     }
 
-    internal static unsafe int kca(CComboBox* a, int nStartAfter, sbyte* lpszString)
+    internal static unsafe int ComboFindString(CComboBox* a, int nStartAfter, sbyte* lpszString)
     {
         return SendMessageA(a->m_hWnd, 332, (uint)nStartAfter, lpszString);
     }
 
     /// <summary>
-    /// Allocates a 0x2fc-byte object and builds it through kce. If the allocation returns null,
-    /// null is returned. If kce throws before attempted is set, the raw memory is freed through jcm
+    /// Allocates a 0x2fc-byte object and builds it through InConfigureConstructor. If the allocation returns null,
+    /// null is returned. If InConfigureConstructor throws before attempted is set, the raw memory is freed through OperatorDelete
     /// and the exception is passed on.
     /// </summary>
-    internal static unsafe CObject* kcb()
+    internal static unsafe CObject* InConfigureCreateObject()
     {
         InConfigure* instance;
         int attempted;
@@ -1011,7 +1011,7 @@ internal partial class Module1
         {
             if (instance != null)
             {
-                instance = kce(instance, 0, 0, 0);
+                instance = InConfigureConstructor(instance, 0, 0, 0);
                 attempted = 1;
                 return (CObject*)instance;
             }
@@ -1023,135 +1023,135 @@ internal partial class Module1
         {
             if (attempted == 0)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&jcm, instance);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&OperatorDelete, instance);
             }
             throw;
         }
     }
 
-    internal static unsafe CRuntimeClass* kcc()
+    internal static unsafe CRuntimeClass* InConfigureGetBaseClass()
     {
-        return uvj();
+        return GetPropertyPageClass();
     }
 
-    internal static unsafe void kch(InConfigure* a, CDataExchange* pDX)
+    internal static unsafe void InConfigureDoDataExchange(InConfigure* a, CDataExchange* pDX)
     {
         DDX_Control(pDX, 1036, (CWnd*)&a->mbeditcom);
         DDX_Control(pDX, 1034, (CWnd*)&a->mbeditspd);
     }
 
-    internal static unsafe AFX_MSGMAP* kci(InConfigure* a)
+    internal static unsafe AFX_MSGMAP* InConfigureGetMessageMap(InConfigure* a)
     {
-        return kcj();
+        return InConfigureGetThisMessageMap();
     }
 
     /// <summary>
-    /// kdd and kde each record which kind of setting changed before kcy runs, so kcy can act on
+    /// InConfigureOnChangeEditCom and InConfigureOnChangeEditSpd each record which kind of setting changed before InConfigureMarkChanged runs, so InConfigureMarkChanged can act on
     /// those flags.
     /// </summary>
-    internal static unsafe void kdd(InConfigure* a)
+    internal static unsafe void InConfigureOnChangeEditCom(InConfigure* a)
     {
         a->changed_highlevel = 1;
-        kcy(a);
+        InConfigureMarkChanged(a);
     }
 
-    internal static unsafe void kde(InConfigure* a)
+    internal static unsafe void InConfigureOnChangeEditSpd(InConfigure* a)
     {
         a->changed_datapresent = 1;
-        kcy(a);
+        InConfigureMarkChanged(a);
     }
 
     /// <summary>
-    /// Applies any pending gap change through kdc before combo 1040 is refilled through mck for the
+    /// Applies any pending gap change through InConfigureApplyGap before combo 1040 is refilled through UnitConvertFillUnitCombo for the
     /// channel being edited.
     /// </summary>
-    internal static unsafe void kdf(InConfigure* a)
+    internal static unsafe void InConfigureOnSelchangeUnit(InConfigure* a)
     {
         if (a->recgap != 0)
         {
-            kdc(a);
+            InConfigureApplyGap(a);
         }
-        CComboBox* ccb = (CComboBox*)uqj((CWnd*)a, 1040);
-        mck(uc, ccb, a->pChanEditIndex + 76, 1);
+        CComboBox* ccb = (CComboBox*)CWndGetDlgItem((CWnd*)a, 1040);
+        UnitConvertFillUnitCombo(uc, ccb, a->pChanEditIndex + 76, 1);
     }
 
-    internal static unsafe void kdh(InConfigure* a)
+    internal static unsafe void InConfigureApplyPendingGap(InConfigure* a)
     {
         if (a->recgap != 0)
         {
-            kdc(a);
-            kcy(a);
+            InConfigureApplyGap(a);
+            InConfigureMarkChanged(a);
         }
     }
 
-    internal static unsafe void kdj(InConfigure* a)
+    internal static unsafe void InConfigureOnCancel(InConfigure* a)
     {
-        uts((CDialog*)a);
+        DialogOnCancel((CDialog*)a);
     }
 
     internal static unsafe void kds(InConfigure* a)
     {
-        kcy(a);
+        InConfigureMarkChanged(a);
     }
 
     internal static unsafe void kdt(InConfigure* a)
     {
-        kcy(a);
+        InConfigureMarkChanged(a);
     }
 
-    internal static unsafe void kdv(CMiniCalc* a)
+    internal static unsafe void MiniCalcDestructor(CMiniCalc* a)
     {
-        upz((CDialog*)a);
+        DialogDestructor((CDialog*)a);
     }
 
     /// <summary>
-    /// Writes back the edits through kdn, kdq and kcy only while the page is active and jbs reports
+    /// Writes back the edits through InConfigureSaveEdits, InConfigureClearChangeFlags and InConfigureMarkChanged only while the page is active and ChannelIsLambda reports
     /// 0 for the edited channel. isactive is cleared in every case. New-item pages also post 0x470
     /// with code 5 to the parent's owner.
     /// </summary>
-    internal static unsafe int kdx(InConfigure* a)
+    internal static unsafe int InConfigureOnSetActive(InConfigure* a)
     {
-        if ((a->isactive != 0) && (jbs(a->pChanEditIndex) == 0))
+        if ((a->isactive != 0) && (ChannelIsLambda(a->pChanEditIndex) == 0))
         {
-            kdn(a);
-            kdq(a);
-            kcy(a);
+            InConfigureSaveEdits(a);
+            InConfigureClearChangeFlags(a);
+            InConfigureMarkChanged(a);
         }
         a->isactive = 0;
         if (a->is_appnew != 0)
         {
-            PostMessageA(utx(GetParent(a->m_hWnd))->m_hWnd, 0x470, 0, 5);
+            PostMessageA(CWndFromHandle(GetParent(a->m_hWnd))->m_hWnd, 0x470, 0, 5);
         }
-        return uvl((CPropertyPage*)a);
+        return PropertyPageOnSetActive((CPropertyPage*)a);
     }
 
     internal static unsafe void kea(InConfigure* a)
     {
-        kcy(a);
+        InConfigureMarkChanged(a);
     }
 
-    internal static unsafe void keg(CLegend* a)
+    internal static unsafe void LegendDestructor(CLegend* a)
     {
-        upz((CDialog*)a);
+        DialogDestructor((CDialog*)a);
     }
 
-    internal static unsafe void keh(CLegend* a, CDataExchange* pDX)
+    internal static unsafe void LegendDoDataExchange(CLegend* a, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* kei(CLegend* a)
+    internal static unsafe AFX_MSGMAP* LegendGetMessageMap(CLegend* a)
     {
-        return kej();
+        return LegendGetThisMessageMap();
     }
 
     /// <summary>
     /// Clears the parent's int at byte offset 34188 when this window closes, then runs the default
     /// handling.
     /// </summary>
-    internal static unsafe void kem(CLegend* a)
+    internal static unsafe void LegendOnClose(CLegend* a)
     {
-        *(int*)((nint)utx(GetParent(a->m_hWnd)) + 34188) = 0;
-        urw((CWnd*)a);
+        *(int*)((nint)CWndFromHandle(GetParent(a->m_hWnd)) + 34188) = 0;
+        Default((CWnd*)a);
     }
 
     internal static unsafe int kep(CLightmeter* a)
@@ -1164,14 +1164,14 @@ internal partial class Module1
         return a->meterwidth / 10;
     }
 
-    internal static unsafe int ker(CLightmeter* a, tagPOINT pp, sbyte* tttext)
+    internal static unsafe int LightmeterGetToolTipText(CLightmeter* a, tagPOINT pp, sbyte* tttext)
     {
         return 0;
     }
 
-    internal static unsafe void keu(CLightmeter* a)
+    internal static unsafe void LightmeterDestructor(CLightmeter* a)
     {
-        kzi((Cmeter*)a);
+        Meter_Destructor((Cmeter*)a);
     }
 
     /// <summary>
@@ -1179,7 +1179,7 @@ internal partial class Module1
     /// from the height: 50 gives 235. The bitmap bounds are reset to the new size and 1 is returned
     /// so the caller redraws. A null rect returns 0.
     /// </summary>
-    internal static unsafe int kex(CLightmeter* a, tagRECT* mtrect)
+    internal static unsafe int LightmeterCalcLayout(CLightmeter* a, tagRECT* mtrect)
     {
         int height;
         int width;
@@ -1204,11 +1204,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Counts every sample in evencountval and always passes it to kzt. Bit 1 of the counter flips
-    /// on every second increment, for example from 1 to 2 and from 3 to 4, so kzj runs on half the
+    /// Counts every sample in evencountval and always passes it to Meter_SetValueFromSample. Bit 1 of the counter flips
+    /// on every second increment, for example from 1 to 2 and from 3 to 4, so Meter_Invalidate runs on half the
     /// calls.
     /// </summary>
-    internal static unsafe void kez(CLightmeter* a, MTS_DATA_STRUCT* rx, int realtime)
+    internal static unsafe void LightmeterTakeSample(CLightmeter* a, MTS_DATA_STRUCT* rx, int realtime)
     {
         uint cnt;
         uint cnt2;
@@ -1217,17 +1217,17 @@ internal partial class Module1
         cnt2 = cnt + 1;
         a->evencountval = (int)cnt2;
         cnt = (cnt2 ^ cnt) & 2;
-        kzt((Cmeter*)a, rx, realtime);
+        Meter_SetValueFromSample((Cmeter*)a, rx, realtime);
         if (cnt != 0)
         {
-            kzj((Cmeter*)a, 0);
+            Meter_Invalidate((Cmeter*)a, 0);
         }
     }
 
     /// <summary>
-    /// Same allocate, construct and unwind pattern as kcb, with 0x1c0 bytes built through kfh.
+    /// Same allocate, construct and unwind pattern as InConfigureCreateObject, with 0x1c0 bytes built through LM1WizardConstructor.
     /// </summary>
-    internal static unsafe CObject* kfe()
+    internal static unsafe CObject* LM1WizardCreateObject()
     {
         CLM1Wizard* instance;
         int attempted;
@@ -1238,7 +1238,7 @@ internal partial class Module1
         {
             if (instance != null)
             {
-                instance = kfh(instance, 0, 0u);
+                instance = LM1WizardConstructor(instance, 0, 0u);
                 attempted = 1;
                 return (CObject*)instance;
             }
@@ -1250,90 +1250,90 @@ internal partial class Module1
         {
             if (attempted == 0)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&jcm, instance);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)&OperatorDelete, instance);
             }
             throw;
         }
     }
 
-    internal static unsafe CRuntimeClass* kff()
+    internal static unsafe CRuntimeClass* LM1WizardGetBaseClass()
     {
-        return uvj();
+        return GetPropertyPageClass();
     }
 
-    internal static unsafe void kfk(CLM1Wizard* a, CDataExchange* pDX)
+    internal static unsafe void LM1WizardDoDataExchange(CLM1Wizard* a, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* kfl(CLM1Wizard* a)
+    internal static unsafe AFX_MSGMAP* LM1WizardGetMessageMap(CLM1Wizard* a)
     {
-        return kfm();
+        return LM1WizardGetThisMessageMap();
     }
 
     /// <summary>
-    /// Takes the icon for lm1_type, fills the page through kfo, shows serialnumber, and sets
+    /// Takes the icon for lm1_type, fills the page through LM1WizardShowIcon, shows serialnumber, and sets
     /// control 0x55f from the parent's int at byte offset 476. It then posts 0x470 with code 2 to
     /// the parent before the base activation.
     /// </summary>
-    internal static unsafe int kfp(CLM1Wizard* a)
+    internal static unsafe int LM1WizardOnSetActive(CLM1Wizard* a)
     {
         CWnd* basewnd;
 
         a->m_icon = mtsGetIcon((byte)a->lm1_type);
-        kfo(a);
-        uqc((CWnd*)a, 1346, &a->serialnumber);
-        basewnd = utx(GetParent(a->m_hWnd));
-        usv((CWnd*)a, 0x55f, (uint)(*(int*)((nint)basewnd + 476)));
-        PostMessageA(utx(GetParent(a->m_hWnd))->m_hWnd, 0x470, 0, 2);
-        return uvl((CPropertyPage*)a);
+        LM1WizardShowIcon(a);
+        SetDlgItemText((CWnd*)a, 1346, &a->serialnumber);
+        basewnd = CWndFromHandle(GetParent(a->m_hWnd));
+        CheckDlgButton((CWnd*)a, 0x55f, (uint)(*(int*)((nint)basewnd + 476)));
+        PostMessageA(CWndFromHandle(GetParent(a->m_hWnd))->m_hWnd, 0x470, 0, 2);
+        return PropertyPageOnSetActive((CPropertyPage*)a);
     }
 
     /// <summary>
-    /// Passes the value of control 0x55f to jcx on the parent wizard, the control that kfp filled
+    /// Passes the value of control 0x55f to ChanwizardSetCheck on the parent wizard, the control that LM1WizardOnSetActive filled
     /// when the page opened.
     /// </summary>
-    internal static unsafe void kfs(CLM1Wizard* a)
+    internal static unsafe void LM1WizardOnCheckBox(CLM1Wizard* a)
     {
-        jcx((CChanwizard*)utx(GetParent(a->m_hWnd)), (int)uus((CWnd*)a, 0x55f));
+        ChanwizardSetCheck((CChanwizard*)CWndFromHandle(GetParent(a->m_hWnd)), (int)IsDlgButtonChecked((CWnd*)a, 0x55f));
         return;
     }
 
-    internal static unsafe void kfw(CLoadProgress* a)
+    internal static unsafe void LoadProgressDestructor(CLoadProgress* a)
     {
-        upz((CDialog*)a);
+        DialogDestructor((CDialog*)a);
     }
 
-    internal static unsafe void kfx(CLoadProgress* a, CDataExchange* pDX)
+    internal static unsafe void LoadProgressDoDataExchange(CLoadProgress* a, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* kfy(CLoadProgress* a)
+    internal static unsafe AFX_MSGMAP* LoadProgressGetMessageMap(CLoadProgress* a)
     {
-        return kfz();
+        return LoadProgressGetThisMessageMap();
     }
 
-    internal static unsafe void kgd(CLoadProgress* a)
+    internal static unsafe void LoadProgressOnCancel(CLoadProgress* a)
     {
         a->isfinished = 1;
     }
 
-    internal static unsafe void kge(CLoadProgress* a)
+    internal static unsafe void LoadProgressOnClose(CLoadProgress* a)
     {
         a->isfinished = 1;
-        urw((CWnd*)a);
+        Default((CWnd*)a);
     }
 
-    internal static unsafe int kgf(CLoadProgress* a)
+    internal static unsafe int LoadProgressOnInitDialog(CLoadProgress* a)
     {
-        uqd((CDialog*)a);
+        DialogOnInitDialog((CDialog*)a);
         return 1;
     }
 
     /// <summary>
     /// Copies srcpath, with its terminator, into the buffer at offset 0x498. ExtractDirandFname
-    /// splits it into the buffers at 0x6a0 and 0x394, and kgl is called only after the split.
+    /// splits it into the buffers at 0x6a0 and 0x394, and LogClassUpdateFromPath is called only after the split.
     /// </summary>
-    internal static unsafe void kgj(CLogClass* a, sbyte* srcpath)
+    internal static unsafe void LogClassSetFilePath(CLogClass* a, sbyte* srcpath)
     {
         sbyte* p;
         sbyte* dest;
@@ -1349,14 +1349,14 @@ internal partial class Module1
             dest = dest + 1;
         } while (c != 0);
         ExtractDirandFname((sbyte*)((nint)a + 0x498), (sbyte*)((nint)a + 0x6a0), (sbyte*)((nint)a + 0x394));
-        kgl(a);
+        LogClassUpdateFromPath(a);
     }
 
     /// <summary>
     /// Claims the lowest clear bit of curlogbits, marks it used and returns it. Example: bits 0111
     /// give 8 and leave 1111. Once all 32 bits are taken, bit overflows to 0 and 0 is returned.
     /// </summary>
-    internal static unsafe uint kgk(CLogClass* a)
+    internal static unsafe uint LogClassAllocLogBit(CLogClass* a)
     {
         uint temp;
         uint bit;
@@ -1390,65 +1390,65 @@ internal partial class Module1
     static unsafe AFX_MSGMAP* comSelectMap, fileExistMap, graphBitMap, dividerMap, hdividerMap, measureMap, scaleMap, graphMap;
     static unsafe AFX_MSGMAP* hideShowMap, histogramMap, inConfigureMap, legendMap, lm1WizardMap, loadProgressMap;
 
-    /// <summary>CComSelect's message map: a new port in combo 1021 is taken at once; button 1022 goes on without a port (jqb).</summary>
-    internal static unsafe AFX_MSGMAP* jpy() => comSelectMap != null ? comSelectMap : (comSelectMap = AfxMessageMap(&AfxDialogMessageMap,
-        CommandEntry(1021, (delegate*<CComSelect*, void>)&jqa, 1), CommandEntry(1022, (delegate*<CComSelect*, void>)&jqb)));
+    /// <summary>CComSelect's message map: a new port in combo 1021 is taken at once; button 1022 goes on without a port (ComSelectOnNoPort).</summary>
+    internal static unsafe AFX_MSGMAP* ComSelectGetThisMessageMap() => comSelectMap != null ? comSelectMap : (comSelectMap = AfxMessageMap(&AfxDialogMessageMap,
+        CommandEntry(1021, (delegate*<CComSelect*, void>)&ComSelectOnSelchangePort, 1), CommandEntry(1022, (delegate*<CComSelect*, void>)&ComSelectOnNoPort)));
 
     /// <summary>The chosen port (gserport) answers: 1 when it opens.</summary>
-    internal static unsafe int jqd(CComSelect* a) => checkoutport(gserport);
+    internal static unsafe int ComSelectCheckPort(CComSelect* a) => checkoutport(gserport);
 
     /// <summary>CFileExistDlg's message map: its two buttons end it with 1212 and 1213.</summary>
-    internal static unsafe AFX_MSGMAP* jrp() => fileExistMap != null ? fileExistMap : (fileExistMap = AfxMessageMap(&AfxDialogMessageMap,
-        CommandEntry(1212, (delegate*<CFileExistDlg*, void>)&jrs), CommandEntry(1213, (delegate*<CFileExistDlg*, void>)&jrt)));
+    internal static unsafe AFX_MSGMAP* FileExistGetThisMessageMap() => fileExistMap != null ? fileExistMap : (fileExistMap = AfxMessageMap(&AfxDialogMessageMap,
+        CommandEntry(1212, (delegate*<CFileExistDlg*, void>)&FileExistOnOverwrite), CommandEntry(1213, (delegate*<CFileExistDlg*, void>)&FileExistOnRename)));
 
-    internal static unsafe AFX_MSGMAP* jry() => graphBitMap != null ? graphBitMap : (graphBitMap = AfxMessageMap(null));
+    internal static unsafe AFX_MSGMAP* GraphBitWndGetThisMessageMap() => graphBitMap != null ? graphBitMap : (graphBitMap = AfxMessageMap(null));
 
     /// <summary>The dividers' message maps: the end of a drag (WM_LBUTTONUP).</summary>
-    internal static unsafe AFX_MSGMAP* jsk() => dividerMap != null ? dividerMap : (dividerMap = AfxMessageMap(null,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphdivider*, uint, CPoint, void>)&jsn }));
+    internal static unsafe AFX_MSGMAP* GraphDividerGetThisMessageMap() => dividerMap != null ? dividerMap : (dividerMap = AfxMessageMap(null,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphdivider*, uint, CPoint, void>)&GraphDividerOnLButtonUp }));
 
-    internal static unsafe AFX_MSGMAP* juw() => hdividerMap != null ? hdividerMap : (hdividerMap = AfxMessageMap(null,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphHdivider*, uint, CPoint, void>)&juy }));
+    internal static unsafe AFX_MSGMAP* GraphHDividerGetThisMessageMap() => hdividerMap != null ? hdividerMap : (hdividerMap = AfxMessageMap(null,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphHdivider*, uint, CPoint, void>)&GraphHDividerOnLButtonUp }));
 
     /// <summary>
     /// A channel's scale changed: its vertical offset is clamped again to its zoom and the
     /// pane recomputes.
     /// </summary>
-    internal static unsafe void jtc(CGraphDraw* a, int chan)
+    internal static unsafe void GraphDrawUpdateChannelScale(CGraphDraw* a, int chan)
     {
         var block = (CGraphDraw*)((nint)a + chan * CGraphDraw.ChannelStride);
         if (block->minorscalevalue < 1.0f)
         {
             block->minorscalevalue = 1.0f;
         }
-        jur(a, block->minoroffsetvalue, 0, 1, chan);
-        jun(a);
+        GraphDrawScrollChannel(a, block->minoroffsetvalue, 0, 1, chan);
+        GraphDrawRequestRecalc(a);
     }
 
     /// <summary>The measure pane's message map: the end of a focus drag, no background erase, the tooltip relay.</summary>
-    internal static unsafe AFX_MSGMAP* jvf() => measureMap != null ? measureMap : (measureMap = AfxMessageMap(null,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<Cgraphmeasure*, uint, CPoint, void>)&jvq },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<Cgraphmeasure*, CDC*, int>)&jvm }));
+    internal static unsafe AFX_MSGMAP* GraphMeasureGetThisMessageMap() => measureMap != null ? measureMap : (measureMap = AfxMessageMap(null,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<Cgraphmeasure*, uint, CPoint, void>)&GraphMeasureOnLButtonUp },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<Cgraphmeasure*, CDC*, int>)&GraphMeasureOnEraseBkgnd }));
 
     /// <summary>The scale pane's message map: zoom drag (button up, mouse move), size, no erase.</summary>
-    internal static unsafe AFX_MSGMAP* jws() => scaleMap != null ? scaleMap : (scaleMap = AfxMessageMap(null,
+    internal static unsafe AFX_MSGMAP* ScaleGetThisMessageMap() => scaleMap != null ? scaleMap : (scaleMap = AfxMessageMap(null,
         new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphScale*, uint, CPoint, void>)&ScaleOnLButtonDown },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphScale*, uint, CPoint, void>)&jxb },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphScale*, uint, CPoint, void>)&jxc },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CGraphScale*, uint, int, int, void>)&jxl },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CGraphScale*, CDC*, int>)&jxk },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphScale*, uint, CPoint, void>)&ScaleOnLButtonUp },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphScale*, uint, CPoint, void>)&ScaleOnMouseMove },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CGraphScale*, uint, int, int, void>)&ScaleOnSize },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CGraphScale*, CDC*, int>)&ScaleOnEraseBkgnd },
         new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CGraphScale*, void>)&ScaleOnPaint }));
 
     /// <summary>
     /// The scale pane's recompute: the zoom it shows is the graph's; it zooms the graph's time
     /// axis by the drag (+100 start, +104 last x).
     /// </summary>
-    internal static unsafe void jwv(CGraphScale* a)
+    internal static unsafe void ScaleRecalc(CGraphScale* a)
     {
         a->fleghit = 0;
     }
 
-    /// <summary>Starts the zoom drag where the button went down; the pane takes the mouse until jxb or jxc releases it.</summary>
+    /// <summary>Starts the zoom drag where the button went down; the pane takes the mouse until ScaleOnLButtonUp or ScaleOnMouseMove releases it.</summary>
     internal static unsafe void ScaleOnLButtonDown(CGraphScale* a, uint nFlags, CPoint point)
     {
         SetCapture(a->m_hWnd);
@@ -1458,10 +1458,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Continues the zoom drag to point: each 20 pixels to the right zoom the graph in once (jth),
+    /// Continues the zoom drag to point: each 20 pixels to the right zoom the graph in once (GraphDrawZoomIn),
     /// each 20 to the left out once; the graph (+108) and the pane, which shows its zoom, redraw.
     /// </summary>
-    internal static unsafe void jww(CGraphScale* a, uint nFlags, CPoint point, int redraw, int chan)
+    internal static unsafe void ScaleDragZoom(CGraphScale* a, uint nFlags, CPoint point, int redraw, int chan)
     {
         var graph = ((CGraphWnd*)*(int*)((nint)a + 108));
         if (graph == null || graph->_cgscale == null)
@@ -1472,7 +1472,7 @@ internal partial class Module1
         int dx = point.x - *(int*)((nint)a + 104);
         while (dx >= 20)
         {
-            jth(draw);
+            GraphDrawZoomIn(draw);
             dx -= 20;
             *(int*)((nint)a + 104) += 20;
         }
@@ -1485,7 +1485,7 @@ internal partial class Module1
             dx += 20;
             *(int*)((nint)a + 104) -= 20;
         }
-        jun(draw);
+        GraphDrawRequestRecalc(draw);
         if (redraw != 0)
         {
             InvalidateRect(graph->m_hWnd, 0, 1);
@@ -1494,7 +1494,7 @@ internal partial class Module1
     }
 
     /// <summary>The scale pane's layout: it fills its window's height (+112).</summary>
-    internal static unsafe void jxj(CGraphScale* a)
+    internal static unsafe void ScaleRecalcLayout(CGraphScale* a)
     {
         tagRECT client;
         GetClientRect(a->m_hWnd, &client);
@@ -1502,7 +1502,7 @@ internal partial class Module1
     }
 
     /// <summary>The cursor shape of a mode: the code, or 4/5 with Ctrl held for the zoom modes.</summary>
-    internal static unsafe void jxt(CGraphScale* a, CURSMODE mode, int ctrl)
+    internal static unsafe void ScaleSetCursorMode(CGraphScale* a, CURSMODE mode, int ctrl)
     {
         a->cursmode = (int)mode;
         *(int*)((nint)a + 96) = ctrl != 0 && ((int)mode == 4 || (int)mode == 5) ? 9 - (int)mode : (int)mode;
@@ -1532,29 +1532,29 @@ internal partial class Module1
     /// The Ctrl key changes a zoom cursor (codes 4 and 5) while it is held: down turns 4 into 5
     /// and 5 into 4, up turns it back; the scale pane shows the new shape.
     /// </summary>
-    internal static unsafe void jya(CGraphWnd* a, CURSMODE mode, int down)
+    internal static unsafe void GraphSwapZoomCursor(CGraphWnd* a, CURSMODE mode, int down)
     {
         *(int*)((nint)a + 92) = down != 0 ? 9 - (int)mode : (int)mode;
         var scale = ((CGraphScale*)*(int*)((nint)a + 112));
         if (scale != null)
         {
-            jxt(scale, mode, down);
+            ScaleSetCursorMode(scale, mode, down);
         }
     }
 
-    internal static unsafe void jyf(int graph, int down) => jyf((CGraphWnd*)graph, down);
+    internal static unsafe void GraphOnCtrlKey(int graph, int down) => GraphOnCtrlKey((CGraphWnd*)graph, down);
 
     /// <summary>The graph window's message map: paint, no erase, scale changes, button up.</summary>
-    internal static unsafe AFX_MSGMAP* jyv() => graphMap != null ? graphMap : (graphMap = AfxMessageMap(null,
+    internal static unsafe AFX_MSGMAP* GraphGetThisMessageMap() => graphMap != null ? graphMap : (graphMap = AfxMessageMap(null,
         new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CGraphWnd*, void>)&GraphOnPaint },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CGraphWnd*, CDC*, int>)&jzi },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CWnd*, uint, CPoint, void>)&jyq }));
+        new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CGraphWnd*, CDC*, int>)&GraphOnEraseBkgnd },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CWnd*, uint, CPoint, void>)&GraphOnLButtonUp }));
 
     /// <summary>
     /// The graph's tool mode: the cursor code (0 to 7) and whether the cursor shows (every mode
     /// but 0, the plain view).
     /// </summary>
-    internal static unsafe void jzg(int graph, uint mode, uint flags, int redraw)
+    internal static unsafe void GraphSetToolMode(int graph, uint mode, uint flags, int redraw)
     {
         var a = (CGraphWnd*)graph;
         if (a == null)
@@ -1589,7 +1589,7 @@ internal partial class Module1
         if (session != null && draw != null && client.right > 1)
         {
             draw->curhsize = *(int*)((nint)session + 24);
-            jtj(draw, session);
+            GraphDrawSetRecordLength(draw, session);
             int samples = *(int*)((nint)session + 24) - session->recordstampval;
             float step = Math.Max(1.0f, draw->hscaleval);
             int shown = Math.Min(samples, Math.Max(2, (int)(client.right / step) + 1));
@@ -1626,16 +1626,16 @@ internal partial class Module1
         ReleaseDC(a->m_hWnd, hDC);
     }
 
-    internal static unsafe AFX_MSGMAP* kag() => hideShowMap != null ? hideShowMap : (hideShowMap = AfxMessageMap(&AfxDialogMessageMap));
+    internal static unsafe AFX_MSGMAP* HideShowGetThisMessageMap() => hideShowMap != null ? hideShowMap : (hideShowMap = AfxMessageMap(&AfxDialogMessageMap));
 
     /// <summary>Histogram's message map: the owner-drawn bars, size and sizing.</summary>
-    internal static unsafe AFX_MSGMAP* kay() => histogramMap != null ? histogramMap : (histogramMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x2B, nSig = (nint)AfxSig.AfxSig_vwD, pfn = (delegate*<Histogram*, int, tagDRAWITEMSTRUCT*, void>)&kbb },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<Histogram*, uint, int, int, void>)&kbm },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<Histogram*, uint, tagRECT*, void>)&kbn }));
+    internal static unsafe AFX_MSGMAP* HistogramGetThisMessageMap() => histogramMap != null ? histogramMap : (histogramMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x2B, nSig = (nint)AfxSig.AfxSig_vwD, pfn = (delegate*<Histogram*, int, tagDRAWITEMSTRUCT*, void>)&HistogramOnDrawItem },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<Histogram*, uint, int, int, void>)&HistogramOnSize },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<Histogram*, uint, tagRECT*, void>)&HistogramOnSizing }));
 
     /// <summary>The histogram's counts: 20 bins of the channel (+140) values in the session (+144), kept from +148.</summary>
-    internal static unsafe void kaz(Histogram* a)
+    internal static unsafe void HistogramComputeBins(Histogram* a)
     {
         var bins = (int*)((nint)a + 148);
         for (int k = 0; k < 20; k++) bins[k] = 0;
@@ -1650,24 +1650,24 @@ internal partial class Module1
     }
 
     /// <summary>The minimum size is the size the dialog opened at.</summary>
-    internal static unsafe void kbj(Histogram* a)
+    internal static unsafe void HistogramSetMinSize(Histogram* a)
     {
         a->minwidth = a->histwrect.right - a->histwrect.left;
         a->minheight = a->histwrect.bottom - a->histwrect.top;
     }
 
     /// <summary>Moves the bars (control 1094) to fill the client area less a margin.</summary>
-    internal static unsafe void kbi(Histogram* a, int cx, int cy)
+    internal static unsafe void HistogramLayoutBars(Histogram* a, int cx, int cy)
     {
         tagRECT client;
         GetClientRect(a->m_hWnd, &client);
         MoveWindow(GetDlgItem((CWnd*)a, 1094), 8, 8, Math.Max(1, client.right - 16), Math.Max(1, client.bottom - 16), 1);
     }
 
-    internal static unsafe void kbe(Histogram* a) => kbi(a, 0, 0);
+    internal static unsafe void HistogramRelayout(Histogram* a) => HistogramLayoutBars(a, 0, 0);
 
     /// <summary>Draws the bins as bars on the item's context, the tallest reaching the top.</summary>
-    internal static unsafe void kbh(Histogram* a, CDC* pDC, int unused)
+    internal static unsafe void HistogramDrawBars(Histogram* a, CDC* pDC, int unused)
     {
         tagRECT r;
         GetClientRect(GetDlgItem((CWnd*)a, 1094), &r);
@@ -1690,32 +1690,32 @@ internal partial class Module1
     }
 
     /// <summary>The histogram window hides with its log window and shows again with it.</summary>
-    internal static unsafe void kbo(uint a) => ShowWindow(*(HWND__**)((nint)a + 32), 0);
+    internal static unsafe void HistogramHide(uint a) => ShowWindow(*(HWND__**)((nint)a + 32), 0);
 
-    internal static unsafe void kbp(uint a) => ShowWindow(*(HWND__**)((nint)a + 32), 5);
+    internal static unsafe void HistogramShow(uint a) => ShowWindow(*(HWND__**)((nint)a + 32), 5);
 
     /// <summary>The log window's data changed: the histogram counts again and redraws.</summary>
-    internal static unsafe void kbr(uint a)
+    internal static unsafe void HistogramRefresh(uint a)
     {
-        kaz((Histogram*)a);
+        HistogramComputeBins((Histogram*)a);
         InvalidateRect(*(HWND__**)((nint)a + 32), 0, 1);
     }
 
     /// <summary>InConfigure's message map: the name (1036) and speed (1034) edits set their change flags, a new unit (1040) applies the gap and refills.</summary>
-    internal static unsafe AFX_MSGMAP* kcj() => inConfigureMap != null ? inConfigureMap : (inConfigureMap = AfxMessageMap(&AfxDialogMessageMap,
-        CommandEntry(1036, (delegate*<InConfigure*, void>)&kdd, 0x300), CommandEntry(1034, (delegate*<InConfigure*, void>)&kde, 0x300),
-        CommandEntry(1040, (delegate*<InConfigure*, void>)&kdf, 1)));
+    internal static unsafe AFX_MSGMAP* InConfigureGetThisMessageMap() => inConfigureMap != null ? inConfigureMap : (inConfigureMap = AfxMessageMap(&AfxDialogMessageMap,
+        CommandEntry(1036, (delegate*<InConfigure*, void>)&InConfigureOnChangeEditCom, 0x300), CommandEntry(1034, (delegate*<InConfigure*, void>)&InConfigureOnChangeEditSpd, 0x300),
+        CommandEntry(1040, (delegate*<InConfigure*, void>)&InConfigureOnSelchangeUnit, 1)));
 
     /// <summary>CPropertyPage's constructor for the page, its channel (an address) and whether it is a new one.</summary>
-    internal static unsafe InConfigure* kce(InConfigure* a, int chan, int isNew, int unused)
+    internal static unsafe InConfigure* InConfigureConstructor(InConfigure* a, int chan, int isNew, int unused)
     {
-        eiz((CPropertyPage*)a, InConfigure.IDD, 0u, 0u);
+        PropertyPageConstructor((CPropertyPage*)a, InConfigure.IDD, 0u, 0u);
         if (inConfigureVtbl == null)
         {
             inConfigureVtbl = AfxNewVtbl("InConfigure", Vtbl(a));
-            inConfigureVtbl->GetMessageMap = (delegate*<InConfigure*, AFX_MSGMAP*>)&kci;
-            inConfigureVtbl->DoDataExchange = (delegate*<InConfigure*, CDataExchange*, void>)&kch;
-            inConfigureVtbl->OnSetActive = (delegate*<InConfigure*, int>)&kdx;
+            inConfigureVtbl->GetMessageMap = (delegate*<InConfigure*, AFX_MSGMAP*>)&InConfigureGetMessageMap;
+            inConfigureVtbl->DoDataExchange = (delegate*<InConfigure*, CDataExchange*, void>)&InConfigureDoDataExchange;
+            inConfigureVtbl->OnSetActive = (delegate*<InConfigure*, int>)&InConfigureOnSetActive;
         }
         *(int*)a = (int)inConfigureVtbl;
         a->pChanEditIndex = chan;
@@ -1728,20 +1728,20 @@ internal partial class Module1
     }
 
     /// <summary>The page applies: the changes are pending until it is left (+340 set).</summary>
-    internal static unsafe void kcy(InConfigure* a)
+    internal static unsafe void InConfigureMarkChanged(InConfigure* a)
     {
         *(int*)((nint)a + 340) = 1;
         a->isactive = 1;
     }
 
     /// <summary>The recording gap applies: the flag clears.</summary>
-    internal static unsafe void kdc(InConfigure* a)
+    internal static unsafe void InConfigureApplyGap(InConfigure* a)
     {
         a->recgap = 0;
     }
 
     /// <summary>The edits go back to the channel: the name edit (1036) to its name.</summary>
-    internal static unsafe void kdn(InConfigure* a)
+    internal static unsafe void InConfigureSaveEdits(InConfigure* a)
     {
         if (a->pChanEditIndex != 0)
         {
@@ -1750,25 +1750,25 @@ internal partial class Module1
     }
 
     /// <summary>The change flags clear once the edits are written.</summary>
-    internal static unsafe void kdq(InConfigure* a)
+    internal static unsafe void InConfigureClearChangeFlags(InConfigure* a)
     {
         a->changed_highlevel = 0;
         a->changed_datapresent = 0;
     }
 
-    internal static unsafe AFX_MSGMAP* kej() => legendMap != null ? legendMap : (legendMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x10, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLegend*, void>)&kem }));
+    internal static unsafe AFX_MSGMAP* LegendGetThisMessageMap() => legendMap != null ? legendMap : (legendMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x10, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLegend*, void>)&LegendOnClose }));
 
     /// <summary>CPropertyPage's constructor for the sensor page of a sensor type.</summary>
-    internal static unsafe CLM1Wizard* kfh(CLM1Wizard* a, int type, uint unused)
+    internal static unsafe CLM1Wizard* LM1WizardConstructor(CLM1Wizard* a, int type, uint unused)
     {
-        eiz((CPropertyPage*)a, CLM1Wizard.IDD, 0u, 0u);
+        PropertyPageConstructor((CPropertyPage*)a, CLM1Wizard.IDD, 0u, 0u);
         if (lm1WizardVtbl == null)
         {
             lm1WizardVtbl = AfxNewVtbl("CLM1Wizard", Vtbl(a));
-            lm1WizardVtbl->GetMessageMap = (delegate*<CLM1Wizard*, AFX_MSGMAP*>)&kfl;
-            lm1WizardVtbl->DoDataExchange = (delegate*<CLM1Wizard*, CDataExchange*, void>)&kfk;
-            lm1WizardVtbl->OnSetActive = (delegate*<CLM1Wizard*, int>)&kfp;
+            lm1WizardVtbl->GetMessageMap = (delegate*<CLM1Wizard*, AFX_MSGMAP*>)&LM1WizardGetMessageMap;
+            lm1WizardVtbl->DoDataExchange = (delegate*<CLM1Wizard*, CDataExchange*, void>)&LM1WizardDoDataExchange;
+            lm1WizardVtbl->OnSetActive = (delegate*<CLM1Wizard*, int>)&LM1WizardOnSetActive;
         }
         *(int*)a = (int)lm1WizardVtbl;
         a->lm1_type = type;
@@ -1777,11 +1777,11 @@ internal partial class Module1
         return a;
     }
 
-    internal static unsafe AFX_MSGMAP* kfm() => lm1WizardMap != null ? lm1WizardMap : (lm1WizardMap = AfxMessageMap(&AfxDialogMessageMap,
-        CommandEntry(0x55f, (delegate*<CLM1Wizard*, void>)&kfs)));
+    internal static unsafe AFX_MSGMAP* LM1WizardGetThisMessageMap() => lm1WizardMap != null ? lm1WizardMap : (lm1WizardMap = AfxMessageMap(&AfxDialogMessageMap,
+        CommandEntry(0x55f, (delegate*<CLM1Wizard*, void>)&LM1WizardOnCheckBox)));
 
     /// <summary>The page shows its sensor's icon (control 1345).</summary>
-    internal static unsafe void kfo(CLM1Wizard* a)
+    internal static unsafe void LM1WizardShowIcon(CLM1Wizard* a)
     {
         SendMessageA(GetDlgItem((CWnd*)a, 1345), 0x170u, (uint)(nint)a->m_icon, 0);
     }
@@ -1789,10 +1789,10 @@ internal partial class Module1
     /// <summary>The icon of a sensor type: the application's icon for each.</summary>
     internal static unsafe HICON__* mtsGetIcon(byte type) => LoadIconW(AfxFindResourceHandle((ushort)(128 + type), 14), (char*)(128 + type));
 
-    internal static unsafe AFX_MSGMAP* kfz() => loadProgressMap != null ? loadProgressMap : (loadProgressMap = AfxMessageMap(&AfxDialogMessageMap));
+    internal static unsafe AFX_MSGMAP* LoadProgressGetThisMessageMap() => loadProgressMap != null ? loadProgressMap : (loadProgressMap = AfxMessageMap(&AfxDialogMessageMap));
 
     /// <summary>After the path is set: the log is named after its file (at +916 its directory, +1696 the file).</summary>
-    internal static unsafe void kgl(CLogClass* a)
+    internal static unsafe void LogClassUpdateFromPath(CLogClass* a)
     {
         *(int*)((nint)a + 400) = *(sbyte*)((nint)a + 0x394) != 0 ? 1 : 0;
     }
@@ -1817,7 +1817,7 @@ internal partial class Module1
     /// <summary>A dialog of these files on its template: its vtable, made on first use, holds the class's map, DDX and initialisation.</summary>
     internal static unsafe CDialog* ToolDialog(void* self, ref AfxVtbl* vtbl, string name, uint idd, void* map, void* ddx, void* init, CWnd* parent = null)
     {
-        eip((CDialog*)self, idd, parent);
+        DialogConstructor((CDialog*)self, idd, parent);
         if (vtbl == null)
         {
             vtbl = AfxNewVtbl(name, Vtbl(self));
@@ -1829,19 +1829,19 @@ internal partial class Module1
         return (CDialog*)self;
     }
 
-    /// <summary>The serial port chooser: OK connects (jqe), Cancel keeps the auto-connect check (jqc), 1022 goes on without a port (jqb).</summary>
+    /// <summary>The serial port chooser: OK connects (ComSelectOnOK), Cancel keeps the auto-connect check (ComSelectOnCancel), 1022 goes on without a port (ComSelectOnNoPort).</summary>
     internal static unsafe CComSelect* ComSelectConstructor(CComSelect* a)
     {
-        ToolDialog(a, ref comSelectVtbl, "CComSelect", CComSelect.IDD, (delegate*<CComSelect*, AFX_MSGMAP*>)&jpx, (delegate*<CComSelect*, CDataExchange*, void>)&jpw, (delegate*<CComSelect*, int>)&ComSelectOnInitDialog);
-        comSelectVtbl->OnOK = (delegate*<CComSelect*, void>)&jqe;
-        comSelectVtbl->OnCancel = (delegate*<CComSelect*, void>)&jqc;
+        ToolDialog(a, ref comSelectVtbl, "CComSelect", CComSelect.IDD, (delegate*<CComSelect*, AFX_MSGMAP*>)&ComSelectGetMessageMap, (delegate*<CComSelect*, CDataExchange*, void>)&ComSelectDoDataExchange, (delegate*<CComSelect*, int>)&ComSelectOnInitDialog);
+        comSelectVtbl->OnOK = (delegate*<CComSelect*, void>)&ComSelectOnOK;
+        comSelectVtbl->OnCancel = (delegate*<CComSelect*, void>)&ComSelectOnCancel;
         return a;
     }
 
     /// <summary>Ports COM1 to COM8 in combo 1021, each with its number as item data; the port and auto-connect in use are shown.</summary>
     internal static unsafe int ComSelectOnInitDialog(CComSelect* a)
     {
-        uqd((CDialog*)a);
+        DialogOnInitDialog((CDialog*)a);
         HWND__* combo = GetDlgItem((CWnd*)a, 1021);
         var name = (sbyte*)malloc(8u);
         for (int n = 1; n <= 8; n++)
@@ -1851,72 +1851,72 @@ internal partial class Module1
         }
         free(name);
         SendMessageA(combo, 0x14Eu, (uint)gserport, 0);
-        usv((CWnd*)a, 1165, (uint)g_autoconnect);
+        CheckDlgButton((CWnd*)a, 1165, (uint)g_autoconnect);
         return 1;
     }
 
     /// <summary>The small dialogs of J3, each on its template with its DDX, map and initialisation.</summary>
     internal static unsafe CConvTarg* ConvTargConstructor(CConvTarg* a) =>
-        (CConvTarg*)ToolDialog(a, ref convTargVtbl, "CConvTarg", CConvTarg.IDD, null, (delegate*<CConvTarg*, CDataExchange*, void>)&jqj, (delegate*<CConvTarg*, int>)&jql);
+        (CConvTarg*)ToolDialog(a, ref convTargVtbl, "CConvTarg", CConvTarg.IDD, null, (delegate*<CConvTarg*, CDataExchange*, void>)&ConvTargDoDataExchange, (delegate*<CConvTarg*, int>)&ConvTargOnInitDialog);
 
     internal static unsafe CDlgAFR* DlgAFRConstructor(CDlgAFR* a) =>
-        (CDlgAFR*)ToolDialog(a, ref dlgAfrVtbl, "CDlgAFR", CDlgAFR.IDD, null, (delegate*<CDlgAFR*, CDataExchange*, void>)&jqq, null);
+        (CDlgAFR*)ToolDialog(a, ref dlgAfrVtbl, "CDlgAFR", CDlgAFR.IDD, null, (delegate*<CDlgAFR*, CDataExchange*, void>)&DlgAFRDoDataExchange, null);
 
     internal static unsafe DlgMain* DlgMainConstructor(DlgMain* a) =>
-        (DlgMain*)ToolDialog(a, ref dlgMainVtbl, "DlgMain", DlgMain.IDD, null, (delegate*<DlgMain*, CDataExchange*, void>)&jqv, null);
+        (DlgMain*)ToolDialog(a, ref dlgMainVtbl, "DlgMain", DlgMain.IDD, null, (delegate*<DlgMain*, CDataExchange*, void>)&DlgMainDoDataExchange, null);
 
     /// <summary>The write-file progress shows the name of the file the log writes (the log's path, +0x498).</summary>
     internal static unsafe DlgWriteFileProg* WriteFileProgConstructor(DlgWriteFileProg* a) =>
-        (DlgWriteFileProg*)ToolDialog(a, ref writeFileProgVtbl, "DlgWriteFileProg", DlgWriteFileProg.IDD, null, (delegate*<DlgWriteFileProg*, CDataExchange*, void>)&jra, (delegate*<DlgWriteFileProg*, int>)&WriteFileProgOnInitDialog);
+        (DlgWriteFileProg*)ToolDialog(a, ref writeFileProgVtbl, "DlgWriteFileProg", DlgWriteFileProg.IDD, null, (delegate*<DlgWriteFileProg*, CDataExchange*, void>)&WriteFileProgDoDataExchange, (delegate*<DlgWriteFileProg*, int>)&WriteFileProgOnInitDialog);
 
     internal static unsafe int WriteFileProgOnInitDialog(DlgWriteFileProg* a)
     {
-        uqd((CDialog*)a);
+        DialogOnInitDialog((CDialog*)a);
         if (rtlog != null)
         {
-            jrb(a, (sbyte*)((nint)rtlog + 0x498));
+            WriteFileProgShowFileName(a, (sbyte*)((nint)rtlog + 0x498));
         }
         return 1;
     }
 
     static unsafe AFX_MSGMAP* downloadProgressMap;
 
-    /// <summary>The download progress: Cancel only raises the abort flag (jrj), its timer closes it (jri).</summary>
+    /// <summary>The download progress: Cancel only raises the abort flag (DownloadProgressOnCancel), its timer closes it (DownloadProgressOnTimer).</summary>
     internal static unsafe CDownloadProgress* DownloadProgressConstructor(CDownloadProgress* a)
     {
-        ToolDialog(a, ref downloadProgressVtbl, "CDownloadProgress", CDownloadProgress.IDD, (delegate*<AFX_MSGMAP*>)&DownloadProgressMap, (delegate*<CDownloadProgress*, CDataExchange*, void>)&jrf, null);
-        downloadProgressVtbl->OnCancel = (delegate*<CDownloadProgress*, void>)&jrj;
+        ToolDialog(a, ref downloadProgressVtbl, "CDownloadProgress", CDownloadProgress.IDD, (delegate*<AFX_MSGMAP*>)&DownloadProgressMap, (delegate*<CDownloadProgress*, CDataExchange*, void>)&DownloadProgressDoDataExchange, null);
+        downloadProgressVtbl->OnCancel = (delegate*<CDownloadProgress*, void>)&DownloadProgressOnCancel;
         return a;
     }
 
     internal static unsafe AFX_MSGMAP* DownloadProgressMap() => downloadProgressMap != null ? downloadProgressMap : (downloadProgressMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x113, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CDownloadProgress*, uint, void>)&jri }));
+        new AFX_MSGMAP_ENTRY { nMessage = 0x113, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CDownloadProgress*, uint, void>)&DownloadProgressOnTimer }));
 
     /// <summary>The file-exists dialog on a file name and its directory.</summary>
     internal static unsafe CFileExistDlg* FileExistConstructor(CFileExistDlg* a, sbyte* fname, sbyte* dir)
     {
-        ToolDialog(a, ref fileExistVtbl, "CFileExistDlg", CFileExistDlg.IDD, (delegate*<CFileExistDlg*, AFX_MSGMAP*>)&jro, (delegate*<CFileExistDlg*, CDataExchange*, void>)&jrn, (delegate*<CFileExistDlg*, int>)&jrq);
-        fileExistVtbl->OnOK = (delegate*<CFileExistDlg*, void>)&jrr;
+        ToolDialog(a, ref fileExistVtbl, "CFileExistDlg", CFileExistDlg.IDD, (delegate*<CFileExistDlg*, AFX_MSGMAP*>)&FileExistGetMessageMap, (delegate*<CFileExistDlg*, CDataExchange*, void>)&FileExistDoDataExchange, (delegate*<CFileExistDlg*, int>)&FileExistOnInitDialog);
+        fileExistVtbl->OnOK = (delegate*<CFileExistDlg*, void>)&FileExistOnOK;
         CopyAnsi(AnsiString(fname), a->cFname, 260);
         CopyAnsi(AnsiString(dir), a->Dir, 260);
         return a;
     }
 
-    /// <summary>The load progress: Cancel marks it finished (kgd), closing too (kge).</summary>
+    /// <summary>The load progress: Cancel marks it finished (LoadProgressOnCancel), closing too (LoadProgressOnClose).</summary>
     internal static unsafe CLoadProgress* LoadProgressConstructor(CLoadProgress* a)
     {
-        ToolDialog(a, ref loadProgressVtbl, "CLoadProgress", CLoadProgress.IDD, (delegate*<CLoadProgress*, AFX_MSGMAP*>)&kfy, (delegate*<CLoadProgress*, CDataExchange*, void>)&kfx, (delegate*<CLoadProgress*, int>)&kgf);
-        loadProgressVtbl->OnCancel = (delegate*<CLoadProgress*, void>)&kgd;
+        ToolDialog(a, ref loadProgressVtbl, "CLoadProgress", CLoadProgress.IDD, (delegate*<CLoadProgress*, AFX_MSGMAP*>)&LoadProgressGetMessageMap, (delegate*<CLoadProgress*, CDataExchange*, void>)&LoadProgressDoDataExchange, (delegate*<CLoadProgress*, int>)&LoadProgressOnInitDialog);
+        loadProgressVtbl->OnCancel = (delegate*<CLoadProgress*, void>)&LoadProgressOnCancel;
         return a;
     }
 
     internal static unsafe CHideShow* HideShowConstructor(CHideShow* a) =>
-        (CHideShow*)ToolDialog(a, ref hideShowVtbl, "CHideShow", CHideShow.IDD, (delegate*<CHideShow*, AFX_MSGMAP*>)&kaf, (delegate*<CHideShow*, CDataExchange*, void>)&kae, null);
+        (CHideShow*)ToolDialog(a, ref hideShowVtbl, "CHideShow", CHideShow.IDD, (delegate*<CHideShow*, AFX_MSGMAP*>)&HideShowGetMessageMap, (delegate*<CHideShow*, CDataExchange*, void>)&HideShowDoDataExchange, null);
 
     /// <summary>The histogram of a channel's values in a session.</summary>
     internal static unsafe Histogram* HistogramConstructor(Histogram* a, int chan, SESSIONREC* session)
     {
-        ToolDialog(a, ref histogramVtbl, "Histogram", Histogram.IDD, (delegate*<Histogram*, AFX_MSGMAP*>)&kax, (delegate*<Histogram*, CDataExchange*, void>)&kaw, (delegate*<Histogram*, int>)&kba);
+        ToolDialog(a, ref histogramVtbl, "Histogram", Histogram.IDD, (delegate*<Histogram*, AFX_MSGMAP*>)&HistogramGetMessageMap, (delegate*<Histogram*, CDataExchange*, void>)&HistogramDoDataExchange, (delegate*<Histogram*, int>)&HistogramOnInitDialog);
         *(int*)((nint)a + 140) = chan;
         *(SESSIONREC**)((nint)a + 144) = session;
         return a;
@@ -1924,7 +1924,7 @@ internal partial class Module1
 
     /// <summary>
     /// The colour settings window's picker: a press on the colour field (left of x 200) starts a
-    /// colour drag, elsewhere a brightness drag; jpn ends either.
+    /// colour drag, elsewhere a brightness drag; ColorSetOnLButtonUp ends either.
     /// </summary>
     internal static unsafe void ColorSetOnLButtonDown(CColorSetDlg* a, uint nFlags, CPoint point)
     {
@@ -1941,7 +1941,7 @@ internal partial class Module1
 
     /// <summary>
     /// While dragging: the colour field gives hue (x / 200) and saturation (1 - y / 200), the
-    /// brightness bar gives bright (1 - y / 200); the colour (+128, jpg) shows in 1000 as hex RRGGBB.
+    /// brightness bar gives bright (1 - y / 200); the colour (+128, ColorSetHsvToRgb) shows in 1000 as hex RRGGBB.
     /// </summary>
     internal static unsafe void ColorSetOnMouseMove(CColorSetDlg* a, uint nFlags, CPoint point)
     {
@@ -1949,13 +1949,13 @@ internal partial class Module1
         var colour = (uint*)((nint)a + 128);
         if (a->dragging != 0)
         {
-            *colour = jpg(a, Math.Min(0.999f, Math.Max(0.0f, point.x / 200.0f)), y);
+            *colour = ColorSetHsvToRgb(a, Math.Min(0.999f, Math.Max(0.0f, point.x / 200.0f)), y);
         }
         else if (a->draggingbright != 0)
         {
-            jpf(a, *colour, &h, &s, &v);
+            ColorSetRgbToHsv(a, *colour, &h, &s, &v);
             a->bright = y;
-            *colour = jpg(a, h, s);
+            *colour = ColorSetHsvToRgb(a, h, s);
         }
         else
         {
@@ -1963,7 +1963,7 @@ internal partial class Module1
         }
         var text = (sbyte*)malloc(8u);
         CopyAnsi(((*colour & 0xFF) << 16 | *colour & 0xFF00 | *colour >> 16).ToString("X6"), text, 8);
-        uqc((CWnd*)a, 1000, text);
+        SetDlgItemText((CWnd*)a, 1000, text);
         free(text);
     }
 }

@@ -1,6 +1,6 @@
 internal unsafe partial class Module1
 {
-    internal static void kgz(CLogClass* log, float afmult)
+    internal static void LogClassSetAfrMultiplier(CLogClass* log, float afmult)
     {
         MTS_INP_TYPE inputType;
         if (afmult == 1f)
@@ -16,14 +16,14 @@ internal unsafe partial class Module1
         for (int k = 0; k < 64; k++)
         {
             uint channel = (uint)channels[k];
-            if (channel != 0u && jbs(channel) != 0)
+            if (channel != 0u && ChannelIsLambda(channel) != 0)
             {
-                jcg(channels[k], inputType, *(float*)((byte*)log + 1956));
+                ChannelSetLambdaType(channels[k], inputType, *(float*)((byte*)log + 1956));
             }
         }
     }
 
-    internal static void kha(CLogClass* log, OLDCHARTAXIS* axis, CChannelclass* chartchan, CHARTWDESCR* pwd)
+    internal static void LogClassBindChartAxis(CLogClass* log, OLDCHARTAXIS* axis, CChannelclass* chartchan, CHARTWDESCR* pwd)
     {
         int* channels = (int*)((byte*)log + 4);
         sbyte* chanName = (sbyte*)chartchan + 12;
@@ -46,7 +46,7 @@ internal unsafe partial class Module1
                 CopyChanName((sbyte*)pwd + 56, chanName, 140 - 56);
                 int points = AxisPointCount(axis, (660 - 148) / sizeof(float));
                 *(int*)((byte*)pwd + 144) = points;
-                *(int*)((byte*)pwd + 140) = jce(channels[*(int*)((byte*)pwd + 52)]);
+                *(int*)((byte*)pwd + 140) = getPrecision(channels[*(int*)((byte*)pwd + 52)]);
                 float* values = (float*)((byte*)pwd + 148);
                 for (int k = 0; k < points; k++)
                 {
@@ -73,7 +73,7 @@ internal unsafe partial class Module1
                 CopyChanName((sbyte*)pwd + 664, chanName, 748 - 664);
                 int points = AxisPointCount(axis, (1268 - 756) / sizeof(float));
                 *(int*)((byte*)pwd + 752) = points;
-                *(int*)((byte*)pwd + 748) = jce(channels[*(int*)((byte*)pwd + 660)]);
+                *(int*)((byte*)pwd + 748) = getPrecision(channels[*(int*)((byte*)pwd + 660)]);
                 float* values = (float*)((byte*)pwd + 756);
                 for (int k = 0; k < points; k++)
                 {
@@ -97,7 +97,7 @@ internal unsafe partial class Module1
             *(int*)((byte*)pwd + 1336) = index;
             if (index != -1)
             {
-                *(int*)((byte*)pwd + 1332) = jce(channels[index]);
+                *(int*)((byte*)pwd + 1332) = getPrecision(channels[index]);
                 CopyChanName((sbyte*)pwd + 1268, chanName, 1332 - 1268);
             }
         }
@@ -122,14 +122,14 @@ internal unsafe partial class Module1
         return points > capacity ? capacity : points;
     }
 
-    internal static int khi(CLogClass* log)
+    internal static int LogClassCountActiveChannels(CLogClass* log)
     {
         int count = 0;
         int* channels = (int*)((byte*)log + 4);
         for (int k = 0; k < 96; k++)
         {
             uint channel = (uint)channels[k];
-            if (channel != 0u && jcf(channel) != 0)
+            if (channel != 0u && ChannelIsUsed(channel) != 0)
             {
                 count = count + 1;
             }
@@ -137,7 +137,7 @@ internal unsafe partial class Module1
         return count;
     }
 
-    internal static void khq(CTabCtrl* tabs, CToolTipCtrl* pWndTip)
+    internal static void SetToolTips(CTabCtrl* tabs, CToolTipCtrl* pWndTip)
     {
         int tipWindow = pWndTip == null ? 0 : *(int*)((byte*)pWndTip + 32);
         SendMessageA(*(int*)((byte*)tabs + 32), 4910u, tipWindow, 0);
@@ -153,16 +153,16 @@ internal unsafe partial class Module1
         return 0;
     }
 
-    internal static void khv(ClogDialg* dlg, CDataExchange* pDX)
+    internal static void LogDialgDoDataExchange(ClogDialg* dlg, CDataExchange* pDX)
     {
     }
 
-    internal static AFX_MSGMAP* khw(ClogDialg* dlg)
+    internal static AFX_MSGMAP* LogDialgGetMessageMap(ClogDialg* dlg)
     {
-        return khx();
+        return LogDialgGetThisMessageMap();
     }
 
-    internal static int kia(ClogDialg* dlg)
+    internal static int LogDialgGetScalePaneWidth(ClogDialg* dlg)
     {
         int width = *(int*)((byte*)dlg + 196);
         if (width == 0)
@@ -172,19 +172,19 @@ internal unsafe partial class Module1
         return width;
     }
 
-    internal static void kid(ClogDialg* dlg, int width)
+    internal static void LogDialgSetMeasurePaneWidth(ClogDialg* dlg, int width)
     {
         *(int*)((byte*)dlg + 308) = width;
-        kic(dlg);
+        LogDialgRecalcLayout(dlg);
     }
 
-    internal static void kie(ClogDialg* dlg, int height)
+    internal static void LogDialgSetTabHeight(ClogDialg* dlg, int height)
     {
         *(int*)((byte*)dlg + 316) = height;
-        kic(dlg);
+        LogDialgRecalcLayout(dlg);
     }
 
-    internal static void kif(ClogDialg* dlg, int width)
+    internal static void LogDialgSetScalePaneWidth(ClogDialg* dlg, int width)
     {
         *(int*)((byte*)dlg + 196) = width;
         if (*(int*)((byte*)dlg + 296) != 0)
@@ -199,42 +199,42 @@ internal unsafe partial class Module1
         {
             *(int*)((byte*)dlg + 196) = 5;
         }
-        kic(dlg);
+        LogDialgRecalcLayout(dlg);
     }
 
-    internal static int kiq(ClogDialg* dlg, uint wParam, int lParam)
+    internal static int LogDialgOnCommand(ClogDialg* dlg, uint wParam, int lParam)
     {
-        if (kli(dlg, wParam, lParam) != 0)
+        if (LogDialgHandleCommand(dlg, wParam, lParam) != 0)
         {
             return 1;
         }
-        return uqo((CWnd*)dlg, wParam, lParam);
+        return OnCommand((CWnd*)dlg, wParam, lParam);
     }
 
-    internal static void kit(ClogDialg* dlg, uint nID, int lParam)
+    internal static void LogDialgOnSysCommand(ClogDialg* dlg, uint nID, int lParam)
     {
-        urw((CWnd*)dlg);
+        Default((CWnd*)dlg);
         if (nID == 61472u)
         {
             uint first = (uint)*(int*)((byte*)dlg + 256);
             if (first != 0u)
             {
-                kbo(first);
+                HistogramHide(first);
             }
             uint second = (uint)*(int*)((byte*)dlg + 260);
             if (second != 0u)
             {
-                mgj(second);
+                XYPlotHideWindow(second);
             }
             uint third = (uint)*(int*)((byte*)dlg + 264);
             if (third != 0u)
             {
-                jha(third);
+                ChartDialgHideWithLog(third);
             }
             uint fourth = (uint)*(int*)((byte*)dlg + 320);
             if (fourth != 0u)
             {
-                lil(fourth);
+                PlayerHide(fourth);
             }
         }
         else if (nID == 61728u)
@@ -242,36 +242,36 @@ internal unsafe partial class Module1
             uint first = (uint)*(int*)((byte*)dlg + 256);
             if (first != 0u)
             {
-                kbp(first);
+                HistogramShow(first);
             }
             uint second = (uint)*(int*)((byte*)dlg + 260);
             if (second != 0u)
             {
-                mgk(second);
+                XYPlotShowWindow(second);
             }
             uint third = (uint)*(int*)((byte*)dlg + 264);
             if (third != 0u)
             {
-                jhb(third);
+                ChartDialgShowWithLog(third);
             }
             uint fourth = (uint)*(int*)((byte*)dlg + 320);
             if (fourth != 0u)
             {
-                lim(fourth);
+                PlayerShow(fourth);
             }
         }
     }
 
-    internal static void kiw(ClogDialg* dlg)
+    internal static void LogDialgOnChart(ClogDialg* dlg)
     {
         uint view = (uint)*(int*)((byte*)dlg + 264);
         if (view != 0u)
         {
-            jgk(view, *(int*)((byte*)dlg + 204), -1, 0);
+            ChartDialgSetSession(view, *(int*)((byte*)dlg + 204), -1, 0);
         }
     }
 
-    internal static sbyte kix(ClogDialg* dlg, int id, int select)
+    internal static sbyte LogDialgGetRecordButtonState(ClogDialg* dlg, int id, int select)
     {
         sbyte state = 0;
         int playing = *(int*)((byte*)dlg + 272);
@@ -344,34 +344,34 @@ internal unsafe partial class Module1
         return state;
     }
 
-    internal static int kiy(ClogDialg* dlg, tagMSG* pMsg)
+    internal static int LogDialgPreTranslateMessage(ClogDialg* dlg, tagMSG* pMsg)
     {
         int message = *(int*)((byte*)pMsg + 4);
         int key = *(int*)((byte*)pMsg + 8);
         if (message == 256 && key == 17)
         {
-            jyf(*(int*)((byte*)dlg + 280), 1);
+            GraphOnCtrlKey(*(int*)((byte*)dlg + 280), 1);
         }
         if (message == 257 && key == 17)
         {
-            jyf(*(int*)((byte*)dlg + 280), 0);
+            GraphOnCtrlKey(*(int*)((byte*)dlg + 280), 0);
         }
         if (TranslateAcceleratorA(*(int*)((byte*)dlg + 32), hAccelTable, pMsg) != 0)
         {
             return 1;
         }
-        return usl((CDialog*)dlg, pMsg);
+        return DialogPreTranslateMessage((CDialog*)dlg, pMsg);
     }
 
-    internal static int kiz(ClogDialg* dlg, uint wParam, int lParam)
+    internal static int LogDialgOnSessionsChanged(ClogDialg* dlg, uint wParam, int lParam)
     {
-        kle(dlg, (int)wParam);
+        LogDialgRefreshSessions(dlg, (int)wParam);
         return 0;
     }
 
-    internal static void kjb(ClogDialg* dlg)
+    internal static void LogDialgOnStop(ClogDialg* dlg)
     {
-        sbyte state = kix(dlg, 1049, 0);
+        sbyte state = LogDialgGetRecordButtonState(dlg, 1049, 0);
         if ((state & 1) != 0 && (state & 2) == 0)
         {
             PostMessageA(*(int*)((byte*)dlg + 32), 273u, 32836u, 0);
@@ -380,7 +380,7 @@ internal unsafe partial class Module1
         SendMessageA(*(int*)((byte*)dlg + 2520), 1026u, 1060u, 0);
     }
 
-    internal static void kjc(ClogDialg* dlg)
+    internal static void LogDialgOnRecord(ClogDialg* dlg)
     {
         sbyte busy = *(sbyte*)((byte*)dlg + 236);
         if (busy == 0 && *(int*)((byte*)dlg + 272) == 0 && isrecording == 0)
@@ -397,7 +397,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void kjl(ClogDialg* dlg, uint fwSide, tagRECT* pRect)
+    internal static void LogDialgOnSizing(ClogDialg* dlg, uint fwSide, tagRECT* pRect)
     {
         int* bounds = (int*)pRect;
         if (bounds[2] - bounds[0] < 360)
@@ -408,60 +408,60 @@ internal unsafe partial class Module1
         {
             bounds[3] = bounds[1] + 300;
         }
-        urw((CWnd*)dlg);
+        Default((CWnd*)dlg);
     }
 
-    internal static void kjm(ClogDialg* dlg, tagMINMAXINFO* lpMMI)
+    internal static void LogDialgOnGetMinMaxInfo(ClogDialg* dlg, tagMINMAXINFO* lpMMI)
     {
-        urw((CWnd*)dlg);
+        Default((CWnd*)dlg);
     }
 
-    internal static void kjn(ClogDialg* dlg, uint nState, CWnd* pWndOther, int bMinimized)
+    internal static void LogDialgOnActivate(ClogDialg* dlg, uint nState, CWnd* pWndOther, int bMinimized)
     {
-        urw((CWnd*)dlg);
+        Default((CWnd*)dlg);
     }
 
-    internal static void kjo(ClogDialg* dlg)
+    internal static void LogDialgOnCursorMode0(ClogDialg* dlg)
     {
-        jzg(*(int*)((byte*)dlg + 280), 0u, 0u, 0);
+        GraphSetToolMode(*(int*)((byte*)dlg + 280), 0u, 0u, 0);
     }
 
-    internal static void kjp(ClogDialg* dlg)
+    internal static void LogDialgOnCursorMode1(ClogDialg* dlg)
     {
-        jzg(*(int*)((byte*)dlg + 280), 1u, 0u, 0);
+        GraphSetToolMode(*(int*)((byte*)dlg + 280), 1u, 0u, 0);
     }
 
-    internal static void kjq(ClogDialg* dlg)
+    internal static void LogDialgOnCursorMode3(ClogDialg* dlg)
     {
-        jzg(*(int*)((byte*)dlg + 280), 3u, 0u, 0);
+        GraphSetToolMode(*(int*)((byte*)dlg + 280), 3u, 0u, 0);
     }
 
-    internal static void kjr(ClogDialg* dlg)
+    internal static void LogDialgOnCursorMode2(ClogDialg* dlg)
     {
-        jzg(*(int*)((byte*)dlg + 280), 2u, 0u, 0);
+        GraphSetToolMode(*(int*)((byte*)dlg + 280), 2u, 0u, 0);
     }
 
-    internal static void kjs(ClogDialg* dlg)
+    internal static void LogDialgOnCursorMode6(ClogDialg* dlg)
     {
-        jzg(*(int*)((byte*)dlg + 280), 6u, 0u, 0);
+        GraphSetToolMode(*(int*)((byte*)dlg + 280), 6u, 0u, 0);
     }
 
-    internal static void kjt(ClogDialg* dlg)
+    internal static void LogDialgOnCursorMode7(ClogDialg* dlg)
     {
-        jzg(*(int*)((byte*)dlg + 280), 7u, 0u, 0);
+        GraphSetToolMode(*(int*)((byte*)dlg + 280), 7u, 0u, 0);
     }
 
-    internal static void kkb(ClogDialg* dlg)
+    internal static void LogDialgOnTimeInSeconds(ClogDialg* dlg)
     {
         showtimesecs = showtimesecs == 0 ? 1 : 0;
         InvalidateRect(*(int*)((byte*)dlg + 32), 0, 1);
     }
 
-    internal static void kkf(ClogDialg* dlg)
+    internal static void LogDialgOnResetChannels(ClogDialg* dlg)
     {
         for (int k = 0; k < 96; k++)
         {
-            kgx(*(int*)((byte*)dlg + 200), k, (void*)dlg);
+            LogClassResetChannelScale(*(int*)((byte*)dlg + 200), k, (void*)dlg);
         }
     }
 
@@ -473,41 +473,41 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static void kkj(ClogDialg* dlg, tagNMHDR* pNMHDR, int* pResult)
+    internal static void LogDialgOnTabSelChange(ClogDialg* dlg, tagNMHDR* pNMHDR, int* pResult)
     {
-        int selected = SendMessageA(*(int*)((byte*)uqj((CWnd*)dlg, 1364) + 32), 4875u, 0u, 0);
-        kkw(dlg, selected);
+        int selected = SendMessageA(*(int*)((byte*)CWndGetDlgItem((CWnd*)dlg, 1364) + 32), 4875u, 0u, 0);
+        LogDialgShowSession(dlg, selected);
         *pResult = 0;
     }
 
-    internal static void kks(ClogDialg* dlg)
+    internal static void LogDialgOnDestroy(ClogDialg* dlg)
     {
         PostMessageA(*(int*)((byte*)thedlg + 32), 273u, 36996u, 0);
     }
 
-    internal static void klg(ClogDialg* dlg)
+    internal static void LogDialgOnPlay(ClogDialg* dlg)
     {
-        kna(dlg, 0u, 0);
+        LogDialgUpdateRecordButtons(dlg, 0u, 0);
         SendMessageA(*(int*)((byte*)dlg + 2520), 1026u, 1051u, 1);
-        kjd(dlg);
+        LogDialgSetViewMode(dlg);
     }
 
-    internal static void kln(ClogDialg* dlg)
+    internal static void LogDialgOnPreviousSession(ClogDialg* dlg)
     {
-        klm(dlg, 0);
+        LogDialgStepSession(dlg, 0);
     }
 
-    internal static void klo(ClogDialg* dlg)
+    internal static void LogDialgOnNextSession(ClogDialg* dlg)
     {
-        klm(dlg, 1);
+        LogDialgStepSession(dlg, 1);
     }
 
-    internal static void klp(ClogDialg* dlg)
+    internal static void LogDialgOnFileClose(ClogDialg* dlg)
     {
         PostMessageA(*(int*)((byte*)dlg + 32), 16u, 0u, 0);
     }
 
-    internal static void klv(ClogDialg* dlg)
+    internal static void LogDialgOnPasteSession(ClogDialg* dlg)
     {
         if (issess_singleselect(copysession) > 1)
         {
@@ -519,62 +519,62 @@ internal unsafe partial class Module1
         {
             AfxMessageBox(1136u, 16u, uint.MaxValue);
         }
-        else if (klu(dlg, session) == 0)
+        else if (LogDialgAddSession(dlg, session) == 0)
         {
             DeleteSession(session);
         }
         else
         {
-            CMenu* menu = uqq(GetSubMenu(*(int*)((byte*)dlg + 152), 2));
-            kgs(*(int*)((byte*)dlg + 200), menu, 34000, 0);
+            CMenu* menu = MenuFromHandle(GetSubMenu(*(int*)((byte*)dlg + 152), 2));
+            LogClassFillChannelMenuLZero(*(int*)((byte*)dlg + 200), menu, 34000, 0);
             int number = EnumSession(session);
-            kkw(dlg, number);
+            LogDialgShowSession(dlg, number);
         }
     }
 
-    internal static void klw(ClogDialg* dlg)
+    internal static void LogDialgOnCopySession(ClogDialg* dlg)
     {
-        klx(dlg, 1);
+        LogDialgCopySession(dlg, 1);
     }
 
-    internal static void kly(ClogDialg* dlg)
+    internal static void LogDialgOnZoomIn(ClogDialg* dlg)
     {
-        klz(dlg, 0);
+        LogDialgZoomTimeAxis(dlg, 0);
     }
 
-    internal static void kml(ClogDialg* dlg)
+    internal static void LogDialgOnMeasureMode(ClogDialg* dlg)
     {
         SendMessageA(*(int*)((byte*)dlg + 2520), 1026u, 1054u, 1);
-        kje(dlg);
+        LogDialgSetMeasureMode(dlg);
     }
 
-    internal static void kmm(ClogDialg* dlg)
+    internal static void LogDialgOnZoomMode(ClogDialg* dlg)
     {
         SendMessageA(*(int*)((byte*)dlg + 2520), 1026u, 1055u, 1);
-        kjf(dlg);
+        LogDialgSetZoomMode(dlg);
     }
 
-    internal static void kmy(ClogDialg* dlg)
+    internal static void LogDialgOnViewMode(ClogDialg* dlg)
     {
         SendMessageA(*(int*)((byte*)dlg + 2520), 1026u, 1051u, 1);
-        kjd(dlg);
+        LogDialgSetViewMode(dlg);
     }
 
-    internal static void kmz(ClogDialg* dlg)
+    internal static void LogDialgOnRefresh(ClogDialg* dlg)
     {
         uint first = (uint)*(int*)((byte*)dlg + 256);
         if (first != 0u)
         {
-            kbr(first);
+            HistogramRefresh(first);
         }
         uint second = (uint)*(int*)((byte*)dlg + 260);
         if (second != 0u)
         {
-            mgm(second);
+            XYPlotRedrawGraph(second);
         }
     }
 
-    internal static int kok(CLogReader* reader, int offs)
+    internal static int LogReaderGetStringLength(CLogReader* reader, int offs)
     {
         int length = 0;
         int file = *(int*)((byte*)reader + 8);
@@ -666,7 +666,7 @@ internal unsafe partial class Module1
         return (int)(*(double*)((byte*)fsess + 40) * 1e6 / *(int*)(chan + 200) * bytelen);
     }
 
-    internal static int kpd(LogWriter* writer, NOTEREC** pn)
+    internal static int LogWriterGetNoteSize(LogWriter* writer, NOTEREC** pn)
     {
         if (pn == null) return 0;
         NOTEREC* n = *pn;
@@ -683,7 +683,7 @@ internal unsafe partial class Module1
             break;
         case 2:
             {
-                int c = khd(*(int*)((byte*)writer + 12), *(int*)((byte*)n + 120));
+                int c = LogClassGetSessionDataSize(*(int*)((byte*)writer + 12), *(int*)((byte*)n + 120));
                 if (c == 0)
                 {
                     *pn = null;
@@ -699,54 +699,54 @@ internal unsafe partial class Module1
         return len;
     }
 
-    internal static int kph(LogWriter* writer, uint sect, ATL.CString* s)
+    internal static int LogWriterWriteStringSection(LogWriter* writer, uint sect, ATL.CString* s)
     {
-        if (uqg((ATL.CSimpleString*)s))
+        if (IsEmpty((ATL.CSimpleString*)s))
             return 0;
-        koy(writer, sect);
-        int len = url((ATL.CSimpleString*)s) + 1;
-        int res = (int)fwrite((void*)uqf((ATL.CSimpleString*)s), 1u, (uint)len, *(int*)((byte*)writer + 4)) == len ? 0 : 1;
+        LogWriterWriteSectionId(writer, sect);
+        int len = GetLength((ATL.CSimpleString*)s) + 1;
+        int res = (int)fwrite((void*)GetString((ATL.CSimpleString*)s), 1u, (uint)len, *(int*)((byte*)writer + 4)) == len ? 0 : 1;
         return res;
     }
 
-    internal static void kpq(CLostConnection* conn)
+    internal static void LostConnectionDestructor(CLostConnection* conn)
     {
-        upz((CDialog*)conn);
+        DialogDestructor((CDialog*)conn);
     }
 
-    internal static void kpr(CLostConnection* conn, CDataExchange* pDX)
+    internal static void LostConnectionDoDataExchange(CLostConnection* conn, CDataExchange* pDX)
     {
     }
 
-    internal static int kpt(CLostConnection* conn)
+    internal static int LostConnectionOnInitDialog(CLostConnection* conn)
     {
-        uqd((CDialog*)conn);
+        DialogOnInitDialog((CDialog*)conn);
         SetTimer(*(int*)((byte*)conn + 32), 2u, 1000u, 0);
         return 1;
     }
 
-    internal static void kpv(CLostConnection* conn)
+    internal static void LostConnectionOnTimer(CLostConnection* conn)
     {
         KillTimer(*(int*)((byte*)conn + 32), 2u);
-        uts((CDialog*)conn);
+        DialogOnCancel((CDialog*)conn);
     }
 
-    internal static void kpz(CMathAsk* ask, CDataExchange* pDX)
+    internal static void MathAskDoDataExchange(CMathAsk* ask, CDataExchange* pDX)
     {
     }
 
-    internal static void kqb(CMathAsk* ask)
+    internal static void MathAskOnOkButton(CMathAsk* ask)
     {
-        uts((CDialog*)ask);
+        DialogOnCancel((CDialog*)ask);
     }
 
-    internal static void kqm(CMathCollect* collect, CDataExchange* pDX)
+    internal static void MathCollectDoDataExchange(CMathCollect* collect, CDataExchange* pDX)
     {
     }
 
-    internal static AFX_MSGMAP* kqn(CMathCollect* collect)
+    internal static AFX_MSGMAP* MathCollectGetMessageMap(CMathCollect* collect)
     {
-        return kqo();
+        return MathCollectGetThisMessageMap();
     }
 
     internal static void kqx(CMathCollect* collect, tagNMHDR* pNMHDR, int* pResult)
@@ -756,54 +756,54 @@ internal unsafe partial class Module1
 
     internal static void kqy(CMathCollect* collect)
     {
-        urw((CWnd*)collect);
+        Default((CWnd*)collect);
     }
 
-    internal static void krb(CMathCollect* collect)
+    internal static void MathCollectOnChoice3(CMathCollect* collect)
     {
-        uqm(uqj((CWnd*)collect, 1297), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)collect, 1297), 1);
         *((sbyte*)collect + 152) |= 4;
     }
 
-    internal static void krg(CMathCollect* collect)
+    internal static void MathCollectOnChoice1(CMathCollect* collect)
     {
-        uqm(uqj((CWnd*)collect, 1297), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)collect, 1297), 1);
         *((sbyte*)collect + 152) |= 1;
     }
 
-    internal static void krh(CMathCollect* collect)
+    internal static void MathCollectOnChoice2(CMathCollect* collect)
     {
-        uqm(uqj((CWnd*)collect, 1297), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)collect, 1297), 1);
         *((sbyte*)collect + 152) |= 2;
     }
 
-    internal static MTCompilerStateI* krj(MTFunctionI* function)
+    internal static MTCompilerStateI* MTFunctionGetCompilerState(MTFunctionI* function)
     {
         return null;
     }
 
-    internal static void krk(MTFunctionI* function, MTCompilerI* pCompiler, MTRegistrarI* pRegistrar)
+    internal static void MTFunctionCompile(MTFunctionI* function, MTCompilerI* pCompiler, MTRegistrarI* pRegistrar)
     {
     }
 
-    internal static bool krl(MTFunctionI* function)
+    internal static bool MTFunctionIsUsable(MTFunctionI* function)
     {
         return true;
     }
 
-    internal static int krr(areasimple* area)
+    internal static int AreasimpleGetNbArgs(areasimple* area)
     {
         return 1;
     }
 
-    internal static MTFunctionI* krs(areasimple* area)
+    internal static MTFunctionI* AreasimpleSpawn(areasimple* area)
     {
         areasimple* created = (areasimple*)@new(2320u);
         bool constructed = false;
         areasimple* result;
         try
         {
-            result = created != null ? ksi(created, *(int*)((byte*)area + 8)) : null;
+            result = created != null ? AreasimpleConstructor(created, *(int*)((byte*)area + 8)) : null;
             constructed = true;
         }
         finally
@@ -816,22 +816,22 @@ internal unsafe partial class Module1
         return (MTFunctionI*)result;
     }
 
-    internal static int krw(areabound* area)
+    internal static int AreaboundGetNbArgs(areabound* area)
     {
         return 3;
     }
 
-    internal static int ksb(fft* transform)
+    internal static int FftGetNbArgs(fft* transform)
     {
         return 1;
     }
 
-    internal static int ksg(slopeft* slope)
+    internal static int SlopeftGetNbArgs(slopeft* slope)
     {
         return 1;
     }
 
-    internal static double ksl(areasimple* area, uint nbArgs, double* pArg)
+    internal static double AreasimpleEvaluate(areasimple* area, uint nbArgs, double* pArg)
     {
         if (g_lastvar == null)
         {
@@ -862,7 +862,7 @@ internal unsafe partial class Module1
         return 0d;
     }
 
-    internal static void kst(fft* transform, double* data, int nn, int isign)
+    internal static void FftFour1(fft* transform, double* data, int nn, int isign)
     {
         int n = nn << 1;
         int j = 1;
@@ -922,11 +922,11 @@ internal unsafe partial class Module1
     static AFX_MSGMAP* logDialgMap, mathCollectMap;
     static MTFunctionVtbl* areaVtbl;
 
-    /// <summary>Fills a menu with the log's channels (its +4 on), item idbase + slot, as kgq does.</summary>
-    internal static void kgs(int log, CMenu* menu, int idbase, int unused) => kgq(log, menu, idbase, LGETMODE.LZERO);
+    /// <summary>Fills a menu with the log's channels (its +4 on), item idbase + slot, as LogClassFillChannelMenu does.</summary>
+    internal static void LogClassFillChannelMenuLZero(int log, CMenu* menu, int idbase, int unused) => LogClassFillChannelMenu(log, menu, idbase, LGETMODE.LZERO);
 
     /// <summary>A channel of the log window's log: its graph band is shown again at zoom 1 and offset 0.</summary>
-    internal static void kgx(int log, int k, void* dlg)
+    internal static void LogClassResetChannelScale(int log, int k, void* dlg)
     {
         var graph = ((CGraphWnd*)*(int*)((byte*)dlg + 280));
         if (graph == null || graph->_cgscale == null || k >= CGraphDraw.Channels)
@@ -940,7 +940,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The byte size of a log's item (a session, by its number): its samples' bytes; 0 when there is none.</summary>
-    internal static int khd(int log, int id)
+    internal static int LogClassGetSessionDataSize(int log, int id)
     {
         SESSIONREC* session = log == 0 || *(int*)(log + 4) == 0 ? null : GetSession(id, (SESSIONREC*)log);
         return session == null ? 0 : *(int*)((byte*)session + 24) * 2;
@@ -950,24 +950,24 @@ internal unsafe partial class Module1
     /// ClogDialg's message map: the size limit, the minimise and restore of its children, the
     /// tab change, its user message (0x401), the toolbar's and menu's commands, and its closing.
     /// </summary>
-    internal static AFX_MSGMAP* khx() => logDialgMap != null ? logDialgMap : (logDialgMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<ClogDialg*, uint, tagRECT*, void>)&kjl },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x112, nSig = (nint)AfxSig.AfxSig_vwl, pfn = (delegate*<ClogDialg*, uint, int, void>)&kit },
+    internal static AFX_MSGMAP* LogDialgGetThisMessageMap() => logDialgMap != null ? logDialgMap : (logDialgMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<ClogDialg*, uint, tagRECT*, void>)&LogDialgOnSizing },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x112, nSig = (nint)AfxSig.AfxSig_vwl, pfn = (delegate*<ClogDialg*, uint, int, void>)&LogDialgOnSysCommand },
         new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<ClogDialg*, uint, int, int, void>)&LogDialgOnSize },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x4E, nCode = unchecked((uint)-551), nID = 1364, nLastID = 1364, nSig = (nint)AfxSig.AfxSig_vNMHDR, pfn = (delegate*<ClogDialg*, tagNMHDR*, int*, void>)&kkj },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x401, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<ClogDialg*, uint, int, int>)&kiz },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x2, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<ClogDialg*, void>)&kks },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x4E, nCode = unchecked((uint)-551), nID = 1364, nLastID = 1364, nSig = (nint)AfxSig.AfxSig_vNMHDR, pfn = (delegate*<ClogDialg*, tagNMHDR*, int*, void>)&LogDialgOnTabSelChange },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x401, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<ClogDialg*, uint, int, int>)&LogDialgOnSessionsChanged },
+        new AFX_MSGMAP_ENTRY { nMessage = 0x2, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<ClogDialg*, void>)&LogDialgOnDestroy },
         CommandEntry(1365, (delegate*<ClogDialg*, void>)&LogDialgOnPathChange, 0x300),
-        CommandEntry(1049, (delegate*<ClogDialg*, void>)&kjb), CommandEntry(1060, (delegate*<ClogDialg*, void>)&kjc), CommandEntry(1062, (delegate*<ClogDialg*, void>)&klg),
-        CommandEntry(1051, (delegate*<ClogDialg*, void>)&kmy), CommandEntry(1054, (delegate*<ClogDialg*, void>)&kml), CommandEntry(1055, (delegate*<ClogDialg*, void>)&kmm),
-        CommandEntry(37340, (delegate*<ClogDialg*, void>)&kjo), CommandEntry(37341, (delegate*<ClogDialg*, void>)&kjp), CommandEntry(37342, (delegate*<ClogDialg*, void>)&kjq),
-        CommandEntry(37343, (delegate*<ClogDialg*, void>)&kjr), CommandEntry(37344, (delegate*<ClogDialg*, void>)&kjs), CommandEntry(37345, (delegate*<ClogDialg*, void>)&kjt),
-        CommandEntry(37346, (delegate*<ClogDialg*, void>)&kkb), CommandEntry(37347, (delegate*<ClogDialg*, void>)&kkf), CommandEntry(37348, (delegate*<ClogDialg*, void>)&kln),
-        CommandEntry(37349, (delegate*<ClogDialg*, void>)&klo), CommandEntry(37350, (delegate*<ClogDialg*, void>)&klp), CommandEntry(37351, (delegate*<ClogDialg*, void>)&klv),
-        CommandEntry(37352, (delegate*<ClogDialg*, void>)&klw), CommandEntry(37353, (delegate*<ClogDialg*, void>)&kly), CommandEntry(37354, (delegate*<ClogDialg*, void>)&kmz),
-        CommandEntry(37355, (delegate*<ClogDialg*, void>)&kiw)));
+        CommandEntry(1049, (delegate*<ClogDialg*, void>)&LogDialgOnStop), CommandEntry(1060, (delegate*<ClogDialg*, void>)&LogDialgOnRecord), CommandEntry(1062, (delegate*<ClogDialg*, void>)&LogDialgOnPlay),
+        CommandEntry(1051, (delegate*<ClogDialg*, void>)&LogDialgOnViewMode), CommandEntry(1054, (delegate*<ClogDialg*, void>)&LogDialgOnMeasureMode), CommandEntry(1055, (delegate*<ClogDialg*, void>)&LogDialgOnZoomMode),
+        CommandEntry(37340, (delegate*<ClogDialg*, void>)&LogDialgOnCursorMode0), CommandEntry(37341, (delegate*<ClogDialg*, void>)&LogDialgOnCursorMode1), CommandEntry(37342, (delegate*<ClogDialg*, void>)&LogDialgOnCursorMode3),
+        CommandEntry(37343, (delegate*<ClogDialg*, void>)&LogDialgOnCursorMode2), CommandEntry(37344, (delegate*<ClogDialg*, void>)&LogDialgOnCursorMode6), CommandEntry(37345, (delegate*<ClogDialg*, void>)&LogDialgOnCursorMode7),
+        CommandEntry(37346, (delegate*<ClogDialg*, void>)&LogDialgOnTimeInSeconds), CommandEntry(37347, (delegate*<ClogDialg*, void>)&LogDialgOnResetChannels), CommandEntry(37348, (delegate*<ClogDialg*, void>)&LogDialgOnPreviousSession),
+        CommandEntry(37349, (delegate*<ClogDialg*, void>)&LogDialgOnNextSession), CommandEntry(37350, (delegate*<ClogDialg*, void>)&LogDialgOnFileClose), CommandEntry(37351, (delegate*<ClogDialg*, void>)&LogDialgOnPasteSession),
+        CommandEntry(37352, (delegate*<ClogDialg*, void>)&LogDialgOnCopySession), CommandEntry(37353, (delegate*<ClogDialg*, void>)&LogDialgOnZoomIn), CommandEntry(37354, (delegate*<ClogDialg*, void>)&LogDialgOnRefresh),
+        CommandEntry(37355, (delegate*<ClogDialg*, void>)&LogDialgOnChart)));
 
-    internal static void LogDialgOnSize(ClogDialg* dlg, uint nType, int cx, int cy) => kic(dlg);
+    internal static void LogDialgOnSize(ClogDialg* dlg, uint nType, int cx, int cy) => LogDialgRecalcLayout(dlg);
 
     /// <summary>
     /// The log window on a log and its sessions (a list's first session, whose +4 is the list):
@@ -976,13 +976,13 @@ internal unsafe partial class Module1
     /// </summary>
     internal static ClogDialg* LogDialgConstructor(ClogDialg* dlg, CLogClass* log, SESSIONREC* sessions)
     {
-        ToolDialog(dlg, ref logDialgVtbl, "ClogDialg", 198u, (delegate*<ClogDialg*, AFX_MSGMAP*>)&khw, (delegate*<ClogDialg*, CDataExchange*, void>)&khv, (delegate*<ClogDialg*, int>)&LogDialgOnInitDialog);
-        logDialgVtbl->OnCommand = (delegate*<ClogDialg*, uint, int, int>)&kiq;
-        logDialgVtbl->PreTranslateMessage = (delegate*<ClogDialg*, tagMSG*, int>)&kiy;
+        ToolDialog(dlg, ref logDialgVtbl, "ClogDialg", 198u, (delegate*<ClogDialg*, AFX_MSGMAP*>)&LogDialgGetMessageMap, (delegate*<ClogDialg*, CDataExchange*, void>)&LogDialgDoDataExchange, (delegate*<ClogDialg*, int>)&LogDialgOnInitDialog);
+        logDialgVtbl->OnCommand = (delegate*<ClogDialg*, uint, int, int>)&LogDialgOnCommand;
+        logDialgVtbl->PreTranslateMessage = (delegate*<ClogDialg*, tagMSG*, int>)&LogDialgPreTranslateMessage;
         *(int*)((byte*)dlg + 200) = (int)log;
         *(int*)((byte*)dlg + 204) = (int)sessions;
         var graph = (CGraphWnd*)@new((uint)sizeof(CGraphWnd));
-        *(int*)graph = (int)GraphVtbl(ref graphWndVtbl, "CGraphWnd", (delegate*<CGraphWnd*, AFX_MSGMAP*>)&jyu);
+        *(int*)graph = (int)GraphVtbl(ref graphWndVtbl, "CGraphWnd", (delegate*<CGraphWnd*, AFX_MSGMAP*>)&GraphGetMessageMap);
         graph->_cgscale = (CGraphDraw*)calloc(1u, (uint)(24 + CGraphDraw.Channels * CGraphDraw.ChannelStride));
         graph->_cgscale->hscaleval = 1.0f;
         for (int k = 0; k < CGraphDraw.Channels; k++)
@@ -991,7 +991,7 @@ internal unsafe partial class Module1
         }
         *(int*)((byte*)graph + 124) = (int)log;
         var scale = (CGraphScale*)@new((uint)sizeof(CGraphScale));
-        *(int*)scale = (int)GraphVtbl(ref graphScaleVtbl, "CGraphScale", (delegate*<CGraphScale*, AFX_MSGMAP*>)&jwr);
+        *(int*)scale = (int)GraphVtbl(ref graphScaleVtbl, "CGraphScale", (delegate*<CGraphScale*, AFX_MSGMAP*>)&ScaleGetMessageMap);
         *(int*)((byte*)scale + 108) = (int)graph;
         *(int*)((byte*)graph + 112) = (int)scale;
         *(int*)((byte*)dlg + 280) = (int)graph;
@@ -1019,7 +1019,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int LogDialgOnInitDialog(ClogDialg* dlg)
     {
-        uqd((CDialog*)dlg);
+        DialogOnInitDialog((CDialog*)dlg);
         logdialog = (CDialog*)dlg;
         var hWnd = *(HWND__**)((byte*)dlg + 32);
         *(int*)((byte*)dlg + 152) = (int)LoadMenuA(null, (sbyte*)132);
@@ -1032,28 +1032,28 @@ internal unsafe partial class Module1
         var tip = (CToolTipCtrl*)@new((uint)sizeof(CToolTipCtrl));
         tip->m_hWnd = CreateWindowExA(0u, null, null, 0u, 0, 0, 0, 0, hWnd, 1502);
         ((CGraphWnd*)*(int*)((byte*)dlg + 280))->helpcat = tip->m_hWnd;
-        khq((CTabCtrl*)uqj((CWnd*)dlg, 1364), tip);
+        SetToolTips((CTabCtrl*)CWndGetDlgItem((CWnd*)dlg, 1364), tip);
         *(int*)((byte*)dlg + 296) = 1;
-        kic(dlg);
-        kif(dlg, 50);
-        kmy(dlg);
-        kle(dlg, 0);
-        kkw(dlg, 0);
+        LogDialgRecalcLayout(dlg);
+        LogDialgSetScalePaneWidth(dlg, 50);
+        LogDialgOnViewMode(dlg);
+        LogDialgRefreshSessions(dlg, 0);
+        LogDialgShowSession(dlg, 0);
         return 1;
     }
 
     /// <summary>
     /// Lays the window out: the toolbar (28) and tab row (+316, 24 when unset) on top, the scale
-    /// pane (kia wide) on the left, the measure reserve (+308) on the right, the graph between.
+    /// pane (LogDialgGetScalePaneWidth wide) on the left, the measure reserve (+308) on the right, the graph between.
     /// </summary>
-    internal static void kic(ClogDialg* dlg)
+    internal static void LogDialgRecalcLayout(ClogDialg* dlg)
     {
         var hWnd = *(HWND__**)((byte*)dlg + 32);
         tagRECT client;
         GetClientRect(hWnd, &client);
         *(int*)((byte*)dlg + 312) = client.right;
         int top = 28 + (*(int*)((byte*)dlg + 316) == 0 ? 24 : *(int*)((byte*)dlg + 316));
-        int scale = kia(dlg);
+        int scale = LogDialgGetScalePaneWidth(dlg);
         int height = System.Math.Max(1, client.bottom - top);
         MoveWindow(GetDlgItem((CWnd*)dlg, 1364), 0, 28, client.right, top - 28, 1);
         var scalePane = ((CWnd*)*(int*)((byte*)dlg + 284));
@@ -1069,11 +1069,11 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The view, measure and zoom modes of toolbar buttons 1051, 1054 and 1055: one of the three is down.</summary>
-    internal static void kjd(ClogDialg* dlg) => LogToolMode(dlg, 1051u, 0);
+    internal static void LogDialgSetViewMode(ClogDialg* dlg) => LogToolMode(dlg, 1051u, 0);
 
-    internal static void kje(ClogDialg* dlg) => LogToolMode(dlg, 1054u, 1);
+    internal static void LogDialgSetMeasureMode(ClogDialg* dlg) => LogToolMode(dlg, 1054u, 1);
 
-    internal static void kjf(ClogDialg* dlg) => LogToolMode(dlg, 1055u, 4);
+    internal static void LogDialgSetZoomMode(ClogDialg* dlg) => LogToolMode(dlg, 1055u, 4);
 
     static void LogToolMode(ClogDialg* dlg, uint button, uint mode)
     {
@@ -1085,15 +1085,15 @@ internal unsafe partial class Module1
                 SendMessageA(toolbar, 1026u, other, 0);
             }
         }
-        jzg(*(int*)((byte*)dlg + 280), mode, 0u, 1);
+        GraphSetToolMode(*(int*)((byte*)dlg + 280), mode, 0u, 1);
     }
 
     /// <summary>The log window's user message: the sessions changed; the channels menu, the tab (a session each, the shown one selected), toolbar and panes follow.</summary>
-    internal static void kle(ClogDialg* dlg, int code)
+    internal static void LogDialgRefreshSessions(ClogDialg* dlg, int code)
     {
-        CMenu* menu = uqq(GetSubMenu(*(int*)((byte*)dlg + 152), 2));
-        kgs(*(int*)((byte*)dlg + 200), menu, 34000, 0);
-        int tab = *(int*)((byte*)uqj((CWnd*)dlg, 1364) + 32);
+        CMenu* menu = MenuFromHandle(GetSubMenu(*(int*)((byte*)dlg + 152), 2));
+        LogClassFillChannelMenuLZero(*(int*)((byte*)dlg + 200), menu, 34000, 0);
+        int tab = *(int*)((byte*)CWndGetDlgItem((CWnd*)dlg, 1364) + 32);
         SendMessageA(tab, 0x1309u, 0u, 0);
         var item = (int*)calloc(1u, 28u);
         item[0] = 1;
@@ -1105,17 +1105,17 @@ internal unsafe partial class Module1
             free((void*)item[3]);
         }
         free(item);
-        kna(dlg, 0u, 0);
-        kmz(dlg);
-        kkw(dlg, *(int*)((byte*)dlg + 212));
+        LogDialgUpdateRecordButtons(dlg, 0u, 0);
+        LogDialgOnRefresh(dlg);
+        LogDialgShowSession(dlg, *(int*)((byte*)dlg + 212));
         InvalidateRect(*(int*)((byte*)dlg + 280) == 0 ? 0 : *(int*)(*(int*)((byte*)dlg + 280) + 32), 0, 1);
     }
 
     /// <summary>
     /// The log window's own commands: a channel of the channels menu (34000 on, its band reset as
-    /// kkf does), the log file (36997 save, 36998 open); 1 when handled.
+    /// LogDialgOnResetChannels does), the log file (36997 save, 36998 open); 1 when handled.
     /// </summary>
-    internal static int kli(ClogDialg* dlg, uint wParam, int lParam)
+    internal static int LogDialgHandleCommand(ClogDialg* dlg, uint wParam, int lParam)
     {
         uint id = wParam & 0xFFFFu;
         if (wParam >> 16 > 1u)
@@ -1124,7 +1124,7 @@ internal unsafe partial class Module1
         }
         if (id >= 34000u && id < 34100u)
         {
-            kgx(*(int*)((byte*)dlg + 200), (int)(id - 34000u), dlg);
+            LogClassResetChannelScale(*(int*)((byte*)dlg + 200), (int)(id - 34000u), dlg);
             return 1;
         }
         if (id == 36997u || id == 36998u)
@@ -1145,19 +1145,19 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The session before (0) or after (1) the one shown.</summary>
-    internal static void klm(ClogDialg* dlg, int forward)
+    internal static void LogDialgStepSession(ClogDialg* dlg, int forward)
     {
         int shown = *(int*)((byte*)dlg + 212);
         int count = GetNumSessions((SESSIONREC*)*(int*)((byte*)dlg + 204));
         int next = forward != 0 ? shown + 1 : shown - 1;
         if (next >= 0 && next < count)
         {
-            kkw(dlg, next);
+            LogDialgShowSession(dlg, next);
         }
     }
 
     /// <summary>Copies the session shown to the clipboard session (copysession).</summary>
-    internal static void klx(ClogDialg* dlg, int whole)
+    internal static void LogDialgCopySession(ClogDialg* dlg, int whole)
     {
         int list = *(int*)((byte*)dlg + 204);
         if (list == 0 || *(int*)(list + 4) == 0)
@@ -1172,37 +1172,37 @@ internal unsafe partial class Module1
         copysession = SesscopySelect(0, shown);
     }
 
-    /// <summary>Zooms the graph's time axis in (0, up to 16 with jth) or back to 1; the scale pane follows (jxh).</summary>
-    internal static void klz(ClogDialg* dlg, int reset)
+    /// <summary>Zooms the graph's time axis in (0, up to 16 with GraphDrawZoomIn) or back to 1; the scale pane follows (ScaleRefresh).</summary>
+    internal static void LogDialgZoomTimeAxis(ClogDialg* dlg, int reset)
     {
         var graph = (CGraphWnd*)*(int*)((byte*)dlg + 280);
         if (reset != 0)
         {
             graph->_cgscale->hscaleval = 1.0f;
         }
-        else if (jth(graph->_cgscale) == 0)
+        else if (GraphDrawZoomIn(graph->_cgscale) == 0)
         {
             MessageBeep(0u);
         }
-        jun(graph->_cgscale);
+        GraphDrawRequestRecalc(graph->_cgscale);
         InvalidateRect(graph->m_hWnd, 0, 1);
-        jxh((CGraphScale*)*(int*)((byte*)dlg + 284), 0);
+        ScaleRefresh((CGraphScale*)*(int*)((byte*)dlg + 284), 0);
     }
 
-    /// <summary>Each record button's state (kix): enabled and pressed.</summary>
-    internal static void kna(ClogDialg* dlg, uint unused, int select)
+    /// <summary>Each record button's state (LogDialgGetRecordButtonState): enabled and pressed.</summary>
+    internal static void LogDialgUpdateRecordButtons(ClogDialg* dlg, uint unused, int select)
     {
         int toolbar = *(int*)((byte*)dlg + 2520);
         foreach (int id in new[] { 1049, 1050, 1060, 1062 })
         {
-            sbyte state = kix(dlg, id, select);
+            sbyte state = LogDialgGetRecordButtonState(dlg, id, select);
             SendMessageA(toolbar, 1025u, (uint)id, state & 1);
             SendMessageA(toolbar, 1026u, (uint)id, (state & 2) >> 1);
         }
     }
 
-    /// <summary>Adds a session at the end of the log window's list (an empty window's list, and sessionlist when it has none, starts with it); the window follows (kle).</summary>
-    internal static int klu(ClogDialg* dlg, SESSIONREC* session)
+    /// <summary>Adds a session at the end of the log window's list (an empty window's list, and sessionlist when it has none, starts with it); the window follows (LogDialgRefreshSessions).</summary>
+    internal static int LogDialgAddSession(ClogDialg* dlg, SESSIONREC* session)
     {
         int list = *(int*)((byte*)dlg + 204);
         SESSIONREC* last = list == 0 ? null : LastSession((SESSIONREC*)*(int*)(list + 4));
@@ -1217,12 +1217,12 @@ internal unsafe partial class Module1
         {
             *(int*)last = (int)session;
         }
-        kle(dlg, 0);
+        LogDialgRefreshSessions(dlg, 0);
         return 1;
     }
 
-    /// <summary>Shows session n: the tab, the graph's session (+116) and its record length (jtj).</summary>
-    internal static void kkw(ClogDialg* dlg, int n)
+    /// <summary>Shows session n: the tab, the graph's session (+116) and its record length (GraphDrawSetRecordLength).</summary>
+    internal static void LogDialgShowSession(ClogDialg* dlg, int n)
     {
         int list = *(int*)((byte*)dlg + 204);
         if (list == 0 || *(int*)(list + 4) == 0)
@@ -1235,10 +1235,10 @@ internal unsafe partial class Module1
             return;
         }
         *(int*)((byte*)dlg + 212) = n;
-        SendMessageA(*(int*)((byte*)uqj((CWnd*)dlg, 1364) + 32), 4876u, (uint)n, 0);
+        SendMessageA(*(int*)((byte*)CWndGetDlgItem((CWnd*)dlg, 1364) + 32), 4876u, (uint)n, 0);
         var graph = (CGraphWnd*)*(int*)((byte*)dlg + 280);
         *(int*)((byte*)graph + 116) = (int)session;
-        jtj(graph->_cgscale, session);
+        GraphDrawSetRecordLength(graph->_cgscale, session);
         InvalidateRect(graph->m_hWnd, 0, 1);
     }
 
@@ -1301,57 +1301,57 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The log file's section header: its id and the bytes that follow are written by the caller.</summary>
-    internal static void koy(LogWriter* writer, uint sect)
+    internal static void LogWriterWriteSectionId(LogWriter* writer, uint sect)
     {
         fwrite(&sect, 4u, 1u, *(int*)((byte*)writer + 4));
     }
 
     /// <summary>CMathCollect's message map: its three choices (1294 to 1296) each set a bit at +152 and enable 1297, which ends it with IDOK.</summary>
-    internal static AFX_MSGMAP* kqo() => mathCollectMap != null ? mathCollectMap : (mathCollectMap = AfxMessageMap(&AfxDialogMessageMap,
-        CommandEntry(1294, (delegate*<CMathCollect*, void>)&krg), CommandEntry(1295, (delegate*<CMathCollect*, void>)&krh), CommandEntry(1296, (delegate*<CMathCollect*, void>)&krb),
-        CommandEntry(1297, (delegate*<CDialog*, void>)&uqe)));
+    internal static AFX_MSGMAP* MathCollectGetThisMessageMap() => mathCollectMap != null ? mathCollectMap : (mathCollectMap = AfxMessageMap(&AfxDialogMessageMap,
+        CommandEntry(1294, (delegate*<CMathCollect*, void>)&MathCollectOnChoice1), CommandEntry(1295, (delegate*<CMathCollect*, void>)&MathCollectOnChoice2), CommandEntry(1296, (delegate*<CMathCollect*, void>)&MathCollectOnChoice3),
+        CommandEntry(1297, (delegate*<CDialog*, void>)&DialogOnOK)));
 
     static AfxVtbl* lostConnectionVtbl, mathAskVtbl, mathCollectVtbl;
     static AFX_MSGMAP* lostConnectionMap, mathAskMap;
 
     /// <summary>The lost-connection notice: its 1 s timer (id 2) closes it.</summary>
     internal static CLostConnection* LostConnectionConstructor(CLostConnection* conn) =>
-        (CLostConnection*)ToolDialog(conn, ref lostConnectionVtbl, "CLostConnection", CLostConnection.IDD, (delegate*<AFX_MSGMAP*>)&LostConnectionMap, (delegate*<CLostConnection*, CDataExchange*, void>)&kpr, (delegate*<CLostConnection*, int>)&kpt);
+        (CLostConnection*)ToolDialog(conn, ref lostConnectionVtbl, "CLostConnection", CLostConnection.IDD, (delegate*<AFX_MSGMAP*>)&LostConnectionMap, (delegate*<CLostConnection*, CDataExchange*, void>)&LostConnectionDoDataExchange, (delegate*<CLostConnection*, int>)&LostConnectionOnInitDialog);
 
     internal static AFX_MSGMAP* LostConnectionMap() => lostConnectionMap != null ? lostConnectionMap : (lostConnectionMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x113, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLostConnection*, void>)&kpv }));
+        new AFX_MSGMAP_ENTRY { nMessage = 0x113, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLostConnection*, void>)&LostConnectionOnTimer }));
 
-    /// <summary>The math ask dialog: its button 1298 closes it (kqb).</summary>
+    /// <summary>The math ask dialog: its button 1298 closes it (MathAskOnOkButton).</summary>
     internal static CMathAsk* MathAskConstructor(CMathAsk* ask) =>
-        (CMathAsk*)ToolDialog(ask, ref mathAskVtbl, "CMathAsk", CMathAsk.IDD, (delegate*<AFX_MSGMAP*>)&MathAskMap, (delegate*<CMathAsk*, CDataExchange*, void>)&kpz, null);
+        (CMathAsk*)ToolDialog(ask, ref mathAskVtbl, "CMathAsk", CMathAsk.IDD, (delegate*<AFX_MSGMAP*>)&MathAskMap, (delegate*<CMathAsk*, CDataExchange*, void>)&MathAskDoDataExchange, null);
 
     internal static AFX_MSGMAP* MathAskMap() => mathAskMap != null ? mathAskMap : (mathAskMap = AfxMessageMap(&AfxDialogMessageMap,
-        CommandEntry(1298, (delegate*<CMathAsk*, void>)&kqb)));
+        CommandEntry(1298, (delegate*<CMathAsk*, void>)&MathAskOnOkButton)));
 
     /// <summary>The math collect dialog: no choice yet, so 1297 waits disabled.</summary>
     internal static CMathCollect* MathCollectConstructor(CMathCollect* collect) =>
-        (CMathCollect*)ToolDialog(collect, ref mathCollectVtbl, "CMathCollect", CMathCollect.IDD, (delegate*<CMathCollect*, AFX_MSGMAP*>)&kqn, (delegate*<CMathCollect*, CDataExchange*, void>)&kqm, (delegate*<CMathCollect*, int>)&MathCollectOnInitDialog);
+        (CMathCollect*)ToolDialog(collect, ref mathCollectVtbl, "CMathCollect", CMathCollect.IDD, (delegate*<CMathCollect*, AFX_MSGMAP*>)&MathCollectGetMessageMap, (delegate*<CMathCollect*, CDataExchange*, void>)&MathCollectDoDataExchange, (delegate*<CMathCollect*, int>)&MathCollectOnInitDialog);
 
     internal static int MathCollectOnInitDialog(CMathCollect* collect)
     {
-        uqd((CDialog*)collect);
+        DialogOnInitDialog((CDialog*)collect);
         *((sbyte*)collect + 152) = 0;
-        uqm(uqj((CWnd*)collect, 1297), 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)collect, 1297), 0);
         return 1;
     }
 
-    /// <summary>The area function of a variable count (the spawn argument at +8), with no variables seen yet; its vtable holds krj to ksl.</summary>
-    internal static areasimple* ksi(areasimple* area, int arg)
+    /// <summary>The area function of a variable count (the spawn argument at +8), with no variables seen yet; its vtable holds MTFunctionGetCompilerState to AreasimpleEvaluate.</summary>
+    internal static areasimple* AreasimpleConstructor(areasimple* area, int arg)
     {
         if (areaVtbl == null)
         {
             areaVtbl = (MTFunctionVtbl*)calloc(1u, (uint)sizeof(MTFunctionVtbl));
-            areaVtbl->CompilerState = (delegate*<MTFunctionI*, MTCompilerStateI*>)&krj;
-            areaVtbl->Compile = (delegate*<MTFunctionI*, MTCompilerI*, MTRegistrarI*, void>)&krk;
-            areaVtbl->Usable = (delegate*<MTFunctionI*, bool>)&krl;
-            areaVtbl->NbArgs = (delegate*<areasimple*, int>)&krr;
-            areaVtbl->Spawn = (delegate*<areasimple*, MTFunctionI*>)&krs;
-            areaVtbl->Evaluate = (delegate*<areasimple*, uint, double*, double>)&ksl;
+            areaVtbl->CompilerState = (delegate*<MTFunctionI*, MTCompilerStateI*>)&MTFunctionGetCompilerState;
+            areaVtbl->Compile = (delegate*<MTFunctionI*, MTCompilerI*, MTRegistrarI*, void>)&MTFunctionCompile;
+            areaVtbl->Usable = (delegate*<MTFunctionI*, bool>)&MTFunctionIsUsable;
+            areaVtbl->NbArgs = (delegate*<areasimple*, int>)&AreasimpleGetNbArgs;
+            areaVtbl->Spawn = (delegate*<areasimple*, MTFunctionI*>)&AreasimpleSpawn;
+            areaVtbl->Evaluate = (delegate*<areasimple*, uint, double*, double>)&AreasimpleEvaluate;
         }
         *(int*)area = (int)areaVtbl;
         *(int*)((byte*)area + 4) = 0;
@@ -1359,20 +1359,20 @@ internal unsafe partial class Module1
         return area;
     }
 
-    /// <summary>The log path edit (1365) names the log's file: kgj splits it.</summary>
+    /// <summary>The log path edit (1365) names the log's file: LogClassSetFilePath splits it.</summary>
     internal static void LogDialgOnPathChange(ClogDialg* dlg)
     {
         var path = (sbyte*)malloc(260u);
         GetWindowTextA(GetDlgItem((CWnd*)dlg, 1365), path, 260);
-        kgj((CLogClass*)*(int*)((byte*)dlg + 200), path);
+        LogClassSetFilePath((CLogClass*)*(int*)((byte*)dlg + 200), path);
         free(path);
     }
 
     /// <summary>
-    /// Writes the log window's sessions to the log file: its title (section 1, kph), then for
+    /// Writes the log window's sessions to the log file: its title (section 1, LogWriterWriteStringSection), then for
     /// each session its record in the older form (section 2, 276 bytes), its file record
     /// (FILESESSIONREC: seconds, a 2-byte channel entry for each buffer, 81920 us a sample) and
-    /// each channel's samples, then its name note (section 3, kpd bytes). 1 when written.
+    /// each channel's samples, then its name note (section 3, LogWriterGetNoteSize bytes). 1 when written.
     /// </summary>
     internal static int LogFileSave(ClogDialg* dlg, sbyte* path)
     {
@@ -1389,7 +1389,7 @@ internal unsafe partial class Module1
         var title = (ATL.CString*)calloc(1u, 4u);
         title->m_pszData = (int)malloc(32u);
         CopyAnsi("Sersim log", (sbyte*)title->m_pszData, 32);
-        int failed = kph(writer, 1u, title);
+        int failed = LogWriterWriteStringSection(writer, 1u, title);
         var old = (byte*)calloc(1u, 276u);
         var record = (byte*)calloc(1u, (uint)sizeof(FILESESSIONREC));
         var note = (NOTEREC*)calloc(1u, (uint)sizeof(NOTEREC));
@@ -1414,7 +1414,7 @@ internal unsafe partial class Module1
                 *(int*)(record + 196 + k * 48) = 2;
                 *(int*)(record + 200 + k * 48) = 81920;
             }
-            koy(writer, 2u);
+            LogWriterWriteSectionId(writer, 2u);
             fwrite(old, 276u, 1u, (int)file);
             fwrite(record, (uint)sizeof(FILESESSIONREC), 1u, (int)file);
             for (int k = 0; k < 64; k++)
@@ -1426,8 +1426,8 @@ internal unsafe partial class Module1
                 }
             }
             CopyAnsi("Session " + (n + 1), (sbyte*)((byte*)note + 124), 64);
-            int noteLength = kpd(writer, &note);
-            koy(writer, 3u);
+            int noteLength = LogWriterGetNoteSize(writer, &note);
+            LogWriterWriteSectionId(writer, 3u);
             fwrite(note, 1u, (uint)noteLength, (int)file);
         }
         free(note);
@@ -1442,7 +1442,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Reads a log file that LogFileSave wrote into the log window's sessions: the title's
-    /// length (kok), each session's older record through LW2toLW3 with its channels' samples
+    /// length (LogReaderGetStringLength), each session's older record through LW2toLW3 with its channels' samples
     /// (GetFChanLen bytes each), each note. 1 when it read a title and whole sessions.
     /// </summary>
     internal static int LogFileOpen(ClogDialg* dlg, sbyte* path)
@@ -1466,7 +1466,7 @@ internal unsafe partial class Module1
             offset += 4;
             if (sect == 1u || sect == 3u)
             {
-                int length = kok(reader, sect == 3u ? offset + 124 : offset);
+                int length = LogReaderGetStringLength(reader, sect == 3u ? offset + 124 : offset);
                 fseek((int)file, sect == 3u ? offset + 124 : offset, 0);
                 fread(text, 1u, (uint)System.Math.Min(length, 512), file);
                 offset += sect == 3u ? length + 128 : length;
@@ -1495,7 +1495,7 @@ internal unsafe partial class Module1
                     offset += bytes;
                 }
             }
-            if (klu(dlg, session) == 0)
+            if (LogDialgAddSession(dlg, session) == 0)
             {
                 DeleteSession(session);
             }

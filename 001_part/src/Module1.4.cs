@@ -2,7 +2,7 @@
  * Holds static helpers for the logger: setters and per-frame checks for a scaled-grid actor, a
  * byte-at-a-time decoder for serial sensor packets, serial-thread and port helpers, byte-order and
  * axis-scaling math, and dialog handlers for menus, timers, pause and record, tooltips and window
- * sizing. The decoder expects lpe once, then one lph call per received byte. lph calls lpg itself
+ * sizing. The decoder expects Serial2SMConstructor once, then one Serial2SMProcessByte call per received byte. Serial2SMProcessByte calls Serial2SMClearSlots itself
  * whenever a sync byte starts a new packet, and returns 1 when a packet or retry limit ends. The
  * dialog handlers share globals such as endcomthread, isconnected, rtdialog, isrecording and
  * recordingpaused with the serial thread and the other dialogs.
@@ -15,11 +15,11 @@ using System.Threading;
 internal partial class Module1
 {
     /// <summary>
-    /// Stores the new x,y at offsets 360/364 and passes them on through llv. It calls los to
+    /// Stores the new x,y at offsets 360/364 and passes them on through RLGAxisActor2DSetValueCount. It calls ScaleGridBuild to
     /// rebuild only when all four ready flags (404–416) are set and the size really changed, so
     /// repeating the same x,y never triggers a rebuild.
     /// </summary>
-    internal static unsafe void lol(CScaleGrid* grid, int x, int y)
+    internal static unsafe void ScaleGridSetSize(CScaleGrid* grid, int x, int y)
     {
         int changed;
         // The comparison must come before the stores below; if x,y were written first, the change
@@ -36,27 +36,27 @@ internal partial class Module1
         *(int*)((byte*)grid + 360) = x;
         *(int*)((byte*)grid + 364) = y;
         *(int*)((byte*)grid + 408) = 1;
-        // llv is called even when nothing changed, so the two handles at 540/544 always see the
+        // RLGAxisActor2DSetValueCount is called even when nothing changed, so the two handles at 540/544 always see the
         // latest values.
-        llv(*(int*)((byte*)grid + 540), x);
-        llv(*(int*)((byte*)grid + 544), y);
+        RLGAxisActor2DSetValueCount(*(int*)((byte*)grid + 540), x);
+        RLGAxisActor2DSetValueCount(*(int*)((byte*)grid + 544), y);
         if (*(int*)((byte*)grid + 404) != 0 && *(int*)((byte*)grid + 408) != 0 && *(int*)((byte*)grid + 412) != 0 && *(int*)((byte*)grid + 416) != 0 && *(int*)((byte*)grid + 428) != 0)
         {
-            los(grid);
+            ScaleGridBuild(grid);
         }
     }
 
     /// <summary>
-    /// Appends one polyline cell to the lines object: the value mtp returns plus one becomes the
+    /// Appends one polyline cell to the lines object: the value vtkIdTypeArrayInsertNextValue returns plus one becomes the
     /// write cursor at offset 28, the cell count at 24 goes up by one, and each point id is written
     /// at the cursor in turn. Lists of zero or one point add nothing.
     /// </summary>
-    internal static unsafe void loo(CScaleGrid* grid, int numpts, int* idlist, void* dlines)
+    internal static unsafe void ScaleGridAddLineCell(CScaleGrid* grid, int numpts, int* idlist, void* dlines)
     {
         if (numpts > 1)
         {
             vtkIdTypeArray* lines = *(vtkIdTypeArray**)((byte*)dlines + 36);
-            *(int*)((byte*)dlines + 28) = mtp((gw*)lines, numpts) + 1;
+            *(int*)((byte*)dlines + 28) = vtkIdTypeArrayInsertNextValue((gw*)lines, numpts) + 1;
             *(int*)((byte*)dlines + 24) = *(int*)((byte*)dlines + 24) + 1;
             int i = 0;
             if (0 < numpts)
@@ -69,26 +69,26 @@ internal partial class Module1
                     // and 13 and the cursor ends at 14.
                     int index = *(int*)((byte*)dlines + 28);
                     *(int*)((byte*)dlines + 28) = index + 1;
-                    mtn(*(int*)((byte*)dlines + 36), index, pointId);
+                    vtkIdTypeArrayInsertValue(*(int*)((byte*)dlines + 36), index, pointId);
                 } while (++i < numpts);
             }
         }
     }
 
     /// <summary>
-    /// Stores the camera pointer at offset 440, which lov tests before doing any render work.
+    /// Stores the camera pointer at offset 440, which ScaleGridRender tests before doing any render work.
     /// </summary>
-    internal static unsafe void lot(CScaleGrid* grid, vtkCamera* cam)
+    internal static unsafe void ScaleGridSetCamera(CScaleGrid* grid, vtkCamera* cam)
     {
         *(vtkCamera**)((byte*)grid + 440) = cam;
     }
 
     /// <summary>
-    /// Without a camera it clears the field at 500 and reports 0. Otherwise it rebuilds through los
+    /// Without a camera it clears the field at 500 and reports 0. Otherwise it rebuilds through ScaleGridBuild
     /// only when all four ready flags are set and one of the values at 480/484/488 is still zero,
-    /// then runs loz and lpb and reports 1.
+    /// then runs ScaleGridUpdateVisibility and ScaleGridRenderGeometry and reports 1.
     /// </summary>
-    internal static unsafe int lov(CScaleGrid* grid, vtkViewport* viewport)
+    internal static unsafe int ScaleGridRender(CScaleGrid* grid, vtkViewport* viewport)
     {
         if (*(int*)((byte*)grid + 440) == 0)
         {
@@ -99,27 +99,27 @@ internal partial class Module1
         {
             if (*(int*)((byte*)grid + 480) == 0 || *(int*)((byte*)grid + 484) == 0 || *(int*)((byte*)grid + 488) == 0)
             {
-                los(grid);
+                ScaleGridBuild(grid);
             }
         }
-        loz(grid);
-        lpb(grid, viewport);
+        ScaleGridUpdateVisibility(grid);
+        ScaleGridRenderGeometry(grid, viewport);
         return 1;
     }
 
     /// <summary>
-    /// Printing is handed to uyh with the grid viewed as its actor base.
+    /// Printing is handed to vtkOpenGLActorPrintSelf with the grid viewed as its actor base.
     /// </summary>
-    internal static unsafe void lpc(CScaleGrid* grid, std.gd* os, vtkIndent indent)
+    internal static unsafe void ScaleGridPrintSelf(CScaleGrid* grid, std.gd* os, vtkIndent indent)
     {
-        uyh((vtkOpenGLActor*)grid, os, indent);
+        vtkOpenGLActorPrintSelf((vtkOpenGLActor*)grid, os, indent);
     }
 
     /// <summary>
     /// Puts the decoder into hunt state 0 and clears the main sync counter, the two-byte history
     /// and both retry counters; it returns _this so the call can be chained.
     /// </summary>
-    internal static unsafe CSerial2SM* lpe(CSerial2SM* _this)
+    internal static unsafe CSerial2SM* Serial2SMConstructor(CSerial2SM* _this)
     {
         *(int*)((byte*)_this + 1572) = 0;
         *(int*)((byte*)_this + 1576) = 0;
@@ -129,17 +129,17 @@ internal partial class Module1
         return _this;
     }
 
-    internal static unsafe void lpf(CSerial2SM* _this) { }
+    internal static unsafe void Serial2SMDestructor(CSerial2SM* _this) { }
 
     /// <summary>
-    /// Clears per-packet results: every slot's type byte (slot+16) becomes 0x0A, a value that lph
+    /// Clears per-packet results: every slot's type byte (slot+16) becomes 0x0A, a value that Serial2SMProcessByte
     /// never writes (it writes 9 or 0–7), which marks the slot empty. The scaled reading at offset
     /// 4 becomes -1, the first-id field becomes -1 and the slot count becomes 0.
     /// </summary>
-    internal static unsafe void lpg(CSerial2SM* _this)
+    internal static unsafe void Serial2SMClearSlots(CSerial2SM* _this)
     {
         CSerial2SM* msgPtr = (CSerial2SM*)((byte*)_this + 16);
-        // 32 slots of 8 bytes each, matching the msgCount >= 32 cap in lph.
+        // 32 slots of 8 bytes each, matching the msgCount >= 32 cap in Serial2SMProcessByte.
         uint n = 32;
         do { *(sbyte*)msgPtr = unchecked((sbyte)0x0A); msgPtr = (CSerial2SM*)((byte*)msgPtr + 8); } while (--n > 0);
         *(float*)((byte*)_this + 4) = -1.0f;
@@ -153,7 +153,7 @@ internal partial class Module1
     /// has reached 3; otherwise it returns 0. Word slots live at _this + n*8 with a flag int at
     /// +12, a type byte at +16 and a 13-bit value at +18.
     /// </summary>
-    internal static unsafe int lph(CSerial2SM* _this, byte cr)
+    internal static unsafe int Serial2SMProcessByte(CSerial2SM* _this, byte cr)
     {
         int* state = (int*)((byte*)_this + 1572);
         int* countdown = (int*)((byte*)_this + 1564);
@@ -186,7 +186,7 @@ internal partial class Module1
                 {
                     // Bit 0 of the header becomes bit 7 of the length: 0xB3 starts the countdown
                     // at 128.
-                    lpg(_this);
+                    Serial2SMClearSlots(_this);
                     *state = 1;
                     *countdown = (cr & 1) << 7;
                     *header = cr;
@@ -197,7 +197,7 @@ internal partial class Module1
                 {
                     // An auxiliary packet has a fixed countdown of 15 bytes and marks its first
                     // six words as synchronous.
-                    lpg(_this);
+                    Serial2SMClearSlots(_this);
                     *countdown = 15;
                     *state = 4;
                     *header = cr;
@@ -296,7 +296,7 @@ internal partial class Module1
                 // At the end of a packet it returns 1 if rxFlags is set. Otherwise it returns 1
                 // only when the matching retry counter has already reached 3, and below that it
                 // increments the counter and returns 0. The counters are cleared only on a framing
-                // error or by lpe.
+                // error or by Serial2SMConstructor.
                 if (*countdown == 0)
                 {
                     *state = 0;
@@ -325,7 +325,7 @@ internal partial class Module1
             }
 
             // First byte of an auxiliary word. The type is header bits 2–4, giving 0–7. The
-            // first-id field is filled only once per packet, because lpg set it to -1.
+            // first-id field is filled only once per packet, because Serial2SMClearSlots set it to -1.
             case 4:
             {
                 *countdown = *countdown - 1;
@@ -604,20 +604,20 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Each accessor returns the masked bit itself, not 0/1: lpk returns 4 when that bit of the
+    /// Each accessor returns the masked bit itself, not 0/1: SupportsAutosaveAtRestart returns 4 when that bit of the
     /// field at offset 172 is set.
     /// </summary>
-    internal static unsafe int lpi(CWinApp* _this) => *(int*)((byte*)_this + 172) & 1;
-    internal static unsafe int lpj(CWinApp* _this) => *(int*)((byte*)_this + 172) & 2;
-    internal static unsafe int lpk(CWinApp* _this) => *(int*)((byte*)_this + 172) & 4;
-    internal static unsafe int lpl(CWinApp* _this) => *(int*)((byte*)_this + 172) & 8;
-    internal static unsafe int lpm(CWinApp* _this) => *(int*)((byte*)_this + 172) & 0x10;
-    internal static unsafe int lpn(CWinApp* _this) => *(int*)((byte*)_this + 172) & 0x20;
-    internal static unsafe uint lpo(CWinApp* _this) => 0u;
-    internal static unsafe void* lpp(CWinApp* _this) => null;
-    internal static unsafe uint lpq(CWinApp* _this) => 5000u;
+    internal static unsafe int SupportsRestartManager(CWinApp* _this) => *(int*)((byte*)_this + 172) & 1;
+    internal static unsafe int SupportsApplicationRecovery(CWinApp* _this) => *(int*)((byte*)_this + 172) & 2;
+    internal static unsafe int SupportsAutosaveAtRestart(CWinApp* _this) => *(int*)((byte*)_this + 172) & 4;
+    internal static unsafe int SupportsAutosaveAtInterval(CWinApp* _this) => *(int*)((byte*)_this + 172) & 8;
+    internal static unsafe int ReopenPreviousFilesAtRestart(CWinApp* _this) => *(int*)((byte*)_this + 172) & 0x10;
+    internal static unsafe int RestoreAutosavedFilesAtRestart(CWinApp* _this) => *(int*)((byte*)_this + 172) & 0x20;
+    internal static unsafe uint GetApplicationRestartFlags(CWinApp* _this) => 0u;
+    internal static unsafe void* GetApplicationRecoveryParameter(CWinApp* _this) => null;
+    internal static unsafe uint GetApplicationRecoveryPingInterval(CWinApp* _this) => 5000u;
 
-    internal static unsafe void lpt(CSersimApp* _this) => uyl((CWinApp*)_this);
+    internal static unsafe void SersimAppDestructor(CSersimApp* _this) => WinAppDestructor((CWinApp*)_this);
 
     // 2-byte and 4-byte byte-order swap helpers.
     internal static ushort swendianw(ushort w)
@@ -738,69 +738,69 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Delegates to upz on the CDialog base.
+    /// Delegates to DialogDestructor on the CDialog base.
     /// </summary>
-    internal static unsafe void lqf(CAboutDlg* _this)
+    internal static unsafe void AboutDlgDestructor(CAboutDlg* _this)
     {
-        upz((CDialog*)_this);
+        DialogDestructor((CDialog*)_this);
     }
 
-    internal static unsafe void lqg(CAboutDlg* _this, CDataExchange* pDX) { }
+    internal static unsafe void AboutDlgDoDataExchange(CAboutDlg* _this, CDataExchange* pDX) { }
 
-    internal static unsafe void lql(CSersimDlg* _this, CDataExchange* pDX) { }
+    internal static unsafe void SersimDlgDoDataExchange(CSersimDlg* _this, CDataExchange* pDX) { }
 
     /// <summary>
-    /// The message map comes from lqn.
+    /// The message map comes from SersimDlgGetThisMessageMap.
     /// </summary>
-    internal static unsafe AFX_MSGMAP* lqm(CSersimDlg* _this) => lqn();
+    internal static unsafe AFX_MSGMAP* SersimDlgGetMessageMap(CSersimDlg* _this) => SersimDlgGetThisMessageMap();
 
     /// <summary>
     /// Returns the icon handle stored at offset 148.
     /// </summary>
-    internal static unsafe HICON__* lqu(CSersimDlg* _this) => *(HICON__**)((byte*)_this + 148);
+    internal static unsafe HICON__* SersimDlgOnQueryDragIcon(CSersimDlg* _this) => *(HICON__**)((byte*)_this + 148);
 
-    internal static unsafe void lqv(CSersimDlg* _this) { }
+    internal static unsafe void SersimDlgOnPaint(CSersimDlg* _this) { }
 
-    internal static unsafe void lqw(CSersimDlg* _this) { }
+    internal static unsafe void SersimDlgOnDestroy(CSersimDlg* _this) { }
 
     /// <summary>
-    /// Takes submenu 1 of the menu at offset 156, then its submenu 2, and passes that menu to kgq
-    /// along with the int at 216, 35200 and LZERO mode, before running lui.
+    /// Takes submenu 1 of the menu at offset 156, then its submenu 2, and passes that menu to LogClassFillChannelMenu
+    /// along with the int at 216, 35200 and LZERO mode, before running CWndDrawMenuBar.
     /// </summary>
-    internal static unsafe void lqx(CSersimDlg* _this, int inp)
+    internal static unsafe void SersimDlgOnChannelsChanged(CSersimDlg* _this, int inp)
     {
-        CMenu* topMenu = uqq(GetSubMenu(*(HMENU__**)((byte*)_this + 156), 1));
-        CMenu* subMenu = uqq(GetSubMenu(*(HMENU__**)((byte*)topMenu + 4), 2));
-        kgq(*(int*)((byte*)_this + 216),
+        CMenu* topMenu = MenuFromHandle(GetSubMenu(*(HMENU__**)((byte*)_this + 156), 1));
+        CMenu* subMenu = MenuFromHandle(GetSubMenu(*(HMENU__**)((byte*)topMenu + 4), 2));
+        LogClassFillChannelMenu(*(int*)((byte*)_this + 216),
             subMenu,
             35200,
             LGETMODE.LZERO);
-        lui(_this);
+        CWndDrawMenuBar(_this);
     }
 
     /// <summary>
-    /// kwb gets the message first; uqo's default handling runs only when kwb returns 0.
+    /// SersimDlgHandleCommand gets the message first; OnCommand's default handling runs only when SersimDlgHandleCommand returns 0.
     /// </summary>
-    internal static unsafe int lra(CSersimDlg* _this, uint wParam, int lParam)
+    internal static unsafe int SersimDlgOnCommand(CSersimDlg* _this, uint wParam, int lParam)
     {
-        if (kwb(_this, wParam, lParam) == 0)
+        if (SersimDlgHandleCommand(_this, wParam, lParam) == 0)
         {
-            return uqo((CWnd*)_this, wParam, lParam);
+            return OnCommand((CWnd*)_this, wParam, lParam);
         }
         return 1;
     }
 
-    internal static unsafe int lrb(CSersimDlg* _this, uint wParam, int lParam)
+    internal static unsafe int SersimDlgOnSample(CSersimDlg* _this, uint wParam, int lParam)
     {
-        kwk(_this);
+        SersimDlgProcessSample(_this);
         return 0;
     }
 
     /// <summary>
     /// When g_afrmult is nonzero, the log's multiplier is overwritten if it is 0, or if auto-AFR is
-    /// on and the two differ. kvx then receives the checked bit (8) of menu item 36235.
+    /// on and the two differ. SersimDlgShowAfr then receives the checked bit (8) of menu item 36235.
     /// </summary>
-    internal static unsafe int lre(CSersimDlg* _this, uint wParam, int lParam)
+    internal static unsafe int SersimDlgOnStatusUpdate(CSersimDlg* _this, uint wParam, int lParam)
     {
         if (g_afrmult != 0f)
         {
@@ -808,14 +808,14 @@ internal partial class Module1
             if (*afrMultiplier == 0f || gautoAFR != 0 && (double)*afrMultiplier != (double)g_afrmult)
             {
                 *afrMultiplier = g_afrmult;
-                kvx(_this, (int)GetMenuState(*(HMENU__**)((byte*)_this + 156), 36235u, 0u) & 8);
+                SersimDlgShowAfr(_this, (int)GetMenuState(*(HMENU__**)((byte*)_this + 156), 36235u, 0u) & 8);
             }
         }
-        // wParam bit 1 (value 2) runs lqo, and bit 0 forwards message 1025 to the real-time
+        // wParam bit 1 (value 2) runs SersimDlgUpdateTitle, and bit 0 forwards message 1025 to the real-time
         // dialog, but only while that dialog exists, its field at 208 is set and recording is on.
         if ((wParam & 2u) != 0u)
         {
-            lqo(_this, lParam);
+            SersimDlgUpdateTitle(_this, lParam);
         }
         if ((wParam & 1u) != 0u && rtdialog != null && *(int*)((byte*)rtdialog + 208) != 0 && isrecording != 0)
         {
@@ -823,7 +823,7 @@ internal partial class Module1
         }
         // Timer 1 (5000 ms) is started only when no timer id is stored at 1108 yet, the port is
         // connected, full screen is allowed and no other dialog is open. Otherwise, if the mode at
-        // 1100 is on but the link is down, lug runs.
+        // 1100 is on but the link is down, SersimDlgLeaveFullScreen runs.
         if (*(int*)((byte*)_this + 1096) != 0 && *(int*)((byte*)_this + 1100) == 0 && *(int*)((byte*)_this + 1108) == 0
             && isconnected != 0 && nofullscreenallowed == 0 && rtdialog == null && filedialog == null && logdialog == null)
         {
@@ -831,24 +831,24 @@ internal partial class Module1
         }
         else if (*(int*)((byte*)_this + 1100) != 0 && isconnected == 0)
         {
-            lug(_this);
+            SersimDlgLeaveFullScreen(_this);
         }
         return 0;
     }
 
     /// <summary>
-    /// The tooltip sees every message first. A key press while 1096 is set either calls lug or
+    /// The tooltip sees every message first. A key press while 1096 is set either calls SersimDlgLeaveFullScreen or
     /// calls SetTimer again with id 1, which in Win32 replaces the running timer and so restarts
     /// the 5000 ms wait.
     /// </summary>
-    internal static unsafe int lrj(CSersimDlg* _this, tagMSG* pMsg)
+    internal static unsafe int SersimDlgPreTranslateMessage(CSersimDlg* _this, tagMSG* pMsg)
     {
         les((CMtrToolTip*)((byte*)_this + 1192), pMsg);
         if (*(int*)((byte*)_this + 1096) != 0 && *(int*)((byte*)pMsg + 4) == 256)   // WM_KEYDOWN
         {
             if (*(int*)((byte*)_this + 1100) != 0)
             {
-                lug(_this);
+                SersimDlgLeaveFullScreen(_this);
             }
             else
             {
@@ -860,24 +860,24 @@ internal partial class Module1
         {
             return 1;
         }
-        return uty((CWnd*)_this, pMsg);
+        return PreTranslateMessage((CWnd*)_this, pMsg);
     }
 
-    internal static unsafe void lrk(CSersimDlg* _this)
+    internal static unsafe void SersimDlgOnAutoConnect(CSersimDlg* _this)
     {
         // Any nonzero value becomes 0, and 0 becomes 1.
         g_autoconnect = (sbyte)(g_autoconnect == 0 ? 1 : 0);
     }
 
-    internal static unsafe int lro(CSersimDlg* _this, CDC* pDC) => urw((CWnd*)_this);
+    internal static unsafe int SersimDlgOnEraseBkgnd(CSersimDlg* _this, CDC* pDC) => Default((CWnd*)_this);
 
     /// <summary>
     /// Enforces a minimum size of 226 by 238 by moving the right and bottom edges: left 100, right
     /// 250 is only 150 wide, so right becomes 326.
     /// </summary>
-    internal static unsafe void lrp(CSersimDlg* _this, uint fwSide, tagRECT* pRect)
+    internal static unsafe void SersimDlgOnSizing(CSersimDlg* _this, uint fwSide, tagRECT* pRect)
     {
-        urw((CWnd*)_this);
+        Default((CWnd*)_this);
         int* rect = (int*)pRect;
         int left = rect[0];
         if (rect[2] - left < 226)
@@ -896,7 +896,7 @@ internal partial class Module1
     /// with id 32835. Otherwise it toggles only while the serial thread runs, the port is connected
     /// and the field at 172 is set; in any other case the pause is cleared.
     /// </summary>
-    internal static unsafe void lrz(CSersimDlg* _this)
+    internal static unsafe void SersimDlgOnPause(CSersimDlg* _this)
     {
         pausecounter = 0;
         if (rtdialog != null && isrecording != 0)
@@ -917,7 +917,7 @@ internal partial class Module1
     /// Command 32836 is forwarded only while the real-time dialog is recording; otherwise nothing
     /// happens.
     /// </summary>
-    internal static unsafe void lsa(CSersimDlg* _this)
+    internal static unsafe void SersimDlgOnMark(CSersimDlg* _this)
     {
         if (rtdialog != null && isrecording != 0)
         {
@@ -929,9 +929,9 @@ internal partial class Module1
 
     /// <summary>
     /// Sets PreferenceUS to 0, checks 36974 and unchecks 36975, so the two items behave as a radio
-    /// pair; lsh does the reverse.
+    /// pair; SersimDlgOnUsUnits does the reverse.
     /// </summary>
-    internal static unsafe void lsg(CSersimDlg* _this)
+    internal static unsafe void SersimDlgOnMetricUnits(CSersimDlg* _this)
     {
         PreferenceUS = 0;
         CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36974u, 8u);   // MF_CHECKED
@@ -948,7 +948,7 @@ internal partial class Module1
         CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36975u, (uint)checkState);
     }
 
-    internal static unsafe void lsh(CSersimDlg* _this)
+    internal static unsafe void SersimDlgOnUsUnits(CSersimDlg* _this)
     {
         PreferenceUS = 1;
         CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36974u, 0u);   // MF_UNCHECKED
@@ -965,9 +965,9 @@ internal partial class Module1
         CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36975u, (uint)checkState);
     }
 
-    internal static unsafe void lsj(CSersimDlg* _this)
+    internal static unsafe void SersimDlgOnRefreshValues(CSersimDlg* _this)
     {
-        kwh(_this, 1);
+        SersimDlgShowValues(_this, 1);
     }
 
     /// <summary>
@@ -975,7 +975,7 @@ internal partial class Module1
     /// are skipped. Control ids are mapped by their offset from 37007 to string ids, so 37141
     /// (offset 134) gives 37020. Any unlisted id returns 0, leaving the text unset.
     /// </summary>
-    internal static unsafe int lss(CSersimDlg* _this, uint id, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe int SersimDlgOnToolTipNeedText(CSersimDlg* _this, uint id, tagNMHDR* pNMHDR, int* pResult)
     {
         int textId;
         uint idFrom = (uint)(*(int*)((byte*)pNMHDR + 4));
@@ -1003,14 +1003,14 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe void lsv(CSersimDlg* _this, uint nFlags, CPoint point) => urw((CWnd*)_this);
+    internal static unsafe void SersimDlgOnMouseMove(CSersimDlg* _this, uint nFlags, CPoint point) => Default((CWnd*)_this);
     /// <summary>
-    /// The four handlers pass ltj a one-unit step in each of the two directions on each axis.
+    /// The four handlers pass SersimDlgNudgeWindow a one-unit step in each of the two directions on each axis.
     /// </summary>
-    internal static unsafe void ltk(CSersimDlg* _this) => ltj(_this, -1, 0);
-    internal static unsafe void ltl(CSersimDlg* _this) => ltj(_this, 0, -1);
-    internal static unsafe void ltm(CSersimDlg* _this) => ltj(_this, 1, 0);
-    internal static unsafe void ltn(CSersimDlg* _this) => ltj(_this, 0, 1);
+    internal static unsafe void SersimDlgOnMoveLeft(CSersimDlg* _this) => SersimDlgNudgeWindow(_this, -1, 0);
+    internal static unsafe void SersimDlgOnMoveUp(CSersimDlg* _this) => SersimDlgNudgeWindow(_this, 0, -1);
+    internal static unsafe void SersimDlgOnMoveRight(CSersimDlg* _this) => SersimDlgNudgeWindow(_this, 1, 0);
+    internal static unsafe void SersimDlgOnMoveDown(CSersimDlg* _this) => SersimDlgNudgeWindow(_this, 0, 1);
 
     /// <summary>The serial port chosen (0 is COM1) and whether to connect at start.</summary>
     internal static int gserport;
@@ -1037,13 +1037,13 @@ internal partial class Module1
     static unsafe AFX_MSGMAP* aboutMap;
     static unsafe AfxVtbl* aboutVtbl, sessinfoVtbl;
 
-    internal static unsafe void llv(int actor, int x) => llv((RLGAxisActor2D*)actor, x);
+    internal static unsafe void RLGAxisActor2DSetValueCount(int actor, int x) => RLGAxisActor2DSetValueCount((RLGAxisActor2D*)actor, x);
 
     /// <summary>
     /// Rebuilds the grid for its size: the built sizes at 480/484 and the built flag at 488; the
     /// change flag at 428 is cleared.
     /// </summary>
-    internal static unsafe void los(CScaleGrid* grid)
+    internal static unsafe void ScaleGridBuild(CScaleGrid* grid)
     {
         *(int*)((byte*)grid + 480) = *(int*)((byte*)grid + 360);
         *(int*)((byte*)grid + 484) = *(int*)((byte*)grid + 364);
@@ -1054,7 +1054,7 @@ internal partial class Module1
     /// <summary>
     /// Per frame: the grid is shown (500) while it is built.
     /// </summary>
-    internal static unsafe void loz(CScaleGrid* grid)
+    internal static unsafe void ScaleGridUpdateVisibility(CScaleGrid* grid)
     {
         *(int*)((byte*)grid + 500) = *(int*)((byte*)grid + 488);
     }
@@ -1062,26 +1062,26 @@ internal partial class Module1
     /// <summary>
     /// The render step: the VTK stand-in draws nothing.
     /// </summary>
-    internal static unsafe void lpb(CScaleGrid* grid, vtkViewport* viewport) { }
+    internal static unsafe void ScaleGridRenderGeometry(CScaleGrid* grid, vtkViewport* viewport) { }
 
     internal static unsafe AFX_MSGMAP* AboutMessageMap() => aboutMap != null ? aboutMap : (aboutMap = AfxMessageMap(&AfxDialogMessageMap));
 
     internal static unsafe CAboutDlg* AboutConstructor(CAboutDlg* _this)
     {
-        ToolDialog(_this, ref aboutVtbl, "CAboutDlg", 100u, (delegate*<AFX_MSGMAP*>)&AboutMessageMap, (delegate*<CAboutDlg*, CDataExchange*, void>)&lqg, null);
+        ToolDialog(_this, ref aboutVtbl, "CAboutDlg", 100u, (delegate*<AFX_MSGMAP*>)&AboutMessageMap, (delegate*<CAboutDlg*, CDataExchange*, void>)&AboutDlgDoDataExchange, null);
         return _this;
     }
 
     internal static unsafe CSessinfo* SessinfoConstructor(CSessinfo* _this)
     {
-        ToolDialog(_this, ref sessinfoVtbl, "CSessinfo", 175u, null, (delegate*<CSessinfo*, CDataExchange*, void>)&lum, null);
+        ToolDialog(_this, ref sessinfoVtbl, "CSessinfo", 175u, null, (delegate*<CSessinfo*, CDataExchange*, void>)&SessinfoDoDataExchange, null);
         return _this;
     }
 
     /// <summary>
     /// Fills a channel menu with the log's channels, item base + slot for the channel in slot.
     /// </summary>
-    internal static unsafe void kgq(int log, CMenu* menu, int idbase, LGETMODE mode)
+    internal static unsafe void LogClassFillChannelMenu(int log, CMenu* menu, int idbase, LGETMODE mode)
     {
         var hMenu = (HMENU__*)*(int*)((byte*)menu + 4);
         while (GetMenuItemCount(hMenu) > 0)
@@ -1098,7 +1098,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void lui(CSersimDlg* _this)
+    internal static unsafe void CWndDrawMenuBar(CSersimDlg* _this)
     {
         DrawMenuBar(*(HWND__**)((byte*)_this + 32));
     }
@@ -1106,7 +1106,7 @@ internal partial class Module1
     /// <summary>
     /// The status in the title: connected or not, and the unit's status.
     /// </summary>
-    internal static unsafe void lqo(CSersimDlg* _this, int status)
+    internal static unsafe void SersimDlgUpdateTitle(CSersimDlg* _this, int status)
     {
         var title = (sbyte*)malloc(64u);
         CopyAnsi(isconnected != 0 ? "Sersim - connected, status " + status : "Sersim - not connected", title, 64);
@@ -1117,7 +1117,7 @@ internal partial class Module1
     /// <summary>
     /// Shows the last decoded sample in the display 1131: its words and the scaled reading.
     /// </summary>
-    internal static unsafe void kwh(CSersimDlg* _this, int full)
+    internal static unsafe void SersimDlgShowValues(CSersimDlg* _this, int full)
     {
         var text = new System.Text.StringBuilder();
         lock (rtlock)
@@ -1136,17 +1136,17 @@ internal partial class Module1
         }
         var value = (sbyte*)malloc(512u);
         CopyAnsi(text.ToString().Trim(), value, 512);
-        uqc((CWnd*)_this, 1131, value);
+        SetDlgItemText((CWnd*)_this, 1131, value);
         free(value);
     }
 
     /// <summary>
     /// Connects: the real-time thread starts on the chosen port and the title tells the state.
     /// </summary>
-    internal static unsafe void kwg(CSersimDlg* _this)
+    internal static unsafe void SersimDlgConnect(CSersimDlg* _this)
     {
         StartRTSerThread();
-        lqo(_this, lm1rtstatus);
+        SersimDlgUpdateTitle(_this, lm1rtstatus);
     }
 
     /// <summary>
@@ -1154,7 +1154,7 @@ internal partial class Module1
     /// a recording takes the sample (0x401 with bit 0 tells the real-time window), and the display
     /// and the meters show it.
     /// </summary>
-    internal static unsafe void kwk(CSersimDlg* _this)
+    internal static unsafe void SersimDlgProcessSample(CSersimDlg* _this)
     {
         lock (rtlock)
         {
@@ -1173,7 +1173,7 @@ internal partial class Module1
             }
             if (added)
             {
-                lqx(_this, 0);
+                SersimDlgOnChannelsChanged(_this, 0);
             }
             if (isrecording != 0 && recordingpaused == 0 && rtsession != null)
             {
@@ -1181,7 +1181,7 @@ internal partial class Module1
                 PostMessageA(*(HWND__**)((byte*)_this + 32), 0x401u, 1u, 0);
             }
             MeterlistTakeSample(meterlist, rtlast);
-            kwh(_this, 1);
+            SersimDlgShowValues(_this, 1);
             if (meterlist != null)
             {
                 MeterlistShowValues(meterlist, rtlast);
@@ -1192,16 +1192,16 @@ internal partial class Module1
     /// <summary>
     /// Shows the AFR choice (menu item 36235 checked) and the values again.
     /// </summary>
-    internal static unsafe void kvx(CSersimDlg* _this, int isChecked)
+    internal static unsafe void SersimDlgShowAfr(CSersimDlg* _this, int isChecked)
     {
         CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36235u, isChecked != 0 ? 8u : 0u);
-        kwh(_this, 1);
+        SersimDlgShowValues(_this, 1);
     }
 
     /// <summary>
     /// Nudges the main window by one pixel.
     /// </summary>
-    internal static unsafe void ltj(CSersimDlg* _this, int dx, int dy)
+    internal static unsafe void SersimDlgNudgeWindow(CSersimDlg* _this, int dx, int dy)
     {
         tagRECT rect;
         GetWindowRect(*(HWND__**)((byte*)_this + 32), &rect);
@@ -1211,7 +1211,7 @@ internal partial class Module1
     /// <summary>
     /// The display 1131 fills the window under the toolbar (the window at +856, 28 high).
     /// </summary>
-    internal static unsafe void lqp(CSersimDlg* _this)
+    internal static unsafe void SersimDlgLayoutDisplay(CSersimDlg* _this)
     {
         tagRECT client;
         GetClientRect(*(HWND__**)((byte*)_this + 32), &client);
@@ -1220,7 +1220,7 @@ internal partial class Module1
 
     /// <summary>
     /// Timer 1 (five idle seconds) puts the main window in full screen unless that is barred:
-    /// the style words, placement, menu and the display's rectangle are kept for lug, the menu
+    /// the style words, placement, menu and the display's rectangle are kept for SersimDlgLeaveFullScreen, the menu
     /// and toolbar go and the display fills the window.
     /// </summary>
     internal static unsafe void SersimDlgOnTimer(CSersimDlg* _this, uint nIDEvent)
@@ -1243,7 +1243,7 @@ internal partial class Module1
         GetWindowRect(display, (tagRECT*)((byte*)_this + 1120));
         SetWindowLongA(hWnd, -16, *(int*)((byte*)_this + 1112) & ~0x00C40000);
         SetMenu(hWnd, null);
-        uql((CWnd*)((byte*)_this + 856), 0);
+        ShowWindow((CWnd*)((byte*)_this + 856), 0);
         SetWindowPos(hWnd, 0, 0, 0, 1024, 768, 0x20u);
         MoveWindow(display, 0, 0, 1024, 768, 1);
         *(int*)((byte*)_this + 1100) = 1;
@@ -1255,24 +1255,24 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int SersimDlgOnInitDialog(CSersimDlg* _this)
     {
-        uqd((CDialog*)_this);
+        DialogOnInitDialog((CDialog*)_this);
         thedlg = _this;
         HWND__* hWnd = *(HWND__**)((byte*)_this + 32);
         *(int*)((byte*)_this + 156) = (int)LoadMenuA(null, (sbyte*)128);
         SetMenu((int)hWnd, *(HMENU__**)((byte*)_this + 156));
         hAccelSim = LoadAcceleratorsA(null, (sbyte*)129);
         *(int*)((byte*)_this + 888) = (int)CreateToolBar(hWnd, 320, 37007, 37008, 37009, 37010, 37011, 37012, 37141, 37191);
-        uqc((CWnd*)_this, 1131, (sbyte*)null);
+        SetDlgItemText((CWnd*)_this, 1131, (sbyte*)null);
         rtlog = (CLogClass*)@new((uint)sizeof(CLogClass));
         *(int*)((byte*)_this + 216) = (int)rtlog;
         *(int*)((byte*)_this + 172) = 1;
         *(int*)((byte*)_this + 1096) = 1;
         MtrToolTipConstructor((CMtrToolTip*)((byte*)_this + 1192));
         CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 37192u, nofullscreenallowed != 0 ? 0u : 8u);
-        lsg(_this);
-        lqx(_this, 0);
-        lqp(_this);
-        lqo(_this, 0);
+        SersimDlgOnMetricUnits(_this);
+        SersimDlgOnChannelsChanged(_this, 0);
+        SersimDlgLayoutDisplay(_this);
+        SersimDlgUpdateTitle(_this, 0);
         if (g_autoconnect != 0)
         {
             StartRTSerThread();
@@ -1286,7 +1286,7 @@ internal partial class Module1
     /// three channels), a channel's meter setup for the channel menu (35200 on).
     /// Returns 1 when the command was one of these.
     /// </summary>
-    internal static unsafe int kwb(CSersimDlg* _this, uint wParam, int lParam)
+    internal static unsafe int SersimDlgHandleCommand(CSersimDlg* _this, uint wParam, int lParam)
     {
         uint id = wParam & 0xFFFFu;
         CWnd* parent = (CWnd*)_this;
@@ -1308,12 +1308,12 @@ internal partial class Module1
             case 37007u:
                 StartRecording();
                 // The real-time window: the log window on the real-time log, modeless; its +208
-                // says that it follows the recording (lre forwards samples to it only then).
+                // says that it follows the recording (SersimDlgOnStatusUpdate forwards samples to it only then).
                 if (rtdialog == null)
                 {
                     rtdialog = (CDialog*)LogDialgConstructor((ClogDialg*)calloc(1u, (uint)sizeof(ClogDialg)), rtlog, sessionlist);
                     *(int*)((byte*)rtdialog + 208) = 1;
-                    iwe(rtdialog, 198, null);
+                    Create(rtdialog, 198, null);
                 }
                 SersimDlg_UpdateRecordingState(_this);
                 return 1;
@@ -1329,31 +1329,31 @@ internal partial class Module1
                 var none = (sbyte*)calloc(1u, 1u);
                 MetersetupOpen(_this, none, 0);
                 return 1;
-            case 37311u: ejh((CDialog*)MiniCalcConstructor((CMiniCalc*)@new((uint)sizeof(CMiniCalc)))); return 1;
-            case 37312u: ejh((CDialog*)NogaugesConstructor((CNogauges*)@new((uint)sizeof(CNogauges)), 1)); return 1;
-            case 37313u: ejh((CDialog*)OverlaynameConstructor((COverlayname*)@new((uint)sizeof(COverlayname)))); return 1;
+            case 37311u: DoModal((CDialog*)MiniCalcConstructor((CMiniCalc*)@new((uint)sizeof(CMiniCalc)))); return 1;
+            case 37312u: DoModal((CDialog*)NogaugesConstructor((CNogauges*)@new((uint)sizeof(CNogauges)), 1)); return 1;
+            case 37313u: DoModal((CDialog*)OverlaynameConstructor((COverlayname*)@new((uint)sizeof(COverlayname)))); return 1;
             case 37314u:
                 var trigger = TriggerConstructor((CRTTrigger*)@new((uint)sizeof(CRTTrigger)));
-                if (ejh((CDialog*)trigger) == 1)
+                if (DoModal((CDialog*)trigger) == 1)
                 {
                     g_trig = trigger;
                 }
                 return 1;
             case 37315u:
             case 37011u:
-                ejh((CDialog*)PlayerConstructor((CPlayer*)@new((uint)sizeof(CPlayer))));
+                DoModal((CDialog*)PlayerConstructor((CPlayer*)@new((uint)sizeof(CPlayer))));
                 return 1;
             case 37316u:
             case 37012u:
-                ejh((CDialog*)GraphPrintConstructor((CGraphPrint*)@new((uint)sizeof(CGraphPrint))));
+                DoModal((CDialog*)GraphPrintConstructor((CGraphPrint*)@new((uint)sizeof(CGraphPrint))));
                 return 1;
             case 37317u:
             case 37141u:
-                ejh((CDialog*)ProfManagerConstructor((CProfManager*)@new((uint)sizeof(CProfManager))));
+                DoModal((CDialog*)ProfManagerConstructor((CProfManager*)@new((uint)sizeof(CProfManager))));
                 return 1;
-            case 37318u: ejh((CDialog*)ChanwizardConstructor((CChanwizard*)@new((uint)sizeof(CChanwizard)), parent)); return 1;
-            case 37319u: ejh((CDialog*)ApplysmoothConstructor((CApplysmooth*)@new((uint)sizeof(CApplysmooth)), parent)); return 1;
-            case 37320u: ejh((CDialog*)AtmpressConstructor((Catmpressdlg*)@new((uint)sizeof(Catmpressdlg)), parent)); return 1;
+            case 37318u: DoModal((CDialog*)ChanwizardConstructor((CChanwizard*)@new((uint)sizeof(CChanwizard)), parent)); return 1;
+            case 37319u: DoModal((CDialog*)ApplysmoothConstructor((CApplysmooth*)@new((uint)sizeof(CApplysmooth)), parent)); return 1;
+            case 37320u: DoModal((CDialog*)AtmpressConstructor((Catmpressdlg*)@new((uint)sizeof(Catmpressdlg)), parent)); return 1;
             case 37321u:
                 // The candidates are the ports that open (checkoutport), COM1 to COM8, probed
                 // while no connection holds the port.
@@ -1366,25 +1366,25 @@ internal partial class Module1
                         CopyAnsi("COM" + (port + 1), (sbyte*)((byte*)autoselect + 124 + n * 96), 96);
                     }
                 }
-                ejh((CDialog*)autoselect);
+                DoModal((CDialog*)autoselect);
                 return 1;
-            case 37322u: ejh((CDialog*)CalcProgressConstructor((CCalcProgress*)@new((uint)sizeof(CCalcProgress)), parent)); return 1;
-            case 37323u: ejh((CDialog*)PrintProgressConstructor((PrintProgress*)@new((uint)sizeof(PrintProgress)))); return 1;
-            case 37324u: ejh((CDialog*)SmoothingConstructor((CSmoothing*)@new((uint)sizeof(CSmoothing)), 0)); return 1;
+            case 37322u: DoModal((CDialog*)CalcProgressConstructor((CCalcProgress*)@new((uint)sizeof(CCalcProgress)), parent)); return 1;
+            case 37323u: DoModal((CDialog*)PrintProgressConstructor((PrintProgress*)@new((uint)sizeof(PrintProgress)))); return 1;
+            case 37324u: DoModal((CDialog*)SmoothingConstructor((CSmoothing*)@new((uint)sizeof(CSmoothing)), 0)); return 1;
             case 37325u:
                 var splash = SplashConstructor((CSplash*)@new((uint)sizeof(CSplash)), 240, 160);
-                lvt(splash, parent);
+                SplashCreate(splash, parent);
                 SetTimer(*(int*)((byte*)splash + 32), 1u, 100u, 0);
                 return 1;
             case 37326u:
                 var table = (LOOKTAB1024*)calloc(1u, (uint)sizeof(LOOKTAB1024));
-                ejh((CDialog*)TabDialogConstructor((CtabDialog*)@new((uint)sizeof(CtabDialog)), table));
+                DoModal((CDialog*)TabDialogConstructor((CtabDialog*)@new((uint)sizeof(CtabDialog)), table));
                 free(table);
                 return 1;
-            case 37327u: ejh((CDialog*)TextNoteConstructor((CTextNote*)@new((uint)sizeof(CTextNote)), 0)); return 1;
-            case 37328u: ejh((CDialog*)ThermistorConstructor((CThermistorcalcDlg*)@new((uint)sizeof(CThermistorcalcDlg)))); return 1;
-            case 37329u: ejh((CDialog*)SessinfoConstructor((CSessinfo*)@new((uint)sizeof(CSessinfo)))); return 1;
-            case 37330u: ejh((CDialog*)AboutConstructor((CAboutDlg*)@new((uint)sizeof(CAboutDlg)))); return 1;
+            case 37327u: DoModal((CDialog*)TextNoteConstructor((CTextNote*)@new((uint)sizeof(CTextNote)), 0)); return 1;
+            case 37328u: DoModal((CDialog*)ThermistorConstructor((CThermistorcalcDlg*)@new((uint)sizeof(CThermistorcalcDlg)))); return 1;
+            case 37329u: DoModal((CDialog*)SessinfoConstructor((CSessinfo*)@new((uint)sizeof(CSessinfo)))); return 1;
+            case 37330u: DoModal((CDialog*)AboutConstructor((CAboutDlg*)@new((uint)sizeof(CAboutDlg)))); return 1;
             case 37332u:
                 var chart = (ChanChart*)calloc(1u, (uint)sizeof(ChanChart));
                 for (int axis = 0; axis < 3; axis++)
@@ -1400,13 +1400,13 @@ internal partial class Module1
                     }
                 }
                 MakeRuled(chart);
-                ejh((CDialog*)ChartDialgConstructor((CChartDialg*)@new((uint)sizeof(CChartDialg)), chart, (int)rtlog));
+                DoModal((CDialog*)ChartDialgConstructor((CChartDialg*)@new((uint)sizeof(CChartDialg)), chart, (int)rtlog));
                 return 1;
-            case 37333u: ejh((CDialog*)ColorSetConstructor((CColorSetDlg*)@new((uint)sizeof(CColorSetDlg)))); return 1;
+            case 37333u: DoModal((CDialog*)ColorSetConstructor((CColorSetDlg*)@new((uint)sizeof(CColorSetDlg)))); return 1;
             case 37334u: MathLibNewEntryOpen(parent); return 1;
-            case 37335u: ejh((CDialog*)MathTraceConstructor((CMathTrace*)@new((uint)sizeof(CMathTrace)), parent, 1)); return 1;
+            case 37335u: DoModal((CDialog*)MathTraceConstructor((CMathTrace*)@new((uint)sizeof(CMathTrace)), parent, 1)); return 1;
             case 37336u:
-                ejh((CDialog*)LogDialgConstructor((ClogDialg*)calloc(1u, (uint)sizeof(ClogDialg)), rtlog, sessionlist));
+                DoModal((CDialog*)LogDialgConstructor((ClogDialg*)calloc(1u, (uint)sizeof(ClogDialg)), rtlog, sessionlist));
                 return 1;
             case 36996u:
                 logdialog = null;
@@ -1418,29 +1418,29 @@ internal partial class Module1
             case 37337u: TelreTixConfigure(parent); return 1;
             case 37360u:
                 var chooser = ComSelectConstructor((CComSelect*)@new((uint)sizeof(CComSelect)));
-                ejh((CDialog*)chooser);
+                DoModal((CDialog*)chooser);
                 if (chooser->curslct == 1 && endcomthread == 0)
                 {
-                    kwg(_this);
+                    SersimDlgConnect(_this);
                 }
                 return 1;
             case 37361u:
-                ejh((CDialog*)HistogramConstructor((Histogram*)@new((uint)sizeof(Histogram)), 0, LastSession(sessionlist)));
+                DoModal((CDialog*)HistogramConstructor((Histogram*)@new((uint)sizeof(Histogram)), 0, LastSession(sessionlist)));
                 return 1;
-            case 37362u: ejh((CDialog*)ConvTargConstructor((CConvTarg*)@new((uint)sizeof(CConvTarg)))); return 1;
-            case 37363u: ejh((CDialog*)DlgAFRConstructor((CDlgAFR*)@new((uint)sizeof(CDlgAFR)))); return 1;
-            case 37364u: ejh((CDialog*)WriteFileProgConstructor((DlgWriteFileProg*)@new((uint)sizeof(DlgWriteFileProg)))); return 1;
-            case 37365u: ejh((CDialog*)DownloadProgressConstructor((CDownloadProgress*)@new((uint)sizeof(CDownloadProgress)))); return 1;
-            case 37366u: ejh((CDialog*)FileExistConstructor((CFileExistDlg*)@new((uint)sizeof(CFileExistDlg)), rtlog == null ? null : (sbyte*)((byte*)rtlog + 0x394), rtlog == null ? null : (sbyte*)((byte*)rtlog + 0x6a0))); return 1;
-            case 37367u: ejh((CDialog*)LoadProgressConstructor((CLoadProgress*)@new((uint)sizeof(CLoadProgress)))); return 1;
-            case 37368u: ejh((CDialog*)HideShowConstructor((CHideShow*)@new((uint)sizeof(CHideShow)))); return 1;
-            case 37369u: ejh((CDialog*)DlgMainConstructor((DlgMain*)@new((uint)sizeof(DlgMain)))); return 1;
-            case 37370u: ejh((CDialog*)LostConnectionConstructor((CLostConnection*)@new((uint)sizeof(CLostConnection)))); return 1;
-            case 37371u: ejh((CDialog*)MathAskConstructor((CMathAsk*)@new((uint)sizeof(CMathAsk)))); return 1;
-            case 37372u: ejh((CDialog*)MathCollectConstructor((CMathCollect*)@new((uint)sizeof(CMathCollect)))); return 1;
+            case 37362u: DoModal((CDialog*)ConvTargConstructor((CConvTarg*)@new((uint)sizeof(CConvTarg)))); return 1;
+            case 37363u: DoModal((CDialog*)DlgAFRConstructor((CDlgAFR*)@new((uint)sizeof(CDlgAFR)))); return 1;
+            case 37364u: DoModal((CDialog*)WriteFileProgConstructor((DlgWriteFileProg*)@new((uint)sizeof(DlgWriteFileProg)))); return 1;
+            case 37365u: DoModal((CDialog*)DownloadProgressConstructor((CDownloadProgress*)@new((uint)sizeof(CDownloadProgress)))); return 1;
+            case 37366u: DoModal((CDialog*)FileExistConstructor((CFileExistDlg*)@new((uint)sizeof(CFileExistDlg)), rtlog == null ? null : (sbyte*)((byte*)rtlog + 0x394), rtlog == null ? null : (sbyte*)((byte*)rtlog + 0x6a0))); return 1;
+            case 37367u: DoModal((CDialog*)LoadProgressConstructor((CLoadProgress*)@new((uint)sizeof(CLoadProgress)))); return 1;
+            case 37368u: DoModal((CDialog*)HideShowConstructor((CHideShow*)@new((uint)sizeof(CHideShow)))); return 1;
+            case 37369u: DoModal((CDialog*)DlgMainConstructor((DlgMain*)@new((uint)sizeof(DlgMain)))); return 1;
+            case 37370u: DoModal((CDialog*)LostConnectionConstructor((CLostConnection*)@new((uint)sizeof(CLostConnection)))); return 1;
+            case 37371u: DoModal((CDialog*)MathAskConstructor((CMathAsk*)@new((uint)sizeof(CMathAsk)))); return 1;
+            case 37372u: DoModal((CDialog*)MathCollectConstructor((CMathCollect*)@new((uint)sizeof(CMathCollect)))); return 1;
             case 37331u:
                 var logWindow = logdialog != null ? (ClogDialg*)logdialog : (ClogDialg*)calloc(1u, (uint)sizeof(ClogDialg));
-                ejh((CDialog*)XYPlotConstructor((XYPlot*)@new((uint)sizeof(XYPlot)), logWindow, LastSession(sessionlist)));
+                DoModal((CDialog*)XYPlotConstructor((XYPlot*)@new((uint)sizeof(XYPlot)), logWindow, LastSession(sessionlist)));
                 return 1;
         }
         return 0;
@@ -1566,8 +1566,8 @@ internal partial class Module1
     {
         var sm = (CSerial2SM*)malloc((uint)sizeof(CSerial2SM));
         var buffer = (byte*)malloc(256u);
-        lpe(sm);
-        lpg(sm);
+        Serial2SMConstructor(sm);
+        Serial2SMClearSlots(sm);
         sbyte status = lm1rtstatus;
         DateTime lastPacket = DateTime.UtcNow;
         while (endcomthread == 1)
@@ -1579,7 +1579,7 @@ internal partial class Module1
             }
             for (uint i = 0; i < count; i++)
             {
-                lph(sm, buffer[i]);
+                Serial2SMProcessByte(sm, buffer[i]);
                 if (*(int*)((byte*)sm + 1572) == 0 && *(int*)((byte*)sm + 8) > 0)
                 {
                     lock (rtlock)

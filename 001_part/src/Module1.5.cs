@@ -3,7 +3,7 @@
  * drawing objects by reading and writing fields at fixed byte offsets from each object pointer.
  * Sessions form a singly linked list: the head pointer sits at offset 4 of the record passed in,
  * and each record's first word points to the next one. The three JPEG callbacks act as a memory
- * destination: luq, then lur each time the buffer fills, then lus, which hands the finished image
+ * destination: JpegInitDestination, then JpegEmptyOutputBuffer each time the buffer fills, then JpegTermDestination, which hands the finished image
  * to the JPBackBuffer/JPBacklen globals. The surface-actor setters share one dirty word at offset
  * 464 that records which inputs changed.
  */
@@ -19,7 +19,7 @@ internal unsafe partial class Module1
     /// 1120, top 1124, right 1128, bottom 1132. For example 10,20,410,320 gives a 400x300 control.
     /// The word at 1076 is 1 only while this restore runs.
     /// </summary>
-    internal static void lug(CSersimDlg* self)
+    internal static void SersimDlgLeaveFullScreen(CSersimDlg* self)
     {
         int left;
         int top;
@@ -45,7 +45,7 @@ internal unsafe partial class Module1
             SetWindowPos(*(int*)((IntPtr)((void*)self) + 32), -2, 0, 0, 0, 0, 67U);
             // The placement is restored after the style words and the frame refresh, so the saved
             // size is applied to a window that already has its frame back.
-            Module1.ush((CWnd*)self, (tagWINDOWPLACEMENT*)((IntPtr)((void*)self) + 1148));
+            Module1.SetWindowPlacement((CWnd*)self, (tagWINDOWPLACEMENT*)((IntPtr)((void*)self) + 1148));
             CMenu* menu = (CMenu*)((IntPtr)((void*)self) + 152);
             // The menu object is embedded at offset 152, so this pointer is only null if self
             // itself is near zero; in practice the handle is read from the menu's word at offset
@@ -63,15 +63,15 @@ internal unsafe partial class Module1
             left = *(int*)((IntPtr)((void*)self) + 1120);
             // Width and height come from subtracting left and top from the saved right and bottom
             // edges.
-            Module1.usf(Module1.uqj((CWnd*)self, 1131), 0, left, top, *(int*)((IntPtr)((void*)self) + 1128) - left, *(int*)((IntPtr)((void*)self) + 1132) - top, 4U);
-            Module1.uql((CWnd*)((IntPtr)((void*)self) + 856), 5);
+            Module1.CWndSetWindowPos(Module1.CWndGetDlgItem((CWnd*)self, 1131), 0, left, top, *(int*)((IntPtr)((void*)self) + 1128) - left, *(int*)((IntPtr)((void*)self) + 1132) - top, 4U);
+            Module1.ShowWindow((CWnd*)((IntPtr)((void*)self) + 856), 5);
             PostMessageA(*(int*)((IntPtr)((void*)self) + 32), 133U, 1U, 0);
             *(int*)((IntPtr)((void*)self) + 1100) = 0;
-            Module1.lqp(self);
+            Module1.SersimDlgLayoutDisplay(self);
             RedrawWindow(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)null, (HRGN__*)null, 261U);
             InvalidateRect(*(int*)((IntPtr)((void*)self) + 888), (tagRECT*)null, 1);
             InvalidateRect(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)null, 1);
-            RedrawWindow(*(int*)((IntPtr)((void*)Module1.uqj((CWnd*)self, 1131)) + 32), (tagRECT*)null, (HRGN__*)null, 257U);
+            RedrawWindow(*(int*)((IntPtr)((void*)Module1.CWndGetDlgItem((CWnd*)self, 1131)) + 32), (tagRECT*)null, (HRGN__*)null, 257U);
             *(int*)((IntPtr)((void*)self) + 1076) = 0;
         }
     }
@@ -80,7 +80,7 @@ internal unsafe partial class Module1
     /// Flips the global that blocks full screen and updates menu item 37192 to match. The item gets
     /// state 8 (checked) when the flag becomes 0, so a check mark means full screen is allowed.
     /// </summary>
-    internal static void luh(CSersimDlg* self)
+    internal static void SersimDlgOnAllowFullScreen(CSersimDlg* self)
     {
         uint checkState;
         if (Module1.nofullscreenallowed == 0)
@@ -96,22 +96,22 @@ internal unsafe partial class Module1
         CheckMenuItem(*(int*)((IntPtr)((void*)self) + 156), 37192U, checkState);
     }
 
-    internal static void lum(CSessinfo* self, CDataExchange* pDX)
+    internal static void SessinfoDoDataExchange(CSessinfo* self, CDataExchange* pDX)
     {
     }
 
     /// <summary>
-    /// The sample is added when no trigger exists or when mba returns nonzero. g_trig is tested
-    /// again after mba, so a trigger cleared during that call also lets the sample through. Each
+    /// The sample is added when no trigger exists or when RTTriggerCheck returns nonzero. g_trig is tested
+    /// again after RTTriggerCheck, so a trigger cleared during that call also lets the sample through. Each
     /// added sample raises the count at offset 24. The start time at offset 44 is written with
     /// _time64 only while its low word is still 0, so it holds the time of the first accepted
     /// sample.
     /// </summary>
     internal static void AddRxToSession2(CLogClass* plog, SESSIONREC* session, MTS_DATA_STRUCT* rx)
     {
-        if (Module1.g_trig == null || Module1.mba(Module1.g_trig, plog, session, rx) != 0 || Module1.g_trig == null)
+        if (Module1.g_trig == null || Module1.RTTriggerCheck(Module1.g_trig, plog, session, rx) != 0 || Module1.g_trig == null)
         {
-            Module1.khm(plog, session, rx, 0);
+            Module1.AddRxToSession(plog, session, rx, 0);
             *(int*)((IntPtr)((void*)session) + 24) = *(int*)((IntPtr)((void*)session) + 24) + 1;
             SESSIONREC* startTime = (SESSIONREC*)((IntPtr)((void*)session) + 44);
             if (*(int*)startTime == 0)
@@ -258,7 +258,7 @@ internal unsafe partial class Module1
     /// the write pointer and 4 the free byte count (the two fields libjpeg reads), 20 the block
     /// base, 28 the bytes already handed back, and 32 the current capacity.
     /// </summary>
-    internal static void luq(jpeg_compress_struct* cinfo)
+    internal static void JpegInitDestination(jpeg_compress_struct* cinfo)
     {
         my_destination_mgr* dest = (my_destination_mgr*)*(int*)((IntPtr)((void*)cinfo) + 24);
         void* buffer = malloc(16384U);
@@ -276,7 +276,7 @@ internal unsafe partial class Module1
     /// cursor is rebuilt from the new base because realloc may move the block. It returns 1 so that
     /// compression goes on.
     /// </summary>
-    internal static byte lur(jpeg_compress_struct* cinfo)
+    internal static byte JpegEmptyOutputBuffer(jpeg_compress_struct* cinfo)
     {
         my_destination_mgr* dest = (my_destination_mgr*)*(int*)((IntPtr)((void*)cinfo) + 24);
         void* buffer = realloc((void*)*(int*)((IntPtr)((void*)dest) + 20), (uint)(*(int*)((IntPtr)((void*)dest) + 32) + 16384));
@@ -289,7 +289,7 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static void lus(jpeg_compress_struct* cinfo)
+    internal static void JpegTermDestination(jpeg_compress_struct* cinfo)
     {
         my_destination_mgr* dest = (my_destination_mgr*)*(int*)((IntPtr)((void*)cinfo) + 24);
         // The real image length is capacity minus the bytes still free. For example, with capacity
@@ -320,42 +320,37 @@ internal unsafe partial class Module1
         Module1._longjmpex(errorManager + 132, 1);
     }
 
-    internal static void lvj(CSmoothing* self)
+    internal static void SmoothingDestructor(CSmoothing* self)
     {
-        Module1.upz((CDialog*)self);
+        Module1.DialogDestructor((CDialog*)self);
     }
 
-    internal static void lvk(CSmoothing* self, CDataExchange* pDX)
+    internal static void SmoothingDoDataExchange(CSmoothing* self, CDataExchange* pDX)
     {
     }
 
-    internal static AFX_MSGMAP* lvl(CSmoothing* self)
+    internal static AFX_MSGMAP* SmoothingGetMessageMap(CSmoothing* self)
     {
-        return Module1.lvm();
+        return Module1.SmoothingGetThisMessageMap();
     }
 
     /// <summary>
-    /// After the base call, it passes the handle at offset 148 to klj with -1.
+    /// After the base call, it passes the handle at offset 148 to PostSmoothingToOwner with -1.
     /// </summary>
-    internal static void lvo(CSmoothing* self)
+    internal static void SmoothingOnDestroy(CSmoothing* self)
     {
-        Module1.urw((CWnd*)self);
-        Module1.klj(*(int*)((IntPtr)((void*)self) + 148), -1);
-    }
-
-    internal static void lvs(CSmoothing* self, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
-    {
-        Module1.lvr(self, nSBCode, nPos, pScrollBar);
+        Module1.Default((CWnd*)self);
+        Module1.PostSmoothingToOwner(*(int*)((IntPtr)((void*)self) + 148), -1);
     }
 
     /// <summary>
-    /// Returns 1 only when iwe succeeds in creating the dialog from template 200 with the given
+    /// Returns 1 only when Create succeeds in creating the dialog from template 200 with the given
     /// parent, and 0 otherwise.
     /// </summary>
-    internal static int lvt(CSplash* self, CWnd* pParent)
+    internal static int SplashCreate(CSplash* self, CWnd* pParent)
     {
         int result;
-        if (Module1.iwe((CDialog*)self, 200, pParent) != 0)
+        if (Module1.Create((CDialog*)self, 200, pParent) != 0)
         {
             result = 1;
         }
@@ -366,24 +361,24 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static int lvu(CSplash* self)
+    internal static int SplashOnInitDialog(CSplash* self)
     {
         // Sets the deadline at offset 288 to 2000 ms after dialog setup. It then attaches control
         // 1166 to the embedded CBigIcon at 148, sizes the window to the width and height stored at
-        // 280 and 284, and passes 0 to uys.
-        Module1.uqd((CDialog*)self);
+        // 280 and 284, and passes 0 to CenterWindow.
+        Module1.DialogOnInitDialog((CDialog*)self);
         *(int*)((IntPtr)((void*)self) + 288) = (int)GetTickCount() + 2000;
         CSplash* icon = (CSplash*)((IntPtr)((void*)self) + 148);
-        Module1.uyr((CWnd*)icon, 1166U, (CWnd*)self);
-        Module1.lvy((CBigIcon*)icon);
-        Module1.usf((CWnd*)self, 0, 0, 0, *(int*)((IntPtr)((void*)self) + 280), *(int*)((IntPtr)((void*)self) + 284), 22U);
-        Module1.uys((CWnd*)self, 0);
+        Module1.SubclassDlgItem((CWnd*)icon, 1166U, (CWnd*)self);
+        Module1.BigIconSizeToContent((CBigIcon*)icon);
+        Module1.CWndSetWindowPos((CWnd*)self, 0, 0, 0, *(int*)((IntPtr)((void*)self) + 280), *(int*)((IntPtr)((void*)self) + 284), 22U);
+        Module1.CenterWindow((CWnd*)self, 0);
         return 1;
     }
-    internal static int lvv(CSplash* self)
+    internal static int SplashDelayElapsed(CSplash* self)
     {
         int result;
-        // Returns 1 once the tick count has passed the deadline set in lvu, so the splash counts
+        // Returns 1 once the tick count has passed the deadline set in SplashOnInitDialog, so the splash counts
         // as done two seconds after it opened.
         if (GetTickCount() > (uint)(*(int*)((IntPtr)((void*)self) + 288)))
         {
@@ -396,21 +391,21 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static AFX_MSGMAP* lvw(CBigIcon* self)
+    internal static AFX_MSGMAP* BigIconGetMessageMap(CBigIcon* self)
     {
-        return Module1.lvx();
+        return Module1.BigIconGetThisMessageMap();
     }
 
     /// <summary>
     /// Returns 1 without drawing anything on pDC.
     /// </summary>
-    internal static int lwa(CBigIcon* self, CDC* pDC)
+    internal static int BigIconOnEraseBkgnd(CBigIcon* self, CDC* pDC)
     {
         return 1;
     }
-    internal static int lwd(CsurfActor* self, sbyte* type)
+    internal static int SurfActorIsA(CsurfActor* self, sbyte* type)
     {
-        return Module1.lwc(type);
+        return Module1.SurfActorIsTypeOf(type);
     }
 
     /// <summary>
@@ -419,7 +414,7 @@ internal unsafe partial class Module1
     /// holds 8 bytes per grid point, so 10 by 20 gives 1600 bytes. The change is ORed into the
     /// dirty word at 464.
     /// </summary>
-    internal static void lwl(CsurfActor* self, int x, int y)
+    internal static void SurfActorSetGridSize(CsurfActor* self, int x, int y)
     {
         int resized;
         if (*(int*)((IntPtr)((void*)self) + 360) == x && *(int*)((IntPtr)((void*)self) + 364) == y)
@@ -449,10 +444,10 @@ internal unsafe partial class Module1
     /// <summary>
     /// Stores the x coordinate array and sets the flag at 448. The range at 396/400 is filled from
     /// the first and last (index x-1) entries only while both are still 0 and the flags at 440 and
-    /// 444 are set. 444 comes from lwl, so lwl must run first, or xvals is indexed with a stale
+    /// 444 are set. 444 comes from SurfActorSetGridSize, so SurfActorSetGridSize must run first, or xvals is indexed with a stale
     /// size. Repassing the same pointer marks nothing dirty unless the range is filled here.
     /// </summary>
-    internal static void lwm(CsurfActor* self, float* xvals)
+    internal static void SurfActorSetXValues(CsurfActor* self, float* xvals)
     {
         int modified;
         if ((uint)(*(int*)((IntPtr)((void*)self) + 372)) == (uint)xvals)
@@ -475,10 +470,10 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Same as lwm for the y axis: pointer at 376, flag at 452, range at 404/408 taken from
+    /// Same as SurfActorSetXValues for the y axis: pointer at 376, flag at 452, range at 404/408 taken from
     /// yvals[0] and yvals[y-1], with y being the count at 364.
     /// </summary>
-    internal static void lwn(CsurfActor* self, float* yvals)
+    internal static void SurfActorSetYValues(CsurfActor* self, float* yvals)
     {
         int modified;
         if ((uint)(*(int*)((IntPtr)((void*)self) + 376)) == (uint)yvals)
@@ -501,15 +496,15 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Does nothing when the type is unchanged. Otherwise it calls lxb with -1 and then derives the
+    /// Does nothing when the type is unchanged. Otherwise it calls SurfActorSetDrawMode with -1 and then derives the
     /// mode at 432 from the type: 1, 5 and 6 give 2, 2 gives 0, and every other type gives 1. It
     /// then sets the flag at 456 and marks the actor dirty.
     /// </summary>
-    internal static void lwo(CsurfActor* self, int type)
+    internal static void SurfActorSetViewType(CsurfActor* self, int type)
     {
         if (*(int*)((IntPtr)((void*)self) + 428) != type)
         {
-            Module1.lxb(self, -1);
+            Module1.SurfActorSetDrawMode(self, -1);
             *(int*)((IntPtr)((void*)self) + 428) = type;
             if (type == 1 || type == 5 || type == 6)
             {
@@ -532,7 +527,7 @@ internal unsafe partial class Module1
     /// Sets the dirty word to 1 outright instead of ORing into it. The flag at 460 records whether
     /// a chart is present.
     /// </summary>
-    internal static void lwp(CsurfActor* self, CHARTENTRY* chart)
+    internal static void SurfActorSetChart(CsurfActor* self, CHARTENTRY* chart)
     {
         *(int*)((IntPtr)((void*)self) + 380) = (int)chart;
         int hasChart;
@@ -552,7 +547,7 @@ internal unsafe partial class Module1
     /// All four values are stored only when the type differs from the one at 480. A call with the
     /// same type but a new chart or range is therefore ignored.
     /// </summary>
-    internal static void lwq(CsurfActor* self, int type, CHARTENTRY* scalarchart, float scalmin, float scalmax)
+    internal static void SurfActorSetScalars(CsurfActor* self, int type, CHARTENTRY* scalarchart, float scalmin, float scalmax)
     {
         if (type != *(int*)((IntPtr)((void*)self) + 480))
         {
@@ -566,17 +561,17 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Appends one polyline cell to the cell array at dlines. Cells with fewer than two points are
-    /// dropped. The value returned by mtp on the id array at 36, plus one, becomes the insert
+    /// dropped. The value returned by vtkIdTypeArrayInsertNextValue on the id array at 36, plus one, becomes the insert
     /// location at 28. Each point id is then written at that location, which advances by one each
-    /// time. For example, if mtp returns 10 for three ids, they land at 11, 12 and 13 and the
+    /// time. For example, if vtkIdTypeArrayInsertNextValue returns 10 for three ids, they land at 11, 12 and 13 and the
     /// location ends at 14. The cell count at 24 goes up by one.
     /// </summary>
-    internal static void lwu(CsurfActor* self, int numpts, int* idlist, void* dlines)
+    internal static void SurfActorInsertLine(CsurfActor* self, int numpts, int* idlist, void* dlines)
     {
         if (numpts > 1)
         {
             vtkIdTypeArray* ids = (vtkIdTypeArray*)*(int*)((IntPtr)dlines + 36);
-            *(int*)((IntPtr)dlines + 28) = Module1.mtp((gw*)ids, numpts) + 1;
+            *(int*)((IntPtr)dlines + 28) = Module1.vtkIdTypeArrayInsertNextValue((gw*)ids, numpts) + 1;
             *(int*)((IntPtr)dlines + 24) = *(int*)((IntPtr)dlines + 24) + 1;
             int index = 0;
             if (0 < numpts)
@@ -586,7 +581,7 @@ internal unsafe partial class Module1
                     int pointId = idlist[index];
                     int position = *(int*)((IntPtr)dlines + 28);
                     *(int*)((IntPtr)dlines + 28) = position + 1;
-                    Module1.mtn(*(int*)((IntPtr)dlines + 36), position, pointId);
+                    Module1.vtkIdTypeArrayInsertValue(*(int*)((IntPtr)dlines + 36), position, pointId);
                     index++;
                 }
                 while (index < numpts);
@@ -602,75 +597,75 @@ internal unsafe partial class Module1
     /// <summary>
     /// Both of these toggles set the dirty word to 1 outright, so any change forces a full rebuild.
     /// </summary>
-    internal static void lwz(CsurfActor* self, int on)
+    internal static void SurfActorSetSurfaceVisible(CsurfActor* self, int on)
     {
         *(int*)((IntPtr)((void*)self) + 492) = on;
         *(int*)((IntPtr)((void*)self) + 464) = 1;
     }
 
-    internal static void lxa(CsurfActor* self, int on)
+    internal static void SurfActorSetGridVisible(CsurfActor* self, int on)
     {
         *(int*)((IntPtr)((void*)self) + 496) = on;
         *(int*)((IntPtr)((void*)self) + 464) = 1;
     }
 
-    internal static void lxd(CsurfActor* self, float o)
+    internal static void SurfActorSetOpacity(CsurfActor* self, float o)
     {
         *(float*)((IntPtr)((void*)self) + 476) = o;
     }
 
-    internal static void lxe(CsurfActor* self, std.gd* os, vtkIndent indent)
+    internal static void SurfActorPrintSelf(CsurfActor* self, std.gd* os, vtkIndent indent)
     {
-        Module1.uyh((vtkOpenGLActor*)self, os, indent);
+        Module1.vtkOpenGLActorPrintSelf((vtkOpenGLActor*)self, os, indent);
     }
 
-    internal static void lxl(CtabDialog* self, CDataExchange* pDX)
+    internal static void TabDialogDoDataExchange(CtabDialog* self, CDataExchange* pDX)
     {
         Module1.DDX_Control(pDX, 1160, (CWnd*)((IntPtr)((void*)self) + 148));
     }
 
-    internal static AFX_MSGMAP* lxm(CtabDialog* self)
+    internal static AFX_MSGMAP* TabDialogGetMessageMap(CtabDialog* self)
     {
-        return Module1.lxn();
+        return Module1.TabDialogGetThisMessageMap();
     }
 
     /// <summary>
-    /// Passes the item's device context (DRAWITEMSTRUCT offset 24) to uqz. Control 1157 is then
-    /// custom-drawn by lxt. The base handler still runs for every control, including 1157.
+    /// Passes the item's device context (DRAWITEMSTRUCT offset 24) to DCFromHandle. Control 1157 is then
+    /// custom-drawn by TabDialogDrawTable. The base handler still runs for every control, including 1157.
     /// </summary>
-    internal static void lxu(CtabDialog* self, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct)
+    internal static void TabDialogOnDrawItem(CtabDialog* self, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct)
     {
-        Module1.uqz(*(int*)((IntPtr)lpDrawItemStruct + 24));
+        Module1.DCFromHandle(*(int*)((IntPtr)lpDrawItemStruct + 24));
         if (nIDCtl == 1157)
         {
-            Module1.lxt(self, lpDrawItemStruct);
+            Module1.TabDialogDrawTable(self, lpDrawItemStruct);
         }
-        Module1.uve((CWnd*)self, nIDCtl, lpDrawItemStruct);
+        Module1.OnDrawItem((CWnd*)self, nIDCtl, lpDrawItemStruct);
     }
 
     /// <summary>
-    /// If the byte flag at 9612 is set, it clears the flag and passes 0 to both uqm and uql for
-    /// control 1160. In every case it then calls lyg.
+    /// If the byte flag at 9612 is set, it clears the flag and passes 0 to both EnableWindow and ShowWindow for
+    /// control 1160. In every case it then calls TabDialogCommitEdit.
     /// </summary>
-    internal static void lxw(CtabDialog* self)
+    internal static void TabDialogOnKillFocusEdit(CtabDialog* self)
     {
         if (*(sbyte*)((IntPtr)((void*)self) + 9612) != 0)
         {
             *(sbyte*)((IntPtr)((void*)self) + 9612) = 0;
-            Module1.uqm(Module1.uqj((CWnd*)self, 1160), 0);
-            Module1.uql(Module1.uqj((CWnd*)self, 1160), 0);
+            Module1.EnableWindow(Module1.CWndGetDlgItem((CWnd*)self, 1160), 0);
+            Module1.ShowWindow(Module1.CWndGetDlgItem((CWnd*)self, 1160), 0);
         }
-        Module1.lyg(self);
+        Module1.TabDialogCommitEdit(self);
     }
 
     /// <summary>
-    /// After the base handler, lxz relays out the controls and the whole client area is invalidated
+    /// After the base handler, TabDialogLayoutControls relays out the controls and the whole client area is invalidated
     /// so the new layout is repainted.
     /// </summary>
-    internal static void lxx(CtabDialog* self, uint nType, int cx, int cy)
+    internal static void TabDialogOnSize(CtabDialog* self, uint nType, int cx, int cy)
     {
-        Module1.urw((CWnd*)self);
-        Module1.lxz(self);
+        Module1.Default((CWnd*)self);
+        Module1.TabDialogLayoutControls(self);
         InvalidateRect(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)null, 1);
     }
 
@@ -679,9 +674,9 @@ internal unsafe partial class Module1
     /// or bottom edge. For example, left 100 and right 300 becomes right 360. The left and top
     /// edges are never changed.
     /// </summary>
-    internal static void lxy(CtabDialog* self, uint fwSide, tagRECT* pRect)
+    internal static void TabDialogOnSizing(CtabDialog* self, uint fwSide, tagRECT* pRect)
     {
-        Module1.urw((CWnd*)self);
+        Module1.Default((CWnd*)self);
         int left = *(int*)pRect;
         if (*(int*)((IntPtr)((void*)pRect) + 8) - left < 260)
         {
@@ -696,33 +691,33 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Sets the flag at 9596 and sets button 1145 to 1 and 1146 to 0. Button 1146 always gets the
-    /// inverse of the flag, so exactly one of the pair is set. lxo then applies the new mode.
+    /// inverse of the flag, so exactly one of the pair is set. TabDialogSortTable then applies the new mode.
     /// </summary>
-    internal static void lyb(CtabDialog* self)
+    internal static void TabDialogOnFirstValueMode(CtabDialog* self)
     {
         *(int*)((IntPtr)((void*)self) + 9596) = 1;
-        Module1.usv((CWnd*)self, 1145, 1U);
+        Module1.CheckDlgButton((CWnd*)self, 1145, 1U);
         uint check = ((*(int*)((IntPtr)((void*)self) + 9596) != 0) ? 0U : 1U);
-        Module1.usv((CWnd*)self, 1146, check);
-        Module1.lxo(self);
+        Module1.CheckDlgButton((CWnd*)self, 1146, check);
+        Module1.TabDialogSortTable(self);
     }
 
     /// <summary>
-    /// Clears the flag, which sets 1145 to 0 and 1146 to 1. Unlike lyb, it also clears the 9612
-    /// flag and passes 0 to uqm and uql for control 1160 if that flag was set.
+    /// Clears the flag, which sets 1145 to 0 and 1146 to 1. Unlike TabDialogOnFirstValueMode, it also clears the 9612
+    /// flag and passes 0 to EnableWindow and ShowWindow for control 1160 if that flag was set.
     /// </summary>
-    internal static void lyc(CtabDialog* self)
+    internal static void TabDialogOnSecondValueMode(CtabDialog* self)
     {
         *(int*)((IntPtr)((void*)self) + 9596) = 0;
-        Module1.usv((CWnd*)self, 1145, 0U);
+        Module1.CheckDlgButton((CWnd*)self, 1145, 0U);
         uint check = ((*(int*)((IntPtr)((void*)self) + 9596) != 0) ? 0U : 1U);
-        Module1.usv((CWnd*)self, 1146, check);
-        Module1.lxo(self);
+        Module1.CheckDlgButton((CWnd*)self, 1146, check);
+        Module1.TabDialogSortTable(self);
         if (*(sbyte*)((IntPtr)((void*)self) + 9612) != 0)
         {
             *(sbyte*)((IntPtr)((void*)self) + 9612) = 0;
-            Module1.uqm(Module1.uqj((CWnd*)self, 1160), 0);
-            Module1.uql(Module1.uqj((CWnd*)self, 1160), 0);
+            Module1.EnableWindow(Module1.CWndGetDlgItem((CWnd*)self, 1160), 0);
+            Module1.ShowWindow(Module1.CWndGetDlgItem((CWnd*)self, 1160), 0);
         }
     }
 
@@ -747,10 +742,10 @@ internal unsafe partial class Module1
     /// Control 1157 always gets the white brush. The default brush is still computed first so that
     /// the base handler runs for every control.
     /// </summary>
-    internal static HBRUSH__* lyh(CtabDialog* self, CDC* pDC, CWnd* pWnd, uint nCtlColor)
+    internal static HBRUSH__* TabDialogOnCtlColor(CtabDialog* self, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        HBRUSH__* result = Module1.uuq((CWnd*)self, pDC, pWnd, nCtlColor);
-        if (Module1.uvg(pWnd) == 1157)
+        HBRUSH__* result = Module1.OnCtlColor((CWnd*)self, pDC, pWnd, nCtlColor);
+        if (Module1.GetDlgCtrlID(pWnd) == 1157)
         {
             return Module1.whitebrush;
         }
@@ -765,7 +760,7 @@ internal unsafe partial class Module1
     /// 1e9,1e9. For example, with count 3 and item 0, entries 1 and 2 become 0 and 1, the count
     /// becomes 2, and slot 2 holds the sentinel.
     /// </summary>
-    internal static void lyn(CtabDialog* self, LOOKTAB1024* tab, int item)
+    internal static void TabDialogDeleteEntry(CtabDialog* self, LOOKTAB1024* tab, int item)
     {
         int count = *(int*)tab;
         if (item >= count && count < 1024)
@@ -805,69 +800,69 @@ internal unsafe partial class Module1
     /// <summary>
     /// Filters key-down messages before normal dialog handling.
     /// </summary>
-    internal static int lyo(CtabDialog* self, tagMSG* pMsg)
+    internal static int TabDialogPreTranslateMessage(CtabDialog* self, tagMSG* pMsg)
     {
         uint message = (uint)(*(int*)((IntPtr)((void*)pMsg) + 4));
         if (message == 256U || message == 260U)
         {
             // With focus on control 1 and a selection at 9580 above zero, key code 46 deletes
             // table row selected-1, because the selection is one-based. The selection is then
-            // reset to -1, lxr runs, and control 1157 is repainted.
-            if (Module1.uvg(Module1.utx(GetFocus())) == 1)
+            // reset to -1, TabDialogSortTable runs, and control 1157 is repainted.
+            if (Module1.GetDlgCtrlID(Module1.CWndFromHandle(GetFocus())) == 1)
             {
                 int selected = *(int*)((IntPtr)((void*)self) + 9580);
                 if (selected > 0 && *(int*)((IntPtr)((void*)pMsg) + 8) == 46)
                 {
-                    Module1.lyn(self, (LOOKTAB1024*)((IntPtr)((void*)self) + 284), selected - 1);
+                    Module1.TabDialogDeleteEntry(self, (LOOKTAB1024*)((IntPtr)((void*)self) + 284), selected - 1);
                     *(int*)((IntPtr)((void*)self) + 9580) = -1;
-                    Module1.lxr(self);
-                    InvalidateRect(*(int*)((IntPtr)((void*)Module1.uqj((CWnd*)self, 1157)) + 32), (tagRECT*)null, 1);
+                    Module1.TabDialogSortTable(self);
+                    InvalidateRect(*(int*)((IntPtr)((void*)Module1.CWndGetDlgItem((CWnd*)self, 1157)) + 32), (tagRECT*)null, 1);
                 }
             }
-            // Key code 13 in any of controls 1001, 1160, 1000 or 1151 calls uqn and returns 1, so
+            // Key code 13 in any of controls 1001, 1160, 1000 or 1151 calls NextDlgCtrl and returns 1, so
             // the message does not reach the default handling.
-            if (Module1.uvg(Module1.utx(GetFocus())) == 1001 || Module1.uvg(Module1.utx(GetFocus())) == 1160 || Module1.uvg(Module1.utx(GetFocus())) == 1000 || Module1.uvg(Module1.utx(GetFocus())) == 1151)
+            if (Module1.GetDlgCtrlID(Module1.CWndFromHandle(GetFocus())) == 1001 || Module1.GetDlgCtrlID(Module1.CWndFromHandle(GetFocus())) == 1160 || Module1.GetDlgCtrlID(Module1.CWndFromHandle(GetFocus())) == 1000 || Module1.GetDlgCtrlID(Module1.CWndFromHandle(GetFocus())) == 1151)
             {
                 if (*(int*)((IntPtr)((void*)pMsg) + 8) == 13)
                 {
-                    Module1.uqn((CWnd*)self);
+                    Module1.NextDlgCtrl((CWnd*)self);
                     return 1;
                 }
             }
         }
-        return Module1.usl((CDialog*)self, pMsg);
+        return Module1.DialogPreTranslateMessage((CDialog*)self, pMsg);
     }
 
-    internal static void lyw(CThermistorcalcDlg* self)
+    internal static void ThermistorDestructor(CThermistorcalcDlg* self)
     {
-        Module1.upz((CDialog*)self);
+        Module1.DialogDestructor((CDialog*)self);
     }
 
-    internal static void lyz(CTextNote* self, CDataExchange* pDX)
+    internal static void TextNoteDoDataExchange(CTextNote* self, CDataExchange* pDX)
     {
     }
 
-    internal static AFX_MSGMAP* lza(CTextNote* self)
+    internal static AFX_MSGMAP* TextNoteGetMessageMap(CTextNote* self)
     {
-        return Module1.lzb();
+        return Module1.TextNoteGetThisMessageMap();
     }
 
     /// <summary>
     /// Copies the note text, found 124 bytes into the object at offset 168, into control 1274 when
     /// a note is attached. It creates the background brush kept at 148. It records the window
-    /// rectangle at 152 before base dialog setup; lzg later uses that rectangle as the previous
+    /// rectangle at 152 before base dialog setup; TextNoteOnSize later uses that rectangle as the previous
     /// size.
     /// </summary>
-    internal static int lzc(CTextNote* self)
+    internal static int TextNoteOnInitDialog(CTextNote* self)
     {
         uint note = (uint)(*(int*)((IntPtr)((void*)self) + 168));
         if (note != 0U)
         {
-            Module1.uqc((CWnd*)self, 1274, note + 124U);
+            Module1.SetDlgItemText((CWnd*)self, 1274, note + 124U);
         }
         *(int*)((IntPtr)((void*)self) + 148) = (int)CreateSolidBrush(0x0080FFFFU);
         GetWindowRect(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)((IntPtr)((void*)self) + 152));
-        Module1.uqd((CDialog*)self);
+        Module1.DialogOnInitDialog((CDialog*)self);
         return 1;
     }
 
@@ -875,9 +870,9 @@ internal unsafe partial class Module1
     /// SizeMoveItem needs the old rectangle at 152 to move control 1274 by the size change. The
     /// rectangle is refreshed only afterwards, so the next resize measures from this size.
     /// </summary>
-    internal static void lzg(CTextNote* self, uint nType, int cx, int cy)
+    internal static void TextNoteOnSize(CTextNote* self, uint nType, int cx, int cy)
     {
-        Module1.urw((CWnd*)self);
+        Module1.Default((CWnd*)self);
         CTextNote* windowRect = (CTextNote*)((IntPtr)((void*)self) + 152);
         Module1.SizeMoveItem((CWnd*)self, 1274, 12, (tagRECT*)windowRect);
         GetWindowRect(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)windowRect);
@@ -889,7 +884,7 @@ internal unsafe partial class Module1
     /// Bfact[0], [1] and [2]. For example, 25 Celsius gives T = 298.15 and x ≈ 0.003354 before the
     /// coefficients are applied.
     /// </summary>
-    internal static double lzs(CThermistorcalcDlg* self, double temp, double* Bfact)
+    internal static double ThermistorCalcResistance(CThermistorcalcDlg* self, double temp, double* Bfact)
     {
         double kelvin = (*(int*)((IntPtr)((void*)self) + 152) != 0) ? ((temp - 32.0) * 5.0 / 9.0 + 273.15) : (temp + 273.15);
         kelvin = 1.0 / kelvin;
@@ -899,68 +894,68 @@ internal unsafe partial class Module1
         return result;
     }
 
-    internal static void lzv(CThermistorcalcDlg* self, CDataExchange* pDX)
+    internal static void ThermistorDoDataExchange(CThermistorcalcDlg* self, CDataExchange* pDX)
     {
     }
 
-    internal static AFX_MSGMAP* lzw(CThermistorcalcDlg* self)
+    internal static AFX_MSGMAP* ThermistorGetMessageMap(CThermistorcalcDlg* self)
     {
-        return Module1.lzx();
+        return Module1.ThermistorGetThisMessageMap();
     }
 
-    internal static HICON__* maa(CThermistorcalcDlg* self)
+    internal static HICON__* ThermistorOnQueryDragIcon(CThermistorcalcDlg* self)
     {
         return (HICON__*)*(int*)((IntPtr)((void*)self) + 148);
     }
 
     /// <summary>
-    /// These two handlers switch the unit flag at 152 that lzs and mam read, and then call mad.
+    /// These two handlers switch the unit flag at 152 that ThermistorCalcResistance and ThermistorValidateRange read, and then call mad.
     /// </summary>
-    internal static void maf(CThermistorcalcDlg* self)
+    internal static void ThermistorOnFahrenheit(CThermistorcalcDlg* self)
     {
         *(int*)((IntPtr)((void*)self) + 152) = 1;
-        Module1.mad(self);
+        Module1.ThermistorConvertShownUnits(self);
     }
 
-    internal static void mah(CThermistorcalcDlg* self)
+    internal static void ThermistorOnCelsius(CThermistorcalcDlg* self)
     {
         *(int*)((IntPtr)((void*)self) + 152) = 0;
-        Module1.mad(self);
+        Module1.ThermistorConvertShownUnits(self);
     }
 
     /// <summary>
-    /// These two set the flag at 160 to 1 or 0, then call mae.
+    /// These two set the flag at 160 to 1 or 0, then call ThermistorEnableOptions.
     /// </summary>
-    internal static void mai(CThermistorcalcDlg* self)
+    internal static void ThermistorOnEnableOptions(CThermistorcalcDlg* self)
     {
         *(int*)((IntPtr)((void*)self) + 160) = 1;
-        Module1.mae(self);
+        Module1.ThermistorEnableOptions(self);
     }
 
-    internal static void maj(CThermistorcalcDlg* self)
+    internal static void ThermistorOnDisableOptions(CThermistorcalcDlg* self)
     {
         *(int*)((IntPtr)((void*)self) + 160) = 0;
-        Module1.mae(self);
+        Module1.ThermistorEnableOptions(self);
     }
 
     /// <summary>
     /// Sets the flag at 156 and checks radio 1008. 1009 always gets the inverse, so only one of the
-    /// pair is checked; mal does the reverse.
+    /// pair is checked; ThermistorOnSecondOption does the reverse.
     /// </summary>
-    internal static void mak(CThermistorcalcDlg* self)
+    internal static void ThermistorOnFirstOption(CThermistorcalcDlg* self)
     {
         *(int*)((IntPtr)((void*)self) + 156) = 1;
-        Module1.usv((CWnd*)self, 1008, 1U);
+        Module1.CheckDlgButton((CWnd*)self, 1008, 1U);
         uint check = ((*(int*)((IntPtr)((void*)self) + 156) != 0) ? 0U : 1U);
-        Module1.usv((CWnd*)self, 1009, check);
+        Module1.CheckDlgButton((CWnd*)self, 1009, check);
     }
 
-    internal static void mal(CThermistorcalcDlg* self)
+    internal static void ThermistorOnSecondOption(CThermistorcalcDlg* self)
     {
         *(int*)((IntPtr)((void*)self) + 156) = 0;
-        Module1.usv((CWnd*)self, 1008, 0U);
+        Module1.CheckDlgButton((CWnd*)self, 1008, 0U);
         uint check = ((*(int*)((IntPtr)((void*)self) + 156) != 0) ? 0U : 1U);
-        Module1.usv((CWnd*)self, 1009, check);
+        Module1.CheckDlgButton((CWnd*)self, 1009, check);
     }
 
     /// <summary>
@@ -970,11 +965,11 @@ internal unsafe partial class Module1
     /// 90 in Fahrenheit and 50 in Celsius, which is also the same interval, so 0 to 40 Celsius is
     /// rejected as too narrow.
     /// </summary>
-    internal static int mam(CThermistorcalcDlg* self, float* tmin, float* tmax)
+    internal static int ThermistorValidateRange(CThermistorcalcDlg* self, float* tmin, float* tmax)
     {
         int spanLimit = ((*(int*)((IntPtr)((void*)self) + 152) == 0) ? 50 : 90);
         float minimumSpan = (float)spanLimit;
-        if (Module1.mab(self, 1005, tmin) == 0)
+        if (Module1.ThermistorReadEditValue(self, 1005, tmin) == 0)
         {
             Module1.AfxMessageBox(37040U, 0U, uint.MaxValue);
             return 0;
@@ -984,12 +979,12 @@ internal unsafe partial class Module1
             Module1.AfxMessageBox(37041U, 0U, uint.MaxValue);
             return 0;
         }
-        if (Module1.mab(self, 1006, tmax) == 0)
+        if (Module1.ThermistorReadEditValue(self, 1006, tmax) == 0)
         {
             Module1.AfxMessageBox(37042U, 0U, uint.MaxValue);
             return 0;
         }
-        // The flag at 152 is set when the dialog works in Fahrenheit, as in lzs.
+        // The flag at 152 is set when the dialog works in Fahrenheit, as in ThermistorCalcResistance.
         int fahrenheit = *(int*)((IntPtr)((void*)self) + 152);
         if ((fahrenheit != 0 && *tmax > 500.0) || (fahrenheit == 0 && *tmax > 260f))
         {
@@ -1027,9 +1022,9 @@ internal unsafe partial class Module1
         return 1;
     }
 
-    internal static int mbd(TTraceActor* self, sbyte* type)
+    internal static int TraceActorIsA(TTraceActor* self, sbyte* type)
     {
-        return Module1.mbc(type);
+        return Module1.TraceActorIsTypeOf(type);
     }
 
     internal static int mbq(TTraceActor* self, vtkViewport* viewport)
@@ -1040,19 +1035,19 @@ internal unsafe partial class Module1
     /// <summary>
     /// Sets the flag at 424 to 1.
     /// </summary>
-    internal static void mbt(TTraceActor* self)
+    internal static void TraceActorSetModified(TTraceActor* self)
     {
         *(int*)((IntPtr)((void*)self) + 424) = 1;
     }
 
-    internal static void mbu(TTraceActor* self, std.gd* os, vtkIndent indent)
+    internal static void TraceActorPrintSelf(TTraceActor* self, std.gd* os, vtkIndent indent)
     {
-        Module1.uyh((vtkOpenGLActor*)self, os, indent);
+        Module1.vtkOpenGLActorPrintSelf((vtkOpenGLActor*)self, os, indent);
     }
 
     /// <summary>
     /// Case-insensitive comparator that orders unit pairs by source name (offset 0) and then by
-    /// destination name (offset 4). mcb's pair search depends on this order.
+    /// destination name (offset 4). UnitConvertFindPair's pair search depends on this order.
     /// </summary>
     internal static int srcuccomp(void* arg1, void* arg2)
     {
@@ -1086,7 +1081,7 @@ internal unsafe partial class Module1
     /// source field otherwise. It returns -1 when nothing matches or the list is empty. single is
     /// set to 1 only when the exact source and destination pair was found.
     /// </summary>
-    internal static int mcb(CUnitConvert* self, sbyte* source, sbyte* dest, UCLIST* list, int srchdst, int* single)
+    internal static int UnitConvertFindPair(CUnitConvert* self, sbyte* source, sbyte* dest, UCLIST* list, int srchdst, int* single)
     {
         int middle = 0;
         int high = *(int*)((IntPtr)((void*)self) + 2596);
@@ -1189,18 +1184,18 @@ internal unsafe partial class Module1
     /// Forwards the channel's name strings at offsets 76 and 12 to the five-argument overload, with
     /// 1 as the last argument.
     /// </summary>
-    internal static int mcj(CUnitConvert* self, CChannelclass* pin, sbyte* target)
+    internal static int UnitConvertFindConversion(CUnitConvert* self, CChannelclass* pin, sbyte* target)
     {
-        return Module1.mcj(self, (sbyte*)((IntPtr)((void*)pin) + 76), target, (sbyte*)((IntPtr)((void*)pin) + 12), 1);
+        return Module1.UnitConvertFindConversion(self, (sbyte*)((IntPtr)((void*)pin) + 76), target, (sbyte*)((IntPtr)((void*)pin) + 12), 1);
     }
 
     /// <summary>
     /// Copies the channel's range from offsets 156 and 160 and swaps the values if they are
     /// reversed, so offset 4 is always the minimum and 8 the maximum. For example, 100 and 0 become
     /// min 0 and max 100. CalcPrecision then fills the precision at 16 and writes a value to offset
-    /// 12, and the value from jce is stored at 20.
+    /// 12, and the value from getPrecision is stored at 20.
     /// </summary>
-    internal static void mcp(CValueLabel* self, CChannelclass* channel)
+    internal static void ValueLabelSetChannel(CValueLabel* self, CChannelclass* channel)
     {
         *(float*)((IntPtr)((void*)self) + 4) = *(float*)((IntPtr)((void*)channel) + 156);
         float maximum = *(float*)((IntPtr)((void*)channel) + 160);
@@ -1211,20 +1206,20 @@ internal unsafe partial class Module1
             *(float*)((IntPtr)((void*)self) + 4) = *(float*)((IntPtr)((void*)channel) + 160);
         }
         *(int*)((IntPtr)((void*)self) + 16) = Module1.CalcPrecision(*(float*)((IntPtr)((void*)self) + 4), *(float*)((IntPtr)((void*)self) + 8), 0, (float*)((IntPtr)((void*)self) + 12));
-        *(int*)((IntPtr)((void*)self) + 20) = Module1.jce(channel);
+        *(int*)((IntPtr)((void*)self) + 20) = Module1.getPrecision(channel);
     }
 
     /// <summary>
     /// The precision given by the caller is saved at offset 20 before drawing, and it stays in
     /// effect for later draws.
     /// </summary>
-    internal static void mcs(CValueLabel* self, CDC* pdc, int prec, float val, tagPOINT pt, ALIGN_LB align, int vertfont)
+    internal static void ValueLabelDrawWithPrecision(CValueLabel* self, CDC* pdc, int prec, float val, tagPOINT pt, ALIGN_LB align, int vertfont)
     {
         *(int*)((IntPtr)((void*)self) + 20) = prec;
-        Module1.mcr(self, pdc, 0, val, pt, align, vertfont);
+        Module1.ValueLabelDrawValue(self, pdc, 0, val, pt, align, vertfont);
     }
 
-    internal static int mct(CVbarmeter* self)
+    internal static int VbarmeterGetSegCount(CVbarmeter* self)
     {
         return 26;
     }
@@ -1232,14 +1227,14 @@ internal unsafe partial class Module1
     /// <summary>
     /// Integer division, so a value of 125 at offset 120 gives 12.
     /// </summary>
-    internal static int mcu(CVbarmeter* self)
+    internal static int VbarmeterGetWidthDiv(CVbarmeter* self)
     {
         return *(int*)((IntPtr)((void*)self) + 120) / 10;
     }
 
-    internal static void mcx(CVbarmeter* self)
+    internal static void VbarmeterDestructor(CVbarmeter* self)
     {
-        Module1.kzi((Cmeter*)self);
+        Module1.Meter_Destructor((Cmeter*)self);
     }
 
     /// <summary>
@@ -1248,7 +1243,7 @@ internal unsafe partial class Module1
     /// example, with min 0, max 100, bottom 200, top 100 and value 25, y = 200 - 100*25/100 = 175.
     /// Values outside the range stick to the nearest end.
     /// </summary>
-    internal static tagPOINT* mcy(CVbarmeter* self, tagPOINT* b, float value)
+    internal static tagPOINT* VbarmeterValueToPoint(CVbarmeter* self, tagPOINT* b, float value)
     {
         if (value < *(float*)((IntPtr)((void*)self) + 656))
         {
@@ -1268,24 +1263,24 @@ internal unsafe partial class Module1
     /// Draws an ellipse on the device context handle at offset 4, bounded by the rectangle's left,
     /// top, right and bottom.
     /// </summary>
-    internal static int mdd(CDC* self, tagRECT* lpRect)
+    internal static int Ellipse(CDC* self, tagRECT* lpRect)
     {
         return Ellipse(*(int*)((IntPtr)((void*)self) + 4), *(int*)lpRect, *(int*)((IntPtr)((void*)lpRect) + 4), *(int*)((IntPtr)((void*)lpRect) + 8), *(int*)((IntPtr)((void*)lpRect) + 12));
     }
 
-    internal static int mde(CVectormeter* self)
+    internal static int VectormeterGetSegCount(CVectormeter* self)
     {
         return 77;
     }
 
-    internal static int mdf(CVectormeter* self)
+    internal static int VectormeterGetWidthDiv(CVectormeter* self)
     {
         return *(int*)((IntPtr)((void*)self) + 120) / 10;
     }
 
-    internal static void mdi(CVectormeter* self)
+    internal static void VectormeterDestructor(CVectormeter* self)
     {
-        Module1.kzi((Cmeter*)self);
+        Module1.Meter_Destructor((Cmeter*)self);
     }
 
     /// <summary>
@@ -1294,7 +1289,7 @@ internal unsafe partial class Module1
     /// adds 2 degrees (angle/180 * 2π), so indices 0 to 180 cover a full circle and index 45 falls
     /// at π/2. Each point's distance from the center is its magnitude times the radius.
     /// </summary>
-    internal static void mdl(CVectormeter* self)
+    internal static void VectormeterCalcPoints(CVectormeter* self)
     {
         int radius = (int)((float)(*(int*)((IntPtr)((void*)self) + 1792) - *(int*)((IntPtr)((void*)self) + 1784)) / (*(float*)((IntPtr)((void*)self) + 3380) * 2.0) - 2.0);
         int angle = 0;
@@ -1319,9 +1314,9 @@ internal unsafe partial class Module1
         while (angle <= 180);
     }
 
-    internal static AFX_MSGMAP* mdx(CXYGraphWnd* self)
+    internal static AFX_MSGMAP* XYGraphGetMessageMap(CXYGraphWnd* self)
     {
-        return Module1.mdy();
+        return Module1.XYGraphGetThisMessageMap();
     }
 
     /// <summary>The last JPEG capture, owned here, and its length.</summary>
@@ -1342,7 +1337,7 @@ internal unsafe partial class Module1
     /// or above the level at +184; with it set, once the word is at or below it. The trigger stays
     /// fired (+180) from then on.
     /// </summary>
-    internal static int mba(CRTTrigger* trig, CLogClass* plog, SESSIONREC* session, MTS_DATA_STRUCT* rx)
+    internal static int RTTriggerCheck(CRTTrigger* trig, CLogClass* plog, SESSIONREC* session, MTS_DATA_STRUCT* rx)
     {
         if (*(int*)((IntPtr)((void*)trig) + 180) == 0 && *(int*)((IntPtr)((void*)rx) + 8) > 0)
         {
@@ -1363,7 +1358,7 @@ internal unsafe partial class Module1
     /// at a time; SessionAddDone trims them. A buffer found missing is made again: the first
     /// sample's 8-byte start time at +44 covers the word at +48.
     /// </summary>
-    internal static void khm(CLogClass* plog, SESSIONREC* session, MTS_DATA_STRUCT* rx, int flags)
+    internal static void AddRxToSession(CLogClass* plog, SESSIONREC* session, MTS_DATA_STRUCT* rx, int flags)
     {
         int n = *(int*)((IntPtr)((void*)session) + 24);
         int words = Math.Min(*(int*)((IntPtr)((void*)rx) + 8), 64);
@@ -1398,7 +1393,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Captures a window's surface as a JPEG into JPBackBuffer/JPBacklen through the memory
-    /// destination (luq, lur, lus) and the error handler my_jerror_exit, whose long jump lands
+    /// destination (JpegInitDestination, JpegEmptyOutputBuffer, JpegTermDestination) and the error handler my_jerror_exit, whose long jump lands
     /// here. Returns 1, or 0 when libjpeg failed.
     /// </summary>
     internal static int CaptureJpeg(HWND__* hWnd, int quality)
@@ -1411,9 +1406,9 @@ internal unsafe partial class Module1
         *(int*)cinfo = (int)jpeg_std_error((jpeg_error_mgr*)jerr);
         *(int*)jerr = CodeHandle((delegate*<jpeg_common_struct*, void>)&my_jerror_exit);
         jpeg_create_compress(cinfo);
-        *(int*)((IntPtr)((void*)dest) + 8) = CodeHandle((delegate*<jpeg_compress_struct*, void>)&luq);
-        *(int*)((IntPtr)((void*)dest) + 12) = CodeHandle((delegate*<jpeg_compress_struct*, byte>)&lur);
-        *(int*)((IntPtr)((void*)dest) + 16) = CodeHandle((delegate*<jpeg_compress_struct*, void>)&lus);
+        *(int*)((IntPtr)((void*)dest) + 8) = CodeHandle((delegate*<jpeg_compress_struct*, void>)&JpegInitDestination);
+        *(int*)((IntPtr)((void*)dest) + 12) = CodeHandle((delegate*<jpeg_compress_struct*, byte>)&JpegEmptyOutputBuffer);
+        *(int*)((IntPtr)((void*)dest) + 16) = CodeHandle((delegate*<jpeg_compress_struct*, void>)&JpegTermDestination);
         *(int*)((IntPtr)((void*)cinfo) + 24) = (int)dest;
         int width = client.right - client.left;
         int height = client.bottom - client.top;
@@ -1467,7 +1462,7 @@ internal unsafe partial class Module1
     /// Tells the owner (a log window) the smoothing it asks for, -1 when the dialog goes: the
     /// owner's window gets WM_COMMAND 36996 with the value in the high word.
     /// </summary>
-    internal static void klj(int owner, int smooth)
+    internal static void PostSmoothingToOwner(int owner, int smooth)
     {
         if (owner != 0)
         {
@@ -1478,25 +1473,25 @@ internal unsafe partial class Module1
     /// <summary>
     /// The slider 1213 gives the smoothing, passed on to the owner.
     /// </summary>
-    internal static void lvr(CSmoothing* self, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
+    internal static void SmoothingOnHScroll(CSmoothing* self, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
     {
-        klj(*(int*)((IntPtr)((void*)self) + 148), SendMessageA(GetDlgItem((CWnd*)self, 1213), 0x400U, 0U, 0));
+        PostSmoothingToOwner(*(int*)((IntPtr)((void*)self) + 148), SendMessageA(GetDlgItem((CWnd*)self, 1213), 0x400U, 0U, 0));
     }
 
-    internal static AFX_MSGMAP* lvm()
+    internal static AFX_MSGMAP* SmoothingGetThisMessageMap()
     {
         if (smoothingMap == null)
         {
             smoothingMap = AfxMessageMap(&AfxDialogMessageMap,
-                new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CSmoothing*, void>)&lvo },
-                new AFX_MSGMAP_ENTRY { nMessage = WM_HSCROLL, nSig = (nint)AfxSig.AfxSig_vwwW, pfn = (delegate*<CSmoothing*, uint, uint, CScrollBar*, void>)&lvs });
+                new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CSmoothing*, void>)&SmoothingOnDestroy },
+                new AFX_MSGMAP_ENTRY { nMessage = WM_HSCROLL, nSig = (nint)AfxSig.AfxSig_vwwW, pfn = (delegate*<CSmoothing*, uint, uint, CScrollBar*, void>)&SmoothingOnHScroll });
         }
         return smoothingMap;
     }
 
     internal static CSmoothing* SmoothingConstructor(CSmoothing* self, int owner)
     {
-        ToolDialog(self, ref smoothingVtbl, "CSmoothing", CSmoothing.IDD, (delegate*<CSmoothing*, AFX_MSGMAP*>)&lvl, (delegate*<CSmoothing*, CDataExchange*, void>)&lvk, null);
+        ToolDialog(self, ref smoothingVtbl, "CSmoothing", CSmoothing.IDD, (delegate*<CSmoothing*, AFX_MSGMAP*>)&SmoothingGetMessageMap, (delegate*<CSmoothing*, CDataExchange*, void>)&SmoothingDoDataExchange, null);
         *(int*)((IntPtr)((void*)self) + 148) = owner;
         return self;
     }
@@ -1504,35 +1499,35 @@ internal unsafe partial class Module1
     /// <summary>
     /// The big icon control takes the icon's size, 32 by 32.
     /// </summary>
-    internal static void lvy(CBigIcon* self)
+    internal static void BigIconSizeToContent(CBigIcon* self)
     {
         SetWindowPos(*(int*)((IntPtr)((void*)self) + 32), 0, 0, 0, 32, 32, 6U);
     }
 
-    internal static AFX_MSGMAP* lvx()
+    internal static AFX_MSGMAP* BigIconGetThisMessageMap()
     {
         if (bigIconMap == null)
         {
             bigIconMap = AfxMessageMap(null,
-                new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CBigIcon*, CDC*, int>)&lwa });
+                new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CBigIcon*, CDC*, int>)&BigIconOnEraseBkgnd });
         }
         return bigIconMap;
     }
 
     /// <summary>
     /// The splash screen, width by height; its icon control is a CBigIcon; its map's WM_TIMER
-    /// (the opener's timer) closes it once lvv says its two seconds are over.
+    /// (the opener's timer) closes it once SplashDelayElapsed says its two seconds are over.
     /// </summary>
     internal static CSplash* SplashConstructor(CSplash* self, int width, int height)
     {
-        eip((CDialog*)self, 200U, null);
+        DialogConstructor((CDialog*)self, 200U, null);
         if (splashVtbl == null)
         {
             splashVtbl = AfxNewVtbl("CSplash", Vtbl(self));
-            splashVtbl->OnInitDialog = (delegate*<CSplash*, int>)&lvu;
+            splashVtbl->OnInitDialog = (delegate*<CSplash*, int>)&SplashOnInitDialog;
             splashVtbl->GetMessageMap = (delegate*<AFX_MSGMAP*>)&SplashMap;
             bigIconVtbl = AfxNewVtbl("CBigIcon", null);
-            bigIconVtbl->GetMessageMap = (delegate*<CBigIcon*, AFX_MSGMAP*>)&lvw;
+            bigIconVtbl->GetMessageMap = (delegate*<CBigIcon*, AFX_MSGMAP*>)&BigIconGetMessageMap;
         }
         *(int*)self = (int)splashVtbl;
         *(int*)((IntPtr)((void*)self) + 148) = (int)bigIconVtbl;
@@ -1546,7 +1541,7 @@ internal unsafe partial class Module1
 
     internal static void SplashOnTimer(CSplash* self, uint nIDEvent)
     {
-        if (lvv(self) != 0)
+        if (SplashDelayElapsed(self) != 0)
         {
             DestroyWindow(*(HWND__**)((IntPtr)((void*)self) + 32));
         }
@@ -1555,24 +1550,24 @@ internal unsafe partial class Module1
     /// <summary>
     /// IsTypeOf of the surface actor and the trace actor, both vtkOpenGLActors.
     /// </summary>
-    internal static int lwc(sbyte* type) => VtkIsTypeOf("CsurfActor", "vtkOpenGLActor", type);
+    internal static int SurfActorIsTypeOf(sbyte* type) => VtkIsTypeOf("CsurfActor", "vtkOpenGLActor", type);
 
-    internal static int mbc(sbyte* type) => VtkIsTypeOf("TTraceActor", "vtkOpenGLActor", type);
+    internal static int TraceActorIsTypeOf(sbyte* type) => VtkIsTypeOf("TTraceActor", "vtkOpenGLActor", type);
 
     /// <summary>
     /// The surface's mode at 432; -1 takes the surface off until a type sets it again.
     /// </summary>
-    internal static void lxb(CsurfActor* self, int mode)
+    internal static void SurfActorSetDrawMode(CsurfActor* self, int mode)
     {
         *(int*)((IntPtr)((void*)self) + 432) = mode;
         *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | 1;
     }
 
-    internal static void lxb(uint self, int mode) => lxb((CsurfActor*)self, mode);
+    internal static void SurfActorSetDrawMode(uint self, int mode) => SurfActorSetDrawMode((CsurfActor*)self, mode);
 
-    internal static void lwz(uint self, int on) => lwz((CsurfActor*)self, on);
+    internal static void SurfActorSetSurfaceVisible(uint self, int on) => SurfActorSetSurfaceVisible((CsurfActor*)self, on);
 
-    internal static void lxa(uint self, int on) => lxa((CsurfActor*)self, on);
+    internal static void SurfActorSetGridVisible(uint self, int on) => SurfActorSetGridVisible((CsurfActor*)self, on);
 
     /// <summary>
     /// A surface actor with nothing set: no grid, no data, fully opaque, surface and grid shown.
@@ -1594,28 +1589,19 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Applies the table's mode (1145 checked: the table is keyed by its first values) by
-    /// sorting and redrawing it.
-    /// </summary>
-    internal static void lxo(CtabDialog* self)
-    {
-        lxr(self);
-    }
-
-    /// <summary>
     /// The table is kept sorted by its second values and 1157 is redrawn.
     /// </summary>
-    internal static void lxr(CtabDialog* self)
+    internal static void TabDialogSortTable(CtabDialog* self)
     {
         LOOKTAB1024* tab = (LOOKTAB1024*)((IntPtr)((void*)self) + 284);
         qsort((void*)((IntPtr)((void*)tab) + 8), (uint)*(int*)tab, 8U, &complooktab);
-        InvalidateRect(*(int*)((IntPtr)((void*)uqj((CWnd*)self, 1157)) + 32), (tagRECT*)null, 1);
+        InvalidateRect(*(int*)((IntPtr)((void*)CWndGetDlgItem((CWnd*)self, 1157)) + 32), (tagRECT*)null, 1);
     }
 
     /// <summary>
     /// Paints 1157 on white: one row per pair, the selected row (+9580, one-based) marked.
     /// </summary>
-    internal static void lxt(CtabDialog* self, tagDRAWITEMSTRUCT* lpDrawItemStruct)
+    internal static void TabDialogDrawTable(CtabDialog* self, tagDRAWITEMSTRUCT* lpDrawItemStruct)
     {
         int hdc = *(int*)((IntPtr)lpDrawItemStruct + 24);
         tagRECT* item = (tagRECT*)((IntPtr)lpDrawItemStruct + 28);
@@ -1635,18 +1621,18 @@ internal unsafe partial class Module1
     /// <summary>
     /// The table 1157 fills the window but for a 10-pixel margin and the 60-pixel button column.
     /// </summary>
-    internal static void lxz(CtabDialog* self)
+    internal static void TabDialogLayoutControls(CtabDialog* self)
     {
         tagRECT client;
         GetClientRect(*(HWND__**)((IntPtr)((void*)self) + 32), &client);
-        MoveWindow(*(HWND__**)((IntPtr)((void*)uqj((CWnd*)self, 1157)) + 32), 10, 10, client.right - 80, client.bottom - 20, 1);
+        MoveWindow(*(HWND__**)((IntPtr)((void*)CWndGetDlgItem((CWnd*)self, 1157)) + 32), 10, 10, client.right - 80, client.bottom - 20, 1);
     }
 
     /// <summary>
     /// Commits the in-place edit 1160 into the selected row: its first value in mode 1145, its
     /// second otherwise. Text that is not a number leaves the table as it was.
     /// </summary>
-    internal static void lyg(CtabDialog* self)
+    internal static void TabDialogCommitEdit(CtabDialog* self)
     {
         int row = *(int*)((IntPtr)((void*)self) + 9580) - 1;
         LOOKTAB1024* tab = (LOOKTAB1024*)((IntPtr)((void*)self) + 284);
@@ -1658,7 +1644,7 @@ internal unsafe partial class Module1
         {
             int column = *(int*)((IntPtr)((void*)self) + 9596) != 0 ? 0 : 1;
             *(float*)((IntPtr)((void*)tab) + 8 + row * 8 + column * 4) = (float)value;
-            lxr(self);
+            TabDialogSortTable(self);
         }
         free(text);
     }
@@ -1670,22 +1656,22 @@ internal unsafe partial class Module1
     {
         *(int*)((IntPtr)((void*)self) + 9580) = SendMessageA(GetDlgItem((CWnd*)self, 1157), 0x188U, 0U, 0) + 1;
         *(sbyte*)((IntPtr)((void*)self) + 9612) = 1;
-        uqm(uqj((CWnd*)self, 1160), 1);
-        uql(uqj((CWnd*)self, 1160), 5);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1160), 1);
+        ShowWindow(CWndGetDlgItem((CWnd*)self, 1160), 5);
     }
 
-    internal static AFX_MSGMAP* lxn()
+    internal static AFX_MSGMAP* TabDialogGetThisMessageMap()
     {
         if (tabDialogMap == null)
         {
             tabDialogMap = AfxMessageMap(&AfxDialogMessageMap,
-                new AFX_MSGMAP_ENTRY { nMessage = 0x2B, nSig = (nint)AfxSig.AfxSig_vwD, pfn = (delegate*<CtabDialog*, int, tagDRAWITEMSTRUCT*, void>)&lxu },
-                new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CtabDialog*, uint, int, int, void>)&lxx },
-                new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<CtabDialog*, uint, tagRECT*, void>)&lxy },
-                new AFX_MSGMAP_ENTRY { nMessage = 0x135, nSig = (nint)AfxSig.AfxSig_hDWw, pfn = (delegate*<CtabDialog*, CDC*, CWnd*, uint, HBRUSH__*>)&lyh },
-                CommandEntry(1160, (delegate*<CtabDialog*, void>)&lxw, 0x200),
-                CommandEntry(1145, (delegate*<CtabDialog*, void>)&lyb),
-                CommandEntry(1146, (delegate*<CtabDialog*, void>)&lyc),
+                new AFX_MSGMAP_ENTRY { nMessage = 0x2B, nSig = (nint)AfxSig.AfxSig_vwD, pfn = (delegate*<CtabDialog*, int, tagDRAWITEMSTRUCT*, void>)&TabDialogOnDrawItem },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CtabDialog*, uint, int, int, void>)&TabDialogOnSize },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<CtabDialog*, uint, tagRECT*, void>)&TabDialogOnSizing },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x135, nSig = (nint)AfxSig.AfxSig_hDWw, pfn = (delegate*<CtabDialog*, CDC*, CWnd*, uint, HBRUSH__*>)&TabDialogOnCtlColor },
+                CommandEntry(1160, (delegate*<CtabDialog*, void>)&TabDialogOnKillFocusEdit, 0x200),
+                CommandEntry(1145, (delegate*<CtabDialog*, void>)&TabDialogOnFirstValueMode),
+                CommandEntry(1146, (delegate*<CtabDialog*, void>)&TabDialogOnSecondValueMode),
                 CommandEntry(1157, (delegate*<CtabDialog*, void>)&TabDialogOnSelect, 1));
         }
         return tabDialogMap;
@@ -1696,8 +1682,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static CtabDialog* TabDialogConstructor(CtabDialog* self, LOOKTAB1024* tab)
     {
-        ToolDialog(self, ref tabDialogVtbl, "CtabDialog", 172U, (delegate*<CtabDialog*, AFX_MSGMAP*>)&lxm, (delegate*<CtabDialog*, CDataExchange*, void>)&lxl, null);
-        tabDialogVtbl->PreTranslateMessage = (delegate*<CtabDialog*, tagMSG*, int>)&lyo;
+        ToolDialog(self, ref tabDialogVtbl, "CtabDialog", 172U, (delegate*<CtabDialog*, AFX_MSGMAP*>)&TabDialogGetMessageMap, (delegate*<CtabDialog*, CDataExchange*, void>)&TabDialogDoDataExchange, null);
+        tabDialogVtbl->PreTranslateMessage = (delegate*<CtabDialog*, tagMSG*, int>)&TabDialogPreTranslateMessage;
         if (whitebrush == null)
         {
             whitebrush = CreateSolidBrush(0xFFFFFFU);
@@ -1725,12 +1711,12 @@ internal unsafe partial class Module1
             r.right - r.left + ((mode & 4) != 0 ? dx : 0), r.bottom - r.top + ((mode & 8) != 0 ? dy : 0), 1);
     }
 
-    internal static AFX_MSGMAP* lzb()
+    internal static AFX_MSGMAP* TextNoteGetThisMessageMap()
     {
         if (textNoteMap == null)
         {
             textNoteMap = AfxMessageMap(&AfxDialogMessageMap,
-                new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CTextNote*, uint, int, int, void>)&lzg });
+                new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CTextNote*, uint, int, int, void>)&TextNoteOnSize });
         }
         return textNoteMap;
     }
@@ -1740,7 +1726,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static CTextNote* TextNoteConstructor(CTextNote* self, int note)
     {
-        ToolDialog(self, ref textNoteVtbl, "CTextNote", 173U, (delegate*<CTextNote*, AFX_MSGMAP*>)&lza, (delegate*<CTextNote*, CDataExchange*, void>)&lyz, (delegate*<CTextNote*, int>)&lzc);
+        ToolDialog(self, ref textNoteVtbl, "CTextNote", 173U, (delegate*<CTextNote*, AFX_MSGMAP*>)&TextNoteGetMessageMap, (delegate*<CTextNote*, CDataExchange*, void>)&TextNoteDoDataExchange, (delegate*<CTextNote*, int>)&TextNoteOnInitDialog);
         *(int*)((IntPtr)((void*)self) + 168) = note;
         return self;
     }
@@ -1748,7 +1734,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Reads a number from edit id into out; 0 when the text is not a number.
     /// </summary>
-    internal static int mab(CThermistorcalcDlg* self, int id, float* output)
+    internal static int ThermistorReadEditValue(CThermistorcalcDlg* self, int id, float* output)
     {
         var text = (sbyte*)malloc(64U);
         SendMessageA(GetDlgItem((CWnd*)self, id), 13U, 64U, (int)text);
@@ -1766,18 +1752,18 @@ internal unsafe partial class Module1
     /// <summary>
     /// After a change of unit the two temperatures in 1005 and 1006 are shown in the new unit.
     /// </summary>
-    internal static void mad(CThermistorcalcDlg* self)
+    internal static void ThermistorConvertShownUnits(CThermistorcalcDlg* self)
     {
         int[] ids = { 1005, 1006 };
         var text = (sbyte*)malloc(64U);
         foreach (int id in ids)
         {
             float t;
-            if (mab(self, id, &t) != 0)
+            if (ThermistorReadEditValue(self, id, &t) != 0)
             {
                 double shown = *(int*)((IntPtr)((void*)self) + 152) != 0 ? t * 9.0 / 5.0 + 32.0 : (t - 32.0) * 5.0 / 9.0;
                 CopyAnsi(Math.Round(shown, 1).ToString(System.Globalization.CultureInfo.InvariantCulture), text, 64);
-                uqc((CWnd*)self, id, text);
+                SetDlgItemText((CWnd*)self, id, text);
             }
         }
         free(text);
@@ -1786,10 +1772,10 @@ internal unsafe partial class Module1
     /// <summary>
     /// The options 1008/1009 are open only while the flag at 160 is set.
     /// </summary>
-    internal static void mae(CThermistorcalcDlg* self)
+    internal static void ThermistorEnableOptions(CThermistorcalcDlg* self)
     {
-        uqm(uqj((CWnd*)self, 1008), *(int*)((IntPtr)((void*)self) + 160));
-        uqm(uqj((CWnd*)self, 1009), *(int*)((IntPtr)((void*)self) + 160));
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1008), *(int*)((IntPtr)((void*)self) + 160));
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1009), *(int*)((IntPtr)((void*)self) + 160));
     }
 
     /// <summary>
@@ -1799,30 +1785,30 @@ internal unsafe partial class Module1
     {
         float tmin;
         float tmax;
-        if (mam(self, &tmin, &tmax) != 0)
+        if (ThermistorValidateRange(self, &tmin, &tmax) != 0)
         {
-            uqe((CDialog*)self);
+            DialogOnOK((CDialog*)self);
         }
     }
 
-    internal static AFX_MSGMAP* lzx()
+    internal static AFX_MSGMAP* ThermistorGetThisMessageMap()
     {
         if (thermistorMap == null)
         {
             thermistorMap = AfxMessageMap(&AfxDialogMessageMap,
-                CommandEntry(1010, (delegate*<CThermistorcalcDlg*, void>)&maf),
-                CommandEntry(1011, (delegate*<CThermistorcalcDlg*, void>)&mah),
-                CommandEntry(1012, (delegate*<CThermistorcalcDlg*, void>)&mai),
-                CommandEntry(1013, (delegate*<CThermistorcalcDlg*, void>)&maj),
-                CommandEntry(1008, (delegate*<CThermistorcalcDlg*, void>)&mak),
-                CommandEntry(1009, (delegate*<CThermistorcalcDlg*, void>)&mal));
+                CommandEntry(1010, (delegate*<CThermistorcalcDlg*, void>)&ThermistorOnFahrenheit),
+                CommandEntry(1011, (delegate*<CThermistorcalcDlg*, void>)&ThermistorOnCelsius),
+                CommandEntry(1012, (delegate*<CThermistorcalcDlg*, void>)&ThermistorOnEnableOptions),
+                CommandEntry(1013, (delegate*<CThermistorcalcDlg*, void>)&ThermistorOnDisableOptions),
+                CommandEntry(1008, (delegate*<CThermistorcalcDlg*, void>)&ThermistorOnFirstOption),
+                CommandEntry(1009, (delegate*<CThermistorcalcDlg*, void>)&ThermistorOnSecondOption));
         }
         return thermistorMap;
     }
 
     internal static CThermistorcalcDlg* ThermistorConstructor(CThermistorcalcDlg* self)
     {
-        ToolDialog(self, ref thermistorVtbl, "CThermistorcalcDlg", 174U, (delegate*<CThermistorcalcDlg*, AFX_MSGMAP*>)&lzw, (delegate*<CThermistorcalcDlg*, CDataExchange*, void>)&lzv, null);
+        ToolDialog(self, ref thermistorVtbl, "CThermistorcalcDlg", 174U, (delegate*<CThermistorcalcDlg*, AFX_MSGMAP*>)&ThermistorGetMessageMap, (delegate*<CThermistorcalcDlg*, CDataExchange*, void>)&ThermistorDoDataExchange, null);
         thermistorVtbl->OnOK = (delegate*<CThermistorcalcDlg*, void>)&ThermistorOnOK;
         return self;
     }
@@ -1831,10 +1817,10 @@ internal unsafe partial class Module1
     /// The conversion of the channel's unit srcUnit to target in the pair list (from +4): the
     /// index of the exact pair, or with exact 0 of the first pair from srcUnit; -1 when none.
     /// </summary>
-    internal static int mcj(CUnitConvert* self, sbyte* srcUnit, sbyte* target, sbyte* chanName, int exact)
+    internal static int UnitConvertFindConversion(CUnitConvert* self, sbyte* srcUnit, sbyte* target, sbyte* chanName, int exact)
     {
         int single;
-        int index = mcb(self, srcUnit, target, (UCLIST*)((IntPtr)((void*)self) + 4), 0, &single);
+        int index = UnitConvertFindPair(self, srcUnit, target, (UCLIST*)((IntPtr)((void*)self) + 4), 0, &single);
         return exact != 0 && single == 0 ? -1 : index;
     }
 
@@ -1842,7 +1828,7 @@ internal unsafe partial class Module1
     /// Draws the value with the label's precision at the point: left-aligned, or ending at it
     /// when align is 1.
     /// </summary>
-    internal static void mcr(CValueLabel* self, CDC* pdc, int flags, float val, tagPOINT pt, ALIGN_LB align, int vertfont)
+    internal static void ValueLabelDrawValue(CValueLabel* self, CDC* pdc, int flags, float val, tagPOINT pt, ALIGN_LB align, int vertfont)
     {
         var text = (sbyte*)malloc(32U);
         int n = CopyAnsi(val.ToString("F" + Math.Max(0, *(int*)((IntPtr)((void*)self) + 20)), System.Globalization.CultureInfo.InvariantCulture), text, 32);
@@ -1850,19 +1836,18 @@ internal unsafe partial class Module1
         free(text);
     }
 
-    internal static int jce(CChannelclass* channel) => getPrecision(channel);
 
     /// <summary>
     /// CXYGraphWnd's message map: resizing and painting.
     /// </summary>
-    internal static AFX_MSGMAP* mdy() => xyGraphMap != null ? xyGraphMap : (xyGraphMap = AfxMessageMap(null,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CXYGraphWnd*, uint, int, int, void>)&mew },
+    internal static AFX_MSGMAP* XYGraphGetThisMessageMap() => xyGraphMap != null ? xyGraphMap : (xyGraphMap = AfxMessageMap(null,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CXYGraphWnd*, uint, int, int, void>)&XYGraphOnSize },
         new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CXYGraphWnd*, void>)&XYGraphOnPaint }));
 
-    internal static int jce(int channel) => jce((CChannelclass*)channel);
+    internal static int getPrecision(int channel) => getPrecision((CChannelclass*)channel);
 
     /// <summary>The units combo: the channel's unit (unitStr), then each unit the pair list converts it to.</summary>
-    internal static void mck(CUnitConvert* self, CComboBox* ccb, int unitStr, int withSelf)
+    internal static void UnitConvertFillUnitCombo(CUnitConvert* self, CComboBox* ccb, int unitStr, int withSelf)
     {
         SendMessageA(ccb->m_hWnd, 331u, 0u, 0);
         if (withSelf != 0)

@@ -6,9 +6,9 @@
  * control ids to string resources, and Ctrl key-down and key-up swap the cursor according to
  * m_nModeSt. The lookup part turns a value into a four-byte table entry by shift and scale, with
  * optional log scaling and a separate NaN colour, while observers live in a singly linked list
- * owned by a helper that mpm creates on first use at offset 20 of the object. For the buffer, mks
- * turns open-mode bits into state bits, mkr uses them to copy data and set the get and put areas,
- * and mkn releases only what mkr allocated.
+ * owned by a helper that VtkObjectAddObserver creates on first use at offset 20 of the object. For the buffer, StringBufGetState
+ * turns open-mode bits into state bits, StringBufInit uses them to copy data and set the get and put areas,
+ * and StringBufTidy releases only what StringBufInit allocated.
  */
 using System;
 using System.ComponentModel;
@@ -23,7 +23,7 @@ using std;
 internal partial class Module1
     {
         // Helper function: maps the inner half of the graph range to axis values and writes them into ychan->axisMinValue / axisMaxValue.
-        internal static unsafe void mer(CXYGraphWnd* a, XYCHAN* ychan)
+        internal static unsafe void XYGraphInitAxisRange(CXYGraphWnd* a, XYCHAN* ychan)
         {
           int num;
           int num2 = a->RangeMax;
@@ -34,44 +34,44 @@ internal partial class Module1
           int num3 = (num2 - num) / 4;
           int iMin = num + num3;
           int iMax = num2 - num3;
-          // Both bounds go through jtl with the same block offset and the first int of ychan, so
+          // Both bounds go through GetSessionSampleValue with the same block offset and the first int of ychan, so
           // only the index differs between the two calls.
-          ychan->axisMinValue = jtl(a->GetBlockOffset(), iMin, *(int*)ychan);
-          ychan->axisMaxValue = jtl(a->GetBlockOffset(), iMax, *(int*)ychan);
-          // range is set to 1 after both axis values are written, whatever jtl returned.
+          ychan->axisMinValue = GetSessionSampleValue(a->GetBlockOffset(), iMin, *(int*)ychan);
+          ychan->axisMaxValue = GetSessionSampleValue(a->GetBlockOffset(), iMax, *(int*)ychan);
+          // range is set to 1 after both axis values are written, whatever GetSessionSampleValue returned.
           ychan->range = 1;
         }
 
         /// <summary>
         /// <para>Description: Called by MFC when the window has been resized.</para>
-        /// <para>Objectives: Lets the default handling run, then calls mev.</para>
+        /// <para>Objectives: Lets the default handling run, then calls XYGraphRedraw.</para>
         /// <para>Condition for Method: WM_SIZE fires whenever the window is resized.</para>
         /// </summary>
-        internal static unsafe void mew([In] [Out] CXYGraphWnd* a, [In] uint nType, [In] int cx, [In] int cy)
+        internal static unsafe void XYGraphOnSize([In] [Out] CXYGraphWnd* a, [In] uint nType, [In] int cx, [In] int cy)
         {
-            urw((CWnd*)((ClogDialg*)a));
-            mev(a);
+            Default((CWnd*)((ClogDialg*)a));
+            XYGraphRedraw(a);
         }
         // Empty DoDataExchange stub for XYPlot.
-        internal static unsafe void mfh([In] [Out] XYPlot* a, [In] [Out] CDataExchange* pDX)
+        internal static unsafe void XYPlotDoDataExchange([In] [Out] XYPlot* a, [In] [Out] CDataExchange* pDX)
         {
         }
         /// <summary>
-        /// Returns the message map from mfj; a is not read.
+        /// Returns the message map from XYPlotGetThisMessageMap; a is not read.
         /// </summary>
-        internal static unsafe AFX_MSGMAP* mfi([In] [Out] XYPlot* a)
+        internal static unsafe AFX_MSGMAP* XYPlotGetMessageMap([In] [Out] XYPlot* a)
         {
-            return mfj();
+            return XYPlotGetThisMessageMap();
         }
         /// <summary>
         /// <para>Description: Called by MFC when the window has been resized.</para>
-        /// <para>Objectives: Lets the default handling run, calls mfq and then InvalidateRect() to trigger a repaint. </para>
+        /// <para>Objectives: Lets the default handling run, calls XYPlotLayoutGraph and then InvalidateRect() to trigger a repaint. </para>
         /// <para>Condition for Method: WM_SIZE fires whenever the window is resized.</para>
         /// </summary>
-         internal static unsafe void mfv([In] [Out] XYPlot* a, [In] uint nType, [In] int cx, [In] int cy)
+         internal static unsafe void XYPlotOnSize([In] [Out] XYPlot* a, [In] uint nType, [In] int cx, [In] int cy)
         {
-            urw((CWnd*)((ClogDialg*)a));
-            mfq(a);
+            Default((CWnd*)((ClogDialg*)a));
+            XYPlotLayoutGraph(a);
             // A null rectangle invalidates the whole client area, and the final 1 asks for the
             // background to be erased too.
             InvalidateRect(a->m_hWnd, null, 1);
@@ -80,7 +80,7 @@ internal partial class Module1
         /// <para>Description: Clamps the proposed window rectangle to a minimum of 100×160 pixels while the user resizes the dialog.</para>
         /// <para>Condition for Method: WM_SIZING fires while the user is dragging a resize border.</para>
         /// </summary>
-        internal static unsafe void mfw([In] [Out] XYPlot* a, [In] uint fwSide, [In] [Out] tagRECT* pRect)
+        internal static unsafe void XYPlotOnSizing([In] [Out] XYPlot* a, [In] uint fwSide, [In] [Out] tagRECT* pRect)
         {
           int bottom;
           int left = pRect->left;
@@ -98,17 +98,17 @@ internal partial class Module1
             pRect->bottom = bottom + 160;
           }
           // The default handling runs only after pRect has been adjusted.
-          urw((CWnd*)((ClogDialg*)a));
+          Default((CWnd*)((ClogDialg*)a));
         }
         /// <summary>
         /// <para>Description: Prepares the display mode pop-up menu before it is shown.</para>
         /// <para>Objectives: Sets the check marks and enabled states of the mode menu items from the current mode flags and from whether there is data to display.</para>
-        /// <para>Condition for Method: Called from mgf when the matching pop-up menu is about to open.</para>
+        /// <para>Condition for Method: Called from XYPlotOnInitMenuPopup when the matching pop-up menu is about to open.</para>
         /// </summary>
-        internal static unsafe void mge([In] [Out] XYPlot* a, [In] [Out] CMenu* menu)
+        internal static unsafe void XYPlotInitModeMenu([In] [Out] XYPlot* a, [In] [Out] CMenu* menu)
         {
-          // num2 from mhq is used only to gray item 37207 when it is zero.
-          int num2 = mhq(a);
+          // num2 from XYPlotCanReverseRun is used only to gray item 37207 when it is zero.
+          int num2 = XYPlotCanReverseRun(a);
           // EnableMenuItem flag 1 is MF_GRAYED and 0 is MF_ENABLED, so 37205 and 37208 are grayed
           // whenever the normal mode flag is zero.
           EnableMenuItem(menu->m_hMenu, 37205u, (uint)((a->m_bNormalModeFlag == 0) ? 1 : 0));
@@ -123,7 +123,7 @@ internal partial class Module1
           CheckMenuItem(menu->m_hMenu, 37203u, (uint)(((a->m_bNormalModeFlag == 0 && a->m_bBrokenModeFlag == 0) ? 1 : 0) << 3));
           CheckMenuItem(menu->m_hMenu, 37204u, (uint)(((a->m_bNormalModeFlag != 0) ? 1 : 0) << 3));
           // 37206 and 37207 are grayed in normal mode, the opposite of 37205; 37207 is also grayed
-          // when mhq returned 0.
+          // when XYPlotCanReverseRun returned 0.
           EnableMenuItem(menu->m_hMenu, 37206u, (uint)((a->m_bNormalModeFlag != 0) ? 1 : 0));
           EnableMenuItem(menu->m_hMenu, 37207u, (uint)((a->m_bNormalModeFlag != 0 || num2 == 0) ? 1 : 0));
           // Exactly one of 37206 and 37207 is checked: 37206 when the reverse run flag is zero,
@@ -134,32 +134,32 @@ internal partial class Module1
 
         /// <summary>
         /// Menu-init router: compares the popup about to open with three submenus of the window
-        /// menu and hands it to mgc, mgd or mge. Any other popup gets only the default handling.
+        /// menu and hands it to XYPlotInitCountMenu, XYPlotInitCursorMenu or XYPlotInitModeMenu. Any other popup gets only the default handling.
         /// </summary>
-        internal static unsafe void mgf([In] [Out] XYPlot* a, [In] [Out] CMenu* pPopupMenu, [In] uint nIndex, [In] int bSysMenu)
+        internal static unsafe void XYPlotOnInitMenuPopup([In] [Out] XYPlot* a, [In] [Out] CMenu* pPopupMenu, [In] uint nIndex, [In] int bSysMenu)
         {
           CMenu* pMenu;
-          CMenu* pMenu2 = uqq(GetSubMenu(a->m_hMenu, 2));
-          // Popups are matched by comparing the pointers uqq returns for their handles, so the
-          // match depends on uqq giving the same pointer for the same handle.
-          if ((nint)pPopupMenu == (nint)uqq(GetSubMenu(pMenu2->m_hMenu, 0)))
+          CMenu* pMenu2 = MenuFromHandle(GetSubMenu(a->m_hMenu, 2));
+          // Popups are matched by comparing the pointers MenuFromHandle returns for their handles, so the
+          // match depends on MenuFromHandle giving the same pointer for the same handle.
+          if ((nint)pPopupMenu == (nint)MenuFromHandle(GetSubMenu(pMenu2->m_hMenu, 0)))
           {
-            mgc(a, pPopupMenu);
+            XYPlotInitCountMenu(a, pPopupMenu);
           }
           else
           {
-            pMenu = uqq(GetSubMenu(a->m_hMenu, 2));
-            if ((nint)pPopupMenu == (nint)uqq(GetSubMenu(pMenu->m_hMenu, 1)))
+            pMenu = MenuFromHandle(GetSubMenu(a->m_hMenu, 2));
+            if ((nint)pPopupMenu == (nint)MenuFromHandle(GetSubMenu(pMenu->m_hMenu, 1)))
             {
-              mgd(a, pPopupMenu);
+              XYPlotInitCursorMenu(a, pPopupMenu);
             }
-            else if ((nint)pPopupMenu == (nint)uqq(GetSubMenu(a->m_hMenu, 3)))
+            else if ((nint)pPopupMenu == (nint)MenuFromHandle(GetSubMenu(a->m_hMenu, 3)))
             {
-              mge(a, pPopupMenu);
+              XYPlotInitModeMenu(a, pPopupMenu);
             }
             else
             {
-              urw((CWnd*)a);
+              Default((CWnd*)a);
             }
           }
         }
@@ -170,7 +170,7 @@ internal partial class Module1
           /// <para>Condition for Method: Fires synchronously for every tooltip notification sent to the dialog.</para>
           /// </summary>
           /// <returns>Returns non-zero if the notify is handled (the tooltip text is filled), or zero to let the default processing continue.</returns>
-        internal static unsafe int mgq([In] [Out] XYPlot* a, [In] uint id, [In] [Out] tagNMHDR* pNMHDR, [In] [Out] [Optional] int* pResult)
+        internal static unsafe int XYPlotOnToolTipNotify([In] [Out] XYPlot* a, [In] uint id, [In] [Out] tagNMHDR* pNMHDR, [In] [Out] [Optional] int* pResult)
         {
           int id2;
           uint code = (uint)pNMHDR->idFrom;
@@ -224,18 +224,18 @@ internal partial class Module1
         }
 
         /// <summary>
-        /// mgs and mgt read and write m_nCurveCount; mgt stores the value first and then calls mfp,
-        /// so mfp runs with the new count in place.
+        /// XYPlotGetCurveCount and XYPlotSetCurveCount read and write m_nCurveCount; XYPlotSetCurveCount stores the value first and then calls XYPlotRefreshCurves,
+        /// so XYPlotRefreshCurves runs with the new count in place.
         /// </summary>
-        internal static unsafe int mgs([In] XYPlot* a)
+        internal static unsafe int XYPlotGetCurveCount([In] XYPlot* a)
         {
           return a->m_nCurveCount;
         }
 
-        internal static unsafe void mgt([In] [Out] XYPlot* a, [In] int sw)
+        internal static unsafe void XYPlotSetCurveCount([In] [Out] XYPlot* a, [In] int sw)
         {
           a->m_nCurveCount = sw;
-          mfp(a);
+          XYPlotRefreshCurves(a);
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ internal partial class Module1
         /// <para>Inputs: a: pointer to the window object; cmode: integer that selects the cursor image; isctrl: flag that picks which of the alternate cursors to use</para>
         /// <para>Output: nothing </para>
         /// </summary>
-        internal static unsafe void mhf(
+        internal static unsafe void XYPlotSetModeCursor(
           [In] [Out] XYPlot* a, 
           [In] int cmode, 
           [In] int isctrl)
@@ -252,7 +252,7 @@ internal partial class Module1
           ClogDialg* dlg = a->m_dlgWindow;
           // Modes 0–3, 6 and 7 all use the bookmark cursor. Only 4 and 5 depend on isctrl, with
           // opposite mappings: mode 4 uses m_hUpDataAnsImg when isctrl is set, and mode 5 uses it
-          // when isctrl is clear. Example: mhf(a, 4, 1) and mhf(a, 5, 0) both show
+          // when isctrl is clear. Example: XYPlotSetModeCursor(a, 4, 1) and XYPlotSetModeCursor(a, 5, 0) both show
           // m_hUpDataAnsImg.
           switch (cmode)
           {
@@ -291,21 +291,21 @@ internal partial class Module1
         /// <para>Description: Mouse button handler.</para>
         /// <para>Objectives: Passes the message on to the default handling.</para>
         /// </summary>
-        internal static unsafe void mhh([In] [Out] XYPlot* a, [In] uint nFlags, [In] CPoint point)
+        internal static unsafe void XYPlotOnLButtonDown([In] [Out] XYPlot* a, [In] uint nFlags, [In] CPoint point)
         {
-          urw((CWnd*)((ClogDialg*)a));
+          Default((CWnd*)((ClogDialg*)a));
         }
         /// <summary>
         /// <para>Description: Overridden pre-message filter.</para>
         /// <para>Objectives: Switches the cursor when the Ctrl key is pressed or released, then passes the message to the dialog's default filter.</para>
         /// <para>Condition for Method: Every message destined for the window goes through this override.</para>
         /// </summary>
-        internal static unsafe int mhi([In] [Out] XYPlot* a, [In] [Out] tagMSG* pMsg)
+        internal static unsafe int XYPlotPreTranslateMessage([In] [Out] XYPlot* a, [In] [Out] tagMSG* pMsg)
         {
           HICON__* hCursor;
           ClogDialg* dlg;
           // 256 is WM_KEYDOWN and 17 is VK_CONTROL, and the cursor changes only while
-          // m_NodeDataBack is nonzero. The choice matches mhf with isctrl set: mode 4 shows
+          // m_NodeDataBack is nonzero. The choice matches XYPlotSetModeCursor with isctrl set: mode 4 shows
           // m_hUpDataAnsImg and mode 5 m_hUpDataBroImg.
           if (pMsg->message == 256 && pMsg->wParam == 17 && a->m_NodeDataBack != 0)
           {
@@ -338,20 +338,20 @@ internal partial class Module1
                 break;
               // An unknown mode skips SetCursor and goes straight to the dialog's default filter.
               default:
-                return usl((CDialog*)a, pMsg);
+                return DialogPreTranslateMessage((CDialog*)a, pMsg);
             }
             SetCursor(hCursor);
           }
 
-          // 257 is WM_KEYUP. A key-down message also fails this test and reaches usl here after
-          // its cursor change above, so every message passes through usl exactly once.
+          // 257 is WM_KEYUP. A key-down message also fails this test and reaches DialogPreTranslateMessage here after
+          // its cursor change above, so every message passes through DialogPreTranslateMessage exactly once.
           if (pMsg->message != 257 || pMsg->wParam != 17 || a->m_NodeDataBack == 0)
           {
-            return usl((CDialog*)a, pMsg);
+            return DialogPreTranslateMessage((CDialog*)a, pMsg);
           }
 
           dlg = a->m_dlgWindow;
-          // On release the images swap back, matching mhf with isctrl clear: mode 4 shows
+          // On release the images swap back, matching XYPlotSetModeCursor with isctrl clear: mode 4 shows
           // m_hUpDataBroImg and mode 5 m_hUpDataAnsImg.
           switch (a->m_nModeSt)
           {
@@ -380,73 +380,58 @@ internal partial class Module1
               hCursor = dlg->m_hEditBookmarkCurImage;
               break;
             default:
-              return usl((CDialog*)a, pMsg);
+              return DialogPreTranslateMessage((CDialog*)a, pMsg);
           }
 
           SetCursor(hCursor);
           // The result of the default filter is returned as it is, so the Ctrl messages are never
           // consumed here.
-          return usl((CDialog*)a, pMsg);
+          return DialogPreTranslateMessage((CDialog*)a, pMsg);
         }
-        /// <summary>
-        /// mhk, mhl and mhm forward to mgg, mgh and mgi without adding any work.
-        /// </summary>
-        internal static unsafe void mhk([In] [Out] XYPlot* a)
+        internal static unsafe void XYPlotOnValuesWindow([In] [Out] XYPlot* a)
         {
-          mgg(a);
-        }
-        internal static unsafe void mhl([In] [Out] XYPlot* a)
-        {
-          mgh(a);
-        }
-        internal static unsafe void mhm([In] [Out] XYPlot* a)
-        {
-          mgi(a);
-        }
-        internal static unsafe void mhn([In] [Out] XYPlot* a)
-        {
-          // The int at offset 33584 is passed to mjb only when nonzero; a zero value means no call
+          // The int at offset 33584 is passed to ShowValuesWindow only when nonzero; a zero value means no call
           // is made.
           uint handle = (uint)(*(int*)((byte*)a + 33584));
           if (handle != 0)
           {
-            mjb(handle);
+            ShowValuesWindow(handle);
           }
         }
         /// <summary>
         /// <para>Description: Clears the reverse run flag.</para>
-        /// <para>Objectives: Calls mex for the curve dialog and updates the enabled state of menu item 37228 from the flag.</para>
+        /// <para>Objectives: Calls XYGraphRedraw for the curve dialog and updates the enabled state of menu item 37228 from the flag.</para>
         /// </summary>
-        internal static unsafe void mhp([In] [Out] XYPlot* a)
+        internal static unsafe void XYPlotOnForwardRun([In] [Out] XYPlot* a)
         {
           a->m_bReverseRunFlag = 0;
-          mex(a->m_hDlgCurve);
-          // The flag is read again after mex runs. Unless mex set it again, it is 0 here, which is
+          XYGraphRedraw(a->m_hDlgCurve);
+          // The flag is read again after XYGraphRedraw runs. Unless XYGraphRedraw set it again, it is 0 here, which is
           // MF_ENABLED, so item 37228 ends up enabled; a nonzero flag would give MF_GRAYED.
           int num= (a->m_bReverseRunFlag == 0) ? 0 : 1;
           int nEnable= num;
           EnableMenuItem(a->m_hMenu, 37228u, (uint)nEnable);
         }
         /// <summary>
-        /// Returns the message map from mih; a is not read.
+        /// Returns the message map from XYTextGetThisMessageMap; a is not read.
         /// </summary>
-        internal static unsafe AFX_MSGMAP* mig([In] [Out] CXYTextWnd* a)
+        internal static unsafe AFX_MSGMAP* XYTextGetMessageMap([In] [Out] CXYTextWnd* a)
         {
-          return mih();
+          return XYTextGetThisMessageMap();
         }
         /// <summary>
         /// <para>Description: Called by MFC when the window has been resized.</para>
-        /// <para>Objectives: Stores the new client rectangle, then calls miu and miv.</para>
+        /// <para>Objectives: Stores the new client rectangle, then calls XYTextCountLines and XYTextRedraw.</para>
         /// <para>Condition for Method: WM_SIZE fires whenever the window is resized.</para>
         /// </summary>
-        internal static unsafe void mir([In] [Out] CXYTextWnd* a, [In] uint nType, [In] int cx, [In] int cy)
+        internal static unsafe void XYTextOnSize([In] [Out] CXYTextWnd* a, [In] uint nType, [In] int cx, [In] int cy)
         {
-          urw((CWnd*)((ClogDialg*)a));
+          Default((CWnd*)((ClogDialg*)a));
           // The client rectangle is written into the object at offset 116 after default handling
-          // and before miu and miv run.
+          // and before XYTextCountLines and XYTextRedraw run.
           GetClientRect(a->m_hWnd, (tagRECT*)((byte*)a + 116));
-          miu(a);
-          miv(a);
+          XYTextCountLines(a);
+          XYTextRedraw(a);
         }
 
         internal static unsafe void mjd([In] [Out] std._Bool_struct* a)
@@ -454,40 +439,40 @@ internal partial class Module1
         }
 
         /// <summary>
-        /// mji and mjj pair malloc with free, so a block from one must be released by the other.
+        /// VtkObjectBaseOperatorNew and VtkObjectBaseOperatorDelete pair malloc with free, so a block from one must be released by the other.
         /// </summary>
-        internal static unsafe void* mji([In] uint tSize)
+        internal static unsafe void* VtkObjectBaseOperatorNew([In] uint tSize)
         {
           return malloc(tSize);
         }
 
-        internal static unsafe void mjj([In] void* p)
+        internal static unsafe void VtkObjectBaseOperatorDelete([In] void* p)
         {
           free(p);
         }
 
         /// <summary>
-        /// Passes both objects to mjt and returns os unchanged, so calls can be chained.
+        /// Passes both objects to vtkObjectBasePrint and returns os unchanged, so calls can be chained.
         /// </summary>
-        internal static unsafe std.gd* mjk([In] [Out] std.gd* os, [In] [Out] vtkObjectBase* o)
+        internal static unsafe std.gd* VtkObjectBasePrintToStream([In] [Out] std.gd* os, [In] [Out] vtkObjectBase* o)
         {
-          mjt(o, os);
+          vtkObjectBasePrint(o, os);
           return os;
         }
 
         /// <summary>
         /// a is not used; the result depends on name alone.
         /// </summary>
-        internal static unsafe int mjq([In] [Out] vtkObjectBase* a, [In] [Out] sbyte* name)
+        internal static unsafe int VtkObjectBaseIsA([In] [Out] vtkObjectBase* a, [In] [Out] sbyte* name)
         {
-          return mjp(name);
+          return vtkObjectBaseIsTypeOf(name);
         }
 
         /// <summary>
-        /// Offset 4 is the field mkc increments as the reference count, so this overwrites the
+        /// Offset 4 is the field VtkObjectBaseRegisterInternal increments as the reference count, so this overwrites the
         /// count outright.
         /// </summary>
-        internal static unsafe void mjx([In] [Out] vtkObjectBase* a, [In] int b)
+        internal static unsafe void VtkObjectBaseSetReferenceCount([In] [Out] vtkObjectBase* a, [In] int b)
         {
           *(int*)((byte*)a + 4) = b;
         }
@@ -495,39 +480,39 @@ internal partial class Module1
         /// <summary>
         /// <para>Description: Clears the list held at offset 80 and releases its storage.</para>
         /// </summary>
-        internal static unsafe void mkb([In] [Out] std.mv* a)
+        internal static unsafe void ListHolderDestructor([In] [Out] std.mv* a)
         {
           std.mv* p_List = (std.mv*)((byte*)a + 80);
-          mkg(p_List);
-          uzp((std.gc*)p_List);
+          ListClear(p_List);
+          ListFreeHeadNode((std.gc*)p_List);
         }
 
         /// <summary>
-        /// <para>Description: Increments the object's reference count, unless check is set and nwm reports otherwise.</para>
+        /// <para>Description: Increments the object's reference count, unless check is set and vtkGarbageCollectorTakeReference reports otherwise.</para>
         /// </summary>
-        internal static unsafe void mkc([In] [Out] vtkObjectBase* a, [In] [Out] vtkObjectBase* __unnamed000, [In] int check)
+        internal static unsafe void VtkObjectBaseRegisterInternal([In] [Out] vtkObjectBase* a, [In] [Out] vtkObjectBase* __unnamed000, [In] int check)
         {
-          // With check zero the count always goes up; otherwise a nonzero result from nwm(a) skips
+          // With check zero the count always goes up; otherwise a nonzero result from vtkGarbageCollectorTakeReference(a) skips
           // the increment.
-          if (check == 0 || nwm(a) == 0)
+          if (check == 0 || vtkGarbageCollectorTakeReference(a) == 0)
           {
             *(int*)((byte*)a + 4) = *(int*)((byte*)a + 4) + 1;
           }
         }
 
-        internal static unsafe void mke([In] [Out] vtkObjectBase* a, [In] [Out] vtkGarbageCollector* b)
+        internal static unsafe void VtkObjectBaseReportReferences([In] [Out] vtkObjectBase* a, [In] [Out] vtkGarbageCollector* b)
         {
 
         }
 
         /// <summary>
-        /// izy resets a first, then izx writes _Count characters from _Ptr into it, and a is
+        /// TidyString resets a first, then AssignString writes _Count characters from _Ptr into it, and a is
         /// returned for chaining.
         /// </summary>
-        internal static unsafe std.fy* izw([In] [Out] std.fy* a, [In] [Out] sbyte* _Ptr, [In] uint _Count)
+        internal static unsafe std.fy* StringConstructor([In] [Out] std.fy* a, [In] [Out] sbyte* _Ptr, [In] uint _Count)
         {
-          izy(a, false, 0u);
-          izx(a, _Ptr, _Count);
+          TidyString(a, false, 0u);
+          AssignString(a, _Ptr, _Count);
           return a;
         }
 
@@ -535,32 +520,32 @@ internal partial class Module1
         /// <para>Description: Releases the buffer if it was allocated and resets the buffer pointers and state.</para>
         /// </summary>
         /// <param name="a"></param>
-        internal static unsafe void mkn([In] [Out] std.mw* a)
+        internal static unsafe void StringBufTidy([In] [Out] std.mw* a)
         {
-          // Bit 0 of the state at offset 64 is set by mkr at the end of a successful copy, so
-          // memory is released here only when mkr allocated it.
+          // Bit 0 of the state at offset 64 is set by StringBufInit at the end of a successful copy, so
+          // memory is released here only when StringBufInit allocated it.
           if ((*(int*)((byte*)a + 64) & 1) != 0)
           {
-            // Which of uzn and uzl runs depends on whether uzk returns null; either way the block
-            // from uzh is deleted afterwards.
-            if (uzk((std.gb*)a) != null)
+            // Which of epptr and egptr runs depends on whether pptr returns null; either way the block
+            // from eback is deleted afterwards.
+            if (pptr((std.gb*)a) != null)
             {
-              uzn((std.gb*)a);
+              epptr((std.gb*)a);
             }
             else
             {
-              uzl((std.gb*)a);
+              egptr((std.gb*)a);
             }
 
-            delete(uzh((std.gb*)a));
+            delete(eback((std.gb*)a));
           }
 
           // The pointer areas are cleared whether or not anything was freed, so the buffer is
           // empty after every call.
-          uzm((std.gb*)a, null, null, null);
-          // Offset 60, which mkr sets to the end of the copied data, is zeroed and bit 0 is
+          setg((std.gb*)a, null, null, null);
+          // Offset 60, which StringBufInit sets to the end of the copied data, is zeroed and bit 0 is
           // cleared next, so a second call finds nothing to free.
-          uzo((std.gb*)a, null, null);
+          setp((std.gb*)a, null, null);
           *(int*)((byte*)a + 60) = 0;
           *(int*)((byte*)a + 64) = *(int*)((byte*)a + 64) & -2;
         }
@@ -569,12 +554,12 @@ internal partial class Module1
         ///  <para>Description: Initializes the buffer with a copy of the given data.</para>
         ///  <para>Objectives: Copies _Count bytes from _Ptr into a new allocation and sets the get and put areas according to the state flags.</para>
         ///  </summary>
-        internal static unsafe void mkr([In] [Out] std.mw* a, [In] sbyte* _Ptr, [In] uint _Count, [In] int _State)
+        internal static unsafe void StringBufInit([In] [Out] std.mw* a, [In] sbyte* _Ptr, [In] uint _Count, [In] int _State)
         {
           *(int*)((byte*)a + 60) = 0;
           *(int*)((byte*)a + 64) = _State;
           // Nothing is allocated when _Count is 0 or when bits 2 and 4 are both set (neither
-          // readable nor writable). Bit 0 then stays clear, so mkn frees nothing later.
+          // readable nor writable). Bit 0 then stays clear, so StringBufTidy frees nothing later.
           if (_Count == 0u || (_State & 6) == 6)
           {
             return;
@@ -582,7 +567,7 @@ internal partial class Module1
 
           // The data is copied rather than referenced, so the caller's _Ptr is not needed after
           // the call.
-          sbyte* string2 = jae(_Count, 0);
+          sbyte* string2 = allocate(_Count, 0);
           memcpy(string2, _Ptr, _Count);
 
           // num points one past the last copied byte and is kept at offset 60 as the end of the
@@ -593,7 +578,7 @@ internal partial class Module1
           // at its start.
           if ((*(int*)((byte*)a + 64) & 4) == 0)
           {
-            uzm((std.gb*)a, string2, string2, num);
+            setg((std.gb*)a, string2, string2, num);
           }
           int state = *(int*)((byte*)a + 64);
           sbyte* end;
@@ -603,12 +588,12 @@ internal partial class Module1
           if ((state & 2) == 0)
           {
             end = (((state & 0x10) != 0) ? num : string2);
-            uzo((std.gb*)a, string2, end, num);
-            // When uzi returns null because no get area was set above, uzm is called again so the
+            setp((std.gb*)a, string2, end, num);
+            // When gptr returns null because no get area was set above, setg is called again so the
             // get area has string2 as its base instead of null.
-            if (uzi((std.gb*)a) == null)
+            if (gptr((std.gb*)a) == null)
             {
-              uzm((std.gb*)a, string2, null, string2);
+              setg((std.gb*)a, string2, null, string2);
             }
           }
 
@@ -618,9 +603,9 @@ internal partial class Module1
         /// <summary>
         /// <para>Description: Converts open mode flags into the buffer's state flags.</para>
         /// </summary>
-        internal static unsafe int mks([In] [Out] std.mw* a, [In] int _Mode)
+        internal static unsafe int StringBufGetState([In] [Out] std.mw* a, [In] int _Mode)
         {
-          // Maps open-mode bits to the state bits mkr reads: no in (1) gives 4, no out (2) gives
+          // Maps open-mode bits to the state bits StringBufInit reads: no in (1) gives 4, no out (2) gives
           // 2, app (8) gives 8, and ate (4) gives 0x10. Example: in|out (3) gives 0, and out|ate
           // (6) gives 4|0x10 = 0x14.
           int num = 0;
@@ -647,37 +632,37 @@ internal partial class Module1
           return num;
         }
 
-        internal static unsafe int mkz([In] vtkAbstractArray* a)
+        internal static unsafe int VtkAbstractArrayGetNumberOfComponents([In] vtkAbstractArray* a)
         {
           return a->NumberOfComponents;
         }
 
-        internal static unsafe vtkObjectBase* mle(vtkLookupTable* a)
+        internal static unsafe vtkObjectBase* VtkLookupTableNewInstanceInternal(vtkLookupTable* a)
         {
-          return (vtkObjectBase *)mmc();
+          return (vtkObjectBase *)vtkLookupTableNew();
         }
 
-        internal static unsafe int mlg(vtkLookupTable* a)
+        internal static unsafe int VtkLookupTableGetNumberOfAvailableColors(vtkLookupTable* a)
         {
           return a->NumberOfAvailableColors;
         }
 
-        internal static unsafe int mlh(vtkLookupTable* a)
+        internal static unsafe int VtkLookupTableGetNumberOfColors(vtkLookupTable* a)
         {
           return a->NumberOfColors;
         }
 
         /// <summary>
-        /// mli, mlk, mlm, mlo, mlq and mls come in pairs: one returns a pointer into the lookup
+        /// VtkLookupTableGetTableRange, VtkLookupTableGetHueRange, VtkLookupTableGetSaturationRange, VtkLookupTableGetValueRange, VtkLookupTableGetAlphaRange and VtkLookupTableGetNanColor come in pairs: one returns a pointer into the lookup
         /// table object, the other copies the doubles stored there. The pairs sit 16 bytes apart
-        /// from offset 104, and mls covers four doubles.
+        /// from offset 104, and VtkLookupTableGetNanColor covers four doubles.
         /// </summary>
-        internal static unsafe double* mli(vtkLookupTable* a)
+        internal static unsafe double* VtkLookupTableGetTableRange(vtkLookupTable* a)
         {
           return (double*)((byte*)a + 104);
         }
 
-        internal static unsafe void mli([In] [Out] vtkLookupTable* a, [In] [Out] double* data)
+        internal static unsafe void VtkLookupTableGetTableRange([In] [Out] vtkLookupTable* a, [In] [Out] double* data)
         {
           int i = 0;
           // Copies the doubles at offsets 104 and 112 into data[0] and data[1].
@@ -688,12 +673,12 @@ internal partial class Module1
           }
         }
 
-        internal static unsafe double* mlk(vtkLookupTable* a)
+        internal static unsafe double* VtkLookupTableGetHueRange(vtkLookupTable* a)
         {
           return (double*)((byte*)a + 120);
         }
 
-        internal static unsafe void mlk([In] [Out] vtkLookupTable* a,
+        internal static unsafe void VtkLookupTableGetHueRange([In] [Out] vtkLookupTable* a,
                                         [In] [Out] double* _arg1,
                                         [In] [Out] double* _arg2)
         {
@@ -701,12 +686,12 @@ internal partial class Module1
           *_arg2 = *(double*)((byte*)a + 128);
         }
 
-        internal static unsafe double* mlm(vtkLookupTable* a)
+        internal static unsafe double* VtkLookupTableGetSaturationRange(vtkLookupTable* a)
         {
           return (double*)((byte*)a + 136);
         }
 
-        internal static unsafe void mlm([In] [Out] vtkLookupTable* a,
+        internal static unsafe void VtkLookupTableGetSaturationRange([In] [Out] vtkLookupTable* a,
                                         [In] [Out] double* _arg1,
                                         [In] [Out] double* _arg2)
 
@@ -715,12 +700,12 @@ internal partial class Module1
           *_arg2 = *(double*)((byte*)a + 144);
         }
 
-        internal static unsafe double* mlo(vtkLookupTable* a)
+        internal static unsafe double* VtkLookupTableGetValueRange(vtkLookupTable* a)
         {
           return (double*)((byte*)a + 152);
         }
 
-        internal static unsafe void mlo([In] [Out] vtkLookupTable* a,
+        internal static unsafe void VtkLookupTableGetValueRange([In] [Out] vtkLookupTable* a,
                                         [In] [Out] double* _arg1,
                                         [In] [Out] double* _arg2)
         {
@@ -728,12 +713,12 @@ internal partial class Module1
           *_arg2 = *(double*)((byte*)a + 160);
         }
 
-        internal static unsafe double* mlq(vtkLookupTable* a)
+        internal static unsafe double* VtkLookupTableGetAlphaRange(vtkLookupTable* a)
         {
           return (double*)((byte*)a + 168);
         }
 
-        internal static unsafe void mlq([In] [Out] vtkLookupTable* a,
+        internal static unsafe void VtkLookupTableGetAlphaRange([In] [Out] vtkLookupTable* a,
                                         [In] [Out] double* _arg1,
                                         [In] [Out] double* _arg2)
         {
@@ -741,12 +726,12 @@ internal partial class Module1
           *_arg2 = *(double*)((byte*)a + 176);
         }
 
-        internal static unsafe double* mls(vtkLookupTable* a)
+        internal static unsafe double* VtkLookupTableGetNanColor(vtkLookupTable* a)
         {
           return (double*)((byte*)a + 184);
         }
 
-        internal static unsafe void mls([In] [Out] vtkLookupTable* a, 
+        internal static unsafe void VtkLookupTableGetNanColor([In] [Out] vtkLookupTable* a, 
                                         [In] [Out] double* _arg1, 
                                         [In] [Out] double* _arg2, 
                                         [In] [Out] double* _arg3, 
@@ -759,24 +744,24 @@ internal partial class Module1
         }
 
         /// <summary>
-        /// mlx and mly return fixed values and ignore a.
+        /// VtkLookupTableGetNumberOfColorsMinValue and VtkLookupTableGetNumberOfColorsMaxValue return fixed values and ignore a.
         /// </summary>
-        internal static unsafe int mlx(vtkLookupTable* a)
+        internal static unsafe int VtkLookupTableGetNumberOfColorsMinValue(vtkLookupTable* a)
         {
           return 2;
         }
 
-        internal static unsafe int mly(vtkLookupTable* a)
+        internal static unsafe int VtkLookupTableGetNumberOfColorsMaxValue(vtkLookupTable* a)
         {
           return int.MaxValue;
         }
 
-        internal static unsafe int mlz(vtkLookupTable* a)
+        internal static unsafe int VtkLookupTableGetIndexedLookup(vtkLookupTable* a)
         {
           return a->IndexedLookup;
         }
 
-        internal static unsafe vtkUnsignedCharArray* mma(vtkLookupTable* a)
+        internal static unsafe vtkUnsignedCharArray* VtkLookupTableGetTable(vtkLookupTable* a)
         {
           return a->Table;
         }
@@ -918,31 +903,17 @@ internal partial class Module1
         }
 
         /// <summary>
-        /// mmn and mmo forward to the log helpers with the same arguments.
-        /// </summary>
-        internal static unsafe void mmn([In] [Out] double* range, [In] [Out] [Optional] double* log_range)
-        {
-          vtkLookupTableLogRange(range, log_range);
-        }
-
-        internal static unsafe double mmo([In] double v,  [In] [Out] double* range,
-                                                        [In] [Out] [Optional] double* log_range)
-        {
-          return vtkApplyLogScale(v, range, log_range);
-        }
-
-        /// <summary>
         /// Counts entries: values stored divided by components per entry. Example: MaxId 1023 with
         /// 4 components gives 256.
         /// </summary>
-        internal static unsafe int mmw(vtkLookupTable* a)
+        internal static unsafe int VtkLookupTableCountTableTuples(vtkLookupTable* a)
         {
           vtkAbstractArray* table = (vtkAbstractArray*)a->Table;
           return (table->MaxId + 1) / table->NumberOfComponents;
         }
 
         // The following methods map a value of each numeric type through vtkLinearLookupMain
-        internal static unsafe byte* mnk([In] byte v, [In] [Out] byte* table,
+        internal static unsafe byte* vtkLinearLookup([In] byte v, [In] [Out] byte* table,
                                                     [In] double maxIndex,
                                                     [In] double shift,
                                                     [In] double scale,
@@ -953,7 +924,7 @@ internal partial class Module1
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* mnl([In] long v, [In] [Out] byte* table,
+        internal static unsafe byte* vtkLinearLookup([In] long v, [In] [Out] byte* table,
                                                       [In] double maxIndex,
                                                       [In] double shift,
                                                       [In] double scale,
@@ -962,7 +933,7 @@ internal partial class Module1
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* mnm([In] ulong v, [In] [Out] byte* table,
+        internal static unsafe byte* vtkLinearLookup([In] ulong v, [In] [Out] byte* table,
                                                        [In] double maxIndex,
                                                        [In] double shift,
                                                        [In] double scale,
@@ -971,7 +942,7 @@ internal partial class Module1
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* mnn([In] int v, [In] [Out] byte* table,
+        internal static unsafe byte* vtkLinearLookup([In] int v, [In] [Out] byte* table,
                                                      [In] double maxIndex,
                                                      [In] double shift,
                                                      [In] double scale,
@@ -980,16 +951,7 @@ internal partial class Module1
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* mno([In] int v, [In] [Out] byte* table,
-                                                     [In] double maxIndex,
-                                                     [In] double shift,
-                                                     [In] double scale,
-                                                     [In] [Out] [Optional] byte* __unnamed005)
-        {
-          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
-        }
-
-        internal static unsafe byte* mnp([In] uint v, [In] [Out] byte* table,
+        internal static unsafe byte* vtkLinearLookup([In] uint v, [In] [Out] byte* table,
                                                       [In] double maxIndex,
                                                       [In] double shift,
                                                       [In] double scale,
@@ -998,16 +960,7 @@ internal partial class Module1
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* mnq([In] uint v, [In] [Out] byte* table,
-                                                      [In] double maxIndex,
-                                                      [In] double shift,
-                                                      [In] double scale,
-                                                      [In] [Out] [Optional] byte* __unnamed005)
-        {
-          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
-        }
-
-        internal static unsafe byte* mnr([In] short v, [In] [Out] byte* table,
+        internal static unsafe byte* vtkLinearLookup([In] short v, [In] [Out] byte* table,
                                                        [In] double maxIndex,
                                                        [In] double shift,
                                                        [In] double scale,
@@ -1016,7 +969,7 @@ internal partial class Module1
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* mns([In] ushort v, [In] [Out] byte* table,
+        internal static unsafe byte* vtkLinearLookup([In] ushort v, [In] [Out] byte* table,
                                                         [In] double maxIndex,
                                                         [In] double shift,
                                                         [In] double scale,
@@ -1025,16 +978,7 @@ internal partial class Module1
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* mnt([In] sbyte v, [In] [Out] byte* table,
-                                                       [In] double maxIndex,
-                                                       [In] double shift,
-                                                       [In] double scale,
-                                                       [In] [Out] [Optional] byte* __unnamed005)
-        {
-          return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
-        }
-
-        internal static unsafe byte* mnu([In] sbyte v, [In] [Out] byte* table,
+        internal static unsafe byte* vtkLinearLookup([In] sbyte v, [In] [Out] byte* table,
                                                        [In] double maxIndex,
                                                        [In] double shift,
                                                        [In] double scale,
@@ -1052,33 +996,33 @@ internal partial class Module1
         /// <summary>
         /// a is not used; the result is a new object from mop.
         /// </summary>
-        internal static unsafe vtkObjectBase* mod([In] vtkObject* a)
+        internal static unsafe vtkObjectBase* VtkObjectNewInstanceInternal([In] vtkObject* a)
         {
-          return (vtkObjectBase *)mop();
+          return (vtkObjectBase *)VtkObjectNew();
         }
 
-        internal static unsafe void* moi([In] uint tSize)
+        internal static unsafe void* VtkObjectOperatorNew([In] uint tSize)
         {
           return malloc(tSize);
         }
 
-        internal static unsafe void moj([In] void* p)
+        internal static unsafe void VtkObjectOperatorDelete([In] void* p)
         {
           free(p);
         }
 
         // The next methods set and read the value fgm
-        internal static void mok(int val)
+        internal static void VtkObjectSetGlobalWarningDisplay(int val)
         { fgm = val; }
-        internal static int mol()
+        internal static int VtkObjectGetGlobalWarningDisplay()
         { return fgm; }
 
         /// <summary>
         /// Sets every observer field to zero, including the float at offset 16. Other methods read
-        /// +0 as the command compared in mpf and mpk, +4 as the event id, +8 as the tag and +12 as
+        /// +0 as the command compared in VtkSubjectHelperRemoveObservers and VtkSubjectHelperGetTag, +4 as the event id, +8 as the tag and +12 as
         /// the link to the next observer.
         /// </summary>
-        internal static unsafe vtkObserver* mom(vtkObserver* a)
+        internal static unsafe vtkObserver* VtkObserverConstructor(vtkObserver* a)
         {
           *(int*)a = 0;
           *(int*)((byte*)a + 4) = 0;
@@ -1089,10 +1033,10 @@ internal partial class Module1
         }
 
         /// <summary>
-        /// Starts the helper with an empty observer list at +12 and 1 in the int at +16. mpe and
-        /// mpf set +0 to 1 after each removal pass, and mpb clears +4 and +8.
+        /// Starts the helper with an empty observer list at +12 and 1 in the int at +16. VtkSubjectHelperRemoveObserver and
+        /// VtkSubjectHelperRemoveObservers set +0 to 1 after each removal pass, and VtkSubjectHelperDestructor clears +4 and +8.
         /// </summary>
-        internal static unsafe vtkSubjectHelper* moo([In] [Out] vtkSubjectHelper* a)
+        internal static unsafe vtkSubjectHelper* VtkSubjectHelperConstructor([In] [Out] vtkSubjectHelper* a)
         {
           *(int*)a = 0;
           *(int*)((byte*)a + 4) = 0;
@@ -1102,20 +1046,20 @@ internal partial class Module1
           return a;
         }
 
-        internal static unsafe vtkObject* mop()
+        internal static unsafe vtkObject* VtkObjectNew()
         {
-          // 24 bytes come from moi and are handed to moq. flag2 becomes true on both normal paths,
-          // so the finally block frees the memory only if moq throws, and the exception still
+          // 24 bytes come from VtkObjectOperatorNew and are handed to vtkObjectConstructor. flag2 becomes true on both normal paths,
+          // so the finally block frees the memory only if vtkObjectConstructor throws, and the exception still
           // propagates.
-          vtkObject* ptr2 = (vtkObject*)moi(24u);
+          vtkObject* ptr2 = (vtkObject*)VtkObjectOperatorNew(24u);
           bool flag2 = false;
           vtkObject* result;
           try
           {
-            // A null allocation yields null without calling moq.
+            // A null allocation yields null without calling vtkObjectConstructor.
             if (ptr2 != null)
             {
-              result = moq(ptr2);
+              result = vtkObjectConstructor(ptr2);
               flag2 = true;
             }
             else
@@ -1128,52 +1072,52 @@ internal partial class Module1
           {
             if (!flag2)
             {
-              moj(ptr2);
+              VtkObjectOperatorDelete(ptr2);
             }
           }
 
           return result;
         }
 
-        internal static unsafe uint mot(vtkObject* a)
+        internal static unsafe uint VtkObjectGetMTime(vtkObject* a)
         {
           return (uint)(*(int*)((byte*)a + 16));
         }
 
         // Debug flag accessors
-        internal static unsafe void mov(vtkObject* a)
+        internal static unsafe void VtkObjectDebugOn(vtkObject* a)
         {
           *((byte*)a + 12) = 1;
         }
-        internal static unsafe void mow(vtkObject* a)
+        internal static unsafe void VtkObjectDebugOff(vtkObject* a)
         {
           *((byte*)a + 12) = 0;
         }
 
-        internal static unsafe byte mox(vtkObject* a)
+        internal static unsafe byte VtkObjectGetDebug(vtkObject* a)
         {
           return *((byte*)a + 12);
         }
 
         /// <summary>
-        /// mov and mow store only 1 or 0, but moy stores any byte, so mox can return other values.
+        /// VtkObjectDebugOn and mow store only 1 or 0, but VtkObjectSetDebug stores any byte, so VtkObjectGetDebug can return other values.
         /// </summary>
-        internal static unsafe void moy(vtkObject* a, byte debugFlag)
+        internal static unsafe void VtkObjectSetDebug(vtkObject* a, byte debugFlag)
         {
           *((byte*)a + 12) = debugFlag;
         }
 
-        internal static void moz()
+        internal static void VtkObjectBreakOnError()
         {
         }
 
         /// <summary>
-        /// Frees every observer in the list, then zeroes the head and also +4 and +8. mpg does the
+        /// Frees every observer in the list, then zeroes the head and also +4 and +8. VtkSubjectHelperRemoveAllObservers does the
         /// same walk but clears only the head.
         /// </summary>
-        internal static unsafe void mpb([In] [Out] vtkSubjectHelper* a)
+        internal static unsafe void VtkSubjectHelperDestructor([In] [Out] vtkSubjectHelper* a)
         {
-          // Each next link is read before mpa and delete run, because the node cannot be read
+          // Each next link is read before vtkObserverDestructor and delete run, because the node cannot be read
           // after it is freed.
           vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
           if (ptr != null)
@@ -1182,7 +1126,7 @@ internal partial class Module1
             do
             {
               ptr2 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
-              mpa(ptr);
+              vtkObserverDestructor(ptr);
               delete(ptr);
               ptr = ptr2;
             }
@@ -1198,11 +1142,11 @@ internal partial class Module1
         /// <para>Description: Destroys the observer and frees its storage when bit 0 of b is set.</para> 
         /// </summary>
         /// <returns>Returns a pointer to the same memory that was passed in.</returns>
-        internal static unsafe void* mpc([In] [Out] vtkObserver* a, [In] uint b)
+        internal static unsafe void* VtkObserverDeletingDestructor([In] [Out] vtkObserver* a, [In] uint b)
         {
-          // mpa runs in every case, but delete runs only when bit 0 of b is set; mpe and mpf pass
+          // vtkObserverDestructor runs in every case, but delete runs only when bit 0 of b is set; VtkSubjectHelperRemoveObserver and VtkSubjectHelperRemoveObservers pass
           // 1 and ignore the returned pointer.
-          mpa(a);
+          vtkObserverDestructor(a);
           if ((b & 1) != 0)
           {
             delete(a);
@@ -1215,7 +1159,7 @@ internal partial class Module1
         /// Unlinks and frees every observer whose tag equals tag, not just the first. ptr2 tracks
         /// the last node kept, so its link can skip over each removed one.
         /// </summary>
-        internal static unsafe void mpe([In] [Out] vtkSubjectHelper* a, [In] uint tag)
+        internal static unsafe void VtkSubjectHelperRemoveObserver([In] [Out] vtkSubjectHelper* a, [In] uint tag)
         {
           vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
           // Offset 0 of the helper is set to 1 after the scan, even when nothing matched.
@@ -1242,8 +1186,8 @@ internal partial class Module1
                   *(int*)((byte*)a + 12) = (int)ptr3;
                 }
 
-                // The next node was saved in ptr3 before mpc frees the current one.
-                mpc(ptr, 1u);
+                // The next node was saved in ptr3 before VtkObserverDeletingDestructor frees the current one.
+                VtkObserverDeletingDestructor(ptr, 1u);
                 ptr = ptr3;
               }
               else
@@ -1259,10 +1203,10 @@ internal partial class Module1
         }
 
         /// <summary>
-        /// Same unlink walk as mpe, but a node is removed only when its event id at +4 equals event
+        /// Same unlink walk as VtkSubjectHelperRemoveObserver, but a node is removed only when its event id at +4 equals event
         /// and its command at +0 equals cmd. It also sets +0 of the helper to 1 afterwards.
         /// </summary>
-        internal static unsafe void mpf([In] [Out] vtkSubjectHelper* a, [In] uint @event, [In] vtkCommand* cmd)
+        internal static unsafe void VtkSubjectHelperRemoveObservers([In] [Out] vtkSubjectHelper* a, [In] uint @event, [In] vtkCommand* cmd)
         {
           vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
           vtkObserver* ptr2 = null;
@@ -1285,7 +1229,7 @@ internal partial class Module1
                   *(int*)((byte*)a + 12) = (int)ptr3;
                 }
 
-                mpc(ptr, 1u);
+                VtkObserverDeletingDestructor(ptr, 1u);
                 ptr = ptr3;
               }
               else
@@ -1300,7 +1244,7 @@ internal partial class Module1
           *(int*)a = 1;
         }
 
-        internal static unsafe void mpg([In] [Out] vtkSubjectHelper* a)
+        internal static unsafe void VtkSubjectHelperRemoveAllObservers([In] [Out] vtkSubjectHelper* a)
         {
           vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
           if (ptr != null)
@@ -1309,7 +1253,7 @@ internal partial class Module1
             do
             {
               ptr2 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
-              mpa(ptr);
+              vtkObserverDestructor(ptr);
               delete(ptr);
               ptr = ptr2;
             }
@@ -1324,7 +1268,7 @@ internal partial class Module1
         /// as vtkCommand::AnyEvent, so an any-event observer makes every query true. An empty list
         /// gives 0.
         /// </summary>
-        internal static unsafe int mph([In] vtkSubjectHelper* a, [In] uint @event)
+        internal static unsafe int VtkSubjectHelperHasObserver([In] vtkSubjectHelper* a, [In] uint @event)
         {
           vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
           if (ptr != null)
@@ -1359,7 +1303,7 @@ internal partial class Module1
         /// Returns the tag of the first observer whose command equals b, or 0 if there is none; a
         /// stored tag of 0 therefore reads the same as no match.
         /// </summary>
-        internal static unsafe uint mpk([In] vtkSubjectHelper* a, [In] vtkCommand* b)
+        internal static unsafe uint VtkSubjectHelperGetTag([In] vtkSubjectHelper* a, [In] vtkCommand* b)
         {
           vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
           if (ptr != null)
@@ -1383,7 +1327,7 @@ internal partial class Module1
         /// The helper at offset 20 is created on first use, so an object that never gets an
         /// observer never allocates one.
         /// </summary>
-        internal static unsafe uint mpm([In] [Out] vtkObject* a, 
+        internal static unsafe uint VtkObjectAddObserver([In] [Out] vtkObject* a, 
                                         [In] uint @event, 
                                         [In] vtkCommand* __unnamed001, 
                                         [In] float priority)
@@ -1399,7 +1343,7 @@ internal partial class Module1
             {
               if (ptr2 != null)
               {
-                ptr = moo(ptr2);
+                ptr = VtkSubjectHelperConstructor(ptr2);
                 flag2 = true;
               }
               else
@@ -1419,9 +1363,9 @@ internal partial class Module1
             *(int*)((byte*)a + 20) = (int)ptr;
           }
 
-          // mpd inserts the observer with event, command and priority, and its return value is
+          // vtkSubjectHelperAddObserver inserts the observer with event, command and priority, and its return value is
           // passed back as the result.
-          return mpd((vtkSubjectHelper*)(*(int*)((byte*)a + 20)), @event, __unnamed001, priority);
+          return vtkSubjectHelperAddObserver((vtkSubjectHelper*)(*(int*)((byte*)a + 20)), @event, __unnamed001, priority);
         }
 
         /// <summary>
@@ -1429,13 +1373,13 @@ internal partial class Module1
         /// </summary>
         /// <param name="a"></param>
         /// <param name="tag"></param>
-        internal static unsafe void mpn([In] [Out] vtkObject* a, [In] uint tag)
+        internal static unsafe void VtkObjectRemoveObserver([In] [Out] vtkObject* a, [In] uint tag)
         {
           uint num = (uint)(*(int*)((byte*)a + 20));
           // Without a helper there is nothing to remove, so the call does nothing.
           if (num != 0)
           {
-            mpe((vtkSubjectHelper*)num, tag);
+            VtkSubjectHelperRemoveObserver((vtkSubjectHelper*)num, tag);
           }
         }
 
@@ -1444,23 +1388,23 @@ internal partial class Module1
         /// </summary>
         /// <param name="a"></param>
         /// <param name="b"></param>
-        internal static unsafe void mpn([In] [Out] vtkObject* a, [In] vtkCommand* b)
+        internal static unsafe void VtkObjectRemoveObserver([In] [Out] vtkObject* a, [In] vtkCommand* b)
         {
           uint num = (uint)(*(int*)((byte*)a + 20));
           if (num != 0)
           {
-            // Repeats find-then-remove until mpk finds no more observers for b. Each mpe call
-            // removes every observer with the found tag, including the one mpk found, so the list
+            // Repeats find-then-remove until VtkSubjectHelperGetTag finds no more observers for b. Each VtkSubjectHelperRemoveObserver call
+            // removes every observer with the found tag, including the one VtkSubjectHelperGetTag found, so the list
             // shrinks and the loop ends.
-            uint num2 = mpk((vtkSubjectHelper*)num, b);
+            uint num2 = VtkSubjectHelperGetTag((vtkSubjectHelper*)num, b);
             if (num2 != 0)
             {
               while (true)
               {
-                mpe((vtkSubjectHelper*)num, num2);
+                VtkSubjectHelperRemoveObserver((vtkSubjectHelper*)num, num2);
                 // The helper pointer is read again from offset 20 before each search.
                 num = (uint)(*(int*)((byte*)a + 20));
-                num2 = mpk((vtkSubjectHelper*)num, b);
+                num2 = VtkSubjectHelperGetTag((vtkSubjectHelper*)num, b);
                 if (num2 == 0)
                 {
                   break;
@@ -1470,49 +1414,49 @@ internal partial class Module1
           }
         }
 
-        internal static unsafe void mpo([In] [Out] vtkObject* a, 
+        internal static unsafe void VtkObjectRemoveObservers([In] [Out] vtkObject* a, 
                                         [In] uint @event, 
                                         [In] [Out] vtkCommand* __unnamed001)
         {
           uint num = (uint)(*(int*)((byte*)a + 20));
           if (num != 0)
           {
-            mpf((vtkSubjectHelper*)num, @event, __unnamed001);
+            VtkSubjectHelperRemoveObservers((vtkSubjectHelper*)num, @event, __unnamed001);
           }
         }
 
         /// <summary>
         /// <para>Description: Removes all observers.</para>
         /// </summary>
-        internal static unsafe void mpp([In] [Out] vtkObject* a)
+        internal static unsafe void VtkObjectRemoveAllObservers([In] [Out] vtkObject* a)
         {
-          // mpg frees the observers, but the helper itself stays attached at offset 20.
+          // VtkSubjectHelperRemoveAllObservers frees the observers, but the helper itself stays attached at offset 20.
           uint num = (uint)(*(int*)((byte*)a + 20));
           if (num != 0)
           {
-            mpg((vtkSubjectHelper*)num);
+            VtkSubjectHelperRemoveAllObservers((vtkSubjectHelper*)num);
           }
         }
 
-        internal static unsafe int mpq([In] vtkObject* a, [In] uint @event, [In] [Out] void* callData)
+        internal static unsafe int VtkObjectInvokeEvent([In] vtkObject* a, [In] uint @event, [In] [Out] void* callData)
         {
           // An object without a helper has no observers, so nothing is invoked and 0 is returned;
-          // otherwise mpi receives a itself as the caller.
+          // otherwise vtkSubjectHelperInvokeEvent receives a itself as the caller.
           uint num = (uint)(*(int*)((byte*)a + 20));
           if (num == 0)
           {
             return 0;
           }
-          return mpi((vtkSubjectHelper*)num, @event, callData, a);
+          return vtkSubjectHelperInvokeEvent((vtkSubjectHelper*)num, @event, callData, a);
         }
 
-        internal static unsafe int mpq(vtkObject* a, sbyte* @event, void* callData)
+        internal static unsafe int VtkObjectInvokeEvent(vtkObject* a, sbyte* @event, void* callData)
         {
-          // moa turns the event name into an id, and the numeric overload does the rest.
-          return mpq(a, moa(@event), callData);
+          // vtkCommandGetEventIdFromString turns the event name into an id, and the numeric overload does the rest.
+          return VtkObjectInvokeEvent(a, vtkCommandGetEventIdFromString(@event), callData);
         }
 
-        internal static unsafe int mpr(vtkObject* a, uint @event)
+        internal static unsafe int VtkObjectHasObserver(vtkObject* a, uint @event)
         {
           // Reports whether any observer would fire for event; without a helper the answer is 0.
           uint num = (uint)(*(int*)((byte*)a + 20));
@@ -1521,16 +1465,16 @@ internal partial class Module1
             return 0;
           }
 
-          return mph((vtkSubjectHelper*)num, @event);
+          return VtkSubjectHelperHasObserver((vtkSubjectHelper*)num, @event);
         }
 
-        internal static unsafe int mpr(vtkObject* a, sbyte* @event)
+        internal static unsafe int VtkObjectHasObserver(vtkObject* a, sbyte* @event)
         {
-          // The name is converted with moa, as in the string overload of mpq.
-          return mpr(a, moa((sbyte*)@event));
+          // The name is converted with vtkCommandGetEventIdFromString, as in the string overload of VtkObjectInvokeEvent.
+          return VtkObjectHasObserver(a, vtkCommandGetEventIdFromString((sbyte*)@event));
         }
     
-        /// <summary>The value that mok keeps and mol gives back.</summary>
+        /// <summary>The value that VtkObjectSetGlobalWarningDisplay keeps and VtkObjectGetGlobalWarningDisplay gives back.</summary>
         internal static int fgm;
 
         static unsafe AfxVtbl* xyPlotVtbl, xyGraphVtbl, xyTextVtbl;
@@ -1540,7 +1484,7 @@ internal partial class Module1
         /// The value of channel chan at sample sampleIdx of the session at block; 0 when the
         /// session holds no such sample.
         /// </summary>
-        internal static unsafe float jtl(int block, int sampleIdx, int chan)
+        internal static unsafe float GetSessionSampleValue(int block, int sampleIdx, int chan)
         {
           if (block == 0 || chan < 0 || chan >= 64 || sampleIdx < 0 || sampleIdx >= *(int*)(block + 24))
           {
@@ -1553,14 +1497,9 @@ internal partial class Module1
         /// <summary>
         /// The graph is drawn again, its axes as they now stand.
         /// </summary>
-        internal static unsafe void mex(CXYGraphWnd* a)
+        internal static unsafe void XYGraphRedraw(CXYGraphWnd* a)
         {
           InvalidateRect(a->m_hWnd, null, 1);
-        }
-
-        internal static unsafe void mev(CXYGraphWnd* a)
-        {
-          mex(a);
         }
 
         /// <summary>
@@ -1579,8 +1518,8 @@ internal partial class Module1
           float yspan = a->YChan.axisMaxValue - a->YChan.axisMinValue;
           for (int i = a->RangeMin; i <= a->RangeMax && xspan != 0f && yspan != 0f; i++)
           {
-            float x = (jtl(a->GetBlockOffset(), i, a->XChan.channel) - a->XChan.axisMinValue) / xspan;
-            float y = (jtl(a->GetBlockOffset(), i, a->YChan.channel) - a->YChan.axisMinValue) / yspan;
+            float x = (GetSessionSampleValue(a->GetBlockOffset(), i, a->XChan.channel) - a->XChan.axisMinValue) / xspan;
+            float y = (GetSessionSampleValue(a->GetBlockOffset(), i, a->YChan.channel) - a->YChan.axisMinValue) / yspan;
             tagRECT mark;
             mark.left = (int)(x * (client.right - 3));
             mark.top = (int)((1f - y) * (client.bottom - 3));
@@ -1602,21 +1541,21 @@ internal partial class Module1
           if (xyGraphVtbl == null)
           {
             xyGraphVtbl = AfxNewVtbl("CXYGraphWnd", null);
-            xyGraphVtbl->GetMessageMap = (delegate*<CXYGraphWnd*, AFX_MSGMAP*>)&mdx;
+            xyGraphVtbl->GetMessageMap = (delegate*<CXYGraphWnd*, AFX_MSGMAP*>)&XYGraphGetMessageMap;
           }
           *(int*)a = (int)xyGraphVtbl;
           a->Block = (int)session;
           a->RangeMax = session == null ? 0 : *(int*)((byte*)session + 24) - 1;
           a->YChan.channel = 1;
-          mer(a, &a->XChan);
-          mer(a, &a->YChan);
+          XYGraphInitAxisRange(a, &a->XChan);
+          XYGraphInitAxisRange(a, &a->YChan);
           return a;
         }
 
         /// <summary>
         /// The curve count's menu (Curves/Count): the item of the current count is checked.
         /// </summary>
-        internal static unsafe void mgc(XYPlot* a, CMenu* menu)
+        internal static unsafe void XYPlotInitCountMenu(XYPlot* a, CMenu* menu)
         {
           for (uint n = 1; n <= 4; n++)
           {
@@ -1627,7 +1566,7 @@ internal partial class Module1
         /// <summary>
         /// The cursor menu (Curves/Cursor): the item of the current cursor mode is checked.
         /// </summary>
-        internal static unsafe void mgd(XYPlot* a, CMenu* menu)
+        internal static unsafe void XYPlotInitCursorMenu(XYPlot* a, CMenu* menu)
         {
           for (uint mode = 0; mode < 8; mode++)
           {
@@ -1638,35 +1577,35 @@ internal partial class Module1
         /// <summary>
         /// The three drawing modes: broken lines, unbroken lines, normal.
         /// </summary>
-        internal static unsafe void mgg(XYPlot* a)
+        internal static unsafe void XYPlotOnBrokenLines(XYPlot* a)
         {
           a->m_bNormalModeFlag = 0;
           a->m_bBrokenModeFlag = 1;
-          mfp(a);
+          XYPlotRefreshCurves(a);
         }
 
-        internal static unsafe void mgh(XYPlot* a)
+        internal static unsafe void XYPlotOnUnbrokenLines(XYPlot* a)
         {
           a->m_bNormalModeFlag = 0;
           a->m_bBrokenModeFlag = 0;
-          mfp(a);
+          XYPlotRefreshCurves(a);
         }
 
-        internal static unsafe void mgi(XYPlot* a)
+        internal static unsafe void XYPlotOnNormalMode(XYPlot* a)
         {
           a->m_bNormalModeFlag = 1;
-          mfp(a);
+          XYPlotRefreshCurves(a);
         }
 
         /// <summary>
         /// A reverse run needs data behind the current node.
         /// </summary>
-        internal static unsafe int mhq(XYPlot* a) => a->m_NodeDataBack != 0 ? 1 : 0;
+        internal static unsafe int XYPlotCanReverseRun(XYPlot* a) => a->m_NodeDataBack != 0 ? 1 : 0;
 
         /// <summary>
         /// Shows the values window whose handle is given.
         /// </summary>
-        internal static unsafe void mjb(uint handle)
+        internal static unsafe void ShowValuesWindow(uint handle)
         {
           ShowWindow((HWND__*)handle, 5);
         }
@@ -1674,19 +1613,19 @@ internal partial class Module1
         /// <summary>
         /// The curves are drawn again with the new count, after the layout.
         /// </summary>
-        internal static unsafe void mfp(XYPlot* a)
+        internal static unsafe void XYPlotRefreshCurves(XYPlot* a)
         {
-          mfq(a);
+          XYPlotLayoutGraph(a);
           if (a->m_hDlgCurve != null)
           {
-            mex(a->m_hDlgCurve);
+            XYGraphRedraw(a->m_hDlgCurve);
           }
         }
 
         /// <summary>
         /// The graph fills the window under the 28-pixel toolbar.
         /// </summary>
-        internal static unsafe void mfq(XYPlot* a)
+        internal static unsafe void XYPlotLayoutGraph(XYPlot* a)
         {
           tagRECT client;
           GetClientRect(a->m_hWnd, &client);
@@ -1699,32 +1638,32 @@ internal partial class Module1
         /// <summary>
         /// The number of 14-pixel text lines that fit the values window, at +132.
         /// </summary>
-        internal static unsafe void miu(CXYTextWnd* a)
+        internal static unsafe void XYTextCountLines(CXYTextWnd* a)
         {
           *(int*)((byte*)a + 132) = (*(int*)((byte*)a + 128) - *(int*)((byte*)a + 120)) / 14;
         }
 
-        internal static unsafe void miv(CXYTextWnd* a)
+        internal static unsafe void XYTextRedraw(CXYTextWnd* a)
         {
           InvalidateRect(a->m_hWnd, null, 1);
         }
 
-        internal static unsafe AFX_MSGMAP* mih() =>
+        internal static unsafe AFX_MSGMAP* XYTextGetThisMessageMap() =>
           xyTextMap != null ? xyTextMap : (xyTextMap = AfxMessageMap(null,
-            new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CXYTextWnd*, uint, int, int, void>)&mir }));
+            new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CXYTextWnd*, uint, int, int, void>)&XYTextOnSize }));
 
         internal static unsafe CXYTextWnd* XYTextConstructor(CXYTextWnd* a)
         {
           if (xyTextVtbl == null)
           {
             xyTextVtbl = AfxNewVtbl("CXYTextWnd", null);
-            xyTextVtbl->GetMessageMap = (delegate*<CXYTextWnd*, AFX_MSGMAP*>)&mig;
+            xyTextVtbl->GetMessageMap = (delegate*<CXYTextWnd*, AFX_MSGMAP*>)&XYTextGetMessageMap;
           }
           *(int*)a = (int)xyTextVtbl;
           return a;
         }
 
-        internal static unsafe void XYPlotOnCurves(XYPlot* a, uint id) => mgt(a, (int)(id - 37210u));
+        internal static unsafe void XYPlotOnCurves(XYPlot* a, uint id) => XYPlotSetCurveCount(a, (int)(id - 37210u));
 
         /// <summary>
         /// A cursor mode from the Curves/Cursor menu, shown as that mode's cursor.
@@ -1732,24 +1671,24 @@ internal partial class Module1
         internal static unsafe void XYPlotOnMode(XYPlot* a, uint id)
         {
           a->m_nModeSt = (int)(id - 37215u);
-          mhf(a, a->m_nModeSt, 0);
+          XYPlotSetModeCursor(a, a->m_nModeSt, 0);
         }
 
-        internal static unsafe AFX_MSGMAP* mfj()
+        internal static unsafe AFX_MSGMAP* XYPlotGetThisMessageMap()
         {
           if (xyPlotMap == null)
           {
             xyPlotMap = AfxMessageMap(&AfxDialogMessageMap,
-              new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<XYPlot*, uint, int, int, void>)&mfv },
-              new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<XYPlot*, uint, tagRECT*, void>)&mfw },
-              new AFX_MSGMAP_ENTRY { nMessage = 0x117, nSig = (nint)AfxSig.AfxSig_vMwb, pfn = (delegate*<XYPlot*, CMenu*, uint, int, void>)&mgf },
-              new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<XYPlot*, uint, CPoint, void>)&mhh },
-              new AFX_MSGMAP_ENTRY { nMessage = WM_NOTIFY, nCode = 0xFFFFFDF8, nID = 0, nLastID = 0xFFFF, nSig = (nint)AfxSig.AfxSig_bwNMHDR, pfn = (delegate*<XYPlot*, uint, tagNMHDR*, int*, int>)&mgq },
-              CommandEntry(37202, (delegate*<XYPlot*, void>)&mhk),
-              CommandEntry(37203, (delegate*<XYPlot*, void>)&mhl),
-              CommandEntry(37204, (delegate*<XYPlot*, void>)&mhm),
-              CommandEntry(37206, (delegate*<XYPlot*, void>)&mhp),
-              CommandEntry(37224, (delegate*<XYPlot*, void>)&mhn),
+              new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<XYPlot*, uint, int, int, void>)&XYPlotOnSize },
+              new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<XYPlot*, uint, tagRECT*, void>)&XYPlotOnSizing },
+              new AFX_MSGMAP_ENTRY { nMessage = 0x117, nSig = (nint)AfxSig.AfxSig_vMwb, pfn = (delegate*<XYPlot*, CMenu*, uint, int, void>)&XYPlotOnInitMenuPopup },
+              new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<XYPlot*, uint, CPoint, void>)&XYPlotOnLButtonDown },
+              new AFX_MSGMAP_ENTRY { nMessage = WM_NOTIFY, nCode = 0xFFFFFDF8, nID = 0, nLastID = 0xFFFF, nSig = (nint)AfxSig.AfxSig_bwNMHDR, pfn = (delegate*<XYPlot*, uint, tagNMHDR*, int*, int>)&XYPlotOnToolTipNotify },
+              CommandEntry(37202, (delegate*<XYPlot*, void>)&XYPlotOnBrokenLines),
+              CommandEntry(37203, (delegate*<XYPlot*, void>)&XYPlotOnUnbrokenLines),
+              CommandEntry(37204, (delegate*<XYPlot*, void>)&XYPlotOnNormalMode),
+              CommandEntry(37206, (delegate*<XYPlot*, void>)&XYPlotOnForwardRun),
+              CommandEntry(37224, (delegate*<XYPlot*, void>)&XYPlotOnValuesWindow),
               RangeEntry(37211, 37214, (delegate*<XYPlot*, uint, void>)&XYPlotOnCurves),
               RangeEntry(37215, 37222, (delegate*<XYPlot*, uint, void>)&XYPlotOnMode));
           }
@@ -1762,7 +1701,7 @@ internal partial class Module1
         /// </summary>
         internal static unsafe int XYPlotOnInitDialog(XYPlot* a)
         {
-          uqd((CDialog*)a);
+          DialogOnInitDialog((CDialog*)a);
           a->m_hMenu = LoadMenuA(null, (sbyte*)130);
           SetMenu((int)a->m_hWnd, a->m_hMenu);
           CreateToolBar(a->m_hWnd, 320, 1051, 1056, 1057, 1097, 1115, 1116, 1387, 37224);
@@ -1774,7 +1713,7 @@ internal partial class Module1
           CWndCreate((CWnd*)text, null, &rect, (CWnd*)a, 1501u);
           ShowWindow(text->m_hWnd, 0);
           *(int*)((byte*)a + 33584) = (int)text->m_hWnd;
-          mfq(a);
+          XYPlotLayoutGraph(a);
           return 1;
         }
 
@@ -1783,8 +1722,8 @@ internal partial class Module1
         /// </summary>
         internal static unsafe XYPlot* XYPlotConstructor(XYPlot* a, ClogDialg* logWindow, SESSIONREC* session)
         {
-          ToolDialog(a, ref xyPlotVtbl, "XYPlot", XYPlot.IDD, (delegate*<XYPlot*, AFX_MSGMAP*>)&mfi, (delegate*<XYPlot*, CDataExchange*, void>)&mfh, (delegate*<XYPlot*, int>)&XYPlotOnInitDialog);
-          xyPlotVtbl->PreTranslateMessage = (delegate*<XYPlot*, tagMSG*, int>)&mhi;
+          ToolDialog(a, ref xyPlotVtbl, "XYPlot", XYPlot.IDD, (delegate*<XYPlot*, AFX_MSGMAP*>)&XYPlotGetMessageMap, (delegate*<XYPlot*, CDataExchange*, void>)&XYPlotDoDataExchange, (delegate*<XYPlot*, int>)&XYPlotOnInitDialog);
+          xyPlotVtbl->PreTranslateMessage = (delegate*<XYPlot*, tagMSG*, int>)&XYPlotPreTranslateMessage;
           a->m_dlgWindow = logWindow;
           a->m_hDlgCurve = XYGraphConstructor((CXYGraphWnd*)@new((uint)sizeof(CXYGraphWnd)), session);
           a->m_nCurveCount = 1;
@@ -1793,11 +1732,11 @@ internal partial class Module1
         }
     
     /// <summary>The XY plot hides with its log window, shows again with it, and redraws when the log changes.</summary>
-    internal static unsafe void mgj(uint plot) => ShowWindow(*(HWND__**)((nint)plot + 32), 0);
+    internal static unsafe void XYPlotHideWindow(uint plot) => ShowWindow(*(HWND__**)((nint)plot + 32), 0);
 
-    internal static unsafe void mgk(uint plot) => ShowWindow(*(HWND__**)((nint)plot + 32), 5);
+    internal static unsafe void XYPlotShowWindow(uint plot) => ShowWindow(*(HWND__**)((nint)plot + 32), 5);
 
-    internal static unsafe void mgm(uint plot)
+    internal static unsafe void XYPlotRedrawGraph(uint plot)
     {
         var graph = ((XYPlot*)plot)->m_hDlgCurve;
         if (graph != null)

@@ -16,7 +16,7 @@ internal unsafe partial class Module1
     /// source must hold at least (p2 + 1) * nComp floats and the destination must hold (p2 - p1 +
     /// 1) * nComp ints; the method checks neither bound.
     /// </summary>
-    internal static void orc(float* input, int* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeSingleToLong(float* input, int* output, int nComp, int p1, int p2)
     {
         int ns;
         float* slp;
@@ -73,7 +73,7 @@ internal unsafe partial class Module1
     /// Truncates each float toward zero into a uint, so 3.9f becomes 3. The range handling, guards
     /// and per-record stepping match orc.
     /// </summary>
-    internal static void ord(float* input, uint* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeSingleToUInt32(float* input, uint* output, int nComp, int p1, int p2)
     {
         int ns;
         float* slp;
@@ -113,7 +113,7 @@ internal unsafe partial class Module1
     /// Applies the same float-to-uint cast per component as ord, with the same inclusive range and
     /// buffer sizes.
     /// </summary>
-    internal static void ore(float* input, uint* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeSingleToULong(float* input, uint* output, int nComp, int p1, int p2)
     {
         int ns;
         float* slp;
@@ -154,7 +154,7 @@ internal unsafe partial class Module1
     /// becomes 70000 and then 4464 (70000 - 65536), while -1.5f becomes -1. Here the source pointer
     /// advances before the destination, which changes nothing because the two are independent.
     /// </summary>
-    internal static void orf(float* input, System.Int16* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeSingleToInt16(float* input, System.Int16* output, int nComp, int p1, int p2)
     {
         int ns;
         float* slp;
@@ -194,7 +194,7 @@ internal unsafe partial class Module1
     /// Truncates through uint and then keeps the low 16 bits, so 65537.9f becomes 65537 and then 1,
     /// and 12.5f becomes 12.
     /// </summary>
-    internal static void org(float* input, System.UInt16* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeSingleToUInt16(float* input, System.UInt16* output, int nComp, int p1, int p2)
     {
         int ns;
         float* slp;
@@ -235,7 +235,7 @@ internal unsafe partial class Module1
     /// truncated to int and then narrowed to its low 8 bits as a signed byte, so 200.0f becomes 200
     /// and then -56.
     /// </summary>
-    internal static void orh(float* input, System.SByte* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeSingleToChar(float* input, System.SByte* output, int nComp, int p1, int p2)
     {
         int n, ns;
         float* slp;
@@ -274,10 +274,10 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Uses the same float-to-int-to-sbyte conversion and indexed record layout as orh, so 130.0f
+    /// Uses the same float-to-int-to-sbyte conversion and indexed record layout as CopyTupleRangeSingleToChar, so 130.0f
     /// becomes 130 and then -126.
     /// </summary>
-    internal static void ori(float* input, System.SByte* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeSingleToSByte(float* input, System.SByte* output, int nComp, int p1, int p2)
     {
         int n, ns;
         float* slp;
@@ -312,9 +312,9 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Truncates through uint and then keeps the low 8 bits, so 300.4f becomes 300 and then 44. The
-    /// indexed writing follows orh.
+    /// indexed writing follows CopyTupleRangeSingleToChar.
     /// </summary>
-    internal static void orj(float* input, System.Byte* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeSingleToByte(float* input, System.Byte* output, int nComp, int p1, int p2)
     {
         int n, ns;
         float* slp;
@@ -351,7 +351,7 @@ internal unsafe partial class Module1
     /// Widens long components to double by implicit conversion. Magnitudes above 2^53 round to the
     /// nearest representable double, so 9007199254740993 becomes 9007199254740992.
     /// </summary>
-    internal static void ork(long* input, double* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToDouble(long* input, double* output, int nComp, int p1, int p2)
     {
         int ns;
         long* slp;
@@ -393,7 +393,7 @@ internal unsafe partial class Module1
     /// Converts long to float, rounding to 24 bits of precision, so 16777217 becomes 16777216. The
     /// checked context cannot raise here, because every long lies within float range.
     /// </summary>
-    internal static void orl(long* input, float* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToSingle(long* input, float* output, int nComp, int p1, int p2)
     {
         int ns;
         long* slp;
@@ -433,7 +433,7 @@ internal unsafe partial class Module1
     /// Copies between buffers of the same type: records p1..p2 of one long buffer go to the start
     /// of another without conversion, under the same range and guard rules as orc.
     /// </summary>
-    internal static void orm(long* input, long* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToInt64(long* input, long* output, int nComp, int p1, int p2)
     {
         int ns;
         long* slp;
@@ -473,7 +473,7 @@ internal unsafe partial class Module1
     /// Takes each long's bits as a ulong, so negative values wrap: -1 becomes 18446744073709551615,
     /// while 5 stays 5.
     /// </summary>
-    internal static void orn(long* input, ulong* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToUInt64(long* input, ulong* output, int nComp, int p1, int p2)
     {
         int ns;
         long* slp;
@@ -513,7 +513,7 @@ internal unsafe partial class Module1
     /// Narrows long to int by keeping the low 32 bits, so 4294967297 (2^32 + 1) becomes 1 and -1
     /// stays -1.
     /// </summary>
-    internal static void oro(long* input, int* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToInt32(long* input, int* output, int nComp, int p1, int p2)
     {
         int ns;
         long* slp;
@@ -550,9 +550,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Performs the same long-to-int narrowing as oro, so 2147483648 becomes -2147483648.
+    /// Performs the same long-to-int narrowing as CopyTupleRangeInt64ToInt32, so 2147483648 becomes -2147483648.
     /// </summary>
-    internal static void orp(long* input, int* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToLong(long* input, int* output, int nComp, int p1, int p2)
     {
         int ns;
         long* slp;
@@ -592,7 +592,7 @@ internal unsafe partial class Module1
     /// Keeps the low 32 bits of each long as an unsigned value, so -1 becomes 4294967295 and
     /// 4294967296 becomes 0.
     /// </summary>
-    internal static void orq(long* input, System.UInt32* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToUInt32(long* input, System.UInt32* output, int nComp, int p1, int p2)
     {
         int ns;
         long* slp;
@@ -629,10 +629,10 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Performs the same long-to-uint narrowing as orq, with the same record stepping and
+    /// Performs the same long-to-uint narrowing as CopyTupleRangeInt64ToUInt32, with the same record stepping and
     /// empty-range handling.
     /// </summary>
-    internal static void orr(long* input, System.UInt32* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToULong(long* input, System.UInt32* output, int nComp, int p1, int p2)
     {
         int ns;
         long* slp;
@@ -672,7 +672,7 @@ internal unsafe partial class Module1
     /// Keeps the low 16 bits of each long as a signed value, so 65535 becomes -1 and 32768 becomes
     /// -32768.
     /// </summary>
-    internal static void ors(long* input, System.Int16* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToInt16(long* input, System.Int16* output, int nComp, int p1, int p2)
     {
         int ns;
         long* slp;
@@ -712,7 +712,7 @@ internal unsafe partial class Module1
     /// Keeps the low 16 bits of each long as an unsigned value, so -1 becomes 65535 and 65536
     /// becomes 0.
     /// </summary>
-    internal static void ort(long* input, System.UInt16* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToUInt16(long* input, System.UInt16* output, int nComp, int p1, int p2)
     {
         int ns;
         long* slp;
@@ -750,9 +750,9 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Keeps the low 8 bits of each long as a signed byte, so 255 becomes -1 and 128 becomes -128.
-    /// Writes use the per-record index n, as in orh.
+    /// Writes use the per-record index n, as in CopyTupleRangeSingleToChar.
     /// </summary>
-    internal static void oru(long* input, System.SByte* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToChar(long* input, System.SByte* output, int nComp, int p1, int p2)
     {
         int n, ns;
         long* slp;
@@ -786,9 +786,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Performs the same long-to-sbyte narrowing and uses the same indexed layout as oru.
+    /// Performs the same long-to-sbyte narrowing and uses the same indexed layout as CopyTupleRangeInt64ToChar.
     /// </summary>
-    internal static void orv(long* input, System.SByte* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToSByte(long* input, System.SByte* output, int nComp, int p1, int p2)
     {
         int n, ns;
         long* slp;
@@ -824,7 +824,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Keeps the low 8 bits of each long as an unsigned byte, so 256 becomes 0 and -1 becomes 255.
     /// </summary>
-    internal static void orw(long* input, System.Byte* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt64ToByte(long* input, System.Byte* output, int nComp, int p1, int p2)
     {
         int n, ns;
         long* slp;
@@ -861,7 +861,7 @@ internal unsafe partial class Module1
     /// Widens ulong to double. Values above 2^53 are rounded, so 18446744073709551615 becomes the
     /// double 2^64.
     /// </summary>
-    internal static void orx(ulong* input, double* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeUInt64ToDouble(ulong* input, double* output, int nComp, int p1, int p2)
     {
         int ns;
         ulong* slp;
@@ -902,7 +902,7 @@ internal unsafe partial class Module1
     /// 2^63 and above become negative, and 18446744073709551615 becomes -1. The checked conversion
     /// goes from long to long and so cannot raise.
     /// </summary>
-    internal static void orz(ulong* input, long* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeUInt64ToInt64(ulong* input, long* output, int nComp, int p1, int p2)
     {
         int ns;
         ulong* slp;
@@ -942,7 +942,7 @@ internal unsafe partial class Module1
     /// Copies records p1..p2 of a ulong buffer into the start of another ulong buffer without
     /// conversion.
     /// </summary>
-    internal static void osa(ulong* input, ulong* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeUInt64ToUInt64(ulong* input, ulong* output, int nComp, int p1, int p2)
     {
         int ns;
         ulong* slp;
@@ -982,7 +982,7 @@ internal unsafe partial class Module1
     /// Reads each ulong as a long and keeps its low 32 bits as an int, so 4294967301 (2^32 + 5)
     /// becomes 5 and 4294967295 becomes -1.
     /// </summary>
-    internal static void osb(ulong* input, int* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeUInt64ToInt32(ulong* input, int* output, int nComp, int p1, int p2)
     {
         int ns;
         ulong* slp;
@@ -1019,10 +1019,10 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Follows the same reinterpret-then-narrow path as osb; System.Int32 is the same type as int,
+    /// Follows the same reinterpret-then-narrow path as CopyTupleRangeUInt64ToInt32; System.Int32 is the same type as int,
     /// so the results are identical.
     /// </summary>
-    internal static void osc(ulong* input, System.Int32* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeUInt64ToLong(ulong* input, System.Int32* output, int nComp, int p1, int p2)
     {
         int ns;
         ulong* slp;
@@ -1062,7 +1062,7 @@ internal unsafe partial class Module1
     /// Reads each ulong as a long and keeps the low 32 bits unsigned, so 4294967296 becomes 0 and
     /// 4294967297 becomes 1.
     /// </summary>
-    internal static void osd(ulong* input, System.UInt32* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeUInt64ToUInt32(ulong* input, System.UInt32* output, int nComp, int p1, int p2)
     {
         int ns;
         ulong* slp;
@@ -1099,10 +1099,10 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Performs the same ulong-to-uint narrowing through a long read as osd, with the same range
+    /// Performs the same ulong-to-uint narrowing through a long read as CopyTupleRangeUInt64ToUInt32, with the same range
     /// and guard rules.
     /// </summary>
-    internal static void ose(ulong* input, System.UInt32* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeUInt64ToULong(ulong* input, System.UInt32* output, int nComp, int p1, int p2)
     {
         int ns;
         ulong* slp;
@@ -1142,7 +1142,7 @@ internal unsafe partial class Module1
     /// Keeps the low 16 bits as a signed value after reading the ulong as a long, so 65535 becomes
     /// -1 and 32769 becomes -32767.
     /// </summary>
-    internal static void osf(ulong* input, System.Int16* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeUInt64ToInt16(ulong* input, System.Int16* output, int nComp, int p1, int p2)
     {
         int ns;
         ulong* slp;
@@ -1181,7 +1181,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Keeps the low 16 bits unsigned, so 65537 becomes 1 and 65535 stays 65535.
     /// </summary>
-    internal static void osg(ulong* input, System.UInt16* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeUInt64ToUInt16(ulong* input, System.UInt16* output, int nComp, int p1, int p2)
     {
         int ns;
         ulong* slp;
@@ -1221,7 +1221,7 @@ internal unsafe partial class Module1
     /// Keeps the low 8 bits as a signed byte, so 200 becomes -56. Writes go by index n within each
     /// record.
     /// </summary>
-    internal static void osh(ulong* input, System.SByte* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeUInt64ToChar(ulong* input, System.SByte* output, int nComp, int p1, int p2)
     {
         int n, ns;
         ulong* slp;
@@ -1260,9 +1260,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Performs the same ulong-to-sbyte narrowing and uses the same indexed layout as osh.
+    /// Performs the same ulong-to-sbyte narrowing and uses the same indexed layout as CopyTupleRangeUInt64ToChar.
     /// </summary>
-    internal static void osi(ulong* input, System.SByte* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeUInt64ToSByte(ulong* input, System.SByte* output, int nComp, int p1, int p2)
     {
         int n, ns;
         ulong* slp;
@@ -1298,7 +1298,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Keeps the low 8 bits unsigned, so 511 becomes 255 and 256 becomes 0.
     /// </summary>
-    internal static void osj(ulong* input, System.Byte* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeUInt64ToByte(ulong* input, System.Byte* output, int nComp, int p1, int p2)
     {
         int n, ns;
         ulong* slp;
@@ -1335,7 +1335,7 @@ internal unsafe partial class Module1
     /// Widens int to double by implicit conversion; every int is exactly representable, so no value
     /// changes.
     /// </summary>
-    internal static void osk(int* input, double* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt32ToDouble(int* input, double* output, int nComp, int p1, int p2)
     {
         int ns;
         int* slp;
@@ -1375,7 +1375,7 @@ internal unsafe partial class Module1
     /// Converts int to float, which rounds above 2^24, so 16777217 becomes 16777216 while 1000
     /// stays 1000.
     /// </summary>
-    internal static void osl(int* input, float* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt32ToSingle(int* input, float* output, int nComp, int p1, int p2)
     {
         int ns;
         int* slp;
@@ -1414,7 +1414,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Widens int to long with sign extension, so -5 stays -5 and every value is preserved.
     /// </summary>
-    internal static void osm(int* input, long* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt32ToInt64(int* input, long* output, int nComp, int p1, int p2)
     {
         int ns;
         int* slp;
@@ -1454,7 +1454,7 @@ internal unsafe partial class Module1
     /// Sign-extends each int to 64 bits and takes the result as unsigned, so -1 becomes
     /// 18446744073709551615 while 7 stays 7.
     /// </summary>
-    internal static void osn(int* input, ulong* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt32ToUInt64(int* input, ulong* output, int nComp, int p1, int p2)
     {
         int ns;
         int* slp;
@@ -1494,7 +1494,7 @@ internal unsafe partial class Module1
     /// Copies records p1..p2 of an int buffer into the start of another int buffer without
     /// conversion, under the same inclusive range and guard rules as orc.
     /// </summary>
-    internal static void oso(int* input, int* output, int nComp, int p1, int p2)
+    internal static void CopyTupleRangeInt32ToInt32(int* input, int* output, int nComp, int p1, int p2)
     {
         int ns;
         int* slp;

@@ -6,7 +6,7 @@ internal unsafe partial class Module1 {
     /// no bounds are checked. Example: nComp = 3, p1 = 2, p2 = 4 reads input[6] through input[14]
     /// and writes output[0] through output[8].
     /// </summary>
-    internal static void osp(int* input, int* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeInt32ToLong(int* input, int* output, int nComp, int p1, int p2) {
 
         int iComp;
         int* tempO = output;
@@ -50,11 +50,11 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Same record walk as osp, but each int is reinterpreted as uint with its bits kept: -1
+    /// Same record walk as CopyTupleRangeInt32ToLong, but each int is reinterpreted as uint with its bits kept: -1
     /// becomes 4294967295, -2147483648 becomes 2147483648, and values from 0 up to int.MaxValue are
     /// unchanged.
     /// </summary>
-    internal static void osq(int* input, uint* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeInt32ToUInt32(int* input, uint* output, int nComp, int p1, int p2) {
 
         int iComp;
         uint* tempO = output;
@@ -89,10 +89,10 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Same conversion and layout as osq: bits are kept, so negative ints come out as large uints,
+    /// Same conversion and layout as CopyTupleRangeInt32ToUInt32: bits are kept, so negative ints come out as large uints,
     /// for example -1 as 4294967295.
     /// </summary>
-    internal static void osr(int* input, uint* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeInt32ToULong(int* input, uint* output, int nComp, int p1, int p2) {
 
         int iComp;
         uint* tempO = output;
@@ -127,7 +127,7 @@ internal unsafe partial class Module1 {
     /// Narrows each int to short by keeping its low 16 bits: 70000 becomes 4464 and 40000 becomes
     /// -25536. Values from -32768 to 32767 pass through unchanged.
     /// </summary>
-    internal static void oss(int* input, short* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeInt32ToInt16(int* input, short* output, int nComp, int p1, int p2) {
 
         // Output stride in bytes, because a short takes 2 bytes; for nComp = 3 it is 6 bytes,
         // which is one output record.
@@ -174,7 +174,7 @@ internal unsafe partial class Module1 {
     /// Narrows each int to ushort by keeping its low 16 bits: -1 becomes 65535 and 70000 becomes
     /// 4464. Values from 0 to 65535 are unchanged.
     /// </summary>
-    internal static void ost(int* input, ushort* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeInt32ToUInt16(int* input, ushort* output, int nComp, int p1, int p2) {
 
         // 2 bytes per ushort times nComp gives one output record in bytes.
         int iStepO = 2 * nComp;
@@ -213,7 +213,7 @@ internal unsafe partial class Module1 {
     /// Narrows each int to sbyte by keeping its low 8 bits read as signed: 200 becomes -56, 300
     /// becomes 44, and -1 stays -1.
     /// </summary>
-    internal static void osu(int* input, sbyte* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeInt32ToChar(int* input, sbyte* output, int nComp, int p1, int p2) {
 
         // The output cursor only moves once per record; inside a record each value is addressed as
         // an offset iComp from it.
@@ -253,10 +253,10 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Same conversion and layout as osu: the low 8 bits are kept as a signed value, so 255 becomes
+    /// Same conversion and layout as CopyTupleRangeInt32ToChar: the low 8 bits are kept as a signed value, so 255 becomes
     /// -1 and 128 becomes -128.
     /// </summary>
-    internal static void osv(int* input, sbyte* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeInt32ToSByte(int* input, sbyte* output, int nComp, int p1, int p2) {
 
         var tempO = output;
         int iStepI = 4 * nComp;
@@ -291,7 +291,7 @@ internal unsafe partial class Module1 {
     /// becomes 255 and 200 stays 200. Going through sbyte gives the same bits as a direct byte
     /// cast.
     /// </summary>
-    internal static void osw(int* input, byte* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeInt32ToByte(int* input, byte* output, int nComp, int p1, int p2) {
 
         var tempO = output;
         int iStepI = 4 * nComp;
@@ -328,7 +328,7 @@ internal unsafe partial class Module1 {
     /// Widens each int to double. Every int is exactly representable in a double, so no value is
     /// rounded: -7 becomes -7.0.
     /// </summary>
-    internal static void osx(int* input, double* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToDouble(int* input, double* output, int nComp, int p1, int p2) {
 
         // 8 bytes per double, so for nComp = 3 the output cursor moves 24 bytes per record while
         // the input cursor moves 12.
@@ -367,7 +367,7 @@ internal unsafe partial class Module1 {
     /// Converts each int to float through the implicit conversion. Values beyond 2^24 in magnitude
     /// can round: 16777217 becomes 16777216.
     /// </summary>
-    internal static void osy(int* input, float* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToSingle(int* input, float* output, int nComp, int p1, int p2) {
 
         int iComp;
         float* tempO = output;
@@ -403,7 +403,7 @@ internal unsafe partial class Module1 {
     /// <summary>
     /// Widens each int to long with sign extension, so every value is kept exactly; -1 stays -1.
     /// </summary>
-    internal static void osz(int* input, long* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToInt64(int* input, long* output, int nComp, int p1, int p2) {
 
         // 8 bytes per long against 4 per int; each cursor moves exactly one record per pass.
         int iStepO = 8 * nComp;
@@ -442,7 +442,7 @@ internal unsafe partial class Module1 {
     /// becomes 18446744073709551615 and -2 becomes 18446744073709551614. Non-negative values are
     /// unchanged.
     /// </summary>
-    internal static void ota(int* input, ulong* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToUInt64(int* input, ulong* output, int nComp, int p1, int p2) {
 
         int iStepO = 8 * nComp;
         int iStepI = 4 * nComp;
@@ -478,9 +478,9 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Plain int-to-int copy of records p1 through p2 into the start of output, the same as osp.
+    /// Plain int-to-int copy of records p1 through p2 into the start of output, the same as CopyTupleRangeInt32ToLong.
     /// </summary>
-    internal static void otb(int* input, int* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToInt32(int* input, int* output, int nComp, int p1, int p2) {
 
         int iComp;
         int* tempO = output;
@@ -514,9 +514,9 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Same plain int copy as osp; output must hold (p2 - p1 + 1) * nComp ints.
+    /// Same plain int copy as CopyTupleRangeInt32ToLong; output must hold (p2 - p1 + 1) * nComp ints.
     /// </summary>
-    internal static void otc(int* input, int* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToLong(int* input, int* output, int nComp, int p1, int p2) {
 
         int iComp;
         int* tempO = output;
@@ -548,9 +548,9 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Reinterprets each int as uint, the same as osq: -1 becomes 4294967295.
+    /// Reinterprets each int as uint, the same as CopyTupleRangeInt32ToUInt32: -1 becomes 4294967295.
     /// </summary>
-    internal static void otd(int* input, uint* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToUInt32(int* input, uint* output, int nComp, int p1, int p2) {
 
         int iComp;
         uint* tempO = output;
@@ -582,10 +582,10 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Same bit-preserving int-to-uint conversion as osq; negative values come out above
+    /// Same bit-preserving int-to-uint conversion as CopyTupleRangeInt32ToUInt32; negative values come out above
     /// int.MaxValue.
     /// </summary>
-    internal static void ote(int* input, uint* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToULong(int* input, uint* output, int nComp, int p1, int p2) {
 
         int iComp;
         uint* tempO = output;
@@ -618,9 +618,9 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Keeps the low 16 bits of each int as a short, the same as oss: 70000 becomes 4464.
+    /// Keeps the low 16 bits of each int as a short, the same as CopyTupleRangeInt32ToInt16: 70000 becomes 4464.
     /// </summary>
-    internal static void otf(int* input, short* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToInt16(int* input, short* output, int nComp, int p1, int p2) {
 
         int iStepO = 2 * nComp;
         int iStepI = 4 * nComp;
@@ -656,9 +656,9 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Keeps the low 16 bits of each int as a ushort, the same as ost: -1 becomes 65535.
+    /// Keeps the low 16 bits of each int as a ushort, the same as CopyTupleRangeInt32ToUInt16: -1 becomes 65535.
     /// </summary>
-    internal static void otg(int* input, ushort* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToUInt16(int* input, ushort* output, int nComp, int p1, int p2) {
 
         int iStepO = 2 * nComp;
         int iStepI = 4 * nComp;
@@ -693,9 +693,9 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Keeps the low 8 bits of each int as an sbyte, the same as osu: 200 becomes -56.
+    /// Keeps the low 8 bits of each int as an sbyte, the same as CopyTupleRangeInt32ToChar: 200 becomes -56.
     /// </summary>
-    internal static void oth(int* input, sbyte* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToChar(int* input, sbyte* output, int nComp, int p1, int p2) {
 
         var tempO = output;
         int iStepI = 4 * nComp;
@@ -726,9 +726,9 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Same int-to-sbyte narrowing and layout as osu; 300 becomes 44.
+    /// Same int-to-sbyte narrowing and layout as CopyTupleRangeInt32ToChar; 300 becomes 44.
     /// </summary>
-    internal static void oti(int* input, sbyte* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToSByte(int* input, sbyte* output, int nComp, int p1, int p2) {
 
         var tempO = output;
         int iStepI = 4 * nComp;
@@ -758,9 +758,9 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Keeps the low 8 bits of each int as a byte, the same as osw: -1 becomes 255.
+    /// Keeps the low 8 bits of each int as a byte, the same as CopyTupleRangeInt32ToByte: -1 becomes 255.
     /// </summary>
-    internal static void otj(int* input, byte* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeLongToByte(int* input, byte* output, int nComp, int p1, int p2) {
 
         var tempO = output;
         int iStepI = 4 * nComp;
@@ -795,7 +795,7 @@ internal unsafe partial class Module1 {
     /// Reads unsigned input and widens each value to double. Every uint is exact in a double, so
     /// 4294967295 becomes 4294967295.0.
     /// </summary>
-    internal static void otk(uint* input, double* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToDouble(uint* input, double* output, int nComp, int p1, int p2) {
 
         int iStepO = 8 * nComp;
         int iStepI = 4 * nComp;
@@ -835,7 +835,7 @@ internal unsafe partial class Module1 {
     /// Converts each uint to float, which rounds large values: 16777217 becomes 16777216 and
     /// 4294967295 becomes 4294967296.
     /// </summary>
-    internal static void otl(uint* input, float* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToSingle(uint* input, float* output, int nComp, int p1, int p2) {
 
         int iComp;
         float* tempO = output;
@@ -868,7 +868,7 @@ internal unsafe partial class Module1 {
     /// Going through ulong zero-extends the value, so every result lies between 0 and 4294967295
     /// and is never negative.
     /// </summary>
-    internal static void otm(uint* input, long* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToInt64(uint* input, long* output, int nComp, int p1, int p2) {
 
         int iStepO = 8 * nComp;
         int iStepI = 4 * nComp;
@@ -904,7 +904,7 @@ internal unsafe partial class Module1 {
     /// <summary>
     /// Zero-extends each uint to ulong, keeping every value exactly.
     /// </summary>
-    internal static void otn(uint* input, ulong* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToUInt64(uint* input, ulong* output, int nComp, int p1, int p2) {
 
         int iStepO = 8 * nComp;
         int iStepI = 4 * nComp;
@@ -942,7 +942,7 @@ internal unsafe partial class Module1 {
     /// Reinterprets each uint as int with its bits kept: 4294967295 becomes -1 and 2147483648
     /// becomes -2147483648. Values up to int.MaxValue are unchanged.
     /// </summary>
-    internal static void oto(uint* input, int* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToInt32(uint* input, int* output, int nComp, int p1, int p2) {
 
         int iComp;
         int* tempO = output;
@@ -974,9 +974,9 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Same bit-preserving uint-to-int conversion as oto.
+    /// Same bit-preserving uint-to-int conversion as CopyTupleRangeUInt32ToInt32.
     /// </summary>
-    internal static void otp(uint* input, int* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToLong(uint* input, int* output, int nComp, int p1, int p2) {
 
         int iComp;
         int* tempO = output;
@@ -1011,7 +1011,7 @@ internal unsafe partial class Module1 {
     /// <summary>
     /// Plain uint copy: records p1 through p2 are packed at the start of output bit for bit.
     /// </summary>
-    internal static void otq(uint* input, uint* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToUInt32(uint* input, uint* output, int nComp, int p1, int p2) {
 
         int iComp;
         uint* tempO = output;
@@ -1043,9 +1043,9 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Same plain uint copy as otq.
+    /// Same plain uint copy as CopyTupleRangeUInt32ToUInt32.
     /// </summary>
-    internal static void otr(uint* input, uint* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToULong(uint* input, uint* output, int nComp, int p1, int p2) {
 
         int iComp;
         uint* tempO = output;
@@ -1080,7 +1080,7 @@ internal unsafe partial class Module1 {
     /// Keeps the low 16 bits of each uint as a signed short: 65535 becomes -1, 32768 becomes -32768
     /// and 70000 becomes 4464.
     /// </summary>
-    internal static void ots(uint* input, short* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToInt16(uint* input, short* output, int nComp, int p1, int p2) {
 
         int iStepO = 2 * nComp;
         int iStepI = 4 * nComp;
@@ -1116,7 +1116,7 @@ internal unsafe partial class Module1 {
     /// <summary>
     /// Keeps the low 16 bits of each uint as a ushort: 65536 becomes 0 and 70000 becomes 4464.
     /// </summary>
-    internal static void ott(uint* input, ushort* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToUInt16(uint* input, ushort* output, int nComp, int p1, int p2) {
 
         int iStepO = 2 * nComp;
         int iStepI = 4 * nComp;
@@ -1152,7 +1152,7 @@ internal unsafe partial class Module1 {
     /// Keeps the low 8 bits of each uint as a signed sbyte: 255 becomes -1, 128 becomes -128 and
     /// 256 becomes 0.
     /// </summary>
-    internal static void otu(uint* input, sbyte* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToChar(uint* input, sbyte* output, int nComp, int p1, int p2) {
 
         var tempO = output;
         int iStepI = 4 * nComp;
@@ -1182,9 +1182,9 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Same uint-to-sbyte narrowing and layout as otu.
+    /// Same uint-to-sbyte narrowing and layout as CopyTupleRangeUInt32ToChar.
     /// </summary>
-    internal static void otv(uint* input, sbyte* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToSByte(uint* input, sbyte* output, int nComp, int p1, int p2) {
 
         var tempO = output;
         int iStepI = 4 * nComp;
@@ -1216,7 +1216,7 @@ internal unsafe partial class Module1 {
     /// <summary>
     /// Keeps the low 8 bits of each uint as a byte: 256 becomes 0 and 511 becomes 255.
     /// </summary>
-    internal static void otw(uint* input, byte* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeUInt32ToByte(uint* input, byte* output, int nComp, int p1, int p2) {
 
         var tempO = output;
         int iStepI = 4 * nComp;
@@ -1248,9 +1248,9 @@ internal unsafe partial class Module1 {
 
     /// <summary>
     /// Widens each uint to double through the implicit conversion; every value is exact, the same
-    /// as otk.
+    /// as CopyTupleRangeUInt32ToDouble.
     /// </summary>
-    internal static void otx(uint* input, double* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeULongToDouble(uint* input, double* output, int nComp, int p1, int p2) {
 
         int iStepO = 8 * nComp;
         int iStepI = 4 * nComp;
@@ -1284,9 +1284,9 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Converts each uint to float, the same as otl; values above 2^24 can round.
+    /// Converts each uint to float, the same as CopyTupleRangeUInt32ToSingle; values above 2^24 can round.
     /// </summary>
-    internal static void oty(uint* input, float* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeULongToSingle(uint* input, float* output, int nComp, int p1, int p2) {
 
         int iComp;
         float* tempO = output;
@@ -1320,7 +1320,7 @@ internal unsafe partial class Module1 {
     /// <summary>
     /// Zero-extends each uint to long: 4294967295 stays 4294967295, and no result is negative.
     /// </summary>
-    internal static void otz(uint* input, long* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeULongToInt64(uint* input, long* output, int nComp, int p1, int p2) {
 
         int iStepO = 8 * nComp;
         int iStepI = 4 * nComp;
@@ -1355,10 +1355,10 @@ internal unsafe partial class Module1 {
     }
 
     /// <summary>
-    /// Zero-extends each uint to ulong, the same as otn; for nComp = 3 the output cursor moves 24
+    /// Zero-extends each uint to ulong, the same as CopyTupleRangeUInt32ToUInt64; for nComp = 3 the output cursor moves 24
     /// bytes per record and the input cursor 12.
     /// </summary>
-    internal static void oua(uint* input, ulong* output, int nComp, int p1, int p2) {
+    internal static void CopyTupleRangeULongToUInt64(uint* input, ulong* output, int nComp, int p1, int p2) {
 
         int iStepO = 8 * nComp;
         int iStepI = 4 * nComp;

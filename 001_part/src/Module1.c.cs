@@ -17,7 +17,7 @@ internal unsafe partial class Module1
     /// cleared. A matching main entry takes priority and clears its whole group; only when no main
     /// entry matches are the matching non-main entries cleared.
     /// </summary>
-    internal static unsafe int lbd(CMeterlist* meterList, sbyte* channame)
+    internal static unsafe int MeterlistRemoveKind5Meters(CMeterlist* meterList, sbyte* channame)
     {
         var result = 0;
         // Stays -1 when no main entry in state 5 has this name, which sends control to the
@@ -137,18 +137,15 @@ internal unsafe partial class Module1
         return removed;
     }
 
-    internal static unsafe int lbc(CMeterlist* meterList, sbyte* channame, int all) =>
-        Meterlist_RemoveChannelMeters(meterList, channame, all);
-
     /// <summary>
-    /// Does nothing on an empty table. lbc is called only when lbd cleared nothing, and the
+    /// Does nothing on an empty table. Meterlist_RemoveChannelMeters is called only when MeterlistRemoveKind5Meters cleared nothing, and the
     /// fallback loop runs only when both return 0.
     /// </summary>
-    internal static unsafe void lbe(CMeterlist* meterList, sbyte* channame, int all)
+    internal static unsafe void MeterlistRemoveChannel(CMeterlist* meterList, sbyte* channame, int all)
     {
         if (*(int*)((nint)meterList + 25740) is not 0)
         {
-            if (lbd(meterList, channame) is 0 && lbc(meterList, channame, all) is 0)
+            if (MeterlistRemoveKind5Meters(meterList, channame) is 0 && Meterlist_RemoveChannelMeters(meterList, channame, all) is 0)
             {
                 for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
                 {
@@ -160,7 +157,7 @@ internal unsafe partial class Module1
                 }
             }
 
-            // Runs on every call, even after lbd or lbc succeeded, so no non-main entry with this
+            // Runs on every call, even after MeterlistRemoveKind5Meters or Meterlist_RemoveChannelMeters succeeded, so no non-main entry with this
             // name keeps a nonzero state.
             for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
             {
@@ -174,21 +171,21 @@ internal unsafe partial class Module1
     /// <summary>
     /// Uses the name stored at offset 12 of the channel and passes 0 as the third argument.
     /// </summary>
-    internal static unsafe void lbe(CMeterlist* meterList, CChannelclass* pchan) =>
-        lbe(meterList, (sbyte*)((nint)pchan + 12), 0);
+    internal static unsafe void MeterlistRemoveChannel(CMeterlist* meterList, CChannelclass* pchan) =>
+        MeterlistRemoveChannel(meterList, (sbyte*)((nint)pchan + 12), 0);
 
     /// <summary>
     /// Returns the descriptor of the first active main entry with this name, or, when a second name
     /// is given, the active non-main entry with that name in the same group. Returns null if either
     /// search fails.
     /// </summary>
-    internal static unsafe METERLISTDESCR* lbf(CMeterlist* meterList, sbyte* channame, sbyte* secondary)
+    internal static unsafe METERLISTDESCR* MeterlistFindDescr(CMeterlist* meterList, sbyte* channame, sbyte* secondary)
     {
         int found = -1;
         for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
         {
             nint entry = (nint)meterList + 144 + index * 200;
-            // Active means a nonzero state word; entries whose state was zeroed by lbd or lbe are
+            // Active means a nonzero state word; entries whose state was zeroed by MeterlistRemoveKind5Meters or MeterlistRemoveChannel are
             // skipped.
             if (*(int*)entry != 0 && *(int*)(entry + 100) is 0 &&
                 _stricmp(channame, (sbyte*)(entry + 36)) is 0)
@@ -223,7 +220,7 @@ internal unsafe partial class Module1
     /// main entries at indexes 0, 2 and 5 get orders 0, 1 and 2, and all other entries keep their
     /// order. Nothing changes when the table has fewer than two entries or when neworder is 0.
     /// </summary>
-    internal static unsafe void lbg(CMeterlist* meterList, int neworder)
+    internal static unsafe void MeterlistRenumberOrders(CMeterlist* meterList, int neworder)
     {
         if (*(int*)((nint)meterList + 25740) >= 2)
         {
@@ -248,7 +245,7 @@ internal unsafe partial class Module1
     /// different name, comparing without regard to case. With a nonzero mainonly, only main entries
     /// qualify; returns null when nothing matches.
     /// </summary>
-    internal static unsafe METERLISTDESCR* lbj(CMeterlist* meterList, METERLISTDESCR* inpml, int mainonly)
+    internal static unsafe METERLISTDESCR* MeterlistFindGroupPeer(CMeterlist* meterList, METERLISTDESCR* inpml, int mainonly)
     {
         for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
         {
@@ -264,13 +261,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// lbl runs before lbi on the same list with the caller's parent window, bounds and base id.
+    /// MeterlistDestroyMeters runs before MeterlistCreateMeters on the same list with the caller's parent window, bounds and base id.
     /// </summary>
     internal static
-unsafe void lbn(CMeterlist* meterList, CWnd* parent, tagRECT* bounds, int idbase, METERLISTDESCR* mdescr)
+unsafe void MeterlistRebuildMeters(CMeterlist* meterList, CWnd* parent, tagRECT* bounds, int idbase, METERLISTDESCR* mdescr)
     {
-        lbl(meterList);
-        lbi(meterList, parent, bounds, idbase);
+        MeterlistDestroyMeters(meterList);
+        MeterlistCreateMeters(meterList, parent, bounds, idbase);
     }
 
     /// <summary>
@@ -279,9 +276,9 @@ unsafe void lbn(CMeterlist* meterList, CWnd* parent, tagRECT* bounds, int idbase
     /// are left as they were.
     /// </summary>
     internal static
-unsafe void lbq(CMeterlist* meterList, MTS_INPUT_DESCRIPTION* mtss)
+unsafe void MeterlistCopySettingsToInput(CMeterlist* meterList, MTS_INPUT_DESCRIPTION* mtss)
     {
-        METERLISTDESCR* descr = lbf(meterList, (sbyte*)((nint)mtss + 12), null);
+        METERLISTDESCR* descr = MeterlistFindDescr(meterList, (sbyte*)((nint)mtss + 12), null);
         if (null == descr)
             *(int*)((nint)mtss + 192) = 0;
         else
@@ -306,13 +303,13 @@ unsafe void lbq(CMeterlist* meterList, MTS_INPUT_DESCRIPTION* mtss)
     /// Walks the pointer array at offset 8, which holds the number of slots given at offset 136, in
     /// steps of 4 bytes, and passes each nonzero pointer with the rectangle to lac.
     /// </summary>
-    internal static unsafe void lbv(CMeterlist* meterList, tagRECT* rct)
+    internal static unsafe void MeterlistMoveMeters(CMeterlist* meterList, tagRECT* rct)
     {
         for (int index = 0; index < *(int*)((nint)meterList + 136); ++index)
         {
             uint meter = (uint)(*(int*)((nint)meterList + 8 + index * 4));
             if (meter != 0u)
-                lac(meter, rct);
+                Meter_MoveToRect(meter, rct);
         }
     }
 
@@ -371,36 +368,36 @@ void lca(CMeterlist* meterList, int* plow, int* phigh)
         }
     }
 
-    internal static unsafe void lch(CMetersetup* setup, CDataExchange* pDX)
+    internal static unsafe void MetersetupDoDataExchange(CMetersetup* setup, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* lci(CMetersetup* setup) => lcj();
+    internal static unsafe AFX_MSGMAP* MetersetupGetMessageMap(CMetersetup* setup) => MetersetupGetThisMessageMap();
 
     /// <summary>
-    /// lcm, lcn and lco differ only in the mode value they pass to lcu: 0, 2 and 1.
+    /// lcm, lcn and MetersetupOnType1 differ only in the mode value they pass to MetersetupSetType: 0, 2 and 1.
     /// </summary>
     internal static unsafe
 void lcm(CMetersetup* setup)
     {
-        lcu(setup, 0);
+        MetersetupSetType(setup, 0);
     }
 
     internal static unsafe
 void lcn(CMetersetup* setup)
     {
-        lcu(setup, 2);
+        MetersetupSetType(setup, 2);
     }
 
-    internal static unsafe void lco(CMetersetup* setup) => lcu(setup, 1);
+    internal static unsafe void MetersetupOnType1(CMetersetup* setup) => MetersetupSetType(setup, 1);
 
     /// <summary>
     /// Counts the items of control 1255 whose state, returned by message 336, has bit 0 set. It
     /// then sets the check of control 1 to 1 when that count is above zero and returns the count.
     /// </summary>
-    internal static unsafe int lcp(CMetersetup* setup)
+    internal static unsafe int MetersetupUpdateOkButton(CMetersetup* setup)
     {
-        CComboBox* item = (CComboBox*)uqj((CWnd*)setup, 1255);
+        CComboBox* item = (CComboBox*)CWndGetDlgItem((CWnd*)setup, 1255);
         int count = SendMessageA(*(int*)((nint)item + 32), 326U, 0U, 0);
         var selected = 0;
         for (int index = 0; index < count; ++index)
@@ -410,22 +407,22 @@ void lcn(CMetersetup* setup)
         }
 
         var nCheck = selected > 0 ? 1 : 0;
-        uqm(uqj((CWnd*)setup, 1), nCheck);
+        EnableWindow(CWndGetDlgItem((CWnd*)setup, 1), nCheck);
         return selected;
     }
 
     /// <summary>
     /// For the type values 2, 4 and 6 stored at offset 352, looks up the channel named at offset
     /// 388. If that channel's two limits, at +156 and +160, have different signs, it passes 5 to
-    /// uql for control 1361 and sets that control's check from the flag at offset 464. Every other
+    /// ShowWindow for control 1361 and sets that control's check from the flag at offset 464. Every other
     /// path passes 0 instead.
     /// </summary>
-    internal static unsafe void lcx(CMetersetup* setup)
+    internal static unsafe void MetersetupShowAutoSetCheck(CMetersetup* setup)
     {
         var maintype = *(int*)((nint)setup + 352);
         if (maintype is 2 || maintype is 4 || maintype is 6)
         {
-            CChannelclass* channel = kgm(*(int*)((nint)setup + 556), (sbyte*)((nint)setup + 388), LGETMODE.LGetMode_LGETCHANNELTOGET_);
+            CChannelclass* channel = LogFindChannel(*(int*)((nint)setup + 556), (sbyte*)((nint)setup + 388), LGETMODE.LGetMode_LGETCHANNELTOGET_);
             if (null != channel)
             {
                 float maxInput = *(float*)((nint)channel + 156);
@@ -437,32 +434,32 @@ void lcn(CMetersetup* setup)
                 // compares equal, so that case also counts as differing.
                 if ((double)maxInput / (double)maxSize != (double)minInput / (double)minSize)
                 {
-                    uql(uqj((CWnd*)setup, 1361), 5);
-                    usv((CWnd*)setup, 1361, (uint)(*(int*)((nint)setup + 464)));
+                    ShowWindow(CWndGetDlgItem((CWnd*)setup, 1361), 5);
+                    CheckDlgButton((CWnd*)setup, 1361, (uint)(*(int*)((nint)setup + 464)));
                     return;
                 }
             }
         }
 
-        uql(uqj((CWnd*)setup, 1361), 0);
+        ShowWindow(CWndGetDlgItem((CWnd*)setup, 1361), 0);
     }
 
     internal static unsafe
 void ldd(CMetersetup* setup)
     {
-        ldc(setup, 0);
+        MetersetupSetStyle(setup, 0);
     }
 
     internal static unsafe
 void lde(CMetersetup* setup)
     {
-        ldc(setup, 1);
+        MetersetupSetStyle(setup, 1);
     }
 
     internal static unsafe
 void ldf(CMetersetup* setup)
     {
-        ldc(setup, 2);
+        MetersetupSetStyle(setup, 2);
     }
 
     /// <summary>
@@ -474,26 +471,26 @@ void ldk(CMetersetup* setup)
     {
         var autosetflag = 0 == *(int*)((nint)setup + 464) ? 1 : 0;
         *(int*)((nint)setup + 464) = autosetflag;
-        usv((CWnd*)setup, 1361, (uint)autosetflag);
+        CheckDlgButton((CWnd*)setup, 1361, (uint)autosetflag);
     }
 
     internal static unsafe
 void ldl(CMetersetup* setup)
     {
-        ldn(setup, 1);
+        MetersetupSetScale(setup, 1);
     }
 
     internal static unsafe
 void ldm(CMetersetup* setup)
     {
-        ldn(setup, 2);
+        MetersetupSetScale(setup, 2);
     }
 
-    internal static unsafe void ldt(CMiniCalc* calc, CDataExchange* pDX)
+    internal static unsafe void MiniCalcDoDataExchange(CMiniCalc* calc, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* ldu(CMiniCalc* calc) => ldv();
+    internal static unsafe AFX_MSGMAP* MiniCalcGetMessageMap(CMiniCalc* calc) => MiniCalcGetThisMessageMap();
 
     /// <summary>
     /// ldw and lea store 1 in the word at offset 152, and ldx and leb store 0 there.
@@ -523,10 +520,10 @@ void leb(CMiniCalc* calc)
     }
 
     /// <summary>
-    /// Stores new text in the buffer at offset 116 and calls ler only when the text changed and the
+    /// Stores new text in the buffer at offset 116 and calls MtrToolTipShow only when the text changed and the
     /// flag at offset 380 is set.
     /// </summary>
-    internal static unsafe void leq(CMtrToolTip* toolTip, sbyte* txt)
+    internal static unsafe void MtrToolTipSetText(CMtrToolTip* toolTip, sbyte* txt)
     {
         sbyte* current = (sbyte*)((nint)toolTip + 116);
         sbyte* incoming = txt;
@@ -553,7 +550,7 @@ void leb(CMiniCalc* calc)
         } while (0 != b);
 
         if (0 != *(int*)((nint)toolTip + 380))
-            ler(toolTip);
+            MtrToolTipShow(toolTip);
     }
 
     /// <summary>
@@ -572,20 +569,20 @@ void les(CMtrToolTip* toolTip, tagMSG* pMsg)
                 while (*end is not 0)
                     end++;
 
-                // Message 673 sets the flag at offset 380 and calls ler only when the stored text
+                // Message 673 sets the flag at offset 380 and calls MtrToolTipShow only when the stored text
                 // is not empty.
                 if ((nint)end - (nint)text is not 0)
                 {
                     *(int*)((nint)toolTip + 380) = 1;
-                    ler(toolTip);
+                    MtrToolTipShow(toolTip);
                 }
             }
 
-            // Message 675 passes 0 to uql for the tooltip window and clears the flag at offset
-            // 380, so a later leq call does not call ler.
+            // Message 675 passes 0 to ShowWindow for the tooltip window and clears the flag at offset
+            // 380, so a later MtrToolTipSetText call does not call MtrToolTipShow.
             if (*(int*)((nint)pMsg + 4) is 675)
             {
-                uql((CWnd*)toolTip, 0);
+                ShowWindow((CWnd*)toolTip, 0);
                 *(int*)((nint)toolTip + 380) = 0;
             }
         }
@@ -593,61 +590,61 @@ void les(CMtrToolTip* toolTip, tagMSG* pMsg)
 
     /// <summary>
     /// Allocates 1120 bytes and builds a wizard in them with lex. If lex throws, the finally block
-    /// releases the memory through the unwind helper with jcm, because constructed is still false.
+    /// releases the memory through the unwind helper with OperatorDelete, because constructed is still false.
     /// A null allocation returns null without calling lex.
     /// </summary>
-    internal static unsafe CObject* leu()
+    internal static unsafe CObject* MTSWizardCreateObject()
     {
         var wizard = (CMTSWizard*)@new(1120U);
         var constructed = false;
         CMTSWizard* result;
         try
         {
-            result = null != wizard ? lex(wizard, 0, 0) : null;
+            result = null != wizard ? MTSWizardConstructor(wizard, 0, 0) : null;
             constructed = true;
         }
         finally
         {
             if (!constructed)
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&jcm), (void*)wizard);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&OperatorDelete), (void*)wizard);
         }
 
         return (CObject*)result;
     }
 
-    internal static unsafe CRuntimeClass* lev() => uvj();
+    internal static unsafe CRuntimeClass* MTSWizardGetBaseClass() => GetPropertyPageClass();
 
-    internal static unsafe void lfa(CMTSWizard* wizard, CDataExchange* pDX)
+    internal static unsafe void MTSWizardDoDataExchange(CMTSWizard* wizard, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* lfb(CMTSWizard* wizard) => lfc();
+    internal static unsafe AFX_MSGMAP* MTSWizardGetMessageMap(CMTSWizard* wizard) => MTSWizardGetThisMessageMap();
 
     /// <summary>
     /// Finds the wizard's parent window from the handle at offset 32, maps it to a window object
-    /// with utx, and passes the result of uus for control 1375 to jcx on that parent.
+    /// with CWndFromHandle, and passes the result of IsDlgButtonChecked for control 1375 to ChanwizardSetCheck on that parent.
     /// </summary>
     internal static unsafe
 void lfg(CMTSWizard* wizard)
     {
         var parent = GetParent(*(int*)((nint)wizard + 32));
-        CWnd* parentWnd = utx(parent);
-        jcx((CChanwizard*)parentWnd, (int)uus((CWnd*)wizard, 1375));
+        CWnd* parentWnd = CWndFromHandle(parent);
+        ChanwizardSetCheck((CChanwizard*)parentWnd, (int)IsDlgButtonChecked((CWnd*)wizard, 1375));
     }
 
-    internal static unsafe int lfi(CMTSWizard* wizard) => uvm((CPropertyPage*)wizard);
+    internal static unsafe int MTSWizardOnKillActive(CMTSWizard* wizard) => PropertyPageOnKillActive((CPropertyPage*)wizard);
 
-    internal static unsafe int lfj(CMultVbarmeter* meter) => 26;
+    internal static unsafe int MultVbarmeterGetSegCount(CMultVbarmeter* meter) => 26;
 
     /// <summary>
     /// Integer division drops the remainder. Example: 257 at offset 120 gives 25.
     /// </summary>
-    internal static unsafe int lfk(CMultVbarmeter* meter) => *(int*)((nint)meter + 120) / 10;
+    internal static unsafe int MultVbarmeterGetWidthDiv(CMultVbarmeter* meter) => *(int*)((nint)meter + 120) / 10;
 
     internal static unsafe
 void lfn(CMultVbarmeter* meter)
     {
-        kzi((Cmeter*)meter);
+        Meter_Destructor((Cmeter*)meter);
     }
 
     /// <summary>
@@ -678,7 +675,7 @@ tagPOINT* lfr(CMultVbarmeter* meter, tagPOINT* point, float value)
     /// or when it equals the pointer at offset 136. Otherwise it returns 1 only if the names at +76
     /// of both objects are equal without regard to case.
     /// </summary>
-    internal static unsafe int lga(CMultVbarmeter* meter, CChannelclass* chan)
+    internal static unsafe int MultVbarmeterMatchesBlinkingChannel(CMultVbarmeter* meter, CChannelclass* chan)
     {
         var index = 0;
         var count = *(int*)((nint)meter + 404);
@@ -698,10 +695,10 @@ tagPOINT* lfr(CMultVbarmeter* meter, tagPOINT* point, float value)
     internal static unsafe
 void lgd(CNogauges* dialog)
     {
-        upz((CDialog*)dialog);
+        DialogDestructor((CDialog*)dialog);
     }
 
-    internal static unsafe void lge(CNogauges* dialog, CDataExchange* pDX)
+    internal static unsafe void NogaugesDoDataExchange(CNogauges* dialog, CDataExchange* pDX)
     {
     }
 
@@ -709,20 +706,20 @@ void lgd(CNogauges* dialog)
 void lgh(CNogauges* dialog)
     {
         // Sends message 327 to control 1208 and passes the value it returns, with the address of
-        // the buffer at offset 156, in message 328. uqe is then called only when the word at
+        // the buffer at offset 156, in message 328. DialogOnOK is then called only when the word at
         // offset 148 is nonzero.
-        CComboBox* item = (CComboBox*)uqj((CWnd*)dialog, 1208);
+        CComboBox* item = (CComboBox*)CWndGetDlgItem((CWnd*)dialog, 1208);
         var selection = SendMessageA(*(int*)((nint)item + 32), 327U, 0U, 0);
         SendMessageA(*(int*)((nint)item + 32), 328U, (uint)selection, (int)((nint)dialog + 156));
         if (0 != *(int*)((nint)dialog + 148))
-            uqe((CDialog*)dialog);
+            DialogOnOK((CDialog*)dialog);
     }
 
     internal static unsafe
 void lgi(CNogauges* dialog)
     {
         *(sbyte*)((nint)dialog + 156) = 0;
-        uqe((CDialog*)dialog);
+        DialogOnOK((CDialog*)dialog);
     }
 
     internal static unsafe
@@ -733,23 +730,23 @@ void lgl(COverlayname* dialog, CDataExchange* pDX)
         DDX_Text(pDX, 1313, (ATL.CString*)((nint)dialog + 148));
     }
 
-    internal static unsafe void lgs(CPlayer* player, CDataExchange* pDX)
+    internal static unsafe void PlayerDoDataExchange(CPlayer* player, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* lgt(CPlayer* player) => lgu();
+    internal static unsafe AFX_MSGMAP* PlayerGetMessageMap(CPlayer* player) => PlayerGetThisMessageMap();
 
-    internal static unsafe int lhj(CPlayer* player, CDC* pDC) => urw((CWnd*)player);
+    internal static unsafe int PlayerOnEraseBkgnd(CPlayer* player, CDC* pDC) => Default((CWnd*)player);
 
     /// <summary>
-    /// After urw, enforces a minimum size of 226 by 238 on the proposed rectangle by moving only
+    /// After Default, enforces a minimum size of 226 by 238 on the proposed rectangle by moving only
     /// its right and bottom edges. Example: left 100 and right 250 give width 150, so right becomes
     /// 326.
     /// </summary>
     internal static unsafe
 void lhk(CPlayer* player, uint fwSide, tagRECT* pRect)
     {
-        urw((CWnd*)player);
+        Default((CWnd*)player);
         var left = *(int*)pRect;
         if (*(int*)((nint)pRect + 8) - left < 226)
             *(int*)((nint)pRect + 8) = left + 226;
@@ -760,28 +757,28 @@ void lhk(CPlayer* player, uint fwSide, tagRECT* pRect)
     }
 
     /// <summary>
-    /// lia, lic and lid share the same steps: clear offset 704, optionally call lig, set 720 to 1
-    /// and 724 to 0, then call lgy last so it sees these fields. lia passes -2 to lig, lic passes
-    /// 1, and lid skips lig.
+    /// lia, lic and lid share the same steps: clear offset 704, optionally call PlayerStepPosition, set 720 to 1
+    /// and 724 to 0, then call PlayerUpdateButtons last so it sees these fields. lia passes -2 to PlayerStepPosition, lic passes
+    /// 1, and lid skips PlayerStepPosition.
     /// </summary>
     internal static unsafe
 void lia(CPlayer* player)
     {
         *(int*)((nint)player + 704) = 0;
-        lig(player, 1U, -2);
+        PlayerStepPosition(player, 1U, -2);
         *(int*)((nint)player + 720) = 1;
         *(int*)((nint)player + 724) = 0;
-        lgy(player);
+        PlayerUpdateButtons(player);
     }
 
     internal static unsafe
 void lic(CPlayer* player)
     {
         *(int*)((nint)player + 704) = 0;
-        lig(player, 1U, 1);
+        PlayerStepPosition(player, 1U, 1);
         *(int*)((nint)player + 720) = 1;
         *(int*)((nint)player + 724) = 0;
-        lgy(player);
+        PlayerUpdateButtons(player);
     }
 
     internal static unsafe
@@ -790,20 +787,20 @@ void lid(CPlayer* player)
         *(int*)((nint)player + 704) = 0;
         *(int*)((nint)player + 720) = 1;
         *(int*)((nint)player + 724) = 0;
-        lgy(player);
+        PlayerUpdateButtons(player);
     }
 
     internal static unsafe
 void lif(CPlayer* player)
     {
-        // Flips the word at offset 728 between 0 and 1 before lgy runs.
+        // Flips the word at offset 728 between 0 and 1 before PlayerUpdateButtons runs.
         int tickRate = *(int*)((nint)player + 728);
         *(int*)((nint)player + 728) = tickRate == 0 ? 1 : 0;
-        lgy(player);
+        PlayerUpdateButtons(player);
     }
 
     /// <summary>
-    /// Stores the selection, then calls lih with offset 712 temporarily set to 0. Whatever lih
+    /// Stores the selection, then calls PlayerGoToSelection with offset 712 temporarily set to 0. Whatever PlayerGoToSelection
     /// leaves in 712 is saved at offset 1060, and the caller's original 712 value is put back.
     /// </summary>
     internal static unsafe
@@ -812,74 +809,74 @@ void lij(CPlayer* player, int select)
         *(int*)((nint)player + 708) = select;
         var scopeForce = *(int*)((nint)player + 712);
         *(int*)((nint)player + 712) = 0;
-        lih(player);
+        PlayerGoToSelection(player);
         *(int*)((nint)player + 1060) = *(int*)((nint)player + 712);
         *(int*)((nint)player + 712) = scopeForce;
     }
 
     /// <summary>
-    /// lir, lis, lit and liu each call liq with a unit step along one of its two arguments: (-1,0),
+    /// lir, lis, lit and liu each call PlayerMoveByArrow with a unit step along one of its two arguments: (-1,0),
     /// (0,-1), (1,0) and (0,1).
     /// </summary>
     internal static unsafe
 void lir(CPlayer* player)
     {
-        liq(player, -1, 0);
+        PlayerMoveByArrow(player, -1, 0);
     }
 
     internal static unsafe
 void lis(CPlayer* player)
     {
-        liq(player, 0, -1);
+        PlayerMoveByArrow(player, 0, -1);
     }
 
     internal static unsafe
 void lit(CPlayer* player)
     {
-        liq(player, 1, 0);
+        PlayerMoveByArrow(player, 1, 0);
     }
 
     internal static unsafe
 void liu(CPlayer* player)
     {
-        liq(player, 0, 1);
+        PlayerMoveByArrow(player, 0, 1);
     }
 
     /// <summary>
     /// Passes every message to the tooltip at offset 1072 first, so its hover handling is never
     /// skipped. Returns 1 when the accelerator table takes the message, and otherwise returns what
-    /// uty returns.
+    /// PreTranslateMessage returns.
     /// </summary>
-    internal static unsafe int liv(CPlayer* player, tagMSG* pMsg)
+    internal static unsafe int PlayerPreTranslateMessage(CPlayer* player, tagMSG* pMsg)
     {
         les((CMtrToolTip*)((nint)player + 1072), pMsg);
         if (0 != TranslateAcceleratorA(*(int*)((nint)player + 32), hAccelSim, pMsg))
             return 1;
 
-        return uty((CWnd*)player, pMsg);
+        return PreTranslateMessage((CWnd*)player, pMsg);
     }
 
-    internal static unsafe CRuntimeClass* lji() => uxr();
+    internal static unsafe CRuntimeClass* GraphPrintGetBaseClass() => GetPrintDialogClass();
 
     /// <summary>
-    /// After uqd, calls uxs only when the word at offset 3228 is nonzero, and always returns 1.
+    /// After DialogOnInitDialog, calls CommonDialogOnOK only when the word at offset 3228 is nonzero, and always returns 1.
     /// </summary>
-    internal static unsafe int ljn(CGraphPrint* printDialog)
+    internal static unsafe int GraphPrintOnInitDialog(CGraphPrint* printDialog)
     {
-        uqd((CDialog*)printDialog);
+        DialogOnInitDialog((CDialog*)printDialog);
         if (*(int*)((nint)printDialog + 3228) != 0)
-            uxs((CCommonDialog*)printDialog);
+            CommonDialogOnOK((CCommonDialog*)printDialog);
 
         return 1;
     }
 
-    internal static unsafe int ljq(CGraphPrint* printDialog, uint wParam, int lParam) => uqo((CWnd*)printDialog, wParam, lParam);
+    internal static unsafe int GraphPrintOnCommand(CGraphPrint* printDialog, uint wParam, int lParam) => OnCommand((CWnd*)printDialog, wParam, lParam);
 
     /// <summary>
     /// Treats controls 1135 and 1134 as a pair: 1135 stores 1 at offset 2928 and 1134 stores 0. The
     /// two checks are then set to opposite values, and any other id leaves everything unchanged.
     /// </summary>
-    internal static unsafe void ljr(CGraphPrint* printDialog, int id)
+    internal static unsafe void GraphPrintOnToFileRadio(CGraphPrint* printDialog, int id)
     {
         int toFile;
         switch (id)
@@ -895,9 +892,9 @@ void liu(CPlayer* player)
         }
 
         *(int*)((nint)printDialog + 2928) = toFile;
-        usv((CWnd*)printDialog, 1135, (uint)toFile);
+        CheckDlgButton((CWnd*)printDialog, 1135, (uint)toFile);
         var nCheck = 0 != *(int*)((nint)printDialog + 2928) ? 0 : 1;
-        usv((CWnd*)printDialog, 1134, (uint)nCheck);
+        CheckDlgButton((CWnd*)printDialog, 1134, (uint)nCheck);
     }
 
     /// <summary>
@@ -911,8 +908,8 @@ void ljs(CGraphPrint* printDialog)
         int atimeflag = *(int*)((nint)printDialog + 2936);
         var nNewBoolValue = atimeflag == 0 ? 1 : 0;
         *(int*)((nint)printDialog + 2936) = nNewBoolValue;
-        usv((CWnd*)printDialog, 1120, (uint)nNewBoolValue);
-        usv((CWnd*)printDialog, 2009, 0U);
+        CheckDlgButton((CWnd*)printDialog, 1120, (uint)nNewBoolValue);
+        CheckDlgButton((CWnd*)printDialog, 2009, 0U);
         if (*(int*)((nint)printDialog + 2936) != 0)
             *(int*)((nint)printDialog + 2944) = 0;
     }
@@ -927,48 +924,48 @@ void ljt(CGraphPrint* printDialog)
         int fitheight = *(int*)((nint)printDialog + 2944);
         var nNewBoolValue = fitheight == 0 ? 1 : 0;
         *(int*)((nint)printDialog + 2944) = nNewBoolValue;
-        usv((CWnd*)printDialog, 2009, (uint)nNewBoolValue);
+        CheckDlgButton((CWnd*)printDialog, 2009, (uint)nNewBoolValue);
         if (*(int*)((nint)printDialog + 2944) != 0)
             *(int*)((nint)printDialog + 2936) = 0;
 
-        usv((CWnd*)printDialog, 1120, (uint)(*(int*)((nint)printDialog + 2936)));
+        CheckDlgButton((CWnd*)printDialog, 1120, (uint)(*(int*)((nint)printDialog + 2936)));
     }
 
     internal static unsafe
 void ljw(PrintProgress* progress)
     {
-        upz((CDialog*)progress);
+        DialogDestructor((CDialog*)progress);
     }
 
-    internal static unsafe void ljx(PrintProgress* progress, CDataExchange* pDX)
+    internal static unsafe void PrintProgressDoDataExchange(PrintProgress* progress, CDataExchange* pDX)
     {
     }
 
     internal static unsafe
 void ljz(PrintProgress* progress)
     {
-        // The global stop flag is set before uts closes the dialog.
+        // The global stop flag is set before DialogOnCancel closes the dialog.
         printstopped = 1;
-        uts((CDialog*)progress);
+        DialogOnCancel((CDialog*)progress);
     }
 
-    internal static unsafe void lkd(CProfManager* manager, CDataExchange* pDX)
+    internal static unsafe void ProfManagerDoDataExchange(CProfManager* manager, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* lke(CProfManager* manager) => lkf();
+    internal static unsafe AFX_MSGMAP* ProfManagerGetMessageMap(CProfManager* manager) => ProfManagerGetThisMessageMap();
 
     /// <summary>
-    /// Fills list 1071 with lkv and sends message 197 with 63 to control 1371. lkh runs before uqd,
+    /// Fills list 1071 with ProfManagerLoadProfileList and sends message 197 with 63 to control 1371. ProfManagerShowSelectedName runs before DialogOnInitDialog,
     /// and the method always returns 1.
     /// </summary>
-    internal static unsafe int lkg(CProfManager* manager)
+    internal static unsafe int ProfManagerOnInitDialog(CProfManager* manager)
     {
-        CListBox* pWnd = (CListBox*)uqj((CWnd*)manager, 1071);
-        lkv(manager, pWnd);
-        SendMessageA(*(int*)((nint)uqj((CWnd*)manager, 1371) + 32), 197U, 63U, 0);
-        lkh(manager);
-        uqd((CDialog*)manager);
+        CListBox* pWnd = (CListBox*)CWndGetDlgItem((CWnd*)manager, 1071);
+        ProfManagerLoadProfileList(manager, pWnd);
+        SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)manager, 1371) + 32), 197U, 63U, 0);
+        ProfManagerShowSelectedName(manager);
+        DialogOnInitDialog((CDialog*)manager);
         return 1;
     }
 
@@ -979,8 +976,8 @@ void ljz(PrintProgress* progress)
     internal static unsafe
 void lki(CProfManager* manager)
     {
-        usv((CWnd*)manager, 2010, 1U);
-        usv((CWnd*)manager, 2011, 0U);
+        CheckDlgButton((CWnd*)manager, 2010, 1U);
+        CheckDlgButton((CWnd*)manager, 2011, 0U);
         sbyte* oldProfile = (sbyte*)((nint)manager + 148);
         sbyte* profile = (sbyte*)((nint)manager + 668);
         if (_strcmpi(profile, oldProfile) is not 0)
@@ -996,10 +993,10 @@ void lki(CProfManager* manager)
                 ++target;
             } while (0 != b);
 
-            CListBox* pWnd = (CListBox*)uqj((CWnd*)manager, 1071);
-            lkv(manager, pWnd);
-            SendMessageA(*(int*)((nint)uqj((CWnd*)manager, 1371) + 32), 197U, 63U, 0);
-            lkh(manager);
+            CListBox* pWnd = (CListBox*)CWndGetDlgItem((CWnd*)manager, 1071);
+            ProfManagerLoadProfileList(manager, pWnd);
+            SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)manager, 1371) + 32), 197U, 63U, 0);
+            ProfManagerShowSelectedName(manager);
         }
     }
 
@@ -1010,8 +1007,8 @@ void lki(CProfManager* manager)
     internal static unsafe
 void lkj(CProfManager* manager)
     {
-        usv((CWnd*)manager, 2010, 0U);
-        usv((CWnd*)manager, 2011, 1U);
+        CheckDlgButton((CWnd*)manager, 2010, 0U);
+        CheckDlgButton((CWnd*)manager, 2011, 1U);
         sbyte* oldProfile = (sbyte*)((nint)manager + 148);
         sbyte* description = (sbyte*)((nint)manager + 408);
         if (_strcmpi(description, oldProfile) is not 0)
@@ -1033,10 +1030,10 @@ void lkj(CProfManager* manager)
                     ++target;
                 } while (0 != b);
 
-                CListBox* pWnd = (CListBox*)uqj((CWnd*)manager, 1071);
-                lkv(manager, pWnd);
-                SendMessageA(*(int*)((nint)uqj((CWnd*)manager, 1371) + 32), 197U, 63U, 0);
-                lkh(manager);
+                CListBox* pWnd = (CListBox*)CWndGetDlgItem((CWnd*)manager, 1071);
+                ProfManagerLoadProfileList(manager, pWnd);
+                SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)manager, 1371) + 32), 197U, 63U, 0);
+                ProfManagerShowSelectedName(manager);
             }
         }
     }
@@ -1044,14 +1041,14 @@ void lkj(CProfManager* manager)
     internal static unsafe
 void lko(CProfManager* manager)
     {
-        lkh(manager);
+        ProfManagerShowSelectedName(manager);
     }
 
     /// <summary>
     /// The first int of the profile is its byte count and is written along with the rest. Returns 1
     /// only when fwrite reports the full count, for example 300 of 300 bytes.
     /// </summary>
-    internal static unsafe int lkr(CProfManager* manager, CHANPROFILE* prof, _iobuf* file)
+    internal static unsafe int ProfManagerWriteProfile(CProfManager* manager, CHANPROFILE* prof, _iobuf* file)
     {
         int size = *(int*)prof;
         return (int)fwrite((void*)prof, 1U, (uint)size, file) == size ? 1 : 0;
@@ -1068,12 +1065,12 @@ void lko(CProfManager* manager)
     /// </summary>
     internal static unsafe int sortproflist(void* arg1, void* arg2) => _stricmp((sbyte*)arg1 + 4, (sbyte*)arg2 + 4);
 
-    internal static unsafe int llq(RLGAxisActor2D* actor, sbyte* type) => llp(type);
+    internal static unsafe int RLGAxisActor2DIsA(RLGAxisActor2D* actor, sbyte* type) => RLGAxisActor2DIsTypeOf(type);
 
     internal static unsafe
-vtkObjectBase* llr(RLGAxisActor2D* actor) => (vtkObjectBase*)lls();
+vtkObjectBase* llr(RLGAxisActor2D* actor) => (vtkObjectBase*)RLGAxisActor2DNew();
 
-    internal static unsafe void llv(RLGAxisActor2D* actor, int x)
+    internal static unsafe void RLGAxisActor2DSetValueCount(RLGAxisActor2D* actor, int x)
     {
         *(int*)((nint)actor + 328) = x;
     }
@@ -1082,40 +1079,40 @@ vtkObjectBase* llr(RLGAxisActor2D* actor) => (vtkObjectBase*)lls();
     /// Stores the array address itself as a 32-bit value, not its contents, so the array must stay
     /// valid while the actor uses it.
     /// </summary>
-    internal static unsafe void llw(RLGAxisActor2D* actor, float* vals)
+    internal static unsafe void RLGAxisActor2DSetValues(RLGAxisActor2D* actor, float* vals)
     {
         *(int*)((nint)actor + 332) = (int)vals;
     }
 
     /// <summary>
-    /// Acts only when the value changes. It then calls myd on the time stamp at offset 324 and sets
+    /// Acts only when the value changes. It then calls vtkTimeStampModified on the time stamp at offset 324 and sets
     /// the word at offset 336 to 1, so setting the same value again changes nothing.
     /// </summary>
-    internal static unsafe void llx(RLGAxisActor2D* actor, int left)
+    internal static unsafe void RLGAxisActor2DSetLeft(RLGAxisActor2D* actor, int left)
     {
         if (left != *(int*)((nint)actor + 344))
         {
             *(int*)((nint)actor + 344) = left;
-            myd((vtkTimeStamp*)((nint)actor + 324));
+            vtkTimeStampModified((vtkTimeStamp*)((nint)actor + 324));
             *(int*)((nint)actor + 336) = 1;
         }
     }
 
-    internal static unsafe void lly(RLGAxisActor2D* actor, std.gd* os, vtkIndent indent)
+    internal static unsafe void RLGAxisActor2DPrintSelf(RLGAxisActor2D* actor, std.gd* os, vtkIndent indent)
     {
-        uxw((vtkAxisActor2D*)actor, os, indent);
+        vtkAxisActor2DPrintSelf((vtkAxisActor2D*)actor, os, indent);
     }
 
     /// <summary>
     /// Builds an elliptic region inside the rectangle and attaches it to the region object through
-    /// urc, returning urc's result.
+    /// AttachObject, returning AttachObject's result.
     /// </summary>
-    internal static unsafe int lmd(CRgn* region, tagRECT* lpRect) =>
-        urc((CGdiObject*)region, (void*)CreateEllipticRgnIndirect(lpRect));
+    internal static unsafe int CRgnCreateEllipticRgnIndirect(CRgn* region, tagRECT* lpRect) =>
+        AttachObject((CGdiObject*)region, (void*)CreateEllipticRgnIndirect(lpRect));
 
-    internal static unsafe int lmf(CRoundmeter* meter) => 77;
+    internal static unsafe int RoundmeterGetSegCount(CRoundmeter* meter) => 77;
 
-    internal static unsafe int lmg(CRoundmeter* meter) => *(int*)((nint)meter + 120) / 10;
+    internal static unsafe int RoundmeterGetWidthDiv(CRoundmeter* meter) => *(int*)((nint)meter + 120) / 10;
 
     /// <summary>
     /// Turns a clamped value into a point on a circle around the centre at offsets 1900 and 1904.
@@ -1165,28 +1162,28 @@ void lmv(CRoundmeter* meter, int sel)
             SetWindowRgn(*(int*)((nint)meter + 32), region, 0);
         }
 
-        kzy((Cmeter*)meter, sel);
+        SetMeterMode((Cmeter*)meter, sel);
     }
 
-    internal static unsafe void lmz(CRTTrigger* trigger, CDataExchange* pDX)
+    internal static unsafe void RTTriggerDoDataExchange(CRTTrigger* trigger, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* lna(CRTTrigger* trigger) => lnb();
+    internal static unsafe AFX_MSGMAP* RTTriggerGetMessageMap(CRTTrigger* trigger) => RTTriggerGetThisMessageMap();
 
     /// <summary>
-    /// lnn and lno differ only in the id passed to lng: 1167 or 1168.
+    /// lnn and lno differ only in the id passed to RTTriggerCheckRadio: 1167 or 1168.
     /// </summary>
     internal static unsafe
 void lnn(CRTTrigger* trigger)
     {
-        lng(trigger, 1167);
+        RTTriggerCheckRadio(trigger, 1167);
     }
 
     internal static unsafe
 void lno(CRTTrigger* trigger)
     {
-        lng(trigger, 1168);
+        RTTriggerCheckRadio(trigger, 1168);
     }
 
     /// <summary>
@@ -1204,7 +1201,7 @@ void lnr(CRTTrigger* trigger)
         *(int*)((nint)trigger + 188) = 1;
     }
 
-    internal static unsafe int loa(CScaleGrid* grid, sbyte* type) => lnz(type);
+    internal static unsafe int ScaleGridIsA(CScaleGrid* grid, sbyte* type) => ScaleGridIsTypeOf(type);
 
     /// <summary>Set when the user cancels printing.</summary>
     internal static int printstopped;
@@ -1229,21 +1226,19 @@ void lnr(CRTTrigger* trigger)
     /// Looks a channel up by its name at +12, without regard to case, among the log's channel
     /// pointers from +4; null when none has it.
     /// </summary>
-    internal static unsafe CChannelclass* kgm(int logObj, sbyte* name, LGETMODE mode)
+    internal static unsafe CChannelclass* LogFindChannel(int logObj, sbyte* name, LGETMODE mode)
     {
         int slot = ChannelSlot(logObj, name);
         return slot < 0 ? null : (CChannelclass*)*(int*)(logObj + 4 + slot * 4);
     }
 
     /// <summary>The wizard keeps check box 1375 of its pages at +476.</summary>
-    internal static unsafe void jcx(CChanwizard* wizard, int check)
+    internal static unsafe void ChanwizardSetCheck(CChanwizard* wizard, int check)
     {
         *(int*)((nint)wizard + 476) = check;
     }
 
-    internal static unsafe void jcm(void* p) => OperatorDelete(p);
 
-    internal static unsafe void kzy(Cmeter* meter, int sel) => SetMeterMode(meter, sel);
 
     /// <summary>
     /// A meter class's vtable: Cmeter's message map, the class's layout (Cmeter's by default),
@@ -1304,8 +1299,8 @@ void lnr(CRTTrigger* trigger)
                 (delegate*<CMultVbarmeter*, MTS_DATA_STRUCT*, int, void>)&MultVbarmeterTakeSample),
             6 => MeterOfClass((uint)sizeof(CVectormeter), ref vectormeterVtbl, "CVectormeter", null, (delegate*<CVectormeter*, void>)&VectormeterPlot,
                 (delegate*<CVectormeter*, MTS_DATA_STRUCT*, int, void>)&VectormeterTakeSample),
-            7 => MeterOfClass((uint)sizeof(CLightmeter), ref lightmeterVtbl, "CLightmeter", (delegate*<CLightmeter*, tagRECT*, int>)&kex, (delegate*<CLightmeter*, void>)&LightmeterPlot,
-                (delegate*<CLightmeter*, MTS_DATA_STRUCT*, int, void>)&kez),
+            7 => MeterOfClass((uint)sizeof(CLightmeter), ref lightmeterVtbl, "CLightmeter", (delegate*<CLightmeter*, tagRECT*, int>)&LightmeterCalcLayout, (delegate*<CLightmeter*, void>)&LightmeterPlot,
+                (delegate*<CLightmeter*, MTS_DATA_STRUCT*, int, void>)&LightmeterTakeSample),
             _ => CmeterConstructor((Cmeter*)@new((uint)sizeof(Cmeter))),
         };
         if (*(int*)entry is 6)
@@ -1346,7 +1341,7 @@ void lnr(CRTTrigger* trigger)
     }
 
     /// <summary>
-    /// A sample reaches each meter of the list through its vtable (the light meter's kez draws on
+    /// A sample reaches each meter of the list through its vtable (the light meter's LightmeterTakeSample draws on
     /// every second one).
     /// </summary>
     internal static unsafe void MeterlistTakeSample(CMeterlist* meterList, MTS_DATA_STRUCT* rx)
@@ -1359,11 +1354,11 @@ void lnr(CRTTrigger* trigger)
         }
     }
 
-    /// <summary>Cmeter's sample feed: the value is taken (kzt) and drawn (kzj).</summary>
+    /// <summary>Cmeter's sample feed: the value is taken (Meter_SetValueFromSample) and drawn (Meter_Invalidate).</summary>
     internal static unsafe void MeterTakeSample(Cmeter* meter, MTS_DATA_STRUCT* rx, int realtime)
     {
-        kzt(meter, rx, realtime);
-        kzj(meter, 0);
+        Meter_SetValueFromSample(meter, rx, realtime);
+        Meter_Invalidate(meter, 0);
     }
 
     /// <summary>Cmeter's WM_PAINT: its class lays itself out in the client rect, then draws.</summary>
@@ -1419,7 +1414,7 @@ void lnr(CRTTrigger* trigger)
         ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
     }
 
-    /// <summary>The vertical bar: from its bottom up to the value's point (mcy).</summary>
+    /// <summary>The vertical bar: from its bottom up to the value's point (VbarmeterValueToPoint).</summary>
     internal static unsafe void VbarmeterPlot(CVbarmeter* meter)
     {
         tagRECT client;
@@ -1427,13 +1422,13 @@ void lnr(CRTTrigger* trigger)
         HDC__* hdc = MeterDC(meter, &client, &value);
         (*(int*)((nint)meter + 1752), *(int*)((nint)meter + 1756), *(int*)((nint)meter + 1764)) = (client.right / 2, 4, client.bottom - 4);
         tagPOINT point;
-        mcy(meter, &point, value);
+        VbarmeterValueToPoint(meter, &point, value);
         MeterFill(hdc, 0, 0, client.right, client.bottom, 0x202020);
         MeterFill(hdc, point.x - client.right / 4, point.y, point.x + client.right / 4, client.bottom - 4, 0x00C000);
         ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
     }
 
-    /// <summary>The horizontal bar: from its left across to the value's point (jzs).</summary>
+    /// <summary>The horizontal bar: from its left across to the value's point (HbarmeterValueToPoint).</summary>
     internal static unsafe void HbarmeterPlot(CHbarmeter* meter)
     {
         tagRECT client;
@@ -1441,7 +1436,7 @@ void lnr(CRTTrigger* trigger)
         HDC__* hdc = MeterDC(meter, &client, &value);
         (meter->h_off, meter->v_off, meter->v_max) = (client.bottom / 2, 4, client.right - 4);
         tagPOINT point;
-        jzs(meter, &point, value);
+        HbarmeterValueToPoint(meter, &point, value);
         MeterFill(hdc, 0, 0, client.right, client.bottom, 0x202020);
         MeterFill(hdc, meter->v_off, point.y - client.bottom / 4, point.x, point.y + client.bottom / 4, 0x00C000);
         ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
@@ -1485,14 +1480,14 @@ void lnr(CRTTrigger* trigger)
     /// <summary>The multi-bar meter takes the word of each of its channels.</summary>
     internal static unsafe void MultVbarmeterTakeSample(CMultVbarmeter* meter, MTS_DATA_STRUCT* rx, int realtime)
     {
-        kzt((Cmeter*)meter, rx, realtime);
+        Meter_SetValueFromSample((Cmeter*)meter, rx, realtime);
         for (int index = 0; index < *(int*)((nint)meter + 404); index++)
         {
             int slot = ChannelSlot((int)rtlog, (sbyte*)(*(int*)((nint)meter + 148 + index * 4) + 12));
             if (slot >= 0 && slot < *(int*)((nint)rx + 8))
                 *(float*)((nint)meter + 1768 + index * 4) = *(short*)((nint)rx + 18 + slot * 8);
         }
-        kzj((Cmeter*)meter, 0);
+        Meter_Invalidate((Cmeter*)meter, 0);
     }
 
     /// <summary>
@@ -1501,15 +1496,15 @@ void lnr(CRTTrigger* trigger)
     /// </summary>
     internal static unsafe void VectormeterTakeSample(CVectormeter* meter, MTS_DATA_STRUCT* rx, int realtime)
     {
-        kzt((Cmeter*)meter, rx, realtime);
+        Meter_SetValueFromSample((Cmeter*)meter, rx, realtime);
         float low = *(float*)((nint)meter + 656), high = *(float*)((nint)meter + 660);
         int direction = (int)Math.Round(180.0 * (*(float*)((nint)meter + 664) - low) / (high - low));
         for (int index = 0; index <= 180; index++)
             *(float*)((nint)meter + 3384 + index * 4) = index == Math.Max(0, Math.Min(180, direction)) ? 1f : 0f;
-        kzj((Cmeter*)meter, 0);
+        Meter_Invalidate((Cmeter*)meter, 0);
     }
 
-    /// <summary>The vector meter: a ring with a ray to each of its points (mdl) that has a magnitude.</summary>
+    /// <summary>The vector meter: a ring with a ray to each of its points (VectormeterCalcPoints) that has a magnitude.</summary>
     internal static unsafe void VectormeterPlot(CVectormeter* meter)
     {
         tagRECT client;
@@ -1518,7 +1513,7 @@ void lnr(CRTTrigger* trigger)
         int size = Math.Min(client.right, client.bottom), x = client.right / 2, y = client.bottom / 2;
         (*(int*)((nint)meter + 1784), *(int*)((nint)meter + 1792)) = (0, size);
         (*(int*)((nint)meter + 3348), *(int*)((nint)meter + 3352)) = (x, y);
-        mdl(meter);
+        VectormeterCalcPoints(meter);
         Ellipse((int)hdc, x - size / 2 + 1, y - size / 2 + 1, x + size / 2 - 1, y + size / 2 - 1);
         for (int index = 0; index <= 180; index++)
             if (*(float*)((nint)meter + 3384 + index * 4) != 0f)
@@ -1527,7 +1522,7 @@ void lnr(CRTTrigger* trigger)
     }
 
     /// <summary>
-    /// The light meter: a row of kep lights across its meterwidth (kex), lit up to the value,
+    /// The light meter: a row of kep lights across its meterwidth (LightmeterCalcLayout), lit up to the value,
     /// green, then yellow, then red.
     /// </summary>
     internal static unsafe void LightmeterPlot(CLightmeter* meter)
@@ -1549,7 +1544,7 @@ void lnr(CRTTrigger* trigger)
     /// Cmeter's message map: it paints itself, the background is its own, a click activates it
     /// and tells its owner.
     /// </summary>
-    internal static unsafe AFX_MSGMAP* kzf() => meterMap != null ? meterMap : (meterMap = AfxMessageMap(null,
+    internal static unsafe AFX_MSGMAP* Meter_GetThisMessageMap() => meterMap != null ? meterMap : (meterMap = AfxMessageMap(null,
         new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<Cmeter*, void>)&Meter_OnPaint },
         new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<Cmeter*, CDC*, int>)&Meter_OnEraseBkgnd },
         new AFX_MSGMAP_ENTRY { nMessage = 0x21, nSig = (nint)AfxSig.AfxSig_iWww, pfn = (delegate*<Cmeter*, CWnd*, uint, uint, int>)&Meter_OnMouseActivate },
@@ -1558,7 +1553,7 @@ void lnr(CRTTrigger* trigger)
     /// <summary>
     /// The base meter's destructor: its window goes.
     /// </summary>
-    internal static unsafe void kzi(Cmeter* meter)
+    internal static unsafe void Meter_Destructor(Cmeter* meter)
     {
         if (*(int*)((nint)meter + 32) != 0)
             DestroyWindow(*(HWND__**)((nint)meter + 32));
@@ -1568,7 +1563,7 @@ void lnr(CRTTrigger* trigger)
     /// <summary>
     /// Moves the meter's window to the rectangle; its width is kept at +120.
     /// </summary>
-    internal static unsafe void lac(uint meterPtr, tagRECT* rect)
+    internal static unsafe void Meter_MoveToRect(uint meterPtr, tagRECT* rect)
     {
         *(int*)((nint)meterPtr + 120) = rect->right - rect->left;
         MoveWindow(*(HWND__**)((nint)meterPtr + 32), rect->left, rect->top, rect->right - rect->left, rect->bottom - rect->top, 1);
@@ -1577,14 +1572,14 @@ void lnr(CRTTrigger* trigger)
     /// <summary>
     /// Destroys the meter windows in the pointer array at +8 and empties it.
     /// </summary>
-    internal static unsafe void lbl(CMeterlist* meterList)
+    internal static unsafe void MeterlistDestroyMeters(CMeterlist* meterList)
     {
         for (int index = 0; index < *(int*)((nint)meterList + 136); ++index)
         {
             var meter = (Cmeter*)(*(int*)((nint)meterList + 8 + index * 4));
             if (null != meter)
             {
-                kzi(meter);
+                Meter_Destructor(meter);
                 delete(meter);
             }
             *(int*)((nint)meterList + 8 + index * 4) = 0;
@@ -1598,7 +1593,7 @@ void lnr(CRTTrigger* trigger)
     /// ids from idbase, side by side across the bounds in table order; each is named after its
     /// entry's channel.
     /// </summary>
-    internal static unsafe void lbi(CMeterlist* meterList, CWnd* parent, tagRECT* bounds, int idbase)
+    internal static unsafe void MeterlistCreateMeters(CMeterlist* meterList, CWnd* parent, tagRECT* bounds, int idbase)
     {
         int count = 0;
         for (int index = 0; index < *(int*)((nint)meterList + 25740); ++index)
@@ -1625,7 +1620,7 @@ void lnr(CRTTrigger* trigger)
             Cmeter* meter = MeterOfKind(meterList, entry);
             CWndCreate((CWnd*)meter, (sbyte*)(entry + 36), &rect, parent, (uint)(idbase + slot));
             Meter_SetChannel(meter, null, (METERLISTDESCR*)(entry - 4));
-            lac((uint)meter, &rect);
+            Meter_MoveToRect((uint)meter, &rect);
             *(int*)((nint)meterList + 8 + slot * 4) = (int)meter;
             ++slot;
         }
@@ -1636,16 +1631,16 @@ void lnr(CRTTrigger* trigger)
     /// <summary>
     /// The meter type radios store their value at +352, then the auto-set check follows it.
     /// </summary>
-    internal static unsafe void lcu(CMetersetup* setup, int mode)
+    internal static unsafe void MetersetupSetType(CMetersetup* setup, int mode)
     {
         *(int*)((nint)setup + 352) = mode;
-        lcx(setup);
+        MetersetupShowAutoSetCheck(setup);
     }
 
     /// <summary>
     /// The style radios store their value at +356.
     /// </summary>
-    internal static unsafe void ldc(CMetersetup* setup, int style)
+    internal static unsafe void MetersetupSetStyle(CMetersetup* setup, int style)
     {
         *(int*)((nint)setup + 356) = style;
     }
@@ -1653,7 +1648,7 @@ void lnr(CRTTrigger* trigger)
     /// <summary>
     /// The scale radios store their value at +360.
     /// </summary>
-    internal static unsafe void ldn(CMetersetup* setup, int scale)
+    internal static unsafe void MetersetupSetScale(CMetersetup* setup, int scale)
     {
         *(int*)((nint)setup + 360) = scale;
     }
@@ -1667,7 +1662,7 @@ void lnr(CRTTrigger* trigger)
         int selection = SendMessageA(combo, 327U, 0U, 0);
         if (selection >= 0)
             SendMessageA(combo, 337U, (uint)selection, SendMessageA(combo, 336U, (uint)selection, 0) ^ 1);
-        lcp(setup);
+        MetersetupUpdateOkButton(setup);
     }
 
     /// <summary>
@@ -1677,21 +1672,21 @@ void lnr(CRTTrigger* trigger)
     /// </summary>
     internal static unsafe int MetersetupOnInitDialog(CMetersetup* setup)
     {
-        uqd((CDialog*)setup);
+        DialogOnInitDialog((CDialog*)setup);
         HWND__* combo = GetDlgItem((CWnd*)setup, 1255);
         AddChannelItems(combo, *(int*)((nint)setup + 556));
         var name = (sbyte*)malloc(128U);
         for (int item = 0; item < SendMessageA(combo, 326U, 0U, 0); item++)
         {
             SendMessageA(combo, 328U, (uint)item, (int)name);
-            if (meterlist != null && lbf(meterlist, name, null) != null)
+            if (meterlist != null && MeterlistFindDescr(meterlist, name, null) != null)
                 SendMessageA(combo, 337U, (uint)item, 1);
             if (_stricmp(name, (sbyte*)((nint)setup + 388)) is 0)
                 SendMessageA(combo, 334U, (uint)item, 0);
         }
         free(name);
-        lcx(setup);
-        lcp(setup);
+        MetersetupShowAutoSetCheck(setup);
+        MetersetupUpdateOkButton(setup);
         return 1;
     }
 
@@ -1709,11 +1704,11 @@ void lnr(CRTTrigger* trigger)
         for (int item = 0; item < SendMessageA(combo, 326U, 0U, 0); item++)
         {
             SendMessageA(combo, 328U, (uint)item, (int)name);
-            METERLISTDESCR* descr = lbf(meterlist, name, null);
+            METERLISTDESCR* descr = MeterlistFindDescr(meterlist, name, null);
             if ((SendMessageA(combo, 336U, (uint)item, 0) & 1) == 0)
             {
                 if (descr != null)
-                    lbe(meterlist, name, 0);
+                    MeterlistRemoveChannel(meterlist, name, 0);
                 continue;
             }
             int count = *(int*)((nint)meterlist + 25740), index = 0;
@@ -1738,7 +1733,7 @@ void lnr(CRTTrigger* trigger)
             }
         }
         free(name);
-        uqe((CDialog*)setup);
+        DialogOnOK((CDialog*)setup);
     }
 
     /// <summary>
@@ -1748,12 +1743,12 @@ void lnr(CRTTrigger* trigger)
     internal static unsafe void MetersetupOpen(CSersimDlg* dlg, sbyte* channame, int maintype)
     {
         var setup = MetersetupConstructor((CMetersetup*)@new((uint)sizeof(CMetersetup)), (int)rtlog, channame, maintype);
-        if (ejh((CDialog*)setup) == 1)
+        if (DoModal((CDialog*)setup) == 1)
         {
             tagRECT bounds;
             GetClientRect(*(HWND__**)((nint)dlg + 32), &bounds);
             bounds.top = bounds.bottom / 2;
-            lbn(meterlist, (CWnd*)dlg, &bounds, 1700, null);
+            MeterlistRebuildMeters(meterlist, (CWnd*)dlg, &bounds, 1700, null);
         }
     }
 
@@ -1787,13 +1782,13 @@ void lnr(CRTTrigger* trigger)
         }
     }
 
-    internal static unsafe AFX_MSGMAP* lcj()
+    internal static unsafe AFX_MSGMAP* MetersetupGetThisMessageMap()
     {
         if (metersetupMap == null)
             metersetupMap = AfxMessageMap(&AfxDialogMessageMap,
                 CommandEntry(CMetersetup.IDC_TYPE0, (delegate*<CMetersetup*, void>)&lcm),
                 CommandEntry(CMetersetup.IDC_TYPE2, (delegate*<CMetersetup*, void>)&lcn),
-                CommandEntry(CMetersetup.IDC_TYPE1, (delegate*<CMetersetup*, void>)&lco),
+                CommandEntry(CMetersetup.IDC_TYPE1, (delegate*<CMetersetup*, void>)&MetersetupOnType1),
                 CommandEntry(CMetersetup.IDC_STYLE0, (delegate*<CMetersetup*, void>)&ldd),
                 CommandEntry(CMetersetup.IDC_STYLE1, (delegate*<CMetersetup*, void>)&lde),
                 CommandEntry(CMetersetup.IDC_STYLE2, (delegate*<CMetersetup*, void>)&ldf),
@@ -1806,7 +1801,7 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CMetersetup* MetersetupConstructor(CMetersetup* setup, int logObj, sbyte* channame, int maintype)
     {
-        ToolDialog(setup, ref metersetupVtbl, "CMetersetup", CMetersetup.IDD, (delegate*<CMetersetup*, AFX_MSGMAP*>)&lci, (delegate*<CMetersetup*, CDataExchange*, void>)&lch, (delegate*<CMetersetup*, int>)&MetersetupOnInitDialog);
+        ToolDialog(setup, ref metersetupVtbl, "CMetersetup", CMetersetup.IDD, (delegate*<CMetersetup*, AFX_MSGMAP*>)&MetersetupGetMessageMap, (delegate*<CMetersetup*, CDataExchange*, void>)&MetersetupDoDataExchange, (delegate*<CMetersetup*, int>)&MetersetupOnInitDialog);
         metersetupVtbl->OnOK = (delegate*<CMetersetup*, void>)&MetersetupOnOK;
         *(int*)((nint)setup + 352) = maintype;
         *(int*)((nint)setup + 556) = logObj;
@@ -1817,7 +1812,7 @@ void lnr(CRTTrigger* trigger)
         return setup;
     }
 
-    internal static unsafe AFX_MSGMAP* ldv()
+    internal static unsafe AFX_MSGMAP* MiniCalcGetThisMessageMap()
     {
         if (miniCalcMap == null)
             miniCalcMap = AfxMessageMap(&AfxDialogMessageMap,
@@ -1830,7 +1825,7 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CMiniCalc* MiniCalcConstructor(CMiniCalc* calc)
     {
-        ToolDialog(calc, ref miniCalcVtbl, "CMiniCalc", CMiniCalc.IDD, (delegate*<CMiniCalc*, AFX_MSGMAP*>)&ldu, (delegate*<CMiniCalc*, CDataExchange*, void>)&ldt, null);
+        ToolDialog(calc, ref miniCalcVtbl, "CMiniCalc", CMiniCalc.IDD, (delegate*<CMiniCalc*, AFX_MSGMAP*>)&MiniCalcGetMessageMap, (delegate*<CMiniCalc*, CDataExchange*, void>)&MiniCalcDoDataExchange, null);
         return calc;
     }
 
@@ -1852,7 +1847,7 @@ void lnr(CRTTrigger* trigger)
     /// <summary>
     /// Shows the tip with its text, making its window on first use.
     /// </summary>
-    internal static unsafe void ler(CMtrToolTip* toolTip)
+    internal static unsafe void MtrToolTipShow(CMtrToolTip* toolTip)
     {
         if (*(int*)((nint)toolTip + 32) is 0)
         {
@@ -1863,12 +1858,12 @@ void lnr(CRTTrigger* trigger)
         }
 
         SendMessageA(*(int*)((nint)toolTip + 32), 12U, 0U, (int)((nint)toolTip + 116));
-        uql((CWnd*)toolTip, 5);
+        ShowWindow((CWnd*)toolTip, 5);
     }
 
     internal static unsafe CNogauges* NogaugesConstructor(CNogauges* dialog, int needed)
     {
-        ToolDialog(dialog, ref nogaugesVtbl, "CNogauges", CNogauges.IDD, (delegate*<AFX_MSGMAP*>)&NogaugesMessageMap, (delegate*<CNogauges*, CDataExchange*, void>)&lge, (delegate*<CNogauges*, int>)&NogaugesOnInitDialog);
+        ToolDialog(dialog, ref nogaugesVtbl, "CNogauges", CNogauges.IDD, (delegate*<AFX_MSGMAP*>)&NogaugesMessageMap, (delegate*<CNogauges*, CDataExchange*, void>)&NogaugesDoDataExchange, (delegate*<CNogauges*, int>)&NogaugesOnInitDialog);
         nogaugesVtbl->OnOK = (delegate*<CNogauges*, void>)&lgh;
         *(int*)((nint)dialog + 148) = needed;
         *(sbyte*)((nint)dialog + 156) = 0;
@@ -1880,7 +1875,7 @@ void lnr(CRTTrigger* trigger)
     /// <summary>CNogauges::OnInitDialog: 1208 lists the real-time log's channels to pick from.</summary>
     internal static unsafe int NogaugesOnInitDialog(CNogauges* dialog)
     {
-        uqd((CDialog*)dialog);
+        DialogOnInitDialog((CDialog*)dialog);
         AddChannelItems(GetDlgItem((CWnd*)dialog, 1208), (int)rtlog);
         return 1;
     }
@@ -1892,20 +1887,20 @@ void lnr(CRTTrigger* trigger)
     internal static unsafe COverlayname* OverlaynameConstructor(COverlayname* dialog)
     {
         ToolDialog(dialog, ref overlaynameVtbl, "COverlayname", COverlayname.IDD, null, (delegate*<COverlayname*, CDataExchange*, void>)&lgl, null);
-        eil((az*)((nint)dialog + 148));
+        CStringConstructor((az*)((nint)dialog + 148));
         return dialog;
     }
 
     /// <summary>
     /// 1167 and 1168 are a radio pair: the one clicked is checked, the other cleared.
     /// </summary>
-    internal static unsafe void lng(CRTTrigger* trigger, int id)
+    internal static unsafe void RTTriggerCheckRadio(CRTTrigger* trigger, int id)
     {
-        usv((CWnd*)trigger, 1167, id is 1167 ? 1U : 0U);
-        usv((CWnd*)trigger, 1168, id is 1168 ? 1U : 0U);
+        CheckDlgButton((CWnd*)trigger, 1167, id is 1167 ? 1U : 0U);
+        CheckDlgButton((CWnd*)trigger, 1168, id is 1168 ? 1U : 0U);
     }
 
-    internal static unsafe AFX_MSGMAP* lnb()
+    internal static unsafe AFX_MSGMAP* RTTriggerGetThisMessageMap()
     {
         if (triggerMap == null)
             triggerMap = AfxMessageMap(&AfxDialogMessageMap,
@@ -1918,13 +1913,13 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CRTTrigger* TriggerConstructor(CRTTrigger* trigger)
     {
-        ToolDialog(trigger, ref triggerVtbl, "CRTTrigger", CRTTrigger.IDD, (delegate*<CRTTrigger*, AFX_MSGMAP*>)&lna, (delegate*<CRTTrigger*, CDataExchange*, void>)&lmz, null);
+        ToolDialog(trigger, ref triggerVtbl, "CRTTrigger", CRTTrigger.IDD, (delegate*<CRTTrigger*, AFX_MSGMAP*>)&RTTriggerGetMessageMap, (delegate*<CRTTrigger*, CDataExchange*, void>)&RTTriggerDoDataExchange, null);
         return trigger;
     }
 
     internal static unsafe PrintProgress* PrintProgressConstructor(PrintProgress* progress)
     {
-        ToolDialog(progress, ref printProgressVtbl, "PrintProgress", PrintProgress.IDD, null, (delegate*<PrintProgress*, CDataExchange*, void>)&ljx, null);
+        ToolDialog(progress, ref printProgressVtbl, "PrintProgress", PrintProgress.IDD, null, (delegate*<PrintProgress*, CDataExchange*, void>)&PrintProgressDoDataExchange, null);
         printProgressVtbl->OnCancel = (delegate*<PrintProgress*, void>)&ljz;
         return progress;
     }
@@ -1932,38 +1927,38 @@ void lnr(CRTTrigger* trigger)
     /// <summary>
     /// The MTS wizard page: check box 1375 goes to the wizard when clicked.
     /// </summary>
-    internal static unsafe CMTSWizard* lex(CMTSWizard* wizard, int nIDCaption, int dwSize)
+    internal static unsafe CMTSWizard* MTSWizardConstructor(CMTSWizard* wizard, int nIDCaption, int dwSize)
     {
-        eiz((CPropertyPage*)wizard, CMTSWizard.IDD, (uint)nIDCaption, (uint)dwSize);
+        PropertyPageConstructor((CPropertyPage*)wizard, CMTSWizard.IDD, (uint)nIDCaption, (uint)dwSize);
         if (mtsWizardVtbl == null)
         {
             mtsWizardVtbl = AfxNewVtbl("CMTSWizard", Vtbl(wizard));
-            mtsWizardVtbl->GetMessageMap = (delegate*<CMTSWizard*, AFX_MSGMAP*>)&lfb;
-            mtsWizardVtbl->DoDataExchange = (delegate*<CMTSWizard*, CDataExchange*, void>)&lfa;
-            mtsWizardVtbl->OnKillActive = (delegate*<CMTSWizard*, int>)&lfi;
+            mtsWizardVtbl->GetMessageMap = (delegate*<CMTSWizard*, AFX_MSGMAP*>)&MTSWizardGetMessageMap;
+            mtsWizardVtbl->DoDataExchange = (delegate*<CMTSWizard*, CDataExchange*, void>)&MTSWizardDoDataExchange;
+            mtsWizardVtbl->OnKillActive = (delegate*<CMTSWizard*, int>)&MTSWizardOnKillActive;
         }
         *(int*)wizard = (int)mtsWizardVtbl;
         return wizard;
     }
 
-    internal static unsafe AFX_MSGMAP* lfc() =>
+    internal static unsafe AFX_MSGMAP* MTSWizardGetThisMessageMap() =>
         mtsWizardMap != null ? mtsWizardMap : (mtsWizardMap = AfxMessageMap(&AfxDialogMessageMap,
             CommandEntry(1375, (delegate*<CMTSWizard*, void>)&lfg)));
 
     /// <summary>
     /// The player's controls follow its state: play (+704), step (+720) and fast (+728).
     /// </summary>
-    internal static unsafe void lgy(CPlayer* player)
+    internal static unsafe void PlayerUpdateButtons(CPlayer* player)
     {
-        usv((CWnd*)player, (int)CPlayer.IDC_PLAY, (uint)*(int*)((nint)player + 704));
-        usv((CWnd*)player, (int)CPlayer.IDC_STEP, (uint)*(int*)((nint)player + 720));
-        usv((CWnd*)player, (int)CPlayer.IDC_FAST, (uint)*(int*)((nint)player + 728));
+        CheckDlgButton((CWnd*)player, (int)CPlayer.IDC_PLAY, (uint)*(int*)((nint)player + 704));
+        CheckDlgButton((CWnd*)player, (int)CPlayer.IDC_STEP, (uint)*(int*)((nint)player + 720));
+        CheckDlgButton((CWnd*)player, (int)CPlayer.IDC_FAST, (uint)*(int*)((nint)player + 728));
     }
 
     /// <summary>
     /// Moves the position at +716 by delta units, never before the first sample.
     /// </summary>
-    internal static unsafe void lig(CPlayer* player, uint unit, int delta)
+    internal static unsafe void PlayerStepPosition(CPlayer* player, uint unit, int delta)
     {
         int position = *(int*)((nint)player + 716) + (int)unit * delta;
         *(int*)((nint)player + 716) = position < 0 ? 0 : position;
@@ -1972,7 +1967,7 @@ void lnr(CRTTrigger* trigger)
     /// <summary>
     /// Goes to the selected sample (+708) when there is one and reports that in +712.
     /// </summary>
-    internal static unsafe void lih(CPlayer* player)
+    internal static unsafe void PlayerGoToSelection(CPlayer* player)
     {
         if (*(int*)((nint)player + 708) >= 0)
         {
@@ -1984,14 +1979,14 @@ void lnr(CRTTrigger* trigger)
     /// <summary>
     /// The arrows: left and right step one sample, up and down move the selection.
     /// </summary>
-    internal static unsafe void liq(CPlayer* player, int dx, int dy)
+    internal static unsafe void PlayerMoveByArrow(CPlayer* player, int dx, int dy)
     {
-        lig(player, 1U, dx);
+        PlayerStepPosition(player, 1U, dx);
         *(int*)((nint)player + 708) += dy;
-        lgy(player);
+        PlayerUpdateButtons(player);
     }
 
-    internal static unsafe AFX_MSGMAP* lgu()
+    internal static unsafe AFX_MSGMAP* PlayerGetThisMessageMap()
     {
         if (playerMap == null)
             playerMap = AfxMessageMap(&AfxDialogMessageMap,
@@ -2003,15 +1998,15 @@ void lnr(CRTTrigger* trigger)
                 CommandEntry(CPlayer.ID_UP, (delegate*<CPlayer*, void>)&lis, 1),
                 CommandEntry(CPlayer.ID_RIGHT, (delegate*<CPlayer*, void>)&lit, 1),
                 CommandEntry(CPlayer.ID_DOWN, (delegate*<CPlayer*, void>)&liu, 1),
-                new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CPlayer*, CDC*, int>)&lhj },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CPlayer*, CDC*, int>)&PlayerOnEraseBkgnd },
                 new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<CPlayer*, uint, tagRECT*, void>)&lhk });
         return playerMap;
     }
 
     internal static unsafe CPlayer* PlayerConstructor(CPlayer* player)
     {
-        ToolDialog(player, ref playerVtbl, "CPlayer", CPlayer.IDD, (delegate*<CPlayer*, AFX_MSGMAP*>)&lgt, (delegate*<CPlayer*, CDataExchange*, void>)&lgs, null);
-        playerVtbl->PreTranslateMessage = (delegate*<CPlayer*, tagMSG*, int>)&liv;
+        ToolDialog(player, ref playerVtbl, "CPlayer", CPlayer.IDD, (delegate*<CPlayer*, AFX_MSGMAP*>)&PlayerGetMessageMap, (delegate*<CPlayer*, CDataExchange*, void>)&PlayerDoDataExchange, null);
+        playerVtbl->PreTranslateMessage = (delegate*<CPlayer*, tagMSG*, int>)&PlayerPreTranslateMessage;
         *(int*)((nint)player + 708) = -1;
         MtrToolTipConstructor((CMtrToolTip*)((nint)player + 1072));
         return player;
@@ -2021,7 +2016,7 @@ void lnr(CRTTrigger* trigger)
     {
         if (graphPrintMap == null)
             graphPrintMap = AfxMessageMap(&AfxDialogMessageMap,
-                RangeEntry(1134, 1135, (delegate*<CGraphPrint*, int, void>)&ljr),
+                RangeEntry(1134, 1135, (delegate*<CGraphPrint*, int, void>)&GraphPrintOnToFileRadio),
                 CommandEntry(1120, (delegate*<CGraphPrint*, void>)&ljs),
                 CommandEntry(2009, (delegate*<CGraphPrint*, void>)&ljt));
         return graphPrintMap;
@@ -2029,15 +2024,15 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CGraphPrint* GraphPrintConstructor(CGraphPrint* printDialog)
     {
-        ToolDialog(printDialog, ref graphPrintVtbl, "CGraphPrint", CGraphPrint.IDD, (delegate*<AFX_MSGMAP*>)&GraphPrintMessageMap, null, (delegate*<CGraphPrint*, int>)&ljn);
-        graphPrintVtbl->OnCommand = (delegate*<CGraphPrint*, uint, int, int>)&ljq;
+        ToolDialog(printDialog, ref graphPrintVtbl, "CGraphPrint", CGraphPrint.IDD, (delegate*<AFX_MSGMAP*>)&GraphPrintMessageMap, null, (delegate*<CGraphPrint*, int>)&GraphPrintOnInitDialog);
+        graphPrintVtbl->OnCommand = (delegate*<CGraphPrint*, uint, int, int>)&GraphPrintOnCommand;
         return printDialog;
     }
 
     /// <summary>
     /// The profile picked in list 1071 goes into the name edit 1371; none leaves it empty.
     /// </summary>
-    internal static unsafe void lkh(CProfManager* manager)
+    internal static unsafe void ProfManagerShowSelectedName(CProfManager* manager)
     {
         HWND__* list = GetDlgItem((CWnd*)manager, 1071);
         int selection = SendMessageA(list, 0x188U, 0U, 0);
@@ -2051,10 +2046,10 @@ void lnr(CRTTrigger* trigger)
 
     /// <summary>
     /// Fills the list with the names of the profiles in the chosen source file (+148), sorted
-    /// without regard to case. Each profile is its byte size, its name and its settings, as lkr
+    /// without regard to case. Each profile is its byte size, its name and its settings, as ProfManagerWriteProfile
     /// writes it.
     /// </summary>
-    internal static unsafe void lkv(CProfManager* manager, CListBox* pWnd)
+    internal static unsafe void ProfManagerLoadProfileList(CProfManager* manager, CListBox* pWnd)
     {
         SendMessageA(*(int*)((nint)pWnd + 32), 0x184U, 0U, 0);
         sbyte* mode = stackalloc sbyte[] { (sbyte)'r', (sbyte)'b', 0 };
@@ -2088,7 +2083,7 @@ void lnr(CRTTrigger* trigger)
     static unsafe int SortProfilePointers(void* arg1, void* arg2) =>
         sortproflist((void*)*(int*)arg1, (void*)*(int*)arg2);
 
-    internal static unsafe AFX_MSGMAP* lkf()
+    internal static unsafe AFX_MSGMAP* ProfManagerGetThisMessageMap()
     {
         if (profManagerMap == null)
             profManagerMap = AfxMessageMap(&AfxDialogMessageMap,
@@ -2100,43 +2095,41 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe CProfManager* ProfManagerConstructor(CProfManager* manager)
     {
-        ToolDialog(manager, ref profManagerVtbl, "CProfManager", CProfManager.IDD, (delegate*<CProfManager*, AFX_MSGMAP*>)&lke, (delegate*<CProfManager*, CDataExchange*, void>)&lkd, (delegate*<CProfManager*, int>)&lkg);
+        ToolDialog(manager, ref profManagerVtbl, "CProfManager", CProfManager.IDD, (delegate*<CProfManager*, AFX_MSGMAP*>)&ProfManagerGetMessageMap, (delegate*<CProfManager*, CDataExchange*, void>)&ProfManagerDoDataExchange, (delegate*<CProfManager*, int>)&ProfManagerOnInitDialog);
         return manager;
     }
 
     /// <summary>
     /// RLGAxisActor2D::IsTypeOf: its own name, else its superclass's.
     /// </summary>
-    internal static unsafe int llp(sbyte* type) => VtkIsTypeOf("RLGAxisActor2D", "vtkAxisActor2D", type);
+    internal static unsafe int RLGAxisActor2DIsTypeOf(sbyte* type) => VtkIsTypeOf("RLGAxisActor2D", "vtkAxisActor2D", type);
 
     /// <summary>
     /// CScaleGrid::IsTypeOf: its own name, else its superclass's.
     /// </summary>
-    internal static unsafe int lnz(sbyte* type) => VtkIsTypeOf("CScaleGrid", "vtkActor2D", type);
+    internal static unsafe int ScaleGridIsTypeOf(sbyte* type) => VtkIsTypeOf("CScaleGrid", "vtkActor2D", type);
 
     /// <summary>
     /// RLGAxisActor2D::New: a zeroed actor holding one reference.
     /// </summary>
-    internal static unsafe RLGAxisActor2D* lls()
+    internal static unsafe RLGAxisActor2D* RLGAxisActor2DNew()
     {
         var actor = (RLGAxisActor2D*)@new((uint)sizeof(RLGAxisActor2D));
         *(int*)((nint)actor + 4) = 1;
         return actor;
     }
 
-    /// <summary>A channel's range extent (getExtent).</summary>
-    internal static unsafe float jbx(CChannelclass* channel) => getExtent(channel);
 
     /// <summary>A lambda or AFR channel: its input type (+228, MTS_INP_TYPE + 1) is set.</summary>
-    internal static unsafe int jbs(uint channel) => *(int*)((nint)channel + 228) != 0 ? 1 : 0;
+    internal static unsafe int ChannelIsLambda(uint channel) => *(int*)((nint)channel + 228) != 0 ? 1 : 0;
 
-    internal static unsafe int jbs(int channel) => jbs((uint)channel);
+    internal static unsafe int ChannelIsLambda(int channel) => ChannelIsLambda((uint)channel);
 
     /// <summary>A channel that is in use: it has a name.</summary>
-    internal static unsafe int jcf(uint channel) => *(sbyte*)((nint)channel + 12) != 0 ? 1 : 0;
+    internal static unsafe int ChannelIsUsed(uint channel) => *(sbyte*)((nint)channel + 12) != 0 ? 1 : 0;
 
     /// <summary>Shows a lambda channel as lambda or as AFR with the multiplier (+568).</summary>
-    internal static unsafe void jcg(int channel, MTS_INP_TYPE type, float afmult)
+    internal static unsafe void ChannelSetLambdaType(int channel, MTS_INP_TYPE type, float afmult)
     {
         *(int*)((nint)channel + 228) = (int)type + 1;
         *(float*)((nint)channel + 568) = afmult;
@@ -2146,7 +2139,7 @@ void lnr(CRTTrigger* trigger)
     /// A sample reaches the meter: the word of its input (+668) becomes its value (+664) when the
     /// sample holds it.
     /// </summary>
-    internal static unsafe void kzt(Cmeter* meter, MTS_DATA_STRUCT* rx, int realtime)
+    internal static unsafe void Meter_SetValueFromSample(Cmeter* meter, MTS_DATA_STRUCT* rx, int realtime)
     {
         int input = *(int*)((nint)meter + 668);
         if (rx != null && input >= 0 && input < *(int*)((nint)rx + 8))
@@ -2155,11 +2148,9 @@ void lnr(CRTTrigger* trigger)
         }
     }
 
-    /// <summary>Redraws the meter.</summary>
-    internal static unsafe void kzj(Cmeter* meter, int bErase) => Meter_Invalidate(meter, bErase);
 
     /// <summary>The player hides with its log window and shows again with it.</summary>
-    internal static unsafe void lil(uint player) => ShowWindow(*(HWND__**)((nint)player + 32), 0);
+    internal static unsafe void PlayerHide(uint player) => ShowWindow(*(HWND__**)((nint)player + 32), 0);
 
-    internal static unsafe void lim(uint player) => ShowWindow(*(HWND__**)((nint)player + 32), 5);
+    internal static unsafe void PlayerShow(uint player) => ShowWindow(*(HWND__**)((nint)player + 32), 5);
 }

@@ -48,7 +48,7 @@ internal partial class Module1 {
     /// bits are dropped.
     /// </summary>
     internal static unsafe int Create(CDialog* pThis, uint nIDTemplate, CWnd* pParentWnd) {
-        return ccr(pThis, (sbyte*)(nint)(ushort)nIDTemplate, pParentWnd);
+        return Create(pThis, (sbyte*)(nint)(ushort)nIDTemplate, pParentWnd);
     }
     internal static unsafe void OnCancel(CApplysmooth* pThis) {
         DialogOnCancel((CDialog*)pThis);
@@ -1265,7 +1265,7 @@ internal partial class Module1 {
         int current = *(int*)((nint)pThis + 120) + (ctlId == 1167 ? 1 : -1);
         current = current < 0 ? count - 1 : current % count;
         *(int*)((nint)pThis + 120) = current;
-        eil((az*)((nint)pThis + 3268), (sbyte*)((nint)pThis + 124 + current * 96));
+        CStringConstructor((az*)((nint)pThis + 3268), (sbyte*)((nint)pThis + 124 + current * 96));
         *(int*)((nint)pThis + 3264) = 1;
         ShowSelection(pThis);
         EnableSecondField(pThis);
@@ -1287,14 +1287,14 @@ internal partial class Module1 {
     internal static unsafe CAutoselect* AutoselectConstructor(CAutoselect* pThis, CWnd* pParent) {
         ToolDialog(pThis, ref autoselectVtbl, "CAutoselect", CAutoselect.IDD, (delegate*<CAutoselect*, AFX_MSGMAP*>)&GetMessageMap, (delegate*<CAutoselect*, CDataExchange*, void>)&DoDataExchange, null, pParent);
         *(int*)((nint)pThis + 120) = -1;
-        eil((az*)((nint)pThis + 3268));
+        CStringConstructor((az*)((nint)pThis + 3268));
         return pThis;
     }
     /// <summary>
     /// CApplysmooth::OnInitDialog: the controls are filled, then 1212 becomes the default button.
     /// </summary>
     internal static unsafe int OnInitDialog(CApplysmooth* pThis) {
-        uqd((CDialog*)pThis);
+        DialogOnInitDialog((CDialog*)pThis);
         SetDefaultButton(pThis);
         return 1;
     }
@@ -1326,15 +1326,15 @@ internal partial class Module1 {
     /// they switch as a property sheet's do, the MTS page showing first.
     /// </summary>
     internal static unsafe int ChanwizardOnInitDialog(CChanwizard* pThis) {
-        uqd((CDialog*)pThis);
+        DialogOnInitDialog((CDialog*)pThis);
         int channel = rtlog != null ? *(int*)((nint)rtlog + 4) : 0;
         if (channel == 0) {
             channel = (int)@new((uint)sizeof(CChannelclass));
         }
         var sheet = sheets[(int)pThis] = new PropertySheet { Active = -1, Window = FindWnd(((CWnd*)pThis)->m_hWnd) };
-        sheet.Pages.Add((nint)leu());
-        sheet.Pages.Add((nint)kce((InConfigure*)@new(0x2fc), channel, 1, 0));
-        sheet.Pages.Add((nint)kfe());
+        sheet.Pages.Add((nint)MTSWizardCreateObject());
+        sheet.Pages.Add((nint)InConfigureConstructor((InConfigure*)@new(0x2fc), channel, 1, 0));
+        sheet.Pages.Add((nint)LM1WizardCreateObject());
         SetActivePage(sheet, 0);
         return 1;
     }

@@ -1,11 +1,11 @@
 /*
  * Turns per-cell statistics into colors through a color bar, and keeps the chart dialog's menus,
- * toolbar buttons, camera and axes in step with the chart windows. jec reads one CHARTENTRY, picks
- * a statistic by barmode and hands it to the value-to-color overload; jdn and jdo convert between
+ * toolbar buttons, camera and axes in step with the chart windows. ChartBarGetColor reads one CHARTENTRY, picks
+ * a statistic by barmode and hands it to the value-to-color overload; ChartBarValueToY and ChartBarYToValue convert between
  * values and pixel rows of the bar using the same barmin, barmax and barmode. Dialog handlers
- * first switch the chart or color bar state (jnm, jea, jnw, jnn), then mirror it in the menu and
- * toolbar. Chart window handlers store a flag such as ndefFlag or visiblesurf before calling jnu,
- * jnj, jnv or jom, because those calls read the stored state.
+ * first switch the chart or color bar state (ChartWndSetPane, ChartBarSetMode, ChartWndSetColorMode, ChartWndSetCamera), then mirror it in the menu and
+ * toolbar. Chart window handlers store a flag such as ndefFlag or visiblesurf before calling ChartWndLoadChart,
+ * ChartWndApplyAxisMode, ChartWndRender or ChartWndRender, because those calls read the stored state.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -13,15 +13,15 @@ using unsigned_int = System.UInt32;
 
 unsafe partial class Module1
 {
-    internal static void jdg(CWnd* self, unsigned_int nFlags, CPoint point) { urw(self); }
-    internal static AFX_MSGMAP* jdk(CChartcbarWnd* self) => jdl();
+    internal static void OnLButtonUp(CWnd* self, unsigned_int nFlags, CPoint point) { Default(self); }
+    internal static AFX_MSGMAP* ChartBarGetMessageMap(CChartcbarWnd* self) => ChartBarGetThisMessageMap();
     /// <summary>
     /// Maps a value to a y pixel inside scr, counting up from the bottom edge; it does not clamp.
     /// Linear: rect 0..100, barmin 0, barmax 10, value 2.5 gives offset 25, so row 75. When barmode
     /// is 2 the scale is log10: barmin 1, barmax 1000, value 10 gives (1-0)/(3-0)*100 = 33.3, so
     /// row 66 after truncation.
     /// </summary>
-    internal static int jdn(CChartcbarWnd* self, tagRECT* scr, float value)
+    internal static int ChartBarValueToY(CChartcbarWnd* self, tagRECT* scr, float value)
     {
         float offset;
         int height;
@@ -44,11 +44,11 @@ unsafe partial class Module1
         return ((int)((double)bottom - offset));
     }
     /// <summary>
-    /// Inverse of jdn: turns a y pixel back into a value and clamps it to [barmin, barmax]. The
+    /// Inverse of ChartBarValueToY: turns a y pixel back into a value and clamps it to [barmin, barmax]. The
     /// fraction is measured from the bottom, so ypos 66 in a 0..100 rect gives 0.34. That is 3.4 on
     /// a linear 0..10 bar, or 10^(3*0.34) ≈ 10.47 on a 1..1000 log bar.
     /// </summary>
-    internal static float jdo(CChartcbarWnd* self, tagRECT* sct, float ypos)
+    internal static float ChartBarYToValue(CChartcbarWnd* self, tagRECT* sct, float ypos)
     {
         float result;
         int bottom = sct->bottom;
@@ -86,32 +86,32 @@ unsafe partial class Module1
         return result;
     }
     /// <summary>
-    /// Bit 1 of nFlags is the left-button state in Win32 mouse messages, so jdm gets the point only
+    /// Bit 1 of nFlags is the left-button state in Win32 mouse messages, so ChartBarDragRange gets the point only
     /// while the button is held and ContRcvr is set. Any move without the button clears ContRcvr,
     /// so a later held move is ignored until something sets it again.
     /// </summary>
-    internal static void jdr(CChartcbarWnd* self, unsigned_int nFlags, CPoint point)
+    internal static void ChartBarOnMouseMove(CChartcbarWnd* self, unsigned_int nFlags, CPoint point)
     {
         if ((nFlags & 1) != 0 && self->ContRcvr != 0)
         {
-            jdm(self, 2, point);
+            ChartBarDragRange(self, 2, point);
         }
         else
         {
             self->ContRcvr = 0;
         }
-        urw((CWnd*)self);
+        Default((CWnd*)self);
     }
     /// <summary>
     /// Locates the cell in a row-major array of 20-byte entries; with ncols 10, x 3 and y 2 the
     /// cell index is 23, byte offset 460 from chartitems.
     /// </summary>
-    internal static unsigned_int jec(CChartcbarWnd* self, int x, int y, ChanChart* chart) => jec(self, x, y, (CHARTENTRY*)((chart->ncols * y + x) * 20 + chart->chartitems));
+    internal static unsigned_int ChartBarGetColor(CChartcbarWnd* self, int x, int y, ChanChart* chart) => ChartBarGetColor(self, x, y, (CHARTENTRY*)((chart->ncols * y + x) * 20 + chart->chartitems));
     /// <summary>
     /// Returns white (0xFFFFFF) for a cell with no valid samples or when barmode is -1. Otherwise
     /// it picks one statistic and maps it to a color with the float overload.
     /// </summary>
-    internal static unsigned_int jec(CChartcbarWnd* self, int x, int y, CHARTENTRY* celst)
+    internal static unsigned_int ChartBarGetColor(CChartcbarWnd* self, int x, int y, CHARTENTRY* celst)
     {
         float value = default;
         var count = celst->nvalid;
@@ -152,16 +152,16 @@ unsafe partial class Module1
                         break;
                 }
                 // Modes without a case arm keep value at 0 and are still colored as 0.
-                return jec(self, value);
+                return ChartBarGetColor(self, value);
             }
         }
         return 0xFFFFFF;
     }
     /// <summary>
-    /// Yields no lookup table while coloring is off (barmode -1); jfn and jfo pass this result to
-    /// jnw.
+    /// Yields no lookup table while coloring is off (barmode -1); ChartDialgOnColorMean and ChartDialgOnColorDeviation pass this result to
+    /// ChartWndSetColorMode.
     /// </summary>
-    internal static vtkLookupTable* jee(CChartcbarWnd* self)
+    internal static vtkLookupTable* ChartBarGetLookupTable(CChartcbarWnd* self)
     {
         if (self->barmode == -1)
         {
@@ -169,22 +169,22 @@ unsafe partial class Module1
         }
         return self->lut;
     }
-    internal static int jef(CMenu* self, unsigned_int nFlags, unsigned_int nIDNewItem, sbyte* lpszNewItem) => AppendMenuA(self->m_hMenu, nFlags, nIDNewItem, lpszNewItem);
-    internal static unsigned_int jeg(CMenu* self, unsigned_int nIDCheckItem, unsigned_int nCheck) => CheckMenuItem(self->m_hMenu, nIDCheckItem, nCheck);
-    internal static unsigned_int jeh(CMenu* self, unsigned_int nIDEnableItem, unsigned_int nEnable) => (unsigned_int)EnableMenuItem(self->m_hMenu, nIDEnableItem, nEnable);
-    internal static int jei(CMenu* self, unsigned_int nIDItem, sbyte* lpString, int nMaxCount, unsigned_int nFlags) => GetMenuStringA(self->m_hMenu, nIDItem, lpString, nMaxCount, nFlags);
-    internal static int jej(CComboBox* self, int nSelect) => SendMessageA(self->m_hWnd, 334u, (unsigned_int)nSelect, 0);
-    internal static int jek(CComboBox* self, int nIndex, unsigned_int dwItemData) => SendMessageA(self->m_hWnd, 337u, (unsigned_int)nIndex, (int)dwItemData);
-    internal static int jel(CComboBox* self, sbyte* lpszString) => SendMessageA(self->m_hWnd, 323u, 0u, lpszString);
+    internal static int AppendMenu(CMenu* self, unsigned_int nFlags, unsigned_int nIDNewItem, sbyte* lpszNewItem) => AppendMenuA(self->m_hMenu, nFlags, nIDNewItem, lpszNewItem);
+    internal static unsigned_int CheckMenuItem(CMenu* self, unsigned_int nIDCheckItem, unsigned_int nCheck) => CheckMenuItem(self->m_hMenu, nIDCheckItem, nCheck);
+    internal static unsigned_int EnableMenuItem(CMenu* self, unsigned_int nIDEnableItem, unsigned_int nEnable) => (unsigned_int)EnableMenuItem(self->m_hMenu, nIDEnableItem, nEnable);
+    internal static int GetMenuString(CMenu* self, unsigned_int nIDItem, sbyte* lpString, int nMaxCount, unsigned_int nFlags) => GetMenuStringA(self->m_hMenu, nIDItem, lpString, nMaxCount, nFlags);
+    internal static int ComboSetCurSel(CComboBox* self, int nSelect) => SendMessageA(self->m_hWnd, 334u, (unsigned_int)nSelect, 0);
+    internal static int ComboSetItemData(CComboBox* self, int nIndex, unsigned_int dwItemData) => SendMessageA(self->m_hWnd, 337u, (unsigned_int)nIndex, (int)dwItemData);
+    internal static int ComboAddString(CComboBox* self, sbyte* lpszString) => SendMessageA(self->m_hWnd, 323u, 0u, lpszString);
     /// <summary>
     /// The toolbar pointer is reinterpreted in place, so the control wrappers read m_hWnd from the
     /// same object.
     /// </summary>
-    internal static CToolBarCtrl* jem(CToolBar* self) => (CToolBarCtrl*)self;
-    internal static int jen(CToolBarCtrl* self, int nID, int bEnable) => SendMessageA(self->m_hWnd, 1025u, (unsigned_int)nID, (ushort)bEnable);
-    internal static int jeo(CToolBarCtrl* self, int nID, int bCheck) => SendMessageA(self->m_hWnd, 1026u, (unsigned_int)nID, (ushort)bCheck);
-    internal static void jes(CChartDialg* self, CDataExchange* pDX) { }
-    internal static AFX_MSGMAP* jet(CChartDialg* self) => jeu();
+    internal static CToolBarCtrl* GetToolBarCtrl(CToolBar* self) => (CToolBarCtrl*)self;
+    internal static int EnableButton(CToolBarCtrl* self, int nID, int bEnable) => SendMessageA(self->m_hWnd, 1025u, (unsigned_int)nID, (ushort)bEnable);
+    internal static int CheckButton(CToolBarCtrl* self, int nID, int bCheck) => SendMessageA(self->m_hWnd, 1026u, (unsigned_int)nID, (ushort)bCheck);
+    internal static void ChartDialgDoDataExchange(CChartDialg* self, CDataExchange* pDX) { }
+    internal static AFX_MSGMAP* ChartDialgGetMessageMap(CChartDialg* self) => ChartDialgGetThisMessageMap();
 
     internal static void SetDefaultCamera(CAMERASETTNG* camset)
     {
@@ -202,21 +202,21 @@ unsafe partial class Module1
         camset->SS = 30.0;
     }
     /// <summary>
-    /// Returns 1 only when all three kgm lookups at offsets 8, 616 and 1220 of chartParams succeed;
+    /// Returns 1 only when all three LogFindChannel lookups at offsets 8, 616 and 1220 of chartParams succeed;
     /// the first failure returns 0 at once.
     /// </summary>
-    internal static int jew(CChartDialg* self)
+    internal static int ChartDialgHasChannels(CChartDialg* self)
     {
-        if ((LGET*)kgm(self->paramPivot, self->chartParams + 8, LGETMODE.LGET_AUTO) == null)
+        if ((LGET*)LogFindChannel(self->paramPivot, self->chartParams + 8, LGETMODE.LGET_AUTO) == null)
         {
             return 0;
         }
-        if ((LGET*)kgm(self->paramPivot, self->chartParams + 616, LGETMODE.LGET_AUTO) == null)
+        if ((LGET*)LogFindChannel(self->paramPivot, self->chartParams + 616, LGETMODE.LGET_AUTO) == null)
         {
             return 0;
         }
         int result;
-        if ((LGET*)kgm(self->paramPivot, self->chartParams + 1220, LGETMODE.LGET_AUTO) != null)
+        if ((LGET*)LogFindChannel(self->paramPivot, self->chartParams + 1220, LGETMODE.LGET_AUTO) != null)
         {
             result = 1;
         }
@@ -226,94 +226,94 @@ unsafe partial class Module1
         }
         return result;
     }
-    internal static void jfb(CChartsetting* self) { upz((CDialog*)self); }
+    internal static void ChartSettingDestructor(CChartsetting* self) { DialogDestructor((CDialog*)self); }
     /// <summary>
-    /// Switches the chart into the mode jnm takes as 0. It grays the popup at menu position 5 (1024
+    /// Switches the chart into the mode ChartWndSetPane takes as 0. It grays the popup at menu position 5 (1024
     /// addresses by position, +1 grays) and enables position 3 and command 36693. On the toolbar it
     /// checks 36212, unchecks 36213 and enables 36693.
     /// </summary>
-    internal static void jfc(CChartDialg* self)
+    internal static void ChartDialgOnView3D(CChartDialg* self)
     {
         EnableMenuItem(self->m_menu.m_hMenu, 5, 1025);
         EnableMenuItem(self->m_menu.m_hMenu, 3, 1024);
         EnableMenuItem(self->m_menu.m_hMenu, 36693, 0);
         // DrawMenuBar is needed for the top-level menu changes to show.
         DrawMenuBar(self->m_hWnd);
-        jnm(self->chartnodes0, 0, 0, 0);
+        ChartWndSetPane(self->chartnodes0, 0, 0, 0);
         SendMessageA(self->m_hWndToolBar, 1026U, 36212, 1);
         SendMessageA(self->m_hWndToolBar, 1026U, 36213, 0);
         SendMessageA(self->m_hWndToolBar, 1025U, 36693, 1);
     }
     /// <summary>
-    /// Exact mirror of jfc for jnm mode 1. Positions 5 and 3 swap enabled state, command 36693 is
+    /// Exact mirror of ChartDialgOnView3D for ChartWndSetPane mode 1. Positions 5 and 3 swap enabled state, command 36693 is
     /// grayed in both menu and toolbar, and the 36212/36213 checks are reversed.
     /// </summary>
-    internal static void jfd(CChartDialg* self)
+    internal static void ChartDialgOnViewTable(CChartDialg* self)
     {
         EnableMenuItem(self->m_menu.m_hMenu, 5, 1024);
         EnableMenuItem(self->m_menu.m_hMenu, 3, 1025);
         EnableMenuItem(self->m_menu.m_hMenu, 36693, 1);
         SendMessageA(self->m_hWndToolBar, 1025U, 36693, 0);
         DrawMenuBar(self->m_hWnd);
-        jnm(self->chartnodes0, 1, 0, 0);
+        ChartWndSetPane(self->chartnodes0, 1, 0, 0);
         SendMessageA(self->m_hWndToolBar, 1026U, 36212, 0);
         SendMessageA(self->m_hWndToolBar, 1026U, 36213, 1);
     }
     /// <summary>
-    /// Turns color-bar coloring off. The bar gets mode -1 and jnw gets no lookup table; toolbar
+    /// Turns color-bar coloring off. The bar gets mode -1 and ChartWndSetColorMode gets no lookup table; toolbar
     /// 36214 is unchecked and 36217 checked. Nothing happens if the color bar window pointer is
     /// null.
     /// </summary>
-    internal static void jfm(CChartDialg* self)
+    internal static void ChartDialgOnColorNone(CChartDialg* self)
     {
         unsigned_int colorBar = (unsigned_int)self->chartnodes0barSctrl;
         if (colorBar != 0)
         {
-            jea(colorBar, -1);
-            jnw(self->chartnodes0, -1, 0);
+            ChartBarSetMode(colorBar, -1);
+            ChartWndSetColorMode(self->chartnodes0, -1, 0);
             SendMessageA(self->m_hWndToolBar, 1026U, 36214, 0);
             SendMessageA(self->m_hWndToolBar, 1026U, 36217, 1);
         }
     }
     /// <summary>
-    /// Selects color-bar mode 0 and passes the bar's lookup table to jnw. jea runs first, so jee
+    /// Selects color-bar mode 0 and passes the bar's lookup table to ChartWndSetColorMode. ChartBarSetMode runs first, so ChartBarGetLookupTable
     /// returns the table once the mode is no longer -1.
     /// </summary>
-    internal static void jfn(CChartDialg* self)
+    internal static void ChartDialgOnColorMean(CChartDialg* self)
     {
         unsigned_int colorBar = (unsigned_int)self->chartnodes0barSctrl;
         if (colorBar != 0)
         {
-            jea(colorBar, 0);
-            jnw(self->chartnodes0, 0, jee(self->chartnodes0barSctrl));
+            ChartBarSetMode(colorBar, 0);
+            ChartWndSetColorMode(self->chartnodes0, 0, ChartBarGetLookupTable(self->chartnodes0barSctrl));
             SendMessageA(self->m_hWndToolBar, 1026U, 36214, 1);
             SendMessageA(self->m_hWndToolBar, 1026U, 36217, 0);
         }
     }
     /// <summary>
-    /// Same as jfn but with mode 1; both leave 36214 checked and 36217 unchecked.
+    /// Same as ChartDialgOnColorMean but with mode 1; both leave 36214 checked and 36217 unchecked.
     /// </summary>
-    internal static void jfo(CChartDialg* self)
+    internal static void ChartDialgOnColorDeviation(CChartDialg* self)
     {
         unsigned_int colorBar = (unsigned_int)self->chartnodes0barSctrl;
         if (colorBar != 0)
         {
-            jea(colorBar, 1);
-            jnw(self->chartnodes0, 1, jee(self->chartnodes0barSctrl));
+            ChartBarSetMode(colorBar, 1);
+            ChartWndSetColorMode(self->chartnodes0, 1, ChartBarGetLookupTable(self->chartnodes0barSctrl));
             SendMessageA(self->m_hWndToolBar, 1026U, 36214, 1);
             SendMessageA(self->m_hWndToolBar, 1026U, 36217, 0);
         }
     }
-    internal static void jgm(CChartDialg* self, unsigned_int nType, int cx, int cy)
+    internal static void ChartDialgOnSize(CChartDialg* self, unsigned_int nType, int cx, int cy)
     {
-        urw((CWnd*)self);
-        jgo(self);
+        Default((CWnd*)self);
+        ChartDialgLayout(self);
     }
     /// <summary>
     /// Enforces a minimum window size of 380 by 210 while sizing. It always grows the right and
     /// bottom edges, whichever side fwSide names.
     /// </summary>
-    internal static void jgn(CChartDialg* self, unsigned_int fwSide, tagRECT* pRect)
+    internal static void ChartDialgOnSizing(CChartDialg* self, unsigned_int fwSide, tagRECT* pRect)
     {
         int top;
         int left = pRect->left;
@@ -326,10 +326,10 @@ unsafe partial class Module1
         {
             pRect->bottom = top + 210;
         }
-        urw((CWnd*)self);
+        Default((CWnd*)self);
     }
-    internal static void jgz(CProfManager* self) { upz((CDialog*)self); }
-    internal static void jhd(CChartDialg* self) { usi((CWnd*)self); }
+    internal static void ProfManagerDestructor(CProfManager* self) { DialogDestructor((CDialog*)self); }
+    internal static void ChartDialgOnDestroy(CChartDialg* self) { OnDestroy((CWnd*)self); }
     internal static void jhf(CChartDialg* self)
     {
     }
@@ -337,37 +337,37 @@ unsafe partial class Module1
     {
     }
     /// <summary>
-    /// Sets the dialog's parameter block flag; jhj clears it. Both report the message as handled
+    /// Sets the dialog's parameter block flag; ChartDialgOnClearParamBlock clears it. Both report the message as handled
     /// with 0.
     /// </summary>
-    internal static int jhi(CChartDialg* self, unsigned_int wParam, int lParam)
+    internal static int ChartDialgOnSetParamBlock(CChartDialg* self, unsigned_int wParam, int lParam)
     {
         self->dlgBlock.ChartDialdlgparamBlock = 1;
         return 0;
     }
-    internal static int jhj(CChartDialg* self, unsigned_int wParam, int lParam)
+    internal static int ChartDialgOnClearParamBlock(CChartDialg* self, unsigned_int wParam, int lParam)
     {
         self->dlgBlock.ChartDialdlgparamBlock = 0;
         return 0;
     }
-    internal static void jhn(CChartDialg* self)
+    internal static void ChartDialgOnBlockInfo(CChartDialg* self)
     {
-        if (jop(self->chartnodes0) != 0)
+        if (ChartWndHasRowSelection(self->chartnodes0) != 0)
         {
-            jhm(self, (int)self->chartnodes0 + 584);
+            ChartDialgShowBlockInfo(self, (int)self->chartnodes0 + 584);
         }
     }
-    internal static void jhr(CChartDialg* self)
+    internal static void ChartDialgOnRefresh(CChartDialg* self)
     {
-        jfy(self);
-        jfx(self);
+        ChartDialgUpdateChart(self);
+        ChartDialgRedrawColorBar(self);
         InvalidateRect(self->m_hWnd, 0, 1);
     }
     /// <summary>
     /// Resets the camera block at offset 608 of the dialog to the same values SetDefaultCamera
-    /// writes, then pushes it to the chart through jnn.
+    /// writes, then pushes it to the chart through ChartWndSetCamera.
     /// </summary>
-    internal static void jih(CChartDialg* self)
+    internal static void ChartDialgOnResetCamera(CChartDialg* self)
     {
         CAMERASETTNG* camset = (CAMERASETTNG*)((int)self + 608);
         camset->viewPlaneT = 0.274;
@@ -382,42 +382,42 @@ unsafe partial class Module1
         camset->wcenter.Y = 0.0;
         camset->wcenter.Z = 0.158107;
         camset->SS = 30.0;
-        jnn(self->chartnodes0, camset);
+        ChartWndSetCamera(self->chartnodes0, camset);
     }
     /// <summary>
-    /// Fetches axis values through jij into caller-supplied arrays, which must hold as many entries
-    /// as jij reports. Each x value goes to chartParams and to every nonzero pointer in the 16
+    /// Fetches axis values through ChartDialgGetAxes into caller-supplied arrays, which must hold as many entries
+    /// as ChartDialgGetAxes reports. Each x value goes to chartParams and to every nonzero pointer in the 16
     /// slots at offset 500 with axis flag 0; y values follow with flag 1. Returns 0 only when both
     /// counts are zero.
     /// </summary>
-    internal static int jik(CChartDialg* self, float* xval, float* yval, int* xnum, int* ynum)
+    internal static int ChartDialgImportAxes(CChartDialg* self, float* xval, float* yval, int* xnum, int* ynum)
     {
-        jij(self, xval, yval, xnum, ynum, 1);
+        ChartDialgGetAxes(self, xval, yval, xnum, ynum, 1);
         if (*xnum == 0 && *ynum == 0)
         {
             return 0;
         }
         for (int index = 0; index < *xnum; index++)
         {
-            jaz(self->chartParams, xval[index], 0);
+            AddValue(self->chartParams, xval[index], 0);
             for (int slot = 0; slot < 16; slot++)
             {
                 int chart = *(int*)((int)self + 500 + slot * 4);
                 if (chart != 0)
                 {
-                    jaz(chart, xval[index], 0);
+                    AddValue(chart, xval[index], 0);
                 }
             }
         }
         for (int index = 0; index < *ynum; index++)
         {
-            jaz(self->chartParams, yval[index], 1);
+            AddValue(self->chartParams, yval[index], 1);
             for (int slot = 0; slot < 16; slot++)
             {
                 int chart = *(int*)((int)self + 500 + slot * 4);
                 if (chart != 0)
                 {
-                    jaz(chart, yval[index], 1);
+                    AddValue(chart, yval[index], 1);
                 }
             }
         }
@@ -427,7 +427,7 @@ unsafe partial class Module1
     /// Toggles showgrids and checks command 37735 (flag 8 is the checked state) while grids are on.
     /// While grids are shown, the popup at menu position 2 is grayed; otherwise it is enabled.
     /// </summary>
-    internal static void jiv(CChartDialg* self)
+    internal static void ChartDialgOnShowGrids(CChartDialg* self)
     {
         int showGrids = self->showgrids == 0 ? 1 : 0;
         self->showgrids = showGrids;
@@ -451,13 +451,13 @@ unsafe partial class Module1
         }
         DrawMenuBar(self->m_hWnd);
     }
-    internal static void jiw(CChartDialg* self) { jge(self, self->reserved_, 1); }
-    internal static void jiy(CChartInfo* self) { upz((CDialog*)self); }
-    internal static void jja(CChartInfo* self, CDataExchange* pDX) { }
-    internal static AFX_MSGMAP* jjb(CChartInfo* self) => jjc();
-    internal static int jji(CDC* self, int x, int y, sbyte* lpszString, int nCount) => TextOutA(self->m_hDC, x, y, lpszString, nCount);
-    internal static AFX_MSGMAP* jjm(CChartmeasure* self) => jjn();
-    internal static CRect* jjt(CRect* self)
+    internal static void ChartDialgOnSettings(CChartDialg* self) { ChartDialgShowSettings(self, self->reserved_, 1); }
+    internal static void ChartInfoDestructor(CChartInfo* self) { DialogDestructor((CDialog*)self); }
+    internal static void ChartInfoDoDataExchange(CChartInfo* self, CDataExchange* pDX) { }
+    internal static AFX_MSGMAP* ChartInfoGetMessageMap(CChartInfo* self) => ChartInfoGetThisMessageMap();
+    internal static int TextOut(CDC* self, int x, int y, sbyte* lpszString, int nCount) => TextOutA(self->m_hDC, x, y, lpszString, nCount);
+    internal static AFX_MSGMAP* ChartMeasureGetMessageMap(CChartmeasure* self) => ChartMeasureGetThisMessageMap();
+    internal static CRect* CRectConstructor(CRect* self)
     {
         self->left = 0;
         self->top = 0;
@@ -465,23 +465,23 @@ unsafe partial class Module1
         self->bottom = 0;
         return self;
     }
-    internal static int jju(CDC* self, sbyte* lpszDriverName, sbyte* lpszDeviceName, sbyte* lpszOutput, void* lpInitData) => urf(self, CreateDCA(lpszDriverName, lpszDeviceName, lpszOutput, (_devicemodeA*)lpInitData));
-    internal static int jjv(CDC* self, int nIndex) => GetDeviceCaps(self->m_hAttribDC, nIndex);
-    internal static int jjx(CDC* self) => StartPage(self->m_hDC);
-    internal static int jjy(CDC* self) => EndPage(self->m_hDC);
+    internal static int CreateDC(CDC* self, sbyte* lpszDriverName, sbyte* lpszDeviceName, sbyte* lpszOutput, void* lpInitData) => AttachDC(self, CreateDCA(lpszDriverName, lpszDeviceName, lpszOutput, (_devicemodeA*)lpInitData));
+    internal static int GetDeviceCaps(CDC* self, int nIndex) => GetDeviceCaps(self->m_hAttribDC, nIndex);
+    internal static int StartPage(CDC* self) => StartPage(self->m_hDC);
+    internal static int EndPage(CDC* self) => EndPage(self->m_hDC);
     /// <summary>
-    /// Allocates 12 bytes and constructs the object in place with mjl. If construction throws, the
-    /// finally block frees the memory with mjj; a null allocation yields null without constructing.
+    /// Allocates 12 bytes and constructs the object in place with vtkObjectBaseConstructor. If construction throws, the
+    /// finally block frees the memory with VtkObjectBaseOperatorDelete; a null allocation yields null without constructing.
     /// </summary>
-    internal static vtkObjectBase* jkb()
+    internal static vtkObjectBase* VtkObjectBaseNew()
     {
-        vtkObjectBase* memory = (vtkObjectBase*)mji(12u);
+        vtkObjectBase* memory = (vtkObjectBase*)VtkObjectBaseOperatorNew(12u);
         bool constructed = false;
         vtkObjectBase* result;
         try {
             if (memory != null)
             {
-                result = mjl(memory);
+                result = vtkObjectBaseConstructor(memory);
             }
             else
             {
@@ -489,19 +489,19 @@ unsafe partial class Module1
             }
             constructed = true;
         }
-        finally { if (!constructed) { mjj((void*)memory); } }
+        finally { if (!constructed) { VtkObjectBaseOperatorDelete((void*)memory); } }
         return result;
     }
-    internal static void jkm(CChartsetting* self, CDataExchange* pDX) { }
-    internal static AFX_MSGMAP* jkn(CChartsetting* self) => jko();
+    internal static void ChartSettingDoDataExchange(CChartsetting* self, CDataExchange* pDX) { }
+    internal static AFX_MSGMAP* ChartSettingGetMessageMap(CChartsetting* self) => ChartSettingGetThisMessageMap();
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool jle(MTVariableI* self) => false;
     internal static int jlh(MTVariableI* self) => 0;
     /// <summary>
     /// Builds a new 276-byte ChartVariable from this one's name text at offset 4 and its block and
-    /// variable counts. It uses the same free-on-throw pattern as jkb.
+    /// variable counts. It uses the same free-on-throw pattern as VtkObjectBaseNew.
     /// </summary>
-    internal static MTVariableI* jlm(ChartVariable* self)
+    internal static MTVariableI* ChartVariableSpawn(ChartVariable* self)
     {
         ChartVariable* memory = (ChartVariable*)@new(276);
         bool constructed = false;
@@ -509,7 +509,7 @@ unsafe partial class Module1
         try {
             if (memory != null)
             {
-                result = jlw(memory, (sbyte*)self + 4, self->v232.nblocks, self->v232.ninternalVariables, self->v232.nvariable2);
+                result = ChartVariableConstructor(memory, (sbyte*)self + 4, self->v232.nblocks, self->v232.ninternalVariables, self->v232.nvariable2);
             }
             else
             {
@@ -523,7 +523,7 @@ unsafe partial class Module1
     internal static void jlo(TraceVariable* self, double value)
     {
     }
-    internal static MTVariableI* jlp(TraceVariable* self)
+    internal static MTVariableI* TraceVariableSpawn(TraceVariable* self)
     {
         std.fy* name;
         TraceVariable* memory = (TraceVariable*)@new(68);
@@ -544,7 +544,7 @@ unsafe partial class Module1
                 {
                     text = (sbyte*)name;
                 }
-                result = jmf(memory, text, self->v216.v216v212.nblocks, self->v216.v216v212.ninternalVariables, self->v216.v216v212.nvariable2);
+                result = TraceVariableConstructor(memory, text, self->v216.v216v212.nblocks, self->v216.v216v212.ninternalVariables, self->v216.v216v212.nvariable2);
             }
             else
             {
@@ -557,9 +557,9 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Copies a PartialResult into a new 264-byte object using only its text and nvariable2. Memory
-    /// is released if the jmk constructor throws.
+    /// is released if the PartialResultConstructor constructor throws.
     /// </summary>
-    internal static MTVariableI* jlq(PartialResult* self)
+    internal static MTVariableI* PartialResultSpawn(PartialResult* self)
     {
         PartialResult* memory = (PartialResult*)@new(264);
         bool constructed = false;
@@ -567,7 +567,7 @@ unsafe partial class Module1
         try {
             if (memory != null)
             {
-                result = jmk(memory, (sbyte*)self + 4, self->v228.nvariable2);
+                result = PartialResultConstructor(memory, (sbyte*)self + 4, self->v228.nvariable2);
             }
             else
             {
@@ -582,7 +582,7 @@ unsafe partial class Module1
     /// Makes an empty string: capacity 15 in the inline buffer, length 0 and a terminating zero in
     /// the first byte.
     /// </summary>
-    internal static std.fy* izw(std.fy* self)
+    internal static std.fy* StringConstructor(std.fy* self)
     {
         self->bufSize = 15;
         self->dynSize = 0;
@@ -591,9 +591,9 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Counts characters up to the terminating zero (the text "abc" gives 3) and assigns through
-    /// the length-taking izx overload.
+    /// the length-taking AssignString overload.
     /// </summary>
-    internal static std.fy* jmo(std.fy* self, sbyte* _Ptr)
+    internal static std.fy* StringAssignCStr(std.fy* self, sbyte* _Ptr)
     {
         sbyte* end = _Ptr;
         if (*_Ptr != 0)
@@ -604,9 +604,9 @@ unsafe partial class Module1
             } while (*end != 0);
         }
         int length = (int)((int)end - (int)_Ptr);
-        return izx(self, _Ptr, (unsigned_int)length);
+        return AssignString(self, _Ptr, (unsigned_int)length);
     }
-    internal static std.fy* izx(std.fy* self, sbyte* _Ptr)
+    internal static std.fy* AssignString(std.fy* self, sbyte* _Ptr)
     {
         sbyte* end = _Ptr;
         if (*_Ptr != 0)
@@ -617,7 +617,7 @@ unsafe partial class Module1
             } while (*end != 0);
         }
         int length = (int)((int)end - (int)_Ptr);
-        return izx(self, _Ptr, (unsigned_int)length);
+        return AssignString(self, _Ptr, (unsigned_int)length);
     }
     /// <summary>
     /// Returns true only when _Ptr points into the string's current characters, from the buffer
@@ -625,7 +625,7 @@ unsafe partial class Module1
     /// overlaps the string itself; null gives false.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool jmq(std.fy* self, sbyte* _Ptr)
+    internal static bool StringInside(std.fy* self, sbyte* _Ptr)
     {
         if (_Ptr != null)
         {
@@ -660,19 +660,19 @@ unsafe partial class Module1
     /// <summary>
     /// A null CBrush passes a null brush handle to FrameRect.
     /// </summary>
-    internal static void jmr(CDC* self, tagRECT* lpRect, CBrush* pBrush)
+    internal static void FrameRect(CDC* self, tagRECT* lpRect, CBrush* pBrush)
     {
         void* brush;
         brush = pBrush == null ? null : (void*)pBrush->m_hObject;
         FrameRect(self->m_hDC, lpRect, (HBRUSH__*)brush);
     }
-    internal static void jms(CWnd* self, unsigned_int nFlags, CPoint point) { urw(self); }
+    internal static void OnMouseMove(CWnd* self, unsigned_int nFlags, CPoint point) { Default(self); }
 
     /// <summary>
     /// Loads an icon by integer resource ID, using only the low 16 bits of nIDResource, from the
     /// module AfxFindResourceHandle reports for resource type 14.
     /// </summary>
-    internal static HICON__* jmu(CWinApp* self, unsigned_int nIDResource)
+    internal static HICON__* LoadIcon(CWinApp* self, unsigned_int nIDResource)
     {
         ushort resourceId = (ushort)nIDResource;
         return LoadIconW(AfxFindResourceHandle(resourceId, 14), resourceId);
@@ -717,13 +717,13 @@ unsafe partial class Module1
         }
         return inside;
     }
-    internal static AFX_MSGMAP* jnc(CChartWnd* self) => jnd();
+    internal static AFX_MSGMAP* ChartWndGetMessageMap(CChartWnd* self) => ChartWndGetThisMessageMap();
     /// <summary>
     /// With data present (VVCnt nonzero) and ndefFlag 0, axis modes 1 and 4 go to the surface and
-    /// other modes become -1. A nonzero ndefFlag always forces -1. jnv runs in every path except
+    /// other modes become -1. A nonzero ndefFlag always forces -1. ChartWndRender runs in every path except
     /// data present, ndefFlag 0 and no surface.
     /// </summary>
-    internal static void jnj(CChartWnd* self)
+    internal static void ChartWndApplyAxisMode(CChartWnd* self)
     {
         int mode;
         unsigned_int surface, otherSurface;
@@ -737,13 +737,13 @@ unsafe partial class Module1
                 switch (mode)
                 {
                     case 1: case 4:
-                        lxb(surface, mode);
+                        SurfActorSetDrawMode(surface, mode);
                         break;
                     default:
-                        lxb(surface, -1);
+                        SurfActorSetDrawMode(surface, -1);
                         break;
                 }
-                jnv(self);
+                ChartWndRender(self);
             }
         }
         else
@@ -753,33 +753,33 @@ unsafe partial class Module1
                 otherSurface = (unsigned_int)self->mysurface;
                 if (otherSurface != 0)
                 {
-                    lxb(otherSurface, -1);
+                    SurfActorSetDrawMode(otherSurface, -1);
                 }
             }
-            jnv(self);
+            ChartWndRender(self);
         }
     }
     /// <summary>
-    /// Pushes all five camera groups to voxObj. The view is redrawn with jnv only once the window
+    /// Pushes all five camera groups to voxObj. The view is redrawn with ChartWndRender only once the window
     /// exists (isCreated); a null voxObj skips everything.
     /// </summary>
-    internal static void jnn(CChartWnd* self, CAMERASETTNG* cameraset)
+    internal static void ChartWndSetCamera(CChartWnd* self, CAMERASETTNG* cameraset)
     {
         unsigned_int viewer = (unsigned_int)self->voxObj;
         if (viewer != 0)
         {
-            uuk(viewer, cameraset->viewPlaneT, cameraset->viewPlaneB);
+            vtkCameraSetClippingRange(viewer, cameraset->viewPlaneT, cameraset->viewPlaneB);
             uuh(self->voxObj, cameraset->trbBX, cameraset->trbBY, cameraset->trbBZ);
-            uug(self->voxObj, cameraset->local.X, cameraset->local.Y, cameraset->local.Z);
-            uui(self->voxObj, cameraset->wcenter.X, cameraset->wcenter.Y, cameraset->wcenter.Z);
-            uuj(self->voxObj, cameraset->SS);
+            vtkCameraSetPosition(self->voxObj, cameraset->local.X, cameraset->local.Y, cameraset->local.Z);
+            vtkCameraSetFocalPoint(self->voxObj, cameraset->wcenter.X, cameraset->wcenter.Y, cameraset->wcenter.Z);
+            vtkCameraSetViewAngle(self->voxObj, cameraset->SS);
             if (self->isCreated != 0)
             {
-                jnv(self);
+                ChartWndRender(self);
             }
         }
     }
-    internal static int jny(CChartWnd* self, CDC* pDC)
+    internal static int ChartWndOnEraseBkgnd(CChartWnd* self, CDC* pDC)
     {
         return 1;
     }
@@ -799,50 +799,50 @@ unsafe partial class Module1
         }
         return 1;
     }
-    internal static void joi(CChartWnd* self)
+    internal static void ChartWndOnDestroy(CChartWnd* self)
     {
         if (self->VVCnt != 0)
         {
-            jnk(self);
+            ChartWndFreeSurface(self);
         }
-        usi((CWnd*)self);
+        OnDestroy((CWnd*)self);
     }
     /// <summary>
-    /// ndefFlag must be stored before lwo and jnj run, because jnj reads it to choose the axis
+    /// ndefFlag must be stored before SurfActorSetViewType and ChartWndApplyAxisMode run, because ChartWndApplyAxisMode reads it to choose the axis
     /// mode.
     /// </summary>
-    internal static void joj(CChartWnd* self, int viewtype)
+    internal static void ChartWndSetViewType(CChartWnd* self, int viewtype)
     {
         self->ndefFlag = viewtype;
-        jne(self, &self->m_dc, 0);
+        ChartWndPrepareMemDC(self, &self->m_dc, 0);
         if (self->VVCnt != 0)
         {
-            lwo(self->mysurface, self->ndefFlag);
-            jnu(self, 2);
-            jnj(self);
+            SurfActorSetViewType(self->mysurface, self->ndefFlag);
+            ChartWndLoadChart(self, 2);
+            ChartWndApplyAxisMode(self);
         }
         InvalidateRect(self->m_hWnd, 0, 1);
     }
     /// <summary>
-    /// Clears messagesEnabled while jni runs so re-entrant messages return 0 without work. Note
-    /// that jni receives lParam before wParam.
+    /// Clears messagesEnabled while ChartWndUpdate runs so re-entrant messages return 0 without work. Note
+    /// that ChartWndUpdate receives lParam before wParam.
     /// </summary>
-    internal static int jok(CChartWnd* self, unsigned_int wParam, int lParam)
+    internal static int ChartWndOnUpdateMessage(CChartWnd* self, unsigned_int wParam, int lParam)
     {
         if (self->messagesEnabled == 0)
         {
             return 0;
         }
         self->messagesEnabled = 0;
-        jni(self, (self->switchpane), lParam, (int)wParam);
+        ChartWndUpdate(self, (self->switchpane), lParam, (int)wParam);
         self->messagesEnabled = 1;
         return 0;
     }
     /// <summary>
-    /// Stores the flag before applying it so later refreshes through jom see the new surface
+    /// Stores the flag before applying it so later refreshes through ChartWndRender see the new surface
     /// visibility. Nothing changes when there is no data or no surface.
     /// </summary>
-    internal static void jon(CChartWnd* self, int visible)
+    internal static void ChartWndSetSurfaceVisible(CChartWnd* self, int visible)
     {
         if (self->VVCnt != 0)
         {
@@ -850,15 +850,15 @@ unsafe partial class Module1
             if (surface != 0)
             {
                 self->visiblesurf = visible;
-                lwz(surface, visible);
-                jom(self);
+                SurfActorSetSurfaceVisible(surface, visible);
+                ChartWndRender(self);
             }
         }
     }
     /// <summary>
-    /// Same pattern as jon, for grid visibility.
+    /// Same pattern as ChartWndSetSurfaceVisible, for grid visibility.
     /// </summary>
-    internal static void joo(CChartWnd* self, int visible)
+    internal static void ChartWndSetGridVisible(CChartWnd* self, int visible)
     {
         if (self->VVCnt != 0)
         {
@@ -866,8 +866,8 @@ unsafe partial class Module1
             if (surface != 0)
             {
                 self->visiblegrid = visible;
-                lxa(surface, visible);
-                jom(self);
+                SurfActorSetGridVisible(surface, visible);
+                ChartWndRender(self);
             }
         }
     }
@@ -876,7 +876,7 @@ unsafe partial class Module1
     /// With startnrow 0 and lastrow 5 the first span is 5; with nchrows 2 and nlastrow 2 the second
     /// is 0, so the result is 0.
     /// </summary>
-    internal static int jop(CChartWnd* self)
+    internal static int ChartWndHasRowSelection(CChartWnd* self)
     {
         int startRow;
         int rows = self->nchrows;
@@ -891,34 +891,34 @@ unsafe partial class Module1
         return 0;
     }
     /// <summary>
-    /// Enables overlay mode with the given index and redraws the surface with lwo mode 0 before
-    /// recalculating through jnu and jnj.
+    /// Enables overlay mode with the given index and redraws the surface with SurfActorSetViewType mode 0 before
+    /// recalculating through ChartWndLoadChart and ChartWndApplyAxisMode.
     /// </summary>
-    internal static void joq(CChartWnd* self, int ovlidx)
+    internal static void ChartWndSetOverlay(CChartWnd* self, int ovlidx)
     {
         self->charte.Chartentryoverlay = 1;
         self->ovlidx = ovlidx;
         if (self->VVCnt != 0)
         {
-            lwo(self->mysurface, 0);
-            jnu(self, 2);
-            jnj(self);
+            SurfActorSetViewType(self->mysurface, 0);
+            ChartWndLoadChart(self, 2);
+            ChartWndApplyAxisMode(self);
         }
         InvalidateRect(self->m_hWnd, 0, 1);
     }
-    internal static void jox(CColorSetDlg* self, CDataExchange* pDX)
+    internal static void ColorSetDoDataExchange(CColorSetDlg* self, CDataExchange* pDX)
     {
     }
-    internal static AFX_MSGMAP* joy(CColorSetDlg* self) => joz();
-    internal static HBRUSH__* jpc(CColorSetDlg* self, CDC* pDC, CWnd* pWnd, unsigned_int nCtlColor)
+    internal static AFX_MSGMAP* ColorSetGetMessageMap(CColorSetDlg* self) => ColorSetGetThisMessageMap();
+    internal static HBRUSH__* ColorSetOnCtlColor(CColorSetDlg* self, CDC* pDC, CWnd* pWnd, unsigned_int nCtlColor)
     {
-        return uuq((CWnd*)self, pDC, pWnd, nCtlColor);
+        return OnCtlColor((CWnd*)self, pDC, pWnd, nCtlColor);
     }
     /// <summary>
     /// Converts a COLORREF (red in the low byte) to HSV with all parts in 0..1. Ties for the
     /// maximum favor red, then green. Pure green 0x00FF00 gives h = (0/1 + 2)/6 = 1/3, s 1, v 1.
     /// </summary>
-    internal static void jpf(CColorSetDlg* self, unsigned_int rgb, float* h, float* s, float* v)
+    internal static void ColorSetRgbToHsv(CColorSetDlg* self, unsigned_int rgb, float* h, float* s, float* v)
     {
         float red = (float)((byte)rgb / 255.0);
         float green = (float)((byte)(rgb >> 8) / 255.0);
@@ -989,17 +989,17 @@ unsafe partial class Module1
     static AfxVtbl* chartDialgVtbl, chartWndVtbl, chartBarVtbl, chartSettingVtbl, chartInfoVtbl, chartMeasureVtbl, colorSetVtbl;
     static AFX_MSGMAP* chartBarMap, chartDialgMap, chartWndMap, chartInfoMap, chartMeasureMap, chartSettingMap, colorSetMap;
 
-    internal static void jaz(int chart, float val, int isy) => AddValue((ChanChart*)chart, val, isy);
+    internal static void AddValue(int chart, float val, int isy) => AddValue((ChanChart*)chart, val, isy);
 
-    internal static CChannelclass* kgm(int logObj, int name, LGETMODE mode) => kgm(logObj, (sbyte*)name, mode);
+    internal static CChannelclass* LogFindChannel(int logObj, int name, LGETMODE mode) => LogFindChannel(logObj, (sbyte*)name, mode);
 
-    internal static void jnw(CChartWnd* self, int mode, int lut) => jnw(self, mode, (vtkLookupTable*)lut);
+    internal static void ChartWndSetColorMode(CChartWnd* self, int mode, int lut) => ChartWndSetColorMode(self, mode, (vtkLookupTable*)lut);
 
     /// <summary>
     /// A value's colour on the bar: its place in [barmin, barmax] (log10 in mode 2), clamped, sets
     /// hue, saturation and value along the lookup table's ranges; white without a table.
     /// </summary>
-    internal static unsigned_int jec(CChartcbarWnd* self, float value)
+    internal static unsigned_int ChartBarGetColor(CChartcbarWnd* self, float value)
     {
         vtkLookupTable* lut = self->lut;
         if (lut == null || self->barmax == self->barmin)
@@ -1010,7 +1010,7 @@ unsafe partial class Module1
             ? (Math.Log10(value) - Math.Log10(self->barmin)) / (Math.Log10(self->barmax) - Math.Log10(self->barmin))
             : (value - self->barmin) / (double)(self->barmax - self->barmin);
         t = Math.Max(0, Math.Min(1, t));
-        double* hue = mlk(lut), saturation = mlm(lut), brightness = mlo(lut);
+        double* hue = VtkLookupTableGetHueRange(lut), saturation = VtkLookupTableGetSaturationRange(lut), brightness = VtkLookupTableGetValueRange(lut);
         double h = hue[0] + t * (hue[1] - hue[0]), sat = saturation[0] + t * (saturation[1] - saturation[0]);
         double v = brightness[0] + t * (brightness[1] - brightness[0]);
         double sector = (h - Math.Floor(h)) * 6;
@@ -1023,7 +1023,7 @@ unsafe partial class Module1
     /// <summary>
     /// The colour bar shows the statistic mode given (-1 for none) and is drawn again.
     /// </summary>
-    internal static void jea(unsigned_int colorBar, int mode)
+    internal static void ChartBarSetMode(unsigned_int colorBar, int mode)
     {
         ((CChartcbarWnd*)colorBar)->barmode = mode;
         InvalidateRect(((CChartcbarWnd*)colorBar)->m_hWnd, 0, 1);
@@ -1033,7 +1033,7 @@ unsafe partial class Module1
     /// A drag on the bar: pressing (1) starts it, moving with the button held (2) takes the end of
     /// the range nearer the pointer to the pointer's value, releasing (3) ends it.
     /// </summary>
-    internal static void jdm(CChartcbarWnd* self, int phase, CPoint point)
+    internal static void ChartBarDragRange(CChartcbarWnd* self, int phase, CPoint point)
     {
         if (phase == 1)
         {
@@ -1049,21 +1049,21 @@ unsafe partial class Module1
         GetClientRect(self->m_hWnd, &client);
         if (point.y < (client.top + client.bottom) / 2)
         {
-            self->barmax = jdo(self, &client, point.y);
+            self->barmax = ChartBarYToValue(self, &client, point.y);
         }
         else
         {
-            self->barmin = jdo(self, &client, point.y);
+            self->barmin = ChartBarYToValue(self, &client, point.y);
         }
         InvalidateRect(self->m_hWnd, 0, 1);
     }
 
-    internal static void ChartBarOnButtonDown(CChartcbarWnd* self, unsigned_int nFlags, CPoint point) => jdm(self, 1, point);
+    internal static void ChartBarOnButtonDown(CChartcbarWnd* self, unsigned_int nFlags, CPoint point) => ChartBarDragRange(self, 1, point);
 
     internal static void ChartBarOnButtonUp(CChartcbarWnd* self, unsigned_int nFlags, CPoint point)
     {
-        jdm(self, 3, point);
-        jdg((CWnd*)self, nFlags, point);
+        ChartBarDragRange(self, 3, point);
+        OnLButtonUp((CWnd*)self, nFlags, point);
     }
 
     /// <summary>
@@ -1075,16 +1075,16 @@ unsafe partial class Module1
         GetClientRect(self->m_hWnd, &client);
         HDC__* hdc = GetDC(self->m_hWnd);
         for (int y = client.top; y < client.bottom; y++)
-            MeterFill(hdc, client.left, y, client.right, y + 1, jec(self, jdo(self, &client, y + 0.5f)));
+            MeterFill(hdc, client.left, y, client.right, y + 1, ChartBarGetColor(self, ChartBarYToValue(self, &client, y + 0.5f)));
         ReleaseDC(self->m_hWnd, hdc);
     }
 
-    internal static AFX_MSGMAP* jdl()
+    internal static AFX_MSGMAP* ChartBarGetThisMessageMap()
     {
         if (chartBarMap == null)
         {
             chartBarMap = AfxMessageMap(null,
-                new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CChartcbarWnd*, unsigned_int, CPoint, void>)&jdr },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CChartcbarWnd*, unsigned_int, CPoint, void>)&ChartBarOnMouseMove },
                 new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CChartcbarWnd*, unsigned_int, CPoint, void>)&ChartBarOnButtonDown },
                 new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CChartcbarWnd*, unsigned_int, CPoint, void>)&ChartBarOnButtonUp },
                 new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CChartcbarWnd*, void>)&ChartBarOnPaint });
@@ -1100,18 +1100,18 @@ unsafe partial class Module1
         if (chartBarVtbl == null)
         {
             chartBarVtbl = AfxNewVtbl("CChartcbarWnd", null);
-            chartBarVtbl->GetMessageMap = (delegate*<CChartcbarWnd*, AFX_MSGMAP*>)&jdk;
+            chartBarVtbl->GetMessageMap = (delegate*<CChartcbarWnd*, AFX_MSGMAP*>)&ChartBarGetMessageMap;
         }
         *(int*)self = (int)chartBarVtbl;
         self->barmax = 1;
-        self->lut = mmc();
+        self->lut = vtkLookupTableNew();
         return self;
     }
 
     /// <summary>
     /// The chart window shows its chart: its surface takes the axes and the cells.
     /// </summary>
-    internal static void jnu(CChartWnd* self, int what)
+    internal static void ChartWndLoadChart(CChartWnd* self, int what)
     {
         ChanChart* chart = self->chart;
         if (chart == null || self->mysurface == null)
@@ -1119,45 +1119,44 @@ unsafe partial class Module1
             return;
         }
         self->VVCnt = chart->ncols * *(int*)((byte*)chart + 704);
-        lwl(self->mysurface, chart->ncols, *(int*)((byte*)chart + 704));
-        lwm(self->mysurface, (float*)((byte*)chart + 100));
-        lwn(self->mysurface, (float*)((byte*)chart + 708));
-        lwp(self->mysurface, (CHARTENTRY*)chart->chartitems);
+        SurfActorSetGridSize(self->mysurface, chart->ncols, *(int*)((byte*)chart + 704));
+        SurfActorSetXValues(self->mysurface, (float*)((byte*)chart + 100));
+        SurfActorSetYValues(self->mysurface, (float*)((byte*)chart + 708));
+        SurfActorSetChart(self->mysurface, (CHARTENTRY*)chart->chartitems);
     }
 
     /// <summary>
     /// The view is drawn again (the renderer draws nothing; the window is invalidated).
     /// </summary>
-    internal static void jnv(CChartWnd* self)
+    internal static void ChartWndRender(CChartWnd* self)
     {
         InvalidateRect(self->m_hWnd, 0, 0);
     }
 
-    internal static void jom(CChartWnd* self) => jnv(self);
 
     /// <summary>
     /// Pane 0 shows the 3-D view, pane 1 the table; the view is drawn again.
     /// </summary>
-    internal static void jnm(CChartWnd* self, int mode, int reserved1, int reserved2)
+    internal static void ChartWndSetPane(CChartWnd* self, int mode, int reserved1, int reserved2)
     {
         self->switchpane = mode;
-        jnv(self);
+        ChartWndRender(self);
     }
 
     /// <summary>
     /// The surface's colouring: off (-1) or a statistic mode with the lookup table.
     /// </summary>
-    internal static void jnw(CChartWnd* self, int mode, vtkLookupTable* lut)
+    internal static void ChartWndSetColorMode(CChartWnd* self, int mode, vtkLookupTable* lut)
     {
         self->colormode = mode;
         self->colorlut = lut;
-        jnv(self);
+        ChartWndRender(self);
     }
 
     /// <summary>
     /// The window's memory context comes into being when first needed.
     /// </summary>
-    internal static void jne(CChartWnd* self, CDC* dc, int reserved)
+    internal static void ChartWndPrepareMemDC(CChartWnd* self, CDC* dc, int reserved)
     {
         if (dc->m_hDC == null)
         {
@@ -1169,23 +1168,23 @@ unsafe partial class Module1
     /// The user message: new cells (wParam 1) are taken into the surface; any other value redraws.
     /// The pane is the one shown.
     /// </summary>
-    internal static void jni(CChartWnd* self, int switchpane, int lParam, int wParam)
+    internal static void ChartWndUpdate(CChartWnd* self, int switchpane, int lParam, int wParam)
     {
         if (wParam == 1)
         {
-            jnu(self, 2);
-            jnj(self);
+            ChartWndLoadChart(self, 2);
+            ChartWndApplyAxisMode(self);
         }
         else
         {
-            jnv(self);
+            ChartWndRender(self);
         }
     }
 
     /// <summary>
     /// The surface goes with the window's data.
     /// </summary>
-    internal static void jnk(CChartWnd* self)
+    internal static void ChartWndFreeSurface(CChartWnd* self)
     {
         if (self->mysurface != null)
         {
@@ -1196,14 +1195,14 @@ unsafe partial class Module1
         self->VVCnt = 0;
     }
 
-    internal static AFX_MSGMAP* jnd()
+    internal static AFX_MSGMAP* ChartWndGetThisMessageMap()
     {
         if (chartWndMap == null)
         {
             chartWndMap = AfxMessageMap(null,
-                new AFX_MSGMAP_ENTRY { nMessage = 0x405, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CChartWnd*, unsigned_int, int, int>)&jok },
-                new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CChartWnd*, void>)&joi },
-                new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CChartWnd*, CDC*, int>)&jny });
+                new AFX_MSGMAP_ENTRY { nMessage = 0x405, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CChartWnd*, unsigned_int, int, int>)&ChartWndOnUpdateMessage },
+                new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CChartWnd*, void>)&ChartWndOnDestroy },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CChartWnd*, CDC*, int>)&ChartWndOnEraseBkgnd });
         }
         return chartWndMap;
     }
@@ -1217,7 +1216,7 @@ unsafe partial class Module1
         if (chartWndVtbl == null)
         {
             chartWndVtbl = AfxNewVtbl("CChartWnd", null);
-            chartWndVtbl->GetMessageMap = (delegate*<CChartWnd*, AFX_MSGMAP*>)&jnc;
+            chartWndVtbl->GetMessageMap = (delegate*<CChartWnd*, AFX_MSGMAP*>)&ChartWndGetMessageMap;
         }
         *(int*)self = (int)chartWndVtbl;
         self->chart = chart;
@@ -1230,25 +1229,25 @@ unsafe partial class Module1
         self->visiblegrid = 1;
         var camera = (CAMERASETTNG*)@new((unsigned_int)sizeof(CAMERASETTNG));
         SetDefaultCamera(camera);
-        jnn(self, camera);
+        ChartWndSetCamera(self, camera);
         delete(camera);
-        jnu(self, 2);
+        ChartWndLoadChart(self, 2);
         return self;
     }
 
     /// <summary>
     /// After a change of the chart's cells: the chart window takes them again.
     /// </summary>
-    internal static void jfy(CChartDialg* self)
+    internal static void ChartDialgUpdateChart(CChartDialg* self)
     {
-        jnu(self->chartnodes0, 2);
-        jnj(self->chartnodes0);
+        ChartWndLoadChart(self->chartnodes0, 2);
+        ChartWndApplyAxisMode(self->chartnodes0);
     }
 
     /// <summary>
     /// The colour bar is drawn again.
     /// </summary>
-    internal static void jfx(CChartDialg* self)
+    internal static void ChartDialgRedrawColorBar(CChartDialg* self)
     {
         if (self->chartnodes0barSctrl != null)
         {
@@ -1259,16 +1258,16 @@ unsafe partial class Module1
     /// <summary>
     /// The chart's settings dialog, modal.
     /// </summary>
-    internal static void jge(CChartDialg* self, int reserved, int modal)
+    internal static void ChartDialgShowSettings(CChartDialg* self, int reserved, int modal)
     {
-        ejh((CDialog*)ChartSettingConstructor((CChartsetting*)@new((unsigned_int)sizeof(CChartsetting))));
+        DoModal((CDialog*)ChartSettingConstructor((CChartsetting*)@new((unsigned_int)sizeof(CChartsetting))));
     }
 
     /// <summary>
     /// The chart window fills the dialog under the toolbar, the colour bar the 40 pixels at its
     /// right.
     /// </summary>
-    internal static void jgo(CChartDialg* self)
+    internal static void ChartDialgLayout(CChartDialg* self)
     {
         tagRECT client;
         GetClientRect(self->m_hWnd, &client);
@@ -1285,15 +1284,15 @@ unsafe partial class Module1
     /// <summary>
     /// The information on the block selected in the chart window, modal.
     /// </summary>
-    internal static void jhm(CChartDialg* self, int block)
+    internal static void ChartDialgShowBlockInfo(CChartDialg* self, int block)
     {
-        ejh((CDialog*)ChartInfoConstructor((CChartInfo*)@new((unsigned_int)sizeof(CChartInfo))));
+        DoModal((CDialog*)ChartInfoConstructor((CChartInfo*)@new((unsigned_int)sizeof(CChartInfo))));
     }
 
     /// <summary>
     /// The axes of the chart the chart window shows: its x and y values and their counts.
     /// </summary>
-    internal static void jij(CChartDialg* self, float* xval, float* yval, int* xnum, int* ynum, int sorted)
+    internal static void ChartDialgGetAxes(CChartDialg* self, float* xval, float* yval, int* xnum, int* ynum, int sorted)
     {
         ChanChart* chart = self->chartnodes0 == null ? null : self->chartnodes0->chart;
         *xnum = chart == null ? 0 : chart->ncols;
@@ -1315,39 +1314,39 @@ unsafe partial class Module1
     {
         var values = (float*)malloc(2 * 128 * 4);
         int xnum, ynum;
-        jik(self, values, values + 128, &xnum, &ynum);
+        ChartDialgImportAxes(self, values, values + 128, &xnum, &ynum);
         free(values);
     }
 
     internal static void ChartDialgOnChartWindow(CChartDialg* self)
     {
-        ejh((CDialog*)ChartMeasureConstructor((CChartmeasure*)@new((unsigned_int)sizeof(CChartmeasure))));
+        DoModal((CDialog*)ChartMeasureConstructor((CChartmeasure*)@new((unsigned_int)sizeof(CChartmeasure))));
     }
 
-    internal static AFX_MSGMAP* jeu()
+    internal static AFX_MSGMAP* ChartDialgGetThisMessageMap()
     {
         if (chartDialgMap == null)
         {
             chartDialgMap = AfxMessageMap(&AfxDialogMessageMap,
-                CommandEntry(36212, (delegate*<CChartDialg*, void>)&jfc),
-                CommandEntry(36213, (delegate*<CChartDialg*, void>)&jfd),
-                CommandEntry(36217, (delegate*<CChartDialg*, void>)&jfm),
-                CommandEntry(36214, (delegate*<CChartDialg*, void>)&jfn),
-                CommandEntry(36215, (delegate*<CChartDialg*, void>)&jfo),
-                CommandEntry(37735, (delegate*<CChartDialg*, void>)&jiv),
-                CommandEntry(36693, (delegate*<CChartDialg*, void>)&jhn),
-                CommandEntry(36216, (delegate*<CChartDialg*, void>)&jhr),
-                CommandEntry(36218, (delegate*<CChartDialg*, void>)&jiw),
-                CommandEntry(36219, (delegate*<CChartDialg*, void>)&jih),
+                CommandEntry(36212, (delegate*<CChartDialg*, void>)&ChartDialgOnView3D),
+                CommandEntry(36213, (delegate*<CChartDialg*, void>)&ChartDialgOnViewTable),
+                CommandEntry(36217, (delegate*<CChartDialg*, void>)&ChartDialgOnColorNone),
+                CommandEntry(36214, (delegate*<CChartDialg*, void>)&ChartDialgOnColorMean),
+                CommandEntry(36215, (delegate*<CChartDialg*, void>)&ChartDialgOnColorDeviation),
+                CommandEntry(37735, (delegate*<CChartDialg*, void>)&ChartDialgOnShowGrids),
+                CommandEntry(36693, (delegate*<CChartDialg*, void>)&ChartDialgOnBlockInfo),
+                CommandEntry(36216, (delegate*<CChartDialg*, void>)&ChartDialgOnRefresh),
+                CommandEntry(36218, (delegate*<CChartDialg*, void>)&ChartDialgOnSettings),
+                CommandEntry(36219, (delegate*<CChartDialg*, void>)&ChartDialgOnResetCamera),
                 CommandEntry(36220, (delegate*<CChartDialg*, void>)&ChartDialgOnImport),
                 CommandEntry(36221, (delegate*<CChartDialg*, void>)&ChartDialgOnChartWindow),
                 CommandEntry(36222, (delegate*<CChartDialg*, void>)&jhf),
                 CommandEntry(36223, (delegate*<CChartDialg*, void>)&jhg),
-                new AFX_MSGMAP_ENTRY { nMessage = 0x406, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CChartDialg*, unsigned_int, int, int>)&jhi },
-                new AFX_MSGMAP_ENTRY { nMessage = 0x407, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CChartDialg*, unsigned_int, int, int>)&jhj },
-                new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CChartDialg*, unsigned_int, int, int, void>)&jgm },
-                new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<CChartDialg*, unsigned_int, tagRECT*, void>)&jgn },
-                new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CChartDialg*, void>)&jhd });
+                new AFX_MSGMAP_ENTRY { nMessage = 0x406, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CChartDialg*, unsigned_int, int, int>)&ChartDialgOnSetParamBlock },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x407, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CChartDialg*, unsigned_int, int, int>)&ChartDialgOnClearParamBlock },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CChartDialg*, unsigned_int, int, int, void>)&ChartDialgOnSize },
+                new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<CChartDialg*, unsigned_int, tagRECT*, void>)&ChartDialgOnSizing },
+                new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CChartDialg*, void>)&ChartDialgOnDestroy });
         }
         return chartDialgMap;
     }
@@ -1358,7 +1357,7 @@ unsafe partial class Module1
     /// </summary>
     internal static int ChartDialgOnInitDialog(CChartDialg* self)
     {
-        uqd((CDialog*)self);
+        DialogOnInitDialog((CDialog*)self);
         self->m_menu.m_hMenu = LoadMenuA(null, (sbyte*)131);
         SetMenu((int)self->m_hWnd, self->m_menu.m_hMenu);
         self->m_hWndToolBar = CreateToolBar(self->m_hWnd, 380, 36212, 36213, 36214, 36217, 36693);
@@ -1368,10 +1367,10 @@ unsafe partial class Module1
         CWndCreate((CWnd*)self->chartnodes0, null, &rect, (CWnd*)self, 1600);
         self->chartnodes0->isCreated = 1;
         CWndCreate((CWnd*)self->chartnodes0barSctrl, null, &rect, (CWnd*)self, 1601);
-        jgo(self);
-        jih(self);
-        jfc(self);
-        jfm(self);
+        ChartDialgLayout(self);
+        ChartDialgOnResetCamera(self);
+        ChartDialgOnView3D(self);
+        ChartDialgOnColorNone(self);
         return 1;
     }
 
@@ -1380,7 +1379,7 @@ unsafe partial class Module1
     /// </summary>
     internal static CChartDialg* ChartDialgConstructor(CChartDialg* self, ChanChart* chart, int log)
     {
-        ToolDialog(self, ref chartDialgVtbl, "CChartDialg", CChartDialg.IDD, (delegate*<CChartDialg*, AFX_MSGMAP*>)&jet, (delegate*<CChartDialg*, CDataExchange*, void>)&jes, (delegate*<CChartDialg*, int>)&ChartDialgOnInitDialog);
+        ToolDialog(self, ref chartDialgVtbl, "CChartDialg", CChartDialg.IDD, (delegate*<CChartDialg*, AFX_MSGMAP*>)&ChartDialgGetMessageMap, (delegate*<CChartDialg*, CDataExchange*, void>)&ChartDialgDoDataExchange, (delegate*<CChartDialg*, int>)&ChartDialgOnInitDialog);
         self->chartParams = (int)chart;
         self->paramPivot = log;
         self->chartnodes0 = ChartWndConstructor((CChartWnd*)@new((unsigned_int)sizeof(CChartWnd)), chart);
@@ -1388,31 +1387,31 @@ unsafe partial class Module1
         return self;
     }
 
-    internal static AFX_MSGMAP* jko() => chartSettingMap != null ? chartSettingMap : (chartSettingMap = AfxMessageMap(&AfxDialogMessageMap));
+    internal static AFX_MSGMAP* ChartSettingGetThisMessageMap() => chartSettingMap != null ? chartSettingMap : (chartSettingMap = AfxMessageMap(&AfxDialogMessageMap));
 
-    internal static AFX_MSGMAP* jjc() => chartInfoMap != null ? chartInfoMap : (chartInfoMap = AfxMessageMap(&AfxDialogMessageMap));
+    internal static AFX_MSGMAP* ChartInfoGetThisMessageMap() => chartInfoMap != null ? chartInfoMap : (chartInfoMap = AfxMessageMap(&AfxDialogMessageMap));
 
-    internal static AFX_MSGMAP* jjn() => chartMeasureMap != null ? chartMeasureMap : (chartMeasureMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CWnd*, unsigned_int, CPoint, void>)&jms }));
+    internal static AFX_MSGMAP* ChartMeasureGetThisMessageMap() => chartMeasureMap != null ? chartMeasureMap : (chartMeasureMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CWnd*, unsigned_int, CPoint, void>)&OnMouseMove }));
 
-    internal static AFX_MSGMAP* joz() => colorSetMap != null ? colorSetMap : (colorSetMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x135, nSig = (nint)AfxSig.AfxSig_hDWw, pfn = (delegate*<CColorSetDlg*, CDC*, CWnd*, unsigned_int, HBRUSH__*>)&jpc },
+    internal static AFX_MSGMAP* ColorSetGetThisMessageMap() => colorSetMap != null ? colorSetMap : (colorSetMap = AfxMessageMap(&AfxDialogMessageMap,
+        new AFX_MSGMAP_ENTRY { nMessage = 0x135, nSig = (nint)AfxSig.AfxSig_hDWw, pfn = (delegate*<CColorSetDlg*, CDC*, CWnd*, unsigned_int, HBRUSH__*>)&ColorSetOnCtlColor },
         new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CColorSetDlg*, unsigned_int, CPoint, void>)&ColorSetOnLButtonDown },
         new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CColorSetDlg*, unsigned_int, CPoint, void>)&ColorSetOnMouseMove },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CColorSetDlg*, unsigned_int, CPoint, void>)&jpn }));
+        new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CColorSetDlg*, unsigned_int, CPoint, void>)&ColorSetOnLButtonUp }));
 
     internal static CChartsetting* ChartSettingConstructor(CChartsetting* self) =>
-        (CChartsetting*)ToolDialog(self, ref chartSettingVtbl, "CChartsetting", CChartsetting.IDD, (delegate*<CChartsetting*, AFX_MSGMAP*>)&jkn, (delegate*<CChartsetting*, CDataExchange*, void>)&jkm, null);
+        (CChartsetting*)ToolDialog(self, ref chartSettingVtbl, "CChartsetting", CChartsetting.IDD, (delegate*<CChartsetting*, AFX_MSGMAP*>)&ChartSettingGetMessageMap, (delegate*<CChartsetting*, CDataExchange*, void>)&ChartSettingDoDataExchange, null);
 
     internal static CChartInfo* ChartInfoConstructor(CChartInfo* self) =>
-        (CChartInfo*)ToolDialog(self, ref chartInfoVtbl, "CChartInfo", CChartInfo.IDD, (delegate*<CChartInfo*, AFX_MSGMAP*>)&jjb, (delegate*<CChartInfo*, CDataExchange*, void>)&jja, null);
+        (CChartInfo*)ToolDialog(self, ref chartInfoVtbl, "CChartInfo", CChartInfo.IDD, (delegate*<CChartInfo*, AFX_MSGMAP*>)&ChartInfoGetMessageMap, (delegate*<CChartInfo*, CDataExchange*, void>)&ChartInfoDoDataExchange, null);
 
     internal static CChartmeasure* ChartMeasureConstructor(CChartmeasure* self) =>
-        (CChartmeasure*)ToolDialog(self, ref chartMeasureVtbl, "CChartmeasure", CChartmeasure.IDD, (delegate*<CChartmeasure*, AFX_MSGMAP*>)&jjm, null, null);
+        (CChartmeasure*)ToolDialog(self, ref chartMeasureVtbl, "CChartmeasure", CChartmeasure.IDD, (delegate*<CChartmeasure*, AFX_MSGMAP*>)&ChartMeasureGetMessageMap, null, null);
 
     internal static CColorSetDlg* ColorSetConstructor(CColorSetDlg* self)
     {
-        ToolDialog(self, ref colorSetVtbl, "CColorSetDlg", CColorSetDlg.IDD, (delegate*<CColorSetDlg*, AFX_MSGMAP*>)&joy, (delegate*<CColorSetDlg*, CDataExchange*, void>)&jox, null);
+        ToolDialog(self, ref colorSetVtbl, "CColorSetDlg", CColorSetDlg.IDD, (delegate*<CColorSetDlg*, AFX_MSGMAP*>)&ColorSetGetMessageMap, (delegate*<CColorSetDlg*, CDataExchange*, void>)&ColorSetDoDataExchange, null);
         self->bright = 1.0f;
         return self;
     }
@@ -1420,7 +1419,7 @@ unsafe partial class Module1
     /// <summary>
     /// A chart variable named name with its block and variable counts.
     /// </summary>
-    internal static ChartVariable* jlw(ChartVariable* self, sbyte* name, int nblocks, int ninternalVariables, int nvariable2)
+    internal static ChartVariable* ChartVariableConstructor(ChartVariable* self, sbyte* name, int nblocks, int ninternalVariables, int nvariable2)
     {
         CopyAnsi(AnsiString(name), (sbyte*)self + 4, 228);
         self->v232.nblocks = nblocks;
@@ -1432,18 +1431,18 @@ unsafe partial class Module1
     /// <summary>
     /// A trace variable: its name in the std::string at +16, and its counts.
     /// </summary>
-    internal static TraceVariable* jmf(TraceVariable* self, sbyte* name, int nblocks, int ninternalVariables, int nvariable2)
+    internal static TraceVariable* TraceVariableConstructor(TraceVariable* self, sbyte* name, int nblocks, int ninternalVariables, int nvariable2)
     {
         var text = (std.fy*)((int)self + 16);
-        izw(text);
-        izx(text, name);
+        StringConstructor(text);
+        AssignString(text, name);
         self->v216.v216v212.nblocks = nblocks;
         self->v216.v216v212.ninternalVariables = ninternalVariables;
         self->v216.v216v212.nvariable2 = nvariable2;
         return self;
     }
 
-    internal static PartialResult* jmk(PartialResult* self, sbyte* name, int nvariable2)
+    internal static PartialResult* PartialResultConstructor(PartialResult* self, sbyte* name, int nvariable2)
     {
         CopyAnsi(AnsiString(name), (sbyte*)self + 4, 224);
         self->v228.nvariable2 = nvariable2;
@@ -1454,7 +1453,7 @@ unsafe partial class Module1
     /// Loads the log window's session into the chart: the chart dialog's block (+164) is the
     /// session (block -1: the first of the list), and the chart recomputes.
     /// </summary>
-    internal static void jgk(uint chart, int sess, int block, int redraw)
+    internal static void ChartDialgSetSession(uint chart, int sess, int block, int redraw)
     {
         var self = (CChartDialg*)chart;
         self->dlgBlock.ChartDialdlgparamBlock = block == -1 ? (sess == 0 ? 0 : *(int*)(sess + 4)) : block;
@@ -1465,16 +1464,16 @@ unsafe partial class Module1
     }
 
     /// <summary>The chart dialog hides with its log window and shows again with it.</summary>
-    internal static void jha(uint chart) => ShowWindow(((CChartDialg*)chart)->m_hWnd, 0);
+    internal static void ChartDialgHideWithLog(uint chart) => ShowWindow(((CChartDialg*)chart)->m_hWnd, 0);
 
-    internal static void jhb(uint chart) => ShowWindow(((CChartDialg*)chart)->m_hWnd, 5);
+    internal static void ChartDialgShowWithLog(uint chart) => ShowWindow(((CChartDialg*)chart)->m_hWnd, 5);
 
-    /// <summary>After a divider drag the window it divides lays out again (ClogDialg's kic).</summary>
-    internal static void jig(uint window, int unused, int relayout)
+    /// <summary>After a divider drag the window it divides lays out again (ClogDialg's LogDialgRecalcLayout).</summary>
+    internal static void LogDialgDividerMoved(uint window, int unused, int relayout)
     {
         if (relayout != 0)
         {
-            kic((ClogDialg*)window);
+            LogDialgRecalcLayout((ClogDialg*)window);
         }
     }
 }

@@ -73,7 +73,7 @@ internal struct Cmeter { }
 
 /// <summary>
 /// A meter's vtable: the host's slots, then the meters' own virtuals: the layout for a new client
-/// rect (Meter_CalcLayout, SetMeterRect, kex), the drawing, and the sample feed (kzt, kez).
+/// rect (Meter_CalcLayout, SetMeterRect, LightmeterCalcLayout), the drawing, and the sample feed (Meter_SetValueFromSample, LightmeterTakeSample).
 /// </summary>
 internal unsafe struct CmeterVtbl
 {

@@ -97,46 +97,46 @@ internal partial class Module1
     internal static unsafe void MathLibNewEntry_OnOK(CMathLibNewEntry* dlg)
     {
         // Control 1299 is read into field 164. Then CB_GETCURSEL is sent to the window handle at
-        // offset 32 of the object that uqj returns for 1299, and urk is applied to that string
+        // offset 32 of the object that CWndGetDlgItem returns for 1299, and Empty is applied to that string
         // only when the selected index is 0.
         ATL.CString* selectionText = (ATL.CString*)((nint)dlg + 164);
-        uqb((CWnd*)dlg, 1299, selectionText);
+        GetDlgItemText((CWnd*)dlg, 1299, selectionText);
         // CB_GETCURSEL
-        if (SendMessageA(*(int*)((nint)uqj((CWnd*)dlg, 1299) + 32), 327u, 0u, 0) == 0)
+        if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)dlg, 1299) + 32), 327u, 0u, 0) == 0)
         {
-            urk((ATL.CSimpleString*)selectionText);
+            Empty((ATL.CSimpleString*)selectionText);
         }
         ATL.CString* entryText = (ATL.CString*)((nint)dlg + 156);
-        uqb((CWnd*)dlg, 1208, entryText);
-        uqb((CWnd*)dlg, 1001, (ATL.CString*)((nint)dlg + 152));
-        // Field 160 holds the library value. Zero skips the kqi lookup entirely.
+        GetDlgItemText((CWnd*)dlg, 1208, entryText);
+        GetDlgItemText((CWnd*)dlg, 1001, (ATL.CString*)((nint)dlg + 152));
+        // Field 160 holds the library value. Zero skips the MathLibHasEntry lookup entirely.
         int library = *(int*)((nint)dlg + 160);
-        // Three outcomes: uqg true leads to uts; a nonzero kqi result shows message 36384 and
-        // calls neither uts nor uqe; otherwise uqe runs.
-        if (uqg((ATL.CSimpleString*)entryText))
+        // Three outcomes: IsEmpty true leads to DialogOnCancel; a nonzero MathLibHasEntry result shows message 36384 and
+        // calls neither DialogOnCancel nor DialogOnOK; otherwise DialogOnOK runs.
+        if (IsEmpty((ATL.CSimpleString*)entryText))
         {
-            uts((CDialog*)dlg);
+            DialogOnCancel((CDialog*)dlg);
         }
-        else if (library != 0 && kqi(library, uqf((ATL.CSimpleString*)entryText)) != 0)
+        else if (library != 0 && MathLibHasEntry(library, GetString((ATL.CSimpleString*)entryText)) != 0)
         {
             AfxMessageBox(36384u, 0u, uint.MaxValue);
         }
         else
         {
-            uqe((CDialog*)dlg);
+            DialogOnOK((CDialog*)dlg);
         }
     }
 
     /// <summary>
-    /// kqq runs only when the library field is set, and it gets the text already held in field 148.
+    /// MathLibFillEntryDialog runs only when the library field is set, and it gets the text already held in field 148.
     /// Returning 1 tells MFC to set the default focus.
     /// </summary>
     internal static unsafe int MathLibNewEntry_OnInitDialog(CMathLibNewEntry* dlg)
     {
-        uqd((CDialog*)dlg);
+        DialogOnInitDialog((CDialog*)dlg);
         if (*(int*)((nint)dlg + 160) != 0)
         {
-            kqq(*(int*)((nint)dlg + 160), uqf((ATL.CSimpleString*)((nint)dlg + 148)), (CDialog*)dlg);
+            MathLibFillEntryDialog(*(int*)((nint)dlg + 160), GetString((ATL.CSimpleString*)((nint)dlg + 148)), (CDialog*)dlg);
         }
         return 1;
     }
@@ -198,8 +198,8 @@ internal partial class Module1
         } while (ch != 0);
         *(int*)((nint)parser + 28864) = 0;
         // Field 28864 has just been reset to 0. The caller's original ps, not the heap copy, is
-        // handed with the CString at 28988 to usc.
-        usc((ATL.CString*)((nint)parser + 28988), ps);
+        // handed with the CString at 28988 to CStringAssign.
+        CStringAssign((ATL.CString*)((nint)parser + 28988), ps);
     }
 
     /// <summary>
@@ -366,9 +366,9 @@ internal partial class Module1
 
     internal static unsafe std.basic_string* String_Assign(std.basic_string* str, std.basic_string* _Right)
     {
-        // Passes start 0 and count uint.MaxValue to izx, the std::string convention for "to the
+        // Passes start 0 and count uint.MaxValue to AssignString, the std::string convention for "to the
         // end".
-        return izx(str, _Right, 0u, uint.MaxValue);
+        return AssignString(str, _Right, 0u, uint.MaxValue);
     }
 
     internal static unsafe int Buffer_Append(Buffers.CharBuffer2048* _Dest, sbyte* _Source)
@@ -384,28 +384,28 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* MathTrace_GetMessageMap(CMathTrace* dlg)
     {
-        return kuu();
+        return MathTraceGetThisMessageMap();
     }
 
     internal static unsafe void MathTrace_OnConfirm(CMathTrace* dlg)
     {
-        // Control 1000 is read into field 148 before upy is called with 1300.
-        uqb((CWnd*)dlg, 1000, (ATL.CString*)((nint)dlg + 148));
-        upy((CDialog*)dlg, 1300);
+        // Control 1000 is read into field 148 before EndDialog is called with 1300.
+        GetDlgItemText((CWnd*)dlg, 1000, (ATL.CString*)((nint)dlg + 148));
+        EndDialog((CDialog*)dlg, 1300);
     }
 
     internal static unsafe void MathTrace_UpdateControls(CMathTrace* dlg)
     {
-        // uqm is applied with 1 to control 1300 only when field 176 is nonzero.
+        // EnableWindow is applied with 1 to control 1300 only when field 176 is nonzero.
         if (*(int*)((nint)dlg + 176) != 0)
         {
-            uqm(uqj((CWnd*)dlg, 1300), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)dlg, 1300), 1);
         }
     }
 
     internal static unsafe void MDFDlg_Close(CMDFDlg* dlg)
     {
-        upz((CDialog*)dlg);
+        DialogDestructor((CDialog*)dlg);
     }
 
     internal static unsafe void MDFWriter_Release(CMDFWriter* writer)
@@ -442,7 +442,7 @@ internal partial class Module1
         uint commandId = (uint)(slot + 35801);
         // The menu at offset 156 is the main menu, and its submenu at position 4 holds the log
         // entries.
-        int logMenu = *(int*)((nint)uqq(GetSubMenu(*(int*)((nint)dlg + 156), 4)) + 4);
+        int logMenu = *(int*)((nint)MenuFromHandle(GetSubMenu(*(int*)((nint)dlg + 156), 4)) + 4);
         int itemCount = GetMenuItemCount(logMenu);
         // 1024 is MF_BYPOSITION with MF_ENABLED. It enables top-level item 4 before the menu bar
         // is redrawn.
@@ -496,16 +496,16 @@ internal partial class Module1
 
     internal static unsafe void SersimDlg_Refresh(CSersimDlg* dlg)
     {
-        kwh(dlg, 0);
+        SersimDlgShowValues(dlg, 0);
     }
 
     internal static unsafe void SersimDlg_BuildChannelMenu(CSersimDlg* dlg)
     {
-        // Takes submenu 2 of top-level item 1, then kgq receives field 216, that submenu, 35200
+        // Takes submenu 2 of top-level item 1, then LogClassFillChannelMenu receives field 216, that submenu, 35200
         // and mode 2.
-        CMenu* subMenu = uqq(GetSubMenu(*(int*)((nint)uqq(GetSubMenu(*(int*)((nint)dlg + 156), 1)) + 4), 2));
-        kgq(*(int*)((nint)dlg + 216), subMenu, 35200, (LGETMODE)2);
-        lui(dlg);
+        CMenu* subMenu = MenuFromHandle(GetSubMenu(*(int*)((nint)MenuFromHandle(GetSubMenu(*(int*)((nint)dlg + 156), 1)) + 4), 2));
+        LogClassFillChannelMenu(*(int*)((nint)dlg + 216), subMenu, 35200, (LGETMODE)2);
+        CWndDrawMenuBar(dlg);
     }
 
     internal static unsafe void SersimDlg_ToggleConnection(CSersimDlg* dlg)
@@ -523,7 +523,7 @@ internal partial class Module1
         else if (endcomthread == 0)
         {
             wantdisconnect = 0;
-            kwg(dlg);
+            SersimDlgConnect(dlg);
         }
         // endcomthread is read again after the calls above, so the button shows whatever state
         // they left. Message 1026 (WM_USER+2) carries id 37009.
@@ -559,8 +559,8 @@ internal partial class Module1
 
     internal static unsafe int Pen_CreatePen(CPen* pen, int nPenStyle, int nWidth, uint crColor)
     {
-        // The new pen handle is attached through urc, and urc's result is returned.
-        return urc((CGdiObject*)pen, (void*)CreatePen(nPenStyle, nWidth, crColor));
+        // The new pen handle is attached through AttachObject, and AttachObject's result is returned.
+        return AttachObject((CGdiObject*)pen, (void*)CreatePen(nPenStyle, nWidth, crColor));
     }
 
     internal static unsafe int Bitmap_GetBitmap(CBitmap* bitmap, tagBITMAP* pBitMap)
@@ -582,7 +582,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* Meter_GetMessageMap(Cmeter* meter)
     {
-        return kzf();
+        return Meter_GetThisMessageMap();
     }
 
     internal static unsafe void Meter_Invalidate(Cmeter* meter, int bErase)
@@ -650,33 +650,33 @@ internal partial class Module1
 
     internal static unsafe int Meter_OnMouseActivate(Cmeter* meter, CWnd* pWnd, uint nHitTest, uint message)
     {
-        // uwo runs only when field 140 is set, and it gets field 144. The return value always
-        // comes from urw.
+        // NotifyOwnerActivated runs only when field 140 is set, and it gets field 144. The return value always
+        // comes from Default.
         uint owner = (uint)(*(int*)((nint)meter + 140));
         if (owner != 0u)
         {
-            uwo(owner, (CWnd*)meter, (uint)(*(int*)((nint)meter + 144)));
+            NotifyOwnerActivated(owner, (CWnd*)meter, (uint)(*(int*)((nint)meter + 144)));
         }
-        return urw((CWnd*)meter);
+        return Default((CWnd*)meter);
     }
 
     internal static unsafe void Meter_OnMouseEvent(Cmeter* meter, uint nFlags, CPoint point)
     {
-        urw((CWnd*)meter);
+        Default((CWnd*)meter);
     }
 
     internal static unsafe CBitmap* DC_GetCurrentBitmap(CDC* dc)
     {
         // OBJ_BITMAP
-        return (CBitmap*)uvf(GetCurrentObject(*(int*)((nint)dc + 8), 7u));
+        return (CBitmap*)GdiObjectFromHandle(GetCurrentObject(*(int*)((nint)dc + 8), 7u));
     }
 
     internal static unsafe void CellArray_InsertCellPoint(vtkCellArray* cells, int id)
     {
-        // The counter at 28 is post-incremented, so mtn receives the index before the increment.
+        // The counter at 28 is post-incremented, so vtkIdTypeArrayInsertValue receives the index before the increment.
         int index = *(int*)((nint)cells + 28);
         *(int*)((nint)cells + 28) = index + 1;
-        mtn(*(int*)((nint)cells + 36), index, id);
+        vtkIdTypeArrayInsertValue(*(int*)((nint)cells + 36), index, id);
     }
 
     /// <summary>
@@ -1014,7 +1014,7 @@ internal partial class Module1
     static unsafe AFX_MSGMAP* mathTraceMap;
 
     /// <summary>1 when the library already has an entry of that name (case ignored), else 0.</summary>
-    internal static unsafe int kqi(int library, sbyte* name)
+    internal static unsafe int MathLibHasEntry(int library, sbyte* name)
     {
         for (int i = 0; i < *(int*)library; i++)
             if (_stricmp((sbyte*)*(int*)(library + 4 + i * 4), name) == 0)
@@ -1026,9 +1026,9 @@ internal partial class Module1
     /// Fills the dialog from the library: combo 1299 lists no entry (item 0) and then each entry;
     /// the named one is selected and its text shown in 1001.
     /// </summary>
-    internal static unsafe void kqq(int library, sbyte* name, CDialog* dlg)
+    internal static unsafe void MathLibFillEntryDialog(int library, sbyte* name, CDialog* dlg)
     {
-        int combo = *(int*)((nint)uqj((CWnd*)dlg, 1299) + 32);
+        int combo = *(int*)((nint)CWndGetDlgItem((CWnd*)dlg, 1299) + 32);
         SendMessageA(combo, 0x143u, 0u, (int)ArenaString(""));
         int selected = 0;
         for (int i = 0; i < *(int*)library; i++)
@@ -1038,7 +1038,7 @@ internal partial class Module1
             if (name != null && _stricmp(entry, name) == 0)
             {
                 selected = i + 1;
-                uqc((CWnd*)dlg, 1001, entry + 64);
+                SetDlgItemText((CWnd*)dlg, 1001, entry + 64);
             }
         }
         SendMessageA(combo, 0x14Eu, (uint)selected, 0);
@@ -1061,7 +1061,7 @@ internal partial class Module1
         ToolDialog(dlg, ref mathLibNewEntryVtbl, "CMathLibNewEntry", CMathLibNewEntry.IDD, null, (delegate*<CMathLibNewEntry*, CDataExchange*, void>)&MathLibNewEntry_DoDataExchange, (delegate*<CMathLibNewEntry*, int>)&MathLibNewEntry_OnInitDialog, pParent);
         mathLibNewEntryVtbl->OnOK = (delegate*<CMathLibNewEntry*, void>)&MathLibNewEntry_OnOK;
         for (int offset = 148; offset <= 164; offset += offset == 156 ? 8 : 4)
-            eil((az*)((nint)dlg + offset));
+            CStringConstructor((az*)((nint)dlg + offset));
         *(int*)((nint)dlg + 160) = library;
         return dlg;
     }
@@ -1072,12 +1072,12 @@ internal partial class Module1
         if (mathlibrary == 0)
             mathlibrary = (int)calloc(1u, 132u);
         var dlg = MathLibNewEntryConstructor((CMathLibNewEntry*)@new((uint)sizeof(CMathLibNewEntry)), parent, mathlibrary);
-        if (ejh((CDialog*)dlg) == 1)
+        if (DoModal((CDialog*)dlg) == 1)
         {
-            MathLibAddEntry(mathlibrary, uqf((ATL.CSimpleString*)((nint)dlg + 156)), uqf((ATL.CSimpleString*)((nint)dlg + 152)));
-            MathLibEvaluate(uqf((ATL.CSimpleString*)((nint)dlg + 152)));
+            MathLibAddEntry(mathlibrary, GetString((ATL.CSimpleString*)((nint)dlg + 156)), GetString((ATL.CSimpleString*)((nint)dlg + 152)));
+            MathLibEvaluate(GetString((ATL.CSimpleString*)((nint)dlg + 152)));
         }
-        upz((CDialog*)dlg);
+        DialogDestructor((CDialog*)dlg);
         delete(dlg);
     }
 
@@ -1110,7 +1110,7 @@ internal partial class Module1
     internal static unsafe int Mathpars_Evaluate(CMathpars* parser, sbyte* name, short* data, int count, double* results)
     {
         var registrar = MTNewRegistrar();
-        var area = ksi((areasimple*)@new(2320u), 1);
+        var area = AreasimpleConstructor((areasimple*)@new(2320u), 1);
         MTDefineFunc(registrar, ArenaString("area"), (MTFunctionI*)area);
         var value = (double*)malloc(8u);
         MTDefineVar(registrar, name, value);
@@ -1130,20 +1130,20 @@ internal partial class Module1
     }
 
     /// <summary>CMathTrace's message map: 1300 confirms.</summary>
-    internal static unsafe AFX_MSGMAP* kuu() => mathTraceMap != null ? mathTraceMap
+    internal static unsafe AFX_MSGMAP* MathTraceGetThisMessageMap() => mathTraceMap != null ? mathTraceMap
         : (mathTraceMap = AfxMessageMap(&AfxDialogMessageMap, CommandEntry(1300, (delegate*<CMathTrace*, void>)&MathTrace_OnConfirm)));
 
     internal static unsafe CMathTrace* MathTraceConstructor(CMathTrace* dlg, CWnd* pParent, int enableConfirm)
     {
         ToolDialog(dlg, ref mathTraceVtbl, "CMathTrace", CMathTrace.IDD, (delegate*<CMathTrace*, AFX_MSGMAP*>)&MathTrace_GetMessageMap, (delegate*<CMathTrace*, CDataExchange*, void>)&MathTrace_DoDataExchange, (delegate*<CMathTrace*, int>)&MathTraceOnInitDialog, pParent);
-        eil((az*)((nint)dlg + 148));
+        CStringConstructor((az*)((nint)dlg + 148));
         *(int*)((nint)dlg + 176) = enableConfirm;
         return dlg;
     }
 
     internal static unsafe int MathTraceOnInitDialog(CMathTrace* dlg)
     {
-        uqd((CDialog*)dlg);
+        DialogOnInitDialog((CDialog*)dlg);
         MathTrace_UpdateControls(dlg);
         return 1;
     }

@@ -2,7 +2,7 @@
  * Holds the handlers and helpers behind a set of MFC dialogs and property pages, plus small
  * routines for encoding speeds, looking up channels and testing feature flags. Most handlers
  * follow one pattern: read a control's state into a byte at a fixed offset of the page object, set
- * a dirty byte, and pass 1 to eit for a shared control (1231 on the aux page, 1375 on the ECG
+ * a dirty byte, and pass 1 to EnableWindow for a shared control (1231 on the aux page, 1375 on the ECG
  * pages). Child dialogs reach their owning CAuxPage through a pointer stored in their own object
  * and call AuxPageSetModified on it. Pages with a dirty flag ask a Yes/No question on finish or
  * OK, and apply settings only when the answer is Yes. Window handles are always read from offset
@@ -13,12 +13,12 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     /// <summary>
-    /// Each dialog destructor here only passes the object, cast to CDialog, to eio; no cleanup
+    /// Each dialog destructor here only passes the object, cast to CDialog, to DialogDestructor; no cleanup
     /// specific to the dialog runs before that.
     /// </summary>
     internal static unsafe void AccelSensDestructor(CAccelSens* self)
     {
-        eio((CDialog*)self);
+        DialogDestructor((CDialog*)self);
     }
 
     /// <summary>
@@ -47,11 +47,11 @@ internal partial class Module1
         if (Globalaccaxis == 0)
         {
             Globalaccaxis = 1;
-            eig((CWnd*)self, 1231, 1u);
+            CheckDlgButton((CWnd*)self, 1231, 1u);
             // Control 1229 always gets the inverse of what 1231 got; the flag is 1 here, so check
             // is 0.
             var check = (uint)(Globalaccaxis == 0 ? 1 : 0);
-            eig((CWnd*)self, 1229, check);
+            CheckDlgButton((CWnd*)self, 1229, check);
             // The value at offset 148 of this dialog is used as the owning CAuxPage, so it must
             // point to a live page before this handler runs.
             AuxPageSetModified((CAuxPage*)*(int*)((byte*)self + 148));
@@ -63,10 +63,10 @@ internal partial class Module1
         if (Globalaccaxis != 0)
         {
             Globalaccaxis = 0;
-            eig((CWnd*)self, 1231, 0u);
+            CheckDlgButton((CWnd*)self, 1231, 0u);
             // The flag is now 0, so control 1229 gets 1 while control 1231 got 0.
             var check = (uint)(Globalaccaxis == 0 ? 1 : 0);
-            eig((CWnd*)self, 1229, check);
+            CheckDlgButton((CWnd*)self, 1229, check);
             AuxPageSetModified((CAuxPage*)*(int*)((byte*)self + 148));
         }
     }
@@ -77,7 +77,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int DialogCreate(CDialog* dialog, uint nIDTemplate, CWnd* pParentWnd)
     {
-        return ccr(dialog, (sbyte*)(ushort)nIDTemplate, pParentWnd);
+        return Create(dialog, (sbyte*)(ushort)nIDTemplate, pParentWnd);
     }
 
     internal static unsafe void WindowEnable(CWnd* wnd)
@@ -110,7 +110,7 @@ internal partial class Module1
 
     internal static unsafe void AdvsensDestructor(CAdvsens* self)
     {
-        eio((CDialog*)self);
+        DialogDestructor((CDialog*)self);
     }
 
     internal static unsafe void AdvsensDoDataExchange(CAdvsens* self, CDataExchange* pDX)
@@ -138,7 +138,7 @@ internal partial class Module1
 
     internal static unsafe void AuxbinfoDestructor(CAuxbinfo* self)
     {
-        eio((CDialog*)self);
+        DialogDestructor((CDialog*)self);
     }
 
     internal static unsafe void AuxbinfoDoDataExchange(CAuxbinfo* self, CDataExchange* pDX)
@@ -273,7 +273,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* AuxPageGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
     internal static unsafe void AuxPageDoDataExchange(CAuxPage* self, CDataExchange* pDX)
@@ -286,19 +286,19 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Transfers data with arguments 0 and 1, then passes the modified flag at offset 1096 to eit
+    /// Transfers data with arguments 0 and 1, then passes the modified flag at offset 1096 to EnableWindow
     /// for control 1231. That control then follows the stored flag instead of keeping whatever
     /// AuxPageSetModified last forced.
     /// </summary>
     internal static unsafe void AuxPageRefresh(CAuxPage* self)
     {
         AuxPageTransferData(self, 0, 1);
-        eit(eis((CWnd*)self, 1231), *(int*)((byte*)self + 1096));
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1231), *(int*)((byte*)self + 1096));
     }
 
     /// <summary>
     /// When AuxPageTransferData with arguments 1 and 1 returns zero, the apply stops and returns 0;
-    /// neither the dyn call nor eiv is reached.
+    /// neither the dyn call nor PropertyPageOnKillActive is reached.
     /// </summary>
     internal static unsafe int AuxPageOnApply(CAuxPage* self)
     {
@@ -308,47 +308,28 @@ internal partial class Module1
         }
 
         dyn(gCSheet);
-        return eiv((CPropertyPage*)self);
+        return PropertyPageOnKillActive((CPropertyPage*)self);
     }
 
     /// <summary>
     /// Sets the modified flag at offset 1096, which AuxPageRefresh later reads, and immediately
-    /// passes 1 to eit for control 1231. The child dialogs call this through their owner pointer.
+    /// passes 1 to EnableWindow for control 1231. The child dialogs call this through their owner pointer.
     /// </summary>
     internal static unsafe void AuxPageSetModified(CAuxPage* self)
     {
         *(int*)((byte*)self + 1096) = 1;
-        eit(eis((CWnd*)self, 1231), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1231), 1);
     }
 
     /// <summary>
-    /// Stores the low byte of eiq's result for control 1374 at offset 567, then marks the page
+    /// Stores the low byte of IsDlgButtonChecked's result for control 1374 at offset 567, then marks the page
     /// modified inline, the same way AuxPageSetModified does.
     /// </summary>
     internal static unsafe void AuxPageOnCheckOption(CAuxPage* self)
     {
-        *(sbyte*)((byte*)self + 567) = (sbyte)eiq((CWnd*)self, 1374);
+        *(sbyte*)((byte*)self + 567) = (sbyte)IsDlgButtonChecked((CWnd*)self, 1374);
         *(int*)((byte*)self + 1096) = 1;
-        eit(eis((CWnd*)self, 1231), 1);
-    }
-
-    /// <summary>
-    /// Sends CB_SETCURSEL (334). The combo box returns the new index, or CB_ERR when nSelect is out
-    /// of range, and an index of -1 clears the selection.
-    /// </summary>
-    internal static unsafe int ComboSetCurSel(CComboBox* combo, int nSelect)
-    {
-        return SendMessageA(*(int*)((byte*)combo + 32), 334u, (uint)nSelect, 0);
-    }
-
-    /// <summary>
-    /// Sends CB_ADDSTRING (323) with the string pointer in lParam. The result is the zero-based
-    /// index the string landed at, which depends on whether the box sorts, or a negative error
-    /// code.
-    /// </summary>
-    internal static unsafe int ComboAddString(CComboBox* combo, sbyte* lpszString)
-    {
-        return SendMessageA(*(int*)((byte*)combo + 32), 323u, 0u, (int)lpszString);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1231), 1);
     }
 
     /// <summary>
@@ -390,11 +371,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The page classes here return eja, but this one returns ejd.
+    /// The page classes here return GetPropertyPageClass, but this one returns GetDialogClass.
     /// </summary>
     internal static unsafe CRuntimeClass* CanImsAdvancedGetBaseClass()
     {
-        return ejd();
+        return GetDialogClass();
     }
 
     internal static unsafe void CanImsAdvancedDoDataExchange(canImsAdvanced* self, CDataExchange* pDX)
@@ -433,13 +414,13 @@ internal partial class Module1
             }
         }
 
-        // ejc runs on every path, whether the user answered Yes, answered No or was never asked.
-        ejc((CDialog*)self);
+        // DialogOnOK runs on every path, whether the user answered Yes, answered No or was never asked.
+        DialogOnOK((CDialog*)self);
     }
 
     internal static unsafe CRuntimeClass* CanImsSetPageGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
     internal static unsafe void CanImsSetPageDoDataExchange(canImsSetPage* self, CDataExchange* pDX)
@@ -452,31 +433,31 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Message 327 is CB_GETCURSEL. The low byte of eiw's result for control 1408 is stored at
+    /// Message 327 is CB_GETCURSEL. The low byte of SendDlgItemMessage's result for control 1408 is stored at
     /// offset 184 before the advanced controls are updated. The next three handlers do the same for
     /// controls 1409, 1410 and 1407 at offsets 185, 186 and 201.
     /// </summary>
     internal static unsafe void CanImsSetPageOnCheckconnclick(canImsSetPage* self)
     {
-        *(sbyte*)((byte*)self + 184) = (sbyte)eiw((CWnd*)self, 1408, 327u, 0u, 0);
+        *(sbyte*)((byte*)self + 184) = (sbyte)SendDlgItemMessage((CWnd*)self, 1408, 327u, 0u, 0);
         CanImsSetPageUpdateAdvanced(self);
     }
 
     internal static unsafe void CanImsSetPageOnCheckintenableclick(canImsSetPage* self)
     {
-        *(sbyte*)((byte*)self + 185) = (sbyte)eiw((CWnd*)self, 1409, 327u, 0u, 0);
+        *(sbyte*)((byte*)self + 185) = (sbyte)SendDlgItemMessage((CWnd*)self, 1409, 327u, 0u, 0);
         CanImsSetPageUpdateAdvanced(self);
     }
 
     internal static unsafe void CanImsSetPageOnCheckmemenableclick(canImsSetPage* self)
     {
-        *(sbyte*)((byte*)self + 186) = (sbyte)eiw((CWnd*)self, 1410, 327u, 0u, 0);
+        *(sbyte*)((byte*)self + 186) = (sbyte)SendDlgItemMessage((CWnd*)self, 1410, 327u, 0u, 0);
         CanImsSetPageUpdateAdvanced(self);
     }
 
     internal static unsafe void CanImsSetPageOnEnChangeEditadvances(canImsSetPage* self)
     {
-        *(sbyte*)((byte*)self + 201) = (sbyte)eiw((CWnd*)self, 1407, 327u, 0u, 0);
+        *(sbyte*)((byte*)self + 201) = (sbyte)SendDlgItemMessage((CWnd*)self, 1407, 327u, 0u, 0);
         CanImsSetPageUpdateAdvanced(self);
     }
 
@@ -511,7 +492,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* ConnDiagGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
     internal static unsafe void ConnDiagDoDataExchange(CConnDiag* self, CDataExchange* pDX)
@@ -533,15 +514,15 @@ internal partial class Module1
 
     internal static unsafe int ConnDiagOnDestroy(CConnDiag* self)
     {
-        // The GDI object whose handle is stored at offset 876 is deleted before eiv runs, so
+        // The GDI object whose handle is stored at offset 876 is deleted before PropertyPageOnKillActive runs, so
         // nothing may draw with it after this point.
         DeleteObject(*(int*)((byte*)self + 876));
-        return eiv((CPropertyPage*)self);
+        return PropertyPageOnKillActive((CPropertyPage*)self);
     }
 
     internal static unsafe void DacAdvancedDestructor(CDacAdvanced* self)
     {
-        eio((CDialog*)self);
+        DialogDestructor((CDialog*)self);
     }
 
     internal static unsafe void DacAdvancedDoDataExchange(CDacAdvanced* self, CDataExchange* pDX)
@@ -556,9 +537,9 @@ internal partial class Module1
     /// <summary>
     /// In WM_COMMAND, wParam holds the control ID in its low word and the notification code in its
     /// high word. Code 512 is EN_KILLFOCUS: when edit 1160 or 1158 loses focus, its text is
-    /// committed. A failed commit returns 1 so eka never sees the message, while a successful
-    /// commit falls through to eka. Code 0 (a button click) goes to DacAdvancedOnButton first, and
-    /// eka runs only if that returns 0.
+    /// committed. A failed commit returns 1 so OnCommand never sees the message, while a successful
+    /// commit falls through to OnCommand. Code 0 (a button click) goes to DacAdvancedOnButton first, and
+    /// OnCommand runs only if that returns 0.
     /// </summary>
     internal static unsafe int DacAdvancedOnCommand(CDacAdvanced* self, uint wParam, int lParam)
     {
@@ -576,7 +557,7 @@ internal partial class Module1
             return 1;
         }
 
-        return eka((CWnd*)self, wParam, lParam);
+        return OnCommand((CWnd*)self, wParam, lParam);
     }
 
     /// <summary>
@@ -619,12 +600,12 @@ internal partial class Module1
         var id = -1;
         if (*(int*)((byte*)pMsg + 4) == 258 && (*(int*)((byte*)pMsg + 8) & 255) == 13)
         {
-            if (*(int*)pMsg == *(int*)((byte*)eis((CWnd*)self, 1160) + 32))
+            if (*(int*)pMsg == *(int*)((byte*)CWndGetDlgItem((CWnd*)self, 1160) + 32))
             {
                 id = 1160;
             }
 
-            if (*(int*)pMsg == *(int*)((byte*)eis((CWnd*)self, 1158) + 32))
+            if (*(int*)pMsg == *(int*)((byte*)CWndGetDlgItem((CWnd*)self, 1158) + 32))
             {
                 id = 1158;
             }
@@ -635,13 +616,13 @@ internal partial class Module1
             }
         }
 
-        // Every message is still passed to ejy, including an Enter that just triggered a commit.
-        return ejy((CDialog*)self, pMsg);
+        // Every message is still passed to DialogPreTranslateMessage, including an Enter that just triggered a commit.
+        return DialogPreTranslateMessage((CDialog*)self, pMsg);
     }
 
     internal static unsafe CRuntimeClass* Ecg1SetPageGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
     internal static unsafe void Ecg1SetPageDoDataExchange(ECG1SetPage* self, CDataExchange* pDX)
@@ -656,7 +637,7 @@ internal partial class Module1
     /// <summary>
     /// The byte at offset 168 is this page's dirty flag, and every change handler below sets it.
     /// When it is set and the user answers Yes (IDYES, 6) to the MB_YESNO prompt, the settings are
-    /// applied; eiv runs either way.
+    /// applied; PropertyPageOnKillActive runs either way.
     /// </summary>
     internal static unsafe int Ecg1SetPageOnWizardFinish(ECG1SetPage* self)
     {
@@ -665,17 +646,17 @@ internal partial class Module1
             Ecg1SetPageApplySettings(self);
         }
 
-        return eiv((CPropertyPage*)self);
+        return PropertyPageOnKillActive((CPropertyPage*)self);
     }
 
     /// <summary>
-    /// Each ECG1 handler sets the dirty byte at 168, passes 1 to eit for control 1375, and then
+    /// Each ECG1 handler sets the dirty byte at 168, passes 1 to EnableWindow for control 1375, and then
     /// records its own choice. Heat-on stores 0 at offset 170 and heat-off stores 1. The ECG2 page
     /// instead stores 1 for heat-on, at offset 201.
     /// </summary>
     internal static unsafe void Ecg1SetPageOnCheckheatonclick(ECG1SetPage* self)
     {
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 168) = 1;
         *(sbyte*)((byte*)self + 170) = 0;
     }
@@ -683,17 +664,17 @@ internal partial class Module1
     internal static unsafe void Ecg1SetPageOnCheckheatoffclick(ECG1SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 170) = 1;
     }
 
     internal static unsafe void Ecg1SetPageOnCheckrtdenclick(ECG1SetPage* self)
     {
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 168) = 1;
         // Message 240 is BM_GETCHECK. Only BST_CHECKED (1) stores 1 at offset 171, so an unchecked
         // box and an indeterminate box both store 0.
-        if (SendMessageA(*(int*)((byte*)eis((CWnd*)self, 1400) + 32), 240u, 0u, 0) == 1)
+        if (SendMessageA(*(int*)((byte*)CWndGetDlgItem((CWnd*)self, 1400) + 32), 240u, 0u, 0) == 1)
         {
             *(sbyte*)((byte*)self + 171) = 1;
         }
@@ -709,14 +690,14 @@ internal partial class Module1
     internal static unsafe void Ecg1SetPageOnCheckmemsampleclick(ECG1SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 197) = 0;
     }
 
     internal static unsafe void Ecg1SetPageOnCheckmemaverageclick(ECG1SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 197) = 1;
     }
 
@@ -728,7 +709,7 @@ internal partial class Module1
     internal static unsafe void Ecg1SetPageOnRadiousepoururn3k(ECG1SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 189) = 3;
         Ecg1SetPageSetTypeRateVisibility(self);
         Ecg1SetPageUpdateRateVisibility(self);
@@ -737,7 +718,7 @@ internal partial class Module1
     internal static unsafe void Ecg1SetPageOnRadiousepoururn5k(ECG1SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 189) = 2;
         Ecg1SetPageSetTypeRateVisibility(self);
         Ecg1SetPageUpdateRateVisibility(self);
@@ -746,7 +727,7 @@ internal partial class Module1
     internal static unsafe void Ecg1SetPageOnRadiopoururn10k(ECG1SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 189) = 1;
         Ecg1SetPageSetTypeRateVisibility(self);
         Ecg1SetPageUpdateRateVisibility(self);
@@ -754,39 +735,39 @@ internal partial class Module1
 
     internal static unsafe void Ecg1SetPageOnEnChangeEdccinstartsec(ECG1SetPage* self)
     {
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 168) = 1;
     }
 
     /// <summary>
-    /// The three average handlers store one more than eiw's CB_GETCURSEL (327) result: control 1546
+    /// The three average handlers store one more than SendDlgItemMessage's CB_GETCURSEL (327) result: control 1546
     /// goes to offset 195, 1547 to 193 and 1548 to 194. A returned 0 stores 1, and a returned -1
     /// (no selection) stores 0.
     /// </summary>
     internal static unsafe void Ecg1SetPageOnRadiooneaverage(ECG1SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
-        *(sbyte*)((byte*)self + 195) = (sbyte)(eiw((CWnd*)self, 1546, 327u, 0u, 0) + 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 195) = (sbyte)(SendDlgItemMessage((CWnd*)self, 1546, 327u, 0u, 0) + 1);
     }
 
     internal static unsafe void Ecg1SetPageOnRadiotwoaverage(ECG1SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
-        *(sbyte*)((byte*)self + 193) = (sbyte)(eiw((CWnd*)self, 1547, 327u, 0u, 0) + 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 193) = (sbyte)(SendDlgItemMessage((CWnd*)self, 1547, 327u, 0u, 0) + 1);
     }
 
     internal static unsafe void Ecg1SetPageOnRadiothreeaverage(ECG1SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
-        *(sbyte*)((byte*)self + 194) = (sbyte)(eiw((CWnd*)self, 1548, 327u, 0u, 0) + 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 194) = (sbyte)(SendDlgItemMessage((CWnd*)self, 1548, 327u, 0u, 0) + 1);
     }
 
     internal static unsafe CRuntimeClass* Ecg2SetPageGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
     internal static unsafe void Ecg2SetPageDoDataExchange(ECG2SetPage* self, CDataExchange* pDX)
@@ -809,7 +790,7 @@ internal partial class Module1
             Ecg2SetPageApplySettings(self);
         }
 
-        return eiv((CPropertyPage*)self);
+        return PropertyPageOnKillActive((CPropertyPage*)self);
     }
 
     internal static unsafe void Ecg2SetPageOnCheckintenableclick(ECG2SetPage* self)
@@ -818,34 +799,34 @@ internal partial class Module1
 
     /// <summary>
     /// Uses the same control-to-offset pairs as ECG1 (1548 to 194, 1547 to 193, 1546 to 195). This
-    /// handler reads 1548, whereas the ECG1 handler of the same name reads 1546; each stores eiw's
+    /// handler reads 1548, whereas the ECG1 handler of the same name reads 1546; each stores SendDlgItemMessage's
     /// result plus one.
     /// </summary>
     internal static unsafe void Ecg2SetPageOnRadiooneaverage(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
-        *(sbyte*)((byte*)self + 194) = (sbyte)(eiw((CWnd*)self, 1548, 327u, 0u, 0) + 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 194) = (sbyte)(SendDlgItemMessage((CWnd*)self, 1548, 327u, 0u, 0) + 1);
     }
 
     internal static unsafe void Ecg2SetPageOnRadiotwoaverage(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
-        *(sbyte*)((byte*)self + 193) = (sbyte)(eiw((CWnd*)self, 1547, 327u, 0u, 0) + 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 193) = (sbyte)(SendDlgItemMessage((CWnd*)self, 1547, 327u, 0u, 0) + 1);
     }
 
     internal static unsafe void Ecg2SetPageOnRadiothreeaverage(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
-        *(sbyte*)((byte*)self + 195) = (sbyte)(eiw((CWnd*)self, 1546, 327u, 0u, 0) + 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 195) = (sbyte)(SendDlgItemMessage((CWnd*)self, 1546, 327u, 0u, 0) + 1);
     }
 
     internal static unsafe void Ecg2SetPageOnRadiousepoururn3k(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 189) = 1;
         Ecg2SetPageSetTypeRateVisibility(self);
         Ecg2SetPageUpdateRateVisibility(self);
@@ -854,7 +835,7 @@ internal partial class Module1
     internal static unsafe void Ecg2SetPageOnRadiousepoururn5k(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 189) = 2;
         Ecg2SetPageSetTypeRateVisibility(self);
         Ecg2SetPageUpdateRateVisibility(self);
@@ -863,7 +844,7 @@ internal partial class Module1
     internal static unsafe void Ecg2SetPageOnRadiopoururn10k(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 189) = 3;
         Ecg2SetPageSetTypeRateVisibility(self);
         Ecg2SetPageUpdateRateVisibility(self);
@@ -872,22 +853,22 @@ internal partial class Module1
     internal static unsafe void Ecg2SetPageOnCheckheatonclick(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 201) = 1;
     }
 
     internal static unsafe void Ecg2SetPageOnCheckheatoffclick(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 201) = 0;
     }
 
     internal static unsafe void Ecg2SetPageOnCheckrtdenclick(ECG2SetPage* self)
     {
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 168) = 1;
-        if (SendMessageA(*(int*)((byte*)eis((CWnd*)self, 1400) + 32), 240u, 0u, 0) == 1)
+        if (SendMessageA(*(int*)((byte*)CWndGetDlgItem((CWnd*)self, 1400) + 32), 240u, 0u, 0) == 1)
         {
             *(sbyte*)((byte*)self + 171) = 1;
         }
@@ -904,47 +885,47 @@ internal partial class Module1
     internal static unsafe void Ecg2SetPageOnCheckmemaverageclick(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 170) = 1;
     }
 
     internal static unsafe void Ecg2SetPageOnCheckmemsampleclick(ECG2SetPage* self)
     {
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 168) = 1;
         *(sbyte*)((byte*)self + 170) = 0;
     }
 
     /// <summary>
-    /// These edit-change handlers store eiw's CB_GETCURSEL result plus one: control 1549 goes to
+    /// These edit-change handlers store SendDlgItemMessage's CB_GETCURSEL result plus one: control 1549 goes to
     /// offset 196, 1550 to 198, 1551 to 197 and 1552 to 199.
     /// </summary>
     internal static unsafe void Ecg2SetPageOnEnChangeEdccinstartsec(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
-        *(sbyte*)((byte*)self + 196) = (sbyte)(eiw((CWnd*)self, 1549, 327u, 0u, 0) + 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 196) = (sbyte)(SendDlgItemMessage((CWnd*)self, 1549, 327u, 0u, 0) + 1);
     }
 
     internal static unsafe void Ecg2SetPageOnEnChangeEdecginstartmin(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
-        *(sbyte*)((byte*)self + 198) = (sbyte)(eiw((CWnd*)self, 1550, 327u, 0u, 0) + 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 198) = (sbyte)(SendDlgItemMessage((CWnd*)self, 1550, 327u, 0u, 0) + 1);
     }
 
     internal static unsafe void Ecg2SetPageOnEnChangeEdcc2startmin(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
-        *(sbyte*)((byte*)self + 197) = (sbyte)(eiw((CWnd*)self, 1551, 327u, 0u, 0) + 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 197) = (sbyte)(SendDlgItemMessage((CWnd*)self, 1551, 327u, 0u, 0) + 1);
     }
 
     internal static unsafe void Ecg2SetPageOnEnChangeEdcc2startsec(ECG2SetPage* self)
     {
         *(sbyte*)((byte*)self + 168) = 1;
-        eit(eis((CWnd*)self, 1375), 1);
-        *(sbyte*)((byte*)self + 199) = (sbyte)(eiw((CWnd*)self, 1552, 327u, 0u, 0) + 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((byte*)self + 199) = (sbyte)(SendDlgItemMessage((CWnd*)self, 1552, 327u, 0u, 0) + 1);
     }
 
     /// <summary>
@@ -953,9 +934,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void Ecg2SetPageOnCheckrtdn(ECG2SetPage* self)
     {
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 168) = 1;
-        if (SendMessageA(*(int*)((byte*)eis((CWnd*)self, 1401) + 32), 240u, 0u, 0) == 1)
+        if (SendMessageA(*(int*)((byte*)CWndGetDlgItem((CWnd*)self, 1401) + 32), 240u, 0u, 0) == 1)
         {
             *(short*)((byte*)self + 190) = 1;
         }
@@ -971,31 +952,31 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void Ecg2SetPageOnCheckrtdchan4toggle(ECG2SetPage* self)
     {
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 168) = 1;
     }
 
     internal static unsafe void Ecg2SetPageOnRadiochanx(ECG2SetPage* self)
     {
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 168) = 1;
     }
 
     internal static unsafe void Ecg2SetPageOnRadiochany(ECG2SetPage* self)
     {
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 168) = 1;
     }
 
     internal static unsafe void Ecg2SetPageOnRadiochanz(ECG2SetPage* self)
     {
-        eit(eis((CWnd*)self, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 168) = 1;
     }
 
     internal static unsafe void FreqsensDestructor(CFreqsens* self)
     {
-        eio((CDialog*)self);
+        DialogDestructor((CDialog*)self);
     }
 
     internal static unsafe void FreqsensDoDataExchange(CFreqsens* self, CDataExchange* pDX)
@@ -1125,7 +1106,7 @@ internal partial class Module1
 
     internal static unsafe void InputOrigDestructor(CInputOrig* self)
     {
-        eio((CDialog*)self);
+        DialogDestructor((CDialog*)self);
     }
 
     internal static unsafe void InputOrigDoDataExchange(CInputOrig* self, CDataExchange* pDX)
@@ -1139,7 +1120,7 @@ internal partial class Module1
 
     internal static unsafe void LEDColorsetDestructor(CLEDColorset* self)
     {
-        eio((CDialog*)self);
+        DialogDestructor((CDialog*)self);
     }
 
     internal static unsafe void LEDColorsetDoDataExchange(CLEDColorset* self, CDataExchange* pDX)
@@ -1161,9 +1142,9 @@ internal partial class Module1
     {
         if (pScrollBar != null)
         {
-            var red = (CSliderCtrl*)eis((CWnd*)self, 1302);
-            CSliderCtrl* blue = (CSliderCtrl*)eis((CWnd*)self, 1303);
-            var lp = (CSliderCtrl*)eis((CWnd*)self, 1304);
+            var red = (CSliderCtrl*)CWndGetDlgItem((CWnd*)self, 1302);
+            CSliderCtrl* blue = (CSliderCtrl*)CWndGetDlgItem((CWnd*)self, 1303);
+            var lp = (CSliderCtrl*)CWndGetDlgItem((CWnd*)self, 1304);
             var hWnd = *(int*)((byte*)pScrollBar + 32);
             // Message 1024 is TBM_GETPOS. Example: position 11 gives 20.
             var num =
@@ -1206,23 +1187,23 @@ internal partial class Module1
                 *(ushort*)((byte*)self + 152) = (ushort)((*(ushort*)((byte*)self + 152) & num2) | num3 * num);
             }
 
-            // ecn and XDSetDiode receive the word, with the values at offsets 148, 156 and 160,
+            // StoreDiodeColor and XDSetDiode receive the word, with the values at offsets 148, 156 and 160,
             // after every scroll from a non-null bar, even when the word did not change.
-            ecn(*(int*)((byte*)self + 156), *(int*)((byte*)self + 160), *(int*)((byte*)self + 148),
+            StoreDiodeColor(*(int*)((byte*)self + 156), *(int*)((byte*)self + 160), *(int*)((byte*)self + 148),
                 *(ushort*)((byte*)self + 152));
             XDSetDiode(*(int*)((byte*)self + 148), *(ushort*)((byte*)self + 152));
         }
     }
 
     /// <summary>
-    /// Sets a range of 0 to 31 (ekb, then TBM_SETRANGEMAX 1032), a page size of 4 (TBM_SETPAGESIZE
+    /// Sets a range of 0 to 31 (SliderCtrlSetRange, then TBM_SETRANGEMAX 1032), a page size of 4 (TBM_SETPAGESIZE
     /// 1045) and the position with redraw (TBM_SETPOS 1029, wParam 1). The position is 31 minus
     /// val, the same inversion that OnHScroll undoes.
     /// </summary>
     internal static unsafe void LEDColorsetSetOneSlider(CLEDColorset* self, int id, int val)
     {
-        CSliderCtrl* f = (CSliderCtrl*)eis((CWnd*)self, id);
-        ekb(f, 0, 31, 0);
+        CSliderCtrl* f = (CSliderCtrl*)CWndGetDlgItem((CWnd*)self, id);
+        SliderCtrlSetRange(f, 0, 31, 0);
         SendMessageA(*(int*)((byte*)f + 32), 1032u, 0u, 31);
         SendMessageA(*(int*)((byte*)f + 32), 1045u, 0u, 4);
         SendMessageA(*(int*)((byte*)f + 32), 1029u, 1u, 31 - val);
@@ -1236,7 +1217,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int LEDColorsetOnInitDialog(CLEDColorset* self)
     {
-        eim((CDialog*)self);
+        DialogOnInitDialog((CDialog*)self);
         LEDColorsetSetOneSlider(self, 1302, *(ushort*)((byte*)self + 152) >> 10 & 31);
         LEDColorsetSetOneSlider(self, 1303, *(ushort*)((byte*)self + 152) >> 5 & 31);
         LEDColorsetSetOneSlider(self, 1304, *(ushort*)((byte*)self + 152) & 31);
@@ -1246,7 +1227,7 @@ internal partial class Module1
 
     internal static unsafe void LMAfrDestructor(LMAfr* self)
     {
-        eio((CDialog*)self);
+        DialogDestructor((CDialog*)self);
     }
 
     internal static unsafe void LMAfrDoDataExchange(LMAfr* self, CDataExchange* pDX)
@@ -1265,7 +1246,7 @@ internal partial class Module1
 
     internal static unsafe void SearchDialogDestructor(CSearchDialog* self)
     {
-        eio((CDialog*)self);
+        DialogDestructor((CDialog*)self);
     }
 
     /// <summary>
@@ -1356,7 +1337,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* LMDacsetPageGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
     internal static unsafe void LMDacsetPageDoDataExchange(CLMDacsetPage* self, CDataExchange* pDX)
@@ -1443,14 +1424,14 @@ internal partial class Module1
     /// <summary>A dialog made with NewDialog runs modal, then goes with its destructor.</summary>
     static unsafe void RunModalDialog(CDialog* dialog, void* destructor)
     {
-        ejh(dialog);
+        DoModal(dialog);
         ((delegate*<CDialog*, void>)destructor)(dialog);
         delete(dialog);
     }
 
     internal static unsafe CAuxPage* AuxPageConstructor(CAuxPage* self, int nIDCaption)
     {
-        eiz((CPropertyPage*)self, CAuxPage.IDD, (uint)nIDCaption, 0);
+        PropertyPageConstructor((CPropertyPage*)self, CAuxPage.IDD, (uint)nIDCaption, 0);
         AfxVtbl* vt = ClassVtbl("CAuxPage", self, (delegate*<CAuxPage*, AFX_MSGMAP*>)&AuxPageGetMessageMap, (delegate*<CAuxPage*, CDataExchange*, void>)&AuxPageDoDataExchange);
         vt->OnInitDialog = (delegate*<CAuxPage*, int>)&AuxPageOnInitDialog;
         vt->OnApply = (delegate*<CAuxPage*, int>)&AuxPageOnApply;
@@ -1464,7 +1445,7 @@ internal partial class Module1
     /// <summary>The page shows what the unit keeps.</summary>
     internal static unsafe int AuxPageOnInitDialog(CAuxPage* self)
     {
-        eim((CDialog*)self);
+        DialogOnInitDialog((CDialog*)self);
         AuxPageRefresh(self);
         return 1;
     }
@@ -1480,10 +1461,10 @@ internal partial class Module1
         if (save == 0)
         {
             if (withUnit != 0 && UnitLoad((int)CAuxPage.CMD, record, 928) != 0) Globalaccaxis = record[400];
-            eig((CWnd*)self, 1374, *(byte*)((byte*)self + 567));
+            CheckDlgButton((CWnd*)self, 1374, *(byte*)((byte*)self + 567));
             return 1;
         }
-        *(sbyte*)((byte*)self + 567) = (sbyte)eiq((CWnd*)self, 1374);
+        *(sbyte*)((byte*)self + 567) = (sbyte)IsDlgButtonChecked((CWnd*)self, 1374);
         record[400] = (byte)Globalaccaxis;
         if (withUnit != 0 && UnitSave((int)CAuxPage.CMD, record, 928) == 0) return 0;
         *(int*)((byte*)self + 1096) = 0;
@@ -1514,7 +1495,7 @@ internal partial class Module1
 
     internal static unsafe CAccelSens* AccelSensConstructor(CAccelSens* self, CAuxPage* owner)
     {
-        eip((CDialog*)self, CAccelSens.IDD, null);
+        DialogConstructor((CDialog*)self, CAccelSens.IDD, null);
         ClassVtbl("CAccelSens", self, (delegate*<CAccelSens*, AFX_MSGMAP*>)&AccelSensGetMessageMap, (delegate*<CAccelSens*, CDataExchange*, void>)&AccelSensDoDataExchange);
         *(int*)((byte*)self + 148) = (int)owner;
         return self;
@@ -1526,7 +1507,7 @@ internal partial class Module1
 
     internal static unsafe CAdvsens* AdvsensConstructor(CAdvsens* self, CAuxPage* owner)
     {
-        eip((CDialog*)self, CAdvsens.IDD, null);
+        DialogConstructor((CDialog*)self, CAdvsens.IDD, null);
         ClassVtbl("CAdvsens", self, (delegate*<CAdvsens*, AFX_MSGMAP*>)&AdvsensGetMessageMap, (delegate*<CAdvsens*, CDataExchange*, void>)&AdvsensDoDataExchange);
         *(int*)((byte*)self + 148) = (int)owner;
         return self;
@@ -1538,7 +1519,7 @@ internal partial class Module1
 
     internal static unsafe CFreqsens* FreqsensConstructor(CFreqsens* self, CAuxPage* owner)
     {
-        eip((CDialog*)self, CFreqsens.IDD, null);
+        DialogConstructor((CDialog*)self, CFreqsens.IDD, null);
         ClassVtbl("CFreqsens", self, (delegate*<CFreqsens*, AFX_MSGMAP*>)&FreqsensGetMessageMap, (delegate*<CFreqsens*, CDataExchange*, void>)&FreqsensDoDataExchange);
         *(int*)((byte*)self + 152) = (int)owner;
         return self;
@@ -1549,7 +1530,7 @@ internal partial class Module1
 
     internal static unsafe CAuxbinfo* AuxbinfoConstructor(CAuxbinfo* self)
     {
-        eip((CDialog*)self, CAuxbinfo.IDD, null);
+        DialogConstructor((CDialog*)self, CAuxbinfo.IDD, null);
         AfxVtbl* vt = ClassVtbl("CAuxbinfo", self, (delegate*<CAuxbinfo*, AFX_MSGMAP*>)&AuxbinfoGetMessageMap, (delegate*<CAuxbinfo*, CDataExchange*, void>)&AuxbinfoDoDataExchange);
         vt->OnOK = (delegate*<CAuxbinfo*, void>)&AuxbinfoOnOK;
         vt->OnCancel = (delegate*<CAuxbinfo*, void>)&AuxbinfoOnCancel;
@@ -1560,7 +1541,7 @@ internal partial class Module1
 
     internal static unsafe CInputOrig* InputOrigConstructor(CInputOrig* self)
     {
-        eip((CDialog*)self, CInputOrig.IDD, null);
+        DialogConstructor((CDialog*)self, CInputOrig.IDD, null);
         ClassVtbl("CInputOrig", self, (delegate*<CInputOrig*, AFX_MSGMAP*>)&InputOrigGetMessageMap, (delegate*<CInputOrig*, CDataExchange*, void>)&InputOrigDoDataExchange);
         return self;
     }
@@ -1576,7 +1557,7 @@ internal partial class Module1
 
     internal static unsafe canImsSetPage* CanImsSetPageConstructor(canImsSetPage* self)
     {
-        eiz((CPropertyPage*)self, canImsSetPage.IDD, 0, 0);
+        PropertyPageConstructor((CPropertyPage*)self, canImsSetPage.IDD, 0, 0);
         AfxVtbl* vt = ClassVtbl("canImsSetPage", self, (delegate*<canImsSetPage*, AFX_MSGMAP*>)&CanImsSetPageGetMessageMap, (delegate*<canImsSetPage*, CDataExchange*, void>)&CanImsSetPageDoDataExchange);
         vt->OnInitDialog = (delegate*<canImsSetPage*, int>)&CanImsSetPageOnInitDialog;
         return self;
@@ -1592,12 +1573,12 @@ internal partial class Module1
     /// <summary>The page shows the unit's CAN/IMS record: connection, interrupt, memory and advances.</summary>
     internal static unsafe int CanImsSetPageOnInitDialog(canImsSetPage* self)
     {
-        eim((CDialog*)self);
+        DialogOnInitDialog((CDialog*)self);
         UnitLoad((int)canImsSetPage.CMD, (byte*)self + 184, canImsSetPage.LENGTH);
-        eiw((CWnd*)self, 1408, 334u, *((byte*)self + 184), 0);
-        eiw((CWnd*)self, 1409, 334u, *((byte*)self + 185), 0);
-        eiw((CWnd*)self, 1410, 334u, *((byte*)self + 186), 0);
-        eiw((CWnd*)self, 1407, 334u, *((byte*)self + 201), 0);
+        SendDlgItemMessage((CWnd*)self, 1408, 334u, *((byte*)self + 184), 0);
+        SendDlgItemMessage((CWnd*)self, 1409, 334u, *((byte*)self + 185), 0);
+        SendDlgItemMessage((CWnd*)self, 1410, 334u, *((byte*)self + 186), 0);
+        SendDlgItemMessage((CWnd*)self, 1407, 334u, *((byte*)self + 201), 0);
         CanImsSetPageUpdateAdvanced(self);
         return 1;
     }
@@ -1606,19 +1587,19 @@ internal partial class Module1
     internal static unsafe void CanImsSetPageUpdateAdvanced(canImsSetPage* self)
     {
         int connected = *((byte*)self + 184) != 0 ? 1 : 0;
-        eit(eis((CWnd*)self, 1409), connected);
-        eit(eis((CWnd*)self, 1410), connected);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1409), connected);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1410), connected);
     }
 
     /// <summary>Button 1411: the advanced dialog, owned by this page, applies the page's record.</summary>
     internal static unsafe void CanImsSetPageOnAdvanced(canImsSetPage* self)
     {
-        RunModalDialog((CDialog*)CanImsAdvancedConstructor(NewDialog<canImsAdvanced>(), (int)self), (delegate*<CDialog*, void>)&eio);
+        RunModalDialog((CDialog*)CanImsAdvancedConstructor(NewDialog<canImsAdvanced>(), (int)self), (delegate*<CDialog*, void>)&DialogDestructor);
     }
 
     internal static unsafe canImsAdvanced* CanImsAdvancedConstructor(canImsAdvanced* self, int owner)
     {
-        eip((CDialog*)self, canImsAdvanced.IDD, null);
+        DialogConstructor((CDialog*)self, canImsAdvanced.IDD, null);
         AfxVtbl* vt = ClassVtbl("canImsAdvanced", self, (delegate*<canImsAdvanced*, AFX_MSGMAP*>)&CanImsAdvancedGetMessageMap, (delegate*<canImsAdvanced*, CDataExchange*, void>)&CanImsAdvancedDoDataExchange);
         vt->OnOK = (delegate*<canImsAdvanced*, void>)&CanImsAdvancedOnOK;
         *(int*)((byte*)self + 160) = owner;
@@ -1643,7 +1624,7 @@ internal partial class Module1
 
     internal static unsafe CConnDiag* ConnDiagConstructor(CConnDiag* self)
     {
-        eiz((CPropertyPage*)self, CConnDiag.IDD, 0, 0);
+        PropertyPageConstructor((CPropertyPage*)self, CConnDiag.IDD, 0, 0);
         AfxVtbl* vt = ClassVtbl("CConnDiag", self, (delegate*<CConnDiag*, AFX_MSGMAP*>)&ConnDiagGetMessageMap, (delegate*<CConnDiag*, CDataExchange*, void>)&ConnDiagDoDataExchange);
         vt->OnKillActive = (delegate*<CConnDiag*, int>)&ConnDiagOnDestroy;
         return self;
@@ -1653,7 +1634,7 @@ internal partial class Module1
 
     internal static unsafe ECG1SetPage* Ecg1SetPageConstructor(ECG1SetPage* self)
     {
-        eiz((CPropertyPage*)self, ECG1SetPage.IDD, 0, 0);
+        PropertyPageConstructor((CPropertyPage*)self, ECG1SetPage.IDD, 0, 0);
         AfxVtbl* vt = ClassVtbl("ECG1SetPage", self, (delegate*<ECG1SetPage*, AFX_MSGMAP*>)&Ecg1SetPageGetMessageMap, (delegate*<ECG1SetPage*, CDataExchange*, void>)&Ecg1SetPageDoDataExchange);
         vt->OnInitDialog = (delegate*<ECG1SetPage*, int>)&Ecg1SetPageOnInitDialog;
         vt->OnKillActive = (delegate*<ECG1SetPage*, int>)&Ecg1SetPageOnWizardFinish;
@@ -1677,17 +1658,17 @@ internal partial class Module1
     /// <summary>The page shows the unit's ECG1 record (+170..+201).</summary>
     internal static unsafe int Ecg1SetPageOnInitDialog(ECG1SetPage* self)
     {
-        eim((CDialog*)self);
+        DialogOnInitDialog((CDialog*)self);
         var record = (byte*)self;
         UnitLoad((int)ECG1SetPage.CMD, record + 170, 32);
-        eig((CWnd*)self, 1415, record[170] == 0 ? 1u : 0u);
-        eig((CWnd*)self, 1416, record[170] != 0 ? 1u : 0u);
-        eig((CWnd*)self, 1400, record[171]);
-        eig((CWnd*)self, 1417, record[197] == 0 ? 1u : 0u);
-        eig((CWnd*)self, 1418, record[197]);
-        eiw((CWnd*)self, 1546, 334u, (uint)(record[195] - 1), 0);
-        eiw((CWnd*)self, 1547, 334u, (uint)(record[193] - 1), 0);
-        eiw((CWnd*)self, 1548, 334u, (uint)(record[194] - 1), 0);
+        CheckDlgButton((CWnd*)self, 1415, record[170] == 0 ? 1u : 0u);
+        CheckDlgButton((CWnd*)self, 1416, record[170] != 0 ? 1u : 0u);
+        CheckDlgButton((CWnd*)self, 1400, record[171]);
+        CheckDlgButton((CWnd*)self, 1417, record[197] == 0 ? 1u : 0u);
+        CheckDlgButton((CWnd*)self, 1418, record[197]);
+        SendDlgItemMessage((CWnd*)self, 1546, 334u, (uint)(record[195] - 1), 0);
+        SendDlgItemMessage((CWnd*)self, 1547, 334u, (uint)(record[193] - 1), 0);
+        SendDlgItemMessage((CWnd*)self, 1548, 334u, (uint)(record[194] - 1), 0);
         Ecg1SetPageSetTypeRateVisibility(self);
         Ecg1SetPageUpdateRateVisibility(self);
         return 1;
@@ -1696,13 +1677,13 @@ internal partial class Module1
     /// <summary>The sensor-type radio that the byte at +189 names: 3 is 3k (1419), 2 is 5k, 1 is 10k.</summary>
     internal static unsafe void Ecg1SetPageSetTypeRateVisibility(ECG1SetPage* self)
     {
-        for (int i = 0; i < 3; i++) eig((CWnd*)self, 1419 + i, *((byte*)self + 189) == 3 - i ? 1u : 0u);
+        for (int i = 0; i < 3; i++) CheckDlgButton((CWnd*)self, 1419 + i, *((byte*)self + 189) == 3 - i ? 1u : 0u);
     }
 
     /// <summary>A 3k sensor takes one rate (1546), a 5k two and a 10k all three.</summary>
     internal static unsafe void Ecg1SetPageUpdateRateVisibility(ECG1SetPage* self)
     {
-        for (int i = 0; i < 3; i++) eit(eis((CWnd*)self, 1546 + i), i < 4 - *((byte*)self + 189) ? 1 : 0);
+        for (int i = 0; i < 3; i++) EnableWindow(CWndGetDlgItem((CWnd*)self, 1546 + i), i < 4 - *((byte*)self + 189) ? 1 : 0);
     }
 
     internal static unsafe void Ecg1SetPageApplySettings(ECG1SetPage* self) => EcgSetPageApplySettings((CWnd*)self, (int)ECG1SetPage.CMD);
@@ -1712,12 +1693,12 @@ internal partial class Module1
     {
         UnitSave(cmd, (byte*)page + 170, 32);
         *((byte*)page + 168) = 0;
-        eit(eis(page, 1375), 0);
+        EnableWindow(CWndGetDlgItem(page, 1375), 0);
     }
 
     internal static unsafe ECG2SetPage* Ecg2SetPageConstructor(ECG2SetPage* self)
     {
-        eiz((CPropertyPage*)self, ECG2SetPage.IDD, 0, 0);
+        PropertyPageConstructor((CPropertyPage*)self, ECG2SetPage.IDD, 0, 0);
         AfxVtbl* vt = ClassVtbl("ECG2SetPage", self, (delegate*<ECG2SetPage*, AFX_MSGMAP*>)&Ecg2SetPageGetMessageMap, (delegate*<ECG2SetPage*, CDataExchange*, void>)&Ecg2SetPageDoDataExchange);
         vt->OnInitDialog = (delegate*<ECG2SetPage*, int>)&Ecg2SetPageOnInitDialog;
         vt->OnKillActive = (delegate*<ECG2SetPage*, int>)&Ecg2SetPageOnWizardFinish;
@@ -1750,17 +1731,17 @@ internal partial class Module1
     /// <summary>The page shows the unit's ECG2 record (+170..+201).</summary>
     internal static unsafe int Ecg2SetPageOnInitDialog(ECG2SetPage* self)
     {
-        eim((CDialog*)self);
+        DialogOnInitDialog((CDialog*)self);
         var record = (byte*)self;
         UnitLoad((int)ECG2SetPage.CMD, record + 170, 32);
-        eig((CWnd*)self, 1415, record[201]);
-        eig((CWnd*)self, 1416, record[201] == 0 ? 1u : 0u);
-        eig((CWnd*)self, 1400, record[171]);
-        eig((CWnd*)self, 1401, record[190]);
-        eig((CWnd*)self, 1417, record[170] == 0 ? 1u : 0u);
-        eig((CWnd*)self, 1418, record[170]);
-        for (int i = 0; i < 3; i++) eiw((CWnd*)self, 1546 + i, 334u, (uint)(record[new[] { 195, 193, 194 }[i]] - 1), 0);
-        for (int i = 0; i < 4; i++) eiw((CWnd*)self, 1549 + i, 334u, (uint)(record[new[] { 196, 198, 197, 199 }[i]] - 1), 0);
+        CheckDlgButton((CWnd*)self, 1415, record[201]);
+        CheckDlgButton((CWnd*)self, 1416, record[201] == 0 ? 1u : 0u);
+        CheckDlgButton((CWnd*)self, 1400, record[171]);
+        CheckDlgButton((CWnd*)self, 1401, record[190]);
+        CheckDlgButton((CWnd*)self, 1417, record[170] == 0 ? 1u : 0u);
+        CheckDlgButton((CWnd*)self, 1418, record[170]);
+        for (int i = 0; i < 3; i++) SendDlgItemMessage((CWnd*)self, 1546 + i, 334u, (uint)(record[new[] { 195, 193, 194 }[i]] - 1), 0);
+        for (int i = 0; i < 4; i++) SendDlgItemMessage((CWnd*)self, 1549 + i, 334u, (uint)(record[new[] { 196, 198, 197, 199 }[i]] - 1), 0);
         Ecg2SetPageSetTypeRateVisibility(self);
         Ecg2SetPageUpdateRateVisibility(self);
         return 1;
@@ -1769,20 +1750,20 @@ internal partial class Module1
     /// <summary>The sensor-type radio that the byte at +189 names: 1 is 3k (1419), 2 is 5k, 3 is 10k.</summary>
     internal static unsafe void Ecg2SetPageSetTypeRateVisibility(ECG2SetPage* self)
     {
-        for (int i = 0; i < 3; i++) eig((CWnd*)self, 1419 + i, *((byte*)self + 189) == i + 1 ? 1u : 0u);
+        for (int i = 0; i < 3; i++) CheckDlgButton((CWnd*)self, 1419 + i, *((byte*)self + 189) == i + 1 ? 1u : 0u);
     }
 
     /// <summary>A 3k sensor takes one rate (1546), a 5k two and a 10k all three.</summary>
     internal static unsafe void Ecg2SetPageUpdateRateVisibility(ECG2SetPage* self)
     {
-        for (int i = 0; i < 3; i++) eit(eis((CWnd*)self, 1546 + i), i < *((byte*)self + 189) ? 1 : 0);
+        for (int i = 0; i < 3; i++) EnableWindow(CWndGetDlgItem((CWnd*)self, 1546 + i), i < *((byte*)self + 189) ? 1 : 0);
     }
 
     internal static unsafe void Ecg2SetPageApplySettings(ECG2SetPage* self) => EcgSetPageApplySettings((CWnd*)self, (int)ECG2SetPage.CMD);
 
     internal static unsafe CDacAdvanced* DacAdvancedConstructor(CDacAdvanced* self, CLMDacsetPage* owner)
     {
-        eip((CDialog*)self, CDacAdvanced.IDD, null);
+        DialogConstructor((CDialog*)self, CDacAdvanced.IDD, null);
         AfxVtbl* vt = ClassVtbl("CDacAdvanced", self, (delegate*<CDacAdvanced*, AFX_MSGMAP*>)&DacAdvancedGetMessageMap, (delegate*<CDacAdvanced*, CDataExchange*, void>)&DacAdvancedDoDataExchange);
         vt->OnInitDialog = (delegate*<CDacAdvanced*, int>)&DacAdvancedOnInitDialog;
         vt->OnCommand = (delegate*<CDacAdvanced*, uint, int, int>)&DacAdvancedOnCommand;
@@ -1795,7 +1776,7 @@ internal partial class Module1
 
     internal static unsafe int DacAdvancedOnInitDialog(CDacAdvanced* self)
     {
-        eim((CDialog*)self);
+        DialogOnInitDialog((CDialog*)self);
         DacAdvancedUpdateDisplay(self);
         return 1;
     }
@@ -1811,7 +1792,7 @@ internal partial class Module1
     internal static unsafe int DacAdvancedCommitEdit(CDacAdvanced* self, int id)
     {
         var text = (sbyte*)malloc(32u);
-        eir((CWnd*)self, id, text, 32);
+        GetDlgItemText((CWnd*)self, id, text, 32);
         int result = DacAdvancedSetFromText(self, text, DacAdvancedWord(self, id));
         free(text);
         return result;
@@ -1822,7 +1803,7 @@ internal partial class Module1
     {
         if (id != 1161 && id != 1159) return 0;
         ushort* word = DacAdvancedWord(self, id - 1);
-        *word = (ushort)(eiq((CWnd*)self, id) != 0 ? *word | 0x8000 : *word & 0x7FFF);
+        *word = (ushort)(IsDlgButtonChecked((CWnd*)self, id) != 0 ? *word | 0x8000 : *word & 0x7FFF);
         DacAdvancedUpdateDisplay(self);
         return 1;
     }
@@ -1834,9 +1815,9 @@ internal partial class Module1
         {
             ushort word = *DacAdvancedWord(self, id);
             DlgItemVolts((CWnd*)self, id, word & 4095);
-            eig((CWnd*)self, id + 1, (uint)(word >> 15));
+            CheckDlgButton((CWnd*)self, id + 1, (uint)(word >> 15));
         }
-        cqu((CLMDacsetPage*)*(int*)((byte*)self + 148));
+        LMDacsetPageUpdateModified((CLMDacsetPage*)*(int*)((byte*)self + 148));
     }
 
     /// <summary>A 12-bit count shown in volts (0 to 5) in the control.</summary>
@@ -1845,7 +1826,7 @@ internal partial class Module1
 
     internal static unsafe CLEDColorset* LEDColorsetConstructor(CLEDColorset* self, int diode, ushort* table, int count)
     {
-        eip((CDialog*)self, CLEDColorset.IDD, null);
+        DialogConstructor((CDialog*)self, CLEDColorset.IDD, null);
         AfxVtbl* vt = ClassVtbl("CLEDColorset", self, (delegate*<CLEDColorset*, AFX_MSGMAP*>)&LEDColorsetGetMessageMap, (delegate*<CLEDColorset*, CDataExchange*, void>)&LEDColorsetDoDataExchange);
         vt->OnInitDialog = (delegate*<CLEDColorset*, int>)&LEDColorsetOnInitDialog;
         *(int*)((byte*)self + 148) = diode;
@@ -1862,7 +1843,7 @@ internal partial class Module1
     static unsafe ushort* ledColors;
 
     /// <summary>Keeps the diode's colour in the table (when the diode is in it); 1 when kept.</summary>
-    internal static unsafe int ecn(int table, int count, int diode, ushort colour)
+    internal static unsafe int StoreDiodeColor(int table, int count, int diode, ushort colour)
     {
         if (table == 0 || diode < 0 || diode >= count) return 0;
         ((ushort*)table)[diode] = colour;
@@ -1881,7 +1862,7 @@ internal partial class Module1
 
     internal static unsafe LMAfr* LMAfrConstructor(LMAfr* self)
     {
-        eip((CDialog*)self, LMAfr.IDD, null);
+        DialogConstructor((CDialog*)self, LMAfr.IDD, null);
         ClassVtbl("LMAfr", self, (delegate*<LMAfr*, AFX_MSGMAP*>)&LMAfrGetMessageMap, (delegate*<LMAfr*, CDataExchange*, void>)&LMAfrDoDataExchange);
         return self;
     }
@@ -1898,17 +1879,17 @@ internal partial class Module1
     internal static unsafe int TelreTixConfigure(CWnd* parent)
     {
         int opened = idComDev == -1 ? TestOpenSerialPort(gserport) : 0;
-        gCSheet = elj(NewDialog<CPropertySheet>(), 0, parent, 0);
+        gCSheet = PropertySheetConstructor(NewDialog<CPropertySheet>(), 0, parent, 0);
         nint[] pages =
         {
             (nint)AuxPageCreateObject(), (nint)CanImsSetPageConstructor(NewDialog<canImsSetPage>()),
             (nint)Ecg1SetPageConstructor(NewDialog<ECG1SetPage>()), (nint)Ecg2SetPageConstructor(NewDialog<ECG2SetPage>()),
-            (nint)LMDacsetPageCreateObject(), (nint)ConnDiagCreateObject(), (nint)csd(),
+            (nint)LMDacsetPageCreateObject(), (nint)ConnDiagCreateObject(), (nint)LMMainpageCreateObject(),
         };
         pages = [.. pages, .. UnitPages()];
-        foreach (nint page in pages) eke(gCSheet, (CPropertyPage*)page);
-        int result = ekd(gCSheet);
-        eli(gCSheet);
+        foreach (nint page in pages) AddPage(gCSheet, (CPropertyPage*)page);
+        int result = PropertySheetDoModal(gCSheet);
+        PropertySheetDestructor(gCSheet);
         foreach (nint page in pages) delete((void*)page);
         delete(gCSheet);
         gCSheet = null;
@@ -1922,7 +1903,7 @@ internal partial class Module1
 
     internal static unsafe CLMDacsetPage* LMDacsetPageConstructor(CLMDacsetPage* self, int nIDCaption)
     {
-        eiz((CPropertyPage*)self, CLMDacsetPage.IDD, (uint)nIDCaption, 0);
+        PropertyPageConstructor((CPropertyPage*)self, CLMDacsetPage.IDD, (uint)nIDCaption, 0);
         AfxVtbl* vt = ClassVtbl("CLMDacsetPage", self, (delegate*<CLMDacsetPage*, AFX_MSGMAP*>)&LMDacsetPageGetMessageMap, (delegate*<CLMDacsetPage*, CDataExchange*, void>)&LMDacsetPageDoDataExchange);
         vt->OnInitDialog = (delegate*<CLMDacsetPage*, int>)&LMDacsetPageOnInitDialog;
         vt->OnApply = (delegate*<CLMDacsetPage*, int>)&LMDacsetPageOnApply;
@@ -1935,16 +1916,16 @@ internal partial class Module1
         CommandEntry(1148, (delegate*<CLMDacsetPage*, void>)&LMDacsetPageOnOutput, 1),
         CommandEntry(1157, (delegate*<CLMDacsetPage*, void>)&LMDacsetPageOnAdvanced),
         CommandEntry(1000, (delegate*<CWnd*, void>)&DevicePageOnApplyNow),
-        new AFX_MSGMAP_ENTRY { nMessage = WM_NOTIFY, nCode = unchecked((uint)-520), nLastID = uint.MaxValue, nSig = (nint)AfxSig.AfxSig_bwNMHDR, pfn = (delegate*<CLMDacsetPage*, uint, tagNMHDR*, int*, int>)&cqq });
+        new AFX_MSGMAP_ENTRY { nMessage = WM_NOTIFY, nCode = unchecked((uint)-520), nLastID = uint.MaxValue, nSig = (nint)AfxSig.AfxSig_bwNMHDR, pfn = (delegate*<CLMDacsetPage*, uint, tagNMHDR*, int*, int>)&LMDacsetPageOnToolTipNotify });
 
     /// <summary>The unit's nine DAC records become the working values and the saved copy.</summary>
     internal static unsafe int LMDacsetPageOnInitDialog(CLMDacsetPage* self)
     {
-        eim((CDialog*)self);
+        DialogOnInitDialog((CDialog*)self);
         UnitLoad((int)CLMDacsetPage.CMD, (byte*)self + 172, 126);
         memmove((byte*)self + 298, (byte*)self + 172, 126u);
-        cqp(self);
-        cqu(self);
+        LMDacsetPageUpdateDisplay(self);
+        LMDacsetPageUpdateModified(self);
         return 1;
     }
 
@@ -1953,25 +1934,25 @@ internal partial class Module1
     {
         if (UnitSave((int)CLMDacsetPage.CMD, (byte*)self + 172, 126) == 0) return 0;
         memmove((byte*)self + 298, (byte*)self + 172, 126u);
-        cqu(self);
-        return eiu((CPropertyPage*)self);
+        LMDacsetPageUpdateModified(self);
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
     /// <summary>Combo 1148 picks the output (record) that the page shows.</summary>
     internal static unsafe void LMDacsetPageOnOutput(CLMDacsetPage* self)
     {
-        *(int*)((byte*)self + 168) = eiw((CWnd*)self, 1148, 327u, 0u, 0) == 1 ? 1 : 0;
-        cqp(self);
-        cqu(self);
+        *(int*)((byte*)self + 168) = SendDlgItemMessage((CWnd*)self, 1148, 327u, 0u, 0) == 1 ? 1 : 0;
+        LMDacsetPageUpdateDisplay(self);
+        LMDacsetPageUpdateModified(self);
     }
 
     /// <summary>Leaving edit 1001 or 1003: its volts become the count at +6 or +8 of the record; a bad value is shown back as it was.</summary>
     internal static unsafe void LMDacsetPageOnLevel(CLMDacsetPage* self, uint id)
     {
         var text = (sbyte*)malloc(32u);
-        eir((CWnd*)self, (int)id, text, 32);
+        GetDlgItemText((CWnd*)self, (int)id, text, 32);
         var record = (byte*)self + 172 + 14 * *(int*)((byte*)self + 168);
-        if (cqv(self, text, (ushort*)(record + (id == 1001 ? 6 : 8))) == 0) cqp(self);
+        if (LMDacsetPageSetLevelFromText(self, text, (ushort*)(record + (id == 1001 ? 6 : 8))) == 0) LMDacsetPageUpdateDisplay(self);
         free(text);
     }
 
@@ -1979,7 +1960,7 @@ internal partial class Module1
     internal static unsafe void LMDacsetPageOnAdvanced(CLMDacsetPage* self)
     {
         RunModalDialog((CDialog*)DacAdvancedConstructor(NewDialog<CDacAdvanced>(), self), (delegate*<CDacAdvanced*, void>)&DacAdvancedDestructor);
-        cqp(self);
+        LMDacsetPageUpdateDisplay(self);
     }
 
     /// <summary>The channel's mode: its descriptor's type code (+129).</summary>
@@ -1988,5 +1969,4 @@ internal partial class Module1
 
     internal static unsafe void FreeIndescr(uint pinsrc, int numchans) => FreeIndescr((INDESCR*)pinsrc, numchans);
 
-    internal static unsafe void cey(void* p) => DeleteInstance(p);
 }

@@ -1,11 +1,11 @@
 /*
  * Handles events and data conversion for several dialog and property pages. Voltage text is parsed
- * by textToFloat and scaled by cqv to a 0..4095 count. cqu then compares the page's working
- * settings with a saved copy and sets the modified flag at offset 436. crg and crh translate
+ * by textToFloat and scaled by LMDacsetPageSetLevelFromText to a 0..4095 count. LMDacsetPageUpdateModified then compares the page's working
+ * settings with a saved copy and sets the modified flag at offset 436. LMDacsetPageDacOldToNew and LMDacsetPageDacNewToOld translate
  * between two setting layouts in opposite directions, and NewInputToOld fills an old-style input
- * record, including a 1024-entry lookup table. CompareLC orders log-chain entries, while ctj and
- * cts reset or rename an entry together with its description records. The remaining page handlers
- * share one pattern: edits set a flag at offset 168 and pass 1 to eit for control 1375, and the
+ * record, including a 1024-entry lookup table. CompareLC orders log-chain entries, while LogChainResetEntry and
+ * LogChainRenameEntry reset or rename an entry together with its description records. The remaining page handlers
+ * share one pattern: edits set a flag at offset 168 and pass 1 to EnableWindow for control 1375, and the
  * apply routines save, pass 0 and clear the flag.
  */
 using System;
@@ -19,7 +19,7 @@ unsafe partial class Module1
     /// id, cut to 16 bits, at offset 12, stores the value at offset 12 of AfxGetModuleState at
     /// offset 96, and returns 1. Anything else returns 0 and writes nothing.
     /// </summary>
-    internal static unsafe int cqq(CLMDacsetPage* e, uint id, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe int LMDacsetPageOnToolTipNotify(CLMDacsetPage* e, uint id, tagNMHDR* pNMHDR, int* pResult)
     {
         int textId;
         uint ctrlId = unchecked((uint)(*(int*)((int)pNMHDR + 4)));
@@ -105,13 +105,13 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Marks the page modified unconditionally and passes 1 to eit for control 1000, the same two
-    /// steps cqu performs with a computed flag.
+    /// Marks the page modified unconditionally and passes 1 to EnableWindow for control 1000, the same two
+    /// steps LMDacsetPageUpdateModified performs with a computed flag.
     /// </summary>
-    internal static unsafe void cqs(CLMDacsetPage* e)
+    internal static unsafe void LMDacsetPageSetModified(CLMDacsetPage* e)
     {
         *(int*)((int)e + 436) = 1;
-        eit(eis((CWnd*)e, 1000), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1000), 1);
     }
 
     /// <summary>
@@ -162,9 +162,9 @@ unsafe partial class Module1
     /// Recomputes the modified flag by comparing the working settings selected by the index at
     /// offset 168 with a saved copy 126 bytes further on. Records are 14 bytes apart, so index 1
     /// shifts every compared field by 14. Any mismatch among the seven fields stores 1 at offset
-    /// 436 and full equality stores 0; the same value is then passed to eit for control 1000.
+    /// 436 and full equality stores 0; the same value is then passed to EnableWindow for control 1000.
     /// </summary>
-    internal static unsafe void cqu(CLMDacsetPage* e)
+    internal static unsafe void LMDacsetPageUpdateModified(CLMDacsetPage* e)
     {
         int index = *(int*)((int)e + 168);
         CLMDacsetPage* current = (CLMDacsetPage*)((int)e + index * 14);
@@ -178,16 +178,16 @@ unsafe partial class Module1
             changed = 1;
         }
         *(int*)((int)e + 436) = changed;
-        eit(eis((CWnd*)e, 1000), changed);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1000), changed);
     }
 
     /// <summary>
     /// Converts voltage text to a 12-bit count. Values outside 0..5 return 0 and change nothing.
     /// Otherwise the count is volts*4095/5, rounded by adding 0.5 before truncation: "2.5" gives
     /// 2047.5 + 0.5 = 2048, and "5" gives 4095. The count is stored only when changedat is not
-    /// null, but cqu and cqp run either way and 1 is returned.
+    /// null, but LMDacsetPageUpdateModified and LMDacsetPageUpdateDisplay run either way and 1 is returned.
     /// </summary>
-    internal static unsafe int cqv(CLMDacsetPage* e, sbyte* thestr, ushort* changedat)
+    internal static unsafe int LMDacsetPageSetLevelFromText(CLMDacsetPage* e, sbyte* thestr, ushort* changedat)
     {
         float textnum = textToFloat(thestr);
         if ((textnum < 0f) || (textnum > 5f))
@@ -202,8 +202,8 @@ unsafe partial class Module1
             {
                 *(short*)changedat = unchecked((short)((int)counts));
             }
-            cqu(e);
-            cqp(e);
+            LMDacsetPageUpdateModified(e);
+            LMDacsetPageUpdateDisplay(e);
             return 1;
         }
     }
@@ -214,7 +214,7 @@ unsafe partial class Module1
     /// and 2 go unchanged to offsets 2 and 4. The old words at offsets 4 and 6 are multiplied by 4
     /// into offsets 6 and 8.
     /// </summary>
-    internal static unsafe void crg(CLMDacsetPage* e, DACSETSTRUCT* olddac, DACADVSETTING* olddadv, DACSETSTRUCT2* newdac)
+    internal static unsafe void LMDacsetPageDacOldToNew(CLMDacsetPage* e, DACSETSTRUCT* olddac, DACADVSETTING* olddadv, DACSETSTRUCT2* newdac)
     {
         if ((newdac) != null)
         {
@@ -251,11 +251,11 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Translates the new layout back to the old one, with the same null rules as crg. The two
+    /// Translates the new layout back to the old one, with the same null rules as LMDacsetPageDacOldToNew. The two
     /// copied words are clamped to 500..1523, so 1600 gives 1523 and 400 gives 500. The words at
-    /// offsets 6 and 8 are divided by 4 with signed division, which reverses crg's multiply by 4.
+    /// offsets 6 and 8 are divided by 4 with signed division, which reverses LMDacsetPageDacOldToNew's multiply by 4.
     /// </summary>
-    internal static unsafe void crh(CLMDacsetPage* e, DACSETSTRUCT2* newdac, DACSETSTRUCT* olddac, DACADVSETTING* olddadv)
+    internal static unsafe void LMDacsetPageDacNewToOld(CLMDacsetPage* e, DACSETSTRUCT2* newdac, DACSETSTRUCT* olddac, DACADVSETTING* olddadv)
     {
         if ((newdac) != null)
         {
@@ -286,7 +286,7 @@ unsafe partial class Module1
             }
             // Mask 4092 keeps bits 2 to 11, and the shift gives back a 0..1023 value, so 4092
             // returns 1023. The flag word at offset 6 is rebuilt from zero. Only bit 15, from the
-            // first value, and bit 14, from the second, can end up set, matching the bits crg
+            // first value, and bit 14, from the second, can end up set, matching the bits LMDacsetPageDacOldToNew
             // reads.
             if ((olddadv) != null)
             {
@@ -307,31 +307,31 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Sets the modified flag at offset 436 and passes 1 to eit for control 1000.
+    /// Sets the modified flag at offset 436 and passes 1 to EnableWindow for control 1000.
     /// </summary>
-    internal static unsafe void cri(CLMDacsetPage* e)
+    internal static unsafe void LMDacsetPageMarkModified(CLMDacsetPage* e)
     {
-        eit(eis((CWnd*)e, 1000), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1000), 1);
         *(int*)((int)e + 436) = 1;
-        eit(eis((CWnd*)e, 1000), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1000), 1);
     }
 
-    internal static unsafe void crk(CLMDacsetPage* e)
+    internal static unsafe void LMDacsetPageOnUnused(CLMDacsetPage* e)
     {
     }
 
-    internal static unsafe void crn(CLMInfo* e)
+    internal static unsafe void LMInfoDestructor(CLMInfo* e)
     {
-        eio((CDialog*)e);
+        DialogDestructor((CDialog*)e);
     }
 
-    internal static unsafe void cro(CLMInfo* e, CDataExchange* pDX)
+    internal static unsafe void LMInfoDoDataExchange(CLMInfo* e, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* crp(CLMInfo* e)
+    internal static unsafe AFX_MSGMAP* LMInfoGetMessageMap(CLMInfo* e)
     {
-        return crq();
+        return LMInfoGetThisMessageMap();
     }
 
     /// <summary>
@@ -340,9 +340,9 @@ unsafe partial class Module1
     /// selection. Any other value v sends message 334 with index v - 1, so a 1 selects the first
     /// entry.
     /// </summary>
-    internal static unsafe void crt(CLMInfo* e)
+    internal static unsafe void LMInfoShowSensorRange(CLMInfo* e)
     {
-        CComboBox* rangeCombo = (CComboBox*)eis((CWnd*)e, 1081);
+        CComboBox* rangeCombo = (CComboBox*)CWndGetDlgItem((CWnd*)e, 1081);
         sbyte* range = (sbyte*)((int)e + 148);
         *range = 3;
 
@@ -357,34 +357,34 @@ unsafe partial class Module1
         }
     }
 
-    internal static unsafe void crv(CSensorWarning* e)
+    internal static unsafe void SensorWarningDestructor(CSensorWarning* e)
     {
-        eio((CDialog*)e);
+        DialogDestructor((CDialog*)e);
     }
 
-    internal static unsafe void crz(CLMInfo* e)
-    {
-    }
-
-    internal static unsafe void csa(CLMInfo* e)
+    internal static unsafe void LMInfoOnUnusedA(CLMInfo* e)
     {
     }
 
-    internal static unsafe void csb(CLMInfo* e)
+    internal static unsafe void LMInfoOnUnusedB(CLMInfo* e)
     {
     }
 
-    internal static unsafe void csc(CLMInfo* e)
+    internal static unsafe void LMInfoOnUnusedC(CLMInfo* e)
     {
-        ejz((CDialog*)e);
+    }
+
+    internal static unsafe void LMInfoOnCancel(CLMInfo* e)
+    {
+        DialogOnCancel((CDialog*)e);
     }
 
     /// <summary>
-    /// Allocates 184 bytes and builds a CLMMainpage in place with csg; a null allocation returns
-    /// null. If csg throws, constructed stays false, and the finally block passes the block and cey
+    /// Allocates 184 bytes and builds a CLMMainpage in place with LMMainpageConstructor; a null allocation returns
+    /// null. If LMMainpageConstructor throws, constructed stays false, and the finally block passes the block and DeleteInstance
     /// to ___CxxCallUnwindDelDtor.
     /// </summary>
-    internal static unsafe CObject* csd()
+    internal static unsafe CObject* LMMainpageCreateObject()
     {
         CLMMainpage* page = (CLMMainpage*)@new(184u);
         bool constructed = false;
@@ -393,7 +393,7 @@ unsafe partial class Module1
         {
             if (page != null)
             {
-                result = csg(page, 0);
+                result = LMMainpageConstructor(page, 0);
             }
             else
                 result = null;
@@ -403,27 +403,27 @@ unsafe partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&cey), (void*)page);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteInstance), (void*)page);
             }
         }
         return (CObject*)result;
     }
 
-    internal static unsafe CRuntimeClass* cse()
+    internal static unsafe CRuntimeClass* LMMainpageGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
-    internal static unsafe void csj(CLMMainpage* e, CDataExchange* pDX)
+    internal static unsafe void LMMainpageDoDataExchange(CLMMainpage* e, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* csk(CLMMainpage* e)
+    internal static unsafe AFX_MSGMAP* LMMainpageGetMessageMap(CLMMainpage* e)
     {
-        return csl();
+        return LMMainpageGetThisMessageMap();
     }
 
-    internal static unsafe void csz(CLMMainpage* e)
+    internal static unsafe void LMMainpageOnUnused(CLMMainpage* e)
     {
     }
 
@@ -431,7 +431,7 @@ unsafe partial class Module1
     /// Forwards to BitBlt using the handle stored at offset 4 of each device context object. A null
     /// source object passes a null source handle instead of being read.
     /// </summary>
-    internal static unsafe int cta(CDC* e, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
+    internal static unsafe int CDCBitBlt(CDC* e, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
     {
         HDC__* sourceDc;
         if (pSrcDC == null)
@@ -590,14 +590,14 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Clears an entry. After cti receives it, the ints at offsets 0 and 24 become 255 and the one
+    /// Clears an entry. After LogChainSetCurrentEntry receives it, the ints at offsets 0 and 24 become 255 and the one
     /// at 20 becomes 0, which puts the entry in CompareLC's second group. Its descriptions are
     /// released with FreeIndescr only when both the count at offset 36 and the pointer at offset 32
-    /// are nonzero. cti is then called with null.
+    /// are nonzero. LogChainSetCurrentEntry is then called with null.
     /// </summary>
-    internal static unsafe void ctj(LogChain* e, LOGENTRY* entry)
+    internal static unsafe void LogChainResetEntry(LogChain* e, LOGENTRY* entry)
     {
-        cti(e, entry);
+        LogChainSetCurrentEntry(e, entry);
         *(int*)entry = 255;
         *(int*)((int)entry + 20) = 0;
         *(int*)((int)entry + 24) = 255;
@@ -610,17 +610,17 @@ unsafe partial class Module1
                 FreeIndescr(descriptions, count);
             }
         }
-        cti(e, (LOGENTRY*)null);
+        LogChainSetCurrentEntry(e, (LOGENTRY*)null);
     }
 
     /// <summary>
     /// Looks an entry up by channel. The pointer stored at offset 524 + channel * 4, plus 120, is
-    /// passed to the name-based ctp overload; offset 120 is where NewInputToOld and cts keep an
+    /// passed to the name-based LogChainFindEntry overload; offset 120 is where NewInputToOld and LogChainRenameEntry keep an
     /// input record's 8-byte name. Channel 2 reads the pointer at offset 532.
     /// </summary>
-    internal static unsafe LOGENTRY* ctp(LogChain* e, int channel)
+    internal static unsafe LOGENTRY* LogChainFindEntry(LogChain* e, int channel)
     {
-        return ctp(e, (sbyte*)(*(int*)((int)e + channel * 4 + 524) + 120));
+        return LogChainFindEntry(e, (sbyte*)(*(int*)((int)e + channel * 4 + 524) + 120));
     }
 
     /// <summary>
@@ -629,9 +629,9 @@ unsafe partial class Module1
     /// bytes apart, and the count at offset 36 is reread on each pass. Nothing changes when no
     /// entry matches or when the count or pointer is zero.
     /// </summary>
-    internal static unsafe void cts(LogChain* e, sbyte* newname, sbyte* oldname)
+    internal static unsafe void LogChainRenameEntry(LogChain* e, sbyte* newname, sbyte* oldname)
     {
-        LOGENTRY* entry = ctp(e, (sbyte*)oldname);
+        LOGENTRY* entry = LogChainFindEntry(e, (sbyte*)oldname);
         if ((entry) != null)
         {
             strncpy((sbyte*)((int)entry + 4), (sbyte*)newname, 8u);
@@ -659,356 +659,346 @@ unsafe partial class Module1
         }
     }
 
-    /// <summary>
-    /// The resource ID is cut to 16 bits. It is used both to find the module holding it, with 14 as
-    /// the type argument, and as the icon name passed to LoadIconW.
-    /// </summary>
-    internal static unsafe HICON__* ctw(CWinApp* e, uint nIDResource)
+    internal static unsafe CRuntimeClass* MtsDeviceSetPageGetBaseClass()
     {
-        ushort lpIconName = unchecked((ushort)nIDResource);
-        return LoadIconW(AfxFindResourceHandle(lpIconName, 14), lpIconName);
+        return GetPropertyPageClass();
     }
 
-    internal static unsafe CRuntimeClass* ctx()
-    {
-        return eja();
-    }
-
-    internal static unsafe void cuc(mtsDeviceSetPage* e, CDataExchange* pDX)
+    internal static unsafe void MtsDeviceSetPageDoDataExchange(mtsDeviceSetPage* e, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* cud(mtsDeviceSetPage* e)
+    internal static unsafe AFX_MSGMAP* MtsDeviceSetPageGetMessageMap(mtsDeviceSetPage* e)
     {
-        return cue();
+        return MtsDeviceSetPageGetThisMessageMap();
     }
 
-    internal static unsafe CRuntimeClass* cuf()
+    internal static unsafe CRuntimeClass* MTSLinkSetPageGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
-    internal static unsafe void cuk(MTSLinkSetPage* e, CDataExchange* pDX)
+    internal static unsafe void MTSLinkSetPageDoDataExchange(MTSLinkSetPage* e, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* cul(MTSLinkSetPage* e)
+    internal static unsafe AFX_MSGMAP* MTSLinkSetPageGetMessageMap(MTSLinkSetPage* e)
     {
-        return cum();
+        return MTSLinkSetPageGetThisMessageMap();
     }
 
     /// <summary>
-    /// When the flag at offset 168 is set, shows message 1249 and runs cus only if AfxMessageBox
-    /// returns 6. In every case the return value comes from eiv.
+    /// When the flag at offset 168 is set, shows message 1249 and runs MTSLinkSetPageSaveLink only if AfxMessageBox
+    /// returns 6. In every case the return value comes from PropertyPageOnKillActive.
     /// </summary>
-    internal static unsafe int cun(MTSLinkSetPage* e)
+    internal static unsafe int MTSLinkSetPageOnKillActive(MTSLinkSetPage* e)
     {
         if ((*(int*)((int)e + 168)) != 0 && AfxMessageBox(1249u, 4u, uint.MaxValue) == 6)
         {
-            cus(e);
+            MTSLinkSetPageSaveLink(e);
         }
-        return eiv((CPropertyPage*)e);
+        return PropertyPageOnKillActive((CPropertyPage*)e);
     }
 
     /// <summary>
     /// Sends message 334 with the byte at offset 172 to control 1629's window, whose handle is at
     /// offset 32, then runs cup.
     /// </summary>
-    internal static unsafe void cuq(MTSLinkSetPage* e)
+    internal static unsafe void MTSLinkSetPageShowLink(MTSLinkSetPage* e)
     {
-        SendMessageA(*(int*)((int)eis((CWnd*)e, 1629) + 32), 334u, *(byte*)((int)e + 172), 0);
-        cup(e);
+        SendMessageA(*(int*)((int)CWndGetDlgItem((CWnd*)e, 1629) + 32), 334u, *(byte*)((int)e + 172), 0);
+        MTSLinkSetPageSetModified(e);
     }
 
     /// <summary>
-    /// Stores the result of message 327 on control 1629 at offset 172 before calling cuq. cuq reads
+    /// Stores the result of message 327 on control 1629 at offset 172 before calling MTSLinkSetPageShowLink. MTSLinkSetPageShowLink reads
     /// that byte and sends it back, so the store must come first.
     /// </summary>
-    internal static unsafe void cut(MTSLinkSetPage* e)
+    internal static unsafe void MTSLinkSetPageOnSelChangeLink(MTSLinkSetPage* e)
     {
-        *(sbyte*)((int)e + 172) = (sbyte)eiw((CWnd*)e, 1629, 327u, 0u, 0);
-        cuq(e);
+        *(sbyte*)((int)e + 172) = (sbyte)SendDlgItemMessage((CWnd*)e, 1629, 327u, 0u, 0);
+        MTSLinkSetPageShowLink(e);
     }
 
-    internal static unsafe CRuntimeClass* cuu()
+    internal static unsafe CRuntimeClass* CMTXABGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
-    internal static unsafe void cuz(CMTXAB* e, CDataExchange* pDX)
+    internal static unsafe void CMTXABDoDataExchange(CMTXAB* e, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* cva(CMTXAB* e)
+    internal static unsafe AFX_MSGMAP* CMTXABGetMessageMap(CMTXAB* e)
     {
-        return cvb();
+        return CMTXABGetThisMessageMap();
     }
 
     /// <summary>
-    /// Change handler: sets the byte flag at offset 168 and passes 1 to eit for control 1375. The
+    /// Change handler: sets the byte flag at offset 168 and passes 1 to EnableWindow for control 1375. The
     /// page's apply handler resets both.
     /// </summary>
-    internal static unsafe void cvf(CMTXAB* e)
+    internal static unsafe void CMTXABOnCheck1401(CMTXAB* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
-    internal static unsafe CRuntimeClass* cvn()
+    internal static unsafe CRuntimeClass* CMTXAEGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
-    internal static unsafe void cvs(CMTXAE* e, CDataExchange* pDX)
-    {
-    }
-
-    internal static unsafe AFX_MSGMAP* cvt(CMTXAE* e)
-    {
-        return cvu();
-    }
-
-    internal static unsafe void cvy(CMTXAE* e)
-    {
-        eit(eis((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
-    }
-
-    /// <summary>
-    /// Runs cwb first, then passes 0 to eit for control 1375, clears the flag and returns eiu's
-    /// result. cws, cxf and cyk follow the same order.
-    /// </summary>
-    internal static unsafe int cwa(CMTXAE* e)
-    {
-        cwb(e);
-        eit(eis((CWnd*)e, 1375), 0);
-        *(sbyte*)((int)e + 168) = 0;
-        return eiu((CPropertyPage*)e);
-    }
-
-    internal static unsafe CRuntimeClass* cwd()
-    {
-        return eja();
-    }
-
-    internal static unsafe void cwi(CMTXAP* e, CDataExchange* pDX)
+    internal static unsafe void CMTXAEDoDataExchange(CMTXAE* e, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* cwj(CMTXAP* e)
+    internal static unsafe AFX_MSGMAP* CMTXAEGetMessageMap(CMTXAE* e)
     {
-        return cwk();
+        return CMTXAEGetThisMessageMap();
     }
 
-    internal static unsafe void cwo(CMTXAP* e)
+    internal static unsafe void CMTXAEOnCheck1401(CMTXAE* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
     /// <summary>
-    /// Follows the same sequence as cwa, with cwp doing the first step.
+    /// Runs CMTXAESaveSettings first, then passes 0 to EnableWindow for control 1375, clears the flag and returns PropertyPageOnApply's
+    /// result. CMTXAPOnApply, CMTXATOnApply and CMTXBDispOnApply follow the same order.
     /// </summary>
-    internal static unsafe int cws(CMTXAP* e)
+    internal static unsafe int CMTXAEOnApply(CMTXAE* e)
     {
-        cwp(e);
-        eit(eis((CWnd*)e, 1375), 0);
+        CMTXAESaveSettings(e);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
         *(sbyte*)((int)e + 168) = 0;
-        return eiu((CPropertyPage*)e);
+        return PropertyPageOnApply((CPropertyPage*)e);
     }
 
-    internal static unsafe CRuntimeClass* cwt()
+    internal static unsafe CRuntimeClass* CMTXAPGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
-    internal static unsafe void cwy(CMTXAT* e, CDataExchange* pDX)
+    internal static unsafe void CMTXAPDoDataExchange(CMTXAP* e, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* cwz(CMTXAT* e)
+    internal static unsafe AFX_MSGMAP* CMTXAPGetMessageMap(CMTXAP* e)
     {
-        return cxa();
+        return CMTXAPGetThisMessageMap();
     }
 
-    internal static unsafe void cxe(CMTXAT* e)
+    internal static unsafe void CMTXAPOnCheck1401(CMTXAP* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
     /// <summary>
-    /// Follows the same sequence as cwa, with cxh doing the first step.
+    /// Follows the same sequence as CMTXAEOnApply, with CMTXAPSaveSettings doing the first step.
     /// </summary>
-    internal static unsafe int cxf(CMTXAT* e)
+    internal static unsafe int CMTXAPOnApply(CMTXAP* e)
     {
-        cxh(e);
-        eit(eis((CWnd*)e, 1375), 0);
+        CMTXAPSaveSettings(e);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
         *(sbyte*)((int)e + 168) = 0;
-        return eiu((CPropertyPage*)e);
+        return PropertyPageOnApply((CPropertyPage*)e);
     }
 
-    internal static unsafe CRuntimeClass* cxj()
+    internal static unsafe CRuntimeClass* CMTXATGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
-    internal static unsafe void cxo(CMTXBBoost* e, CDataExchange* pDX)
+    internal static unsafe void CMTXATDoDataExchange(CMTXAT* e, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* cxv(CMTXBBoost* e)
+    internal static unsafe AFX_MSGMAP* CMTXATGetMessageMap(CMTXAT* e)
     {
-        return cxw();
+        return CMTXATGetThisMessageMap();
+    }
+
+    internal static unsafe void CMTXATOnCheck1401(CMTXAT* e)
+    {
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        *(sbyte*)((int)e + 168) = 1;
+    }
+
+    /// <summary>
+    /// Follows the same sequence as CMTXAEOnApply, with CMTXATSaveSettings doing the first step.
+    /// </summary>
+    internal static unsafe int CMTXATOnApply(CMTXAT* e)
+    {
+        CMTXATSaveSettings(e);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
+        *(sbyte*)((int)e + 168) = 0;
+        return PropertyPageOnApply((CPropertyPage*)e);
+    }
+
+    internal static unsafe CRuntimeClass* CMTXBBoostGetBaseClass()
+    {
+        return GetPropertyPageClass();
+    }
+
+    internal static unsafe void CMTXBBoostDoDataExchange(CMTXBBoost* e, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* CMTXBBoostGetMessageMap(CMTXBBoost* e)
+    {
+        return CMTXBBoostGetThisMessageMap();
     }
 
     /// <summary>
     /// Unlike the other pages, this handler writes the flag at offset 168 as a full int.
     /// </summary>
-    internal static unsafe void cyc(CMTXBBoost* e)
+    internal static unsafe void CMTXBBoostOnCheck1401(CMTXBBoost* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(int*)((int)e + 168) = 1;
     }
 
-    internal static unsafe CRuntimeClass* cye()
+    internal static unsafe CRuntimeClass* CMTXBDispGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
-    internal static unsafe void cyj(CMTXBDisp* e, CDataExchange* pDX)
+    internal static unsafe void CMTXBDispDoDataExchange(CMTXBDisp* e, CDataExchange* pDX)
     {
 
     }
 
     /// <summary>
-    /// Runs cym, then passes 0 to eit for control 1375 and clears the flag at offset 168 before
-    /// returning eiu's result.
+    /// Runs CMTXBDispSaveSettings, then passes 0 to EnableWindow for control 1375 and clears the flag at offset 168 before
+    /// returning PropertyPageOnApply's result.
     /// </summary>
-    internal static unsafe int cyk(CMTXBDisp* e)
+    internal static unsafe int CMTXBDispOnApply(CMTXBDisp* e)
     {
-        cym(e);
-        eit(eis((CWnd*)e, 1375), 0);
+        CMTXBDispSaveSettings(e);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
         *(sbyte*)((int)e + 168) = 0;
-        return eiu((CPropertyPage*)e);
+        return PropertyPageOnApply((CPropertyPage*)e);
     }
 
-    internal static unsafe AFX_MSGMAP* cys(CMTXBDisp* e)
+    internal static unsafe AFX_MSGMAP* CMTXBDispGetMessageMap(CMTXBDisp* e)
     {
-        return cyt();
+        return CMTXBDispGetThisMessageMap();
     }
 
     /// <summary>
     /// One of several handlers on this page with identical bodies: each sets the flag at offset 168
-    /// and passes 1 to eit for control 1375.
+    /// and passes 1 to EnableWindow for control 1375.
     /// </summary>
-    internal static unsafe void cyw(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1401(CMTXBDisp* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
-    internal static unsafe void cyx(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1402(CMTXBDisp* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
-    internal static unsafe void cyy(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1403(CMTXBDisp* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
-    internal static unsafe void cyz(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1404(CMTXBDisp* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
-    internal static unsafe void cza(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1405(CMTXBDisp* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
-    internal static unsafe void czb(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1406(CMTXBDisp* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
-    internal static unsafe void czc(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1407(CMTXBDisp* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
-    internal static unsafe void czd(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1408(CMTXBDisp* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
     /// <summary>
-    /// Reads message 327 on control 1425 as a 16-bit value. A zero result passes 1 to eit for
+    /// Reads message 327 on control 1425 as a 16-bit value. A zero result passes 1 to EnableWindow for
     /// controls 1401, 1402, 1405 and 1406, and 0 for 1403, 1404, 1407, 1408, 1410 and 1426. Any
     /// nonzero result swaps every one of those values. The modified flag is then set as in the
     /// other handlers.
     /// </summary>
-    internal static unsafe void cze(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnSelChange1425(CMTXBDisp* e)
     {
-        if (unchecked((ushort)eiw((CWnd*)e, 1425, 327u, 0u, 0)) == 0)
+        if (unchecked((ushort)SendDlgItemMessage((CWnd*)e, 1425, 327u, 0u, 0)) == 0)
         {
-            eit(eis((CWnd*)e, 1426), 0);
-            eit(eis((CWnd*)e, 1410), 0);
-            eit(eis((CWnd*)e, 1401), 1);
-            eit(eis((CWnd*)e, 1405), 1);
-            eit(eis((CWnd*)e, 1406), 1);
-            eit(eis((CWnd*)e, 1402), 1);
-            eit(eis((CWnd*)e, 1403), 0);
-            eit(eis((CWnd*)e, 1407), 0);
-            eit(eis((CWnd*)e, 1408), 0);
-            eit(eis((CWnd*)e, 1404), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1426), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1410), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1401), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1405), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1406), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1402), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1403), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1407), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1408), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1404), 0);
         }
         else
         {
-            eit(eis((CWnd*)e, 1426), 1);
-            eit(eis((CWnd*)e, 1410), 1);
-            eit(eis((CWnd*)e, 1401), 0);
-            eit(eis((CWnd*)e, 1405), 0);
-            eit(eis((CWnd*)e, 1406), 0);
-            eit(eis((CWnd*)e, 1402), 0);
-            eit(eis((CWnd*)e, 1403), 1);
-            eit(eis((CWnd*)e, 1407), 1);
-            eit(eis((CWnd*)e, 1408), 1);
-            eit(eis((CWnd*)e, 1404), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1426), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1410), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1401), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1405), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1406), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1402), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1403), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1407), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1408), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)e, 1404), 1);
         }
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
     /// <summary>
-    /// Uses the same change handling as cyw.
+    /// Uses the same change handling as CMTXBDispOnCheck1401.
     /// </summary>
-    internal static unsafe void czf(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1410(CMTXBDisp* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
-    internal static unsafe void czg(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1426(CMTXBDisp* e)
     {
-        eit(eis((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
         *(sbyte*)((int)e + 168) = 1;
     }
 
-    internal static unsafe CRuntimeClass* czh()
+    internal static unsafe CRuntimeClass* CMTXBRPMGetBaseClass()
     {
-        return eja();
+        return GetPropertyPageClass();
     }
 
-    internal static unsafe void czm(CMTXBRPM* e, CDataExchange* pDX)
+    internal static unsafe void CMTXBRPMDoDataExchange(CMTXBRPM* e, CDataExchange* pDX)
     {
     }
 
@@ -1019,10 +1009,10 @@ unsafe partial class Module1
     internal static double ais = 14.7;
 
     /// <summary>The selected output's levels (+6 and +8 of its record) in volts in 1001 and 1003, the output in 1148.</summary>
-    internal static unsafe void cqp(CLMDacsetPage* e)
+    internal static unsafe void LMDacsetPageUpdateDisplay(CLMDacsetPage* e)
     {
         var record = (byte*)e + 172 + 14 * *(int*)((int)e + 168);
-        eiw((CWnd*)e, 1148, 334u, (uint)*(int*)((int)e + 168), 0);
+        SendDlgItemMessage((CWnd*)e, 1148, 334u, (uint)*(int*)((int)e + 168), 0);
         DlgItemVolts((CWnd*)e, 1001, *(ushort*)(record + 6) & 4095);
         DlgItemVolts((CWnd*)e, 1003, *(ushort*)(record + 8) & 4095);
     }
@@ -1042,38 +1032,38 @@ unsafe partial class Module1
 
     internal static unsafe CLMInfo* LMInfoConstructor(CLMInfo* e)
     {
-        eip((CDialog*)e, CLMInfo.IDD, null);
-        AfxVtbl* vt = ClassVtbl("CLMInfo", e, (delegate*<CLMInfo*, AFX_MSGMAP*>)&crp, (delegate*<CLMInfo*, CDataExchange*, void>)&cro);
+        DialogConstructor((CDialog*)e, CLMInfo.IDD, null);
+        AfxVtbl* vt = ClassVtbl("CLMInfo", e, (delegate*<CLMInfo*, AFX_MSGMAP*>)&LMInfoGetMessageMap, (delegate*<CLMInfo*, CDataExchange*, void>)&LMInfoDoDataExchange);
         vt->OnInitDialog = (delegate*<CLMInfo*, int>)&LMInfoOnInitDialog;
-        vt->OnCancel = (delegate*<CLMInfo*, void>)&csc;
+        vt->OnCancel = (delegate*<CLMInfo*, void>)&LMInfoOnCancel;
         return e;
     }
 
     /// <summary>The dialog shows the sensor range that the unit reports.</summary>
     internal static unsafe int LMInfoOnInitDialog(CLMInfo* e)
     {
-        eim((CDialog*)e);
-        crt(e);
+        DialogOnInitDialog((CDialog*)e);
+        LMInfoShowSensorRange(e);
         return 1;
     }
 
-    internal static unsafe AFX_MSGMAP* crq() => ClassMap("CLMInfo");
+    internal static unsafe AFX_MSGMAP* LMInfoGetThisMessageMap() => ClassMap("CLMInfo");
 
     internal static unsafe CSensorWarning* SensorWarningConstructor(CSensorWarning* e)
     {
-        eip((CDialog*)e, CSensorWarning.IDD, null);
+        DialogConstructor((CDialog*)e, CSensorWarning.IDD, null);
         ClassVtbl("CSensorWarning", e, null, null);
         return e;
     }
 
-    internal static unsafe CLMMainpage* csg(CLMMainpage* e, int nIDCaption)
+    internal static unsafe CLMMainpage* LMMainpageConstructor(CLMMainpage* e, int nIDCaption)
     {
-        eiz((CPropertyPage*)e, CLMMainpage.IDD, (uint)nIDCaption, 0);
-        ClassVtbl("CLMMainpage", e, (delegate*<CLMMainpage*, AFX_MSGMAP*>)&csk, (delegate*<CLMMainpage*, CDataExchange*, void>)&csj);
+        PropertyPageConstructor((CPropertyPage*)e, CLMMainpage.IDD, (uint)nIDCaption, 0);
+        ClassVtbl("CLMMainpage", e, (delegate*<CLMMainpage*, AFX_MSGMAP*>)&LMMainpageGetMessageMap, (delegate*<CLMMainpage*, CDataExchange*, void>)&LMMainpageDoDataExchange);
         return e;
     }
 
-    internal static unsafe AFX_MSGMAP* csl() => ClassMap("CLMMainpage",
+    internal static unsafe AFX_MSGMAP* LMMainpageGetThisMessageMap() => ClassMap("CLMMainpage",
         RangeEntry(1430, 1433, (delegate*<CLMMainpage*, uint, void>)&LMMainpageOnOpen));
 
     /// <summary>Buttons 1430 to 1433 open sensor info, the first diode's LED colour (from the unit's LED record when it is that diode's), AFR and the sensor warning.</summary>
@@ -1084,14 +1074,14 @@ unsafe partial class Module1
         void* destructor;
         switch (id)
         {
-            case 1430: dialog = (CDialog*)LMInfoConstructor(NewDialog<CLMInfo>()); destructor = (delegate*<CLMInfo*, void>)&crn; break;
+            case 1430: dialog = (CDialog*)LMInfoConstructor(NewDialog<CLMInfo>()); destructor = (delegate*<CLMInfo*, void>)&LMInfoDestructor; break;
             case 1431:
                 var led = (byte*)malloc(3u);
                 if (UnitLoad((int)CLEDColorset.CMD, led, 3) != 0 && led[0] == 0) ledColors[0] = (ushort)(led[1] | led[2] << 8);
                 free(led);
                 dialog = (CDialog*)LEDColorsetConstructor(NewDialog<CLEDColorset>(), 0, ledColors, 4); destructor = (delegate*<CLEDColorset*, void>)&LEDColorsetDestructor; break;
             case 1432: dialog = (CDialog*)LMAfrConstructor(NewDialog<LMAfr>()); destructor = (delegate*<LMAfr*, void>)&LMAfrDestructor; break;
-            default: dialog = (CDialog*)SensorWarningConstructor(NewDialog<CSensorWarning>()); destructor = (delegate*<CSensorWarning*, void>)&crv; break;
+            default: dialog = (CDialog*)SensorWarningConstructor(NewDialog<CSensorWarning>()); destructor = (delegate*<CSensorWarning*, void>)&SensorWarningDestructor; break;
         }
         RunModalDialog(dialog, destructor);
     }
@@ -1108,44 +1098,44 @@ unsafe partial class Module1
     }
 
     /// <summary>The chain's current entry (+520): the entry being changed, or none.</summary>
-    internal static unsafe void cti(LogChain* e, LOGENTRY* entry)
+    internal static unsafe void LogChainSetCurrentEntry(LogChain* e, LOGENTRY* entry)
     {
         *(int*)((int)e + 520) = (int)entry;
     }
 
     /// <summary>The chain's entry (of 13 from +0) whose name at +4 is name, up to 8 characters; null when none.</summary>
-    internal static unsafe LOGENTRY* ctp(LogChain* e, sbyte* name)
+    internal static unsafe LOGENTRY* LogChainFindEntry(LogChain* e, sbyte* name)
     {
         for (int index = 0; index < 13; index++)
             if (strncmp((sbyte*)((int)e + index * 40 + 4), name, 8u) == 0) return (LOGENTRY*)((int)e + index * 40);
         return null;
     }
 
-    internal static unsafe AFX_MSGMAP* cue() => ClassMap("mtsDeviceSetPage");
-    internal static unsafe AFX_MSGMAP* cum() => ClassMap("MTSLinkSetPage", CommandEntry(1629, (delegate*<MTSLinkSetPage*, void>)&cut, 1));
-    internal static unsafe AFX_MSGMAP* cvb() => DeviceMap("CMTXAB", (nint)(delegate*<CMTXAB*, void>)&cvf);
-    internal static unsafe AFX_MSGMAP* cvu() => DeviceMap("CMTXAE", (nint)(delegate*<CMTXAE*, void>)&cvy);
-    internal static unsafe AFX_MSGMAP* cwk() => DeviceMap("CMTXAP", (nint)(delegate*<CMTXAP*, void>)&cwo);
-    internal static unsafe AFX_MSGMAP* cxa() => DeviceMap("CMTXAT", (nint)(delegate*<CMTXAT*, void>)&cxe);
-    internal static unsafe AFX_MSGMAP* cxw() => DeviceMap("CMTXBBoost", (nint)(delegate*<CMTXBBoost*, void>)&cyc);
-    internal static unsafe AFX_MSGMAP* cyt() => DeviceMap("CMTXBDisp", (nint)(delegate*<CMTXBDisp*, void>)&cyw, (nint)(delegate*<CMTXBDisp*, void>)&cyx,
-        (nint)(delegate*<CMTXBDisp*, void>)&cyy, (nint)(delegate*<CMTXBDisp*, void>)&cyz, (nint)(delegate*<CMTXBDisp*, void>)&cza, (nint)(delegate*<CMTXBDisp*, void>)&czb,
-        (nint)(delegate*<CMTXBDisp*, void>)&czc, (nint)(delegate*<CMTXBDisp*, void>)&czd, (nint)(delegate*<CMTXBDisp*, void>)&czf, (nint)(delegate*<CMTXBDisp*, void>)&czg,
-        (nint)(delegate*<CMTXBDisp*, void>)&cze);
-    internal static unsafe void cwb(CMTXAE* e) => DevicePageTransfer((CWnd*)e, 1);
-    internal static unsafe void cwp(CMTXAP* e) => DevicePageTransfer((CWnd*)e, 1);
-    internal static unsafe void cxh(CMTXAT* e) => DevicePageTransfer((CWnd*)e, 1);
-    internal static unsafe void cym(CMTXBDisp* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe AFX_MSGMAP* MtsDeviceSetPageGetThisMessageMap() => ClassMap("mtsDeviceSetPage");
+    internal static unsafe AFX_MSGMAP* MTSLinkSetPageGetThisMessageMap() => ClassMap("MTSLinkSetPage", CommandEntry(1629, (delegate*<MTSLinkSetPage*, void>)&MTSLinkSetPageOnSelChangeLink, 1));
+    internal static unsafe AFX_MSGMAP* CMTXABGetThisMessageMap() => DeviceMap("CMTXAB", (nint)(delegate*<CMTXAB*, void>)&CMTXABOnCheck1401);
+    internal static unsafe AFX_MSGMAP* CMTXAEGetThisMessageMap() => DeviceMap("CMTXAE", (nint)(delegate*<CMTXAE*, void>)&CMTXAEOnCheck1401);
+    internal static unsafe AFX_MSGMAP* CMTXAPGetThisMessageMap() => DeviceMap("CMTXAP", (nint)(delegate*<CMTXAP*, void>)&CMTXAPOnCheck1401);
+    internal static unsafe AFX_MSGMAP* CMTXATGetThisMessageMap() => DeviceMap("CMTXAT", (nint)(delegate*<CMTXAT*, void>)&CMTXATOnCheck1401);
+    internal static unsafe AFX_MSGMAP* CMTXBBoostGetThisMessageMap() => DeviceMap("CMTXBBoost", (nint)(delegate*<CMTXBBoost*, void>)&CMTXBBoostOnCheck1401);
+    internal static unsafe AFX_MSGMAP* CMTXBDispGetThisMessageMap() => DeviceMap("CMTXBDisp", (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1401, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1402,
+        (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1403, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1404, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1405, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1406,
+        (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1407, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1408, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1410, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1426,
+        (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnSelChange1425);
+    internal static unsafe void CMTXAESaveSettings(CMTXAE* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe void CMTXAPSaveSettings(CMTXAP* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe void CMTXATSaveSettings(CMTXAT* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe void CMTXBDispSaveSettings(CMTXBDisp* e) => DevicePageTransfer((CWnd*)e, 1);
 
     /// <summary>The link (+172) to the unit; the page is clean again.</summary>
-    internal static unsafe void cus(MTSLinkSetPage* e)
+    internal static unsafe void MTSLinkSetPageSaveLink(MTSLinkSetPage* e)
     {
         UnitSave((int)MTSLinkSetPage.CMD, (byte*)e + 172, 1);
         *(int*)((int)e + 168) = 0;
     }
 
     /// <summary>A new link marks the page modified.</summary>
-    internal static unsafe void cup(MTSLinkSetPage* e)
+    internal static unsafe void MTSLinkSetPageSetModified(MTSLinkSetPage* e)
     {
         *(int*)((int)e + 168) = 1;
     }

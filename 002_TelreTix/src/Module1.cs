@@ -143,7 +143,7 @@ internal partial class Module1
     /// declared type.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int ccr(CDialog* p0, sbyte* p1, CWnd* p2);
+    internal static unsafe partial int Create(CDialog* p0, sbyte* p1, CWnd* p2);
     /// <summary>
     /// Returns nonzero when the window was disabled before the call, not a success flag; a nonzero
     /// p1 enables the window and zero disables it.
@@ -151,31 +151,30 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial int EnableWindow(HWND__* p0, int p1);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial void eig(CWnd* p0, int p1, uint p2);
+    internal static unsafe partial void CheckDlgButton(CWnd* p0, int p1, uint p2);
+    [SuppressUnmanagedCodeSecurity]
+    internal static unsafe partial sbyte* GetString(ba* p0);
+    [SuppressUnmanagedCodeSecurity]
+    internal static unsafe partial void SetDlgItemText(CWnd* p0, int p1, sbyte* p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe sbyte* eih(ba* p0);
-    [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial void eii(CWnd* p0, int p1, sbyte* p2);
+    internal extern static unsafe int LoadString(az* p0, uint p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int eij(az* p0, uint p1);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal extern static unsafe void CStringDestructor(az* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void eik(az* p0);
+    internal static unsafe partial az* CStringConstructor(az* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial az* eil(az* p0);
-    [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int eim(CDialog* p0);
+    internal static unsafe partial int DialogOnInitDialog(CDialog* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ein(void* p0);
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial void delete(void* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial void eio(CDialog* p0);
+    internal static unsafe partial void DialogDestructor(CDialog* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial CDialog* eip(CDialog* p0, uint p1, CWnd* p2);
+    internal static unsafe partial CDialog* DialogConstructor(CDialog* p0, uint p1, CWnd* p2);
     /// <summary>
     /// Resource-ID form: p0 is a string resource ID, p1 holds the MB_ style flags and p2 a help
     /// context. The call returns the button pressed, or zero when the box cannot be shown.
@@ -183,13 +182,13 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static partial int AfxMessageBox(uint p0, uint p1, uint p2);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial uint eiq(CWnd* p0, int p1);
+    internal static unsafe partial uint IsDlgButtonChecked(CWnd* p0, int p1);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int eir(CWnd* p0, int p1, sbyte* p2, int p3);
+    internal static unsafe partial int GetDlgItemText(CWnd* p0, int p1, sbyte* p2, int p3);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial CWnd* eis(CWnd* p0, int p1);
+    internal static unsafe partial CWnd* CWndGetDlgItem(CWnd* p0, int p1);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int eit(CWnd* p0, int p1);
+    internal static unsafe partial int EnableWindow(CWnd* p0, int p1);
     /// <summary>
     /// Compares at most p2 bytes and stops at a null: with p2 = 4, "COM1" and "COM10" compare equal
     /// (result 0), so the length decides whether a prefix counts as a match.
@@ -214,11 +213,11 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe sbyte* strncpy(sbyte* p0, sbyte* p1, uint p2);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int eiu(CPropertyPage* p0);
+    internal static unsafe partial int PropertyPageOnApply(CPropertyPage* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int eiv(CPropertyPage* p0);
+    internal static unsafe partial int PropertyPageOnKillActive(CPropertyPage* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int eiw(CWnd* p0, int p1, uint p2, uint p3, int p4);
+    internal static unsafe partial int SendDlgItemMessage(CWnd* p0, int p1, uint p2, uint p3, int p4);
     /// <summary>
     /// A null rectangle means the whole client area, and a nonzero p2 erases the background too;
     /// the paint itself arrives later through the message loop.
@@ -230,11 +229,11 @@ internal partial class Module1
     internal extern static unsafe int eix(CWnd* p0, int p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void eiy(CPropertyPage* p0);
+    internal extern static unsafe void PropertyPageDestructor(CPropertyPage* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial CPropertyPage* eiz(CPropertyPage* p0, uint p1, uint p2, uint p3);
+    internal static unsafe partial CPropertyPage* PropertyPageConstructor(CPropertyPage* p0, uint p1, uint p2, uint p3);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial CRuntimeClass* eja();
+    internal static unsafe partial CRuntimeClass* GetPropertyPageClass();
     /// <summary>
     /// The @ prefix lets the keyword new serve as the method name. The block must be returned
     /// through delete, not free.
@@ -245,7 +244,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void ejb(sbyte* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial void ejc(CDialog* p0);
+    internal static unsafe partial void DialogOnOK(CDialog* p0);
     /// <summary>
     /// Base 0 reads a 0x prefix as hex and a leading 0 as octal, so "010" gives 8 with base 0 but
     /// 10 with base 10. When p1 is given, it receives the first unparsed character; if that equals
@@ -255,7 +254,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int strtol(sbyte* p0, sbyte** p1, int p2);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial CRuntimeClass* ejd();
+    internal static unsafe partial CRuntimeClass* GetDialogClass();
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void eje(sbyte* p0);
@@ -280,7 +279,7 @@ internal partial class Module1
     internal extern static unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe exception* ejf(exception* p0, exception* p1);
+    internal extern static unsafe exception* ExceptionConstructor(exception* p0, exception* p1);
     /// <summary>
     /// Raises a native C++ exception with object p0, described by throw information p1; the call
     /// never returns.
@@ -296,18 +295,18 @@ internal partial class Module1
     internal static unsafe partial void* memmove(void* p0, void* p1, uint p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void ejg(exception* p0);
+    internal extern static unsafe void ExceptionDestructor(exception* p0);
     /// <summary>
-    /// Overload of ejf chosen when the second argument is an sbyte** instead of an exception*.
+    /// Overload of ExceptionConstructor chosen when the second argument is an sbyte** instead of an exception*.
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe exception* ejf(exception* p0, sbyte** p1);
+    internal extern static unsafe exception* ExceptionConstructor(exception* p0, sbyte** p1);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int ejh(CDialog* p0);
+    internal static unsafe partial int DoModal(CDialog* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void eji(CWnd* p0, uint p1, uint p2, CScrollBar* p3);
+    internal extern static unsafe void OnHScroll(CWnd* p0, uint p1, uint p2, CScrollBar* p3);
     /// <summary>
     /// p1 picks the bar (horizontal, vertical or a scroll-bar control), and a nonzero p3 redraws it
     /// at once. The call returns the previous position.
@@ -317,25 +316,24 @@ internal partial class Module1
     internal extern static unsafe int SetScrollPos(HWND__* p0, int p1, int p2, int p3);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ejj(CWnd* p0, int p1, tagSCROLLINFO* p2, int p3);
+    internal extern static unsafe int SetScrollInfo(CWnd* p0, int p1, tagSCROLLINFO* p2, int p3);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ejk(CWnd* p0, int p1, tagSCROLLINFO* p2, uint p3);
+    internal extern static unsafe int GetScrollInfo(CWnd* p0, int p1, tagSCROLLINFO* p2, uint p3);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ejl(CWnd* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe HBRUSH__* ejm(CPropertyPage* p0, CDC* p1, CWnd* p2, uint p3);
+    internal extern static unsafe HBRUSH__* OnCtlColor(CPropertyPage* p0, CDC* p1, CWnd* p2, uint p3);
     /// <summary>
     /// Takes a COLORREF laid out as 0x00BBGGRR, so red 255, green 128, blue 0 is 0x000080FF. The
     /// caller owns the brush and deletes it once no context has it selected.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial HBRUSH__* CreateSolidBrush(uint p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void ejn(CWnd* p0, int p1, tagDRAWITEMSTRUCT* p2);
+    internal static unsafe partial void OnDrawItem(CWnd* p0, int p1, tagDRAWITEMSTRUCT* p2);
     /// <summary>
     /// Moves the rectangle in place without resizing it: {10,10,50,30} offset by (5,-2) becomes
     /// {15,8,55,28}.
@@ -358,7 +356,7 @@ internal partial class Module1
     internal extern static unsafe int _stricmp(sbyte* p0, sbyte* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void ejo(CDC* p0, tagRECT* p1, uint p2);
+    internal extern static unsafe void FillSolidRect(CDC* p0, tagRECT* p1, uint p2);
     /// <summary>
     /// Negative values shrink the rectangle: {0,0,100,50} inflated by (-2,-2) becomes {2,2,98,48},
     /// which suits drawing inside a border.
@@ -377,18 +375,16 @@ internal partial class Module1
     internal static unsafe partial void* SelectObject(HDC__* p0, void* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ejp(CFont* p0, int p1, sbyte* p2, CDC* p3);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal extern static unsafe int CreatePointFont(CFont* p0, int p1, sbyte* p2, CDC* p3);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ejq(CGdiObject* p0);
+    internal static unsafe partial int DeleteObject(CGdiObject* p0);
     /// <summary>
-    /// Overload of eil chosen when an sbyte* follows the az* argument.
+    /// Overload of CStringConstructor chosen when an sbyte* follows the az* argument.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial az* eil(az* p0, sbyte* p1);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static unsafe partial az* CStringConstructor(az* p0, sbyte* p1);
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ejs(ba* p0);
+    internal static unsafe partial int GetLength(ba* p0);
     /// <summary>
     /// p2 is a character count, not a size including the null: "Gain" is measured with p2 = 4, in
     /// the context's selected font, and the result lands in p3 in logical units.
@@ -406,7 +402,7 @@ internal partial class Module1
     internal static unsafe partial int ReleaseDC(HWND__* p0, HDC__* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CDC* ejt(HDC__* p0);
+    internal extern static unsafe CDC* DCFromHandle(HDC__* p0);
     /// <summary>
     /// A null p0 gives a context for the whole screen. Objects selected into the context are
     /// swapped back out before ReleaseDC.
@@ -435,9 +431,8 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eju(CWnd* p0);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CWnd* ejv(HWND__* p0);
+    internal static unsafe partial CWnd* CWndFromHandle(HWND__* p0);
     /// <summary>
     /// Sends all mouse input to p0 even when the cursor leaves it, which a drag over a custom
     /// control needs in order to see the button-up. Returns the previous capturing window.
@@ -457,11 +452,11 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CWnd* ejx(CWnd* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int ejy(CDialog* p0, tagMSG* p1);
+    internal static unsafe partial int DialogPreTranslateMessage(CDialog* p0, tagMSG* p1);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial void ejz(CDialog* p0);
+    internal static unsafe partial void DialogOnCancel(CDialog* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int eka(CWnd* p0, uint p1, int p2);
+    internal static unsafe partial int OnCommand(CWnd* p0, uint p1, int p2);
     /// <summary>
     /// Returns 0.0 when nothing parses, so a bad field looks like "0"; the decimal separator
     /// follows the C locale that setlocale sets.
@@ -506,7 +501,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial void* calloc(uint p0, uint p1);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial void ekb(CSliderCtrl* p0, int p1, int p2, int p3);
+    internal static unsafe partial void SliderCtrlSetRange(CSliderCtrl* p0, int p1, int p2, int p3);
     /// <summary>
     /// A null p1 only queries. The call returns null when the locale cannot be set; the numeric
     /// category sets atof's decimal point.
@@ -522,7 +517,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int MessageBoxA(HWND__* p0, sbyte* p1, sbyte* p2, uint p3);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int ekc(CGdiObject* p0, void* p1);
+    internal static unsafe partial int AttachObject(CGdiObject* p0, void* p1);
     /// <summary>
     /// An integer resource ID below 65536 may stand where the name pointer goes. The bitmap
     /// returned is released with DeleteObject.
@@ -547,17 +542,17 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void GetLocalTime(_SYSTEMTIME* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int ekd(CPropertySheet* p0);
+    internal static unsafe partial int PropertySheetDoModal(CPropertySheet* p0);
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial AFX_MODULE_STATE* AfxGetModuleState();
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial void eke(CPropertySheet* p0, CPropertyPage* p1);
+    internal static unsafe partial void AddPage(CPropertySheet* p0, CPropertyPage* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe _PROPSHEETPAGEA* ekf(CPropertyPage* p0);
+    internal extern static unsafe _PROPSHEETPAGEA* GetPSP(CPropertyPage* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ekg(CPropertySheet* p0, CWnd* p1, uint p2, uint p3);
+    internal extern static unsafe int PropertySheetCreate(CPropertySheet* p0, CWnd* p1, uint p2, uint p3);
     /// <summary>
     /// INVALID_FILE_ATTRIBUTES has all bits set, including the directory bit 0x10, so it must be
     /// tested first; otherwise a missing path reads as a directory.
@@ -572,11 +567,10 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe sbyte* _getcwd(sbyte* p0, int p1);
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void ekh(CWinApp* p0);
+    internal static unsafe partial void WinAppDestructor(CWinApp* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial CWinApp* eki(CWinApp* p0, sbyte* p1);
+    internal static unsafe partial CWinApp* WinAppConstructor(CWinApp* p0, sbyte* p1);
     /// <summary>
     /// The delay rounds up to the system timer tick, about 15.6 ms unless timeBeginPeriod lowers
     /// it. On the window thread it also stalls message handling for that long.
@@ -586,21 +580,21 @@ internal partial class Module1
     internal extern static void Sleep(uint p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ekj(CPropertyPage* p0, tagMSG* p1);
+    internal extern static unsafe int PropertyPagePreTranslateMessage(CPropertyPage* p0, tagMSG* p1);
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial int GetDlgCtrlID(HWND__* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ekk(CWnd* p0, CWnd* p1, int p2, int p3, int p4, int p5, uint p6);
+    internal extern static unsafe int CWndSetWindowPos(CWnd* p0, CWnd* p1, int p2, int p3, int p4, int p5, uint p6);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekl(CDC* p0, tagRECT* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ekm(CDC* p0, int p1, int p2);
+    internal extern static unsafe int LineTo(CDC* p0, int p1, int p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CPoint* ekn(CDC* p0, CPoint* p1, int p2, int p3);
+    internal extern static unsafe CPoint* MoveTo(CDC* p0, CPoint* p1, int p2, int p3);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int eko(CDC* p0, tagRECT* p1);
@@ -612,10 +606,10 @@ internal partial class Module1
     internal static unsafe partial int FillRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void ekp(CPaintDC* p0);
+    internal extern static unsafe void PaintDCDestructor(CPaintDC* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CPaintDC* ekq(CPaintDC* p0, CWnd* p1);
+    internal extern static unsafe CPaintDC* PaintDCConstructor(CPaintDC* p0, CWnd* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int ekr(CWnd* p0, int p1);
@@ -650,7 +644,7 @@ internal partial class Module1
     internal static unsafe partial uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe tagOFNA* eks(CFileDialog* p0);
+    internal extern static unsafe tagOFNA* GetOFN(CFileDialog* p0);
     /// <summary>
     /// Intermediate folders are not made. ERROR_ALREADY_EXISTS means the folder is already there,
     /// which a caller needing only the folder can accept.
@@ -660,7 +654,7 @@ internal partial class Module1
     internal extern static unsafe int CreateDirectoryA(sbyte* p0, _SECURITY_ATTRIBUTES* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ekt(CWnd* p0, sbyte* p1, sbyte* p2, uint p3);
+    internal extern static unsafe int MessageBox(CWnd* p0, sbyte* p1, sbyte* p2, uint p3);
     /// <summary>
     /// The stream pointer is invalid afterward even when the close fails.
     /// </summary>
@@ -696,13 +690,13 @@ internal partial class Module1
     internal extern static unsafe az* eku(CFileDialog* p0, az* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int ekv(CFileDialog* p0);
+    internal extern static unsafe int FileDialogDoModal(CFileDialog* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void ekw(CFileDialog* p0);
+    internal extern static unsafe void FileDialogDestructor(CFileDialog* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CFileDialog* ekx(CFileDialog* p0, int p1, sbyte* p2, sbyte* p3, uint p4, sbyte* p5, CWnd* p6, uint p7, int p8);
+    internal extern static unsafe CFileDialog* FileDialogConstructor(CFileDialog* p0, int p1, sbyte* p2, sbyte* p3, uint p4, sbyte* p5, CWnd* p6, uint p7, int p8);
     /// <summary>
     /// Process-wide: relative paths opened afterward by any thread resolve against the new
     /// directory. Returns -1 if the path is missing.
@@ -717,9 +711,9 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial int BitBlt(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, uint p8);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial CGdiObject* eky(HDC__* p0, void* p1);
+    internal static unsafe partial CGdiObject* SelectGdiObject(HDC__* p0, void* p1);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int ekz(CDC* p0, HDC__* p1);
+    internal static unsafe partial int AttachDC(CDC* p0, HDC__* p1);
     /// <summary>
     /// The new context starts with a one-by-one monochrome bitmap, so a bitmap of the needed size
     /// goes in before drawing and comes back out before it is deleted.
@@ -728,10 +722,10 @@ internal partial class Module1
     internal static unsafe partial HDC__* CreateCompatibleDC(HDC__* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void ela(CDC* p0);
+    internal extern static unsafe void DCDestructor(CDC* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CDC* elb(CDC* p0);
+    internal extern static unsafe CDC* DCConstructor(CDC* p0);
     /// <summary>
     /// Each timeBeginPeriod needs one matching call here with the same period.
     /// </summary>
@@ -862,7 +856,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial int FrameRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial void eld(_Container_base0* p0);
+    internal static unsafe partial void _Orphan_all(_Container_base0* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe az* ele(az* p0, char* p1);
@@ -871,13 +865,13 @@ internal partial class Module1
     internal extern static unsafe sbyte* elf(ba* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe ba* elg(ba* p0, IAtlStringMgr* p1);
+    internal extern static unsafe ba* CSimpleStringConstructor(ba* p0, IAtlStringMgr* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe IAtlStringMgr* AfxGetStringManager();
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void elh(ba* p0);
+    internal extern static unsafe void CSimpleStringDestructor(ba* p0);
     /// <summary>
     /// Only for a section no thread owns; it needs InitializeCriticalSection again before reuse.
     /// </summary>
@@ -885,11 +879,10 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
     /// <summary>
-    /// Overload of eir chosen when the third argument is an az* instead of sbyte* and int.
+    /// Overload of GetDlgItemText chosen when the third argument is an az* instead of sbyte* and int.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int eir(CWnd* p0, int p1, az* p2);
+    internal static unsafe partial int GetDlgItemText(CWnd* p0, int p1, az* p2);
     /// <summary>
     /// Returns without waiting, so pointer arguments must outlive the call; a worker thread can
     /// hand results to the window thread this way.
@@ -1120,9 +1113,9 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe HWND__* SetActiveWindow(HWND__* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial void eli(CPropertySheet* p0);
+    internal static unsafe partial void PropertySheetDestructor(CPropertySheet* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial CPropertySheet* elj(CPropertySheet* p0, uint p1, CWnd* p2, uint p3);
+    internal static unsafe partial CPropertySheet* PropertySheetConstructor(CPropertySheet* p0, uint p1, CWnd* p2, uint p3);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe CRuntimeClass* elk();
@@ -1181,16 +1174,16 @@ internal partial class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CBrush* ell(CDC* p0, CBrush* p1);
+    internal extern static unsafe CBrush* SelectObject(CDC* p0, CBrush* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CBrush* elm(CBrush* p0, uint p1);
+    internal extern static unsafe CBrush* BrushConstructor(CBrush* p0, uint p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CPen* ell(CDC* p0, CPen* p1);
+    internal extern static unsafe CPen* SelectObject(CDC* p0, CPen* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe CPen* eln(CPen* p0, int p1, int p2, uint p3);
+    internal extern static unsafe CPen* PenConstructor(CPen* p0, int p1, int p2, uint p3);
     /// <summary>
     /// Native body in this image, like the startup entry, with no import attached.
     /// </summary>

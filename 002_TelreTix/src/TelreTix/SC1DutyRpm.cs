@@ -540,10 +540,10 @@ namespace TelreTix
 			{
 				// Paste is passed to Module1 with the table kind, so the shared helper knows which
 				// table's rules apply to this grid.
-				Module1.dms(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_RPM, this.dataGridViewDuty_rpm);
+				Module1.BoostGridPaste(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_RPM, this.dataGridViewDuty_rpm);
 				e.Handled = true;
 			}
-			// Ctrl+Up or Ctrl+Down passes the whole key event to Module1.dmr, which gets the key
+			// Ctrl+Up or Ctrl+Down passes the whole key event to Module1.BoostGridStepValues, which gets the key
 			// code to act on. A C or V key press also reaches this check.
 			bool flag3 = (e.Modifiers & Keys.Control) == Keys.Control;
 			if (flag3)
@@ -551,7 +551,7 @@ namespace TelreTix
 				bool flag4 = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
 				if (flag4)
 				{
-					Module1.dmr(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_RPM, e, this.dataGridViewDuty_rpm);
+					Module1.BoostGridStepValues(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_RPM, e, this.dataGridViewDuty_rpm);
 					e.Handled = true;
 				}
 			}
@@ -573,7 +573,7 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_rpm_Paste_Click(object sender, EventArgs e)
 		{
-			Module1.dms(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_RPM, this.dataGridViewDuty_rpm);
+			Module1.BoostGridPaste(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_RPM, this.dataGridViewDuty_rpm);
 		}
 
 
@@ -614,7 +614,7 @@ namespace TelreTix
 			bool flag2 = e.KeyCode == Keys.V && e.Control;
 			if (flag2)
 			{
-				Module1.dms(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_DUTY, this.dataGridViewDuty_duty);
+				Module1.BoostGridPaste(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_DUTY, this.dataGridViewDuty_duty);
 				e.Handled = true;
 			}
 			bool flag3 = (e.Modifiers & Keys.Control) == Keys.Control;
@@ -623,7 +623,7 @@ namespace TelreTix
 				bool flag4 = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
 				if (flag4)
 				{
-					Module1.dmr(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_DUTY, e, this.dataGridViewDuty_duty);
+					Module1.BoostGridStepValues(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_DUTY, e, this.dataGridViewDuty_duty);
 					e.Handled = true;
 				}
 			}
@@ -641,7 +641,7 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_duty_Paste_Click(object sender, EventArgs e)
 		{
-			Module1.dms(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_DUTY, this.dataGridViewDuty_duty);
+			Module1.BoostGridPaste(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_DUTY, this.dataGridViewDuty_duty);
 		}
 
 
@@ -682,7 +682,7 @@ namespace TelreTix
 			bool flag2 = e.KeyCode == Keys.V && e.Control;
 			if (flag2)
 			{
-				Module1.dms(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPRESSURE, this.dataGridViewDuty_cutPressure);
+				Module1.BoostGridPaste(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPRESSURE, this.dataGridViewDuty_cutPressure);
 				e.Handled = true;
 			}
 			bool flag3 = (e.Modifiers & Keys.Control) == Keys.Control;
@@ -691,7 +691,7 @@ namespace TelreTix
 				bool flag4 = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
 				if (flag4)
 				{
-					Module1.dmr(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPRESSURE, e, this.dataGridViewDuty_cutPressure);
+					Module1.BoostGridStepValues(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPRESSURE, e, this.dataGridViewDuty_cutPressure);
 					e.Handled = true;
 				}
 			}
@@ -709,7 +709,7 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_cutPressure_Paste_Click(object sender, EventArgs e)
 		{
-			Module1.dms(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPRESSURE, this.dataGridViewDuty_cutPressure);
+			Module1.BoostGridPaste(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPRESSURE, this.dataGridViewDuty_cutPressure);
 		}
 
 
@@ -749,7 +749,7 @@ namespace TelreTix
 			bool flag2 = e.KeyCode == Keys.V && e.Control;
 			if (flag2)
 			{
-				Module1.dms(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPERCENT, this.dataGridViewDuty_cutPercent);
+				Module1.BoostGridPaste(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPERCENT, this.dataGridViewDuty_cutPercent);
 				e.Handled = true;
 			}
 			bool flag3 = (e.Modifiers & Keys.Control) == Keys.Control;
@@ -758,7 +758,7 @@ namespace TelreTix
 				bool flag4 = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
 				if (flag4)
 				{
-					Module1.dmr(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPERCENT, e, this.dataGridViewDuty_cutPercent);
+					Module1.BoostGridStepValues(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPERCENT, e, this.dataGridViewDuty_cutPercent);
 					e.Handled = true;
 				}
 			}
@@ -776,7 +776,7 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_cutPercent_Paste_Click(object sender, EventArgs e)
 		{
-			Module1.dms(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPERCENT, this.dataGridViewDuty_cutPercent);
+			Module1.BoostGridPaste(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPERCENT, this.dataGridViewDuty_cutPercent);
 		}
 	}
 }

@@ -92,7 +92,7 @@ namespace TelreTix
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
-		private void elt() 
+		private void disposeComponents() 
 		{
 			// components stays null unless something assigns it, so the null check keeps this from
 			// throwing.
@@ -593,19 +593,19 @@ namespace TelreTix
 
 			if (e.KeyCode == Keys.V && e.Control)
 			{
-				// Paste goes through Module1.dms with the duty boost type and the TPS table type,
+				// Paste goes through Module1.BoostGridPaste with the duty boost type and the TPS table type,
 				// so the grid is not written here.
-				Module1.dms(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_TPS, dataGridViewDuty_tps);
+				Module1.BoostGridPaste(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_TPS, dataGridViewDuty_tps);
 				e.Handled = true;
 			}
 
 			if ((e.Modifiers & Keys.Control) == Keys.Control)
 			{
 				// Marking Control+Up/Down handled keeps the grid from moving the current cell
-				// while Module1.dmr acts on it.
+				// while Module1.BoostGridStepValues acts on it.
 				if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
 				{
-					Module1.dmr(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_TPS, e, dataGridViewDuty_tps);
+					Module1.BoostGridStepValues(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_TPS, e, dataGridViewDuty_tps);
 					e.Handled = true;
 				}
 			}
@@ -632,7 +632,7 @@ namespace TelreTix
 		private void dataGridViewDuty_tps_Paste_Click(object sender, EventArgs e)
 		{
 			// Same call as the V key, so menu and keyboard paste behave alike.
-			Module1.dms(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_TPS, dataGridViewDuty_tps);
+			Module1.BoostGridPaste(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_TPS, dataGridViewDuty_tps);
 		}
 
 
@@ -680,7 +680,7 @@ namespace TelreTix
 
 			if (e.KeyCode == Keys.V && e.Control)
 			{
-				Module1.dms(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_DUTY, dataGridViewDuty_duty);
+				Module1.BoostGridPaste(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_DUTY, dataGridViewDuty_duty);
 				e.Handled = true;
 			}
 
@@ -688,9 +688,9 @@ namespace TelreTix
 			{
 				if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
 				{
-					// Passing TABLETYPE_DUTY_DUTY lets Module1.dmr tell this grid from the other
+					// Passing TABLETYPE_DUTY_DUTY lets Module1.BoostGridStepValues tell this grid from the other
 					// three.
-					Module1.dmr(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_DUTY, e, dataGridViewDuty_duty);
+					Module1.BoostGridStepValues(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_DUTY, e, dataGridViewDuty_duty);
 					e.Handled = true;
 				}
 			}
@@ -716,7 +716,7 @@ namespace TelreTix
 		private void dataGridViewDuty_duty_Paste_Click(object sender, EventArgs e)
 		{
 			// Menu paste takes the same route as the V key for this grid.
-			Module1.dms(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_DUTY, dataGridViewDuty_duty);
+			Module1.BoostGridPaste(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_DUTY, dataGridViewDuty_duty);
 		}
 
 		//////////////////////////////////////////////////////////////////////  dataGridViewDuty_cutPressure
@@ -762,7 +762,7 @@ namespace TelreTix
 
 			if (e.KeyCode == Keys.V && e.Control)
 			{
-				Module1.dms(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPRESSURE, dataGridViewDuty_cutPressure);
+				Module1.BoostGridPaste(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPRESSURE, dataGridViewDuty_cutPressure);
 				e.Handled = true;
 			}
 
@@ -770,7 +770,7 @@ namespace TelreTix
 			{
 				if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
 				{
-					Module1.dmr(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPRESSURE, e, dataGridViewDuty_cutPressure);
+					Module1.BoostGridStepValues(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPRESSURE, e, dataGridViewDuty_cutPressure);
 					e.Handled = true;
 				}
 			}
@@ -793,7 +793,7 @@ namespace TelreTix
 		private void dataGridViewDuty_cutPressure_Paste_Click(object sender, EventArgs e)
 		{
 			// Menu paste matches the keyboard paste for this grid.
-			Module1.dms(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPRESSURE, dataGridViewDuty_cutPressure);
+			Module1.BoostGridPaste(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPRESSURE, dataGridViewDuty_cutPressure);
 		}
 
 
@@ -840,7 +840,7 @@ namespace TelreTix
 
 			if (e.KeyCode == Keys.V && e.Control)
 			{
-				Module1.dms(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPERCENT, dataGridViewDuty_cutPercent);
+				Module1.BoostGridPaste(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPERCENT, dataGridViewDuty_cutPercent);
 				e.Handled = true;
 			}
 
@@ -848,7 +848,7 @@ namespace TelreTix
 			{
 				if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
 				{
-					Module1.dmr(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPERCENT, e, dataGridViewDuty_cutPercent);
+					Module1.BoostGridStepValues(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPERCENT, e, dataGridViewDuty_cutPercent);
 					e.Handled = true;
 				}
 			}
@@ -874,7 +874,7 @@ namespace TelreTix
 		private void dataGridViewDuty_cutPercent_Paste_Click(object sender, EventArgs e)
 		{
 			// Menu paste matches the keyboard paste for this grid.
-			Module1.dms(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPERCENT, dataGridViewDuty_cutPercent);
+			Module1.BoostGridPaste(boost_type_e.BOOSTTYPE_DUTY, table_type_e.TABLETYPE_DUTY_CUTPERCENT, dataGridViewDuty_cutPercent);
 		}
 
 		/// <summary>
@@ -890,7 +890,7 @@ namespace TelreTix
 				{
 					// The finally block makes base.Dispose(true) run even if disposing components
 					// throws.
-					elt();
+					disposeComponents();
 				}
 				finally
 				{
@@ -899,7 +899,7 @@ namespace TelreTix
 			}
 			else
 			{
-				// The finalizer path skips elt, since other managed objects may already be
+				// The finalizer path skips disposeComponents, since other managed objects may already be
 				// finalized by then.
 				base.Dispose(false);
 			}

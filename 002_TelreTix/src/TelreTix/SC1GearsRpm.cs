@@ -1,7 +1,7 @@
 /*
  * Holds four DataGridView tables of a gears-versus-RPM boost setup: RPM steps, wastegate duty, cut
  * pressure and cut percent. Each grid copies straight to the clipboard. Paste and Ctrl+Up/Down row
- * moves go to Module1.dms and Module1.dmr, tagged with the board type and that grid's table kind.
+ * moves go to Module1.BoostGridPaste and Module1.BoostGridStepValues, tagged with the board type and that grid's table kind.
  * setHasChanged raises haschanged and enables Program, and closing with haschanged set prompts
  * through Module1.AfxMessageBox and may program first. A two-tick timer defers updateRowHeader and
  * setDataTable to a later pass of the message loop.
@@ -510,18 +510,18 @@ namespace TelreTix
             }
             if (e.KeyCode == Keys.V && e.Control)
             {
-                // Paste is not parsed here. The grid goes to Module1.dms together with the board
+                // Paste is not parsed here. The grid goes to Module1.BoostGridPaste together with the board
                 // type and C_RPM_TABLE.
-                Module1.dms(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_RPM_TABLE, dataGridViewGears_rpm);
+                Module1.BoostGridPaste(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_RPM_TABLE, dataGridViewGears_rpm);
                 e.Handled = true;
             }
             if ((e.Modifiers & Keys.Control) == Keys.Control)
             {
                 if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
                 {
-                    // The whole KeyEventArgs is passed on, so Module1.dmr receives the pressed
+                    // The whole KeyEventArgs is passed on, so Module1.BoostGridStepValues receives the pressed
                     // arrow. Handled then stops the grid from also moving its current cell.
-                    Module1.dmr(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_RPM_TABLE, e, dataGridViewGears_rpm);
+                    Module1.BoostGridStepValues(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_RPM_TABLE, e, dataGridViewGears_rpm);
                     e.Handled = true;
                 }
             }
@@ -535,9 +535,9 @@ namespace TelreTix
 
         private void dataGridViewGears_rpm_Paste_Click(object sender, EventArgs e)
         {
-	            // Menu paste makes the same Module1.dms call as the V key, so both paths act
+	            // Menu paste makes the same Module1.BoostGridPaste call as the V key, so both paths act
 	            // alike.
-	            Module1.dms(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM,table_type_e.C_RPM_TABLE,dataGridViewGears_rpm);
+	            Module1.BoostGridPaste(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM,table_type_e.C_RPM_TABLE,dataGridViewGears_rpm);
         }
 
         private void dataGridViewGears_duty_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
@@ -570,16 +570,16 @@ namespace TelreTix
             if (e.KeyCode == Keys.V && e.Control)
             {
                 // Same routing as the RPM grid, but C_WGDC_RPM_TABLE marks this as the duty table.
-                Module1.dms(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_WGDC_RPM_TABLE, dataGridViewGears_duty);
+                Module1.BoostGridPaste(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_WGDC_RPM_TABLE, dataGridViewGears_duty);
                 e.Handled = true;
             }
             if ((e.Modifiers & Keys.Control) == Keys.Control)
             {
                 if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
                 {
-                    // Row moves for the duty grid take the same Module1.dmr path with the duty
+                    // Row moves for the duty grid take the same Module1.BoostGridStepValues path with the duty
                     // table kind.
-                    Module1.dmr(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_WGDC_RPM_TABLE, e, dataGridViewGears_duty);
+                    Module1.BoostGridStepValues(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_WGDC_RPM_TABLE, e, dataGridViewGears_duty);
                     e.Handled = true;
                 }
             }
@@ -594,7 +594,7 @@ namespace TelreTix
 
         private void dataGridViewGears_duty_Paste_Click(object sender, EventArgs e)
         {
-	            Module1.dms(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM,table_type_e.C_WGDC_RPM_TABLE,dataGridViewGears_duty);
+	            Module1.BoostGridPaste(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM,table_type_e.C_WGDC_RPM_TABLE,dataGridViewGears_duty);
         }
 
         private void dataGridViewGears_cutPressure_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
@@ -628,7 +628,7 @@ namespace TelreTix
             {
                 // Paste for the cut-pressure grid is tagged C_CUT_PRESSURE_RPM_TABLE, keeping it
                 // apart from the other tables.
-                Module1.dms(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_CUT_PRESSURE_RPM_TABLE, dataGridViewGears_cutPressure);
+                Module1.BoostGridPaste(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_CUT_PRESSURE_RPM_TABLE, dataGridViewGears_cutPressure);
                 e.Handled = true;
             }
             if ((e.Modifiers & Keys.Control) == Keys.Control)
@@ -637,7 +637,7 @@ namespace TelreTix
                 {
                     // The row move is tagged with the cut-pressure table kind; Handled blocks the
                     // grid's own arrow navigation.
-                    Module1.dmr(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_CUT_PRESSURE_RPM_TABLE, e, dataGridViewGears_cutPressure);
+                    Module1.BoostGridStepValues(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_CUT_PRESSURE_RPM_TABLE, e, dataGridViewGears_cutPressure);
                     e.Handled = true;
                 }
             }
@@ -652,7 +652,7 @@ namespace TelreTix
 
         private void dataGridViewGears_cutPressure_Paste_Click(object sender, EventArgs e)
         {
-	            Module1.dms(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM,table_type_e.C_CUT_PRESSURE_RPM_TABLE,dataGridViewGears_cutPressure);
+	            Module1.BoostGridPaste(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM,table_type_e.C_CUT_PRESSURE_RPM_TABLE,dataGridViewGears_cutPressure);
         }
 
         private void dataGridViewGears_cutPercent_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
@@ -685,7 +685,7 @@ namespace TelreTix
             if (e.KeyCode == Keys.V && e.Control)
             {
                 // Paste for the cut-percent grid is tagged C_CUT_PERCENT_RPM_TABLE.
-                Module1.dms(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_CUT_PERCENT_RPM_TABLE, dataGridViewGears_cutPercent);
+                Module1.BoostGridPaste(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_CUT_PERCENT_RPM_TABLE, dataGridViewGears_cutPercent);
                 e.Handled = true;
             }
             if ((e.Modifiers & Keys.Control) == Keys.Control)
@@ -694,7 +694,7 @@ namespace TelreTix
                 {
                     // The row move is tagged with the cut-percent table kind, matching the paste
                     // call above.
-                    Module1.dmr(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_CUT_PERCENT_RPM_TABLE, e, dataGridViewGears_cutPercent);
+                    Module1.BoostGridStepValues(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM, table_type_e.C_CUT_PERCENT_RPM_TABLE, e, dataGridViewGears_cutPercent);
                     e.Handled = true;
                 }
             }
@@ -710,7 +710,7 @@ namespace TelreTix
         private void dataGridViewGears_cutPercent_Paste_Click(object sender, EventArgs e)
         {
 	            // Menu paste matches the V key path for this grid.
-	            Module1.dms(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM,table_type_e.C_CUT_PERCENT_RPM_TABLE,dataGridViewGears_cutPercent);
+	            Module1.BoostGridPaste(boost_type_e.C_SC1_BOOST_BY_GEARS_RPM,table_type_e.C_CUT_PERCENT_RPM_TABLE,dataGridViewGears_cutPercent);
         }
     }
 }

@@ -495,16 +495,16 @@ namespace TelreTix
             }
             if (e.KeyCode == Keys.V && e.Control)
             {
-                // Paste goes to Module1.dms with TABLE_GEARS_TPS, the value that tells this grid
+                // Paste goes to Module1.BoostGridPaste with TABLE_GEARS_TPS, the value that tells this grid
                 // from the other three.
-                Module1.dms(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS, this.dataGridViewGears_tps);
+                Module1.BoostGridPaste(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS, this.dataGridViewGears_tps);
                 e.Handled = true;
             }
             if ((e.Modifiers & Keys.Control) == Keys.Control && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down))
             {
-                // Row moves go to Module1.dmr, which also gets the key args. Setting Handled tells
+                // Row moves go to Module1.BoostGridStepValues, which also gets the key args. Setting Handled tells
                 // the grid the key was used.
-                Module1.dmr(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS, e, this.dataGridViewGears_tps);
+                Module1.BoostGridStepValues(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS, e, this.dataGridViewGears_tps);
                 e.Handled = true;
             }
         }
@@ -518,11 +518,11 @@ namespace TelreTix
         }
 
         /// <summary>
-        /// Uses the same Module1.dms call as the V key.
+        /// Uses the same Module1.BoostGridPaste call as the V key.
         /// </summary>
         private void dataGridViewGears_tps_Paste_Click(object sender, EventArgs e)
         {
-            Module1.dms(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS, this.dataGridViewGears_tps);
+            Module1.BoostGridPaste(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS, this.dataGridViewGears_tps);
         }
 
         private void dataGridViewGears_duty_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
@@ -556,12 +556,12 @@ namespace TelreTix
             }
             if (e.KeyCode == Keys.V && e.Control)
             {
-                Module1.dms(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP2, this.dataGridViewGears_duty);
+                Module1.BoostGridPaste(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP2, this.dataGridViewGears_duty);
                 e.Handled = true;
             }
             if ((e.Modifiers & Keys.Control) == Keys.Control && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down))
             {
-                Module1.dmr(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP2, e, this.dataGridViewGears_duty);
+                Module1.BoostGridStepValues(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP2, e, this.dataGridViewGears_duty);
                 e.Handled = true;
             }
         }
@@ -573,7 +573,7 @@ namespace TelreTix
 
         private void dataGridViewGears_duty_Paste_Click(object sender, EventArgs e)
         {
-            Module1.dms(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP2, this.dataGridViewGears_duty);
+            Module1.BoostGridPaste(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP2, this.dataGridViewGears_duty);
         }
 
         private void dataGridViewGears_cutPressure_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
@@ -606,12 +606,12 @@ namespace TelreTix
             }
             if (e.KeyCode == Keys.V && e.Control)
             {
-                Module1.dms(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP3, this.dataGridViewGears_cutPressure);
+                Module1.BoostGridPaste(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP3, this.dataGridViewGears_cutPressure);
                 e.Handled = true;
             }
             if ((e.Modifiers & Keys.Control) == Keys.Control && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down))
             {
-                Module1.dmr(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP3, e, this.dataGridViewGears_cutPressure);
+                Module1.BoostGridStepValues(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP3, e, this.dataGridViewGears_cutPressure);
                 e.Handled = true;
             }
         }
@@ -623,7 +623,7 @@ namespace TelreTix
 
         private void dataGridViewGears_cutPressure_Paste_Click(object sender, EventArgs e)
         {
-            Module1.dms(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP3, this.dataGridViewGears_cutPressure);
+            Module1.BoostGridPaste(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP3, this.dataGridViewGears_cutPressure);
         }
 
         private void dataGridViewGears_cutPercent_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
@@ -656,12 +656,12 @@ namespace TelreTix
             }
             if (e.KeyCode == Keys.V && e.Control)
             {
-                Module1.dms(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP4, this.dataGridViewGears_cutPercent);
+                Module1.BoostGridPaste(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP4, this.dataGridViewGears_cutPercent);
                 e.Handled = true;
             }
             if ((e.Modifiers & Keys.Control) == Keys.Control && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down))
             {
-                Module1.dmr(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP4, e, this.dataGridViewGears_cutPercent);
+                Module1.BoostGridStepValues(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP4, e, this.dataGridViewGears_cutPercent);
                 e.Handled = true;
             }
         }
@@ -673,7 +673,7 @@ namespace TelreTix
 
         private void dataGridViewGears_cutPercent_Paste_Click(object sender, EventArgs e)
         {
-            Module1.dms(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP4, this.dataGridViewGears_cutPercent);
+            Module1.BoostGridPaste(boost_type_e.BOOST_GEARS_TPS, table_type_e.TABLE_GEARS_TPS_OP4, this.dataGridViewGears_cutPercent);
         }
 
         /// <summary>

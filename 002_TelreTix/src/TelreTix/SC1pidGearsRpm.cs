@@ -1,8 +1,8 @@
 /*
  * Hosts an editor for two boost-control tables, engine-speed steps and target pressure per step,
  * each in its own fixed-size grid. Both grids work the same way: C copies the selection, V or the
- * context menu's Paste hands the grid and its table kind to Module1.dms, and Ctrl+Up/Down hands
- * the key event to Module1.dmr. The shared haschanged flag is set through setHasChanged, which
+ * context menu's Paste hands the grid and its table kind to Module1.BoostGridPaste, and Ctrl+Up/Down hands
+ * the key event to Module1.BoostGridStepValues. The shared haschanged flag is set through setHasChanged, which
  * also enables Program. Closing with the flag set asks once whether to program before clearing it.
  * A short timer fills row headers and table data on its second tick after starting.
  */
@@ -338,9 +338,9 @@ namespace TelreTix
             }
             if (e.KeyCode == Keys.V && e.Control)
             {
-                // The table kind tells Module1.dms which table this grid holds; e.Handled stops
+                // The table kind tells Module1.BoostGridPaste which table this grid holds; e.Handled stops
                 // the grid's own handling of the key.
-                Module1.dms(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_RPM_5D_TABLE, this.dataGridViewPID_rpm);
+                Module1.BoostGridPaste(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_RPM_5D_TABLE, this.dataGridViewPID_rpm);
                 e.Handled = true;
             }
             if ((e.Modifiers & Keys.Control) == Keys.Control)
@@ -349,7 +349,7 @@ namespace TelreTix
                 {
                     // The key event goes along with the table kind; marking it handled keeps the
                     // grid from also moving its current cell.
-                    Module1.dmr(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_RPM_5D_TABLE, e, this.dataGridViewPID_rpm);
+                    Module1.BoostGridStepValues(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_RPM_5D_TABLE, e, this.dataGridViewPID_rpm);
                     e.Handled = true;
                 }
             }
@@ -360,7 +360,7 @@ namespace TelreTix
         }
         private void dataGridViewPID_rpm_Paste_Click(System.Object sender, System.EventArgs e)
         {
-            Module1.dms(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_RPM_5D_TABLE, this.dataGridViewPID_rpm);
+            Module1.BoostGridPaste(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_RPM_5D_TABLE, this.dataGridViewPID_rpm);
         }
 
         /// <summary>
@@ -397,14 +397,14 @@ namespace TelreTix
             if (e.KeyCode == Keys.V && e.Control)
             {
                 // Same paste route as the speed grid, but with the pressure table kind.
-                Module1.dms(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_PRESSURE_TABLE, this.dataGridViewPID_targetPressure);
+                Module1.BoostGridPaste(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_PRESSURE_TABLE, this.dataGridViewPID_targetPressure);
                 e.Handled = true;
             }
             if ((e.Modifiers & Keys.Control) == Keys.Control)
             {
                 if (e.KeyCode == Keys.Up | e.KeyCode == Keys.Down)
                 {
-                    Module1.dmr(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_PRESSURE_TABLE, e, this.dataGridViewPID_targetPressure);
+                    Module1.BoostGridStepValues(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_PRESSURE_TABLE, e, this.dataGridViewPID_targetPressure);
                     e.Handled = true;
                 }
             }
@@ -415,7 +415,7 @@ namespace TelreTix
         }
         private void dataGridViewPID_targetPressure_Paste_Click(System.Object sender, System.EventArgs e)
         {
-            Module1.dms(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_PRESSURE_TABLE, this.dataGridViewPID_targetPressure);
+            Module1.BoostGridPaste(boost_type_e.BOOST_BY_PID, table_type_e.BOOST_PID_RPM_PRESSURE_TABLE, this.dataGridViewPID_targetPressure);
         }
         protected unsafe boost_pid_rpm_s *bstPidRpmPrgPtr;
         /// <summary>
