@@ -6,8 +6,6 @@
  * id range, signature and handler), runs modal dialogs, and takes the user's actions from
  * standard input, one per line, in the message loop.
  */
-global using az = ATL.CString;
-global using ba = ATL.CSimpleString;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -112,8 +110,6 @@ namespace ATL
     internal struct CString { public int m_pszData; }
     internal struct IAtlStringMgr { }
 }
-
-namespace b { }
 
 internal partial class Module1
 {
@@ -786,14 +782,14 @@ internal partial class Module1
         SetDlgItemText(pThis, nID, (sbyte*)lpszString->m_pszData);
 
     /// <summary>CString::CString(): an empty string in the low arena.</summary>
-    internal static unsafe partial az* CStringConstructor(az* p0)
+    internal static unsafe partial ATL.CString* CStringConstructor(ATL.CString* p0)
     {
         p0->m_pszData = (int)ArenaAlloc(1);
         return p0;
     }
 
     /// <summary>CString::operator=(const char*).</summary>
-    internal static unsafe partial az* CStringConstructor(az* p0, sbyte* p1)
+    internal static unsafe partial ATL.CString* CStringConstructor(ATL.CString* p0, sbyte* p1)
     {
         int length = p1 == null ? 0 : StrLen(p1);
         var text = (sbyte*)ArenaAlloc((uint)length + 1);
@@ -816,7 +812,7 @@ internal partial class Module1
     /// <summary>CString::operator=(const char*).</summary>
     internal static unsafe ATL.CString* CStringAssign(ATL.CString* pThis, sbyte* text) => CStringConstructor(pThis, text);
     /// <summary>CSimpleString::Empty.</summary>
-    internal static unsafe void Empty(ATL.CSimpleString* pThis) => CStringConstructor((az*)pThis, null);
+    internal static unsafe void Empty(ATL.CSimpleString* pThis) => CStringConstructor((ATL.CString*)pThis, null);
     /// <summary>CSimpleString::IsEmpty.</summary>
     internal static unsafe bool IsEmpty(ATL.CSimpleString* pThis) => pThis->m_pszData == 0 || *(sbyte*)pThis->m_pszData == 0;
     /// <summary>CSimpleString::GetString.</summary>

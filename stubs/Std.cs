@@ -13,7 +13,7 @@ namespace std
     /// <summary>An iterator's base: its container proxy and the next iterator on that proxy.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct _Iterator_base12 { }
     /// <summary>std::ostream, as PrintSelf receives it.</summary>
-    internal struct gd { }
+    internal struct ostream { }
     /// <summary>std::string (the same 24 bytes as NarrowString): text or its pointer, size +16, capacity +20.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)]
     internal unsafe struct fy
@@ -26,13 +26,13 @@ namespace std
     /// basic_streambuf as this stand-in lays it out: eback +4, gptr +8, egptr +12, pbase +16,
     /// pptr +20, epptr +24.
     /// </summary>
-    [StructLayout(LayoutKind.Explicit, Size = 60)] internal struct gb { }
+    [StructLayout(LayoutKind.Explicit, Size = 60)] internal struct basic_streambuf { }
     /// <summary>basic_stringbuf: a streambuf, then the end of the data (+60) and the state (+64).</summary>
-    [StructLayout(LayoutKind.Explicit, Size = 68)] internal struct mw { }
+    [StructLayout(LayoutKind.Explicit, Size = 68)] internal struct basic_stringbuf { }
     /// <summary>An object holding a std::list at +80: head node, size.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 88)] internal struct mv { }
     /// <summary>A std::list: its head node (next +0, prev +4, value +8) and size.</summary>
-    [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct gc { }
+    [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct list { }
     internal struct nl { }
     internal struct nm { }
     internal struct _Bool_struct { }
@@ -43,7 +43,7 @@ namespace std
     /// <summary>std::string as 002 steps over it in a vector: text or its pointer, size +16, capacity +20, 28 bytes.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 28)] internal struct ce { }
     /// <summary>std::allocator (empty).</summary>
-    internal struct fz { }
+    internal struct allocator { }
 }
 
 internal partial class Module1
@@ -108,15 +108,15 @@ internal partial class Module1
     /// <summary>allocator&lt;char&gt;::allocate.</summary>
     internal static unsafe sbyte* allocate(uint count, int hint) => (sbyte*)@new(count);
 
-    static unsafe sbyte* StreamPtr(std.gb* b, int offset) => (sbyte*)*(int*)((byte*)b + offset);
-    internal static unsafe sbyte* eback(std.gb* b) => StreamPtr(b, 4);
-    internal static unsafe sbyte* gptr(std.gb* b) => StreamPtr(b, 8);
-    internal static unsafe sbyte* egptr(std.gb* b) => StreamPtr(b, 12);
-    internal static unsafe sbyte* pptr(std.gb* b) => StreamPtr(b, 20);
-    internal static unsafe sbyte* epptr(std.gb* b) => StreamPtr(b, 24);
+    static unsafe sbyte* StreamPtr(std.basic_streambuf* b, int offset) => (sbyte*)*(int*)((byte*)b + offset);
+    internal static unsafe sbyte* eback(std.basic_streambuf* b) => StreamPtr(b, 4);
+    internal static unsafe sbyte* gptr(std.basic_streambuf* b) => StreamPtr(b, 8);
+    internal static unsafe sbyte* egptr(std.basic_streambuf* b) => StreamPtr(b, 12);
+    internal static unsafe sbyte* pptr(std.basic_streambuf* b) => StreamPtr(b, 20);
+    internal static unsafe sbyte* epptr(std.basic_streambuf* b) => StreamPtr(b, 24);
 
     /// <summary>basic_streambuf::setg(first, next, last).</summary>
-    internal static unsafe void setg(std.gb* b, sbyte* first, sbyte* next, sbyte* last)
+    internal static unsafe void setg(std.basic_streambuf* b, sbyte* first, sbyte* next, sbyte* last)
     {
         *(int*)((byte*)b + 4) = (int)first;
         *(int*)((byte*)b + 8) = (int)next;
@@ -124,10 +124,10 @@ internal partial class Module1
     }
 
     /// <summary>basic_streambuf::setp(first, last).</summary>
-    internal static unsafe void setp(std.gb* b, sbyte* first, sbyte* last) => setp(b, first, first, last);
+    internal static unsafe void setp(std.basic_streambuf* b, sbyte* first, sbyte* last) => setp(b, first, first, last);
 
     /// <summary>basic_streambuf::setp(first, next, last).</summary>
-    internal static unsafe void setp(std.gb* b, sbyte* first, sbyte* next, sbyte* last)
+    internal static unsafe void setp(std.basic_streambuf* b, sbyte* first, sbyte* next, sbyte* last)
     {
         *(int*)((byte*)b + 16) = (int)first;
         *(int*)((byte*)b + 20) = (int)next;
@@ -151,7 +151,7 @@ internal partial class Module1
     }
 
     /// <summary>The list's storage goes: its head node.</summary>
-    internal static unsafe void ListFreeHeadNode(std.gc* list)
+    internal static unsafe void ListFreeHeadNode(std.list* list)
     {
         delete((void*)*(int*)list);
         *(int*)list = 0;

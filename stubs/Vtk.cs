@@ -28,7 +28,7 @@ internal partial class Module1
     internal static unsafe void vtkTimeStampModified(vtkTimeStamp* stamp) => stamp->ModifiedTime = ++vtkTime;
 
     /// <summary>vtkAxisActor2D::PrintSelf: the stand-in keeps none of the base actor's state to print.</summary>
-    internal static unsafe void vtkAxisActor2DPrintSelf(vtkAxisActor2D* actor, std.gd* os, vtkIndent indent) { }
+    internal static unsafe void vtkAxisActor2DPrintSelf(vtkAxisActor2D* actor, std.ostream* os, vtkIndent indent) { }
 
     /// <summary>The superclass chains of the VTK classes the program derives from.</summary>
     static readonly System.Collections.Generic.Dictionary<string, string> vtkSuperclass = new System.Collections.Generic.Dictionary<string, string>
@@ -50,21 +50,20 @@ internal struct vtkViewport { }
 /// <summary>The 3-D viewer's camera as the stand-in keeps it: clipping range, the three-value setting, position, focal point, view angle.</summary>
 internal unsafe struct vtkCamera { public fixed double ClippingRange[2], Setting[3], Position[3], FocalPoint[3]; public double ViewAngle; }
 internal struct vtkOpenGLActor { }
-internal struct vtkIdTypeArray { }
 /// <summary>vtkCellArray: the cell count +24, the insert location +28, the id array's address +36.</summary>
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 40)]
 internal struct vtkCellArray { }
 /// <summary>The id array behind vtkCellArray, as the stand-in keeps it: values +24, capacity +28, MaxId +32 (-1 when empty).</summary>
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 36)]
-internal struct gw { }
+internal struct vtkIdTypeArray { }
 
 internal partial class Module1
 {
     /// <summary>
-    /// vtkIdTypeArray::InsertNextValue on the stand-in's id array (gw): the values at +24 as an
+    /// vtkIdTypeArray::InsertNextValue on the stand-in's id array (vtkIdTypeArray): the values at +24 as an
     /// arena block, its capacity at +28, MaxId at +32. Returns the new value's index.
     /// </summary>
-    internal static unsafe int vtkIdTypeArrayInsertNextValue(gw* array, int value)
+    internal static unsafe int vtkIdTypeArrayInsertNextValue(vtkIdTypeArray* array, int value)
     {
         int id = *(int*)((byte*)array + 32) + 1;
         vtkIdTypeArrayInsertValue((int)array, id, value);
@@ -87,7 +86,7 @@ internal partial class Module1
     }
 
     /// <summary>vtkOpenGLActor::PrintSelf: the stand-in keeps none of the base actor's state to print.</summary>
-    internal static unsafe void vtkOpenGLActorPrintSelf(vtkOpenGLActor* actor, std.gd* os, vtkIndent indent) { }
+    internal static unsafe void vtkOpenGLActorPrintSelf(vtkOpenGLActor* actor, std.ostream* os, vtkIndent indent) { }
 }
 
 /// <summary>vtkObject: vtable, reference count, weak pointers, Debug (+12), MTime (+16), SubjectHelper (+20).</summary>
@@ -126,7 +125,7 @@ internal unsafe struct vtkLookupTable
 internal partial class Module1
 {
     /// <summary>vtkObjectBase::Print: the stand-in keeps no state to print.</summary>
-    internal static unsafe void vtkObjectBasePrint(vtkObjectBase* o, std.gd* os) { }
+    internal static unsafe void vtkObjectBasePrint(vtkObjectBase* o, std.ostream* os) { }
 
     /// <summary>vtkObjectBase::IsTypeOf.</summary>
     internal static unsafe int vtkObjectBaseIsTypeOf(sbyte* name) => AnsiString(name) == "vtkObjectBase" ? 1 : 0;

@@ -3,9 +3,9 @@ using Xunit;
 /// <summary>The surface, trace and scale-grid actors, unit conversion and meter geometry (001 Module1.5.cs, Module1.4.cs).</summary>
 public unsafe class ActorTests
 {
-    static gw* IdArray()
+    static vtkIdTypeArray* IdArray()
     {
-        var ids = (gw*)Module1.calloc(1, 36);
+        var ids = (vtkIdTypeArray*)Module1.calloc(1, 36);
         *(int*)((byte*)ids + 32) = -1;
         return ids;
     }
@@ -51,7 +51,7 @@ public unsafe class ActorTests
         Assert.Equal((1, 0, 0, 0.5f), (*(int*)((byte*)actor + 460), *(int*)((byte*)actor + 492), *(int*)((byte*)actor + 496), *(float*)((byte*)actor + 476)));
 
         var lines = (byte*)Module1.calloc(1, 40);
-        gw* ids = IdArray();
+        vtkIdTypeArray* ids = IdArray();
         *(int*)(lines + 36) = (int)ids;
         Module1.SurfActorInsertLine(actor, 3, Ids(4, 5, 6), lines);
         Module1.SurfActorInsertLine(actor, 1, Ids(9), lines);
@@ -82,7 +82,7 @@ public unsafe class ActorTests
         Assert.Equal(99, *(int*)((byte*)grid + 480));
 
         var lines = (byte*)Module1.calloc(1, 40);
-        gw* ids = IdArray();
+        vtkIdTypeArray* ids = IdArray();
         *(int*)(lines + 36) = (int)ids;
         Module1.ScaleGridAddLineCell(grid, 2, Ids(1, 2), lines);
         Assert.Equal((1, 3, 2), (*(int*)(lines + 24), *(int*)(lines + 28), ((int*)*(int*)((byte*)ids + 24))[0]));

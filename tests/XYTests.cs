@@ -104,16 +104,16 @@ public unsafe class XYTests
         Module1.StringConstructor(s, Host.Text("a longer text than fifteen"), 26);
         Assert.Equal(("a longer text than fifteen", 31u), (Module1.AnsiString((sbyte*)s->dynBuf), s->bufSize));
 
-        var buf = (std.mw*)Module1.calloc(1, 68);
+        var buf = (std.basic_stringbuf*)Module1.calloc(1, 68);
         Assert.Equal((0, 0x14, 6), (Module1.StringBufGetState(buf, 3), Module1.StringBufGetState(buf, 6), Module1.StringBufGetState(buf, 0) & 6));
         Module1.StringBufInit(buf, Host.Text("hello"), 5, 0x10);
-        sbyte* data = Module1.eback((std.gb*)buf);
-        Assert.Equal(("hello", 5, 5, 1), (new string(data, 0, 5), (int)(Module1.egptr((std.gb*)buf) - data), (int)(Module1.pptr((std.gb*)buf) - data), *(int*)((byte*)buf + 64) & 1));
+        sbyte* data = Module1.eback((std.basic_streambuf*)buf);
+        Assert.Equal(("hello", 5, 5, 1), (new string(data, 0, 5), (int)(Module1.egptr((std.basic_streambuf*)buf) - data), (int)(Module1.pptr((std.basic_streambuf*)buf) - data), *(int*)((byte*)buf + 64) & 1));
         Module1.StringBufTidy(buf);
-        Assert.True(Module1.eback((std.gb*)buf) == null && Module1.pptr((std.gb*)buf) == null);
+        Assert.True(Module1.eback((std.basic_streambuf*)buf) == null && Module1.pptr((std.basic_streambuf*)buf) == null);
         Assert.Equal(0, *(int*)((byte*)buf + 64) & 1);
         Module1.StringBufInit(buf, Host.Text("x"), 1, 6);
-        Assert.True(Module1.eback((std.gb*)buf) == null);
+        Assert.True(Module1.eback((std.basic_streambuf*)buf) == null);
 
         var holder = (std.mv*)Module1.calloc(1, 88);
         var head = (int*)Module1.calloc(1, 12);

@@ -56,7 +56,7 @@ internal partial class Module1
         if (numpts > 1)
         {
             vtkIdTypeArray* lines = *(vtkIdTypeArray**)((byte*)dlines + 36);
-            *(int*)((byte*)dlines + 28) = vtkIdTypeArrayInsertNextValue((gw*)lines, numpts) + 1;
+            *(int*)((byte*)dlines + 28) = vtkIdTypeArrayInsertNextValue(lines, numpts) + 1;
             *(int*)((byte*)dlines + 24) = *(int*)((byte*)dlines + 24) + 1;
             int i = 0;
             if (0 < numpts)
@@ -110,7 +110,7 @@ internal partial class Module1
     /// <summary>
     /// Printing is handed to vtkOpenGLActorPrintSelf with the grid viewed as its actor base.
     /// </summary>
-    internal static unsafe void ScaleGridPrintSelf(CScaleGrid* grid, std.gd* os, vtkIndent indent)
+    internal static unsafe void ScaleGridPrintSelf(CScaleGrid* grid, std.ostream* os, vtkIndent indent)
     {
         vtkOpenGLActorPrintSelf((vtkOpenGLActor*)grid, os, indent);
     }

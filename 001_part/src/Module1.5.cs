@@ -571,7 +571,7 @@ internal unsafe partial class Module1
         if (numpts > 1)
         {
             vtkIdTypeArray* ids = (vtkIdTypeArray*)*(int*)((IntPtr)dlines + 36);
-            *(int*)((IntPtr)dlines + 28) = Module1.vtkIdTypeArrayInsertNextValue((gw*)ids, numpts) + 1;
+            *(int*)((IntPtr)dlines + 28) = Module1.vtkIdTypeArrayInsertNextValue(ids, numpts) + 1;
             *(int*)((IntPtr)dlines + 24) = *(int*)((IntPtr)dlines + 24) + 1;
             int index = 0;
             if (0 < numpts)
@@ -614,7 +614,7 @@ internal unsafe partial class Module1
         *(float*)((IntPtr)((void*)self) + 476) = o;
     }
 
-    internal static void SurfActorPrintSelf(CsurfActor* self, std.gd* os, vtkIndent indent)
+    internal static void SurfActorPrintSelf(CsurfActor* self, std.ostream* os, vtkIndent indent)
     {
         Module1.vtkOpenGLActorPrintSelf((vtkOpenGLActor*)self, os, indent);
     }
@@ -1040,7 +1040,7 @@ internal unsafe partial class Module1
         *(int*)((IntPtr)((void*)self) + 424) = 1;
     }
 
-    internal static void TraceActorPrintSelf(TTraceActor* self, std.gd* os, vtkIndent indent)
+    internal static void TraceActorPrintSelf(TTraceActor* self, std.ostream* os, vtkIndent indent)
     {
         Module1.vtkOpenGLActorPrintSelf((vtkOpenGLActor*)self, os, indent);
     }

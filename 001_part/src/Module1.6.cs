@@ -454,7 +454,7 @@ internal partial class Module1
         /// <summary>
         /// Passes both objects to vtkObjectBasePrint and returns os unchanged, so calls can be chained.
         /// </summary>
-        internal static unsafe std.gd* VtkObjectBasePrintToStream([In] [Out] std.gd* os, [In] [Out] vtkObjectBase* o)
+        internal static unsafe std.ostream* VtkObjectBasePrintToStream([In] [Out] std.ostream* os, [In] [Out] vtkObjectBase* o)
         {
           vtkObjectBasePrint(o, os);
           return os;
@@ -484,7 +484,7 @@ internal partial class Module1
         {
           std.mv* p_List = (std.mv*)((byte*)a + 80);
           ListClear(p_List);
-          ListFreeHeadNode((std.gc*)p_List);
+          ListFreeHeadNode((std.list*)p_List);
         }
 
         /// <summary>
@@ -520,7 +520,7 @@ internal partial class Module1
         /// <para>Description: Releases the buffer if it was allocated and resets the buffer pointers and state.</para>
         /// </summary>
         /// <param name="a"></param>
-        internal static unsafe void StringBufTidy([In] [Out] std.mw* a)
+        internal static unsafe void StringBufTidy([In] [Out] std.basic_stringbuf* a)
         {
           // Bit 0 of the state at offset 64 is set by StringBufInit at the end of a successful copy, so
           // memory is released here only when StringBufInit allocated it.
@@ -528,24 +528,24 @@ internal partial class Module1
           {
             // Which of epptr and egptr runs depends on whether pptr returns null; either way the block
             // from eback is deleted afterwards.
-            if (pptr((std.gb*)a) != null)
+            if (pptr((std.basic_streambuf*)a) != null)
             {
-              epptr((std.gb*)a);
+              epptr((std.basic_streambuf*)a);
             }
             else
             {
-              egptr((std.gb*)a);
+              egptr((std.basic_streambuf*)a);
             }
 
-            delete(eback((std.gb*)a));
+            delete(eback((std.basic_streambuf*)a));
           }
 
           // The pointer areas are cleared whether or not anything was freed, so the buffer is
           // empty after every call.
-          setg((std.gb*)a, null, null, null);
+          setg((std.basic_streambuf*)a, null, null, null);
           // Offset 60, which StringBufInit sets to the end of the copied data, is zeroed and bit 0 is
           // cleared next, so a second call finds nothing to free.
-          setp((std.gb*)a, null, null);
+          setp((std.basic_streambuf*)a, null, null);
           *(int*)((byte*)a + 60) = 0;
           *(int*)((byte*)a + 64) = *(int*)((byte*)a + 64) & -2;
         }
@@ -554,7 +554,7 @@ internal partial class Module1
         ///  <para>Description: Initializes the buffer with a copy of the given data.</para>
         ///  <para>Objectives: Copies _Count bytes from _Ptr into a new allocation and sets the get and put areas according to the state flags.</para>
         ///  </summary>
-        internal static unsafe void StringBufInit([In] [Out] std.mw* a, [In] sbyte* _Ptr, [In] uint _Count, [In] int _State)
+        internal static unsafe void StringBufInit([In] [Out] std.basic_stringbuf* a, [In] sbyte* _Ptr, [In] uint _Count, [In] int _State)
         {
           *(int*)((byte*)a + 60) = 0;
           *(int*)((byte*)a + 64) = _State;
@@ -578,7 +578,7 @@ internal partial class Module1
           // at its start.
           if ((*(int*)((byte*)a + 64) & 4) == 0)
           {
-            setg((std.gb*)a, string2, string2, num);
+            setg((std.basic_streambuf*)a, string2, string2, num);
           }
           int state = *(int*)((byte*)a + 64);
           sbyte* end;
@@ -588,12 +588,12 @@ internal partial class Module1
           if ((state & 2) == 0)
           {
             end = (((state & 0x10) != 0) ? num : string2);
-            setp((std.gb*)a, string2, end, num);
+            setp((std.basic_streambuf*)a, string2, end, num);
             // When gptr returns null because no get area was set above, setg is called again so the
             // get area has string2 as its base instead of null.
-            if (gptr((std.gb*)a) == null)
+            if (gptr((std.basic_streambuf*)a) == null)
             {
-              setg((std.gb*)a, string2, null, string2);
+              setg((std.basic_streambuf*)a, string2, null, string2);
             }
           }
 
@@ -603,7 +603,7 @@ internal partial class Module1
         /// <summary>
         /// <para>Description: Converts open mode flags into the buffer's state flags.</para>
         /// </summary>
-        internal static unsafe int StringBufGetState([In] [Out] std.mw* a, [In] int _Mode)
+        internal static unsafe int StringBufGetState([In] [Out] std.basic_stringbuf* a, [In] int _Mode)
         {
           // Maps open-mode bits to the state bits StringBufInit reads: no in (1) gives 4, no out (2) gives
           // 2, app (8) gives 8, and ate (4) gives 0x10. Example: in|out (3) gives 0, and out|ate

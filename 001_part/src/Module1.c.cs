@@ -1098,7 +1098,7 @@ vtkObjectBase* llr(RLGAxisActor2D* actor) => (vtkObjectBase*)RLGAxisActor2DNew()
         }
     }
 
-    internal static unsafe void RLGAxisActor2DPrintSelf(RLGAxisActor2D* actor, std.gd* os, vtkIndent indent)
+    internal static unsafe void RLGAxisActor2DPrintSelf(RLGAxisActor2D* actor, std.ostream* os, vtkIndent indent)
     {
         vtkAxisActor2DPrintSelf((vtkAxisActor2D*)actor, os, indent);
     }
@@ -1887,7 +1887,7 @@ void lnr(CRTTrigger* trigger)
     internal static unsafe COverlayname* OverlaynameConstructor(COverlayname* dialog)
     {
         ToolDialog(dialog, ref overlaynameVtbl, "COverlayname", COverlayname.IDD, null, (delegate*<COverlayname*, CDataExchange*, void>)&lgl, null);
-        CStringConstructor((az*)((nint)dialog + 148));
+        CStringConstructor((ATL.CString*)((nint)dialog + 148));
         return dialog;
     }
 

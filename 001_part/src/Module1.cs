@@ -1265,7 +1265,7 @@ internal partial class Module1 {
         int current = *(int*)((nint)pThis + 120) + (ctlId == 1167 ? 1 : -1);
         current = current < 0 ? count - 1 : current % count;
         *(int*)((nint)pThis + 120) = current;
-        CStringConstructor((az*)((nint)pThis + 3268), (sbyte*)((nint)pThis + 124 + current * 96));
+        CStringConstructor((ATL.CString*)((nint)pThis + 3268), (sbyte*)((nint)pThis + 124 + current * 96));
         *(int*)((nint)pThis + 3264) = 1;
         ShowSelection(pThis);
         EnableSecondField(pThis);
@@ -1287,7 +1287,7 @@ internal partial class Module1 {
     internal static unsafe CAutoselect* AutoselectConstructor(CAutoselect* pThis, CWnd* pParent) {
         ToolDialog(pThis, ref autoselectVtbl, "CAutoselect", CAutoselect.IDD, (delegate*<CAutoselect*, AFX_MSGMAP*>)&GetMessageMap, (delegate*<CAutoselect*, CDataExchange*, void>)&DoDataExchange, null, pParent);
         *(int*)((nint)pThis + 120) = -1;
-        CStringConstructor((az*)((nint)pThis + 3268));
+        CStringConstructor((ATL.CString*)((nint)pThis + 3268));
         return pThis;
     }
     /// <summary>

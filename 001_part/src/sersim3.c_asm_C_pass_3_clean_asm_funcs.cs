@@ -1061,7 +1061,7 @@ internal partial class Module1
         ToolDialog(dlg, ref mathLibNewEntryVtbl, "CMathLibNewEntry", CMathLibNewEntry.IDD, null, (delegate*<CMathLibNewEntry*, CDataExchange*, void>)&MathLibNewEntry_DoDataExchange, (delegate*<CMathLibNewEntry*, int>)&MathLibNewEntry_OnInitDialog, pParent);
         mathLibNewEntryVtbl->OnOK = (delegate*<CMathLibNewEntry*, void>)&MathLibNewEntry_OnOK;
         for (int offset = 148; offset <= 164; offset += offset == 156 ? 8 : 4)
-            CStringConstructor((az*)((nint)dlg + offset));
+            CStringConstructor((ATL.CString*)((nint)dlg + offset));
         *(int*)((nint)dlg + 160) = library;
         return dlg;
     }
@@ -1136,7 +1136,7 @@ internal partial class Module1
     internal static unsafe CMathTrace* MathTraceConstructor(CMathTrace* dlg, CWnd* pParent, int enableConfirm)
     {
         ToolDialog(dlg, ref mathTraceVtbl, "CMathTrace", CMathTrace.IDD, (delegate*<CMathTrace*, AFX_MSGMAP*>)&MathTrace_GetMessageMap, (delegate*<CMathTrace*, CDataExchange*, void>)&MathTrace_DoDataExchange, (delegate*<CMathTrace*, int>)&MathTraceOnInitDialog, pParent);
-        CStringConstructor((az*)((nint)dlg + 148));
+        CStringConstructor((ATL.CString*)((nint)dlg + 148));
         *(int*)((nint)dlg + 176) = enableConfirm;
         return dlg;
     }

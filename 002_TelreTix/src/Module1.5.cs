@@ -245,7 +245,7 @@ internal partial class Module1
 				std.fy* pdest = (std.fy*)((nint)e + 12);
 				do
 				{
-					StringAllocatorDestroy((std.fz*)pdest, ptr2);
+					StringAllocatorDestroy((std.allocator*)pdest, ptr2);
 					ptr2 = (std.ce*)((nint)ptr2 + 28);
 				}
 				while ((nint)ptr2 != (nint)ptr);
@@ -269,7 +269,7 @@ internal partial class Module1
 			std.fy* pdest = (std.fy*)((nint)e + 12);
 			do
 			{
-				StringAllocatorDestroy((std.fz*)pdest, ptr);
+				StringAllocatorDestroy((std.allocator*)pdest, ptr);
 				ptr = (std.ce*)((nint)ptr + 28);
 			}
 			while ((nint)ptr != (nint)_Last);
@@ -279,7 +279,7 @@ internal partial class Module1
 	/// <summary>
 	/// Frees the block at _Ptr with delete.
 	/// </summary>
-	internal static unsafe void StringAllocatorDeallocate(std.fz* _Alval, std.ce* _Ptr, uint _Count)
+	internal static unsafe void StringAllocatorDeallocate(std.allocator* _Alval, std.ce* _Ptr, uint _Count)
 	{
 		delete((void*)_Ptr);
 	}
@@ -328,7 +328,7 @@ internal partial class Module1
 	/// <summary>
 	/// Same reset as TidyString applied to _Pdest; StringVectorTidy and StringVectorDestroyRange call it once per 28-byte item.
 	/// </summary>
-	internal static unsafe void StringAllocatorDestroy(std.fz* _Alval, std.ce* _Pdest)
+	internal static unsafe void StringAllocatorDestroy(std.allocator* _Alval, std.ce* _Pdest)
 	{
 		if (16u <= (uint)(*(int*)((nint)_Pdest + 20)))
 		{

@@ -13,7 +13,6 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
 using ATL;
-using b;
 using std;
 
 internal partial class Module1
@@ -153,17 +152,17 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial void CheckDlgButton(CWnd* p0, int p1, uint p2);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial sbyte* GetString(ba* p0);
+    internal static unsafe partial sbyte* GetString(ATL.CSimpleString* p0);
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial void SetDlgItemText(CWnd* p0, int p1, sbyte* p2);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe int LoadString(az* p0, uint p1);
+    internal extern static unsafe int LoadString(ATL.CString* p0, uint p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void CStringDestructor(az* p0);
+    internal extern static unsafe void CStringDestructor(ATL.CString* p0);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial az* CStringConstructor(az* p0);
+    internal static unsafe partial ATL.CString* CStringConstructor(ATL.CString* p0);
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial int DialogOnInitDialog(CDialog* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -379,12 +378,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal static unsafe partial int DeleteObject(CGdiObject* p0);
     /// <summary>
-    /// Overload of CStringConstructor chosen when an sbyte* follows the az* argument.
+    /// Overload of CStringConstructor chosen when an sbyte* follows the ATL.CString* argument.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial az* CStringConstructor(az* p0, sbyte* p1);
+    internal static unsafe partial ATL.CString* CStringConstructor(ATL.CString* p0, sbyte* p1);
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int GetLength(ba* p0);
+    internal static unsafe partial int GetLength(ATL.CSimpleString* p0);
     /// <summary>
     /// p2 is a character count, not a size including the null: "Gain" is measured with p2 = 4, in
     /// the context's selected font, and the result lands in p3 in logical units.
@@ -687,7 +686,7 @@ internal partial class Module1
     internal static unsafe partial _iobuf* fopen(sbyte* p0, sbyte* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe az* eku(CFileDialog* p0, az* p1);
+    internal extern static unsafe ATL.CString* eku(CFileDialog* p0, ATL.CString* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe int FileDialogDoModal(CFileDialog* p0);
@@ -859,19 +858,19 @@ internal partial class Module1
     internal static unsafe partial void _Orphan_all(_Container_base0* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe az* ele(az* p0, char* p1);
+    internal extern static unsafe ATL.CString* ele(ATL.CString* p0, char* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe sbyte* elf(ba* p0);
+    internal extern static unsafe sbyte* elf(ATL.CSimpleString* p0);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe ba* CSimpleStringConstructor(ba* p0, IAtlStringMgr* p1);
+    internal extern static unsafe ATL.CSimpleString* CSimpleStringConstructor(ATL.CSimpleString* p0, IAtlStringMgr* p1);
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe IAtlStringMgr* AfxGetStringManager();
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void CSimpleStringDestructor(ba* p0);
+    internal extern static unsafe void CSimpleStringDestructor(ATL.CSimpleString* p0);
     /// <summary>
     /// Only for a section no thread owns; it needs InitializeCriticalSection again before reuse.
     /// </summary>
@@ -879,10 +878,10 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
     /// <summary>
-    /// Overload of GetDlgItemText chosen when the third argument is an az* instead of sbyte* and int.
+    /// Overload of GetDlgItemText chosen when the third argument is an ATL.CString* instead of sbyte* and int.
     /// </summary>
     [SuppressUnmanagedCodeSecurity]
-    internal static unsafe partial int GetDlgItemText(CWnd* p0, int p1, az* p2);
+    internal static unsafe partial int GetDlgItemText(CWnd* p0, int p1, ATL.CString* p2);
     /// <summary>
     /// Returns without waiting, so pointer arguments must outlive the call; a worker thread can
     /// hand results to the window thread this way.
