@@ -40,7 +40,7 @@ namespace std
     internal struct _Container_base0 { }
     /// <summary>std::string under the name sersim3 gives it: the layout of NarrowString.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)] internal struct basic_string { }
-    /// <summary>std::string as 002 steps over it in a vector: text or its pointer, size +16, capacity +20, 28 bytes.</summary>
+    /// <summary>std::string as the configuration pages step over it in a vector: text or its pointer, size +16, capacity +20, 28 bytes.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 28)] internal struct ce { }
     /// <summary>std::allocator (empty).</summary>
     internal struct allocator { }

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The surface, trace and scale-grid actors, unit conversion and meter geometry (001 Module1.5.cs, Module1.4.cs).</summary>
+/// <summary>The surface, trace and scale-grid actors, unit conversion and meter geometry (Module1.SessionsActorsAndToolDialogs.cs, Module1.MainDialogAndSerial.cs).</summary>
 public unsafe class ActorTests
 {
     static vtkIdTypeArray* IdArray()

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>ChanChart: axes, cells, statistics and measurement overlays (001 Module1.cs).</summary>
+/// <summary>ChanChart: axes, cells, statistics and measurement overlays (Module1.WrappersMetersAndChannels.cs).</summary>
 public unsafe class ChartTests
 {
     static float* Axis(ChanChart* chart, int isy) => (float*)((byte*)chart + (isy != 0 ? 708 : 100));

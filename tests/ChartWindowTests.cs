@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-/// <summary>The colour bar, the chart dialog, the 3-D chart window, camera presets and clones (001 Program.cs).</summary>
+/// <summary>The colour bar, the chart dialog, the 3-D chart window, camera presets and clones (Module1.ChartDialog.cs).</summary>
 public unsafe class ChartWindowTests
 {
     static CHARTENTRY* Cell(float vmin, float vmax, float y2, float sum, int n)
@@ -94,7 +94,7 @@ public unsafe class ChartWindowTests
     }
 }
 
-/// <summary>The chart's parameters and axes, the camera, the 3-D chart window, clones and the small wrappers (001 Program.cs).</summary>
+/// <summary>The chart's parameters and axes, the camera, the 3-D chart window, clones and the small wrappers (Module1.ChartDialog.cs).</summary>
 public unsafe class ChartPartsTests
 {
     [Fact]

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The small dialogs of 001 Module1.cs, opened as their openers will and used through the host.</summary>
+/// <summary>The small dialogs of Module1.WrappersMetersAndChannels.cs, opened as their openers will and used through the host.</summary>
 public unsafe class DialogTests
 {
     [Fact]

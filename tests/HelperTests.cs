@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The numeric stand-ins and the string housekeeping of 001 Module1.cs.</summary>
+/// <summary>The numeric stand-ins and the string housekeeping of Module1.WrappersMetersAndChannels.cs.</summary>
 public unsafe class HelperTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-/// <summary>The log window, its graph panes, the log file and the log's channel helpers (001 Module1.2.cs, Module1.3.cs).</summary>
+/// <summary>The log window, its graph panes, the log file and the log's channel helpers (Module1.GraphWindowsAndSmallDialogs.cs, Module1.LogWindow.cs).</summary>
 public unsafe class LogWindowTests
 {
     /// <summary>A list (its +4 the first session) of sessions of three channels at 0, 4000 and 8000, n samples each.</summary>

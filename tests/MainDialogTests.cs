@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-/// <summary>The main dialog (001 Module1.4.cs and Module1.5.cs) used in the test process or from the start.</summary>
+/// <summary>The main dialog (Module1.MainDialogAndSerial.cs and Module1.SessionsActorsAndToolDialogs.cs) used in the test process or from the start.</summary>
 public unsafe class MainDialogTests
 {
     static int Field(CSersimDlg* dlg, int offset) => *(int*)((byte*)dlg + offset);

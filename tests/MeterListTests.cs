@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The meter list table, the meters' geometry and the axis actor (001 Module1.c.cs).</summary>
+/// <summary>The meter list table, the meters' geometry and the axis actor (Module1.MetersAndSetupDialogs.cs).</summary>
 public unsafe class MeterListTests
 {
     static byte* Entry(CMeterlist* list, int index) => (byte*)list + 144 + index * 200;

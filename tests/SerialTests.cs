@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>The serial packet decoder, the link to the sensor unit and the numeric helpers (001 Module1.4.cs).</summary>
+/// <summary>The serial packet decoder, the link to the sensor unit and the numeric helpers (Module1.MainDialogAndSerial.cs).</summary>
 public unsafe class SerialTests
 {
     static int Feed(CSerial2SM* sm, params int[] bytes)

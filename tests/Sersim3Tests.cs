@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-/// <summary>001 sersim3: the main dialog's recording state and log menu, the meter, the math dialogs, formula text, colours, FFT.</summary>
+/// <summary>Module1.MathLibraryAndColors.cs: the main dialog's recording state and log menu, the meter, the math dialogs, formula text, colours, FFT.</summary>
 public unsafe class Sersim3Tests
 {
     static CSersimDlg* MainDialog() => Module1.SersimDlgConstructor(Host.New<CSersimDlg>(), null);

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.IO;
 using Xunit;
 
-/// <summary>Sessions and sample recording, and the JPEG capture (001 Module1.5.cs).</summary>
+/// <summary>Sessions and sample recording, and the JPEG capture (Module1.SessionsActorsAndToolDialogs.cs).</summary>
 public unsafe class SessionTests
 {
     static MTS_DATA_STRUCT* Sample(float scaled, params short[] words)

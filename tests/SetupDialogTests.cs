@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Xunit;
 
-/// <summary>The dialogs and windows of 001 Module1.c.cs, opened as their openers will and used through the host.</summary>
+/// <summary>The dialogs and windows of Module1.MetersAndSetupDialogs.cs, opened as their openers will and used through the host.</summary>
 public unsafe class SetupDialogTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-/// <summary>The smoothing, splash, lookup-table, note and thermistor windows (001 Module1.5.cs).</summary>
+/// <summary>The smoothing, splash, lookup-table, note and thermistor windows (Module1.SessionsActorsAndToolDialogs.cs).</summary>
 public unsafe class ToolDialogTests
 {
     static (int Hwnd, uint Msg, uint WParam, int LParam) NextPosted()

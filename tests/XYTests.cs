@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-/// <summary>The XY graph, plot and values windows, and the std and VTK code compiled in (001 Module1.6.cs).</summary>
+/// <summary>The XY graph, plot and values windows, and the std and VTK code compiled in (Module1.XYPlotAndVtkObjects.cs).</summary>
 public unsafe class XYTests
 {
     static SESSIONREC* Session(params short[] xs)

@@ -1,10 +1,10 @@
 global using CTelreTixApp = CSersimApp;
 using System.Runtime.InteropServices;
 
-// The configuration side's classes, laid out as the raw offsets of 002 Module1.2.cs and
-// Module1.3.cs imply (a CDialog base of 148 bytes, a CPropertyPage base of 168). Template ids
-// (IDD), the ids of controls that the code does not name and the unit's setting commands are
-// this port's own choices.
+// The configuration side's classes, laid out as the raw offsets of
+// Module1.AuxEcgCanAndDacPages.cs and Module1.LMAndMTXPages.cs imply (a CDialog base of 148 bytes,
+// a CPropertyPage base of 168). Template ids (IDD), the ids of controls that the code does not
+// name and the unit's setting commands are this port's own choices.
 
 /// <summary>
 /// The aux-input page: +168 its setting record (928 bytes, sent to the unit under CMD) with the
@@ -105,8 +105,8 @@ internal struct CSensorWarning { internal const uint IDD = 218; }
 [StructLayout(LayoutKind.Explicit, Size = 148)]
 internal struct CSearchDialog { }
 
-// The device-setting pages whose handlers begin at the end of Module1.3.cs (J6; finished with
-// Module1.4.cs): +168 their dirty flag, MTSLinkSetPage's link at +172.
+// The device-setting pages whose handlers begin at the end of Module1.LMAndMTXPages.cs (finished
+// in Module1.MTXDisplayObdAndRpmPages.cs): +168 their dirty flag, MTSLinkSetPage's link at +172.
 [StructLayout(LayoutKind.Explicit, Size = 172)] internal struct mtsDeviceSetPage { }
 [StructLayout(LayoutKind.Explicit, Size = 176)] internal struct MTSLinkSetPage { internal const uint CMD = 75; }
 [StructLayout(LayoutKind.Explicit, Size = 172)] internal struct CMTXAB { }
@@ -137,7 +137,7 @@ internal struct LogChain { }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct DACADVSETTING { }
 [StructLayout(LayoutKind.Explicit, Size = 14)] internal struct DACSETSTRUCT2 { }
 
-// The device-setting, OBD-II, RPM and SC1 pages and dialogs of Module1.4.cs and Module1.5.cs, laid
+// The device-setting, OBD-II, RPM and SC1 pages and dialogs of Module1.MTXDisplayObdAndRpmPages.cs and Module1.SC1Pages.cs, laid
 // out as their raw offsets imply; their template ids (IDD), unit commands (CMD) and the ids of the
 // controls that the code does not name are this port's own choices.
 [StructLayout(LayoutKind.Explicit, Size = 172)] internal struct CMTXE_EGT { }

@@ -5,7 +5,7 @@
  * values and pixel rows of the bar using the same barmin, barmax and barmode. Dialog handlers
  * first switch the chart or color bar state (ChartWndSetPane, ChartBarSetMode, ChartWndSetColorMode, ChartWndSetCamera), then mirror it in the menu and
  * toolbar. Chart window handlers store a flag such as ndefFlag or visiblesurf before calling ChartWndLoadChart,
- * ChartWndApplyAxisMode, ChartWndRender or ChartWndRender, because those calls read the stored state.
+ * ChartWndApplyAxisMode or ChartWndRender, because those calls read the stored state.
  */
 using System;
 using System.Runtime.InteropServices;

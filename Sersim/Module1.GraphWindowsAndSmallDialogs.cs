@@ -1855,7 +1855,7 @@ internal partial class Module1
         return 1;
     }
 
-    /// <summary>The small dialogs of J3, each on its template with its DDX, map and initialisation.</summary>
+    /// <summary>The small dialogs, each on its template with its DDX, map and initialisation.</summary>
     internal static unsafe CConvTarg* ConvTargConstructor(CConvTarg* a) =>
         (CConvTarg*)ToolDialog(a, ref convTargVtbl, "CConvTarg", CConvTarg.IDD, null, (delegate*<CConvTarg*, CDataExchange*, void>)&ConvTargDoDataExchange, (delegate*<CConvTarg*, int>)&ConvTargOnInitDialog);
 

@@ -1282,7 +1282,7 @@ internal partial class Module1
 
     /// <summary>
     /// Opens the window a command asks for: the main dialog's own windows by their ids in
-    /// 001_part/res (37310 on; the XY plot shows the last session recorded, the chart the log's first
+    /// Sersim/res (37310 on; the XY plot shows the last session recorded, the chart the log's first
     /// three channels), a channel's meter setup for the channel menu (35200 on).
     /// Returns 1 when the command was one of these.
     /// </summary>

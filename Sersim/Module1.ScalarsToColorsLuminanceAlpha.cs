@@ -3,11 +3,13 @@
  * then one opacity byte. Every method has the same shape. A do-while loop reads the components it
  * needs through a typed pointer and computes (sample + shift) * scale in double for each. It
  * clamps each result between a lower and an upper Module1 field that belongs to that method,
- * rounds, and writes two bytes before moving on by numComponents components. Methods vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha to vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha
- * read gray and opacity from the first two components. Methods vtkScalarsToColorsRGBToLuminanceAlpha to vtkScalarsToColorsRGBToLuminanceAlpha weight three colour
- * components into gray and write a single fixed opacity byte. Methods vtkScalarsToColorsRGBAToLuminanceAlpha to vtkScalarsToColorsRGBAToLuminanceAlpha do the same but
- * scale a fourth component by alpha for opacity. Across calls the code reads only the bound fields
- * and writes only the output buffer.
+ * rounds, and writes two bytes before moving on by numComponents components. The
+ * vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha overloads read gray and opacity from the
+ * first two components. The vtkScalarsToColorsRGBToLuminanceAlpha overloads weight three colour
+ * components into gray and write a single fixed opacity byte. The
+ * vtkScalarsToColorsRGBAToLuminanceAlpha overloads do the same but scale a fourth component by
+ * alpha for opacity. Across calls the code reads only the bound fields and writes only the output
+ * buffer.
  */
 using System;
 

@@ -1628,7 +1628,7 @@ internal partial class Module1
 	internal static unsafe AFX_MSGMAP* SC1tpsGetThisMessageMap() => ClassMap("SC1tps");
 
 	/// <summary>
-	/// The configuration sheet's pages that Module1.4.cs and Module1.5.cs define, after the
+	/// The configuration sheet's pages that Module1.MTXDisplayObdAndRpmPages.cs and Module1.SC1Pages.cs define, after the
 	/// others: the device-setting pages, OBD-II, RPM and SC1, each made by its factory where the
 	/// files hold one.
 	/// </summary>
