@@ -2,13 +2,13 @@
  * Turns strided rows of typed numeric samples into interleaved two-byte pixels: one gray byte,
  * then one opacity byte. Every method has the same shape. A do-while loop reads the components it
  * needs through a typed pointer and computes (sample + shift) * scale in double for each. It
- * clamps each result between a lower and an upper Module1 field that belongs to that method,
- * rounds, and writes two bytes before moving on by numComponents components. The
+ * clamps each result between ColorByteMin and ColorByteMax, rounds, and writes two bytes before
+ * moving on by numComponents components. The
  * vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha overloads read gray and opacity from the
  * first two components. The vtkScalarsToColorsRGBToLuminanceAlpha overloads weight three colour
  * components into gray and write a single fixed opacity byte. The
  * vtkScalarsToColorsRGBAToLuminanceAlpha overloads do the same but scale a fourth component by
- * alpha for opacity. Across calls the code reads only the bound fields and writes only the output
+ * alpha for opacity. Across calls the code reads only the two bounds and writes only the output
  * buffer.
  */
 using System;
@@ -41,45 +41,45 @@ unsafe partial class Module1
             // 500) * 0.25 = 125.
             grayValue = ((*inPtr) + shift) * scale;
             alphaValue = ((*(inPtr + 1)) + shift) * scale;
-            // The clamp runs in two steps. It first keeps the larger of the value and gem, then
-            // the smaller of that and gjc. A NaN fails the first comparison and becomes gem.
-            if (grayValue > Module1.gem)
+            // The clamp runs in two steps. It first keeps the larger of the value and ColorByteMin, then
+            // the smaller of that and ColorByteMax. A NaN fails the first comparison and becomes ColorByteMin.
+            if (grayValue > Module1.ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.gem;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gjc)
+            if (clamped < Module1.ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.gjc;
+                gray = Module1.ColorByteMax;
             }
-            // Opacity passes through the same gem/gjc clamp as gray. The gray byte is the clamped
+            // Opacity passes through the same ColorByteMin/ColorByteMax clamp as gray. The gray byte is the clamped
             // value plus 0.5, converted to uint and masked with & 255. For a non-negative value
             // this rounds half up, so 125.4 gives 125 and 125.5 gives 126. The mask keeps only the
             // low eight bits, so 256 would become 0.
-            if (alphaValue > Module1.gem)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.gem;
+                clamped = Module1.ColorByteMin;
             }
             // The clamped opacity is multiplied by alpha before rounding. For example, 125 with
             // alpha 0.5 gives 62.5 + 0.5 = 63, and alpha 0 gives 0 for any finite clamped value.
-            if (clamped < Module1.gjc)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.gjc;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -94,7 +94,7 @@ unsafe partial class Module1
         while ((count != 0));
     }
     /// <summary>
-    /// Applies the same gray-and-opacity conversion to UInt64 samples, clamped between gge and gha,
+    /// Applies the same gray-and-opacity conversion to UInt64 samples, clamped between ColorByteMin and ColorByteMax,
     /// with an eight-byte stride per component. The count of at least 1 and the two-component
     /// minimum hold here too.
     /// </summary>
@@ -114,41 +114,41 @@ unsafe partial class Module1
             // is added.
             grayValue = (((System.UInt64)((*inPtr))) + shift) * scale;
             alphaValue = (((System.UInt64)(((*(inPtr + 1))))) + shift) * scale;
-            // The value is floored at gge, then capped at gha. A NaN produced by shift or scale
-            // ends up as gge.
-            if (grayValue > Module1.gge)
+            // The value is floored at ColorByteMin, then capped at ColorByteMax. A NaN produced by shift or scale
+            // ends up as ColorByteMin.
+            if (grayValue > Module1.ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.gge;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gha)
+            if (clamped < Module1.ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.gha;
+                gray = Module1.ColorByteMax;
             }
             // The opacity sample uses the same bounds. It then goes through the alpha multiply and
             // the half-up rounding to a byte.
-            if (alphaValue > Module1.gge)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.gge;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gha)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.gha;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -161,8 +161,8 @@ unsafe partial class Module1
         while ((count != 0));
     }
     /// <summary>
-    /// Applies the gray-and-opacity conversion to 32-bit signed samples, clamped between gda and
-    /// gcl. Component 0 gives gray and component 1 gives opacity.
+    /// Applies the gray-and-opacity conversion to 32-bit signed samples, clamped between ColorByteMin and
+    /// ColorByteMax. Component 0 gives gray and component 1 gives opacity.
     /// </summary>
     internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -181,41 +181,41 @@ unsafe partial class Module1
             // For example, -100 with shift 100 and scale 1 gives 0.
             grayValue = ((*inPtr) + shift) * scale;
             alphaValue = (((*(inPtr + 1))) + shift) * scale;
-            // The value is floored at gda, then capped at gcl. This order means the cap wins if
-            // gda were ever above gcl.
-            if (grayValue > Module1.gda)
+            // The value is floored at ColorByteMin, then capped at ColorByteMax. This order means the cap wins if
+            // ColorByteMin were ever above ColorByteMax.
+            if (grayValue > Module1.ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.gda;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gcl)
+            if (clamped < Module1.ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.gcl;
+                gray = Module1.ColorByteMax;
             }
             // With alpha 1.0 the opacity byte is the rounded, clamped opacity sample. With alpha
             // 0.25, a clamped 200 becomes 50.5 and rounds to 51.
-            if (alphaValue > Module1.gda)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.gda;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gcl)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.gcl;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -227,7 +227,7 @@ unsafe partial class Module1
         while ((count != 0));
     }
     /// <summary>
-    /// Applies the gray-and-opacity conversion to UInt32 samples, clamped between gdf and ggv.
+    /// Applies the gray-and-opacity conversion to UInt32 samples, clamped between ColorByteMin and ColorByteMax.
     /// Callers must pass count of at least 1 and at least two components per pixel.
     /// </summary>
     internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(System.UInt32* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
@@ -243,42 +243,42 @@ unsafe partial class Module1
         {
             // A uint converts to double exactly. For example, 4294967295 with shift 0 and scale
             // 1/16777216 gives about 255.99999994 before clamping, which rounds to 256 and masks
-            // to 0 unless ggv caps it lower.
+            // to 0 unless ColorByteMax caps it lower.
             grayValue = (((System.UInt32)((*inPtr))) + shift) * scale;
             alphaValue = (((System.UInt32)(((*(inPtr + 1))))) + shift) * scale;
-            // The two-step clamp is floor gdf, then ceiling ggv. The opacity sample is clamped the
+            // The two-step clamp is floor ColorByteMin, then ceiling ColorByteMax. The opacity sample is clamped the
             // same way below.
-            if (grayValue > Module1.gdf)
+            if (grayValue > Module1.ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.gdf;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggv)
+            if (clamped < Module1.ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.ggv;
+                gray = Module1.ColorByteMax;
             }
-            if (alphaValue > Module1.gdf)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.gdf;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggv)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ggv;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -291,8 +291,8 @@ unsafe partial class Module1
         while ((count != 0));
     }
     /// <summary>
-    /// Applies the gray-and-opacity conversion to signed 16-bit samples, clamped between gba and
-    /// gee.
+    /// Applies the gray-and-opacity conversion to signed 16-bit samples, clamped between ColorByteMin and
+    /// ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -310,41 +310,41 @@ unsafe partial class Module1
             // sample -32768 maps to 0 and 32767 maps to exactly 255.
             grayValue = ((*inPtr) + shift) * scale;
             alphaValue = (((*(inPtr + 1))) + shift) * scale;
-            // The value is floored at gba, then capped at gee, before half-up rounding into a
+            // The value is floored at ColorByteMin, then capped at ColorByteMax, before half-up rounding into a
             // byte.
-            if (grayValue > Module1.gba)
+            if (grayValue > Module1.ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.gba;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gee)
+            if (clamped < Module1.ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.gee;
+                gray = Module1.ColorByteMax;
             }
             // The opacity sample shares gray's bounds, and its scaled value is multiplied by alpha
             // when written.
-            if (alphaValue > Module1.gba)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.gba;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gee)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.gee;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -356,8 +356,8 @@ unsafe partial class Module1
         while ((count != 0));
     }
     /// <summary>
-    /// Applies the gray-and-opacity conversion to unsigned 16-bit samples, clamped between gfx and
-    /// gja.
+    /// Applies the gray-and-opacity conversion to unsigned 16-bit samples, clamped between ColorByteMin and
+    /// ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(ushort* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -375,39 +375,39 @@ unsafe partial class Module1
             // 32896 gives exactly 128.
             grayValue = (((System.UInt16)((*inPtr))) + shift) * scale;
             alphaValue = (((System.UInt16)(((*(inPtr + 1))))) + shift) * scale;
-            // The value is floored at gfx, then capped at gja. The opacity sample below uses the
+            // The value is floored at ColorByteMin, then capped at ColorByteMax. The opacity sample below uses the
             // same pair.
-            if (grayValue > Module1.gfx)
+            if (grayValue > Module1.ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.gfx;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gja)
+            if (clamped < Module1.ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.gja;
+                gray = Module1.ColorByteMax;
             }
-            if (alphaValue > Module1.gfx)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.gfx;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gja)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.gja;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -419,7 +419,7 @@ unsafe partial class Module1
         while ((count != 0));
     }
     /// <summary>
-    /// Applies the gray-and-opacity conversion to signed bytes, clamped between gid and gez. This
+    /// Applies the gray-and-opacity conversion to signed bytes, clamped between ColorByteMin and ColorByteMax. This
     /// method needs no stride variable because each component is one byte.
     /// </summary>
     internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
@@ -434,39 +434,39 @@ unsafe partial class Module1
             // For example, -128 with shift 128 and scale 1 gives 0, and 127 gives 255.
             grayValue = (((*inPtr)) + shift) * scale;
             alphaValue = ((((*(inPtr + 1)))) + shift) * scale;
-            // The value is floored at gid, then capped at gez, before rounding half up into the
+            // The value is floored at ColorByteMin, then capped at ColorByteMax, before rounding half up into the
             // gray byte.
-            if (grayValue > Module1.gid)
+            if (grayValue > Module1.ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.gid;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gez)
+            if (clamped < Module1.ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.gez;
+                gray = Module1.ColorByteMax;
             }
-            if (alphaValue > Module1.gid)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.gid;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gez)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.gez;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -478,7 +478,7 @@ unsafe partial class Module1
         while ((count != 0));
     }
     /// <summary>
-    /// Applies the gray-and-opacity conversion to unsigned bytes, clamped between ggg and ggz.
+    /// Applies the gray-and-opacity conversion to unsigned bytes, clamped between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha(byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -489,43 +489,43 @@ unsafe partial class Module1
         double grayValue;
         do
         {
-            // With shift 0 and scale 1, a sample such as 200 passes through unchanged unless ggg
-            // or ggz cut it. The gray byte then equals the input byte.
+            // With shift 0 and scale 1, a sample such as 200 passes through unchanged unless ColorByteMin
+            // or ColorByteMax cut it. The gray byte then equals the input byte.
             grayValue = (((System.Byte)((*inPtr))) + shift) * scale;
             alphaValue = (((System.Byte)(((*(inPtr + 1))))) + shift) * scale;
-            // The value is floored at ggg, then capped at ggz. The opacity sample is clamped
+            // The value is floored at ColorByteMin, then capped at ColorByteMax. The opacity sample is clamped
             // identically and then scaled by alpha.
-            if (grayValue > Module1.ggg)
+            if (grayValue > Module1.ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.ggg;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggz)
+            if (clamped < Module1.ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.ggz;
+                gray = Module1.ColorByteMax;
             }
-            if (alphaValue > Module1.ggg)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ggg;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggz)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ggz;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -538,7 +538,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Reduces three double colour components per pixel to one gray byte and writes the same
-    /// opacity byte for every pixel. Each channel is clamped between gcs and gfi. The loop runs
+    /// opacity byte for every pixel. Each channel is clamped between ColorByteMin and ColorByteMax. The loop runs
     /// before count is tested, so count must be at least 1, and each pixel needs at least three
     /// components.
     /// </summary>
@@ -572,54 +572,54 @@ unsafe partial class Module1
             greenValue = ((*(sample - 1)) + shift) * scale;
             blueValue = (((*sample)) + shift) * scale;
             // Each channel is clamped separately before weighting, so one out-of-range channel
-            // cannot push the gray byte past what the bounds allow. A NaN channel becomes gcs.
-            if (redValue > Module1.gcs)
+            // cannot push the gray byte past what the bounds allow. A NaN channel becomes ColorByteMin.
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.gcs;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gfi)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.gfi;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.gcs)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.gcs;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gfi)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.gfi;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.gcs)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.gcs;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gfi)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.gfi;
+                blue = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -633,7 +633,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Applies the three-channel luminance conversion with a fixed opacity to float samples,
-    /// clamping each channel between gjz and gci.
+    /// clamping each channel between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBToLuminanceAlpha(float* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -659,56 +659,56 @@ unsafe partial class Module1
             redValue = ((*(sample - 2)) + shift) * scale;
             greenValue = ((*(sample - 1)) + shift) * scale;
             blueValue = (((*sample)) + shift) * scale;
-            // A NaN component fails the floor test and becomes gjz, which still contributes its
+            // A NaN component fails the floor test and becomes ColorByteMin, which still contributes its
             // weighted share to gray.
-            if (redValue > Module1.gjz)
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.gjz;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gci)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.gci;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.gjz)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.gjz;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gci)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.gci;
+                green = Module1.ColorByteMax;
             }
             // With scale 1, pure green of 255 gives 150.45 + 0.5 = 150.95, which truncates to 150.
-            if (blueValue > Module1.gjz)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.gjz;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gci)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.gci;
+                blue = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -721,7 +721,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Applies the three-channel luminance conversion with a fixed opacity to Int64 samples,
-    /// clamping each channel between ght and ghd.
+    /// clamping each channel between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBToLuminanceAlpha(System.Int64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -748,55 +748,55 @@ unsafe partial class Module1
             redValue = (((*(sample - 2)) + shift)) * scale;
             greenValue = (((*(sample - 1)) + shift)) * scale;
             blueValue = ((((*sample)) + shift)) * scale;
-            // Each channel is floored at ght, then capped at ghd, before the 0.3, 0.59 and 0.11
+            // Each channel is floored at ColorByteMin, then capped at ColorByteMax, before the 0.3, 0.59 and 0.11
             // weights are applied.
-            if (redValue > Module1.ght)
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ght;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ghd)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ghd;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.ght)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ght;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ghd)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ghd;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.ght)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ght;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ghd)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ghd;
+                blue = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -810,7 +810,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Applies the three-channel luminance conversion with a fixed opacity to UInt64 samples,
-    /// clamping each channel between gcq and gcx.
+    /// clamping each channel between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBToLuminanceAlpha(System.UInt64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -835,55 +835,55 @@ unsafe partial class Module1
             redValue = (((((System.UInt64)(((*(sample - 2)))))) + shift)) * scale;
             greenValue = (((((System.UInt64)(((*(sample - 1)))))) + shift)) * scale;
             blueValue = (((((System.UInt64)(((*sample))))) + shift)) * scale;
-            // The value is floored at gcq and capped at gcx per channel. The clamped variable is
+            // The value is floored at ColorByteMin and capped at ColorByteMax per channel. The clamped variable is
             // reused for all three channels in turn.
-            if (redValue > Module1.gcq)
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.gcq;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gcx)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.gcx;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.gcq)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.gcq;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gcx)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.gcx;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.gcq)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.gcq;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gcx)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.gcx;
+                blue = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -896,7 +896,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Applies the three-channel luminance conversion with a fixed opacity to 32-bit signed
-    /// samples, clamping each channel between gga and ggq.
+    /// samples, clamping each channel between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBToLuminanceAlpha(int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -923,54 +923,54 @@ unsafe partial class Module1
             redValue = ((((*(sample - 2))) + shift)) * scale;
             greenValue = ((((*(sample - 1))) + shift)) * scale;
             blueValue = (((((*sample)))) + shift) * scale;
-            // Each channel is floored at gga, then capped at ggq.
-            if (redValue > Module1.gga)
+            // Each channel is floored at ColorByteMin, then capped at ColorByteMax.
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.gga;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggq)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ggq;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.gga)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.gga;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggq)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ggq;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.gga)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.gga;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggq)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ggq;
+                blue = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -983,7 +983,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Applies the three-channel luminance conversion with a fixed opacity to UInt32 samples,
-    /// clamping each channel between gft and ger.
+    /// clamping each channel between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBToLuminanceAlpha(System.UInt32* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -1007,54 +1007,54 @@ unsafe partial class Module1
             redValue = (((((System.UInt32)(((*(sample - 2)))))) + shift)) * scale;
             greenValue = (((((System.UInt32)(((*(sample - 1)))))) + shift)) * scale;
             blueValue = (((((System.UInt32)(((*sample))))) + shift)) * scale;
-            // Each channel is floored at gft, then capped at ger, before weighting.
-            if (redValue > Module1.gft)
+            // Each channel is floored at ColorByteMin, then capped at ColorByteMax, before weighting.
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.gft;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ger)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ger;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.gft)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.gft;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ger)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ger;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.gft)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.gft;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ger)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ger;
+                blue = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -1067,7 +1067,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Applies the three-channel luminance conversion with a fixed opacity to signed 16-bit
-    /// samples, clamping each channel between gbs and gfu.
+    /// samples, clamping each channel between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBToLuminanceAlpha(short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -1092,54 +1092,54 @@ unsafe partial class Module1
             redValue = (((*(sample - 2))) + shift) * scale;
             greenValue = ((((*(sample - 1)))) + shift) * scale;
             blueValue = ((*sample) + shift) * scale;
-            // Each channel is floored at gbs, then capped at gfu.
-            if (redValue > Module1.gbs)
+            // Each channel is floored at ColorByteMin, then capped at ColorByteMax.
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.gbs;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gfu)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.gfu;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.gbs)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.gbs;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gfu)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.gfu;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.gbs)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.gbs;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gfu)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.gfu;
+                blue = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -1152,7 +1152,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Applies the three-channel luminance conversion with a fixed opacity to unsigned 16-bit
-    /// samples, clamping each channel between ggb and gdu.
+    /// samples, clamping each channel between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBToLuminanceAlpha(System.UInt16* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -1177,54 +1177,54 @@ unsafe partial class Module1
             redValue = (((((System.UInt16)(((*(sample - 2)))))) + shift)) * scale;
             greenValue = (((((System.UInt16)(((*(sample - 1)))))) + shift)) * scale;
             blueValue = (((((System.UInt16)(((*sample))))) + shift)) * scale;
-            // Each channel is floored at ggb, then capped at gdu.
-            if (redValue > Module1.ggb)
+            // Each channel is floored at ColorByteMin, then capped at ColorByteMax.
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ggb;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gdu)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.gdu;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.ggb)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ggb;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gdu)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.gdu;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.ggb)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ggb;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gdu)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.gdu;
+                blue = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -1237,7 +1237,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Applies the three-channel luminance conversion with a fixed opacity to signed bytes,
-    /// clamping each channel between geo and ghm. No stride variable is needed.
+    /// clamping each channel between ColorByteMin and ColorByteMax. No stride variable is needed.
     /// </summary>
     internal static void vtkScalarsToColorsRGBToLuminanceAlpha(sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -1259,54 +1259,54 @@ unsafe partial class Module1
             redValue = ((((*(sample - 2)))) + shift) * scale;
             greenValue = ((((*(sample - 1)))) + shift) * scale;
             blueValue = (((((*sample)))) + shift) * scale;
-            // Each channel is floored at geo, then capped at ghm.
-            if (redValue > Module1.geo)
+            // Each channel is floored at ColorByteMin, then capped at ColorByteMax.
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.geo;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ghm)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ghm;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.geo)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.geo;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ghm)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ghm;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.geo)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.geo;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ghm)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ghm;
+                blue = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -1319,7 +1319,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Applies the three-channel luminance conversion with a fixed opacity to unsigned bytes,
-    /// clamping each channel between ghv and gji.
+    /// clamping each channel between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBToLuminanceAlpha(byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -1342,54 +1342,54 @@ unsafe partial class Module1
             redValue = (((((System.Byte)(((*(sample - 2)))))) + shift)) * scale;
             greenValue = (((((System.Byte)(((*(sample - 1)))))) + shift)) * scale;
             blueValue = (((((System.Byte)(((*sample))))) + shift)) * scale;
-            // Each channel is floored at ghv, then capped at gji.
-            if (redValue > Module1.ghv)
+            // Each channel is floored at ColorByteMin, then capped at ColorByteMax.
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ghv;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gji)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.gji;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.ghv)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ghv;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gji)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.gji;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.ghv)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ghv;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gji)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.gji;
+                blue = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -1404,7 +1404,7 @@ unsafe partial class Module1
     /// Converts double pixels with three colour components and an opacity component into a gray
     /// byte and an opacity byte. Each pixel needs at least four components, and count must be at
     /// least 1 because the loop tests it only after converting a pixel. All four values are clamped
-    /// between ggj and gfn.
+    /// between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBAToLuminanceAlpha(double* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -1432,73 +1432,73 @@ unsafe partial class Module1
             // Component 3, the one after blue, is the opacity sample. It is shifted and scaled
             // like the colours.
             alphaValue = ((*(sample + 1)) + shift) * scale;
-            // Each colour channel is floored at ggj, then capped at gfn, before the luminance
+            // Each colour channel is floored at ColorByteMin, then capped at ColorByteMax, before the luminance
             // weights are applied.
-            if (redValue > Module1.ggj)
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ggj;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gfn)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.gfn;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.ggj)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ggj;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gfn)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.gfn;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.ggj)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ggj;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gfn)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.gfn;
+                blue = Module1.ColorByteMax;
             }
             // Unlike vtkScalarsToColorsRGBToLuminanceAlpha, opacity varies per pixel here. It is clamped with the same bounds, then
             // multiplied by alpha and rounded half up into the second byte.
-            if (alphaValue > Module1.ggj)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ggj;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gfn)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.gfn;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -1511,7 +1511,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Converts float pixels with three colour components and an opacity component into gray and
-    /// opacity bytes, clamping all four values between ghn and geh.
+    /// opacity bytes, clamping all four values between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBAToLuminanceAlpha(float* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -1536,72 +1536,72 @@ unsafe partial class Module1
             blueValue = (((*sample)) + shift) * scale;
             // The fourth component, at sample + 1, supplies opacity.
             alphaValue = ((*(sample + 1)) + shift) * scale;
-            // The value is floored at ghn and capped at geh. A NaN component becomes ghn.
-            if (redValue > Module1.ghn)
+            // The value is floored at ColorByteMin and capped at ColorByteMax. A NaN component becomes ColorByteMin.
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ghn;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.geh)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.geh;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.ghn)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ghn;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.geh)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.geh;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.ghn)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ghn;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.geh)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.geh;
+                blue = Module1.ColorByteMax;
             }
             // For example, a clamped opacity of 255 with alpha 0.5 gives 127.5 + 0.5, which
             // truncates to 128.
-            if (alphaValue > Module1.ghn)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ghn;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.geh)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.geh;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -1614,7 +1614,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Converts Int64 pixels with three colour components and an opacity component into gray and
-    /// opacity bytes, clamping between gdp and gel.
+    /// opacity bytes, clamping between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBAToLuminanceAlpha(System.Int64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -1640,72 +1640,72 @@ unsafe partial class Module1
             greenValue = (((*(sample - 1)) + shift)) * scale;
             blueValue = ((((*sample)) + shift)) * scale;
             alphaValue = (((*(sample + 1)) + shift)) * scale;
-            // The value is floored at gdp, then capped at gel. All four channels reuse the clamped
+            // The value is floored at ColorByteMin, then capped at ColorByteMax. All four channels reuse the clamped
             // variable in turn.
-            if (redValue > Module1.gdp)
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.gdp;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gel)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.gel;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.gdp)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.gdp;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gel)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.gel;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.gdp)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.gdp;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gel)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.gel;
+                blue = Module1.ColorByteMax;
             }
             // The opacity sample gets the same clamp, then the alpha multiply.
-            if (alphaValue > Module1.gdp)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.gdp;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gel)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.gel;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -1718,7 +1718,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Converts UInt64 pixels with three colour components and an opacity component into gray and
-    /// opacity bytes, clamping between gbq and ggh.
+    /// opacity bytes, clamping between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBAToLuminanceAlpha(System.UInt64* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -1744,71 +1744,71 @@ unsafe partial class Module1
             greenValue = (((((System.UInt64)(((*(sample - 1)))))) + shift)) * scale;
             blueValue = (((((System.UInt64)(((*sample))))) + shift)) * scale;
             alphaValue = (((((System.UInt64)(((*(sample + 1)))))) + shift)) * scale;
-            // The value is floored at gbq, then capped at ggh.
-            if (redValue > Module1.gbq)
+            // The value is floored at ColorByteMin, then capped at ColorByteMax.
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.gbq;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggh)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ggh;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.gbq)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.gbq;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggh)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ggh;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.gbq)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.gbq;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggh)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ggh;
+                blue = Module1.ColorByteMax;
             }
             // Opacity is clamped with the colour bounds before the alpha multiply.
-            if (alphaValue > Module1.gbq)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.gbq;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggh)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ggh;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -1821,7 +1821,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Converts int pixels with three colour components and an opacity component into gray and
-    /// opacity bytes, clamping between gbj and gil.
+    /// opacity bytes, clamping between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBAToLuminanceAlpha(int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -1846,72 +1846,72 @@ unsafe partial class Module1
             blueValue = ((((((*sample)))) + shift) * scale);
             // The opacity sample is read one component past blue.
             alphaValue = ((((*(sample + 1))) + shift) * scale);
-            // The value is floored at gbj, then capped at gil.
-            if (redValue > Module1.gbj)
+            // The value is floored at ColorByteMin, then capped at ColorByteMax.
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.gbj;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gil)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.gil;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.gbj)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.gbj;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gil)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.gil;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.gbj)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.gbj;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gil)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.gil;
+                blue = Module1.ColorByteMax;
             }
             // For example, a clamped opacity of 100 with alpha 1 gives 100.5, which becomes the
             // byte 100.
-            if (alphaValue > Module1.gbj)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.gbj;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.gil)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.gil;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -1924,7 +1924,7 @@ unsafe partial class Module1
     }
     /// <summary>
     /// Converts UInt32 pixels with three colour components and an opacity component into gray and
-    /// opacity bytes, clamping between gbz and ggn.
+    /// opacity bytes, clamping between ColorByteMin and ColorByteMax.
     /// </summary>
     internal static void vtkScalarsToColorsRGBAToLuminanceAlpha(System.UInt32* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -1949,72 +1949,72 @@ unsafe partial class Module1
             greenValue = (((((System.UInt32)(((*(sample - 1)))))) + shift) * scale);
             blueValue = ((((((System.UInt32)(((*sample))))) + shift)) * scale);
             alphaValue = (((((System.UInt32)(((*(sample + 1)))))) + shift) * scale);
-            // The value is floored at gbz, then capped at ggn.
-            if (redValue > Module1.gbz)
+            // The value is floored at ColorByteMin, then capped at ColorByteMax.
+            if (redValue > Module1.ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.gbz;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggn)
+            if (clamped < Module1.ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ggn;
+                red = Module1.ColorByteMax;
             }
-            if (greenValue > Module1.gbz)
+            if (greenValue > Module1.ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.gbz;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggn)
+            if (clamped < Module1.ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ggn;
+                green = Module1.ColorByteMax;
             }
-            if (blueValue > Module1.gbz)
+            if (blueValue > Module1.ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.gbz;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggn)
+            if (clamped < Module1.ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ggn;
+                blue = Module1.ColorByteMax;
             }
             // Opacity is clamped like the colours, multiplied by alpha and rounded half up into
             // the second output byte.
-            if (alphaValue > Module1.gbz)
+            if (alphaValue > Module1.ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.gbz;
+                clamped = Module1.ColorByteMin;
             }
-            if (clamped < Module1.ggn)
+            if (clamped < Module1.ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ggn;
+                opacity = Module1.ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -2027,31 +2027,8 @@ unsafe partial class Module1
     }
 
     /// <summary>
-    /// Clamp bounds of the mappers above, one (floor, cap) pair each: every component is kept
-    /// within 0..255 before it is rounded to a byte.
+    /// Clamp bounds of the colour mappers: every component is kept within 0..255 before it is
+    /// rounded to a byte.
     /// </summary>
-    internal const double gem = 0.0, gjc = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (long)
-    internal const double gge = 0.0, gha = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (ulong)
-    internal const double gda = 0.0, gcl = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (int)
-    internal const double gdf = 0.0, ggv = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (uint)
-    internal const double gba = 0.0, gee = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (short)
-    internal const double gfx = 0.0, gja = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (ushort)
-    internal const double gid = 0.0, gez = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (sbyte)
-    internal const double ggg = 0.0, ggz = 255.0;   // vtkScalarsToColorsLuminanceAlphaToLuminanceAlpha (byte)
-    internal const double gcs = 0.0, gfi = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (double)
-    internal const double gjz = 0.0, gci = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (float)
-    internal const double ght = 0.0, ghd = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (long)
-    internal const double gcq = 0.0, gcx = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (ulong)
-    internal const double gga = 0.0, ggq = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (int)
-    internal const double gft = 0.0, ger = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (uint)
-    internal const double gbs = 0.0, gfu = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (short)
-    internal const double ggb = 0.0, gdu = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (ushort)
-    internal const double geo = 0.0, ghm = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (sbyte)
-    internal const double ghv = 0.0, gji = 255.0;   // vtkScalarsToColorsRGBToLuminanceAlpha (byte)
-    internal const double ggj = 0.0, gfn = 255.0;   // vtkScalarsToColorsRGBAToLuminanceAlpha (double)
-    internal const double ghn = 0.0, geh = 255.0;   // vtkScalarsToColorsRGBAToLuminanceAlpha (float)
-    internal const double gdp = 0.0, gel = 255.0;   // vtkScalarsToColorsRGBAToLuminanceAlpha (long)
-    internal const double gbq = 0.0, ggh = 255.0;   // vtkScalarsToColorsRGBAToLuminanceAlpha (ulong)
-    internal const double gbj = 0.0, gil = 255.0;   // vtkScalarsToColorsRGBAToLuminanceAlpha (int)
-    internal const double gbz = 0.0, ggn = 255.0;   // vtkScalarsToColorsRGBAToLuminanceAlpha (uint)
+    internal const double ColorByteMin = 0.0, ColorByteMax = 255.0;
 }

@@ -3,7 +3,7 @@ partial class Module1
     /// <summary>
     /// Converts count pixels of long samples into four output bytes each: red, green, blue, then
     /// opacity. Each pixel's first three samples become (sample + shift) * scale, are held between
-    /// gfk and gjf, and are rounded to a byte. Every pixel gets the same opacity byte, which is
+    /// ColorByteMin and ColorByteMax, and are rounded to a byte. Every pixel gets the same opacity byte, which is
     /// taken from alpha.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBToRGBA (long* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
@@ -22,15 +22,15 @@ partial class Module1
             double red = (inPtr[0] + shift) * scale;
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
-            // Each channel is first raised to at least gfk and then lowered to at most gjf. If gfk
-            // were above gjf, every value would end at gjf, because the upper bound is applied
+            // Each channel is first raised to at least ColorByteMin and then lowered to at most ColorByteMax. If ColorByteMin
+            // were above ColorByteMax, every value would end at ColorByteMax, because the upper bound is applied
             // last.
-            red = red > gfk ? red : gfk;
-            red = red < gjf ? red : gjf;
-            green = green > gfk ? green : gfk;
-            green = green < gjf ? green : gjf;
-            blue = blue > gfk ? blue : gfk;
-            blue = blue < gjf ? blue : gjf;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
             // Adding 0.5 and truncating through the uint cast rounds non-negative values half up,
             // so 127.5 becomes 128 and 127.4 becomes 127. The mask then keeps the low 8 bits of
             // the converted value.
@@ -49,8 +49,8 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the same conversion as vtkScalarsToColorsRGBToRGBA, but for ulong samples, and holds the channels between gbt
-    /// and gev.
+    /// Does the same conversion as vtkScalarsToColorsRGBToRGBA, but for ulong samples, and holds the channels between ColorByteMin
+    /// and ColorByteMax.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBToRGBA (ulong* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -62,12 +62,12 @@ partial class Module1
             double red = (inPtr[0] + shift) * scale;
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
-            red = red > gbt ? red : gbt;
-            red = red < gev ? red : gev;
-            green = green > gbt ? green : gbt;
-            green = green < gev ? green : gev;
-            blue = blue > gbt ? blue : gbt;
-            blue = blue < gev ? blue : gev;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -79,7 +79,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the same conversion for int samples, held between ggu and gjl. Every int converts
+    /// Does the same conversion for int samples, held between ColorByteMin and ColorByteMax. Every int converts
     /// exactly to double, so no precision is lost before the shift.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBToRGBA (int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
@@ -90,14 +90,14 @@ partial class Module1
             double red = (inPtr[0] + shift) * scale;
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
-            // These bounds belong only to this method, so changing ggu or gjl leaves the other
+            // These bounds belong only to this method, so changing ColorByteMin or ColorByteMax leaves the other
             // sample types untouched.
-            red = red > ggu ? red : ggu;
-            red = red < gjl ? red : gjl;
-            green = green > ggu ? green : ggu;
-            green = green < gjl ? green : gjl;
-            blue = blue > ggu ? blue : ggu;
-            blue = blue < gjl ? blue : gjl;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -108,7 +108,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the same conversion for uint samples, held between gjk and gjd. Every uint is exact as
+    /// Does the same conversion for uint samples, held between ColorByteMin and ColorByteMax. Every uint is exact as
     /// a double.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBToRGBA (uint* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
@@ -119,12 +119,12 @@ partial class Module1
             double red = (inPtr[0] + shift) * scale;
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
-            red = red > gjk ? red : gjk;
-            red = red < gjd ? red : gjd;
-            green = green > gjk ? green : gjk;
-            green = green < gjd ? green : gjd;
-            blue = blue > gjk ? blue : gjk;
-            blue = blue < gjd ? blue : gjd;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -135,7 +135,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the same conversion for short samples, held between gih and ggk. A negative sample
+    /// Does the same conversion for short samples, held between ColorByteMin and ColorByteMax. A negative sample
     /// keeps its sign until shift is added.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBToRGBA (short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
@@ -146,12 +146,12 @@ partial class Module1
             double red = (inPtr[0] + shift) * scale;
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
-            red = red > gih ? red : gih;
-            red = red < ggk ? red : ggk;
-            green = green > gih ? green : gih;
-            green = green < ggk ? green : ggk;
-            blue = blue > gih ? blue : gih;
-            blue = blue < ggk ? blue : ggk;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -162,7 +162,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the same conversion for ushort samples, held between ghe and gby.
+    /// Does the same conversion for ushort samples, held between ColorByteMin and ColorByteMax.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBToRGBA (ushort* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
                                double alpha)
@@ -173,12 +173,12 @@ partial class Module1
             double red = (inPtr[0] + shift) * scale;
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
-            red = red > ghe ? red : ghe;
-            red = red < gby ? red : gby;
-            green = green > ghe ? green : ghe;
-            green = green < gby ? green : gby;
-            blue = blue > ghe ? blue : ghe;
-            blue = blue < gby ? blue : gby;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -189,7 +189,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the same conversion for sbyte samples, held between ghb and gjh. Values from -128 to
+    /// Does the same conversion for sbyte samples, held between ColorByteMin and ColorByteMax. Values from -128 to
     /// 127 enter the arithmetic signed, so a shift of 128 moves them to 0 through 255 before
     /// scaling.
     /// </summary>
@@ -201,12 +201,12 @@ partial class Module1
             double red = (inPtr[0] + shift) * scale;
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
-            red = red > ghb ? red : ghb;
-            red = red < gjh ? red : gjh;
-            green = green > ghb ? green : ghb;
-            green = green < gjh ? green : gjh;
-            blue = blue > ghb ? blue : ghb;
-            blue = blue < gjh ? blue : gjh;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -217,7 +217,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the same conversion for byte samples, held between gbb and ghk. The input is read byte
+    /// Does the same conversion for byte samples, held between ColorByteMin and ColorByteMax. The input is read byte
     /// by byte with the same stride rule as the wider types.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBToRGBA (byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
@@ -228,12 +228,12 @@ partial class Module1
             double red = (inPtr[0] + shift) * scale;
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
-            red = red > gbb ? red : gbb;
-            red = red < ghk ? red : ghk;
-            green = green > gbb ? green : gbb;
-            green = green < ghk ? green : ghk;
-            blue = blue > gbb ? blue : gbb;
-            blue = blue < ghk ? blue : ghk;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -261,16 +261,16 @@ partial class Module1
             // This reads the fourth sample, so numComponents of at least 4 keeps each pixel's
             // samples separate from the next pixel's.
             double opacity = (inPtr[3] + shift) * scale;
-            // A NaN sample fails every comparison. The first test therefore replaces it with gfz,
-            // and gfz comes out of the clamp, so NaN never reaches the cast.
-            red = red > gfz ? red : gfz;
-            red = red < ghr ? red : ghr;
-            green = green > gfz ? green : gfz;
-            green = green < ghr ? green : ghr;
-            blue = blue > gfz ? blue : gfz;
-            blue = blue < ghr ? blue : ghr;
-            opacity = opacity > gfz ? opacity : gfz;
-            opacity = opacity < ghr ? opacity : ghr;
+            // A NaN sample fails every comparison. The first test therefore replaces it with ColorByteMin,
+            // and ColorByteMin comes out of the clamp, so NaN never reaches the cast.
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
+            opacity = opacity > ColorByteMin ? opacity : ColorByteMin;
+            opacity = opacity < ColorByteMax ? opacity : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -284,7 +284,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the four-channel conversion for float samples, held between ggi and ghy. Each float is
+    /// Does the four-channel conversion for float samples, held between ColorByteMin and ColorByteMax. Each float is
     /// widened to double before shift is added, so the arithmetic runs in double precision.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBAToRGBA (float* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
@@ -295,16 +295,16 @@ partial class Module1
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
             double opacity = (inPtr[3] + shift) * scale;
-            red = red > ggi ? red : ggi;
-            red = red < ghy ? red : ghy;
-            green = green > ggi ? green : ggi;
-            green = green < ghy ? green : ghy;
-            blue = blue > ggi ? blue : ggi;
-            blue = blue < ghy ? blue : ghy;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
             // Opacity is held within the same bounds as the colour channels before alpha
             // multiplies it.
-            opacity = opacity > ggi ? opacity : ggi;
-            opacity = opacity < ghy ? opacity : ghy;
+            opacity = opacity > ColorByteMin ? opacity : ColorByteMin;
+            opacity = opacity < ColorByteMax ? opacity : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -315,7 +315,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the four-channel conversion for long samples, held between gaq and gaw. Magnitudes
+    /// Does the four-channel conversion for long samples, held between ColorByteMin and ColorByteMax. Magnitudes
     /// beyond 2^53 lose their low bits when converted to double.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBAToRGBA (long* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
@@ -326,14 +326,14 @@ partial class Module1
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
             double opacity = (inPtr[3] + shift) * scale;
-            red = red > gaq ? red : gaq;
-            red = red < gaw ? red : gaw;
-            green = green > gaq ? green : gaq;
-            green = green < gaw ? green : gaw;
-            blue = blue > gaq ? blue : gaq;
-            blue = blue < gaw ? blue : gaw;
-            opacity = opacity > gaq ? opacity : gaq;
-            opacity = opacity < gaw ? opacity : gaw;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
+            opacity = opacity > ColorByteMin ? opacity : ColorByteMin;
+            opacity = opacity < ColorByteMax ? opacity : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -344,7 +344,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the four-channel conversion for ulong samples, held between git and gaz.
+    /// Does the four-channel conversion for ulong samples, held between ColorByteMin and ColorByteMax.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBAToRGBA (ulong* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
                                double alpha)
@@ -355,14 +355,14 @@ partial class Module1
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
             double opacity = (inPtr[3] + shift) * scale;
-            red = red > git ? red : git;
-            red = red < gaz ? red : gaz;
-            green = green > git ? green : git;
-            green = green < gaz ? green : gaz;
-            blue = blue > git ? blue : git;
-            blue = blue < gaz ? blue : gaz;
-            opacity = opacity > git ? opacity : git;
-            opacity = opacity < gaz ? opacity : gaz;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
+            opacity = opacity > ColorByteMin ? opacity : ColorByteMin;
+            opacity = opacity < ColorByteMax ? opacity : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -373,7 +373,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the four-channel conversion for int samples, held between gch and gdr.
+    /// Does the four-channel conversion for int samples, held between ColorByteMin and ColorByteMax.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBAToRGBA (int* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -383,14 +383,14 @@ partial class Module1
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
             double opacity = (inPtr[3] + shift) * scale;
-            red = red > gch ? red : gch;
-            red = red < gdr ? red : gdr;
-            green = green > gch ? green : gch;
-            green = green < gdr ? green : gdr;
-            blue = blue > gch ? blue : gch;
-            blue = blue < gdr ? blue : gdr;
-            opacity = opacity > gch ? opacity : gch;
-            opacity = opacity < gdr ? opacity : gdr;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
+            opacity = opacity > ColorByteMin ? opacity : ColorByteMin;
+            opacity = opacity < ColorByteMax ? opacity : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -401,7 +401,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the four-channel conversion for uint samples, held between ghp and gay.
+    /// Does the four-channel conversion for uint samples, held between ColorByteMin and ColorByteMax.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBAToRGBA (uint* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
                                double alpha)
@@ -412,14 +412,14 @@ partial class Module1
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
             double opacity = (inPtr[3] + shift) * scale;
-            red = red > ghp ? red : ghp;
-            red = red < gay ? red : gay;
-            green = green > ghp ? green : ghp;
-            green = green < gay ? green : gay;
-            blue = blue > ghp ? blue : ghp;
-            blue = blue < gay ? blue : gay;
-            opacity = opacity > ghp ? opacity : ghp;
-            opacity = opacity < gay ? opacity : gay;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
+            opacity = opacity > ColorByteMin ? opacity : ColorByteMin;
+            opacity = opacity < ColorByteMax ? opacity : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -430,7 +430,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the four-channel conversion for short samples, held between gdl and giz.
+    /// Does the four-channel conversion for short samples, held between ColorByteMin and ColorByteMax.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBAToRGBA (short* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -440,14 +440,14 @@ partial class Module1
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
             double opacity = (inPtr[3] + shift) * scale;
-            red = red > gdl ? red : gdl;
-            red = red < giz ? red : giz;
-            green = green > gdl ? green : gdl;
-            green = green < giz ? green : giz;
-            blue = blue > gdl ? blue : gdl;
-            blue = blue < giz ? blue : giz;
-            opacity = opacity > gdl ? opacity : gdl;
-            opacity = opacity < giz ? opacity : giz;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
+            opacity = opacity > ColorByteMin ? opacity : ColorByteMin;
+            opacity = opacity < ColorByteMax ? opacity : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -458,7 +458,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the four-channel conversion for ushort samples, held between gep and ggy.
+    /// Does the four-channel conversion for ushort samples, held between ColorByteMin and ColorByteMax.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBAToRGBA (ushort* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale,
                                double alpha)
@@ -469,14 +469,14 @@ partial class Module1
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
             double opacity = (inPtr[3] + shift) * scale;
-            red = red > gep ? red : gep;
-            red = red < ggy ? red : ggy;
-            green = green > gep ? green : gep;
-            green = green < ggy ? green : ggy;
-            blue = blue > gep ? blue : gep;
-            blue = blue < ggy ? blue : ggy;
-            opacity = opacity > gep ? opacity : gep;
-            opacity = opacity < ggy ? opacity : ggy;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
+            opacity = opacity > ColorByteMin ? opacity : ColorByteMin;
+            opacity = opacity < ColorByteMax ? opacity : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -487,7 +487,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the four-channel conversion for sbyte samples, held between gbd and giw.
+    /// Does the four-channel conversion for sbyte samples, held between ColorByteMin and ColorByteMax.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBAToRGBA (sbyte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -497,14 +497,14 @@ partial class Module1
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
             double opacity = (inPtr[3] + shift) * scale;
-            red = red > gbd ? red : gbd;
-            red = red < giw ? red : giw;
-            green = green > gbd ? green : gbd;
-            green = green < giw ? green : giw;
-            blue = blue > gbd ? blue : gbd;
-            blue = blue < giw ? blue : giw;
-            opacity = opacity > gbd ? opacity : gbd;
-            opacity = opacity < giw ? opacity : giw;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
+            opacity = opacity > ColorByteMin ? opacity : ColorByteMin;
+            opacity = opacity < ColorByteMax ? opacity : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -515,7 +515,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Does the four-channel conversion for byte samples, held between gjo and ghf.
+    /// Does the four-channel conversion for byte samples, held between ColorByteMin and ColorByteMax.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsRGBAToRGBA (byte* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale, double alpha)
     {
@@ -525,14 +525,14 @@ partial class Module1
             double green = (inPtr[1] + shift) * scale;
             double blue = (inPtr[2] + shift) * scale;
             double opacity = (inPtr[3] + shift) * scale;
-            red = red > gjo ? red : gjo;
-            red = red < ghf ? red : ghf;
-            green = green > gjo ? green : gjo;
-            green = green < ghf ? green : ghf;
-            blue = blue > gjo ? blue : gjo;
-            blue = blue < ghf ? blue : ghf;
-            opacity = opacity > gjo ? opacity : gjo;
-            opacity = opacity < ghf ? opacity : ghf;
+            red = red > ColorByteMin ? red : ColorByteMin;
+            red = red < ColorByteMax ? red : ColorByteMax;
+            green = green > ColorByteMin ? green : ColorByteMin;
+            green = green < ColorByteMax ? green : ColorByteMax;
+            blue = blue > ColorByteMin ? blue : ColorByteMin;
+            blue = blue < ColorByteMax ? blue : ColorByteMax;
+            opacity = opacity > ColorByteMin ? opacity : ColorByteMin;
+            opacity = opacity < ColorByteMax ? opacity : ColorByteMax;
             outPtr[0] = (byte)((uint)(red + 0.5) & 255u);
             outPtr[1] = (byte)((uint)(green + 0.5) & 255u);
             outPtr[2] = (byte)((uint)(blue + 0.5) & 255u);
@@ -546,7 +546,7 @@ partial class Module1
     /// <summary>
     /// Turns each pixel's first double sample into a grey value written to three output bytes.
     /// There is no opacity byte and no alpha parameter. The value is shifted, scaled, held between
-    /// gdv and gew, and rounded like the colour channels elsewhere.
+    /// ColorByteMin and ColorByteMax, and rounded like the colour channels elsewhere.
     /// </summary>
     unsafe internal static void vtkScalarsToColorsLuminanceToRGB (double* inPtr, byte* outPtr, int count, int numComponents, double shift, double scale)
     {
@@ -555,9 +555,9 @@ partial class Module1
             // Only the first sample of each pixel is read, but numComponents still sets the
             // stride. A stride of 4 takes the first of every four samples.
             double value = (inPtr[0] + shift) * scale;
-            // As in the double colour method, a NaN sample fails both tests and ends up as gdv.
-            value = value > gdv ? value : gdv;
-            value = value < gew ? value : gew;
+            // As in the double colour method, a NaN sample fails both tests and ends up as ColorByteMin.
+            value = value > ColorByteMin ? value : ColorByteMin;
+            value = value < ColorByteMax ? value : ColorByteMax;
             // Rounding happens once and the result is copied to all three bytes, so the three
             // channels always match exactly.
             byte gray = (byte)((uint)(value + 0.5) & 255u);
@@ -570,28 +570,4 @@ partial class Module1
             outPtr += 3;
         } while (--count != 0);
     }
-
-    /// <summary>
-    /// Clamp bounds of the mappers above, one (floor, cap) pair each: every component is kept
-    /// within 0..255 before it is rounded to a byte.
-    /// </summary>
-    internal const double gfk = 0.0, gjf = 255.0;   // vtkScalarsToColorsRGBToRGBA (long)
-    internal const double gbt = 0.0, gev = 255.0;   // vtkScalarsToColorsRGBToRGBA (ulong)
-    internal const double ggu = 0.0, gjl = 255.0;   // vtkScalarsToColorsRGBToRGBA (int)
-    internal const double gjk = 0.0, gjd = 255.0;   // vtkScalarsToColorsRGBToRGBA (uint)
-    internal const double gih = 0.0, ggk = 255.0;   // vtkScalarsToColorsRGBToRGBA (short)
-    internal const double ghe = 0.0, gby = 255.0;   // vtkScalarsToColorsRGBToRGBA (ushort)
-    internal const double ghb = 0.0, gjh = 255.0;   // vtkScalarsToColorsRGBToRGBA (sbyte)
-    internal const double gbb = 0.0, ghk = 255.0;   // vtkScalarsToColorsRGBToRGBA (byte)
-    internal const double gfz = 0.0, ghr = 255.0;   // vtkScalarsToColorsRGBAToRGBA (double)
-    internal const double ggi = 0.0, ghy = 255.0;   // vtkScalarsToColorsRGBAToRGBA (float)
-    internal const double gaq = 0.0, gaw = 255.0;   // vtkScalarsToColorsRGBAToRGBA (long)
-    internal const double git = 0.0, gaz = 255.0;   // vtkScalarsToColorsRGBAToRGBA (ulong)
-    internal const double gch = 0.0, gdr = 255.0;   // vtkScalarsToColorsRGBAToRGBA (int)
-    internal const double ghp = 0.0, gay = 255.0;   // vtkScalarsToColorsRGBAToRGBA (uint)
-    internal const double gdl = 0.0, giz = 255.0;   // vtkScalarsToColorsRGBAToRGBA (short)
-    internal const double gep = 0.0, ggy = 255.0;   // vtkScalarsToColorsRGBAToRGBA (ushort)
-    internal const double gbd = 0.0, giw = 255.0;   // vtkScalarsToColorsRGBAToRGBA (sbyte)
-    internal const double gjo = 0.0, ghf = 255.0;   // vtkScalarsToColorsRGBAToRGBA (byte)
-    internal const double gdv = 0.0, gew = 255.0;   // vtkScalarsToColorsLuminanceToRGB (double)
 }
