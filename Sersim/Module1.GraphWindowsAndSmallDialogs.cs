@@ -18,7 +18,7 @@ internal partial class Module1
     /// 1, so hue runs 0 to 1 over the circle. Example: bright 1, s 1, h 0 gives sector 0, r 1, g 0,
     /// b 0, and returns 0xFF.
     /// </summary>
-    internal static unsafe uint ColorSetHsvToRgb(CColorSetDlg* a, float h, float s)
+    internal static unsafe uint ColorSetHsvToRgb(CColorSetDlg* self, float h, float s)
     {
         float r = default, g = default, b = default, v, f, q, t;
         int i;
@@ -35,43 +35,43 @@ internal partial class Module1
         float h_frac = (float)(incrH - i);
         // v, q and t are the lowest, falling and rising channel levels within a sector, each
         // already scaled by bright.
-        v = (float)((1.0d - s) * a->bright);
-        q = (float)((1.0d - h_frac * s) * a->bright);
-        t = (float)((1.0d - (1.0d - h_frac) * s) * a->bright);
+        v = (float)((1.0d - s) * self->bright);
+        q = (float)((1.0d - h_frac * s) * self->bright);
+        t = (float)((1.0d - (1.0d - h_frac) * s) * self->bright);
         switch (i)
         {
         case 0:
-            r = a->bright;
+            r = self->bright;
             g = t;
             b = v;
             break;
 
         case 1:
             r = q;
-            g = a->bright;
+            g = self->bright;
             b = v;
             break;
 
         case 2:
             r = v;
-            g = a->bright;
+            g = self->bright;
             b = t;
             break;
 
         case 3:
             r = v;
             g = q;
-            b = a->bright;
+            b = self->bright;
             break;
 
         case 4:
             r = t;
             g = v;
-            b = a->bright;
+            b = self->bright;
             break;
 
         case 5:
-            r = a->bright;
+            r = self->bright;
             g = v;
             b = q;
             break;
@@ -93,25 +93,25 @@ internal partial class Module1
         return ((((uint)(b * 255.0d) & 0xFFu) << 8 | (uint)(g * 255.0d) & 255u) << 8 | (uint)(r * 255.0d) & 255u);
     }
 
-    internal static unsafe void ColorSetOnLButtonUp(CColorSetDlg* a, uint nFlags, CPoint point)
+    internal static unsafe void ColorSetOnLButtonUp(CColorSetDlg* self, uint nFlags, CPoint point)
     {
         // Ending a drag clears both drag modes, the colour drag and the brightness drag, before
         // the default handling in Default.
-        a->dragging = 0;
-        a->draggingbright = 0;
-        Default((CWnd*)a);
+        self->dragging = 0;
+        self->draggingbright = 0;
+        Default((CWnd*)self);
     }
 
-    internal static unsafe void ComSelectDestructor(CComSelect* a)
+    internal static unsafe void ComSelectDestructor(CComSelect* self)
     {
-        DialogDestructor((CDialog*)a);
+        DialogDestructor((CDialog*)self);
     }
 
-    internal static unsafe void ComSelectDoDataExchange(CComSelect* a, CDataExchange* pDX)
+    internal static unsafe void ComSelectDoDataExchange(CComSelect* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* ComSelectGetMessageMap(CComSelect* a)
+    internal static unsafe AFX_MSGMAP* ComSelectGetMessageMap(CComSelect* self)
     {
         return ComSelectGetThisMessageMap();
     }
@@ -120,9 +120,9 @@ internal partial class Module1
     /// Reads the current selection of combo 1021 and stores that item's attached data minus 1 in
     /// the global gserport, so each list item carries its port number offset by one.
     /// </summary>
-    internal static unsafe void ComSelectOnSelchangePort(CComSelect* a)
+    internal static unsafe void ComSelectOnSelchangePort(CComSelect* self)
     {
-        CComboBox* ccb = (CComboBox*)CWndGetDlgItem((CWnd*)a, 1021);
+        CComboBox* ccb = (CComboBox*)CWndGetDlgItem((CWnd*)self, 1021);
         int index = SendMessageA(ccb->m_hWnd, 327, 0, 0);
         gserport = SendMessageA(ccb->m_hWnd, 336, (uint)index, 0) - 1;
     }
@@ -131,21 +131,21 @@ internal partial class Module1
     /// Sets curslct to 0 and adialret to 1 before closing through DialogOnCancel, so the caller can tell this
     /// exit apart from the others in this dialog.
     /// </summary>
-    internal static unsafe void ComSelectOnNoPort(CComSelect* a)
+    internal static unsafe void ComSelectOnNoPort(CComSelect* self)
     {
-        a->curslct = 0;
-        a->adialret = 1;
-        DialogOnCancel((CDialog*)a);
+        self->curslct = 0;
+        self->adialret = 1;
+        DialogOnCancel((CDialog*)self);
     }
 
     /// <summary>
     /// Saves the state of control 1165 in g_autoconnect, then closes with curslct 0.
     /// </summary>
-    internal static unsafe void ComSelectOnCancel(CComSelect* a)
+    internal static unsafe void ComSelectOnCancel(CComSelect* self)
     {
-        g_autoconnect = (sbyte)IsDlgButtonChecked((CWnd*)a, 1165);
-        a->curslct = 0;
-        DialogOnCancel((CDialog*)a);
+        g_autoconnect = (sbyte)IsDlgButtonChecked((CWnd*)self, 1165);
+        self->curslct = 0;
+        DialogOnCancel((CDialog*)self);
     }
 
     /// <summary>
@@ -153,32 +153,32 @@ internal partial class Module1
     /// and only then are g_autoconnect saved and curslct set to 1. Otherwise the dialog stays open,
     /// though gserport has already changed.
     /// </summary>
-    internal static unsafe void ComSelectOnOK(CComSelect* a)
+    internal static unsafe void ComSelectOnOK(CComSelect* self)
     {
-        CComboBox* ccb = (CComboBox*)CWndGetDlgItem((CWnd*)a, 1021);
+        CComboBox* ccb = (CComboBox*)CWndGetDlgItem((CWnd*)self, 1021);
         int index = SendMessageA(ccb->m_hWnd, 327, 0, 0);
         gserport = SendMessageA(ccb->m_hWnd, 336, (uint)index, 0) - 1;
-        if (ComSelectCheckPort(a) != 0)
+        if (ComSelectCheckPort(self) != 0)
         {
-            g_autoconnect = (sbyte)IsDlgButtonChecked((CWnd*)a, 1165);
-            a->curslct = 1;
-            DialogOnCancel((CDialog*)a);
+            g_autoconnect = (sbyte)IsDlgButtonChecked((CWnd*)self, 1165);
+            self->curslct = 1;
+            DialogOnCancel((CDialog*)self);
         }
     }
 
-    internal static unsafe void jqf(CComSelect* a)
+    internal static unsafe void jqf(CComSelect* self)
     {
     }
 
-    internal static unsafe void ConvTargDoDataExchange(CConvTarg* a, CDataExchange* pDX)
+    internal static unsafe void ConvTargDoDataExchange(CConvTarg* self, CDataExchange* pDX)
     {
-        DDX_Text(pDX, 1000, &a->m_convokb);
-        DDX_Text(pDX, 1214, &a->m_convmsg);
+        DDX_Text(pDX, 1000, &self->m_convokb);
+        DDX_Text(pDX, 1214, &self->m_convmsg);
     }
 
-    internal static unsafe int ConvTargOnInitDialog(CConvTarg* a)
+    internal static unsafe int ConvTargOnInitDialog(CConvTarg* self)
     {
-        DialogOnInitDialog((CDialog*)a);
+        DialogOnInitDialog((CDialog*)self);
         return 1;
     }
 
@@ -289,21 +289,21 @@ internal partial class Module1
         return -1;
     }
 
-    internal static unsafe void DlgAFRDoDataExchange(CDlgAFR* a, CDataExchange* pDX)
+    internal static unsafe void DlgAFRDoDataExchange(CDlgAFR* self, CDataExchange* pDX)
     {
-        DDX_Text(pDX, 1000, &a->cSecondsTilStop);
+        DDX_Text(pDX, 1000, &self->cSecondsTilStop);
     }
 
-    internal static unsafe void DlgMainDestructor(DlgMain* a)
+    internal static unsafe void DlgMainDestructor(DlgMain* self)
     {
-        DialogDestructor((CDialog*)a);
+        DialogDestructor((CDialog*)self);
     }
 
-    internal static unsafe void DlgMainDoDataExchange(DlgMain* a, CDataExchange* pDX)
+    internal static unsafe void DlgMainDoDataExchange(DlgMain* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe void WriteFileProgDoDataExchange(DlgWriteFileProg* a, CDataExchange* pDX)
+    internal static unsafe void WriteFileProgDoDataExchange(DlgWriteFileProg* self, CDataExchange* pDX)
     {
     }
 
@@ -312,7 +312,7 @@ internal partial class Module1
     /// stops before position 0, so a leading backslash is not used. A path with no backslash, or an
     /// empty one, leaves the control unchanged.
     /// </summary>
-    internal static unsafe void WriteFileProgShowFileName(DlgWriteFileProg* a, sbyte* thepath)
+    internal static unsafe void WriteFileProgShowFileName(DlgWriteFileProg* self, sbyte* thepath)
     {
         int index = 0;
         while (thepath[index] != 0)
@@ -324,46 +324,46 @@ internal partial class Module1
         {
             if (thepath[index] == 0x5c)
             {
-                SetDlgItemText((CWnd*)a, 1357, thepath + index + 1);
+                SetDlgItemText((CWnd*)self, 1357, thepath + index + 1);
                 break;
             }
             index = index - 1;
         }
     }
 
-    internal static unsafe void DownloadProgressDestructor(CDownloadProgress* a)
+    internal static unsafe void DownloadProgressDestructor(CDownloadProgress* self)
     {
-        DialogDestructor((CDialog*)a);
+        DialogDestructor((CDialog*)self);
     }
 
-    internal static unsafe void DownloadProgressDoDataExchange(CDownloadProgress* a, CDataExchange* pDX)
+    internal static unsafe void DownloadProgressDoDataExchange(CDownloadProgress* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe void DownloadProgressOnTimer(CDownloadProgress* a, uint nIDEvent)
+    internal static unsafe void DownloadProgressOnTimer(CDownloadProgress* self, uint nIDEvent)
     {
-        DialogOnCancel((CDialog*)a);
+        DialogOnCancel((CDialog*)self);
     }
 
     /// <summary>
     /// Only raises the aborting flag. The download loop is expected to poll it, so the dialog does
     /// not close here.
     /// </summary>
-    internal static unsafe void DownloadProgressOnCancel(CDownloadProgress* a)
+    internal static unsafe void DownloadProgressOnCancel(CDownloadProgress* self)
     {
-        a->aborting = 1;
+        self->aborting = 1;
     }
 
-    internal static unsafe void FileExistDestructor(CFileExistDlg* a)
+    internal static unsafe void FileExistDestructor(CFileExistDlg* self)
     {
-        DialogDestructor((CDialog*)a);
+        DialogDestructor((CDialog*)self);
     }
 
-    internal static unsafe void FileExistDoDataExchange(CFileExistDlg* a, CDataExchange* pDX)
+    internal static unsafe void FileExistDoDataExchange(CFileExistDlg* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* FileExistGetMessageMap(CFileExistDlg* a)
+    internal static unsafe AFX_MSGMAP* FileExistGetMessageMap(CFileExistDlg* self)
     {
         return FileExistGetThisMessageMap();
     }
@@ -372,39 +372,39 @@ internal partial class Module1
     /// Fills controls 1355 and 1356 with the file name and directory after the base dialog setup
     /// from DialogOnInitDialog. Returning 1 leaves the default focus in place.
     /// </summary>
-    internal static unsafe int FileExistOnInitDialog(CFileExistDlg* a)
+    internal static unsafe int FileExistOnInitDialog(CFileExistDlg* self)
     {
-        DialogOnInitDialog((CDialog*)a);
-        SetDlgItemText((CWnd*)a, 1355, a->cFname);
-        SetDlgItemText((CWnd*)a, 1356, a->Dir);
+        DialogOnInitDialog((CDialog*)self);
+        SetDlgItemText((CWnd*)self, 1355, self->cFname);
+        SetDlgItemText((CWnd*)self, 1356, self->Dir);
         return 1;
     }
 
-    internal static unsafe void FileExistOnOK(CFileExistDlg* a)
+    internal static unsafe void FileExistOnOK(CFileExistDlg* self)
     {
-        DialogOnOK((CDialog*)a);
+        DialogOnOK((CDialog*)self);
     }
 
     /// <summary>
     /// FileExistOnOverwrite and FileExistOnRename end the dialog with result codes 1212 and 1213, so the caller can tell which
     /// button was chosen.
     /// </summary>
-    internal static unsafe void FileExistOnOverwrite(CFileExistDlg* a)
+    internal static unsafe void FileExistOnOverwrite(CFileExistDlg* self)
     {
-        EndDialog((CDialog*)a, 1212);
+        EndDialog((CDialog*)self, 1212);
     }
 
-    internal static unsafe void FileExistOnRename(CFileExistDlg* a)
+    internal static unsafe void FileExistOnRename(CFileExistDlg* self)
     {
-        EndDialog((CDialog*)a, 1213);
+        EndDialog((CDialog*)self, 1213);
     }
 
-    internal static unsafe AFX_MSGMAP* GraphBitWndGetMessageMap(CGraphBitWnd* a)
+    internal static unsafe AFX_MSGMAP* GraphBitWndGetMessageMap(CGraphBitWnd* self)
     {
         return GraphBitWndGetThisMessageMap();
     }
 
-    internal static unsafe AFX_MSGMAP* GraphDividerGetMessageMap(CGraphdivider* a)
+    internal static unsafe AFX_MSGMAP* GraphDividerGetMessageMap(CGraphdivider* self)
     {
         return GraphDividerGetThisMessageMap();
     }
@@ -413,23 +413,23 @@ internal partial class Module1
     /// Releases the mouse capture taken when the divider drag began. When iC is set, it calls jig
     /// on it with 0 and 1 before the default handling.
     /// </summary>
-    internal static unsafe void GraphDividerOnLButtonUp(CGraphdivider* a, uint nFlags, CPoint point)
+    internal static unsafe void GraphDividerOnLButtonUp(CGraphdivider* self, uint nFlags, CPoint point)
     {
         uint target;
         ReleaseCapture();
-        target = (uint)a->iC;
+        target = (uint)self->iC;
         if (target != 0)
         {
             LogDialgDividerMoved(target, 0, 1);
         }
-        Default((CWnd*)a);
+        Default((CWnd*)self);
     }
 
     /// <summary>
     /// A null pBitmap is passed on as a null bitmap handle rather than being dereferenced. The new
     /// brush handle is attached to a through AttachObject.
     /// </summary>
-    internal static unsafe int CBrushCreatePatternBrush(CBrush* a, CBitmap* pBitmap)
+    internal static unsafe int CBrushCreatePatternBrush(CBrush* self, CBitmap* pBitmap)
     {
         void* bitmapHandle;
         if (pBitmap == null)
@@ -440,29 +440,29 @@ internal partial class Module1
         {
             bitmapHandle = pBitmap->m_hObject;
         }
-        return AttachObject((CGdiObject*)a, (void*)CreatePatternBrush((HBITMAP__*)bitmapHandle));
+        return AttachObject((CGdiObject*)self, (void*)CreatePatternBrush((HBITMAP__*)bitmapHandle));
     }
 
-    internal static unsafe int DC_Polyline(CDC* a, tagPOINT* lpPoints, int nCount)
+    internal static unsafe int DC_Polyline(CDC* self, tagPOINT* lpPoints, int nCount)
     {
-        return Polyline(a->m_hDC, lpPoints, nCount);
+        return Polyline(self->m_hDC, lpPoints, nCount);
     }
 
-    internal static unsafe int DC_Polygon(CDC* a, tagPOINT* lpPoints, int nCount)
+    internal static unsafe int DC_Polygon(CDC* self, tagPOINT* lpPoints, int nCount)
     {
-        return Polygon(a->m_hDC, lpPoints, nCount);
+        return Polygon(self->m_hDC, lpPoints, nCount);
     }
 
-    internal static unsafe int DC_PatBlt(CDC* a, int x, int y, int nWidth, int nHeight, uint dwRop)
+    internal static unsafe int DC_PatBlt(CDC* self, int x, int y, int nWidth, int nHeight, uint dwRop)
     {
-        return PatBlt(a->m_hDC, x, y, nWidth, nHeight, dwRop);
+        return PatBlt(self->m_hDC, x, y, nWidth, nHeight, dwRop);
     }
 
     /// <summary>
     /// Same digit count as DIFCalcPrecision, but a zero difference returns 0 at once and the count
     /// stops at 10. Example: 0.003 becomes 0.03, 0.3, 3, 30, 300 and 3000, giving 6.
     /// </summary>
-    internal static unsafe int GraphDrawCalcPrecision(CGraphDraw* a, CChannelclass* dld)
+    internal static unsafe int GraphDrawCalcPrecision(CGraphDraw* self, CChannelclass* dld)
     {
         float difValue = getExtent(dld);
         if (difValue < 0.0f)
@@ -486,11 +486,11 @@ internal partial class Module1
         return numIterations;
     }
 
-    internal static unsafe void jtb(CGraphDraw* a)
+    internal static unsafe void jtb(CGraphDraw* self)
     {
     }
 
-    internal static unsafe void jtf(CGraphDraw* a)
+    internal static unsafe void jtf(CGraphDraw* self)
     {
     }
 
@@ -498,13 +498,13 @@ internal partial class Module1
     /// Zooms in by doubling hscaleval. Returns 0 and changes nothing once the scale has reached 16.
     /// Starting from 1, the steps are 2, 4, 8 and 16, so four calls succeed.
     /// </summary>
-    internal static unsafe int GraphDrawZoomIn(CGraphDraw* a)
+    internal static unsafe int GraphDrawZoomIn(CGraphDraw* self)
     {
-        if (a->hscaleval >= 16.0f)
+        if (self->hscaleval >= 16.0f)
         {
             return 0;
         }
-        a->hscaleval = a->hscaleval * 2.0f;
+        self->hscaleval = self->hscaleval * 2.0f;
         return 1;
     }
 
@@ -512,21 +512,21 @@ internal partial class Module1
     /// Samples per record is 81920 divided by the horizontal scale. Example: hscaleval 4 gives
     /// 20480. A scale of 0 keeps the full 81920 to avoid dividing by zero.
     /// </summary>
-    internal static unsafe void GraphDrawSetRecordLength(CGraphDraw* a, SESSIONREC* ses)
+    internal static unsafe void GraphDrawSetRecordLength(CGraphDraw* self, SESSIONREC* ses)
     {
         double chart_scale = 81920.0d;
-        if (0.0d != a->hscaleval)
+        if (0.0d != self->hscaleval)
         {
-            chart_scale = 81920.0d / a->hscaleval;
+            chart_scale = 81920.0d / self->hscaleval;
         }
         ses->samplesinrec = (int)chart_scale;
-        ses->recordsecs = secsfromLMSampleLen(a->curhsize - ses->recordstampval);
+        ses->recordsecs = secsfromLMSampleLen(self->curhsize - ses->recordstampval);
         return;
     }
 
-    internal static unsafe void GraphDrawRequestRecalc(CGraphDraw* a)
+    internal static unsafe void GraphDrawRequestRecalc(CGraphDraw* self)
     {
-        a->dorecalc = 1;
+        self->dorecalc = 1;
     }
 
     /// <summary>
@@ -536,13 +536,13 @@ internal partial class Module1
     /// limit 1 - 1/4 = 0.75. Returns 1 only when the stored offset changes, so the caller can skip
     /// needless redraws.
     /// </summary>
-    internal static unsafe int GraphDrawScrollChannel(CGraphDraw* a, float oldvoffset, int dy, int height, int inp)
+    internal static unsafe int GraphDrawScrollChannel(CGraphDraw* self, float oldvoffset, int dy, int height, int inp)
     {
         float newvoffset;
         float chart_range;
         CGraphDraw* chan;
 
-        chan = (CGraphDraw*)((nint)a + inp * 33324);
+        chan = (CGraphDraw*)((nint)self + inp * 33324);
         newvoffset = (float)((float)((float)((float)dy / chan->minorscalevalue) / (float)height) + (double)oldvoffset);
         chart_range = (float)(1.0d - 1.0d / chan->minorscalevalue);
         if ((double)newvoffset >= (double)chart_range)
@@ -561,47 +561,47 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe AFX_MSGMAP* GraphHDividerGetMessageMap(CGraphHdivider* a)
+    internal static unsafe AFX_MSGMAP* GraphHDividerGetMessageMap(CGraphHdivider* self)
     {
         return GraphHDividerGetThisMessageMap();
     }
 
-    internal static unsafe void GraphHDividerOnLButtonUp(CGraphHdivider* a, uint nFlags, CPoint point)
+    internal static unsafe void GraphHDividerOnLButtonUp(CGraphHdivider* self, uint nFlags, CPoint point)
     {
         ReleaseCapture();
-        Default((CWnd*)a);
+        Default((CWnd*)self);
     }
 
-    internal static unsafe AFX_MSGMAP* GraphMeasureGetMessageMap(Cgraphmeasure* a)
+    internal static unsafe AFX_MSGMAP* GraphMeasureGetMessageMap(Cgraphmeasure* self)
     {
         return GraphMeasureGetThisMessageMap();
     }
 
     /// <summary>
     /// Hit-tests a y coordinate against incdegcnval row tops, stored as shorts at byte offset 340
-    /// of a. A row spans degheightval pixels. On a hit, the int at the same position in the table
+    /// of self. A row spans degheightval pixels. On a hit, the int at the same position in the table
     /// at offset 596 is returned, otherwise -1.
     /// </summary>
-    internal static unsafe int GraphMeasureDegRowAtY(Cgraphmeasure* a, int y)
+    internal static unsafe int GraphMeasureDegRowAtY(Cgraphmeasure* self, int y)
     {
         int offset;
         short* p;
         short value;
         int max;
 
-        max = a->incdegcnval;
+        max = self->incdegcnval;
         if (max == 0)
         {
             return -1;
         }
         offset = 0;
-        p = (short*)((nint)a + 340);
+        p = (short*)((nint)self + 340);
         while (offset < max)
         {
             value = *p;
-            if ((y >= (int)value) && (y < (int)value + a->degheightval))
+            if ((y >= (int)value) && (y < (int)value + self->degheightval))
             {
-                return *(int*)((nint)a + offset * 4 + 596);
+                return *(int*)((nint)self + offset * 4 + 596);
             }
             offset = offset + 1;
             p = p + 1;
@@ -613,26 +613,26 @@ internal partial class Module1
     /// Same hit test as GraphMeasureDegRowAtY for the other row set: incclinval tops at offset 468, results from the
     /// int table at 0x354, and -1 when no row matches.
     /// </summary>
-    internal static unsafe int GraphMeasureClinRowAtY(Cgraphmeasure* a, int y)
+    internal static unsafe int GraphMeasureClinRowAtY(Cgraphmeasure* self, int y)
     {
         int offset;
         short* p;
         short value;
         int max;
 
-        max = a->incclinval;
+        max = self->incclinval;
         if (max == 0)
         {
             return -1;
         }
         offset = 0;
-        p = (short*)((nint)a + 468);
+        p = (short*)((nint)self + 468);
         while (offset < max)
         {
             value = *p;
-            if ((y >= (int)value) && (y < (int)value + a->degheightval))
+            if ((y >= (int)value) && (y < (int)value + self->degheightval))
             {
-                return *(int*)((nint)a + offset * 4 + 0x354);
+                return *(int*)((nint)self + offset * 4 + 0x354);
             }
             offset = offset + 1;
             p = p + 1;
@@ -644,7 +644,7 @@ internal partial class Module1
     /// Returns 1 without painting. GraphOnEraseBkgnd and ScaleOnEraseBkgnd follow the same pattern, which suppresses background
     /// erasing for these windows.
     /// </summary>
-    internal static unsafe int GraphMeasureOnEraseBkgnd(Cgraphmeasure* a, CDC* pDC)
+    internal static unsafe int GraphMeasureOnEraseBkgnd(Cgraphmeasure* self, CDC* pDC)
     {
         return 1;
     }
@@ -653,24 +653,24 @@ internal partial class Module1
     /// Releases the capture and clears dofocusval only when a focus drag is active, so that a stray
     /// button-up does not release a capture held elsewhere.
     /// </summary>
-    internal static unsafe void GraphMeasureOnLButtonUp(Cgraphmeasure* a, uint nFlags, CPoint point)
+    internal static unsafe void GraphMeasureOnLButtonUp(Cgraphmeasure* self, uint nFlags, CPoint point)
     {
-        if (a->dofocusval != 0)
+        if (self->dofocusval != 0)
         {
             ReleaseCapture();
-            a->dofocusval = 0;
+            self->dofocusval = 0;
         }
-        Default((CWnd*)a);
+        Default((CWnd*)self);
     }
 
     /// <summary>
     /// Copies every message to the window in e_hWnd with message 0x407 before normal translation
     /// through PreTranslateMessage. GraphPreTranslateMessage does the same with helpcat.
     /// </summary>
-    internal static unsafe int GraphMeasurePreTranslateMessage(Cgraphmeasure* a, tagMSG* pMsg)
+    internal static unsafe int GraphMeasurePreTranslateMessage(Cgraphmeasure* self, tagMSG* pMsg)
     {
-        SendMessageA(a->e_hWnd, 0x407, 0, pMsg);
-        return PreTranslateMessage((CWnd*)a, pMsg);
+        SendMessageA(self->e_hWnd, 0x407, 0, pMsg);
+        return PreTranslateMessage((CWnd*)self, pMsg);
     }
 
     /// <summary>
@@ -686,7 +686,7 @@ internal partial class Module1
         dst->bottom = (int)((double)src->bottom * (double)dpi->top / dpi->bottom);
     }
 
-    internal static unsafe AFX_MSGMAP* ScaleGetMessageMap(CGraphScale* a)
+    internal static unsafe AFX_MSGMAP* ScaleGetMessageMap(CGraphScale* self)
     {
         return ScaleGetThisMessageMap();
     }
@@ -725,14 +725,14 @@ internal partial class Module1
         return pos;
     }
 
-    internal static unsafe void ScaleOnLButtonUp(CGraphScale* a, uint nFlags, CPoint point)
+    internal static unsafe void ScaleOnLButtonUp(CGraphScale* self, uint nFlags, CPoint point)
     {
-        if (a->inzoom != 0)
+        if (self->inzoom != 0)
         {
             ReleaseCapture();
-            a->inzoom = 0;
+            self->inzoom = 0;
         }
-        Default((CWnd*)a);
+        Default((CWnd*)self);
     }
 
     /// <summary>
@@ -740,62 +740,62 @@ internal partial class Module1
     /// of nFlags is clear the button was released without an up message, so the capture is dropped.
     /// Otherwise the drag continues through ScaleDragZoom.
     /// </summary>
-    internal static unsafe void ScaleOnMouseMove(CGraphScale* a, uint nFlags, CPoint point)
+    internal static unsafe void ScaleOnMouseMove(CGraphScale* self, uint nFlags, CPoint point)
     {
-        ScaleSetCursorMode(a, (CURSMODE)a->cursmode, (int)nFlags & 8);
-        if (a->inzoom != 0)
+        ScaleSetCursorMode(self, (CURSMODE)self->cursmode, (int)nFlags & 8);
+        if (self->inzoom != 0)
         {
             if ((nFlags & 1) == 0)
             {
                 ReleaseCapture();
-                a->inzoom = 0;
+                self->inzoom = 0;
             }
             else
             {
-                ScaleDragZoom(a, nFlags, point, 1, -1);
+                ScaleDragZoom(self, nFlags, point, 1, -1);
             }
         }
-        Default((CWnd*)a);
+        Default((CWnd*)self);
     }
 
-    internal static unsafe int ScaleGetFleghit(CGraphScale* a)
+    internal static unsafe int ScaleGetFleghit(CGraphScale* self)
     {
-        return a->fleghit;
+        return self->fleghit;
     }
 
     /// <summary>
     /// Recomputes through ScaleRecalc and then ScaleRecalcLayout before repainting with the background erased. ScaleRefreshForChannel does
     /// the same only for channels whose int flag at offset 976 + 4 * chanidx is nonzero.
     /// </summary>
-    internal static unsafe void ScaleRefresh(CGraphScale* a, int chanidx)
+    internal static unsafe void ScaleRefresh(CGraphScale* self, int chanidx)
     {
-        ScaleRecalc(a);
-        ScaleRecalcLayout(a);
-        InvalidateRect(a->m_hWnd, 0, 1);
+        ScaleRecalc(self);
+        ScaleRecalcLayout(self);
+        InvalidateRect(self->m_hWnd, 0, 1);
     }
 
-    internal static unsafe void ScaleRefreshForChannel(CGraphScale* a, int chanidx)
+    internal static unsafe void ScaleRefreshForChannel(CGraphScale* self, int chanidx)
     {
-        if (*(int*)((nint)a + 976 + chanidx * 4) != 0)
+        if (*(int*)((nint)self + 976 + chanidx * 4) != 0)
         {
-            ScaleRecalc(a);
-            ScaleRecalcLayout(a);
-            InvalidateRect(a->m_hWnd, 0, 1);
+            ScaleRecalc(self);
+            ScaleRecalcLayout(self);
+            InvalidateRect(self->m_hWnd, 0, 1);
         }
     }
 
-    internal static unsafe int ScaleOnEraseBkgnd(CGraphScale* a, CDC* pDC)
+    internal static unsafe int ScaleOnEraseBkgnd(CGraphScale* self, CDC* pDC)
     {
         return 1;
     }
 
-    internal static unsafe void ScaleOnSize(CGraphScale* a, uint nType, int cx, int cy)
+    internal static unsafe void ScaleOnSize(CGraphScale* self, uint nType, int cx, int cy)
     {
-        Default((CWnd*)a);
-        ScaleRecalcLayout(a);
+        Default((CWnd*)self);
+        ScaleRecalcLayout(self);
     }
 
-    internal static unsafe void jxr(CGraphScale* a)
+    internal static unsafe void jxr(CGraphScale* self)
     {
     }
 
@@ -803,57 +803,57 @@ internal partial class Module1
     /// Passes on a button change only when the cursor is visible and its code is 4 or 5. Other
     /// cursor modes ignore it.
     /// </summary>
-    internal static unsafe void GraphOnCtrlKey(CGraphWnd* a, int down)
+    internal static unsafe void GraphOnCtrlKey(CGraphWnd* self, int down)
     {
         int code;
-        if (a->cursvisible != 0)
+        if (self->cursvisible != 0)
         {
-            code = a->curscode;
+            code = self->curscode;
             if ((code == 4) || (code == 5))
             {
-                GraphSwapZoomCursor(a, (CURSMODE)code, down);
+                GraphSwapZoomCursor(self, (CURSMODE)code, down);
             }
         }
     }
 
-    internal static unsafe void TextNoteDestructor(CTextNote* a)
+    internal static unsafe void TextNoteDestructor(CTextNote* self)
     {
-        DialogDestructor((CDialog*)a);
+        DialogDestructor((CDialog*)self);
         return;
     }
 
-    internal static unsafe void GraphOnLButtonUp(CWnd* a, uint nFlags, CPoint point)
+    internal static unsafe void GraphOnLButtonUp(CWnd* self, uint nFlags, CPoint point)
     {
-        Default(a);
+        Default(self);
     }
 
-    internal static unsafe AFX_MSGMAP* GraphGetMessageMap(CGraphWnd* a)
+    internal static unsafe AFX_MSGMAP* GraphGetMessageMap(CGraphWnd* self)
     {
         return GraphGetThisMessageMap();
     }
 
-    internal static unsafe void GraphUpdateChannelScale(CGraphWnd* a, int chanidx)
+    internal static unsafe void GraphUpdateChannelScale(CGraphWnd* self, int chanidx)
     {
-        GraphDrawUpdateChannelScale(a->_cgscale, chanidx);
-        InvalidateRect(a->m_hWnd, 0, 1);
+        GraphDrawUpdateChannelScale(self->_cgscale, chanidx);
+        InvalidateRect(self->m_hWnd, 0, 1);
     }
 
-    internal static unsafe int GraphOnEraseBkgnd(CGraphWnd* a, CDC* pDC)
+    internal static unsafe int GraphOnEraseBkgnd(CGraphWnd* self, CDC* pDC)
     {
         return 1;
     }
 
-    internal static unsafe int GraphPreTranslateMessage(CGraphWnd* a, tagMSG* pMsg)
+    internal static unsafe int GraphPreTranslateMessage(CGraphWnd* self, tagMSG* pMsg)
     {
-        SendMessageA(a->helpcat, 0x407, 0, pMsg);
-        return PreTranslateMessage((CWnd*)a, pMsg);
+        SendMessageA(self->helpcat, 0x407, 0, pMsg);
+        return PreTranslateMessage((CWnd*)self, pMsg);
     }
 
     /// <summary>
     /// A null source DC is passed as a null handle, which lets StretchBlt be used with raster
     /// operations that read no source.
     /// </summary>
-    internal static unsafe int DC_StretchBlt(CDC* a, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, int nSrcWidth, int nSrcHeight, uint dwRop)
+    internal static unsafe int DC_StretchBlt(CDC* self, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, int nSrcWidth, int nSrcHeight, uint dwRop)
     {
         HDC__* srcDC;
         if (pSrcDC == null)
@@ -864,22 +864,22 @@ internal partial class Module1
         {
             srcDC = pSrcDC->m_hDC;
         }
-        return StretchBlt(a->m_hDC, x, y, nWidth, nHeight, srcDC, xSrc, ySrc, nSrcWidth, nSrcHeight, dwRop);
+        return StretchBlt(self->m_hDC, x, y, nWidth, nHeight, srcDC, xSrc, ySrc, nSrcWidth, nSrcHeight, dwRop);
     }
 
-    internal static unsafe int jzn(CHbarmeter* a)
+    internal static unsafe int jzn(CHbarmeter* self)
     {
         return 0x1a;
     }
 
-    internal static unsafe int jzo(CHbarmeter* a)
+    internal static unsafe int jzo(CHbarmeter* self)
     {
-        return a->meterwidth / 10;
+        return self->meterwidth / 10;
     }
 
-    internal static unsafe void HbarmeterDestructor(CHbarmeter* a)
+    internal static unsafe void HbarmeterDestructor(CHbarmeter* self)
     {
-        Meter_Destructor((Cmeter*)a);
+        Meter_Destructor((Cmeter*)self);
     }
 
     /// <summary>
@@ -887,42 +887,42 @@ internal partial class Module1
     /// v_max, with y fixed at h_off. Example: range 0 to 100, v_off 10, v_max 210 and value 25 give
     /// x = 60. The point is written into b, which is also returned.
     /// </summary>
-    internal static unsafe tagPOINT* HbarmeterValueToPoint(CHbarmeter* a, tagPOINT* b, float value)
+    internal static unsafe tagPOINT* HbarmeterValueToPoint(CHbarmeter* self, tagPOINT* b, float value)
     {
-        if (value < a->metertext)
+        if (value < self->metertext)
         {
-            value = a->metertext;
+            value = self->metertext;
         }
-        if (value > a->meterranges)
+        if (value > self->meterranges)
         {
-            value = a->meterranges;
+            value = self->meterranges;
         }
-        b->y = a->h_off;
+        b->y = self->h_off;
         {
-            int v_off = a->v_off;
-            b->x = (int)((float)((float)((a->v_max - v_off) * (value - a->metertext)) / (float)((a->meterranges) - (a->metertext))) + (float)v_off);
+            int v_off = self->v_off;
+            b->x = (int)((float)((float)((self->v_max - v_off) * (value - self->metertext)) / (float)((self->meterranges) - (self->metertext))) + (float)v_off);
         }
         return b;
     }
 
-    internal static unsafe void HideShowDoDataExchange(CHideShow* a, CDataExchange* pDX)
+    internal static unsafe void HideShowDoDataExchange(CHideShow* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* HideShowGetMessageMap(CHideShow* a)
+    internal static unsafe AFX_MSGMAP* HideShowGetMessageMap(CHideShow* self)
     {
         return HideShowGetThisMessageMap();
     }
 
-    internal static unsafe void kai(CHideShow* a)
+    internal static unsafe void kai(CHideShow* self)
     {
     }
 
-    internal static unsafe void HistogramDoDataExchange(Histogram* a, CDataExchange* pDX)
+    internal static unsafe void HistogramDoDataExchange(Histogram* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* HistogramGetMessageMap(Histogram* a)
+    internal static unsafe AFX_MSGMAP* HistogramGetMessageMap(Histogram* self)
     {
         return HistogramGetThisMessageMap();
     }
@@ -931,13 +931,13 @@ internal partial class Module1
     /// Order matters: base setup through DialogOnInitDialog, then HistogramComputeBins, then the window rectangle is saved in
     /// histwrect before HistogramSetMinSize and HistogramLayoutBars use it.
     /// </summary>
-    internal static unsafe int HistogramOnInitDialog(Histogram* a)
+    internal static unsafe int HistogramOnInitDialog(Histogram* self)
     {
-        DialogOnInitDialog((CDialog*)a);
-        HistogramComputeBins(a);
-        GetWindowRect(a->m_hWnd, &a->histwrect);
-        HistogramSetMinSize(a);
-        HistogramLayoutBars(a, 0, 0);
+        DialogOnInitDialog((CDialog*)self);
+        HistogramComputeBins(self);
+        GetWindowRect(self->m_hWnd, &self->histwrect);
+        HistogramSetMinSize(self);
+        HistogramLayoutBars(self, 0, 0);
         return 1;
     }
 
@@ -945,33 +945,33 @@ internal partial class Module1
     /// Only control 0x446 is drawn by HistogramDrawBars. Every item still goes on to the default owner-draw
     /// handling in OnDrawItem.
     /// </summary>
-    internal static unsafe void HistogramOnDrawItem(Histogram* a, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct)
+    internal static unsafe void HistogramOnDrawItem(Histogram* self, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct)
     {
         CDC* pDC = DCFromHandle(lpDrawItemStruct->hDC);
         if (nIDCtl == 0x446)
         {
-            HistogramDrawBars(a, pDC, 0);
+            HistogramDrawBars(self, pDC, 0);
         }
-        OnDrawItem((CWnd*)a, nIDCtl, lpDrawItemStruct);
+        OnDrawItem((CWnd*)self, nIDCtl, lpDrawItemStruct);
     }
 
-    internal static unsafe void HistogramOnSize(Histogram* a, uint nType, int cx, int cy)
+    internal static unsafe void HistogramOnSize(Histogram* self, uint nType, int cx, int cy)
     {
-        Default((CWnd*)a);
-        HistogramRelayout(a);
-        InvalidateRect(a->m_hWnd, 0, 1);
+        Default((CWnd*)self);
+        HistogramRelayout(self);
+        InvalidateRect(self->m_hWnd, 0, 1);
     }
 
     /// <summary>
     /// Enforces minwidth and minheight while the window is sized by pushing the right and bottom
     /// edges out. The left and top edges are never moved.
     /// </summary>
-    internal static unsafe void HistogramOnSizing(Histogram* a, uint fwSide, tagRECT* pRect)
+    internal static unsafe void HistogramOnSizing(Histogram* self, uint fwSide, tagRECT* pRect)
     {
 
         {
             int l = pRect->left;
-            int w = a->minwidth;
+            int w = self->minwidth;
             if ((int)(pRect->right - l) < w)
             {
                 pRect->right = w + l;
@@ -980,19 +980,19 @@ internal partial class Module1
 
         {
             int t = pRect->top;
-            int h = a->minheight;
+            int h = self->minheight;
             if ((int)(pRect->bottom - t) < h)
             {
                 pRect->bottom = h + t;
             }
         }
 
-        Default((CWnd*)a);
+        Default((CWnd*)self);
     }
 
-    internal static unsafe int ComboFindString(CComboBox* a, int nStartAfter, sbyte* lpszString)
+    internal static unsafe int ComboFindString(CComboBox* self, int nStartAfter, sbyte* lpszString)
     {
-        return SendMessageA(a->m_hWnd, 332, (uint)nStartAfter, lpszString);
+        return SendMessageA(self->m_hWnd, 332, (uint)nStartAfter, lpszString);
     }
 
     /// <summary>
@@ -1034,13 +1034,13 @@ internal partial class Module1
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void InConfigureDoDataExchange(InConfigure* a, CDataExchange* pDX)
+    internal static unsafe void InConfigureDoDataExchange(InConfigure* self, CDataExchange* pDX)
     {
-        DDX_Control(pDX, 1036, (CWnd*)&a->mbeditcom);
-        DDX_Control(pDX, 1034, (CWnd*)&a->mbeditspd);
+        DDX_Control(pDX, 1036, (CWnd*)&self->mbeditcom);
+        DDX_Control(pDX, 1034, (CWnd*)&self->mbeditspd);
     }
 
-    internal static unsafe AFX_MSGMAP* InConfigureGetMessageMap(InConfigure* a)
+    internal static unsafe AFX_MSGMAP* InConfigureGetMessageMap(InConfigure* self)
     {
         return InConfigureGetThisMessageMap();
     }
@@ -1049,59 +1049,59 @@ internal partial class Module1
     /// InConfigureOnChangeEditCom and InConfigureOnChangeEditSpd each record which kind of setting changed before InConfigureMarkChanged runs, so InConfigureMarkChanged can act on
     /// those flags.
     /// </summary>
-    internal static unsafe void InConfigureOnChangeEditCom(InConfigure* a)
+    internal static unsafe void InConfigureOnChangeEditCom(InConfigure* self)
     {
-        a->changed_highlevel = 1;
-        InConfigureMarkChanged(a);
+        self->changed_highlevel = 1;
+        InConfigureMarkChanged(self);
     }
 
-    internal static unsafe void InConfigureOnChangeEditSpd(InConfigure* a)
+    internal static unsafe void InConfigureOnChangeEditSpd(InConfigure* self)
     {
-        a->changed_datapresent = 1;
-        InConfigureMarkChanged(a);
+        self->changed_datapresent = 1;
+        InConfigureMarkChanged(self);
     }
 
     /// <summary>
     /// Applies any pending gap change through InConfigureApplyGap before combo 1040 is refilled through UnitConvertFillUnitCombo for the
     /// channel being edited.
     /// </summary>
-    internal static unsafe void InConfigureOnSelchangeUnit(InConfigure* a)
+    internal static unsafe void InConfigureOnSelchangeUnit(InConfigure* self)
     {
-        if (a->recgap != 0)
+        if (self->recgap != 0)
         {
-            InConfigureApplyGap(a);
+            InConfigureApplyGap(self);
         }
-        CComboBox* ccb = (CComboBox*)CWndGetDlgItem((CWnd*)a, 1040);
-        UnitConvertFillUnitCombo(uc, ccb, a->pChanEditIndex + 76, 1);
+        CComboBox* ccb = (CComboBox*)CWndGetDlgItem((CWnd*)self, 1040);
+        UnitConvertFillUnitCombo(uc, ccb, self->pChanEditIndex + 76, 1);
     }
 
-    internal static unsafe void InConfigureApplyPendingGap(InConfigure* a)
+    internal static unsafe void InConfigureApplyPendingGap(InConfigure* self)
     {
-        if (a->recgap != 0)
+        if (self->recgap != 0)
         {
-            InConfigureApplyGap(a);
-            InConfigureMarkChanged(a);
+            InConfigureApplyGap(self);
+            InConfigureMarkChanged(self);
         }
     }
 
-    internal static unsafe void InConfigureOnCancel(InConfigure* a)
+    internal static unsafe void InConfigureOnCancel(InConfigure* self)
     {
-        DialogOnCancel((CDialog*)a);
+        DialogOnCancel((CDialog*)self);
     }
 
-    internal static unsafe void kds(InConfigure* a)
+    internal static unsafe void kds(InConfigure* self)
     {
-        InConfigureMarkChanged(a);
+        InConfigureMarkChanged(self);
     }
 
-    internal static unsafe void kdt(InConfigure* a)
+    internal static unsafe void kdt(InConfigure* self)
     {
-        InConfigureMarkChanged(a);
+        InConfigureMarkChanged(self);
     }
 
-    internal static unsafe void MiniCalcDestructor(CMiniCalc* a)
+    internal static unsafe void MiniCalcDestructor(CMiniCalc* self)
     {
-        DialogDestructor((CDialog*)a);
+        DialogDestructor((CDialog*)self);
     }
 
     /// <summary>
@@ -1109,37 +1109,37 @@ internal partial class Module1
     /// 0 for the edited channel. isactive is cleared in every case. New-item pages also post 0x470
     /// with code 5 to the parent's owner.
     /// </summary>
-    internal static unsafe int InConfigureOnSetActive(InConfigure* a)
+    internal static unsafe int InConfigureOnSetActive(InConfigure* self)
     {
-        if ((a->isactive != 0) && (ChannelIsLambda(a->pChanEditIndex) == 0))
+        if ((self->isactive != 0) && (ChannelIsLambda(self->pChanEditIndex) == 0))
         {
-            InConfigureSaveEdits(a);
-            InConfigureClearChangeFlags(a);
-            InConfigureMarkChanged(a);
+            InConfigureSaveEdits(self);
+            InConfigureClearChangeFlags(self);
+            InConfigureMarkChanged(self);
         }
-        a->isactive = 0;
-        if (a->is_appnew != 0)
+        self->isactive = 0;
+        if (self->is_appnew != 0)
         {
-            PostMessageA(CWndFromHandle(GetParent(a->m_hWnd))->m_hWnd, 0x470, 0, 5);
+            PostMessageA(CWndFromHandle(GetParent(self->m_hWnd))->m_hWnd, 0x470, 0, 5);
         }
-        return PropertyPageOnSetActive((CPropertyPage*)a);
+        return PropertyPageOnSetActive((CPropertyPage*)self);
     }
 
-    internal static unsafe void kea(InConfigure* a)
+    internal static unsafe void kea(InConfigure* self)
     {
-        InConfigureMarkChanged(a);
+        InConfigureMarkChanged(self);
     }
 
-    internal static unsafe void LegendDestructor(CLegend* a)
+    internal static unsafe void LegendDestructor(CLegend* self)
     {
-        DialogDestructor((CDialog*)a);
+        DialogDestructor((CDialog*)self);
     }
 
-    internal static unsafe void LegendDoDataExchange(CLegend* a, CDataExchange* pDX)
+    internal static unsafe void LegendDoDataExchange(CLegend* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* LegendGetMessageMap(CLegend* a)
+    internal static unsafe AFX_MSGMAP* LegendGetMessageMap(CLegend* self)
     {
         return LegendGetThisMessageMap();
     }
@@ -1148,30 +1148,30 @@ internal partial class Module1
     /// Clears the parent's int at byte offset 34188 when this window closes, then runs the default
     /// handling.
     /// </summary>
-    internal static unsafe void LegendOnClose(CLegend* a)
+    internal static unsafe void LegendOnClose(CLegend* self)
     {
-        *(int*)((nint)CWndFromHandle(GetParent(a->m_hWnd)) + 34188) = 0;
-        Default((CWnd*)a);
+        *(int*)((nint)CWndFromHandle(GetParent(self->m_hWnd)) + 34188) = 0;
+        Default((CWnd*)self);
     }
 
-    internal static unsafe int kep(CLightmeter* a)
+    internal static unsafe int kep(CLightmeter* self)
     {
         return 0x1a;
     }
 
-    internal static unsafe int keq(CLightmeter* a)
+    internal static unsafe int keq(CLightmeter* self)
     {
-        return a->meterwidth / 10;
+        return self->meterwidth / 10;
     }
 
-    internal static unsafe int LightmeterGetToolTipText(CLightmeter* a, tagPOINT pp, sbyte* tttext)
+    internal static unsafe int LightmeterGetToolTipText(CLightmeter* self, tagPOINT pp, sbyte* tttext)
     {
         return 0;
     }
 
-    internal static unsafe void LightmeterDestructor(CLightmeter* a)
+    internal static unsafe void LightmeterDestructor(CLightmeter* self)
     {
-        Meter_Destructor((Cmeter*)a);
+        Meter_Destructor((Cmeter*)self);
     }
 
     /// <summary>
@@ -1179,7 +1179,7 @@ internal partial class Module1
     /// from the height: 50 gives 235. The bitmap bounds are reset to the new size and 1 is returned
     /// so the caller redraws. A null rect returns 0.
     /// </summary>
-    internal static unsafe int LightmeterCalcLayout(CLightmeter* a, tagRECT* mtrect)
+    internal static unsafe int LightmeterCalcLayout(CLightmeter* self, tagRECT* mtrect)
     {
         int height;
         int width;
@@ -1190,14 +1190,14 @@ internal partial class Module1
         }
         width = mtrect->right - mtrect->left;
         height = mtrect->bottom - mtrect->top;
-        if ((a->bmright - a->bmleft) != width)
+        if ((self->bmright - self->bmleft) != width)
         {
-            a->meterwidth = (int)(double)(float)(height * 4.7);
-            a->forceprintstringlen = 0;
-            a->bmleft = 0;
-            a->bmright = width;
-            a->bmtop = 0;
-            a->bmbottom = height;
+            self->meterwidth = (int)(double)(float)(height * 4.7);
+            self->forceprintstringlen = 0;
+            self->bmleft = 0;
+            self->bmright = width;
+            self->bmtop = 0;
+            self->bmbottom = height;
             return 1;
         }
         return 0;
@@ -1208,19 +1208,19 @@ internal partial class Module1
     /// on every second increment, for example from 1 to 2 and from 3 to 4, so Meter_Invalidate runs on half the
     /// calls.
     /// </summary>
-    internal static unsafe void LightmeterTakeSample(CLightmeter* a, MTS_DATA_STRUCT* rx, int realtime)
+    internal static unsafe void LightmeterTakeSample(CLightmeter* self, MTS_DATA_STRUCT* rx, int realtime)
     {
         uint cnt;
         uint cnt2;
 
-        cnt = (uint)a->evencountval;
+        cnt = (uint)self->evencountval;
         cnt2 = cnt + 1;
-        a->evencountval = (int)cnt2;
+        self->evencountval = (int)cnt2;
         cnt = (cnt2 ^ cnt) & 2;
-        Meter_SetValueFromSample((Cmeter*)a, rx, realtime);
+        Meter_SetValueFromSample((Cmeter*)self, rx, realtime);
         if (cnt != 0)
         {
-            Meter_Invalidate((Cmeter*)a, 0);
+            Meter_Invalidate((Cmeter*)self, 0);
         }
     }
 
@@ -1261,11 +1261,11 @@ internal partial class Module1
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void LM1WizardDoDataExchange(CLM1Wizard* a, CDataExchange* pDX)
+    internal static unsafe void LM1WizardDoDataExchange(CLM1Wizard* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* LM1WizardGetMessageMap(CLM1Wizard* a)
+    internal static unsafe AFX_MSGMAP* LM1WizardGetMessageMap(CLM1Wizard* self)
     {
         return LM1WizardGetThisMessageMap();
     }
@@ -1275,57 +1275,57 @@ internal partial class Module1
     /// control 0x55f from the parent's int at byte offset 476. It then posts 0x470 with code 2 to
     /// the parent before the base activation.
     /// </summary>
-    internal static unsafe int LM1WizardOnSetActive(CLM1Wizard* a)
+    internal static unsafe int LM1WizardOnSetActive(CLM1Wizard* self)
     {
         CWnd* basewnd;
 
-        a->m_icon = mtsGetIcon((byte)a->lm1_type);
-        LM1WizardShowIcon(a);
-        SetDlgItemText((CWnd*)a, 1346, &a->serialnumber);
-        basewnd = CWndFromHandle(GetParent(a->m_hWnd));
-        CheckDlgButton((CWnd*)a, 0x55f, (uint)(*(int*)((nint)basewnd + 476)));
-        PostMessageA(CWndFromHandle(GetParent(a->m_hWnd))->m_hWnd, 0x470, 0, 2);
-        return PropertyPageOnSetActive((CPropertyPage*)a);
+        self->m_icon = mtsGetIcon((byte)self->lm1_type);
+        LM1WizardShowIcon(self);
+        SetDlgItemText((CWnd*)self, 1346, &self->serialnumber);
+        basewnd = CWndFromHandle(GetParent(self->m_hWnd));
+        CheckDlgButton((CWnd*)self, 0x55f, (uint)(*(int*)((nint)basewnd + 476)));
+        PostMessageA(CWndFromHandle(GetParent(self->m_hWnd))->m_hWnd, 0x470, 0, 2);
+        return PropertyPageOnSetActive((CPropertyPage*)self);
     }
 
     /// <summary>
     /// Passes the value of control 0x55f to ChanwizardSetCheck on the parent wizard, the control that LM1WizardOnSetActive filled
     /// when the page opened.
     /// </summary>
-    internal static unsafe void LM1WizardOnCheckBox(CLM1Wizard* a)
+    internal static unsafe void LM1WizardOnCheckBox(CLM1Wizard* self)
     {
-        ChanwizardSetCheck((CChanwizard*)CWndFromHandle(GetParent(a->m_hWnd)), (int)IsDlgButtonChecked((CWnd*)a, 0x55f));
+        ChanwizardSetCheck((CChanwizard*)CWndFromHandle(GetParent(self->m_hWnd)), (int)IsDlgButtonChecked((CWnd*)self, 0x55f));
         return;
     }
 
-    internal static unsafe void LoadProgressDestructor(CLoadProgress* a)
+    internal static unsafe void LoadProgressDestructor(CLoadProgress* self)
     {
-        DialogDestructor((CDialog*)a);
+        DialogDestructor((CDialog*)self);
     }
 
-    internal static unsafe void LoadProgressDoDataExchange(CLoadProgress* a, CDataExchange* pDX)
+    internal static unsafe void LoadProgressDoDataExchange(CLoadProgress* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* LoadProgressGetMessageMap(CLoadProgress* a)
+    internal static unsafe AFX_MSGMAP* LoadProgressGetMessageMap(CLoadProgress* self)
     {
         return LoadProgressGetThisMessageMap();
     }
 
-    internal static unsafe void LoadProgressOnCancel(CLoadProgress* a)
+    internal static unsafe void LoadProgressOnCancel(CLoadProgress* self)
     {
-        a->isfinished = 1;
+        self->isfinished = 1;
     }
 
-    internal static unsafe void LoadProgressOnClose(CLoadProgress* a)
+    internal static unsafe void LoadProgressOnClose(CLoadProgress* self)
     {
-        a->isfinished = 1;
-        Default((CWnd*)a);
+        self->isfinished = 1;
+        Default((CWnd*)self);
     }
 
-    internal static unsafe int LoadProgressOnInitDialog(CLoadProgress* a)
+    internal static unsafe int LoadProgressOnInitDialog(CLoadProgress* self)
     {
-        DialogOnInitDialog((CDialog*)a);
+        DialogOnInitDialog((CDialog*)self);
         return 1;
     }
 
@@ -1333,14 +1333,14 @@ internal partial class Module1
     /// Copies srcpath, with its terminator, into the buffer at offset 0x498. ExtractDirandFname
     /// splits it into the buffers at 0x6a0 and 0x394, and LogClassUpdateFromPath is called only after the split.
     /// </summary>
-    internal static unsafe void LogClassSetFilePath(CLogClass* a, sbyte* srcpath)
+    internal static unsafe void LogClassSetFilePath(CLogClass* self, sbyte* srcpath)
     {
         sbyte* p;
         sbyte* dest;
         sbyte c;
 
         p = srcpath;
-        dest = (sbyte*)((nint)a + 0x498);
+        dest = (sbyte*)((nint)self + 0x498);
         do
         {
             c = *p;
@@ -1348,26 +1348,26 @@ internal partial class Module1
             p = p + 1;
             dest = dest + 1;
         } while (c != 0);
-        ExtractDirandFname((sbyte*)((nint)a + 0x498), (sbyte*)((nint)a + 0x6a0), (sbyte*)((nint)a + 0x394));
-        LogClassUpdateFromPath(a);
+        ExtractDirandFname((sbyte*)((nint)self + 0x498), (sbyte*)((nint)self + 0x6a0), (sbyte*)((nint)self + 0x394));
+        LogClassUpdateFromPath(self);
     }
 
     /// <summary>
     /// Claims the lowest clear bit of curlogbits, marks it used and returns it. Example: bits 0111
     /// give 8 and leave 1111. Once all 32 bits are taken, bit overflows to 0 and 0 is returned.
     /// </summary>
-    internal static unsafe uint LogClassAllocLogBit(CLogClass* a)
+    internal static unsafe uint LogClassAllocLogBit(CLogClass* self)
     {
         uint temp;
         uint bit;
 
         bit = 1;
-        temp = (uint)a->curlogbits;
+        temp = (uint)self->curlogbits;
         while (bit != 0)
         {
             if ((temp & bit) == 0)
             {
-                a->curlogbits = (int)(temp | bit);
+                self->curlogbits = (int)(temp | bit);
                 return bit;
             }
             bit = bit * 2;
@@ -1395,7 +1395,7 @@ internal partial class Module1
         CommandEntry(1021, (delegate*<CComSelect*, void>)&ComSelectOnSelchangePort, 1), CommandEntry(1022, (delegate*<CComSelect*, void>)&ComSelectOnNoPort)));
 
     /// <summary>The chosen port (gserport) answers: 1 when it opens.</summary>
-    internal static unsafe int ComSelectCheckPort(CComSelect* a) => checkoutport(gserport);
+    internal static unsafe int ComSelectCheckPort(CComSelect* self) => checkoutport(gserport);
 
     /// <summary>CFileExistDlg's message map: its two buttons end it with 1212 and 1213.</summary>
     internal static unsafe AFX_MSGMAP* FileExistGetThisMessageMap() => fileExistMap != null ? fileExistMap : (fileExistMap = AfxMessageMap(&AfxDialogMessageMap,
@@ -1414,15 +1414,15 @@ internal partial class Module1
     /// A channel's scale changed: its vertical offset is clamped again to its zoom and the
     /// pane recomputes.
     /// </summary>
-    internal static unsafe void GraphDrawUpdateChannelScale(CGraphDraw* a, int chan)
+    internal static unsafe void GraphDrawUpdateChannelScale(CGraphDraw* self, int chan)
     {
-        var block = (CGraphDraw*)((nint)a + chan * CGraphDraw.ChannelStride);
+        var block = (CGraphDraw*)((nint)self + chan * CGraphDraw.ChannelStride);
         if (block->minorscalevalue < 1.0f)
         {
             block->minorscalevalue = 1.0f;
         }
-        GraphDrawScrollChannel(a, block->minoroffsetvalue, 0, 1, chan);
-        GraphDrawRequestRecalc(a);
+        GraphDrawScrollChannel(self, block->minoroffsetvalue, 0, 1, chan);
+        GraphDrawRequestRecalc(self);
     }
 
     /// <summary>The measure pane's message map: the end of a focus drag, no background erase, the tooltip relay.</summary>
@@ -1443,38 +1443,38 @@ internal partial class Module1
     /// The scale pane's recompute: the zoom it shows is the graph's; it zooms the graph's time
     /// axis by the drag (+100 start, +104 last x).
     /// </summary>
-    internal static unsafe void ScaleRecalc(CGraphScale* a)
+    internal static unsafe void ScaleRecalc(CGraphScale* self)
     {
-        a->fleghit = 0;
+        self->fleghit = 0;
     }
 
     /// <summary>Starts the zoom drag where the button went down; the pane takes the mouse until ScaleOnLButtonUp or ScaleOnMouseMove releases it.</summary>
-    internal static unsafe void ScaleOnLButtonDown(CGraphScale* a, uint nFlags, CPoint point)
+    internal static unsafe void ScaleOnLButtonDown(CGraphScale* self, uint nFlags, CPoint point)
     {
-        SetCapture(a->m_hWnd);
-        a->inzoom = 1;
-        *(int*)((nint)a + 100) = point.x;
-        *(int*)((nint)a + 104) = point.x;
+        SetCapture(self->m_hWnd);
+        self->inzoom = 1;
+        *(int*)((nint)self + 100) = point.x;
+        *(int*)((nint)self + 104) = point.x;
     }
 
     /// <summary>
     /// Continues the zoom drag to point: each 20 pixels to the right zoom the graph in once (GraphDrawZoomIn),
     /// each 20 to the left out once; the graph (+108) and the pane, which shows its zoom, redraw.
     /// </summary>
-    internal static unsafe void ScaleDragZoom(CGraphScale* a, uint nFlags, CPoint point, int redraw, int chan)
+    internal static unsafe void ScaleDragZoom(CGraphScale* self, uint nFlags, CPoint point, int redraw, int chan)
     {
-        var graph = ((CGraphWnd*)*(int*)((nint)a + 108));
+        var graph = ((CGraphWnd*)*(int*)((nint)self + 108));
         if (graph == null || graph->_cgscale == null)
         {
             return;
         }
         CGraphDraw* draw = graph->_cgscale;
-        int dx = point.x - *(int*)((nint)a + 104);
+        int dx = point.x - *(int*)((nint)self + 104);
         while (dx >= 20)
         {
             GraphDrawZoomIn(draw);
             dx -= 20;
-            *(int*)((nint)a + 104) += 20;
+            *(int*)((nint)self + 104) += 20;
         }
         while (dx <= -20)
         {
@@ -1483,38 +1483,38 @@ internal partial class Module1
                 draw->hscaleval = draw->hscaleval / 2.0f;
             }
             dx += 20;
-            *(int*)((nint)a + 104) -= 20;
+            *(int*)((nint)self + 104) -= 20;
         }
         GraphDrawRequestRecalc(draw);
         if (redraw != 0)
         {
             InvalidateRect(graph->m_hWnd, 0, 1);
-            InvalidateRect(a->m_hWnd, 0, 1);
+            InvalidateRect(self->m_hWnd, 0, 1);
         }
     }
 
     /// <summary>The scale pane's layout: it fills its window's height (+112).</summary>
-    internal static unsafe void ScaleRecalcLayout(CGraphScale* a)
+    internal static unsafe void ScaleRecalcLayout(CGraphScale* self)
     {
         tagRECT client;
-        GetClientRect(a->m_hWnd, &client);
-        *(int*)((nint)a + 112) = client.bottom;
+        GetClientRect(self->m_hWnd, &client);
+        *(int*)((nint)self + 112) = client.bottom;
     }
 
     /// <summary>The cursor shape of a mode: the code, or 4/5 with Ctrl held for the zoom modes.</summary>
-    internal static unsafe void ScaleSetCursorMode(CGraphScale* a, CURSMODE mode, int ctrl)
+    internal static unsafe void ScaleSetCursorMode(CGraphScale* self, CURSMODE mode, int ctrl)
     {
-        a->cursmode = (int)mode;
-        *(int*)((nint)a + 96) = ctrl != 0 && ((int)mode == 4 || (int)mode == 5) ? 9 - (int)mode : (int)mode;
+        self->cursmode = (int)mode;
+        *(int*)((nint)self + 96) = ctrl != 0 && ((int)mode == 4 || (int)mode == 5) ? 9 - (int)mode : (int)mode;
     }
 
     /// <summary>The scale pane: the zoom factor written on a white face.</summary>
-    internal static unsafe void ScaleOnPaint(CGraphScale* a)
+    internal static unsafe void ScaleOnPaint(CGraphScale* self)
     {
-        var graph = ((CGraphWnd*)*(int*)((nint)a + 108));
-        HDC__* hDC = GetDC(a->m_hWnd);
+        var graph = ((CGraphWnd*)*(int*)((nint)self + 108));
+        HDC__* hDC = GetDC(self->m_hWnd);
         tagRECT client;
-        GetClientRect(a->m_hWnd, &client);
+        GetClientRect(self->m_hWnd, &client);
         HBRUSH__* face = CreateSolidBrush(0xFFFFFFu);
         FillRect(hDC, &client, face);
         DeleteObject((void*)face);
@@ -1525,17 +1525,17 @@ internal partial class Module1
             TextOutA(hDC, 2, 2, text, n);
             free(text);
         }
-        ReleaseDC(a->m_hWnd, hDC);
+        ReleaseDC(self->m_hWnd, hDC);
     }
 
     /// <summary>
     /// The Ctrl key changes a zoom cursor (codes 4 and 5) while it is held: down turns 4 into 5
     /// and 5 into 4, up turns it back; the scale pane shows the new shape.
     /// </summary>
-    internal static unsafe void GraphSwapZoomCursor(CGraphWnd* a, CURSMODE mode, int down)
+    internal static unsafe void GraphSwapZoomCursor(CGraphWnd* self, CURSMODE mode, int down)
     {
-        *(int*)((nint)a + 92) = down != 0 ? 9 - (int)mode : (int)mode;
-        var scale = ((CGraphScale*)*(int*)((nint)a + 112));
+        *(int*)((nint)self + 92) = down != 0 ? 9 - (int)mode : (int)mode;
+        var scale = ((CGraphScale*)*(int*)((nint)self + 112));
         if (scale != null)
         {
             ScaleSetCursorMode(scale, mode, down);
@@ -1575,17 +1575,17 @@ internal partial class Module1
     /// recordstampval as a line, hscaleval pixels a sample (the time zoom), scaled into the
     /// channel's band by its range, zoom and offset; a trace grows as its session does.
     /// </summary>
-    internal static unsafe void GraphOnPaint(CGraphWnd* a)
+    internal static unsafe void GraphOnPaint(CGraphWnd* self)
     {
-        HDC__* hDC = GetDC(a->m_hWnd);
+        HDC__* hDC = GetDC(self->m_hWnd);
         tagRECT client;
-        GetClientRect(a->m_hWnd, &client);
+        GetClientRect(self->m_hWnd, &client);
         HBRUSH__* face = CreateSolidBrush(0u);
         FillRect(hDC, &client, face);
         DeleteObject((void*)face);
-        var session = ((SESSIONREC*)*(int*)((nint)a + 116));
-        var log = ((CLogClass*)*(int*)((nint)a + 124));
-        CGraphDraw* draw = a->_cgscale;
+        var session = ((SESSIONREC*)*(int*)((nint)self + 116));
+        var log = ((CLogClass*)*(int*)((nint)self + 124));
+        CGraphDraw* draw = self->_cgscale;
         if (session != null && draw != null && client.right > 1)
         {
             draw->curhsize = *(int*)((nint)session + 24);
@@ -1623,7 +1623,7 @@ internal partial class Module1
             SelectObject(hDC, old);
             DeleteObject((void*)pen);
         }
-        ReleaseDC(a->m_hWnd, hDC);
+        ReleaseDC(self->m_hWnd, hDC);
     }
 
     internal static unsafe AFX_MSGMAP* HideShowGetThisMessageMap() => hideShowMap != null ? hideShowMap : (hideShowMap = AfxMessageMap(&AfxDialogMessageMap));
@@ -1635,12 +1635,12 @@ internal partial class Module1
         new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<Histogram*, uint, tagRECT*, void>)&HistogramOnSizing }));
 
     /// <summary>The histogram's counts: 20 bins of the channel (+140) values in the session (+144), kept from +148.</summary>
-    internal static unsafe void HistogramComputeBins(Histogram* a)
+    internal static unsafe void HistogramComputeBins(Histogram* self)
     {
-        var bins = (int*)((nint)a + 148);
+        var bins = (int*)((nint)self + 148);
         for (int k = 0; k < 20; k++) bins[k] = 0;
-        var session = ((SESSIONREC*)*(int*)((nint)a + 144));
-        int chan = *(int*)((nint)a + 140);
+        var session = ((SESSIONREC*)*(int*)((nint)self + 144));
+        int chan = *(int*)((nint)self + 140);
         if (session == null || chan < 0 || chan >= 64) return;
         var data = (short*)*(int*)((nint)session + 116 + chan * 4);
         for (int i = 0; data != null && i < *(int*)((nint)session + 24); i++)
@@ -1650,28 +1650,28 @@ internal partial class Module1
     }
 
     /// <summary>The minimum size is the size the dialog opened at.</summary>
-    internal static unsafe void HistogramSetMinSize(Histogram* a)
+    internal static unsafe void HistogramSetMinSize(Histogram* self)
     {
-        a->minwidth = a->histwrect.right - a->histwrect.left;
-        a->minheight = a->histwrect.bottom - a->histwrect.top;
+        self->minwidth = self->histwrect.right - self->histwrect.left;
+        self->minheight = self->histwrect.bottom - self->histwrect.top;
     }
 
     /// <summary>Moves the bars (control 1094) to fill the client area less a margin.</summary>
-    internal static unsafe void HistogramLayoutBars(Histogram* a, int cx, int cy)
+    internal static unsafe void HistogramLayoutBars(Histogram* self, int cx, int cy)
     {
         tagRECT client;
-        GetClientRect(a->m_hWnd, &client);
-        MoveWindow(GetDlgItem((CWnd*)a, 1094), 8, 8, Math.Max(1, client.right - 16), Math.Max(1, client.bottom - 16), 1);
+        GetClientRect(self->m_hWnd, &client);
+        MoveWindow(GetDlgItem((CWnd*)self, 1094), 8, 8, Math.Max(1, client.right - 16), Math.Max(1, client.bottom - 16), 1);
     }
 
-    internal static unsafe void HistogramRelayout(Histogram* a) => HistogramLayoutBars(a, 0, 0);
+    internal static unsafe void HistogramRelayout(Histogram* self) => HistogramLayoutBars(self, 0, 0);
 
     /// <summary>Draws the bins as bars on the item's context, the tallest reaching the top.</summary>
-    internal static unsafe void HistogramDrawBars(Histogram* a, CDC* pDC, int unused)
+    internal static unsafe void HistogramDrawBars(Histogram* self, CDC* pDC, int unused)
     {
         tagRECT r;
-        GetClientRect(GetDlgItem((CWnd*)a, 1094), &r);
-        var bins = (int*)((nint)a + 148);
+        GetClientRect(GetDlgItem((CWnd*)self, 1094), &r);
+        var bins = (int*)((nint)self + 148);
         int most = 1;
         for (int k = 0; k < 20; k++) most = Math.Max(most, bins[k]);
         HBRUSH__* face = CreateSolidBrush(0xFFFFFFu), bar = CreateSolidBrush(0xFF0000u);
@@ -1707,83 +1707,83 @@ internal partial class Module1
         CommandEntry(1040, (delegate*<InConfigure*, void>)&InConfigureOnSelchangeUnit, 1)));
 
     /// <summary>CPropertyPage's constructor for the page, its channel (an address) and whether it is a new one.</summary>
-    internal static unsafe InConfigure* InConfigureConstructor(InConfigure* a, int chan, int isNew, int unused)
+    internal static unsafe InConfigure* InConfigureConstructor(InConfigure* self, int chan, int isNew, int unused)
     {
-        PropertyPageConstructor((CPropertyPage*)a, InConfigure.IDD, 0u, 0u);
+        PropertyPageConstructor((CPropertyPage*)self, InConfigure.IDD, 0u, 0u);
         if (inConfigureVtbl == null)
         {
-            inConfigureVtbl = AfxNewVtbl("InConfigure", Vtbl(a));
+            inConfigureVtbl = AfxNewVtbl("InConfigure", Vtbl(self));
             inConfigureVtbl->GetMessageMap = (delegate*<InConfigure*, AFX_MSGMAP*>)&InConfigureGetMessageMap;
             inConfigureVtbl->DoDataExchange = (delegate*<InConfigure*, CDataExchange*, void>)&InConfigureDoDataExchange;
             inConfigureVtbl->OnSetActive = (delegate*<InConfigure*, int>)&InConfigureOnSetActive;
         }
-        *(int*)a = (int)inConfigureVtbl;
-        a->pChanEditIndex = chan;
-        a->is_appnew = isNew;
-        a->changed_highlevel = 0;
-        a->changed_datapresent = 0;
-        a->isactive = 0;
-        a->recgap = 0;
-        return a;
+        *(int*)self = (int)inConfigureVtbl;
+        self->pChanEditIndex = chan;
+        self->is_appnew = isNew;
+        self->changed_highlevel = 0;
+        self->changed_datapresent = 0;
+        self->isactive = 0;
+        self->recgap = 0;
+        return self;
     }
 
     /// <summary>The page applies: the changes are pending until it is left (+340 set).</summary>
-    internal static unsafe void InConfigureMarkChanged(InConfigure* a)
+    internal static unsafe void InConfigureMarkChanged(InConfigure* self)
     {
-        *(int*)((nint)a + 340) = 1;
-        a->isactive = 1;
+        *(int*)((nint)self + 340) = 1;
+        self->isactive = 1;
     }
 
     /// <summary>The recording gap applies: the flag clears.</summary>
-    internal static unsafe void InConfigureApplyGap(InConfigure* a)
+    internal static unsafe void InConfigureApplyGap(InConfigure* self)
     {
-        a->recgap = 0;
+        self->recgap = 0;
     }
 
     /// <summary>The edits go back to the channel: the name edit (1036) to its name.</summary>
-    internal static unsafe void InConfigureSaveEdits(InConfigure* a)
+    internal static unsafe void InConfigureSaveEdits(InConfigure* self)
     {
-        if (a->pChanEditIndex != 0)
+        if (self->pChanEditIndex != 0)
         {
-            GetWindowTextA(a->mbeditcom.m_hWnd, (sbyte*)(a->pChanEditIndex + 12), 64);
+            GetWindowTextA(self->mbeditcom.m_hWnd, (sbyte*)(self->pChanEditIndex + 12), 64);
         }
     }
 
     /// <summary>The change flags clear once the edits are written.</summary>
-    internal static unsafe void InConfigureClearChangeFlags(InConfigure* a)
+    internal static unsafe void InConfigureClearChangeFlags(InConfigure* self)
     {
-        a->changed_highlevel = 0;
-        a->changed_datapresent = 0;
+        self->changed_highlevel = 0;
+        self->changed_datapresent = 0;
     }
 
     internal static unsafe AFX_MSGMAP* LegendGetThisMessageMap() => legendMap != null ? legendMap : (legendMap = AfxMessageMap(&AfxDialogMessageMap,
         new AFX_MSGMAP_ENTRY { nMessage = 0x10, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLegend*, void>)&LegendOnClose }));
 
     /// <summary>CPropertyPage's constructor for the sensor page of a sensor type.</summary>
-    internal static unsafe CLM1Wizard* LM1WizardConstructor(CLM1Wizard* a, int type, uint unused)
+    internal static unsafe CLM1Wizard* LM1WizardConstructor(CLM1Wizard* self, int type, uint unused)
     {
-        PropertyPageConstructor((CPropertyPage*)a, CLM1Wizard.IDD, 0u, 0u);
+        PropertyPageConstructor((CPropertyPage*)self, CLM1Wizard.IDD, 0u, 0u);
         if (lm1WizardVtbl == null)
         {
-            lm1WizardVtbl = AfxNewVtbl("CLM1Wizard", Vtbl(a));
+            lm1WizardVtbl = AfxNewVtbl("CLM1Wizard", Vtbl(self));
             lm1WizardVtbl->GetMessageMap = (delegate*<CLM1Wizard*, AFX_MSGMAP*>)&LM1WizardGetMessageMap;
             lm1WizardVtbl->DoDataExchange = (delegate*<CLM1Wizard*, CDataExchange*, void>)&LM1WizardDoDataExchange;
             lm1WizardVtbl->OnSetActive = (delegate*<CLM1Wizard*, int>)&LM1WizardOnSetActive;
         }
-        *(int*)a = (int)lm1WizardVtbl;
-        a->lm1_type = type;
-        a->m_icon = null;
-        a->serialnumber = 0;
-        return a;
+        *(int*)self = (int)lm1WizardVtbl;
+        self->lm1_type = type;
+        self->m_icon = null;
+        self->serialnumber = 0;
+        return self;
     }
 
     internal static unsafe AFX_MSGMAP* LM1WizardGetThisMessageMap() => lm1WizardMap != null ? lm1WizardMap : (lm1WizardMap = AfxMessageMap(&AfxDialogMessageMap,
         CommandEntry(0x55f, (delegate*<CLM1Wizard*, void>)&LM1WizardOnCheckBox)));
 
     /// <summary>The page shows its sensor's icon (control 1345).</summary>
-    internal static unsafe void LM1WizardShowIcon(CLM1Wizard* a)
+    internal static unsafe void LM1WizardShowIcon(CLM1Wizard* self)
     {
-        SendMessageA(GetDlgItem((CWnd*)a, 1345), 0x170u, (uint)(nint)a->m_icon, 0);
+        SendMessageA(GetDlgItem((CWnd*)self, 1345), 0x170u, (uint)(nint)self->m_icon, 0);
     }
 
     /// <summary>The icon of a sensor type: the application's icon for each.</summary>
@@ -1792,9 +1792,9 @@ internal partial class Module1
     internal static unsafe AFX_MSGMAP* LoadProgressGetThisMessageMap() => loadProgressMap != null ? loadProgressMap : (loadProgressMap = AfxMessageMap(&AfxDialogMessageMap));
 
     /// <summary>After the path is set: the log is named after its file (at +916 its directory, +1696 the file).</summary>
-    internal static unsafe void LogClassUpdateFromPath(CLogClass* a)
+    internal static unsafe void LogClassUpdateFromPath(CLogClass* self)
     {
-        *(int*)((nint)a + 400) = *(sbyte*)((nint)a + 0x394) != 0 ? 1 : 0;
+        *(int*)((nint)self + 400) = *(sbyte*)((nint)self + 0x394) != 0 ? 1 : 0;
     }
 
     /// <summary>Splits a path at its last backslash into the directory (with no end backslash) and the file name.</summary>
@@ -1830,19 +1830,19 @@ internal partial class Module1
     }
 
     /// <summary>The serial port chooser: OK connects (ComSelectOnOK), Cancel keeps the auto-connect check (ComSelectOnCancel), 1022 goes on without a port (ComSelectOnNoPort).</summary>
-    internal static unsafe CComSelect* ComSelectConstructor(CComSelect* a)
+    internal static unsafe CComSelect* ComSelectConstructor(CComSelect* self)
     {
-        ToolDialog(a, ref comSelectVtbl, "CComSelect", CComSelect.IDD, (delegate*<CComSelect*, AFX_MSGMAP*>)&ComSelectGetMessageMap, (delegate*<CComSelect*, CDataExchange*, void>)&ComSelectDoDataExchange, (delegate*<CComSelect*, int>)&ComSelectOnInitDialog);
+        ToolDialog(self, ref comSelectVtbl, "CComSelect", CComSelect.IDD, (delegate*<CComSelect*, AFX_MSGMAP*>)&ComSelectGetMessageMap, (delegate*<CComSelect*, CDataExchange*, void>)&ComSelectDoDataExchange, (delegate*<CComSelect*, int>)&ComSelectOnInitDialog);
         comSelectVtbl->OnOK = (delegate*<CComSelect*, void>)&ComSelectOnOK;
         comSelectVtbl->OnCancel = (delegate*<CComSelect*, void>)&ComSelectOnCancel;
-        return a;
+        return self;
     }
 
     /// <summary>Ports COM1 to COM8 in combo 1021, each with its number as item data; the port and auto-connect in use are shown.</summary>
-    internal static unsafe int ComSelectOnInitDialog(CComSelect* a)
+    internal static unsafe int ComSelectOnInitDialog(CComSelect* self)
     {
-        DialogOnInitDialog((CDialog*)a);
-        HWND__* combo = GetDlgItem((CWnd*)a, 1021);
+        DialogOnInitDialog((CDialog*)self);
+        HWND__* combo = GetDlgItem((CWnd*)self, 1021);
         var name = (sbyte*)malloc(8u);
         for (int n = 1; n <= 8; n++)
         {
@@ -1851,30 +1851,30 @@ internal partial class Module1
         }
         free(name);
         SendMessageA(combo, 0x14Eu, (uint)gserport, 0);
-        CheckDlgButton((CWnd*)a, 1165, (uint)g_autoconnect);
+        CheckDlgButton((CWnd*)self, 1165, (uint)g_autoconnect);
         return 1;
     }
 
     /// <summary>The small dialogs, each on its template with its DDX, map and initialisation.</summary>
-    internal static unsafe CConvTarg* ConvTargConstructor(CConvTarg* a) =>
-        (CConvTarg*)ToolDialog(a, ref convTargVtbl, "CConvTarg", CConvTarg.IDD, null, (delegate*<CConvTarg*, CDataExchange*, void>)&ConvTargDoDataExchange, (delegate*<CConvTarg*, int>)&ConvTargOnInitDialog);
+    internal static unsafe CConvTarg* ConvTargConstructor(CConvTarg* self) =>
+        (CConvTarg*)ToolDialog(self, ref convTargVtbl, "CConvTarg", CConvTarg.IDD, null, (delegate*<CConvTarg*, CDataExchange*, void>)&ConvTargDoDataExchange, (delegate*<CConvTarg*, int>)&ConvTargOnInitDialog);
 
-    internal static unsafe CDlgAFR* DlgAFRConstructor(CDlgAFR* a) =>
-        (CDlgAFR*)ToolDialog(a, ref dlgAfrVtbl, "CDlgAFR", CDlgAFR.IDD, null, (delegate*<CDlgAFR*, CDataExchange*, void>)&DlgAFRDoDataExchange, null);
+    internal static unsafe CDlgAFR* DlgAFRConstructor(CDlgAFR* self) =>
+        (CDlgAFR*)ToolDialog(self, ref dlgAfrVtbl, "CDlgAFR", CDlgAFR.IDD, null, (delegate*<CDlgAFR*, CDataExchange*, void>)&DlgAFRDoDataExchange, null);
 
-    internal static unsafe DlgMain* DlgMainConstructor(DlgMain* a) =>
-        (DlgMain*)ToolDialog(a, ref dlgMainVtbl, "DlgMain", DlgMain.IDD, null, (delegate*<DlgMain*, CDataExchange*, void>)&DlgMainDoDataExchange, null);
+    internal static unsafe DlgMain* DlgMainConstructor(DlgMain* self) =>
+        (DlgMain*)ToolDialog(self, ref dlgMainVtbl, "DlgMain", DlgMain.IDD, null, (delegate*<DlgMain*, CDataExchange*, void>)&DlgMainDoDataExchange, null);
 
     /// <summary>The write-file progress shows the name of the file the log writes (the log's path, +0x498).</summary>
-    internal static unsafe DlgWriteFileProg* WriteFileProgConstructor(DlgWriteFileProg* a) =>
-        (DlgWriteFileProg*)ToolDialog(a, ref writeFileProgVtbl, "DlgWriteFileProg", DlgWriteFileProg.IDD, null, (delegate*<DlgWriteFileProg*, CDataExchange*, void>)&WriteFileProgDoDataExchange, (delegate*<DlgWriteFileProg*, int>)&WriteFileProgOnInitDialog);
+    internal static unsafe DlgWriteFileProg* WriteFileProgConstructor(DlgWriteFileProg* self) =>
+        (DlgWriteFileProg*)ToolDialog(self, ref writeFileProgVtbl, "DlgWriteFileProg", DlgWriteFileProg.IDD, null, (delegate*<DlgWriteFileProg*, CDataExchange*, void>)&WriteFileProgDoDataExchange, (delegate*<DlgWriteFileProg*, int>)&WriteFileProgOnInitDialog);
 
-    internal static unsafe int WriteFileProgOnInitDialog(DlgWriteFileProg* a)
+    internal static unsafe int WriteFileProgOnInitDialog(DlgWriteFileProg* self)
     {
-        DialogOnInitDialog((CDialog*)a);
+        DialogOnInitDialog((CDialog*)self);
         if (rtlog != null)
         {
-            WriteFileProgShowFileName(a, (sbyte*)((nint)rtlog + 0x498));
+            WriteFileProgShowFileName(self, (sbyte*)((nint)rtlog + 0x498));
         }
         return 1;
     }
@@ -1882,80 +1882,80 @@ internal partial class Module1
     static unsafe AFX_MSGMAP* downloadProgressMap;
 
     /// <summary>The download progress: Cancel only raises the abort flag (DownloadProgressOnCancel), its timer closes it (DownloadProgressOnTimer).</summary>
-    internal static unsafe CDownloadProgress* DownloadProgressConstructor(CDownloadProgress* a)
+    internal static unsafe CDownloadProgress* DownloadProgressConstructor(CDownloadProgress* self)
     {
-        ToolDialog(a, ref downloadProgressVtbl, "CDownloadProgress", CDownloadProgress.IDD, (delegate*<AFX_MSGMAP*>)&DownloadProgressMap, (delegate*<CDownloadProgress*, CDataExchange*, void>)&DownloadProgressDoDataExchange, null);
+        ToolDialog(self, ref downloadProgressVtbl, "CDownloadProgress", CDownloadProgress.IDD, (delegate*<AFX_MSGMAP*>)&DownloadProgressMap, (delegate*<CDownloadProgress*, CDataExchange*, void>)&DownloadProgressDoDataExchange, null);
         downloadProgressVtbl->OnCancel = (delegate*<CDownloadProgress*, void>)&DownloadProgressOnCancel;
-        return a;
+        return self;
     }
 
     internal static unsafe AFX_MSGMAP* DownloadProgressMap() => downloadProgressMap != null ? downloadProgressMap : (downloadProgressMap = AfxMessageMap(&AfxDialogMessageMap,
         new AFX_MSGMAP_ENTRY { nMessage = 0x113, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CDownloadProgress*, uint, void>)&DownloadProgressOnTimer }));
 
     /// <summary>The file-exists dialog on a file name and its directory.</summary>
-    internal static unsafe CFileExistDlg* FileExistConstructor(CFileExistDlg* a, sbyte* fname, sbyte* dir)
+    internal static unsafe CFileExistDlg* FileExistConstructor(CFileExistDlg* self, sbyte* fname, sbyte* dir)
     {
-        ToolDialog(a, ref fileExistVtbl, "CFileExistDlg", CFileExistDlg.IDD, (delegate*<CFileExistDlg*, AFX_MSGMAP*>)&FileExistGetMessageMap, (delegate*<CFileExistDlg*, CDataExchange*, void>)&FileExistDoDataExchange, (delegate*<CFileExistDlg*, int>)&FileExistOnInitDialog);
+        ToolDialog(self, ref fileExistVtbl, "CFileExistDlg", CFileExistDlg.IDD, (delegate*<CFileExistDlg*, AFX_MSGMAP*>)&FileExistGetMessageMap, (delegate*<CFileExistDlg*, CDataExchange*, void>)&FileExistDoDataExchange, (delegate*<CFileExistDlg*, int>)&FileExistOnInitDialog);
         fileExistVtbl->OnOK = (delegate*<CFileExistDlg*, void>)&FileExistOnOK;
-        CopyAnsi(AnsiString(fname), a->cFname, 260);
-        CopyAnsi(AnsiString(dir), a->Dir, 260);
-        return a;
+        CopyAnsi(AnsiString(fname), self->cFname, 260);
+        CopyAnsi(AnsiString(dir), self->Dir, 260);
+        return self;
     }
 
     /// <summary>The load progress: Cancel marks it finished (LoadProgressOnCancel), closing too (LoadProgressOnClose).</summary>
-    internal static unsafe CLoadProgress* LoadProgressConstructor(CLoadProgress* a)
+    internal static unsafe CLoadProgress* LoadProgressConstructor(CLoadProgress* self)
     {
-        ToolDialog(a, ref loadProgressVtbl, "CLoadProgress", CLoadProgress.IDD, (delegate*<CLoadProgress*, AFX_MSGMAP*>)&LoadProgressGetMessageMap, (delegate*<CLoadProgress*, CDataExchange*, void>)&LoadProgressDoDataExchange, (delegate*<CLoadProgress*, int>)&LoadProgressOnInitDialog);
+        ToolDialog(self, ref loadProgressVtbl, "CLoadProgress", CLoadProgress.IDD, (delegate*<CLoadProgress*, AFX_MSGMAP*>)&LoadProgressGetMessageMap, (delegate*<CLoadProgress*, CDataExchange*, void>)&LoadProgressDoDataExchange, (delegate*<CLoadProgress*, int>)&LoadProgressOnInitDialog);
         loadProgressVtbl->OnCancel = (delegate*<CLoadProgress*, void>)&LoadProgressOnCancel;
-        return a;
+        return self;
     }
 
-    internal static unsafe CHideShow* HideShowConstructor(CHideShow* a) =>
-        (CHideShow*)ToolDialog(a, ref hideShowVtbl, "CHideShow", CHideShow.IDD, (delegate*<CHideShow*, AFX_MSGMAP*>)&HideShowGetMessageMap, (delegate*<CHideShow*, CDataExchange*, void>)&HideShowDoDataExchange, null);
+    internal static unsafe CHideShow* HideShowConstructor(CHideShow* self) =>
+        (CHideShow*)ToolDialog(self, ref hideShowVtbl, "CHideShow", CHideShow.IDD, (delegate*<CHideShow*, AFX_MSGMAP*>)&HideShowGetMessageMap, (delegate*<CHideShow*, CDataExchange*, void>)&HideShowDoDataExchange, null);
 
     /// <summary>The histogram of a channel's values in a session.</summary>
-    internal static unsafe Histogram* HistogramConstructor(Histogram* a, int chan, SESSIONREC* session)
+    internal static unsafe Histogram* HistogramConstructor(Histogram* self, int chan, SESSIONREC* session)
     {
-        ToolDialog(a, ref histogramVtbl, "Histogram", Histogram.IDD, (delegate*<Histogram*, AFX_MSGMAP*>)&HistogramGetMessageMap, (delegate*<Histogram*, CDataExchange*, void>)&HistogramDoDataExchange, (delegate*<Histogram*, int>)&HistogramOnInitDialog);
-        *(int*)((nint)a + 140) = chan;
-        *(SESSIONREC**)((nint)a + 144) = session;
-        return a;
+        ToolDialog(self, ref histogramVtbl, "Histogram", Histogram.IDD, (delegate*<Histogram*, AFX_MSGMAP*>)&HistogramGetMessageMap, (delegate*<Histogram*, CDataExchange*, void>)&HistogramDoDataExchange, (delegate*<Histogram*, int>)&HistogramOnInitDialog);
+        *(int*)((nint)self + 140) = chan;
+        *(SESSIONREC**)((nint)self + 144) = session;
+        return self;
     }
 
     /// <summary>
     /// The colour settings window's picker: a press on the colour field (left of x 200) starts a
     /// colour drag, elsewhere a brightness drag; ColorSetOnLButtonUp ends either.
     /// </summary>
-    internal static unsafe void ColorSetOnLButtonDown(CColorSetDlg* a, uint nFlags, CPoint point)
+    internal static unsafe void ColorSetOnLButtonDown(CColorSetDlg* self, uint nFlags, CPoint point)
     {
         if (point.x < 200)
         {
-            a->dragging = 1;
+            self->dragging = 1;
         }
         else
         {
-            a->draggingbright = 1;
+            self->draggingbright = 1;
         }
-        ColorSetOnMouseMove(a, nFlags, point);
+        ColorSetOnMouseMove(self, nFlags, point);
     }
 
     /// <summary>
     /// While dragging: the colour field gives hue (x / 200) and saturation (1 - y / 200), the
     /// brightness bar gives bright (1 - y / 200); the colour (+128, ColorSetHsvToRgb) shows in 1000 as hex RRGGBB.
     /// </summary>
-    internal static unsafe void ColorSetOnMouseMove(CColorSetDlg* a, uint nFlags, CPoint point)
+    internal static unsafe void ColorSetOnMouseMove(CColorSetDlg* self, uint nFlags, CPoint point)
     {
         float h, s, v, y = Math.Min(1.0f, Math.Max(0.0f, 1.0f - point.y / 200.0f));
-        var colour = (uint*)((nint)a + 128);
-        if (a->dragging != 0)
+        var colour = (uint*)((nint)self + 128);
+        if (self->dragging != 0)
         {
-            *colour = ColorSetHsvToRgb(a, Math.Min(0.999f, Math.Max(0.0f, point.x / 200.0f)), y);
+            *colour = ColorSetHsvToRgb(self, Math.Min(0.999f, Math.Max(0.0f, point.x / 200.0f)), y);
         }
-        else if (a->draggingbright != 0)
+        else if (self->draggingbright != 0)
         {
-            ColorSetRgbToHsv(a, *colour, &h, &s, &v);
-            a->bright = y;
-            *colour = ColorSetHsvToRgb(a, h, s);
+            ColorSetRgbToHsv(self, *colour, &h, &s, &v);
+            self->bright = y;
+            *colour = ColorSetHsvToRgb(self, h, s);
         }
         else
         {
@@ -1963,7 +1963,7 @@ internal partial class Module1
         }
         var text = (sbyte*)malloc(8u);
         CopyAnsi(((*colour & 0xFF) << 16 | *colour & 0xFF00 | *colour >> 16).ToString("X6"), text, 8);
-        SetDlgItemText((CWnd*)a, 1000, text);
+        SetDlgItemText((CWnd*)self, 1000, text);
         free(text);
     }
 }

@@ -23,11 +23,11 @@ using std;
 internal partial class Module1
     {
         // Helper function: maps the inner half of the graph range to axis values and writes them into ychan->axisMinValue / axisMaxValue.
-        internal static unsafe void XYGraphInitAxisRange(CXYGraphWnd* a, XYCHAN* ychan)
+        internal static unsafe void XYGraphInitAxisRange(CXYGraphWnd* self, XYCHAN* ychan)
         {
           int num;
-          int num2 = a->RangeMax;
-          num = a->RangeMin;
+          int num2 = self->RangeMax;
+          num = self->RangeMin;
           // Takes the middle half of the range: a quarter of the span, by integer division, is cut
           // from each end. Example: RangeMin 0 and RangeMax 100 give num3 25, so iMin is 25 and
           // iMax is 75; a span of 10 gives num3 2 and bounds 2 and 8.
@@ -36,8 +36,8 @@ internal partial class Module1
           int iMax = num2 - num3;
           // Both bounds go through GetSessionSampleValue with the same block offset and the first int of ychan, so
           // only the index differs between the two calls.
-          ychan->axisMinValue = GetSessionSampleValue(a->GetBlockOffset(), iMin, *(int*)ychan);
-          ychan->axisMaxValue = GetSessionSampleValue(a->GetBlockOffset(), iMax, *(int*)ychan);
+          ychan->axisMinValue = GetSessionSampleValue(self->GetBlockOffset(), iMin, *(int*)ychan);
+          ychan->axisMaxValue = GetSessionSampleValue(self->GetBlockOffset(), iMax, *(int*)ychan);
           // range is set to 1 after both axis values are written, whatever GetSessionSampleValue returned.
           ychan->range = 1;
         }
@@ -47,19 +47,19 @@ internal partial class Module1
         /// <para>Objectives: Lets the default handling run, then calls XYGraphRedraw.</para>
         /// <para>Condition for Method: WM_SIZE fires whenever the window is resized.</para>
         /// </summary>
-        internal static unsafe void XYGraphOnSize([In] [Out] CXYGraphWnd* a, [In] uint nType, [In] int cx, [In] int cy)
+        internal static unsafe void XYGraphOnSize([In] [Out] CXYGraphWnd* self, [In] uint nType, [In] int cx, [In] int cy)
         {
-            Default((CWnd*)((ClogDialg*)a));
-            XYGraphRedraw(a);
+            Default((CWnd*)((ClogDialg*)self));
+            XYGraphRedraw(self);
         }
         // Empty DoDataExchange stub for XYPlot.
-        internal static unsafe void XYPlotDoDataExchange([In] [Out] XYPlot* a, [In] [Out] CDataExchange* pDX)
+        internal static unsafe void XYPlotDoDataExchange([In] [Out] XYPlot* self, [In] [Out] CDataExchange* pDX)
         {
         }
         /// <summary>
         /// Returns the message map from XYPlotGetThisMessageMap; a is not read.
         /// </summary>
-        internal static unsafe AFX_MSGMAP* XYPlotGetMessageMap([In] [Out] XYPlot* a)
+        internal static unsafe AFX_MSGMAP* XYPlotGetMessageMap([In] [Out] XYPlot* self)
         {
             return XYPlotGetThisMessageMap();
         }
@@ -68,19 +68,19 @@ internal partial class Module1
         /// <para>Objectives: Lets the default handling run, calls XYPlotLayoutGraph and then InvalidateRect() to trigger a repaint. </para>
         /// <para>Condition for Method: WM_SIZE fires whenever the window is resized.</para>
         /// </summary>
-         internal static unsafe void XYPlotOnSize([In] [Out] XYPlot* a, [In] uint nType, [In] int cx, [In] int cy)
+         internal static unsafe void XYPlotOnSize([In] [Out] XYPlot* self, [In] uint nType, [In] int cx, [In] int cy)
         {
-            Default((CWnd*)((ClogDialg*)a));
-            XYPlotLayoutGraph(a);
+            Default((CWnd*)((ClogDialg*)self));
+            XYPlotLayoutGraph(self);
             // A null rectangle invalidates the whole client area, and the final 1 asks for the
             // background to be erased too.
-            InvalidateRect(a->m_hWnd, null, 1);
+            InvalidateRect(self->m_hWnd, null, 1);
         }
         /// <summary>
         /// <para>Description: Clamps the proposed window rectangle to a minimum of 100×160 pixels while the user resizes the dialog.</para>
         /// <para>Condition for Method: WM_SIZING fires while the user is dragging a resize border.</para>
         /// </summary>
-        internal static unsafe void XYPlotOnSizing([In] [Out] XYPlot* a, [In] uint fwSide, [In] [Out] tagRECT* pRect)
+        internal static unsafe void XYPlotOnSizing([In] [Out] XYPlot* self, [In] uint fwSide, [In] [Out] tagRECT* pRect)
         {
           int bottom;
           int left = pRect->left;
@@ -98,68 +98,68 @@ internal partial class Module1
             pRect->bottom = bottom + 160;
           }
           // The default handling runs only after pRect has been adjusted.
-          Default((CWnd*)((ClogDialg*)a));
+          Default((CWnd*)((ClogDialg*)self));
         }
         /// <summary>
         /// <para>Description: Prepares the display mode pop-up menu before it is shown.</para>
         /// <para>Objectives: Sets the check marks and enabled states of the mode menu items from the current mode flags and from whether there is data to display.</para>
         /// <para>Condition for Method: Called from XYPlotOnInitMenuPopup when the matching pop-up menu is about to open.</para>
         /// </summary>
-        internal static unsafe void XYPlotInitModeMenu([In] [Out] XYPlot* a, [In] [Out] CMenu* menu)
+        internal static unsafe void XYPlotInitModeMenu([In] [Out] XYPlot* self, [In] [Out] CMenu* menu)
         {
           // num2 from XYPlotCanReverseRun is used only to gray item 37207 when it is zero.
-          int num2 = XYPlotCanReverseRun(a);
+          int num2 = XYPlotCanReverseRun(self);
           // EnableMenuItem flag 1 is MF_GRAYED and 0 is MF_ENABLED, so 37205 and 37208 are grayed
           // whenever the normal mode flag is zero.
-          EnableMenuItem(menu->m_hMenu, 37205u, (uint)((a->m_bNormalModeFlag == 0) ? 1 : 0));
-          EnableMenuItem(menu->m_hMenu, 37208u, (uint)((a->m_bNormalModeFlag == 0) ? 1 : 0));
+          EnableMenuItem(menu->m_hMenu, 37205u, (uint)((self->m_bNormalModeFlag == 0) ? 1 : 0));
+          EnableMenuItem(menu->m_hMenu, 37208u, (uint)((self->m_bNormalModeFlag == 0) ? 1 : 0));
           // The check on 37208 follows the int at offset 33020, independent of the mode flags; 8
           // is MF_CHECKED.
-          CheckMenuItem(menu->m_hMenu, 37208u, (uint)((*(int*)((byte*)a + 33020) != 0) ? 8 : 0));
+          CheckMenuItem(menu->m_hMenu, 37208u, (uint)((*(int*)((byte*)self + 33020) != 0) ? 8 : 0));
           // Shifting a 0 or 1 result left by 3 gives 0 or 8 (MF_CHECKED). Exactly one of 37202,
           // 37203 and 37204 is checked: 37204 in normal mode, otherwise 37202 or 37203 according
           // to the broken mode flag.
-          CheckMenuItem(menu->m_hMenu, 37202u, (uint)(((a->m_bNormalModeFlag == 0 && a->m_bBrokenModeFlag != 0) ? 1 : 0) << 3));
-          CheckMenuItem(menu->m_hMenu, 37203u, (uint)(((a->m_bNormalModeFlag == 0 && a->m_bBrokenModeFlag == 0) ? 1 : 0) << 3));
-          CheckMenuItem(menu->m_hMenu, 37204u, (uint)(((a->m_bNormalModeFlag != 0) ? 1 : 0) << 3));
+          CheckMenuItem(menu->m_hMenu, 37202u, (uint)(((self->m_bNormalModeFlag == 0 && self->m_bBrokenModeFlag != 0) ? 1 : 0) << 3));
+          CheckMenuItem(menu->m_hMenu, 37203u, (uint)(((self->m_bNormalModeFlag == 0 && self->m_bBrokenModeFlag == 0) ? 1 : 0) << 3));
+          CheckMenuItem(menu->m_hMenu, 37204u, (uint)(((self->m_bNormalModeFlag != 0) ? 1 : 0) << 3));
           // 37206 and 37207 are grayed in normal mode, the opposite of 37205; 37207 is also grayed
           // when XYPlotCanReverseRun returned 0.
-          EnableMenuItem(menu->m_hMenu, 37206u, (uint)((a->m_bNormalModeFlag != 0) ? 1 : 0));
-          EnableMenuItem(menu->m_hMenu, 37207u, (uint)((a->m_bNormalModeFlag != 0 || num2 == 0) ? 1 : 0));
+          EnableMenuItem(menu->m_hMenu, 37206u, (uint)((self->m_bNormalModeFlag != 0) ? 1 : 0));
+          EnableMenuItem(menu->m_hMenu, 37207u, (uint)((self->m_bNormalModeFlag != 0 || num2 == 0) ? 1 : 0));
           // Exactly one of 37206 and 37207 is checked: 37206 when the reverse run flag is zero,
           // 37207 when it is set.
-          CheckMenuItem(menu->m_hMenu, 37206u, (uint)((a->m_bReverseRunFlag != 0) ? 0 : 8));
-          CheckMenuItem(menu->m_hMenu, 37207u, (uint)((a->m_bReverseRunFlag == 0) ? 0 : 8));
+          CheckMenuItem(menu->m_hMenu, 37206u, (uint)((self->m_bReverseRunFlag != 0) ? 0 : 8));
+          CheckMenuItem(menu->m_hMenu, 37207u, (uint)((self->m_bReverseRunFlag == 0) ? 0 : 8));
         }
 
         /// <summary>
         /// Menu-init router: compares the popup about to open with three submenus of the window
         /// menu and hands it to XYPlotInitCountMenu, XYPlotInitCursorMenu or XYPlotInitModeMenu. Any other popup gets only the default handling.
         /// </summary>
-        internal static unsafe void XYPlotOnInitMenuPopup([In] [Out] XYPlot* a, [In] [Out] CMenu* pPopupMenu, [In] uint nIndex, [In] int bSysMenu)
+        internal static unsafe void XYPlotOnInitMenuPopup([In] [Out] XYPlot* self, [In] [Out] CMenu* pPopupMenu, [In] uint nIndex, [In] int bSysMenu)
         {
           CMenu* pMenu;
-          CMenu* pMenu2 = MenuFromHandle(GetSubMenu(a->m_hMenu, 2));
+          CMenu* pMenu2 = MenuFromHandle(GetSubMenu(self->m_hMenu, 2));
           // Popups are matched by comparing the pointers MenuFromHandle returns for their handles, so the
           // match depends on MenuFromHandle giving the same pointer for the same handle.
           if ((nint)pPopupMenu == (nint)MenuFromHandle(GetSubMenu(pMenu2->m_hMenu, 0)))
           {
-            XYPlotInitCountMenu(a, pPopupMenu);
+            XYPlotInitCountMenu(self, pPopupMenu);
           }
           else
           {
-            pMenu = MenuFromHandle(GetSubMenu(a->m_hMenu, 2));
+            pMenu = MenuFromHandle(GetSubMenu(self->m_hMenu, 2));
             if ((nint)pPopupMenu == (nint)MenuFromHandle(GetSubMenu(pMenu->m_hMenu, 1)))
             {
-              XYPlotInitCursorMenu(a, pPopupMenu);
+              XYPlotInitCursorMenu(self, pPopupMenu);
             }
-            else if ((nint)pPopupMenu == (nint)MenuFromHandle(GetSubMenu(a->m_hMenu, 3)))
+            else if ((nint)pPopupMenu == (nint)MenuFromHandle(GetSubMenu(self->m_hMenu, 3)))
             {
-              XYPlotInitModeMenu(a, pPopupMenu);
+              XYPlotInitModeMenu(self, pPopupMenu);
             }
             else
             {
-              Default((CWnd*)a);
+              Default((CWnd*)self);
             }
           }
         }
@@ -170,7 +170,7 @@ internal partial class Module1
           /// <para>Condition for Method: Fires synchronously for every tooltip notification sent to the dialog.</para>
           /// </summary>
           /// <returns>Returns non-zero if the notify is handled (the tooltip text is filled), or zero to let the default processing continue.</returns>
-        internal static unsafe int XYPlotOnToolTipNotify([In] [Out] XYPlot* a, [In] uint id, [In] [Out] tagNMHDR* pNMHDR, [In] [Out] [Optional] int* pResult)
+        internal static unsafe int XYPlotOnToolTipNotify([In] [Out] XYPlot* self, [In] uint id, [In] [Out] tagNMHDR* pNMHDR, [In] [Out] [Optional] int* pResult)
         {
           int id2;
           uint code = (uint)pNMHDR->idFrom;
@@ -227,15 +227,15 @@ internal partial class Module1
         /// XYPlotGetCurveCount and XYPlotSetCurveCount read and write m_nCurveCount; XYPlotSetCurveCount stores the value first and then calls XYPlotRefreshCurves,
         /// so XYPlotRefreshCurves runs with the new count in place.
         /// </summary>
-        internal static unsafe int XYPlotGetCurveCount([In] XYPlot* a)
+        internal static unsafe int XYPlotGetCurveCount([In] XYPlot* self)
         {
-          return a->m_nCurveCount;
+          return self->m_nCurveCount;
         }
 
-        internal static unsafe void XYPlotSetCurveCount([In] [Out] XYPlot* a, [In] int sw)
+        internal static unsafe void XYPlotSetCurveCount([In] [Out] XYPlot* self, [In] int sw)
         {
-          a->m_nCurveCount = sw;
-          XYPlotRefreshCurves(a);
+          self->m_nCurveCount = sw;
+          XYPlotRefreshCurves(self);
         }
 
         /// <summary>
@@ -252,7 +252,7 @@ internal partial class Module1
           ClogDialg* dlg = a->m_dlgWindow;
           // Modes 0–3, 6 and 7 all use the bookmark cursor. Only 4 and 5 depend on isctrl, with
           // opposite mappings: mode 4 uses m_hUpDataAnsImg when isctrl is set, and mode 5 uses it
-          // when isctrl is clear. Example: XYPlotSetModeCursor(a, 4, 1) and XYPlotSetModeCursor(a, 5, 0) both show
+          // when isctrl is clear. Example: XYPlotSetModeCursor(self, 4, 1) and XYPlotSetModeCursor(self, 5, 0) both show
           // m_hUpDataAnsImg.
           switch (cmode)
           {
@@ -291,26 +291,26 @@ internal partial class Module1
         /// <para>Description: Mouse button handler.</para>
         /// <para>Objectives: Passes the message on to the default handling.</para>
         /// </summary>
-        internal static unsafe void XYPlotOnLButtonDown([In] [Out] XYPlot* a, [In] uint nFlags, [In] CPoint point)
+        internal static unsafe void XYPlotOnLButtonDown([In] [Out] XYPlot* self, [In] uint nFlags, [In] CPoint point)
         {
-          Default((CWnd*)((ClogDialg*)a));
+          Default((CWnd*)((ClogDialg*)self));
         }
         /// <summary>
         /// <para>Description: Overridden pre-message filter.</para>
         /// <para>Objectives: Switches the cursor when the Ctrl key is pressed or released, then passes the message to the dialog's default filter.</para>
         /// <para>Condition for Method: Every message destined for the window goes through this override.</para>
         /// </summary>
-        internal static unsafe int XYPlotPreTranslateMessage([In] [Out] XYPlot* a, [In] [Out] tagMSG* pMsg)
+        internal static unsafe int XYPlotPreTranslateMessage([In] [Out] XYPlot* self, [In] [Out] tagMSG* pMsg)
         {
           HICON__* hCursor;
           ClogDialg* dlg;
           // 256 is WM_KEYDOWN and 17 is VK_CONTROL, and the cursor changes only while
           // m_NodeDataBack is nonzero. The choice matches XYPlotSetModeCursor with isctrl set: mode 4 shows
           // m_hUpDataAnsImg and mode 5 m_hUpDataBroImg.
-          if (pMsg->message == 256 && pMsg->wParam == 17 && a->m_NodeDataBack != 0)
+          if (pMsg->message == 256 && pMsg->wParam == 17 && self->m_NodeDataBack != 0)
           {
-            dlg = a->m_dlgWindow;
-            switch (a->m_nModeSt)
+            dlg = self->m_dlgWindow;
+            switch (self->m_nModeSt)
             {
               case 0:
                 hCursor = dlg->m_hEditBookmarkCurImage;
@@ -338,22 +338,22 @@ internal partial class Module1
                 break;
               // An unknown mode skips SetCursor and goes straight to the dialog's default filter.
               default:
-                return DialogPreTranslateMessage((CDialog*)a, pMsg);
+                return DialogPreTranslateMessage((CDialog*)self, pMsg);
             }
             SetCursor(hCursor);
           }
 
           // 257 is WM_KEYUP. A key-down message also fails this test and reaches DialogPreTranslateMessage here after
           // its cursor change above, so every message passes through DialogPreTranslateMessage exactly once.
-          if (pMsg->message != 257 || pMsg->wParam != 17 || a->m_NodeDataBack == 0)
+          if (pMsg->message != 257 || pMsg->wParam != 17 || self->m_NodeDataBack == 0)
           {
-            return DialogPreTranslateMessage((CDialog*)a, pMsg);
+            return DialogPreTranslateMessage((CDialog*)self, pMsg);
           }
 
-          dlg = a->m_dlgWindow;
+          dlg = self->m_dlgWindow;
           // On release the images swap back, matching XYPlotSetModeCursor with isctrl clear: mode 4 shows
           // m_hUpDataBroImg and mode 5 m_hUpDataAnsImg.
-          switch (a->m_nModeSt)
+          switch (self->m_nModeSt)
           {
             case 0:
               hCursor = dlg->m_hEditBookmarkCurImage;
@@ -380,19 +380,19 @@ internal partial class Module1
               hCursor = dlg->m_hEditBookmarkCurImage;
               break;
             default:
-              return DialogPreTranslateMessage((CDialog*)a, pMsg);
+              return DialogPreTranslateMessage((CDialog*)self, pMsg);
           }
 
           SetCursor(hCursor);
           // The result of the default filter is returned as it is, so the Ctrl messages are never
           // consumed here.
-          return DialogPreTranslateMessage((CDialog*)a, pMsg);
+          return DialogPreTranslateMessage((CDialog*)self, pMsg);
         }
-        internal static unsafe void XYPlotOnValuesWindow([In] [Out] XYPlot* a)
+        internal static unsafe void XYPlotOnValuesWindow([In] [Out] XYPlot* self)
         {
           // The int at offset 33584 is passed to ShowValuesWindow only when nonzero; a zero value means no call
           // is made.
-          uint handle = (uint)(*(int*)((byte*)a + 33584));
+          uint handle = (uint)(*(int*)((byte*)self + 33584));
           if (handle != 0)
           {
             ShowValuesWindow(handle);
@@ -402,20 +402,20 @@ internal partial class Module1
         /// <para>Description: Clears the reverse run flag.</para>
         /// <para>Objectives: Calls XYGraphRedraw for the curve dialog and updates the enabled state of menu item 37228 from the flag.</para>
         /// </summary>
-        internal static unsafe void XYPlotOnForwardRun([In] [Out] XYPlot* a)
+        internal static unsafe void XYPlotOnForwardRun([In] [Out] XYPlot* self)
         {
-          a->m_bReverseRunFlag = 0;
-          XYGraphRedraw(a->m_hDlgCurve);
+          self->m_bReverseRunFlag = 0;
+          XYGraphRedraw(self->m_hDlgCurve);
           // The flag is read again after XYGraphRedraw runs. Unless XYGraphRedraw set it again, it is 0 here, which is
           // MF_ENABLED, so item 37228 ends up enabled; a nonzero flag would give MF_GRAYED.
-          int num= (a->m_bReverseRunFlag == 0) ? 0 : 1;
+          int num= (self->m_bReverseRunFlag == 0) ? 0 : 1;
           int nEnable= num;
-          EnableMenuItem(a->m_hMenu, 37228u, (uint)nEnable);
+          EnableMenuItem(self->m_hMenu, 37228u, (uint)nEnable);
         }
         /// <summary>
         /// Returns the message map from XYTextGetThisMessageMap; a is not read.
         /// </summary>
-        internal static unsafe AFX_MSGMAP* XYTextGetMessageMap([In] [Out] CXYTextWnd* a)
+        internal static unsafe AFX_MSGMAP* XYTextGetMessageMap([In] [Out] CXYTextWnd* self)
         {
           return XYTextGetThisMessageMap();
         }
@@ -424,17 +424,17 @@ internal partial class Module1
         /// <para>Objectives: Stores the new client rectangle, then calls XYTextCountLines and XYTextRedraw.</para>
         /// <para>Condition for Method: WM_SIZE fires whenever the window is resized.</para>
         /// </summary>
-        internal static unsafe void XYTextOnSize([In] [Out] CXYTextWnd* a, [In] uint nType, [In] int cx, [In] int cy)
+        internal static unsafe void XYTextOnSize([In] [Out] CXYTextWnd* self, [In] uint nType, [In] int cx, [In] int cy)
         {
-          Default((CWnd*)((ClogDialg*)a));
+          Default((CWnd*)((ClogDialg*)self));
           // The client rectangle is written into the object at offset 116 after default handling
           // and before XYTextCountLines and XYTextRedraw run.
-          GetClientRect(a->m_hWnd, (tagRECT*)((byte*)a + 116));
-          XYTextCountLines(a);
-          XYTextRedraw(a);
+          GetClientRect(self->m_hWnd, (tagRECT*)((byte*)self + 116));
+          XYTextCountLines(self);
+          XYTextRedraw(self);
         }
 
-        internal static unsafe void mjd([In] [Out] std._Bool_struct* a)
+        internal static unsafe void mjd([In] [Out] std._Bool_struct* self)
         {
         }
 
@@ -463,7 +463,7 @@ internal partial class Module1
         /// <summary>
         /// a is not used; the result depends on name alone.
         /// </summary>
-        internal static unsafe int VtkObjectBaseIsA([In] [Out] vtkObjectBase* a, [In] [Out] sbyte* name)
+        internal static unsafe int VtkObjectBaseIsA([In] [Out] vtkObjectBase* self, [In] [Out] sbyte* name)
         {
           return vtkObjectBaseIsTypeOf(name);
         }
@@ -472,17 +472,17 @@ internal partial class Module1
         /// Offset 4 is the field VtkObjectBaseRegisterInternal increments as the reference count, so this overwrites the
         /// count outright.
         /// </summary>
-        internal static unsafe void VtkObjectBaseSetReferenceCount([In] [Out] vtkObjectBase* a, [In] int b)
+        internal static unsafe void VtkObjectBaseSetReferenceCount([In] [Out] vtkObjectBase* self, [In] int b)
         {
-          *(int*)((byte*)a + 4) = b;
+          *(int*)((byte*)self + 4) = b;
         }
 
         /// <summary>
         /// <para>Description: Clears the list held at offset 80 and releases its storage.</para>
         /// </summary>
-        internal static unsafe void ListHolderDestructor([In] [Out] std.mv* a)
+        internal static unsafe void ListHolderDestructor([In] [Out] std.mv* self)
         {
-          std.mv* p_List = (std.mv*)((byte*)a + 80);
+          std.mv* p_List = (std.mv*)((byte*)self + 80);
           ListClear(p_List);
           ListFreeHeadNode((std.list*)p_List);
         }
@@ -490,17 +490,17 @@ internal partial class Module1
         /// <summary>
         /// <para>Description: Increments the object's reference count, unless check is set and vtkGarbageCollectorTakeReference reports otherwise.</para>
         /// </summary>
-        internal static unsafe void VtkObjectBaseRegisterInternal([In] [Out] vtkObjectBase* a, [In] [Out] vtkObjectBase* __unnamed000, [In] int check)
+        internal static unsafe void VtkObjectBaseRegisterInternal([In] [Out] vtkObjectBase* self, [In] [Out] vtkObjectBase* __unnamed000, [In] int check)
         {
-          // With check zero the count always goes up; otherwise a nonzero result from vtkGarbageCollectorTakeReference(a) skips
+          // With check zero the count always goes up; otherwise a nonzero result from vtkGarbageCollectorTakeReference(self) skips
           // the increment.
-          if (check == 0 || vtkGarbageCollectorTakeReference(a) == 0)
+          if (check == 0 || vtkGarbageCollectorTakeReference(self) == 0)
           {
-            *(int*)((byte*)a + 4) = *(int*)((byte*)a + 4) + 1;
+            *(int*)((byte*)self + 4) = *(int*)((byte*)self + 4) + 1;
           }
         }
 
-        internal static unsafe void VtkObjectBaseReportReferences([In] [Out] vtkObjectBase* a, [In] [Out] vtkGarbageCollector* b)
+        internal static unsafe void VtkObjectBaseReportReferences([In] [Out] vtkObjectBase* self, [In] [Out] vtkGarbageCollector* b)
         {
 
         }
@@ -509,55 +509,55 @@ internal partial class Module1
         /// TidyString resets a first, then AssignString writes _Count characters from _Ptr into it, and a is
         /// returned for chaining.
         /// </summary>
-        internal static unsafe std.fy* StringConstructor([In] [Out] std.fy* a, [In] [Out] sbyte* _Ptr, [In] uint _Count)
+        internal static unsafe std.fy* StringConstructor([In] [Out] std.fy* self, [In] [Out] sbyte* _Ptr, [In] uint _Count)
         {
-          TidyString(a, false, 0u);
-          AssignString(a, _Ptr, _Count);
-          return a;
+          TidyString(self, false, 0u);
+          AssignString(self, _Ptr, _Count);
+          return self;
         }
 
         /// <summary>
         /// <para>Description: Releases the buffer if it was allocated and resets the buffer pointers and state.</para>
         /// </summary>
-        /// <param name="a"></param>
-        internal static unsafe void StringBufTidy([In] [Out] std.basic_stringbuf* a)
+        /// <param name="self"></param>
+        internal static unsafe void StringBufTidy([In] [Out] std.basic_stringbuf* self)
         {
           // Bit 0 of the state at offset 64 is set by StringBufInit at the end of a successful copy, so
           // memory is released here only when StringBufInit allocated it.
-          if ((*(int*)((byte*)a + 64) & 1) != 0)
+          if ((*(int*)((byte*)self + 64) & 1) != 0)
           {
             // Which of epptr and egptr runs depends on whether pptr returns null; either way the block
             // from eback is deleted afterwards.
-            if (pptr((std.basic_streambuf*)a) != null)
+            if (pptr((std.basic_streambuf*)self) != null)
             {
-              epptr((std.basic_streambuf*)a);
+              epptr((std.basic_streambuf*)self);
             }
             else
             {
-              egptr((std.basic_streambuf*)a);
+              egptr((std.basic_streambuf*)self);
             }
 
-            delete(eback((std.basic_streambuf*)a));
+            delete(eback((std.basic_streambuf*)self));
           }
 
           // The pointer areas are cleared whether or not anything was freed, so the buffer is
           // empty after every call.
-          setg((std.basic_streambuf*)a, null, null, null);
+          setg((std.basic_streambuf*)self, null, null, null);
           // Offset 60, which StringBufInit sets to the end of the copied data, is zeroed and bit 0 is
           // cleared next, so a second call finds nothing to free.
-          setp((std.basic_streambuf*)a, null, null);
-          *(int*)((byte*)a + 60) = 0;
-          *(int*)((byte*)a + 64) = *(int*)((byte*)a + 64) & -2;
+          setp((std.basic_streambuf*)self, null, null);
+          *(int*)((byte*)self + 60) = 0;
+          *(int*)((byte*)self + 64) = *(int*)((byte*)self + 64) & -2;
         }
 
         ///  <summary>
         ///  <para>Description: Initializes the buffer with a copy of the given data.</para>
         ///  <para>Objectives: Copies _Count bytes from _Ptr into a new allocation and sets the get and put areas according to the state flags.</para>
         ///  </summary>
-        internal static unsafe void StringBufInit([In] [Out] std.basic_stringbuf* a, [In] sbyte* _Ptr, [In] uint _Count, [In] int _State)
+        internal static unsafe void StringBufInit([In] [Out] std.basic_stringbuf* self, [In] sbyte* _Ptr, [In] uint _Count, [In] int _State)
         {
-          *(int*)((byte*)a + 60) = 0;
-          *(int*)((byte*)a + 64) = _State;
+          *(int*)((byte*)self + 60) = 0;
+          *(int*)((byte*)self + 64) = _State;
           // Nothing is allocated when _Count is 0 or when bits 2 and 4 are both set (neither
           // readable nor writable). Bit 0 then stays clear, so StringBufTidy frees nothing later.
           if (_Count == 0u || (_State & 6) == 6)
@@ -573,14 +573,14 @@ internal partial class Module1
           // num points one past the last copied byte and is kept at offset 60 as the end of the
           // data.
           sbyte* num = string2 + _Count;
-          *(int*)((byte*)a + 60) = (int)num;
+          *(int*)((byte*)self + 60) = (int)num;
           // Bit 4 clear means readable: the get area covers the whole copy, with the read position
           // at its start.
-          if ((*(int*)((byte*)a + 64) & 4) == 0)
+          if ((*(int*)((byte*)self + 64) & 4) == 0)
           {
-            setg((std.basic_streambuf*)a, string2, string2, num);
+            setg((std.basic_streambuf*)self, string2, string2, num);
           }
-          int state = *(int*)((byte*)a + 64);
+          int state = *(int*)((byte*)self + 64);
           sbyte* end;
           // Bit 2 clear means writable. Bit 0x10 puts the write position at the end so writes
           // follow the existing data; otherwise writes start at the beginning over it. Example:
@@ -588,22 +588,22 @@ internal partial class Module1
           if ((state & 2) == 0)
           {
             end = (((state & 0x10) != 0) ? num : string2);
-            setp((std.basic_streambuf*)a, string2, end, num);
+            setp((std.basic_streambuf*)self, string2, end, num);
             // When gptr returns null because no get area was set above, setg is called again so the
             // get area has string2 as its base instead of null.
-            if (gptr((std.basic_streambuf*)a) == null)
+            if (gptr((std.basic_streambuf*)self) == null)
             {
-              setg((std.basic_streambuf*)a, string2, null, string2);
+              setg((std.basic_streambuf*)self, string2, null, string2);
             }
           }
 
-          *(int*)((byte*)a + 64) = *(int*)((byte*)a + 64) | 1;
+          *(int*)((byte*)self + 64) = *(int*)((byte*)self + 64) | 1;
         }
 
         /// <summary>
         /// <para>Description: Converts open mode flags into the buffer's state flags.</para>
         /// </summary>
-        internal static unsafe int StringBufGetState([In] [Out] std.basic_stringbuf* a, [In] int _Mode)
+        internal static unsafe int StringBufGetState([In] [Out] std.basic_stringbuf* self, [In] int _Mode)
         {
           // Maps open-mode bits to the state bits StringBufInit reads: no in (1) gives 4, no out (2) gives
           // 2, app (8) gives 8, and ate (4) gives 0x10. Example: in|out (3) gives 0, and out|ate
@@ -632,24 +632,24 @@ internal partial class Module1
           return num;
         }
 
-        internal static unsafe int VtkAbstractArrayGetNumberOfComponents([In] vtkAbstractArray* a)
+        internal static unsafe int VtkAbstractArrayGetNumberOfComponents([In] vtkAbstractArray* self)
         {
-          return a->NumberOfComponents;
+          return self->NumberOfComponents;
         }
 
-        internal static unsafe vtkObjectBase* VtkLookupTableNewInstanceInternal(vtkLookupTable* a)
+        internal static unsafe vtkObjectBase* VtkLookupTableNewInstanceInternal(vtkLookupTable* self)
         {
           return (vtkObjectBase *)vtkLookupTableNew();
         }
 
-        internal static unsafe int VtkLookupTableGetNumberOfAvailableColors(vtkLookupTable* a)
+        internal static unsafe int VtkLookupTableGetNumberOfAvailableColors(vtkLookupTable* self)
         {
-          return a->NumberOfAvailableColors;
+          return self->NumberOfAvailableColors;
         }
 
-        internal static unsafe int VtkLookupTableGetNumberOfColors(vtkLookupTable* a)
+        internal static unsafe int VtkLookupTableGetNumberOfColors(vtkLookupTable* self)
         {
-          return a->NumberOfColors;
+          return self->NumberOfColors;
         }
 
         /// <summary>
@@ -657,113 +657,113 @@ internal partial class Module1
         /// table object, the other copies the doubles stored there. The pairs sit 16 bytes apart
         /// from offset 104, and VtkLookupTableGetNanColor covers four doubles.
         /// </summary>
-        internal static unsafe double* VtkLookupTableGetTableRange(vtkLookupTable* a)
+        internal static unsafe double* VtkLookupTableGetTableRange(vtkLookupTable* self)
         {
-          return (double*)((byte*)a + 104);
+          return (double*)((byte*)self + 104);
         }
 
-        internal static unsafe void VtkLookupTableGetTableRange([In] [Out] vtkLookupTable* a, [In] [Out] double* data)
+        internal static unsafe void VtkLookupTableGetTableRange([In] [Out] vtkLookupTable* self, [In] [Out] double* data)
         {
           int i = 0;
           // Copies the doubles at offsets 104 and 112 into data[0] and data[1].
-          for (double* ptr = (double*)((byte*)a + 104); i < 2; i++)
+          for (double* ptr = (double*)((byte*)self + 104); i < 2; i++)
           {
             *(double*)((ulong)(i * 8) + (ulong)data) = *ptr;
             ptr = (double*)((byte*)ptr + 8);
           }
         }
 
-        internal static unsafe double* VtkLookupTableGetHueRange(vtkLookupTable* a)
+        internal static unsafe double* VtkLookupTableGetHueRange(vtkLookupTable* self)
         {
-          return (double*)((byte*)a + 120);
+          return (double*)((byte*)self + 120);
         }
 
-        internal static unsafe void VtkLookupTableGetHueRange([In] [Out] vtkLookupTable* a,
+        internal static unsafe void VtkLookupTableGetHueRange([In] [Out] vtkLookupTable* self,
                                         [In] [Out] double* _arg1,
                                         [In] [Out] double* _arg2)
         {
-          *_arg1 = *(double*)((byte*)a + 120);
-          *_arg2 = *(double*)((byte*)a + 128);
+          *_arg1 = *(double*)((byte*)self + 120);
+          *_arg2 = *(double*)((byte*)self + 128);
         }
 
-        internal static unsafe double* VtkLookupTableGetSaturationRange(vtkLookupTable* a)
+        internal static unsafe double* VtkLookupTableGetSaturationRange(vtkLookupTable* self)
         {
-          return (double*)((byte*)a + 136);
+          return (double*)((byte*)self + 136);
         }
 
-        internal static unsafe void VtkLookupTableGetSaturationRange([In] [Out] vtkLookupTable* a,
+        internal static unsafe void VtkLookupTableGetSaturationRange([In] [Out] vtkLookupTable* self,
                                         [In] [Out] double* _arg1,
                                         [In] [Out] double* _arg2)
 
         {
-          *_arg1 = *(double*)((byte*)a + 136);
-          *_arg2 = *(double*)((byte*)a + 144);
+          *_arg1 = *(double*)((byte*)self + 136);
+          *_arg2 = *(double*)((byte*)self + 144);
         }
 
-        internal static unsafe double* VtkLookupTableGetValueRange(vtkLookupTable* a)
+        internal static unsafe double* VtkLookupTableGetValueRange(vtkLookupTable* self)
         {
-          return (double*)((byte*)a + 152);
+          return (double*)((byte*)self + 152);
         }
 
-        internal static unsafe void VtkLookupTableGetValueRange([In] [Out] vtkLookupTable* a,
+        internal static unsafe void VtkLookupTableGetValueRange([In] [Out] vtkLookupTable* self,
                                         [In] [Out] double* _arg1,
                                         [In] [Out] double* _arg2)
         {
-          *_arg1 = *(double*)((byte*)a + 152);
-          *_arg2 = *(double*)((byte*)a + 160);
+          *_arg1 = *(double*)((byte*)self + 152);
+          *_arg2 = *(double*)((byte*)self + 160);
         }
 
-        internal static unsafe double* VtkLookupTableGetAlphaRange(vtkLookupTable* a)
+        internal static unsafe double* VtkLookupTableGetAlphaRange(vtkLookupTable* self)
         {
-          return (double*)((byte*)a + 168);
+          return (double*)((byte*)self + 168);
         }
 
-        internal static unsafe void VtkLookupTableGetAlphaRange([In] [Out] vtkLookupTable* a,
+        internal static unsafe void VtkLookupTableGetAlphaRange([In] [Out] vtkLookupTable* self,
                                         [In] [Out] double* _arg1,
                                         [In] [Out] double* _arg2)
         {
-          *_arg1 = *(double*)((byte*)a + 168);
-          *_arg2 = *(double*)((byte*)a + 176);
+          *_arg1 = *(double*)((byte*)self + 168);
+          *_arg2 = *(double*)((byte*)self + 176);
         }
 
-        internal static unsafe double* VtkLookupTableGetNanColor(vtkLookupTable* a)
+        internal static unsafe double* VtkLookupTableGetNanColor(vtkLookupTable* self)
         {
-          return (double*)((byte*)a + 184);
+          return (double*)((byte*)self + 184);
         }
 
-        internal static unsafe void VtkLookupTableGetNanColor([In] [Out] vtkLookupTable* a, 
+        internal static unsafe void VtkLookupTableGetNanColor([In] [Out] vtkLookupTable* self, 
                                         [In] [Out] double* _arg1, 
                                         [In] [Out] double* _arg2, 
                                         [In] [Out] double* _arg3, 
                                         [In] [Out] double* _arg4)
         {
-          *_arg1 = *(double*)((byte*)a + 184);
-          *_arg2 = *(double*)((byte*)a + 192);
-          *_arg3 = *(double*)((byte*)a + 200);
-          *_arg4 = *(double*)((byte*)a + 208);
+          *_arg1 = *(double*)((byte*)self + 184);
+          *_arg2 = *(double*)((byte*)self + 192);
+          *_arg3 = *(double*)((byte*)self + 200);
+          *_arg4 = *(double*)((byte*)self + 208);
         }
 
         /// <summary>
         /// VtkLookupTableGetNumberOfColorsMinValue and VtkLookupTableGetNumberOfColorsMaxValue return fixed values and ignore a.
         /// </summary>
-        internal static unsafe int VtkLookupTableGetNumberOfColorsMinValue(vtkLookupTable* a)
+        internal static unsafe int VtkLookupTableGetNumberOfColorsMinValue(vtkLookupTable* self)
         {
           return 2;
         }
 
-        internal static unsafe int VtkLookupTableGetNumberOfColorsMaxValue(vtkLookupTable* a)
+        internal static unsafe int VtkLookupTableGetNumberOfColorsMaxValue(vtkLookupTable* self)
         {
           return int.MaxValue;
         }
 
-        internal static unsafe int VtkLookupTableGetIndexedLookup(vtkLookupTable* a)
+        internal static unsafe int VtkLookupTableGetIndexedLookup(vtkLookupTable* self)
         {
-          return a->IndexedLookup;
+          return self->IndexedLookup;
         }
 
-        internal static unsafe vtkUnsignedCharArray* VtkLookupTableGetTable(vtkLookupTable* a)
+        internal static unsafe vtkUnsignedCharArray* VtkLookupTableGetTable(vtkLookupTable* self)
         {
-          return a->Table;
+          return self->Table;
         }
 
         /// <summary>
@@ -906,9 +906,9 @@ internal partial class Module1
         /// Counts entries: values stored divided by components per entry. Example: MaxId 1023 with
         /// 4 components gives 256.
         /// </summary>
-        internal static unsafe int VtkLookupTableCountTableTuples(vtkLookupTable* a)
+        internal static unsafe int VtkLookupTableCountTableTuples(vtkLookupTable* self)
         {
-          vtkAbstractArray* table = (vtkAbstractArray*)a->Table;
+          vtkAbstractArray* table = (vtkAbstractArray*)self->Table;
           return (table->MaxId + 1) / table->NumberOfComponents;
         }
 
@@ -988,7 +988,7 @@ internal partial class Module1
         }
 
 
-        internal static unsafe void delete(void* a, void* b)
+        internal static unsafe void delete(void* self, void* b)
         {
 
         }
@@ -996,7 +996,7 @@ internal partial class Module1
         /// <summary>
         /// a is not used; the result is a new object from mop.
         /// </summary>
-        internal static unsafe vtkObjectBase* VtkObjectNewInstanceInternal([In] vtkObject* a)
+        internal static unsafe vtkObjectBase* VtkObjectNewInstanceInternal([In] vtkObject* self)
         {
           return (vtkObjectBase *)VtkObjectNew();
         }
@@ -1022,28 +1022,28 @@ internal partial class Module1
         /// +0 as the command compared in VtkSubjectHelperRemoveObservers and VtkSubjectHelperGetTag, +4 as the event id, +8 as the tag and +12 as
         /// the link to the next observer.
         /// </summary>
-        internal static unsafe vtkObserver* VtkObserverConstructor(vtkObserver* a)
+        internal static unsafe vtkObserver* VtkObserverConstructor(vtkObserver* self)
         {
-          *(int*)a = 0;
-          *(int*)((byte*)a + 4) = 0;
-          *(int*)((byte*)a + 8) = 0;
-          *(int*)((byte*)a + 12) = 0;
-          *(float*)((byte*)a + 16) = 0.0f;
-          return a;
+          *(int*)self = 0;
+          *(int*)((byte*)self + 4) = 0;
+          *(int*)((byte*)self + 8) = 0;
+          *(int*)((byte*)self + 12) = 0;
+          *(float*)((byte*)self + 16) = 0.0f;
+          return self;
         }
 
         /// <summary>
         /// Starts the helper with an empty observer list at +12 and 1 in the int at +16. VtkSubjectHelperRemoveObserver and
         /// VtkSubjectHelperRemoveObservers set +0 to 1 after each removal pass, and VtkSubjectHelperDestructor clears +4 and +8.
         /// </summary>
-        internal static unsafe vtkSubjectHelper* VtkSubjectHelperConstructor([In] [Out] vtkSubjectHelper* a)
+        internal static unsafe vtkSubjectHelper* VtkSubjectHelperConstructor([In] [Out] vtkSubjectHelper* self)
         {
-          *(int*)a = 0;
-          *(int*)((byte*)a + 4) = 0;
-          *(int*)((byte*)a + 8) = 0;
-          *(int*)((byte*)a + 12) = 0;
-          *(int*)((byte*)a + 16) = 1;
-          return a;
+          *(int*)self = 0;
+          *(int*)((byte*)self + 4) = 0;
+          *(int*)((byte*)self + 8) = 0;
+          *(int*)((byte*)self + 12) = 0;
+          *(int*)((byte*)self + 16) = 1;
+          return self;
         }
 
         internal static unsafe vtkObject* VtkObjectNew()
@@ -1079,32 +1079,32 @@ internal partial class Module1
           return result;
         }
 
-        internal static unsafe uint VtkObjectGetMTime(vtkObject* a)
+        internal static unsafe uint VtkObjectGetMTime(vtkObject* self)
         {
-          return (uint)(*(int*)((byte*)a + 16));
+          return (uint)(*(int*)((byte*)self + 16));
         }
 
         // Debug flag accessors
-        internal static unsafe void VtkObjectDebugOn(vtkObject* a)
+        internal static unsafe void VtkObjectDebugOn(vtkObject* self)
         {
-          *((byte*)a + 12) = 1;
+          *((byte*)self + 12) = 1;
         }
-        internal static unsafe void VtkObjectDebugOff(vtkObject* a)
+        internal static unsafe void VtkObjectDebugOff(vtkObject* self)
         {
-          *((byte*)a + 12) = 0;
+          *((byte*)self + 12) = 0;
         }
 
-        internal static unsafe byte VtkObjectGetDebug(vtkObject* a)
+        internal static unsafe byte VtkObjectGetDebug(vtkObject* self)
         {
-          return *((byte*)a + 12);
+          return *((byte*)self + 12);
         }
 
         /// <summary>
         /// VtkObjectDebugOn and mow store only 1 or 0, but VtkObjectSetDebug stores any byte, so VtkObjectGetDebug can return other values.
         /// </summary>
-        internal static unsafe void VtkObjectSetDebug(vtkObject* a, byte debugFlag)
+        internal static unsafe void VtkObjectSetDebug(vtkObject* self, byte debugFlag)
         {
-          *((byte*)a + 12) = debugFlag;
+          *((byte*)self + 12) = debugFlag;
         }
 
         internal static void VtkObjectBreakOnError()
@@ -1115,11 +1115,11 @@ internal partial class Module1
         /// Frees every observer in the list, then zeroes the head and also +4 and +8. VtkSubjectHelperRemoveAllObservers does the
         /// same walk but clears only the head.
         /// </summary>
-        internal static unsafe void VtkSubjectHelperDestructor([In] [Out] vtkSubjectHelper* a)
+        internal static unsafe void VtkSubjectHelperDestructor([In] [Out] vtkSubjectHelper* self)
         {
           // Each next link is read before vtkObserverDestructor and delete run, because the node cannot be read
           // after it is freed.
-          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
+          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
           if (ptr != null)
           {
             vtkObserver* ptr2;
@@ -1133,35 +1133,35 @@ internal partial class Module1
             while (ptr2 != null);
           }
 
-          *(int*)((byte*)a + 12) = 0;
-          *(int*)((byte*)a + 4) = 0;
-          *(int*)((byte*)a + 8) = 0;
+          *(int*)((byte*)self + 12) = 0;
+          *(int*)((byte*)self + 4) = 0;
+          *(int*)((byte*)self + 8) = 0;
         }
 
         /// <summary>
         /// <para>Description: Destroys the observer and frees its storage when bit 0 of b is set.</para> 
         /// </summary>
         /// <returns>Returns a pointer to the same memory that was passed in.</returns>
-        internal static unsafe void* VtkObserverDeletingDestructor([In] [Out] vtkObserver* a, [In] uint b)
+        internal static unsafe void* VtkObserverDeletingDestructor([In] [Out] vtkObserver* self, [In] uint b)
         {
           // vtkObserverDestructor runs in every case, but delete runs only when bit 0 of b is set; VtkSubjectHelperRemoveObserver and VtkSubjectHelperRemoveObservers pass
           // 1 and ignore the returned pointer.
-          vtkObserverDestructor(a);
+          vtkObserverDestructor(self);
           if ((b & 1) != 0)
           {
-            delete(a);
+            delete(self);
           }
 
-          return a;
+          return self;
         }
 
         /// <summary>
         /// Unlinks and frees every observer whose tag equals tag, not just the first. ptr2 tracks
         /// the last node kept, so its link can skip over each removed one.
         /// </summary>
-        internal static unsafe void VtkSubjectHelperRemoveObserver([In] [Out] vtkSubjectHelper* a, [In] uint tag)
+        internal static unsafe void VtkSubjectHelperRemoveObserver([In] [Out] vtkSubjectHelper* self, [In] uint tag)
         {
-          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
+          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
           // Offset 0 of the helper is set to 1 after the scan, even when nothing matched.
           vtkObserver* ptr2 = null;
           if (ptr != null)
@@ -1183,7 +1183,7 @@ internal partial class Module1
                 else
                 {
                   ptr3 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
-                  *(int*)((byte*)a + 12) = (int)ptr3;
+                  *(int*)((byte*)self + 12) = (int)ptr3;
                 }
 
                 // The next node was saved in ptr3 before VtkObserverDeletingDestructor frees the current one.
@@ -1199,16 +1199,16 @@ internal partial class Module1
             while (ptr != null);
           }
 
-          *(int*)a = 1;
+          *(int*)self = 1;
         }
 
         /// <summary>
         /// Same unlink walk as VtkSubjectHelperRemoveObserver, but a node is removed only when its event id at +4 equals event
         /// and its command at +0 equals cmd. It also sets +0 of the helper to 1 afterwards.
         /// </summary>
-        internal static unsafe void VtkSubjectHelperRemoveObservers([In] [Out] vtkSubjectHelper* a, [In] uint @event, [In] vtkCommand* cmd)
+        internal static unsafe void VtkSubjectHelperRemoveObservers([In] [Out] vtkSubjectHelper* self, [In] uint @event, [In] vtkCommand* cmd)
         {
-          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
+          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
           vtkObserver* ptr2 = null;
           if (ptr != null)
           {
@@ -1226,7 +1226,7 @@ internal partial class Module1
                 else
                 {
                   ptr3 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
-                  *(int*)((byte*)a + 12) = (int)ptr3;
+                  *(int*)((byte*)self + 12) = (int)ptr3;
                 }
 
                 VtkObserverDeletingDestructor(ptr, 1u);
@@ -1241,12 +1241,12 @@ internal partial class Module1
             while (ptr != null);
           }
 
-          *(int*)a = 1;
+          *(int*)self = 1;
         }
 
-        internal static unsafe void VtkSubjectHelperRemoveAllObservers([In] [Out] vtkSubjectHelper* a)
+        internal static unsafe void VtkSubjectHelperRemoveAllObservers([In] [Out] vtkSubjectHelper* self)
         {
-          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
+          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
           if (ptr != null)
           {
             vtkObserver* ptr2;
@@ -1260,7 +1260,7 @@ internal partial class Module1
             while (ptr2 != null);
           }
 
-          *(int*)((byte*)a + 12) = 0;
+          *(int*)((byte*)self + 12) = 0;
         }
 
         /// <summary>
@@ -1268,9 +1268,9 @@ internal partial class Module1
         /// as vtkCommand::AnyEvent, so an any-event observer makes every query true. An empty list
         /// gives 0.
         /// </summary>
-        internal static unsafe int VtkSubjectHelperHasObserver([In] vtkSubjectHelper* a, [In] uint @event)
+        internal static unsafe int VtkSubjectHelperHasObserver([In] vtkSubjectHelper* self, [In] uint @event)
         {
-          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
+          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
           if (ptr != null)
           {
             while (true)
@@ -1294,18 +1294,18 @@ internal partial class Module1
           return 0;
         }
 
-        internal static unsafe void mpj([In] [Out] std.nl* a)
+        internal static unsafe void mpj([In] [Out] std.nl* self)
         {
-          mpy((std.nm *)a);
+          mpy((std.nm *)self);
         }
 
         /// <summary>
         /// Returns the tag of the first observer whose command equals b, or 0 if there is none; a
         /// stored tag of 0 therefore reads the same as no match.
         /// </summary>
-        internal static unsafe uint VtkSubjectHelperGetTag([In] vtkSubjectHelper* a, [In] vtkCommand* b)
+        internal static unsafe uint VtkSubjectHelperGetTag([In] vtkSubjectHelper* self, [In] vtkCommand* b)
         {
-          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)a + 12));
+          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
           if (ptr != null)
           {
             while ((vtkCommand*)(nint)(uint)(*(int*)ptr) != b)
@@ -1327,12 +1327,12 @@ internal partial class Module1
         /// The helper at offset 20 is created on first use, so an object that never gets an
         /// observer never allocates one.
         /// </summary>
-        internal static unsafe uint VtkObjectAddObserver([In] [Out] vtkObject* a, 
+        internal static unsafe uint VtkObjectAddObserver([In] [Out] vtkObject* self, 
                                         [In] uint @event, 
                                         [In] vtkCommand* __unnamed001, 
                                         [In] float priority)
         {
-          if (*(int*)((byte*)a + 20) == 0)
+          if (*(int*)((byte*)self + 20) == 0)
           {
             // 20 bytes from @new are set up by moo. flag2 is true on both normal paths, so delete
             // runs only when moo throws.
@@ -1360,22 +1360,22 @@ internal partial class Module1
               }
             }
 
-            *(int*)((byte*)a + 20) = (int)ptr;
+            *(int*)((byte*)self + 20) = (int)ptr;
           }
 
           // vtkSubjectHelperAddObserver inserts the observer with event, command and priority, and its return value is
           // passed back as the result.
-          return vtkSubjectHelperAddObserver((vtkSubjectHelper*)(*(int*)((byte*)a + 20)), @event, __unnamed001, priority);
+          return vtkSubjectHelperAddObserver((vtkSubjectHelper*)(*(int*)((byte*)self + 20)), @event, __unnamed001, priority);
         }
 
         /// <summary>
         /// <para>Description: Removes the observer registered under the given tag.</para>
         /// </summary>
-        /// <param name="a"></param>
+        /// <param name="self"></param>
         /// <param name="tag"></param>
-        internal static unsafe void VtkObjectRemoveObserver([In] [Out] vtkObject* a, [In] uint tag)
+        internal static unsafe void VtkObjectRemoveObserver([In] [Out] vtkObject* self, [In] uint tag)
         {
-          uint num = (uint)(*(int*)((byte*)a + 20));
+          uint num = (uint)(*(int*)((byte*)self + 20));
           // Without a helper there is nothing to remove, so the call does nothing.
           if (num != 0)
           {
@@ -1386,11 +1386,11 @@ internal partial class Module1
         /// <summary>
         /// <para>Description: Removes every observer that uses the given command.</para>
         /// </summary>
-        /// <param name="a"></param>
+        /// <param name="self"></param>
         /// <param name="b"></param>
-        internal static unsafe void VtkObjectRemoveObserver([In] [Out] vtkObject* a, [In] vtkCommand* b)
+        internal static unsafe void VtkObjectRemoveObserver([In] [Out] vtkObject* self, [In] vtkCommand* b)
         {
-          uint num = (uint)(*(int*)((byte*)a + 20));
+          uint num = (uint)(*(int*)((byte*)self + 20));
           if (num != 0)
           {
             // Repeats find-then-remove until VtkSubjectHelperGetTag finds no more observers for b. Each VtkSubjectHelperRemoveObserver call
@@ -1403,7 +1403,7 @@ internal partial class Module1
               {
                 VtkSubjectHelperRemoveObserver((vtkSubjectHelper*)num, num2);
                 // The helper pointer is read again from offset 20 before each search.
-                num = (uint)(*(int*)((byte*)a + 20));
+                num = (uint)(*(int*)((byte*)self + 20));
                 num2 = VtkSubjectHelperGetTag((vtkSubjectHelper*)num, b);
                 if (num2 == 0)
                 {
@@ -1414,11 +1414,11 @@ internal partial class Module1
           }
         }
 
-        internal static unsafe void VtkObjectRemoveObservers([In] [Out] vtkObject* a, 
+        internal static unsafe void VtkObjectRemoveObservers([In] [Out] vtkObject* self, 
                                         [In] uint @event, 
                                         [In] [Out] vtkCommand* __unnamed001)
         {
-          uint num = (uint)(*(int*)((byte*)a + 20));
+          uint num = (uint)(*(int*)((byte*)self + 20));
           if (num != 0)
           {
             VtkSubjectHelperRemoveObservers((vtkSubjectHelper*)num, @event, __unnamed001);
@@ -1428,38 +1428,38 @@ internal partial class Module1
         /// <summary>
         /// <para>Description: Removes all observers.</para>
         /// </summary>
-        internal static unsafe void VtkObjectRemoveAllObservers([In] [Out] vtkObject* a)
+        internal static unsafe void VtkObjectRemoveAllObservers([In] [Out] vtkObject* self)
         {
           // VtkSubjectHelperRemoveAllObservers frees the observers, but the helper itself stays attached at offset 20.
-          uint num = (uint)(*(int*)((byte*)a + 20));
+          uint num = (uint)(*(int*)((byte*)self + 20));
           if (num != 0)
           {
             VtkSubjectHelperRemoveAllObservers((vtkSubjectHelper*)num);
           }
         }
 
-        internal static unsafe int VtkObjectInvokeEvent([In] vtkObject* a, [In] uint @event, [In] [Out] void* callData)
+        internal static unsafe int VtkObjectInvokeEvent([In] vtkObject* self, [In] uint @event, [In] [Out] void* callData)
         {
           // An object without a helper has no observers, so nothing is invoked and 0 is returned;
           // otherwise vtkSubjectHelperInvokeEvent receives a itself as the caller.
-          uint num = (uint)(*(int*)((byte*)a + 20));
+          uint num = (uint)(*(int*)((byte*)self + 20));
           if (num == 0)
           {
             return 0;
           }
-          return vtkSubjectHelperInvokeEvent((vtkSubjectHelper*)num, @event, callData, a);
+          return vtkSubjectHelperInvokeEvent((vtkSubjectHelper*)num, @event, callData, self);
         }
 
-        internal static unsafe int VtkObjectInvokeEvent(vtkObject* a, sbyte* @event, void* callData)
+        internal static unsafe int VtkObjectInvokeEvent(vtkObject* self, sbyte* @event, void* callData)
         {
           // vtkCommandGetEventIdFromString turns the event name into an id, and the numeric overload does the rest.
-          return VtkObjectInvokeEvent(a, vtkCommandGetEventIdFromString(@event), callData);
+          return VtkObjectInvokeEvent(self, vtkCommandGetEventIdFromString(@event), callData);
         }
 
-        internal static unsafe int VtkObjectHasObserver(vtkObject* a, uint @event)
+        internal static unsafe int VtkObjectHasObserver(vtkObject* self, uint @event)
         {
           // Reports whether any observer would fire for event; without a helper the answer is 0.
-          uint num = (uint)(*(int*)((byte*)a + 20));
+          uint num = (uint)(*(int*)((byte*)self + 20));
           if (num == 0)
           {
             return 0;
@@ -1468,10 +1468,10 @@ internal partial class Module1
           return VtkSubjectHelperHasObserver((vtkSubjectHelper*)num, @event);
         }
 
-        internal static unsafe int VtkObjectHasObserver(vtkObject* a, sbyte* @event)
+        internal static unsafe int VtkObjectHasObserver(vtkObject* self, sbyte* @event)
         {
           // The name is converted with vtkCommandGetEventIdFromString, as in the string overload of VtkObjectInvokeEvent.
-          return VtkObjectHasObserver(a, vtkCommandGetEventIdFromString((sbyte*)@event));
+          return VtkObjectHasObserver(self, vtkCommandGetEventIdFromString((sbyte*)@event));
         }
     
         /// <summary>The value that VtkObjectSetGlobalWarningDisplay keeps and VtkObjectGetGlobalWarningDisplay gives back.</summary>
@@ -1497,29 +1497,29 @@ internal partial class Module1
         /// <summary>
         /// The graph is drawn again, its axes as they now stand.
         /// </summary>
-        internal static unsafe void XYGraphRedraw(CXYGraphWnd* a)
+        internal static unsafe void XYGraphRedraw(CXYGraphWnd* self)
         {
-          InvalidateRect(a->m_hWnd, null, 1);
+          InvalidateRect(self->m_hWnd, null, 1);
         }
 
         /// <summary>
         /// Paints the graph: white, then a 3 by 3 black mark at each visible sample's (x, y),
         /// each axis scaled from its value range to the window.
         /// </summary>
-        internal static unsafe void XYGraphOnPaint(CXYGraphWnd* a)
+        internal static unsafe void XYGraphOnPaint(CXYGraphWnd* self)
         {
           tagRECT client;
-          GetClientRect(a->m_hWnd, &client);
-          HDC__* hdc = GetDC(a->m_hWnd);
+          GetClientRect(self->m_hWnd, &client);
+          HDC__* hdc = GetDC(self->m_hWnd);
           HBRUSH__* white = CreateSolidBrush(0xFFFFFFu);
           HBRUSH__* black = CreateSolidBrush(0u);
           FillRect(hdc, &client, white);
-          float xspan = a->XChan.axisMaxValue - a->XChan.axisMinValue;
-          float yspan = a->YChan.axisMaxValue - a->YChan.axisMinValue;
-          for (int i = a->RangeMin; i <= a->RangeMax && xspan != 0f && yspan != 0f; i++)
+          float xspan = self->XChan.axisMaxValue - self->XChan.axisMinValue;
+          float yspan = self->YChan.axisMaxValue - self->YChan.axisMinValue;
+          for (int i = self->RangeMin; i <= self->RangeMax && xspan != 0f && yspan != 0f; i++)
           {
-            float x = (GetSessionSampleValue(a->GetBlockOffset(), i, a->XChan.channel) - a->XChan.axisMinValue) / xspan;
-            float y = (GetSessionSampleValue(a->GetBlockOffset(), i, a->YChan.channel) - a->YChan.axisMinValue) / yspan;
+            float x = (GetSessionSampleValue(self->GetBlockOffset(), i, self->XChan.channel) - self->XChan.axisMinValue) / xspan;
+            float y = (GetSessionSampleValue(self->GetBlockOffset(), i, self->YChan.channel) - self->YChan.axisMinValue) / yspan;
             tagRECT mark;
             mark.left = (int)(x * (client.right - 3));
             mark.top = (int)((1f - y) * (client.bottom - 3));
@@ -1529,78 +1529,78 @@ internal partial class Module1
           }
           DeleteObject((void*)white);
           DeleteObject((void*)black);
-          ReleaseDC(a->m_hWnd, hdc);
+          ReleaseDC(self->m_hWnd, hdc);
         }
 
         /// <summary>
         /// The XY graph of a session: all its samples visible, channel 0 across, 1 up, each axis
         /// on the middle half of its samples' values.
         /// </summary>
-        internal static unsafe CXYGraphWnd* XYGraphConstructor(CXYGraphWnd* a, SESSIONREC* session)
+        internal static unsafe CXYGraphWnd* XYGraphConstructor(CXYGraphWnd* self, SESSIONREC* session)
         {
           if (xyGraphVtbl == null)
           {
             xyGraphVtbl = AfxNewVtbl("CXYGraphWnd", null);
             xyGraphVtbl->GetMessageMap = (delegate*<CXYGraphWnd*, AFX_MSGMAP*>)&XYGraphGetMessageMap;
           }
-          *(int*)a = (int)xyGraphVtbl;
-          a->Block = (int)session;
-          a->RangeMax = session == null ? 0 : *(int*)((byte*)session + 24) - 1;
-          a->YChan.channel = 1;
-          XYGraphInitAxisRange(a, &a->XChan);
-          XYGraphInitAxisRange(a, &a->YChan);
-          return a;
+          *(int*)self = (int)xyGraphVtbl;
+          self->Block = (int)session;
+          self->RangeMax = session == null ? 0 : *(int*)((byte*)session + 24) - 1;
+          self->YChan.channel = 1;
+          XYGraphInitAxisRange(self, &self->XChan);
+          XYGraphInitAxisRange(self, &self->YChan);
+          return self;
         }
 
         /// <summary>
         /// The curve count's menu (Curves/Count): the item of the current count is checked.
         /// </summary>
-        internal static unsafe void XYPlotInitCountMenu(XYPlot* a, CMenu* menu)
+        internal static unsafe void XYPlotInitCountMenu(XYPlot* self, CMenu* menu)
         {
           for (uint n = 1; n <= 4; n++)
           {
-            CheckMenuItem(menu->m_hMenu, 37210u + n, a->m_nCurveCount == n ? 8u : 0u);
+            CheckMenuItem(menu->m_hMenu, 37210u + n, self->m_nCurveCount == n ? 8u : 0u);
           }
         }
 
         /// <summary>
         /// The cursor menu (Curves/Cursor): the item of the current cursor mode is checked.
         /// </summary>
-        internal static unsafe void XYPlotInitCursorMenu(XYPlot* a, CMenu* menu)
+        internal static unsafe void XYPlotInitCursorMenu(XYPlot* self, CMenu* menu)
         {
           for (uint mode = 0; mode < 8; mode++)
           {
-            CheckMenuItem(menu->m_hMenu, 37215u + mode, a->m_nModeSt == mode ? 8u : 0u);
+            CheckMenuItem(menu->m_hMenu, 37215u + mode, self->m_nModeSt == mode ? 8u : 0u);
           }
         }
 
         /// <summary>
         /// The three drawing modes: broken lines, unbroken lines, normal.
         /// </summary>
-        internal static unsafe void XYPlotOnBrokenLines(XYPlot* a)
+        internal static unsafe void XYPlotOnBrokenLines(XYPlot* self)
         {
-          a->m_bNormalModeFlag = 0;
-          a->m_bBrokenModeFlag = 1;
-          XYPlotRefreshCurves(a);
+          self->m_bNormalModeFlag = 0;
+          self->m_bBrokenModeFlag = 1;
+          XYPlotRefreshCurves(self);
         }
 
-        internal static unsafe void XYPlotOnUnbrokenLines(XYPlot* a)
+        internal static unsafe void XYPlotOnUnbrokenLines(XYPlot* self)
         {
-          a->m_bNormalModeFlag = 0;
-          a->m_bBrokenModeFlag = 0;
-          XYPlotRefreshCurves(a);
+          self->m_bNormalModeFlag = 0;
+          self->m_bBrokenModeFlag = 0;
+          XYPlotRefreshCurves(self);
         }
 
-        internal static unsafe void XYPlotOnNormalMode(XYPlot* a)
+        internal static unsafe void XYPlotOnNormalMode(XYPlot* self)
         {
-          a->m_bNormalModeFlag = 1;
-          XYPlotRefreshCurves(a);
+          self->m_bNormalModeFlag = 1;
+          XYPlotRefreshCurves(self);
         }
 
         /// <summary>
         /// A reverse run needs data behind the current node.
         /// </summary>
-        internal static unsafe int XYPlotCanReverseRun(XYPlot* a) => a->m_NodeDataBack != 0 ? 1 : 0;
+        internal static unsafe int XYPlotCanReverseRun(XYPlot* self) => self->m_NodeDataBack != 0 ? 1 : 0;
 
         /// <summary>
         /// Shows the values window whose handle is given.
@@ -1613,65 +1613,65 @@ internal partial class Module1
         /// <summary>
         /// The curves are drawn again with the new count, after the layout.
         /// </summary>
-        internal static unsafe void XYPlotRefreshCurves(XYPlot* a)
+        internal static unsafe void XYPlotRefreshCurves(XYPlot* self)
         {
-          XYPlotLayoutGraph(a);
-          if (a->m_hDlgCurve != null)
+          XYPlotLayoutGraph(self);
+          if (self->m_hDlgCurve != null)
           {
-            XYGraphRedraw(a->m_hDlgCurve);
+            XYGraphRedraw(self->m_hDlgCurve);
           }
         }
 
         /// <summary>
         /// The graph fills the window under the 28-pixel toolbar.
         /// </summary>
-        internal static unsafe void XYPlotLayoutGraph(XYPlot* a)
+        internal static unsafe void XYPlotLayoutGraph(XYPlot* self)
         {
           tagRECT client;
-          GetClientRect(a->m_hWnd, &client);
-          if (a->m_hDlgCurve != null)
+          GetClientRect(self->m_hWnd, &client);
+          if (self->m_hDlgCurve != null)
           {
-            MoveWindow(a->m_hDlgCurve->m_hWnd, 0, 28, client.right, client.bottom - 28, 1);
+            MoveWindow(self->m_hDlgCurve->m_hWnd, 0, 28, client.right, client.bottom - 28, 1);
           }
         }
 
         /// <summary>
         /// The number of 14-pixel text lines that fit the values window, at +132.
         /// </summary>
-        internal static unsafe void XYTextCountLines(CXYTextWnd* a)
+        internal static unsafe void XYTextCountLines(CXYTextWnd* self)
         {
-          *(int*)((byte*)a + 132) = (*(int*)((byte*)a + 128) - *(int*)((byte*)a + 120)) / 14;
+          *(int*)((byte*)self + 132) = (*(int*)((byte*)self + 128) - *(int*)((byte*)self + 120)) / 14;
         }
 
-        internal static unsafe void XYTextRedraw(CXYTextWnd* a)
+        internal static unsafe void XYTextRedraw(CXYTextWnd* self)
         {
-          InvalidateRect(a->m_hWnd, null, 1);
+          InvalidateRect(self->m_hWnd, null, 1);
         }
 
         internal static unsafe AFX_MSGMAP* XYTextGetThisMessageMap() =>
           xyTextMap != null ? xyTextMap : (xyTextMap = AfxMessageMap(null,
             new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CXYTextWnd*, uint, int, int, void>)&XYTextOnSize }));
 
-        internal static unsafe CXYTextWnd* XYTextConstructor(CXYTextWnd* a)
+        internal static unsafe CXYTextWnd* XYTextConstructor(CXYTextWnd* self)
         {
           if (xyTextVtbl == null)
           {
             xyTextVtbl = AfxNewVtbl("CXYTextWnd", null);
             xyTextVtbl->GetMessageMap = (delegate*<CXYTextWnd*, AFX_MSGMAP*>)&XYTextGetMessageMap;
           }
-          *(int*)a = (int)xyTextVtbl;
-          return a;
+          *(int*)self = (int)xyTextVtbl;
+          return self;
         }
 
-        internal static unsafe void XYPlotOnCurves(XYPlot* a, uint id) => XYPlotSetCurveCount(a, (int)(id - 37210u));
+        internal static unsafe void XYPlotOnCurves(XYPlot* self, uint id) => XYPlotSetCurveCount(self, (int)(id - 37210u));
 
         /// <summary>
         /// A cursor mode from the Curves/Cursor menu, shown as that mode's cursor.
         /// </summary>
-        internal static unsafe void XYPlotOnMode(XYPlot* a, uint id)
+        internal static unsafe void XYPlotOnMode(XYPlot* self, uint id)
         {
-          a->m_nModeSt = (int)(id - 37215u);
-          XYPlotSetModeCursor(a, a->m_nModeSt, 0);
+          self->m_nModeSt = (int)(id - 37215u);
+          XYPlotSetModeCursor(self, self->m_nModeSt, 0);
         }
 
         internal static unsafe AFX_MSGMAP* XYPlotGetThisMessageMap()
@@ -1699,36 +1699,36 @@ internal partial class Module1
         /// XYPlot::OnInitDialog: its menu (resource 130), its toolbar, the graph of the session
         /// and the values window (hidden until asked for).
         /// </summary>
-        internal static unsafe int XYPlotOnInitDialog(XYPlot* a)
+        internal static unsafe int XYPlotOnInitDialog(XYPlot* self)
         {
-          DialogOnInitDialog((CDialog*)a);
-          a->m_hMenu = LoadMenuA(null, (sbyte*)130);
-          SetMenu((int)a->m_hWnd, a->m_hMenu);
-          CreateToolBar(a->m_hWnd, 320, 1051, 1056, 1057, 1097, 1115, 1116, 1387, 37224);
+          DialogOnInitDialog((CDialog*)self);
+          self->m_hMenu = LoadMenuA(null, (sbyte*)130);
+          SetMenu((int)self->m_hWnd, self->m_hMenu);
+          CreateToolBar(self->m_hWnd, 320, 1051, 1056, 1057, 1097, 1115, 1116, 1387, 37224);
           tagRECT rect = default;
           rect.right = 320;
           rect.bottom = 200;
-          CWndCreate((CWnd*)a->m_hDlgCurve, null, &rect, (CWnd*)a, 1500u);
+          CWndCreate((CWnd*)self->m_hDlgCurve, null, &rect, (CWnd*)self, 1500u);
           var text = XYTextConstructor((CXYTextWnd*)@new((uint)sizeof(CXYTextWnd)));
-          CWndCreate((CWnd*)text, null, &rect, (CWnd*)a, 1501u);
+          CWndCreate((CWnd*)text, null, &rect, (CWnd*)self, 1501u);
           ShowWindow(text->m_hWnd, 0);
-          *(int*)((byte*)a + 33584) = (int)text->m_hWnd;
-          XYPlotLayoutGraph(a);
+          *(int*)((byte*)self + 33584) = (int)text->m_hWnd;
+          XYPlotLayoutGraph(self);
           return 1;
         }
 
         /// <summary>
         /// The XY plot of a session, for a log window (its cursors): one curve, normal mode.
         /// </summary>
-        internal static unsafe XYPlot* XYPlotConstructor(XYPlot* a, ClogDialg* logWindow, SESSIONREC* session)
+        internal static unsafe XYPlot* XYPlotConstructor(XYPlot* self, ClogDialg* logWindow, SESSIONREC* session)
         {
-          ToolDialog(a, ref xyPlotVtbl, "XYPlot", XYPlot.IDD, (delegate*<XYPlot*, AFX_MSGMAP*>)&XYPlotGetMessageMap, (delegate*<XYPlot*, CDataExchange*, void>)&XYPlotDoDataExchange, (delegate*<XYPlot*, int>)&XYPlotOnInitDialog);
+          ToolDialog(self, ref xyPlotVtbl, "XYPlot", XYPlot.IDD, (delegate*<XYPlot*, AFX_MSGMAP*>)&XYPlotGetMessageMap, (delegate*<XYPlot*, CDataExchange*, void>)&XYPlotDoDataExchange, (delegate*<XYPlot*, int>)&XYPlotOnInitDialog);
           xyPlotVtbl->PreTranslateMessage = (delegate*<XYPlot*, tagMSG*, int>)&XYPlotPreTranslateMessage;
-          a->m_dlgWindow = logWindow;
-          a->m_hDlgCurve = XYGraphConstructor((CXYGraphWnd*)@new((uint)sizeof(CXYGraphWnd)), session);
-          a->m_nCurveCount = 1;
-          a->m_bNormalModeFlag = 1;
-          return a;
+          self->m_dlgWindow = logWindow;
+          self->m_hDlgCurve = XYGraphConstructor((CXYGraphWnd*)@new((uint)sizeof(CXYGraphWnd)), session);
+          self->m_nCurveCount = 1;
+          self->m_bNormalModeFlag = 1;
+          return self;
         }
     
     /// <summary>The XY plot hides with its log window, shows again with it, and redraws when the log changes.</summary>

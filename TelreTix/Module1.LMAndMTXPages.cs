@@ -19,11 +19,11 @@ unsafe partial class Module1
     /// id, cut to 16 bits, at offset 12, stores the value at offset 12 of AfxGetModuleState at
     /// offset 96, and returns 1. Anything else returns 0 and writes nothing.
     /// </summary>
-    internal static unsafe int LMDacsetPageOnToolTipNotify(CLMDacsetPage* e, uint id, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe int LMDacsetPageOnToolTipNotify(CLMDacsetPage* self, uint id, tagNMHDR* pNMHDR, int* pResult)
     {
         int textId;
         uint ctrlId = unchecked((uint)(*(int*)((int)pNMHDR + 4)));
-        if (((*(int*)((int)pNMHDR + 100)) & 1) != 0 && ((*(int*)((int)e + 168)) == 0 || (*(int*)((int)e + 168)) == 1) && (((ctrlId = (uint)GetDlgCtrlID(((IntPtr)(int)ctrlId))) != 0u)))
+        if (((*(int*)((int)pNMHDR + 100)) & 1) != 0 && ((*(int*)((int)self + 168)) == 0 || (*(int*)((int)self + 168)) == 1) && (((ctrlId = (uint)GetDlgCtrlID(((IntPtr)(int)ctrlId))) != 0u)))
         {
             // The subtraction is unsigned, so IDs below 1000 wrap to large values and fall to the
             // default. For example, control 1148 gives case 148 and text 1123.
@@ -39,7 +39,7 @@ unsafe partial class Module1
                     textId = 1106;
                     // When the flag at offset 432 is zero, controls 1001, 1003, 1005 and 1006 use
                     // a second set of text ids.
-                    if ((*(int*)((int)e + 432)) == 0)
+                    if ((*(int*)((int)self + 432)) == 0)
                     {
                         textId = 1008;
                     }
@@ -48,7 +48,7 @@ unsafe partial class Module1
                 case 3u:
                 {
                     textId = 1108;
-                    if ((*(int*)((int)e + 432)) == 0)
+                    if ((*(int*)((int)self + 432)) == 0)
                     {
                         textId = 1126;
                     }
@@ -57,7 +57,7 @@ unsafe partial class Module1
                 case 5u:
                 {
                     textId = 1105;
-                    if ((*(int*)((int)e + 432)) == 0)
+                    if ((*(int*)((int)self + 432)) == 0)
                     {
                         textId = 1007;
                     }
@@ -66,7 +66,7 @@ unsafe partial class Module1
                 case 6u:
                 {
                     textId = 1107;
-                    if ((*(int*)((int)e + 432)) == 0)
+                    if ((*(int*)((int)self + 432)) == 0)
                     {
                         textId = 1125;
                     }
@@ -108,10 +108,10 @@ unsafe partial class Module1
     /// Marks the page modified unconditionally and passes 1 to EnableWindow for control 1000, the same two
     /// steps LMDacsetPageUpdateModified performs with a computed flag.
     /// </summary>
-    internal static unsafe void LMDacsetPageSetModified(CLMDacsetPage* e)
+    internal static unsafe void LMDacsetPageSetModified(CLMDacsetPage* self)
     {
-        *(int*)((int)e + 436) = 1;
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1000), 1);
+        *(int*)((int)self + 436) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1000), 1);
     }
 
     /// <summary>
@@ -164,12 +164,12 @@ unsafe partial class Module1
     /// shifts every compared field by 14. Any mismatch among the seven fields stores 1 at offset
     /// 436 and full equality stores 0; the same value is then passed to EnableWindow for control 1000.
     /// </summary>
-    internal static unsafe void LMDacsetPageUpdateModified(CLMDacsetPage* e)
+    internal static unsafe void LMDacsetPageUpdateModified(CLMDacsetPage* self)
     {
-        int index = *(int*)((int)e + 168);
-        CLMDacsetPage* current = (CLMDacsetPage*)((int)e + index * 14);
+        int index = *(int*)((int)self + 168);
+        CLMDacsetPage* current = (CLMDacsetPage*)((int)self + index * 14);
         int changed;
-        if ((*(short*)((int)current + 178) == *(short*)((int)current + 304)) && (*(short*)((int)current + 180) == *(short*)((int)current + 306)) && (*(short*)((int)current + 174) == *(short*)((int)current + 300)) && (*(short*)((int)current + 176) == *(short*)((int)current + 302)) && (*(ushort*)((int)e + (index + 13) * 14) == *(ushort*)((int)e + (index + 22) * 14)) && (*(ushort*)((int)current + 184) == *(ushort*)((int)current + 310)) && (*(sbyte*)((int)current + 172) == *(sbyte*)((int)current + 298)))
+        if ((*(short*)((int)current + 178) == *(short*)((int)current + 304)) && (*(short*)((int)current + 180) == *(short*)((int)current + 306)) && (*(short*)((int)current + 174) == *(short*)((int)current + 300)) && (*(short*)((int)current + 176) == *(short*)((int)current + 302)) && (*(ushort*)((int)self + (index + 13) * 14) == *(ushort*)((int)self + (index + 22) * 14)) && (*(ushort*)((int)current + 184) == *(ushort*)((int)current + 310)) && (*(sbyte*)((int)current + 172) == *(sbyte*)((int)current + 298)))
         {
             changed = 0;
         }
@@ -177,8 +177,8 @@ unsafe partial class Module1
         {
             changed = 1;
         }
-        *(int*)((int)e + 436) = changed;
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1000), changed);
+        *(int*)((int)self + 436) = changed;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1000), changed);
     }
 
     /// <summary>
@@ -187,7 +187,7 @@ unsafe partial class Module1
     /// 2047.5 + 0.5 = 2048, and "5" gives 4095. The count is stored only when changedat is not
     /// null, but LMDacsetPageUpdateModified and LMDacsetPageUpdateDisplay run either way and 1 is returned.
     /// </summary>
-    internal static unsafe int LMDacsetPageSetLevelFromText(CLMDacsetPage* e, sbyte* thestr, ushort* changedat)
+    internal static unsafe int LMDacsetPageSetLevelFromText(CLMDacsetPage* self, sbyte* thestr, ushort* changedat)
     {
         float textnum = textToFloat(thestr);
         if ((textnum < 0f) || (textnum > 5f))
@@ -202,8 +202,8 @@ unsafe partial class Module1
             {
                 *(short*)changedat = unchecked((short)((int)counts));
             }
-            LMDacsetPageUpdateModified(e);
-            LMDacsetPageUpdateDisplay(e);
+            LMDacsetPageUpdateModified(self);
+            LMDacsetPageUpdateDisplay(self);
             return 1;
         }
     }
@@ -214,7 +214,7 @@ unsafe partial class Module1
     /// and 2 go unchanged to offsets 2 and 4. The old words at offsets 4 and 6 are multiplied by 4
     /// into offsets 6 and 8.
     /// </summary>
-    internal static unsafe void LMDacsetPageDacOldToNew(CLMDacsetPage* e, DACSETSTRUCT* olddac, DACADVSETTING* olddadv, DACSETSTRUCT2* newdac)
+    internal static unsafe void LMDacsetPageDacOldToNew(CLMDacsetPage* self, DACSETSTRUCT* olddac, DACADVSETTING* olddadv, DACSETSTRUCT2* newdac)
     {
         if ((newdac) != null)
         {
@@ -255,7 +255,7 @@ unsafe partial class Module1
     /// copied words are clamped to 500..1523, so 1600 gives 1523 and 400 gives 500. The words at
     /// offsets 6 and 8 are divided by 4 with signed division, which reverses LMDacsetPageDacOldToNew's multiply by 4.
     /// </summary>
-    internal static unsafe void LMDacsetPageDacNewToOld(CLMDacsetPage* e, DACSETSTRUCT2* newdac, DACSETSTRUCT* olddac, DACADVSETTING* olddadv)
+    internal static unsafe void LMDacsetPageDacNewToOld(CLMDacsetPage* self, DACSETSTRUCT2* newdac, DACSETSTRUCT* olddac, DACADVSETTING* olddadv)
     {
         if ((newdac) != null)
         {
@@ -309,27 +309,27 @@ unsafe partial class Module1
     /// <summary>
     /// Sets the modified flag at offset 436 and passes 1 to EnableWindow for control 1000.
     /// </summary>
-    internal static unsafe void LMDacsetPageMarkModified(CLMDacsetPage* e)
+    internal static unsafe void LMDacsetPageMarkModified(CLMDacsetPage* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1000), 1);
-        *(int*)((int)e + 436) = 1;
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1000), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1000), 1);
+        *(int*)((int)self + 436) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1000), 1);
     }
 
-    internal static unsafe void LMDacsetPageOnUnused(CLMDacsetPage* e)
-    {
-    }
-
-    internal static unsafe void LMInfoDestructor(CLMInfo* e)
-    {
-        DialogDestructor((CDialog*)e);
-    }
-
-    internal static unsafe void LMInfoDoDataExchange(CLMInfo* e, CDataExchange* pDX)
+    internal static unsafe void LMDacsetPageOnUnused(CLMDacsetPage* self)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* LMInfoGetMessageMap(CLMInfo* e)
+    internal static unsafe void LMInfoDestructor(CLMInfo* self)
+    {
+        DialogDestructor((CDialog*)self);
+    }
+
+    internal static unsafe void LMInfoDoDataExchange(CLMInfo* self, CDataExchange* pDX)
+    {
+    }
+
+    internal static unsafe AFX_MSGMAP* LMInfoGetMessageMap(CLMInfo* self)
     {
         return LMInfoGetThisMessageMap();
     }
@@ -340,10 +340,10 @@ unsafe partial class Module1
     /// selection. Any other value v sends message 334 with index v - 1, so a 1 selects the first
     /// entry.
     /// </summary>
-    internal static unsafe void LMInfoShowSensorRange(CLMInfo* e)
+    internal static unsafe void LMInfoShowSensorRange(CLMInfo* self)
     {
-        CComboBox* rangeCombo = (CComboBox*)CWndGetDlgItem((CWnd*)e, 1081);
-        sbyte* range = (sbyte*)((int)e + 148);
+        CComboBox* rangeCombo = (CComboBox*)CWndGetDlgItem((CWnd*)self, 1081);
+        sbyte* range = (sbyte*)((int)self + 148);
         *range = 3;
 
         sbyte sensorrange;
@@ -357,26 +357,26 @@ unsafe partial class Module1
         }
     }
 
-    internal static unsafe void SensorWarningDestructor(CSensorWarning* e)
+    internal static unsafe void SensorWarningDestructor(CSensorWarning* self)
     {
-        DialogDestructor((CDialog*)e);
+        DialogDestructor((CDialog*)self);
     }
 
-    internal static unsafe void LMInfoOnUnusedA(CLMInfo* e)
-    {
-    }
-
-    internal static unsafe void LMInfoOnUnusedB(CLMInfo* e)
+    internal static unsafe void LMInfoOnUnusedA(CLMInfo* self)
     {
     }
 
-    internal static unsafe void LMInfoOnUnusedC(CLMInfo* e)
+    internal static unsafe void LMInfoOnUnusedB(CLMInfo* self)
     {
     }
 
-    internal static unsafe void LMInfoOnCancel(CLMInfo* e)
+    internal static unsafe void LMInfoOnUnusedC(CLMInfo* self)
     {
-        DialogOnCancel((CDialog*)e);
+    }
+
+    internal static unsafe void LMInfoOnCancel(CLMInfo* self)
+    {
+        DialogOnCancel((CDialog*)self);
     }
 
     /// <summary>
@@ -414,16 +414,16 @@ unsafe partial class Module1
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void LMMainpageDoDataExchange(CLMMainpage* e, CDataExchange* pDX)
+    internal static unsafe void LMMainpageDoDataExchange(CLMMainpage* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* LMMainpageGetMessageMap(CLMMainpage* e)
+    internal static unsafe AFX_MSGMAP* LMMainpageGetMessageMap(CLMMainpage* self)
     {
         return LMMainpageGetThisMessageMap();
     }
 
-    internal static unsafe void LMMainpageOnUnused(CLMMainpage* e)
+    internal static unsafe void LMMainpageOnUnused(CLMMainpage* self)
     {
     }
 
@@ -431,7 +431,7 @@ unsafe partial class Module1
     /// Forwards to BitBlt using the handle stored at offset 4 of each device context object. A null
     /// source object passes a null source handle instead of being read.
     /// </summary>
-    internal static unsafe int CDCBitBlt(CDC* e, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
+    internal static unsafe int CDCBitBlt(CDC* self, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
     {
         HDC__* sourceDc;
         if (pSrcDC == null)
@@ -442,7 +442,7 @@ unsafe partial class Module1
         {
             sourceDc = (HDC__*)(*(int*)((int)pSrcDC + 4));
         }
-        return BitBlt(*(int*)((int)e + 4), x, y, nWidth, nHeight, sourceDc, xSrc, ySrc, dwRop);
+        return BitBlt(*(int*)((int)self + 4), x, y, nWidth, nHeight, sourceDc, xSrc, ySrc, dwRop);
     }
 
     /// <summary>
@@ -595,9 +595,9 @@ unsafe partial class Module1
     /// released with FreeIndescr only when both the count at offset 36 and the pointer at offset 32
     /// are nonzero. LogChainSetCurrentEntry is then called with null.
     /// </summary>
-    internal static unsafe void LogChainResetEntry(LogChain* e, LOGENTRY* entry)
+    internal static unsafe void LogChainResetEntry(LogChain* self, LOGENTRY* entry)
     {
-        LogChainSetCurrentEntry(e, entry);
+        LogChainSetCurrentEntry(self, entry);
         *(int*)entry = 255;
         *(int*)((int)entry + 20) = 0;
         *(int*)((int)entry + 24) = 255;
@@ -610,7 +610,7 @@ unsafe partial class Module1
                 FreeIndescr(descriptions, count);
             }
         }
-        LogChainSetCurrentEntry(e, (LOGENTRY*)null);
+        LogChainSetCurrentEntry(self, (LOGENTRY*)null);
     }
 
     /// <summary>
@@ -618,9 +618,9 @@ unsafe partial class Module1
     /// passed to the name-based LogChainFindEntry overload; offset 120 is where NewInputToOld and LogChainRenameEntry keep an
     /// input record's 8-byte name. Channel 2 reads the pointer at offset 532.
     /// </summary>
-    internal static unsafe LOGENTRY* LogChainFindEntry(LogChain* e, int channel)
+    internal static unsafe LOGENTRY* LogChainFindEntry(LogChain* self, int channel)
     {
-        return LogChainFindEntry(e, (sbyte*)(*(int*)((int)e + channel * 4 + 524) + 120));
+        return LogChainFindEntry(self, (sbyte*)(*(int*)((int)self + channel * 4 + 524) + 120));
     }
 
     /// <summary>
@@ -629,9 +629,9 @@ unsafe partial class Module1
     /// bytes apart, and the count at offset 36 is reread on each pass. Nothing changes when no
     /// entry matches or when the count or pointer is zero.
     /// </summary>
-    internal static unsafe void LogChainRenameEntry(LogChain* e, sbyte* newname, sbyte* oldname)
+    internal static unsafe void LogChainRenameEntry(LogChain* self, sbyte* newname, sbyte* oldname)
     {
-        LOGENTRY* entry = LogChainFindEntry(e, (sbyte*)oldname);
+        LOGENTRY* entry = LogChainFindEntry(self, (sbyte*)oldname);
         if ((entry) != null)
         {
             strncpy((sbyte*)((int)entry + 4), (sbyte*)newname, 8u);
@@ -664,11 +664,11 @@ unsafe partial class Module1
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void MtsDeviceSetPageDoDataExchange(mtsDeviceSetPage* e, CDataExchange* pDX)
+    internal static unsafe void MtsDeviceSetPageDoDataExchange(mtsDeviceSetPage* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* MtsDeviceSetPageGetMessageMap(mtsDeviceSetPage* e)
+    internal static unsafe AFX_MSGMAP* MtsDeviceSetPageGetMessageMap(mtsDeviceSetPage* self)
     {
         return MtsDeviceSetPageGetThisMessageMap();
     }
@@ -678,11 +678,11 @@ unsafe partial class Module1
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void MTSLinkSetPageDoDataExchange(MTSLinkSetPage* e, CDataExchange* pDX)
+    internal static unsafe void MTSLinkSetPageDoDataExchange(MTSLinkSetPage* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* MTSLinkSetPageGetMessageMap(MTSLinkSetPage* e)
+    internal static unsafe AFX_MSGMAP* MTSLinkSetPageGetMessageMap(MTSLinkSetPage* self)
     {
         return MTSLinkSetPageGetThisMessageMap();
     }
@@ -691,33 +691,33 @@ unsafe partial class Module1
     /// When the flag at offset 168 is set, shows message 1249 and runs MTSLinkSetPageSaveLink only if AfxMessageBox
     /// returns 6. In every case the return value comes from PropertyPageOnKillActive.
     /// </summary>
-    internal static unsafe int MTSLinkSetPageOnKillActive(MTSLinkSetPage* e)
+    internal static unsafe int MTSLinkSetPageOnKillActive(MTSLinkSetPage* self)
     {
-        if ((*(int*)((int)e + 168)) != 0 && AfxMessageBox(1249u, 4u, uint.MaxValue) == 6)
+        if ((*(int*)((int)self + 168)) != 0 && AfxMessageBox(1249u, 4u, uint.MaxValue) == 6)
         {
-            MTSLinkSetPageSaveLink(e);
+            MTSLinkSetPageSaveLink(self);
         }
-        return PropertyPageOnKillActive((CPropertyPage*)e);
+        return PropertyPageOnKillActive((CPropertyPage*)self);
     }
 
     /// <summary>
     /// Sends message 334 with the byte at offset 172 to control 1629's window, whose handle is at
     /// offset 32, then runs cup.
     /// </summary>
-    internal static unsafe void MTSLinkSetPageShowLink(MTSLinkSetPage* e)
+    internal static unsafe void MTSLinkSetPageShowLink(MTSLinkSetPage* self)
     {
-        SendMessageA(*(int*)((int)CWndGetDlgItem((CWnd*)e, 1629) + 32), 334u, *(byte*)((int)e + 172), 0);
-        MTSLinkSetPageSetModified(e);
+        SendMessageA(*(int*)((int)CWndGetDlgItem((CWnd*)self, 1629) + 32), 334u, *(byte*)((int)self + 172), 0);
+        MTSLinkSetPageSetModified(self);
     }
 
     /// <summary>
     /// Stores the result of message 327 on control 1629 at offset 172 before calling MTSLinkSetPageShowLink. MTSLinkSetPageShowLink reads
     /// that byte and sends it back, so the store must come first.
     /// </summary>
-    internal static unsafe void MTSLinkSetPageOnSelChangeLink(MTSLinkSetPage* e)
+    internal static unsafe void MTSLinkSetPageOnSelChangeLink(MTSLinkSetPage* self)
     {
-        *(sbyte*)((int)e + 172) = (sbyte)SendDlgItemMessage((CWnd*)e, 1629, 327u, 0u, 0);
-        MTSLinkSetPageShowLink(e);
+        *(sbyte*)((int)self + 172) = (sbyte)SendDlgItemMessage((CWnd*)self, 1629, 327u, 0u, 0);
+        MTSLinkSetPageShowLink(self);
     }
 
     internal static unsafe CRuntimeClass* CMTXABGetBaseClass()
@@ -725,11 +725,11 @@ unsafe partial class Module1
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXABDoDataExchange(CMTXAB* e, CDataExchange* pDX)
+    internal static unsafe void CMTXABDoDataExchange(CMTXAB* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXABGetMessageMap(CMTXAB* e)
+    internal static unsafe AFX_MSGMAP* CMTXABGetMessageMap(CMTXAB* self)
     {
         return CMTXABGetThisMessageMap();
     }
@@ -738,10 +738,10 @@ unsafe partial class Module1
     /// Change handler: sets the byte flag at offset 168 and passes 1 to EnableWindow for control 1375. The
     /// page's apply handler resets both.
     /// </summary>
-    internal static unsafe void CMTXABOnCheck1401(CMTXAB* e)
+    internal static unsafe void CMTXABOnCheck1401(CMTXAB* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
     internal static unsafe CRuntimeClass* CMTXAEGetBaseClass()
@@ -749,31 +749,31 @@ unsafe partial class Module1
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXAEDoDataExchange(CMTXAE* e, CDataExchange* pDX)
+    internal static unsafe void CMTXAEDoDataExchange(CMTXAE* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXAEGetMessageMap(CMTXAE* e)
+    internal static unsafe AFX_MSGMAP* CMTXAEGetMessageMap(CMTXAE* self)
     {
         return CMTXAEGetThisMessageMap();
     }
 
-    internal static unsafe void CMTXAEOnCheck1401(CMTXAE* e)
+    internal static unsafe void CMTXAEOnCheck1401(CMTXAE* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
     /// <summary>
     /// Runs CMTXAESaveSettings first, then passes 0 to EnableWindow for control 1375, clears the flag and returns PropertyPageOnApply's
     /// result. CMTXAPOnApply, CMTXATOnApply and CMTXBDispOnApply follow the same order.
     /// </summary>
-    internal static unsafe int CMTXAEOnApply(CMTXAE* e)
+    internal static unsafe int CMTXAEOnApply(CMTXAE* self)
     {
-        CMTXAESaveSettings(e);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
-        *(sbyte*)((int)e + 168) = 0;
-        return PropertyPageOnApply((CPropertyPage*)e);
+        CMTXAESaveSettings(self);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
+        *(sbyte*)((int)self + 168) = 0;
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
     internal static unsafe CRuntimeClass* CMTXAPGetBaseClass()
@@ -781,30 +781,30 @@ unsafe partial class Module1
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXAPDoDataExchange(CMTXAP* e, CDataExchange* pDX)
+    internal static unsafe void CMTXAPDoDataExchange(CMTXAP* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXAPGetMessageMap(CMTXAP* e)
+    internal static unsafe AFX_MSGMAP* CMTXAPGetMessageMap(CMTXAP* self)
     {
         return CMTXAPGetThisMessageMap();
     }
 
-    internal static unsafe void CMTXAPOnCheck1401(CMTXAP* e)
+    internal static unsafe void CMTXAPOnCheck1401(CMTXAP* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
     /// <summary>
     /// Follows the same sequence as CMTXAEOnApply, with CMTXAPSaveSettings doing the first step.
     /// </summary>
-    internal static unsafe int CMTXAPOnApply(CMTXAP* e)
+    internal static unsafe int CMTXAPOnApply(CMTXAP* self)
     {
-        CMTXAPSaveSettings(e);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
-        *(sbyte*)((int)e + 168) = 0;
-        return PropertyPageOnApply((CPropertyPage*)e);
+        CMTXAPSaveSettings(self);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
+        *(sbyte*)((int)self + 168) = 0;
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
     internal static unsafe CRuntimeClass* CMTXATGetBaseClass()
@@ -812,30 +812,30 @@ unsafe partial class Module1
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXATDoDataExchange(CMTXAT* e, CDataExchange* pDX)
+    internal static unsafe void CMTXATDoDataExchange(CMTXAT* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXATGetMessageMap(CMTXAT* e)
+    internal static unsafe AFX_MSGMAP* CMTXATGetMessageMap(CMTXAT* self)
     {
         return CMTXATGetThisMessageMap();
     }
 
-    internal static unsafe void CMTXATOnCheck1401(CMTXAT* e)
+    internal static unsafe void CMTXATOnCheck1401(CMTXAT* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
     /// <summary>
     /// Follows the same sequence as CMTXAEOnApply, with CMTXATSaveSettings doing the first step.
     /// </summary>
-    internal static unsafe int CMTXATOnApply(CMTXAT* e)
+    internal static unsafe int CMTXATOnApply(CMTXAT* self)
     {
-        CMTXATSaveSettings(e);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
-        *(sbyte*)((int)e + 168) = 0;
-        return PropertyPageOnApply((CPropertyPage*)e);
+        CMTXATSaveSettings(self);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
+        *(sbyte*)((int)self + 168) = 0;
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
     internal static unsafe CRuntimeClass* CMTXBBoostGetBaseClass()
@@ -843,11 +843,11 @@ unsafe partial class Module1
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXBBoostDoDataExchange(CMTXBBoost* e, CDataExchange* pDX)
+    internal static unsafe void CMTXBBoostDoDataExchange(CMTXBBoost* self, CDataExchange* pDX)
     {
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXBBoostGetMessageMap(CMTXBBoost* e)
+    internal static unsafe AFX_MSGMAP* CMTXBBoostGetMessageMap(CMTXBBoost* self)
     {
         return CMTXBBoostGetThisMessageMap();
     }
@@ -855,10 +855,10 @@ unsafe partial class Module1
     /// <summary>
     /// Unlike the other pages, this handler writes the flag at offset 168 as a full int.
     /// </summary>
-    internal static unsafe void CMTXBBoostOnCheck1401(CMTXBBoost* e)
+    internal static unsafe void CMTXBBoostOnCheck1401(CMTXBBoost* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((int)self + 168) = 1;
     }
 
     internal static unsafe CRuntimeClass* CMTXBDispGetBaseClass()
@@ -866,7 +866,7 @@ unsafe partial class Module1
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXBDispDoDataExchange(CMTXBDisp* e, CDataExchange* pDX)
+    internal static unsafe void CMTXBDispDoDataExchange(CMTXBDisp* self, CDataExchange* pDX)
     {
 
     }
@@ -875,15 +875,15 @@ unsafe partial class Module1
     /// Runs CMTXBDispSaveSettings, then passes 0 to EnableWindow for control 1375 and clears the flag at offset 168 before
     /// returning PropertyPageOnApply's result.
     /// </summary>
-    internal static unsafe int CMTXBDispOnApply(CMTXBDisp* e)
+    internal static unsafe int CMTXBDispOnApply(CMTXBDisp* self)
     {
-        CMTXBDispSaveSettings(e);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
-        *(sbyte*)((int)e + 168) = 0;
-        return PropertyPageOnApply((CPropertyPage*)e);
+        CMTXBDispSaveSettings(self);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
+        *(sbyte*)((int)self + 168) = 0;
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXBDispGetMessageMap(CMTXBDisp* e)
+    internal static unsafe AFX_MSGMAP* CMTXBDispGetMessageMap(CMTXBDisp* self)
     {
         return CMTXBDispGetThisMessageMap();
     }
@@ -892,52 +892,52 @@ unsafe partial class Module1
     /// One of several handlers on this page with identical bodies: each sets the flag at offset 168
     /// and passes 1 to EnableWindow for control 1375.
     /// </summary>
-    internal static unsafe void CMTXBDispOnCheck1401(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1401(CMTXBDisp* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXBDispOnCheck1402(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1402(CMTXBDisp* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXBDispOnCheck1403(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1403(CMTXBDisp* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXBDispOnCheck1404(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1404(CMTXBDisp* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXBDispOnCheck1405(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1405(CMTXBDisp* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXBDispOnCheck1406(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1406(CMTXBDisp* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXBDispOnCheck1407(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1407(CMTXBDisp* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXBDispOnCheck1408(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1408(CMTXBDisp* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
     /// <summary>
@@ -946,51 +946,51 @@ unsafe partial class Module1
     /// nonzero result swaps every one of those values. The modified flag is then set as in the
     /// other handlers.
     /// </summary>
-    internal static unsafe void CMTXBDispOnSelChange1425(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnSelChange1425(CMTXBDisp* self)
     {
-        if (unchecked((ushort)SendDlgItemMessage((CWnd*)e, 1425, 327u, 0u, 0)) == 0)
+        if (unchecked((ushort)SendDlgItemMessage((CWnd*)self, 1425, 327u, 0u, 0)) == 0)
         {
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1426), 0);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1410), 0);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1401), 1);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1405), 1);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1406), 1);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1402), 1);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1403), 0);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1407), 0);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1408), 0);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1404), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1426), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1410), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1401), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1405), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1406), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1402), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1403), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1407), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1408), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1404), 0);
         }
         else
         {
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1426), 1);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1410), 1);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1401), 0);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1405), 0);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1406), 0);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1402), 0);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1403), 1);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1407), 1);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1408), 1);
-            EnableWindow(CWndGetDlgItem((CWnd*)e, 1404), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1426), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1410), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1401), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1405), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1406), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1402), 0);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1403), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1407), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1408), 1);
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1404), 1);
         }
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
     /// <summary>
     /// Uses the same change handling as CMTXBDispOnCheck1401.
     /// </summary>
-    internal static unsafe void CMTXBDispOnCheck1410(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1410(CMTXBDisp* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXBDispOnCheck1426(CMTXBDisp* e)
+    internal static unsafe void CMTXBDispOnCheck1426(CMTXBDisp* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(sbyte*)((int)e + 168) = 1;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(sbyte*)((int)self + 168) = 1;
     }
 
     internal static unsafe CRuntimeClass* CMTXBRPMGetBaseClass()
@@ -998,7 +998,7 @@ unsafe partial class Module1
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXBRPMDoDataExchange(CMTXBRPM* e, CDataExchange* pDX)
+    internal static unsafe void CMTXBRPMDoDataExchange(CMTXBRPM* self, CDataExchange* pDX)
     {
     }
 
@@ -1009,12 +1009,12 @@ unsafe partial class Module1
     internal static double ais = 14.7;
 
     /// <summary>The selected output's levels (+6 and +8 of its record) in volts in 1001 and 1003, the output in 1148.</summary>
-    internal static unsafe void LMDacsetPageUpdateDisplay(CLMDacsetPage* e)
+    internal static unsafe void LMDacsetPageUpdateDisplay(CLMDacsetPage* self)
     {
-        var record = (byte*)e + 172 + 14 * *(int*)((int)e + 168);
-        SendDlgItemMessage((CWnd*)e, 1148, 334u, (uint)*(int*)((int)e + 168), 0);
-        DlgItemVolts((CWnd*)e, 1001, *(ushort*)(record + 6) & 4095);
-        DlgItemVolts((CWnd*)e, 1003, *(ushort*)(record + 8) & 4095);
+        var record = (byte*)self + 172 + 14 * *(int*)((int)self + 168);
+        SendDlgItemMessage((CWnd*)self, 1148, 334u, (uint)*(int*)((int)self + 168), 0);
+        DlgItemVolts((CWnd*)self, 1001, *(ushort*)(record + 6) & 4095);
+        DlgItemVolts((CWnd*)self, 1003, *(ushort*)(record + 8) & 4095);
     }
 
     /// <summary>Sends a command with its data (sendbuff, slen) to the unit and reads rlen reply bytes: 1 when they came.</summary>
@@ -1030,44 +1030,44 @@ unsafe partial class Module1
     /// <summary>A record loaded from the unit: cmd sent with no data, the reply read into the record; 1 when it came.</summary>
     internal static unsafe int UnitLoad(int cmd, void* record, int length) => SendSerial1(cmd, 0, 0, (byte*)record, length);
 
-    internal static unsafe CLMInfo* LMInfoConstructor(CLMInfo* e)
+    internal static unsafe CLMInfo* LMInfoConstructor(CLMInfo* self)
     {
-        DialogConstructor((CDialog*)e, CLMInfo.IDD, null);
-        AfxVtbl* vt = ClassVtbl("CLMInfo", e, (delegate*<CLMInfo*, AFX_MSGMAP*>)&LMInfoGetMessageMap, (delegate*<CLMInfo*, CDataExchange*, void>)&LMInfoDoDataExchange);
+        DialogConstructor((CDialog*)self, CLMInfo.IDD, null);
+        AfxVtbl* vt = ClassVtbl("CLMInfo", self, (delegate*<CLMInfo*, AFX_MSGMAP*>)&LMInfoGetMessageMap, (delegate*<CLMInfo*, CDataExchange*, void>)&LMInfoDoDataExchange);
         vt->OnInitDialog = (delegate*<CLMInfo*, int>)&LMInfoOnInitDialog;
         vt->OnCancel = (delegate*<CLMInfo*, void>)&LMInfoOnCancel;
-        return e;
+        return self;
     }
 
     /// <summary>The dialog shows the sensor range that the unit reports.</summary>
-    internal static unsafe int LMInfoOnInitDialog(CLMInfo* e)
+    internal static unsafe int LMInfoOnInitDialog(CLMInfo* self)
     {
-        DialogOnInitDialog((CDialog*)e);
-        LMInfoShowSensorRange(e);
+        DialogOnInitDialog((CDialog*)self);
+        LMInfoShowSensorRange(self);
         return 1;
     }
 
     internal static unsafe AFX_MSGMAP* LMInfoGetThisMessageMap() => ClassMap("CLMInfo");
 
-    internal static unsafe CSensorWarning* SensorWarningConstructor(CSensorWarning* e)
+    internal static unsafe CSensorWarning* SensorWarningConstructor(CSensorWarning* self)
     {
-        DialogConstructor((CDialog*)e, CSensorWarning.IDD, null);
-        ClassVtbl("CSensorWarning", e, null, null);
-        return e;
+        DialogConstructor((CDialog*)self, CSensorWarning.IDD, null);
+        ClassVtbl("CSensorWarning", self, null, null);
+        return self;
     }
 
-    internal static unsafe CLMMainpage* LMMainpageConstructor(CLMMainpage* e, int nIDCaption)
+    internal static unsafe CLMMainpage* LMMainpageConstructor(CLMMainpage* self, int nIDCaption)
     {
-        PropertyPageConstructor((CPropertyPage*)e, CLMMainpage.IDD, (uint)nIDCaption, 0);
-        ClassVtbl("CLMMainpage", e, (delegate*<CLMMainpage*, AFX_MSGMAP*>)&LMMainpageGetMessageMap, (delegate*<CLMMainpage*, CDataExchange*, void>)&LMMainpageDoDataExchange);
-        return e;
+        PropertyPageConstructor((CPropertyPage*)self, CLMMainpage.IDD, (uint)nIDCaption, 0);
+        ClassVtbl("CLMMainpage", self, (delegate*<CLMMainpage*, AFX_MSGMAP*>)&LMMainpageGetMessageMap, (delegate*<CLMMainpage*, CDataExchange*, void>)&LMMainpageDoDataExchange);
+        return self;
     }
 
     internal static unsafe AFX_MSGMAP* LMMainpageGetThisMessageMap() => ClassMap("CLMMainpage",
         RangeEntry(1430, 1433, (delegate*<CLMMainpage*, uint, void>)&LMMainpageOnOpen));
 
     /// <summary>Buttons 1430 to 1433 open sensor info, the first diode's LED colour (from the unit's LED record when it is that diode's), AFR and the sensor warning.</summary>
-    internal static unsafe void LMMainpageOnOpen(CLMMainpage* e, uint id)
+    internal static unsafe void LMMainpageOnOpen(CLMMainpage* self, uint id)
     {
         if (ledColors == null) ledColors = (ushort*)calloc(4u, 2u);
         CDialog* dialog;
@@ -1098,16 +1098,16 @@ unsafe partial class Module1
     }
 
     /// <summary>The chain's current entry (+520): the entry being changed, or none.</summary>
-    internal static unsafe void LogChainSetCurrentEntry(LogChain* e, LOGENTRY* entry)
+    internal static unsafe void LogChainSetCurrentEntry(LogChain* self, LOGENTRY* entry)
     {
-        *(int*)((int)e + 520) = (int)entry;
+        *(int*)((int)self + 520) = (int)entry;
     }
 
     /// <summary>The chain's entry (of 13 from +0) whose name at +4 is name, up to 8 characters; null when none.</summary>
-    internal static unsafe LOGENTRY* LogChainFindEntry(LogChain* e, sbyte* name)
+    internal static unsafe LOGENTRY* LogChainFindEntry(LogChain* self, sbyte* name)
     {
         for (int index = 0; index < 13; index++)
-            if (strncmp((sbyte*)((int)e + index * 40 + 4), name, 8u) == 0) return (LOGENTRY*)((int)e + index * 40);
+            if (strncmp((sbyte*)((int)self + index * 40 + 4), name, 8u) == 0) return (LOGENTRY*)((int)self + index * 40);
         return null;
     }
 
@@ -1122,21 +1122,21 @@ unsafe partial class Module1
         (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1403, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1404, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1405, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1406,
         (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1407, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1408, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1410, (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnCheck1426,
         (nint)(delegate*<CMTXBDisp*, void>)&CMTXBDispOnSelChange1425);
-    internal static unsafe void CMTXAESaveSettings(CMTXAE* e) => DevicePageTransfer((CWnd*)e, 1);
-    internal static unsafe void CMTXAPSaveSettings(CMTXAP* e) => DevicePageTransfer((CWnd*)e, 1);
-    internal static unsafe void CMTXATSaveSettings(CMTXAT* e) => DevicePageTransfer((CWnd*)e, 1);
-    internal static unsafe void CMTXBDispSaveSettings(CMTXBDisp* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe void CMTXAESaveSettings(CMTXAE* self) => DevicePageTransfer((CWnd*)self, 1);
+    internal static unsafe void CMTXAPSaveSettings(CMTXAP* self) => DevicePageTransfer((CWnd*)self, 1);
+    internal static unsafe void CMTXATSaveSettings(CMTXAT* self) => DevicePageTransfer((CWnd*)self, 1);
+    internal static unsafe void CMTXBDispSaveSettings(CMTXBDisp* self) => DevicePageTransfer((CWnd*)self, 1);
 
     /// <summary>The link (+172) to the unit; the page is clean again.</summary>
-    internal static unsafe void MTSLinkSetPageSaveLink(MTSLinkSetPage* e)
+    internal static unsafe void MTSLinkSetPageSaveLink(MTSLinkSetPage* self)
     {
-        UnitSave((int)MTSLinkSetPage.CMD, (byte*)e + 172, 1);
-        *(int*)((int)e + 168) = 0;
+        UnitSave((int)MTSLinkSetPage.CMD, (byte*)self + 172, 1);
+        *(int*)((int)self + 168) = 0;
     }
 
     /// <summary>A new link marks the page modified.</summary>
-    internal static unsafe void MTSLinkSetPageSetModified(MTSLinkSetPage* e)
+    internal static unsafe void MTSLinkSetPageSetModified(MTSLinkSetPage* self)
     {
-        *(int*)((int)e + 168) = 1;
+        *(int*)((int)self + 168) = 1;
     }
 }

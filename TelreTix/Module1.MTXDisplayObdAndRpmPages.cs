@@ -1,12 +1,12 @@
 internal partial class Module1 {
-    internal static unsafe int CMTXBRPMOnApply(CMTXBRPM* e) {
-        CMTXBRPMSaveSettings(e);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
-        *(int*)((nint)e + 168) = 0;
-        return PropertyPageOnApply((CPropertyPage*)e);
+    internal static unsafe int CMTXBRPMOnApply(CMTXBRPM* self) {
+        CMTXBRPMSaveSettings(self);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
+        *(int*)((nint)self + 168) = 0;
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXBRPMGetMessageMap(CMTXBRPM* e) {
+    internal static unsafe AFX_MSGMAP* CMTXBRPMGetMessageMap(CMTXBRPM* self) {
         return CMTXBRPMGetThisMessageMap();
     }
 
@@ -15,17 +15,17 @@ internal partial class Module1 {
     /// that window goes to EnableWindow with 1, and the int at offset 168 is set to 1. CMTXBRPMOnApply clears the same
     /// flag, so it stays 1 until that routine runs again.
     /// </summary>
-    internal static unsafe void CMTXBRPMOnCheck1401(CMTXBRPM* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXBRPMOnCheck1401(CMTXBRPM* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
     /// <summary>
     /// Identical body to CMTXBRPMOnCheck1401, kept as a separate handler with the same effect.
     /// </summary>
-    internal static unsafe void CMTXBRPMOnCheck1402(CMTXBRPM* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXBRPMOnCheck1402(CMTXBRPM* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
     /// <summary>
@@ -39,7 +39,7 @@ internal partial class Module1 {
     /// <summary>
     /// The body is empty and pDX is never read, so nothing on this page is exchanged through it.
     /// </summary>
-    internal static unsafe void CMTXE_EGTDoDataExchange(CMTXE_EGT* e, CDataExchange* pDX) {
+    internal static unsafe void CMTXE_EGTDoDataExchange(CMTXE_EGT* self, CDataExchange* pDX) {
         
     }
 
@@ -47,14 +47,14 @@ internal partial class Module1 {
     /// Same order as CMTXBRPMOnApply: CMTXE_EGTSaveSettings runs first, then window 1375 goes to EnableWindow with 0 and the flag at 168
     /// is cleared. The page's result is whatever PropertyPageOnApply returns.
     /// </summary>
-    internal static unsafe int CMTXE_EGTOnApply(CMTXE_EGT* e) {
-        CMTXE_EGTSaveSettings(e);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
-        *(int*)((nint)e + 168) = 0;
-        return PropertyPageOnApply((CPropertyPage*)e);
+    internal static unsafe int CMTXE_EGTOnApply(CMTXE_EGT* self) {
+        CMTXE_EGTSaveSettings(self);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
+        *(int*)((nint)self + 168) = 0;
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXE_EGTGetMessageMap(CMTXE_EGT* e) {
+    internal static unsafe AFX_MSGMAP* CMTXE_EGTGetMessageMap(CMTXE_EGT* self) {
         return CMTXE_EGTGetThisMessageMap();
     }
 
@@ -62,40 +62,40 @@ internal partial class Module1 {
     /// This is the first of five CMTXE_EGT handlers, das to CMTXE_EGTOnCheck1405, with identical bodies. Any one of
     /// them sets the flag at 168 to 1 and passes window 1375 to EnableWindow with 1.
     /// </summary>
-    internal static unsafe void CMTXE_EGTOnCheck1401(CMTXE_EGT* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXE_EGTOnCheck1401(CMTXE_EGT* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXE_EGTOnCheck1402(CMTXE_EGT* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXE_EGTOnCheck1402(CMTXE_EGT* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXE_EGTOnCheck1403(CMTXE_EGT* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXE_EGTOnCheck1403(CMTXE_EGT* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXE_EGTOnCheck1404(CMTXE_EGT* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXE_EGTOnCheck1404(CMTXE_EGT* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXE_EGTOnCheck1405(CMTXE_EGT* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXE_EGTOnCheck1405(CMTXE_EGT* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
     internal static unsafe CRuntimeClass* CMTXFTempGetBaseClass() {
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXFTempDoDataExchange(CMTXFTemp* e, CDataExchange* pDX) {
+    internal static unsafe void CMTXFTempDoDataExchange(CMTXFTemp* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXFTempGetMessageMap(CMTXFTemp* e) {
+    internal static unsafe AFX_MSGMAP* CMTXFTempGetMessageMap(CMTXFTemp* self) {
         return CMTXFTempGetThisMessageMap();
     }
 
@@ -103,69 +103,69 @@ internal partial class Module1 {
     /// CMTXFTempSaveSettings runs before the flag at 168 is cleared and window 1375 goes to EnableWindow with 0, then PropertyPageOnApply's
     /// result is returned.
     /// </summary>
-    internal static unsafe int CMTXFTempOnApply(CMTXFTemp* e) {
-        CMTXFTempSaveSettings(e);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
-        *(int*)((nint)e + 168) = 0;
-        return PropertyPageOnApply((CPropertyPage*)e);
+    internal static unsafe int CMTXFTempOnApply(CMTXFTemp* self) {
+        CMTXFTempSaveSettings(self);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
+        *(int*)((nint)self + 168) = 0;
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
     /// <summary>
     /// CMTXFTempOnCheck1401 is the only handler of this kind shown for CMTXFTemp.
     /// </summary>
-    internal static unsafe void CMTXFTempOnCheck1401(CMTXFTemp* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXFTempOnCheck1401(CMTXFTemp* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
     internal static unsafe CRuntimeClass* CMTXFVoltsGetBaseClass() {
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXFVoltsDoDataExchange(CMTXFVolts* e, CDataExchange* pDX) {
+    internal static unsafe void CMTXFVoltsDoDataExchange(CMTXFVolts* self, CDataExchange* pDX) {
         
     }
 
     /// <summary>
     /// Same three-step sequence, with CMTXFVoltsSaveSettings as the page-specific first call.
     /// </summary>
-    internal static unsafe int CMTXFVoltsOnApply(CMTXFVolts* e) {
-        CMTXFVoltsSaveSettings(e);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
-        *(int*)((nint)e + 168) = 0;
-        return PropertyPageOnApply((CPropertyPage*)e);
+    internal static unsafe int CMTXFVoltsOnApply(CMTXFVolts* self) {
+        CMTXFVoltsSaveSettings(self);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
+        *(int*)((nint)self + 168) = 0;
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXFVoltsGetMessageMap(CMTXFVolts* e) {
+    internal static unsafe AFX_MSGMAP* CMTXFVoltsGetMessageMap(CMTXFVolts* self) {
         return CMTXFVoltsGetThisMessageMap();
     }
 
     /// <summary>
     /// CMTXFVoltsOnCheck1401 to CMTXFVoltsOnCheck1405 are five identical change handlers for CMTXFVolts.
     /// </summary>
-    internal static unsafe void CMTXFVoltsOnCheck1401(CMTXFVolts* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXFVoltsOnCheck1401(CMTXFVolts* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXFVoltsOnCheck1402(CMTXFVolts* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXFVoltsOnCheck1402(CMTXFVolts* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXFVoltsOnCheck1403(CMTXFVolts* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXFVoltsOnCheck1403(CMTXFVolts* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXFVoltsOnCheck1404(CMTXFVolts* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXFVoltsOnCheck1404(CMTXFVolts* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXFVoltsOnCheck1405(CMTXFVolts* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXFVoltsOnCheck1405(CMTXFVolts* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
     internal static unsafe CObject* CMTXLDisplPageCreateObject() {
@@ -195,157 +195,157 @@ internal partial class Module1 {
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXLDisplPageDoDataExchange(CMTXLDisplPage* e, CDataExchange* pDX) {
+    internal static unsafe void CMTXLDisplPageDoDataExchange(CMTXLDisplPage* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXLDisplPageGetMessageMap(CMTXLDisplPage* e) {
+    internal static unsafe AFX_MSGMAP* CMTXLDisplPageGetMessageMap(CMTXLDisplPage* self) {
         return CMTXLDisplPageGetThisMessageMap();
     }
 
     /// <summary>
     /// CMTXLDisplPageOnCheck1401 to CMTXLDisplPageOnCheck1406 are six handlers with identical bodies for the display page.
     /// </summary>
-    internal static unsafe void CMTXLDisplPageOnCheck1401(CMTXLDisplPage* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXLDisplPageOnCheck1401(CMTXLDisplPage* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXLDisplPageOnCheck1402(CMTXLDisplPage* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXLDisplPageOnCheck1402(CMTXLDisplPage* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXLDisplPageOnCheck1403(CMTXLDisplPage* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXLDisplPageOnCheck1403(CMTXLDisplPage* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXLDisplPageOnCheck1404(CMTXLDisplPage* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXLDisplPageOnCheck1404(CMTXLDisplPage* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXLDisplPageOnCheck1405(CMTXLDisplPage* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXLDisplPageOnCheck1405(CMTXLDisplPage* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXLDisplPageOnCheck1406(CMTXLDisplPage* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXLDisplPageOnCheck1406(CMTXLDisplPage* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
     internal static unsafe CRuntimeClass* CMTXODispPageGetBaseClass() {
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXODispPageDoDataExchange(CMTXODispPage* e, CDataExchange* pDX) {
+    internal static unsafe void CMTXODispPageDoDataExchange(CMTXODispPage* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXODispPageGetMessageMap(CMTXODispPage* e) {
+    internal static unsafe AFX_MSGMAP* CMTXODispPageGetMessageMap(CMTXODispPage* self) {
         return CMTXODispPageGetThisMessageMap();
     }
 
     /// <summary>
     /// CMTXODispPageOnCheck1401 to CMTXODispPageOnCheck1406 are the same six-handler set for CMTXODispPage.
     /// </summary>
-    internal static unsafe void CMTXODispPageOnCheck1401(CMTXODispPage* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXODispPageOnCheck1401(CMTXODispPage* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXODispPageOnCheck1402(CMTXODispPage* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXODispPageOnCheck1402(CMTXODispPage* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXODispPageOnCheck1403(CMTXODispPage* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXODispPageOnCheck1403(CMTXODispPage* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXODispPageOnCheck1404(CMTXODispPage* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXODispPageOnCheck1404(CMTXODispPage* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXODispPageOnCheck1405(CMTXODispPage* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXODispPageOnCheck1405(CMTXODispPage* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXODispPageOnCheck1406(CMTXODispPage* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXODispPageOnCheck1406(CMTXODispPage* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
     internal static unsafe CRuntimeClass* CMTXPPressureDispGetBaseClass() {
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXPPressureDispDoDataExchange(CMTXPPressureDisp* e, CDataExchange* pDX) {
+    internal static unsafe void CMTXPPressureDispDoDataExchange(CMTXPPressureDisp* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXPPressureDispGetMessageMap(CMTXPPressureDisp* e) {
+    internal static unsafe AFX_MSGMAP* CMTXPPressureDispGetMessageMap(CMTXPPressureDisp* self) {
         return CMTXPPressureDispGetThisMessageMap();
     }
 
     /// <summary>
     /// CMTXPPressureDispSaveSettings runs first, before the flag is cleared and window 1375 goes to EnableWindow with 0.
     /// </summary>
-    internal static unsafe int CMTXPPressureDispOnApply(CMTXPPressureDisp* e) {
-        CMTXPPressureDispSaveSettings(e);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
-        *(int*)((nint)e + 168) = 0;
-        return PropertyPageOnApply((CPropertyPage*)e);
+    internal static unsafe int CMTXPPressureDispOnApply(CMTXPPressureDisp* self) {
+        CMTXPPressureDispSaveSettings(self);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
+        *(int*)((nint)self + 168) = 0;
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
-    internal static unsafe void CMTXPPressureDispOnCheck1401(CMTXPPressureDisp* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXPPressureDispOnCheck1401(CMTXPPressureDisp* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
     internal static unsafe CRuntimeClass* CMTXPTempDispGetBaseClass() {
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void CMTXPTempDispDoDataExchange(CMTXPTempDisp* e, CDataExchange* pDX) {
+    internal static unsafe void CMTXPTempDispDoDataExchange(CMTXPTempDisp* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* CMTXPTempDispGetMessageMap(CMTXPTempDisp* e) {
+    internal static unsafe AFX_MSGMAP* CMTXPTempDispGetMessageMap(CMTXPTempDisp* self) {
         return CMTXPTempDispGetThisMessageMap();
     }
 
     /// <summary>
     /// CMTXPTempDispOnCheck1401 to CMTXPTempDispOnCheck1405 are five identical change handlers for CMTXPTempDisp.
     /// </summary>
-    internal static unsafe void CMTXPTempDispOnCheck1401(CMTXPTempDisp* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXPTempDispOnCheck1401(CMTXPTempDisp* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXPTempDispOnCheck1402(CMTXPTempDisp* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXPTempDispOnCheck1402(CMTXPTempDisp* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXPTempDispOnCheck1403(CMTXPTempDisp* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXPTempDispOnCheck1403(CMTXPTempDisp* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXPTempDispOnCheck1404(CMTXPTempDisp* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXPTempDispOnCheck1404(CMTXPTempDisp* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
-    internal static unsafe void CMTXPTempDispOnCheck1405(CMTXPTempDisp* e) {
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
-        *(int*)((nint)e + 168) = 1;
+    internal static unsafe void CMTXPTempDispOnCheck1405(CMTXPTempDisp* self) {
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
+        *(int*)((nint)self + 168) = 1;
     }
 
     /// <summary>
@@ -387,11 +387,11 @@ internal partial class Module1 {
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void COT1DTCPageDoDataExchange(COT1DTCPage* e, CDataExchange* pDX) {
+    internal static unsafe void COT1DTCPageDoDataExchange(COT1DTCPage* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* COT1DTCPageGetMessageMap(COT1DTCPage* e) {
+    internal static unsafe AFX_MSGMAP* COT1DTCPageGetMessageMap(COT1DTCPage* self) {
         return COT1DTCPageGetThisMessageMap();
     }
 
@@ -399,9 +399,9 @@ internal partial class Module1 {
     /// Timer ID 0 on the page's own window is stopped first, so it is no longer running when PropertyPageOnKillActive
     /// executes. PropertyPageOnKillActive's result is returned.
     /// </summary>
-    internal static unsafe int COT1DTCPageOnKillActive(COT1DTCPage* e) {
-        KillTimer(((CWnd*)e)->m_hWnd, 0);
-        return PropertyPageOnKillActive((CPropertyPage*)e);
+    internal static unsafe int COT1DTCPageOnKillActive(COT1DTCPage* self) {
+        KillTimer(((CWnd*)self)->m_hWnd, 0);
+        return PropertyPageOnKillActive((CPropertyPage*)self);
     }
 
     /// <summary>
@@ -433,11 +433,11 @@ internal partial class Module1 {
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void COT1EcuPageDoDataExchange(COT1EcuPage* e, CDataExchange* pDX) {
+    internal static unsafe void COT1EcuPageDoDataExchange(COT1EcuPage* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* COT1EcuPageGetMessageMap(COT1EcuPage* e) {
+    internal static unsafe AFX_MSGMAP* COT1EcuPageGetMessageMap(COT1EcuPage* self) {
         return COT1EcuPageGetThisMessageMap();
     }
 
@@ -446,10 +446,10 @@ internal partial class Module1 {
     /// at offset 425, so "no selection" (-1) is stored as 255. Unlike the CMTX pages, this handler
     /// only passes window 1375 to EnableWindow with 1; no int at offset 168 is written.
     /// </summary>
-    internal static unsafe void COT1EcuPageOnSelchangeEcu(COT1EcuPage* e) {
-        var h = (CWndGetDlgItem((CWnd*)e, 1377))->m_hWnd;
-        *((byte*)e + 425) = (byte)SendMessageA(h, 0x147, 0, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1EcuPageOnSelchangeEcu(COT1EcuPage* self) {
+        var h = (CWndGetDlgItem((CWnd*)self, 1377))->m_hWnd;
+        *((byte*)self + 425) = (byte)SendMessageA(h, 0x147, 0, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
@@ -481,11 +481,11 @@ internal partial class Module1 {
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void COT1InputsPageDoDataExchange(COT1InputsPage* e, CDataExchange* pDX) {
+    internal static unsafe void COT1InputsPageDoDataExchange(COT1InputsPage* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* COT1InputsPageGetMessageMap(COT1InputsPage* e) {
+    internal static unsafe AFX_MSGMAP* COT1InputsPageGetMessageMap(COT1InputsPage* self) {
         return COT1InputsPageGetThisMessageMap();
     }
 
@@ -496,11 +496,11 @@ internal partial class Module1 {
     /// shift, the 0x80000000 mask moves right with no sign fill. For example, pid 4 gives index 3,
     /// mask 0x10000000, word 0.
     /// </summary>
-    internal static unsafe int COT1InputsPageIsPidSupported(COT1InputsPage* e, int pid) {
+    internal static unsafe int COT1InputsPageIsPidSupported(COT1InputsPage* self, int pid) {
         // Converts to a zero-based index before it is split into a word number (pid / 32) and a
         // bit number (pid % 32).
         pid--;
-        return (unchecked((int)0x80000000) >>> (pid % 32) & *(int*)((pid / 32) * 4 + (nint)e + 425)) != 0 ? 1 : 0;
+        return (unchecked((int)0x80000000) >>> (pid % 32) & *(int*)((pid / 32) * 4 + (nint)self + 425)) != 0 ? 1 : 0;
     }
 
     /// <summary>
@@ -509,145 +509,145 @@ internal partial class Module1 {
     /// index, is cut to 16 bits and stored at offset 459. With no selection, n is -1 and is sent as
     /// 0xFFFFFFFF. Window 1375 then goes to EnableWindow with 1.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnSelchangeChannel0(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1381))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1381))->m_hWnd;
-        *(short*)((nint)e + 459) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel0(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1381))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1381))->m_hWnd;
+        *(short*)((nint)self + 459) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// Same as COT1InputsPageOnSelchangeChannel0, for combo box 1382 into the short at offset 461. Each box owns a 2-byte slot.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnSelchangeChannel1(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1382))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1382))->m_hWnd;
-        *(short*)((nint)e + 461) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel1(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1382))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1382))->m_hWnd;
+        *(short*)((nint)self + 461) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// Combo box 1383 maps to offset 463.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnSelchangeChannel2(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1383))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1383))->m_hWnd;
-        *(short*)((nint)e + 463) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel2(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1383))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1383))->m_hWnd;
+        *(short*)((nint)self + 463) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// The mapping for COT1InputsPageOnSelchangeChannel0 to COT1InputsPageOnSelchangeChannel15 is box 1381+k to offset 459+2k. Here k=3, so box 1384 lands at
     /// 465.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnSelchangeChannel3(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1384))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1384))->m_hWnd;
-        *(short*)((nint)e + 465) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel3(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1384))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1384))->m_hWnd;
+        *(short*)((nint)self + 465) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnSelchangeChannel4(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1385))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1385))->m_hWnd;
-        *(short*)((nint)e + 467) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel4(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1385))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1385))->m_hWnd;
+        *(short*)((nint)self + 467) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// k=5: box 1386 is stored at 469.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnSelchangeChannel5(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1386))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1386))->m_hWnd;
-        *(short*)((nint)e + 469) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel5(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1386))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1386))->m_hWnd;
+        *(short*)((nint)self + 469) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnSelchangeChannel6(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1387))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1387))->m_hWnd;
-        *(short*)((nint)e + 471) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel6(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1387))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1387))->m_hWnd;
+        *(short*)((nint)self + 471) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnSelchangeChannel7(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1388))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1388))->m_hWnd;
-        *(short*)((nint)e + 473) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel7(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1388))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1388))->m_hWnd;
+        *(short*)((nint)self + 473) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// k=8: box 1389 is stored at 475.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnSelchangeChannel8(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1389))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1389))->m_hWnd;
-        *(short*)((nint)e + 475) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel8(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1389))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1389))->m_hWnd;
+        *(short*)((nint)self + 475) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// k=9: box 1390 is stored at 477.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnSelchangeChannel9(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1390))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1390))->m_hWnd;
-        *(short*)((nint)e + 477) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel9(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1390))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1390))->m_hWnd;
+        *(short*)((nint)self + 477) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnSelchangeChannel10(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1391))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1391))->m_hWnd;
-        *(short*)((nint)e + 479) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel10(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1391))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1391))->m_hWnd;
+        *(short*)((nint)self + 479) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnSelchangeChannel11(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1392))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1392))->m_hWnd;
-        *(short*)((nint)e + 481) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel11(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1392))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1392))->m_hWnd;
+        *(short*)((nint)self + 481) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// k=12: box 1393 is stored at 483.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnSelchangeChannel12(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1393))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1393))->m_hWnd;
-        *(short*)((nint)e + 483) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel12(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1393))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1393))->m_hWnd;
+        *(short*)((nint)self + 483) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnSelchangeChannel13(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1394))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1394))->m_hWnd;
-        *(short*)((nint)e + 485) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel13(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1394))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1394))->m_hWnd;
+        *(short*)((nint)self + 485) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// k=14: box 1395 is stored at 487.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnSelchangeChannel14(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1395))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1395))->m_hWnd;
-        *(short*)((nint)e + 487) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel14(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1395))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1395))->m_hWnd;
+        *(short*)((nint)self + 487) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// The last slot, box 1396 at offset 489, ends at byte 490. The checkbox mask at offset 491
     /// follows directly after it.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnSelchangeChannel15(COT1InputsPage* e) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)e, 1396))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)e, 1396))->m_hWnd;
-        *(short*)((nint)e + 489) = (short)SendMessageA(h, 0x150, (uint)n, 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+    internal static unsafe void COT1InputsPageOnSelchangeChannel15(COT1InputsPage* self) {
+        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1396))->m_hWnd, 0x147, 0, 0);
+        var h = (CWndGetDlgItem((CWnd*)self, 1396))->m_hWnd;
+        *(short*)((nint)self + 489) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
@@ -655,191 +655,191 @@ internal partial class Module1 {
     /// returning 1 (checked) sets the bit. Any other result, including the indeterminate state 2,
     /// clears it. Other bits are left as they are.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnCheck1397(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1397))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 1;
+    internal static unsafe void COT1InputsPageOnCheck1397(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1397))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 1;
         } else {
-            *(int*)((nint)e + 491) &= ~1;
+            *(int*)((nint)self + 491) &= ~1;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// Box 1397+k controls bit 1&lt;&lt;k, so sixteen boxes fill the low 16 bits. Here k=1, giving
     /// 2; for example, box 1401 (k=4) gives 16.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnCheck1398(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1398))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 2;
+    internal static unsafe void COT1InputsPageOnCheck1398(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1398))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 2;
         } else {
-            *(int*)((nint)e + 491) &= ~2;
+            *(int*)((nint)self + 491) &= ~2;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnCheck1399(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1399))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 4;
+    internal static unsafe void COT1InputsPageOnCheck1399(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1399))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 4;
         } else {
-            *(int*)((nint)e + 491) &= ~4;
+            *(int*)((nint)self + 491) &= ~4;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnCheck1400(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1400))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 8;
+    internal static unsafe void COT1InputsPageOnCheck1400(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1400))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 8;
         } else {
-            *(int*)((nint)e + 491) &= ~8;
+            *(int*)((nint)self + 491) &= ~8;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnCheck1401(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1401))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 16;
+    internal static unsafe void COT1InputsPageOnCheck1401(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1401))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 16;
         } else {
-            *(int*)((nint)e + 491) &= ~16;
+            *(int*)((nint)self + 491) &= ~16;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnCheck1402(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1402))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 32;
+    internal static unsafe void COT1InputsPageOnCheck1402(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1402))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 32;
         } else {
-            *(int*)((nint)e + 491) &= ~32;
+            *(int*)((nint)self + 491) &= ~32;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// k=6: box 1403 controls bit value 64.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnCheck1403(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1403))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 64;
+    internal static unsafe void COT1InputsPageOnCheck1403(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1403))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 64;
         } else {
-            *(int*)((nint)e + 491) &= ~64;
+            *(int*)((nint)self + 491) &= ~64;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnCheck1404(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1404))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 128;
+    internal static unsafe void COT1InputsPageOnCheck1404(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1404))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 128;
         } else {
-            *(int*)((nint)e + 491) &= ~128;
+            *(int*)((nint)self + 491) &= ~128;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnCheck1405(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1405))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 256;
+    internal static unsafe void COT1InputsPageOnCheck1405(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1405))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 256;
         } else {
-            *(int*)((nint)e + 491) &= ~256;
+            *(int*)((nint)self + 491) &= ~256;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnCheck1406(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1406))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 512;
+    internal static unsafe void COT1InputsPageOnCheck1406(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1406))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 512;
         } else {
-            *(int*)((nint)e + 491) &= ~512;
+            *(int*)((nint)self + 491) &= ~512;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnCheck1407(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1407))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 1024;
+    internal static unsafe void COT1InputsPageOnCheck1407(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1407))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 1024;
         } else {
-            *(int*)((nint)e + 491) &= ~1024;
+            *(int*)((nint)self + 491) &= ~1024;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// k=11: box 1408 controls bit value 2048.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnCheck1408(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1408))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 2048;
+    internal static unsafe void COT1InputsPageOnCheck1408(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1408))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 2048;
         } else {
-            *(int*)((nint)e + 491) &= ~2048;
+            *(int*)((nint)self + 491) &= ~2048;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnCheck1409(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1409))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 4096;
+    internal static unsafe void COT1InputsPageOnCheck1409(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1409))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 4096;
         } else {
-            *(int*)((nint)e + 491) &= ~4096;
+            *(int*)((nint)self + 491) &= ~4096;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnCheck1410(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1410))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 8192;
+    internal static unsafe void COT1InputsPageOnCheck1410(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1410))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 8192;
         } else {
-            *(int*)((nint)e + 491) &= ~8192;
+            *(int*)((nint)self + 491) &= ~8192;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
-    internal static unsafe void COT1InputsPageOnCheck1411(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1411))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 16384;
+    internal static unsafe void COT1InputsPageOnCheck1411(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1411))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 16384;
         } else {
-            *(int*)((nint)e + 491) &= ~16384;
+            *(int*)((nint)self + 491) &= ~16384;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// k=15: box 1412 controls bit value 32768, the highest bit these handlers touch.
     /// </summary>
-    internal static unsafe void COT1InputsPageOnCheck1412(COT1InputsPage* e) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1412))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *(int*)((nint)e + 491) |= 32768;
+    internal static unsafe void COT1InputsPageOnCheck1412(COT1InputsPage* self) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1412))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *(int*)((nint)self + 491) |= 32768;
         } else {
-            *(int*)((nint)e + 491) &= ~32768;
+            *(int*)((nint)self + 491) &= ~32768;
         }
 
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     /// <summary>
     /// Passes the dialog to DialogDestructor and does nothing else.
     /// </summary>
-    internal static unsafe void ProgrammingIndicDestructor(CProgrammingIndic* e) {
-        DialogDestructor((CDialog*)e);
+    internal static unsafe void ProgrammingIndicDestructor(CProgrammingIndic* self) {
+        DialogDestructor((CDialog*)self);
     }
 
-    internal static unsafe void ProgrammingIndicDoDataExchange(CProgrammingIndic* e, CDataExchange* pDX) {
+    internal static unsafe void ProgrammingIndicDoDataExchange(CProgrammingIndic* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* ProgrammingIndicGetMessageMap(CProgrammingIndic* e) {
+    internal static unsafe AFX_MSGMAP* ProgrammingIndicGetMessageMap(CProgrammingIndic* self) {
         return ProgrammingIndicGetThisMessageMap();
     }
 
@@ -869,11 +869,11 @@ internal partial class Module1 {
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void RPMCONVDoDataExchange(CRPMCONV* e, CDataExchange* pDX) {
+    internal static unsafe void RPMCONVDoDataExchange(CRPMCONV* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* RPMCONVGetMessageMap(CRPMCONV* e) {
+    internal static unsafe AFX_MSGMAP* RPMCONVGetMessageMap(CRPMCONV* self) {
         return RPMCONVGetThisMessageMap();
     }
 
@@ -891,19 +891,19 @@ internal partial class Module1 {
     /// first sets 0, the second needs n != 0. Example: mode 1 with value 0 gives mode 0; mode 0
     /// with value 250 gives mode 1. RPMCONVRefresh runs afterwards with both fields updated.
     /// </summary>
-    internal static unsafe void RPMCONVOnCheck1181(CRPMCONV* e) {
-        var n = IsDlgButtonChecked((CWnd*)e, 1181);
-        *(int*)((nint)e + 176) = (int)n;
+    internal static unsafe void RPMCONVOnCheck1181(CRPMCONV* self) {
+        var n = IsDlgButtonChecked((CWnd*)self, 1181);
+        *(int*)((nint)self + 176) = (int)n;
 
-        if (*(int*)((nint)e + 188) == 1 && n == 0) {
-            *(int*)((nint)e + 188) = 0;
+        if (*(int*)((nint)self + 188) == 1 && n == 0) {
+            *(int*)((nint)self + 188) = 0;
         }
 
-        if (*(int*)((nint)e + 188) == 0 && n != 0) {
-            *(int*)((nint)e + 188) = 1;
+        if (*(int*)((nint)self + 188) == 0 && n != 0) {
+            *(int*)((nint)self + 188) = 1;
         }
 
-        RPMCONVRefresh(e);
+        RPMCONVRefresh(self);
     }
 
     /// <summary>
@@ -911,62 +911,62 @@ internal partial class Module1 {
     /// at 188 outright. It can therefore be any list index, or -1 when nothing is selected. RPMCONVRefresh
     /// then runs.
     /// </summary>
-    internal static unsafe void RPMCONVOnSelchange1190(CRPMCONV* e) {
-        *(int*)((nint)e + 188) = SendDlgItemMessage((CWnd*)e, 1190, 0x147, 0, 0);
-        RPMCONVRefresh(e);
+    internal static unsafe void RPMCONVOnSelchange1190(CRPMCONV* self) {
+        *(int*)((nint)self + 188) = SendDlgItemMessage((CWnd*)self, 1190, 0x147, 0, 0);
+        RPMCONVRefresh(self);
     }
 
     /// <summary>
     /// Same as RPMCONVOnSelchange1190 for combo box 1191. Both handlers write the field at 188, so whichever box
     /// changed last sets it.
     /// </summary>
-    internal static unsafe void RPMCONVOnSelchange1191(CRPMCONV* e) {
-        *(int*)((nint)e + 188) = SendDlgItemMessage((CWnd*)e, 1191, 0x147, 0, 0);
-        RPMCONVRefresh(e);
+    internal static unsafe void RPMCONVOnSelchange1191(CRPMCONV* self) {
+        *(int*)((nint)self + 188) = SendDlgItemMessage((CWnd*)self, 1191, 0x147, 0, 0);
+        RPMCONVRefresh(self);
     }
 
     /// <summary>
     /// Passes the dialog to DialogDestructor and does nothing else.
     /// </summary>
-    internal static unsafe void RPMProgressDestructor(CRPMProgress* e) {
-        DialogDestructor((CDialog*)e);
+    internal static unsafe void RPMProgressDestructor(CRPMProgress* self) {
+        DialogDestructor((CDialog*)self);
     }
 
-    internal static unsafe void RPMProgressDoDataExchange(CRPMProgress* e, CDataExchange* pDX) {
+    internal static unsafe void RPMProgressDoDataExchange(CRPMProgress* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* RPMProgressGetMessageMap(CRPMProgress* e) {
+    internal static unsafe AFX_MSGMAP* RPMProgressGetMessageMap(CRPMProgress* self) {
         return RPMProgressGetThisMessageMap();
     }
 
-    internal static unsafe void RPMSensingDestructor(CRPMSensing* e) {
-        DialogDestructor((CDialog*)e);
+    internal static unsafe void RPMSensingDestructor(CRPMSensing* self) {
+        DialogDestructor((CDialog*)self);
     }
 
-    internal static unsafe void RPMSensingDoDataExchange(CRPMSensing* e, CDataExchange* pDX) {
+    internal static unsafe void RPMSensingDoDataExchange(CRPMSensing* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* RPMSensingGetMessageMap(CRPMSensing* e) {
+    internal static unsafe AFX_MSGMAP* RPMSensingGetMessageMap(CRPMSensing* self) {
         return RPMSensingGetThisMessageMap();
     }
 
     /// <summary>
     /// Passes the int at offset 168 to RPMCONVSetModified.
     /// </summary>
-    internal static unsafe void RPMSensingOnCheck1263(CRPMSensing* e) {
-        RPMCONVSetModified(*(int*)((nint)e + 168));
+    internal static unsafe void RPMSensingOnCheck1263(CRPMSensing* self) {
+        RPMCONVSetModified(*(int*)((nint)self + 168));
     }
 
     /// <summary>
     /// The selected index of combo box 1264 is kept as a single byte at offset 162, so -1 (no
     /// selection) becomes 255. RPMCONVSetModified runs with the int at 168 before RPMSensingCopyToOwner.
     /// </summary>
-    internal static unsafe void RPMSensingOnSelchange1264(CRPMSensing* e) {
-        *((byte*)e + 162) = (byte)SendDlgItemMessage((CWnd*)e, 1264, 0x147, 0, 0);
-        RPMCONVSetModified(*(int*)((nint)e + 168));
-        RPMSensingCopyToOwner(e);
+    internal static unsafe void RPMSensingOnSelchange1264(CRPMSensing* self) {
+        *((byte*)self + 162) = (byte)SendDlgItemMessage((CWnd*)self, 1264, 0x147, 0, 0);
+        RPMCONVSetModified(*(int*)((nint)self + 168));
+        RPMSensingCopyToOwner(self);
     }
 
     /// <summary>
@@ -998,11 +998,11 @@ internal partial class Module1 {
         return GetPropertyPageClass();
     }
 
-    internal static unsafe void SC1CommonBoostDoDataExchange(SC1CommonBoost* e, CDataExchange* pDX) {
+    internal static unsafe void SC1CommonBoostDoDataExchange(SC1CommonBoost* self, CDataExchange* pDX) {
         
     }
 
-    internal static unsafe AFX_MSGMAP* SC1CommonBoostGetMessageMap(SC1CommonBoost* e) {
+    internal static unsafe AFX_MSGMAP* SC1CommonBoostGetMessageMap(SC1CommonBoost* self) {
         return SC1CommonBoostGetThisMessageMap();
     }
 
@@ -1011,16 +1011,16 @@ internal partial class Module1 {
     /// to EnableWindow with 0 and clears the flag. State 1 acts only when the flag is not already 1, so
     /// repeated edits skip the EnableWindow call. Any other value does nothing.
     /// </summary>
-    internal static unsafe void SC1CommonBoostSetChanged(SC1CommonBoost* e, int changedState) {
+    internal static unsafe void SC1CommonBoostSetChanged(SC1CommonBoost* self, int changedState) {
         switch (changedState) {
             case 0:
-                EnableWindow(CWndGetDlgItem((CWnd*)e, 1514), 0);
-                *((byte*)e + 168) = 0;
+                EnableWindow(CWndGetDlgItem((CWnd*)self, 1514), 0);
+                *((byte*)self + 168) = 0;
                 break;
 
-            case 1 when 1 != *((byte*)e + 168):
-                EnableWindow(CWndGetDlgItem((CWnd*)e, 1514), 1);
-                *((byte*)e + 168) = 1;
+            case 1 when 1 != *((byte*)self + 168):
+                EnableWindow(CWndGetDlgItem((CWnd*)self, 1514), 1);
+                *((byte*)self + 168) = 1;
                 break;
         }
     }
@@ -1030,29 +1030,29 @@ internal partial class Module1 {
     /// only IDYES (6) leads to SC1CommonBoostSaveSettings. With the flag clear, no box appears. PropertyPageOnKillActive runs in every case,
     /// and its result is returned.
     /// </summary>
-    internal static unsafe int SC1CommonBoostOnKillActive(SC1CommonBoost* e) {
-        if (0 != *((byte*)e + 168) && AfxMessageBox(1249, 4, unchecked((uint)-1)) == 6) {
-            SC1CommonBoostSaveSettings(e);
+    internal static unsafe int SC1CommonBoostOnKillActive(SC1CommonBoost* self) {
+        if (0 != *((byte*)self + 168) && AfxMessageBox(1249, 4, unchecked((uint)-1)) == 6) {
+            SC1CommonBoostSaveSettings(self);
         }
 
-        return PropertyPageOnKillActive((CPropertyPage*)e);
+        return PropertyPageOnKillActive((CPropertyPage*)self);
     }
 
     /// <summary>
-    /// SC1CommonBoostSetChanged(e, 1) runs first, so the change is recorded before the checkbox is read. Checkbox 1401
+    /// SC1CommonBoostSetChanged(self, 1) runs first, so the change is recorded before the checkbox is read. Checkbox 1401
     /// is then stored as a byte at offset 345 (323 + 22), which is 1 only when BM_GETCHECK returns
     /// 1. SC1CommonBoostUpdateControls runs last, with that byte already updated.
     /// </summary>
-    internal static unsafe void SC1CommonBoostOnCheck1401(SC1CommonBoost* e) {
-        SC1CommonBoostSetChanged(e, 1);
+    internal static unsafe void SC1CommonBoostOnCheck1401(SC1CommonBoost* self) {
+        SC1CommonBoostSetChanged(self, 1);
 
-        if (SendMessageA((CWndGetDlgItem((CWnd*)e, 1401))->m_hWnd, 0xF0, 0, 0) == 1) {
-            *((byte*)e + 323 + 22) = 1;
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1401))->m_hWnd, 0xF0, 0, 0) == 1) {
+            *((byte*)self + 323 + 22) = 1;
         } else {
-            *((byte*)e + 323 + 22) = 0;
+            *((byte*)self + 323 + 22) = 0;
         }
 
-        SC1CommonBoostUpdateControls(e);
+        SC1CommonBoostUpdateControls(self);
     }
 
     /// <summary>
@@ -1140,140 +1140,140 @@ internal partial class Module1 {
     /// <summary>A page's Apply-now button (1375 on the device pages, 1000 on the LM DAC page, 1514 on the SC1 pages): the page's own Apply.</summary>
     internal static unsafe void DevicePageOnApplyNow(CWnd* page) => ((delegate*<CWnd*, int>)Vtbl(page)->OnApply)(page);
 
-    internal static unsafe mtsDeviceSetPage* MtsDeviceSetPageConstructor(mtsDeviceSetPage* e) =>
-        DevicePageConstructor(e, "mtsDeviceSetPage", (delegate*<mtsDeviceSetPage*, AFX_MSGMAP*>)&MtsDeviceSetPageGetMessageMap, (delegate*<mtsDeviceSetPage*, CDataExchange*, void>)&MtsDeviceSetPageDoDataExchange, null);
+    internal static unsafe mtsDeviceSetPage* MtsDeviceSetPageConstructor(mtsDeviceSetPage* self) =>
+        DevicePageConstructor(self, "mtsDeviceSetPage", (delegate*<mtsDeviceSetPage*, AFX_MSGMAP*>)&MtsDeviceSetPageGetMessageMap, (delegate*<mtsDeviceSetPage*, CDataExchange*, void>)&MtsDeviceSetPageDoDataExchange, null);
 
     /// <summary>The link page shows the unit's link (+172) in 1629; leaving it dirty asks 1249.</summary>
-    internal static unsafe MTSLinkSetPage* MTSLinkSetPageConstructor(MTSLinkSetPage* e)
+    internal static unsafe MTSLinkSetPage* MTSLinkSetPageConstructor(MTSLinkSetPage* self)
     {
-        DevicePageConstructor(e, "MTSLinkSetPage", (delegate*<MTSLinkSetPage*, AFX_MSGMAP*>)&MTSLinkSetPageGetMessageMap, (delegate*<MTSLinkSetPage*, CDataExchange*, void>)&MTSLinkSetPageDoDataExchange, (delegate*<CPropertyPage*, int>)&PropertyPageOnApply);
-        AfxVtbl* vt = Vtbl(e);
+        DevicePageConstructor(self, "MTSLinkSetPage", (delegate*<MTSLinkSetPage*, AFX_MSGMAP*>)&MTSLinkSetPageGetMessageMap, (delegate*<MTSLinkSetPage*, CDataExchange*, void>)&MTSLinkSetPageDoDataExchange, (delegate*<CPropertyPage*, int>)&PropertyPageOnApply);
+        AfxVtbl* vt = Vtbl(self);
         vt->OnInitDialog = (delegate*<MTSLinkSetPage*, int>)&MTSLinkSetPageOnInitDialog;
         vt->OnKillActive = (delegate*<MTSLinkSetPage*, int>)&MTSLinkSetPageOnKillActive;
-        return e;
+        return self;
     }
 
-    internal static unsafe int MTSLinkSetPageOnInitDialog(MTSLinkSetPage* e)
+    internal static unsafe int MTSLinkSetPageOnInitDialog(MTSLinkSetPage* self)
     {
-        DialogOnInitDialog((CDialog*)e);
-        UnitLoad((int)MTSLinkSetPage.CMD, (byte*)e + 172, 1);
-        SendDlgItemMessage((CWnd*)e, 1629, 334u, *((byte*)e + 172), 0);
+        DialogOnInitDialog((CDialog*)self);
+        UnitLoad((int)MTSLinkSetPage.CMD, (byte*)self + 172, 1);
+        SendDlgItemMessage((CWnd*)self, 1629, 334u, *((byte*)self + 172), 0);
         return 1;
     }
 
-    internal static unsafe CMTXAB* CMTXABConstructor(CMTXAB* e) =>
-        DevicePageConstructor(e, "CMTXAB", (delegate*<CMTXAB*, AFX_MSGMAP*>)&CMTXABGetMessageMap, (delegate*<CMTXAB*, CDataExchange*, void>)&CMTXABDoDataExchange, null);
-    internal static unsafe CMTXAE* CMTXAEConstructor(CMTXAE* e) =>
-        DevicePageConstructor(e, "CMTXAE", (delegate*<CMTXAE*, AFX_MSGMAP*>)&CMTXAEGetMessageMap, (delegate*<CMTXAE*, CDataExchange*, void>)&CMTXAEDoDataExchange, (delegate*<CMTXAE*, int>)&CMTXAEOnApply);
-    internal static unsafe CMTXAP* CMTXAPConstructor(CMTXAP* e) =>
-        DevicePageConstructor(e, "CMTXAP", (delegate*<CMTXAP*, AFX_MSGMAP*>)&CMTXAPGetMessageMap, (delegate*<CMTXAP*, CDataExchange*, void>)&CMTXAPDoDataExchange, (delegate*<CMTXAP*, int>)&CMTXAPOnApply);
-    internal static unsafe CMTXAT* CMTXATConstructor(CMTXAT* e) =>
-        DevicePageConstructor(e, "CMTXAT", (delegate*<CMTXAT*, AFX_MSGMAP*>)&CMTXATGetMessageMap, (delegate*<CMTXAT*, CDataExchange*, void>)&CMTXATDoDataExchange, (delegate*<CMTXAT*, int>)&CMTXATOnApply);
-    internal static unsafe CMTXBBoost* CMTXBBoostConstructor(CMTXBBoost* e) =>
-        DevicePageConstructor(e, "CMTXBBoost", (delegate*<CMTXBBoost*, AFX_MSGMAP*>)&CMTXBBoostGetMessageMap, (delegate*<CMTXBBoost*, CDataExchange*, void>)&CMTXBBoostDoDataExchange, null);
+    internal static unsafe CMTXAB* CMTXABConstructor(CMTXAB* self) =>
+        DevicePageConstructor(self, "CMTXAB", (delegate*<CMTXAB*, AFX_MSGMAP*>)&CMTXABGetMessageMap, (delegate*<CMTXAB*, CDataExchange*, void>)&CMTXABDoDataExchange, null);
+    internal static unsafe CMTXAE* CMTXAEConstructor(CMTXAE* self) =>
+        DevicePageConstructor(self, "CMTXAE", (delegate*<CMTXAE*, AFX_MSGMAP*>)&CMTXAEGetMessageMap, (delegate*<CMTXAE*, CDataExchange*, void>)&CMTXAEDoDataExchange, (delegate*<CMTXAE*, int>)&CMTXAEOnApply);
+    internal static unsafe CMTXAP* CMTXAPConstructor(CMTXAP* self) =>
+        DevicePageConstructor(self, "CMTXAP", (delegate*<CMTXAP*, AFX_MSGMAP*>)&CMTXAPGetMessageMap, (delegate*<CMTXAP*, CDataExchange*, void>)&CMTXAPDoDataExchange, (delegate*<CMTXAP*, int>)&CMTXAPOnApply);
+    internal static unsafe CMTXAT* CMTXATConstructor(CMTXAT* self) =>
+        DevicePageConstructor(self, "CMTXAT", (delegate*<CMTXAT*, AFX_MSGMAP*>)&CMTXATGetMessageMap, (delegate*<CMTXAT*, CDataExchange*, void>)&CMTXATDoDataExchange, (delegate*<CMTXAT*, int>)&CMTXATOnApply);
+    internal static unsafe CMTXBBoost* CMTXBBoostConstructor(CMTXBBoost* self) =>
+        DevicePageConstructor(self, "CMTXBBoost", (delegate*<CMTXBBoost*, AFX_MSGMAP*>)&CMTXBBoostGetMessageMap, (delegate*<CMTXBBoost*, CDataExchange*, void>)&CMTXBBoostDoDataExchange, null);
 
     /// <summary>The display page also sets the enable states that its combo 1425 calls for, and starts clean.</summary>
-    internal static unsafe CMTXBDisp* CMTXBDispConstructor(CMTXBDisp* e)
+    internal static unsafe CMTXBDisp* CMTXBDispConstructor(CMTXBDisp* self)
     {
-        DevicePageConstructor(e, "CMTXBDisp", (delegate*<CMTXBDisp*, AFX_MSGMAP*>)&CMTXBDispGetMessageMap, (delegate*<CMTXBDisp*, CDataExchange*, void>)&CMTXBDispDoDataExchange, (delegate*<CMTXBDisp*, int>)&CMTXBDispOnApply);
-        Vtbl(e)->OnInitDialog = (delegate*<CMTXBDisp*, int>)&CMTXBDispOnInitDialog;
-        return e;
+        DevicePageConstructor(self, "CMTXBDisp", (delegate*<CMTXBDisp*, AFX_MSGMAP*>)&CMTXBDispGetMessageMap, (delegate*<CMTXBDisp*, CDataExchange*, void>)&CMTXBDispDoDataExchange, (delegate*<CMTXBDisp*, int>)&CMTXBDispOnApply);
+        Vtbl(self)->OnInitDialog = (delegate*<CMTXBDisp*, int>)&CMTXBDispOnInitDialog;
+        return self;
     }
 
-    internal static unsafe int CMTXBDispOnInitDialog(CMTXBDisp* e)
+    internal static unsafe int CMTXBDispOnInitDialog(CMTXBDisp* self)
     {
-        DevicePageOnInitDialog((CWnd*)e);
-        CMTXBDispOnSelChange1425(e);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
-        *((byte*)e + 168) = 0;
+        DevicePageOnInitDialog((CWnd*)self);
+        CMTXBDispOnSelChange1425(self);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
+        *((byte*)self + 168) = 0;
         return 1;
     }
 
-    internal static unsafe CMTXBRPM* CMTXBRPMConstructor(CMTXBRPM* e) =>
-        DevicePageConstructor(e, "CMTXBRPM", (delegate*<CMTXBRPM*, AFX_MSGMAP*>)&CMTXBRPMGetMessageMap, (delegate*<CMTXBRPM*, CDataExchange*, void>)&CMTXBRPMDoDataExchange, (delegate*<CMTXBRPM*, int>)&CMTXBRPMOnApply);
-    internal static unsafe CMTXE_EGT* CMTXE_EGTConstructor(CMTXE_EGT* e) =>
-        DevicePageConstructor(e, "CMTXE_EGT", (delegate*<CMTXE_EGT*, AFX_MSGMAP*>)&CMTXE_EGTGetMessageMap, (delegate*<CMTXE_EGT*, CDataExchange*, void>)&CMTXE_EGTDoDataExchange, (delegate*<CMTXE_EGT*, int>)&CMTXE_EGTOnApply);
-    internal static unsafe CMTXFTemp* CMTXFTempConstructor(CMTXFTemp* e) =>
-        DevicePageConstructor(e, "CMTXFTemp", (delegate*<CMTXFTemp*, AFX_MSGMAP*>)&CMTXFTempGetMessageMap, (delegate*<CMTXFTemp*, CDataExchange*, void>)&CMTXFTempDoDataExchange, (delegate*<CMTXFTemp*, int>)&CMTXFTempOnApply);
-    internal static unsafe CMTXFVolts* CMTXFVoltsConstructor(CMTXFVolts* e) =>
-        DevicePageConstructor(e, "CMTXFVolts", (delegate*<CMTXFVolts*, AFX_MSGMAP*>)&CMTXFVoltsGetMessageMap, (delegate*<CMTXFVolts*, CDataExchange*, void>)&CMTXFVoltsDoDataExchange, (delegate*<CMTXFVolts*, int>)&CMTXFVoltsOnApply);
-    internal static unsafe CMTXLDisplPage* CMTXLDisplPageConstructor(CMTXLDisplPage* e) =>
-        DevicePageConstructor(e, "CMTXLDisplPage", (delegate*<CMTXLDisplPage*, AFX_MSGMAP*>)&CMTXLDisplPageGetMessageMap, (delegate*<CMTXLDisplPage*, CDataExchange*, void>)&CMTXLDisplPageDoDataExchange, null);
-    internal static unsafe CMTXODispPage* CMTXODispPageConstructor(CMTXODispPage* e) =>
-        DevicePageConstructor(e, "CMTXODispPage", (delegate*<CMTXODispPage*, AFX_MSGMAP*>)&CMTXODispPageGetMessageMap, (delegate*<CMTXODispPage*, CDataExchange*, void>)&CMTXODispPageDoDataExchange, null);
-    internal static unsafe CMTXPPressureDisp* CMTXPPressureDispConstructor(CMTXPPressureDisp* e) =>
-        DevicePageConstructor(e, "CMTXPPressureDisp", (delegate*<CMTXPPressureDisp*, AFX_MSGMAP*>)&CMTXPPressureDispGetMessageMap, (delegate*<CMTXPPressureDisp*, CDataExchange*, void>)&CMTXPPressureDispDoDataExchange, (delegate*<CMTXPPressureDisp*, int>)&CMTXPPressureDispOnApply);
-    internal static unsafe CMTXPTempDisp* CMTXPTempDispConstructor(CMTXPTempDisp* e) =>
-        DevicePageConstructor(e, "CMTXPTempDisp", (delegate*<CMTXPTempDisp*, AFX_MSGMAP*>)&CMTXPTempDispGetMessageMap, (delegate*<CMTXPTempDisp*, CDataExchange*, void>)&CMTXPTempDispDoDataExchange, null);
+    internal static unsafe CMTXBRPM* CMTXBRPMConstructor(CMTXBRPM* self) =>
+        DevicePageConstructor(self, "CMTXBRPM", (delegate*<CMTXBRPM*, AFX_MSGMAP*>)&CMTXBRPMGetMessageMap, (delegate*<CMTXBRPM*, CDataExchange*, void>)&CMTXBRPMDoDataExchange, (delegate*<CMTXBRPM*, int>)&CMTXBRPMOnApply);
+    internal static unsafe CMTXE_EGT* CMTXE_EGTConstructor(CMTXE_EGT* self) =>
+        DevicePageConstructor(self, "CMTXE_EGT", (delegate*<CMTXE_EGT*, AFX_MSGMAP*>)&CMTXE_EGTGetMessageMap, (delegate*<CMTXE_EGT*, CDataExchange*, void>)&CMTXE_EGTDoDataExchange, (delegate*<CMTXE_EGT*, int>)&CMTXE_EGTOnApply);
+    internal static unsafe CMTXFTemp* CMTXFTempConstructor(CMTXFTemp* self) =>
+        DevicePageConstructor(self, "CMTXFTemp", (delegate*<CMTXFTemp*, AFX_MSGMAP*>)&CMTXFTempGetMessageMap, (delegate*<CMTXFTemp*, CDataExchange*, void>)&CMTXFTempDoDataExchange, (delegate*<CMTXFTemp*, int>)&CMTXFTempOnApply);
+    internal static unsafe CMTXFVolts* CMTXFVoltsConstructor(CMTXFVolts* self) =>
+        DevicePageConstructor(self, "CMTXFVolts", (delegate*<CMTXFVolts*, AFX_MSGMAP*>)&CMTXFVoltsGetMessageMap, (delegate*<CMTXFVolts*, CDataExchange*, void>)&CMTXFVoltsDoDataExchange, (delegate*<CMTXFVolts*, int>)&CMTXFVoltsOnApply);
+    internal static unsafe CMTXLDisplPage* CMTXLDisplPageConstructor(CMTXLDisplPage* self) =>
+        DevicePageConstructor(self, "CMTXLDisplPage", (delegate*<CMTXLDisplPage*, AFX_MSGMAP*>)&CMTXLDisplPageGetMessageMap, (delegate*<CMTXLDisplPage*, CDataExchange*, void>)&CMTXLDisplPageDoDataExchange, null);
+    internal static unsafe CMTXODispPage* CMTXODispPageConstructor(CMTXODispPage* self) =>
+        DevicePageConstructor(self, "CMTXODispPage", (delegate*<CMTXODispPage*, AFX_MSGMAP*>)&CMTXODispPageGetMessageMap, (delegate*<CMTXODispPage*, CDataExchange*, void>)&CMTXODispPageDoDataExchange, null);
+    internal static unsafe CMTXPPressureDisp* CMTXPPressureDispConstructor(CMTXPPressureDisp* self) =>
+        DevicePageConstructor(self, "CMTXPPressureDisp", (delegate*<CMTXPPressureDisp*, AFX_MSGMAP*>)&CMTXPPressureDispGetMessageMap, (delegate*<CMTXPPressureDisp*, CDataExchange*, void>)&CMTXPPressureDispDoDataExchange, (delegate*<CMTXPPressureDisp*, int>)&CMTXPPressureDispOnApply);
+    internal static unsafe CMTXPTempDisp* CMTXPTempDispConstructor(CMTXPTempDisp* self) =>
+        DevicePageConstructor(self, "CMTXPTempDisp", (delegate*<CMTXPTempDisp*, AFX_MSGMAP*>)&CMTXPTempDispGetMessageMap, (delegate*<CMTXPTempDisp*, CDataExchange*, void>)&CMTXPTempDispDoDataExchange, null);
 
     internal static unsafe AFX_MSGMAP* CMTXBRPMGetThisMessageMap() => DeviceMap("CMTXBRPM", (nint)(delegate*<CMTXBRPM*, void>)&CMTXBRPMOnCheck1401, (nint)(delegate*<CMTXBRPM*, void>)&CMTXBRPMOnCheck1402);
-    internal static unsafe void CMTXBRPMSaveSettings(CMTXBRPM* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe void CMTXBRPMSaveSettings(CMTXBRPM* self) => DevicePageTransfer((CWnd*)self, 1);
     internal static unsafe AFX_MSGMAP* CMTXE_EGTGetThisMessageMap() => DeviceMap("CMTXE_EGT", (nint)(delegate*<CMTXE_EGT*, void>)&CMTXE_EGTOnCheck1401, (nint)(delegate*<CMTXE_EGT*, void>)&CMTXE_EGTOnCheck1402,
         (nint)(delegate*<CMTXE_EGT*, void>)&CMTXE_EGTOnCheck1403, (nint)(delegate*<CMTXE_EGT*, void>)&CMTXE_EGTOnCheck1404, (nint)(delegate*<CMTXE_EGT*, void>)&CMTXE_EGTOnCheck1405);
-    internal static unsafe void CMTXE_EGTSaveSettings(CMTXE_EGT* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe void CMTXE_EGTSaveSettings(CMTXE_EGT* self) => DevicePageTransfer((CWnd*)self, 1);
     internal static unsafe AFX_MSGMAP* CMTXFTempGetThisMessageMap() => DeviceMap("CMTXFTemp", (nint)(delegate*<CMTXFTemp*, void>)&CMTXFTempOnCheck1401);
-    internal static unsafe void CMTXFTempSaveSettings(CMTXFTemp* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe void CMTXFTempSaveSettings(CMTXFTemp* self) => DevicePageTransfer((CWnd*)self, 1);
     internal static unsafe AFX_MSGMAP* CMTXFVoltsGetThisMessageMap() => DeviceMap("CMTXFVolts", (nint)(delegate*<CMTXFVolts*, void>)&CMTXFVoltsOnCheck1401, (nint)(delegate*<CMTXFVolts*, void>)&CMTXFVoltsOnCheck1402,
         (nint)(delegate*<CMTXFVolts*, void>)&CMTXFVoltsOnCheck1403, (nint)(delegate*<CMTXFVolts*, void>)&CMTXFVoltsOnCheck1404, (nint)(delegate*<CMTXFVolts*, void>)&CMTXFVoltsOnCheck1405);
-    internal static unsafe void CMTXFVoltsSaveSettings(CMTXFVolts* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe void CMTXFVoltsSaveSettings(CMTXFVolts* self) => DevicePageTransfer((CWnd*)self, 1);
     internal static unsafe AFX_MSGMAP* CMTXLDisplPageGetThisMessageMap() => DeviceMap("CMTXLDisplPage", (nint)(delegate*<CMTXLDisplPage*, void>)&CMTXLDisplPageOnCheck1401, (nint)(delegate*<CMTXLDisplPage*, void>)&CMTXLDisplPageOnCheck1402,
         (nint)(delegate*<CMTXLDisplPage*, void>)&CMTXLDisplPageOnCheck1403, (nint)(delegate*<CMTXLDisplPage*, void>)&CMTXLDisplPageOnCheck1404, (nint)(delegate*<CMTXLDisplPage*, void>)&CMTXLDisplPageOnCheck1405, (nint)(delegate*<CMTXLDisplPage*, void>)&CMTXLDisplPageOnCheck1406);
     internal static unsafe AFX_MSGMAP* CMTXODispPageGetThisMessageMap() => DeviceMap("CMTXODispPage", (nint)(delegate*<CMTXODispPage*, void>)&CMTXODispPageOnCheck1401, (nint)(delegate*<CMTXODispPage*, void>)&CMTXODispPageOnCheck1402,
         (nint)(delegate*<CMTXODispPage*, void>)&CMTXODispPageOnCheck1403, (nint)(delegate*<CMTXODispPage*, void>)&CMTXODispPageOnCheck1404, (nint)(delegate*<CMTXODispPage*, void>)&CMTXODispPageOnCheck1405, (nint)(delegate*<CMTXODispPage*, void>)&CMTXODispPageOnCheck1406);
     internal static unsafe AFX_MSGMAP* CMTXPPressureDispGetThisMessageMap() => DeviceMap("CMTXPPressureDisp", (nint)(delegate*<CMTXPPressureDisp*, void>)&CMTXPPressureDispOnCheck1401);
-    internal static unsafe void CMTXPPressureDispSaveSettings(CMTXPPressureDisp* e) => DevicePageTransfer((CWnd*)e, 1);
+    internal static unsafe void CMTXPPressureDispSaveSettings(CMTXPPressureDisp* self) => DevicePageTransfer((CWnd*)self, 1);
     internal static unsafe AFX_MSGMAP* CMTXPTempDispGetThisMessageMap() => DeviceMap("CMTXPTempDisp", (nint)(delegate*<CMTXPTempDisp*, void>)&CMTXPTempDispOnCheck1401, (nint)(delegate*<CMTXPTempDisp*, void>)&CMTXPTempDispOnCheck1402,
         (nint)(delegate*<CMTXPTempDisp*, void>)&CMTXPTempDispOnCheck1403, (nint)(delegate*<CMTXPTempDisp*, void>)&CMTXPTempDispOnCheck1404, (nint)(delegate*<CMTXPTempDisp*, void>)&CMTXPTempDispOnCheck1405);
 
     /// <summary>The old-style aux descriptions (from malloc), released by deloldauxdescr.</summary>
     internal static unsafe void* auxdescr;
 
-    internal static unsafe COT1DTCPage* COT1DTCPageConstructor(COT1DTCPage* e)
+    internal static unsafe COT1DTCPage* COT1DTCPageConstructor(COT1DTCPage* self)
     {
-        PropertyPageConstructor((CPropertyPage*)e, COT1DTCPage.IDD, 0, 0);
-        ClassVtbl("COT1DTCPage", e, (delegate*<COT1DTCPage*, AFX_MSGMAP*>)&COT1DTCPageGetMessageMap, (delegate*<COT1DTCPage*, CDataExchange*, void>)&COT1DTCPageDoDataExchange)->OnKillActive =
+        PropertyPageConstructor((CPropertyPage*)self, COT1DTCPage.IDD, 0, 0);
+        ClassVtbl("COT1DTCPage", self, (delegate*<COT1DTCPage*, AFX_MSGMAP*>)&COT1DTCPageGetMessageMap, (delegate*<COT1DTCPage*, CDataExchange*, void>)&COT1DTCPageDoDataExchange)->OnKillActive =
             (delegate*<COT1DTCPage*, int>)&COT1DTCPageOnKillActive;
-        return e;
+        return self;
     }
 
     internal static unsafe AFX_MSGMAP* COT1DTCPageGetThisMessageMap() => ClassMap("COT1DTCPage");
 
-    internal static unsafe COT1EcuPage* COT1EcuPageConstructor(COT1EcuPage* e)
+    internal static unsafe COT1EcuPage* COT1EcuPageConstructor(COT1EcuPage* self)
     {
-        PropertyPageConstructor((CPropertyPage*)e, COT1EcuPage.IDD, 0, 0);
-        AfxVtbl* vt = ClassVtbl("COT1EcuPage", e, (delegate*<COT1EcuPage*, AFX_MSGMAP*>)&COT1EcuPageGetMessageMap, (delegate*<COT1EcuPage*, CDataExchange*, void>)&COT1EcuPageDoDataExchange);
+        PropertyPageConstructor((CPropertyPage*)self, COT1EcuPage.IDD, 0, 0);
+        AfxVtbl* vt = ClassVtbl("COT1EcuPage", self, (delegate*<COT1EcuPage*, AFX_MSGMAP*>)&COT1EcuPageGetMessageMap, (delegate*<COT1EcuPage*, CDataExchange*, void>)&COT1EcuPageDoDataExchange);
         vt->OnInitDialog = (delegate*<COT1EcuPage*, int>)&COT1EcuPageOnInitDialog;
         vt->OnApply = (delegate*<COT1EcuPage*, int>)&COT1EcuPageOnApply;
-        return e;
+        return self;
     }
 
     internal static unsafe AFX_MSGMAP* COT1EcuPageGetThisMessageMap() => ClassMap("COT1EcuPage",
         CommandEntry(1377, (delegate*<COT1EcuPage*, void>)&COT1EcuPageOnSelchangeEcu, 1), CommandEntry(1375, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
 
     /// <summary>The page shows the unit's ECU (+425) in 1377.</summary>
-    internal static unsafe int COT1EcuPageOnInitDialog(COT1EcuPage* e)
+    internal static unsafe int COT1EcuPageOnInitDialog(COT1EcuPage* self)
     {
-        DialogOnInitDialog((CDialog*)e);
-        UnitLoad((int)COT1EcuPage.CMD, (byte*)e + 425, 1);
-        SendDlgItemMessage((CWnd*)e, 1377, 334u, *((byte*)e + 425), 0);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
+        DialogOnInitDialog((CDialog*)self);
+        UnitLoad((int)COT1EcuPage.CMD, (byte*)self + 425, 1);
+        SendDlgItemMessage((CWnd*)self, 1377, 334u, *((byte*)self + 425), 0);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
         return 1;
     }
 
-    internal static unsafe int COT1EcuPageOnApply(COT1EcuPage* e)
+    internal static unsafe int COT1EcuPageOnApply(COT1EcuPage* self)
     {
-        UnitSave((int)COT1EcuPage.CMD, (byte*)e + 425, 1);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
-        return PropertyPageOnApply((CPropertyPage*)e);
+        UnitSave((int)COT1EcuPage.CMD, (byte*)self + 425, 1);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
-    internal static unsafe COT1InputsPage* COT1InputsPageConstructor(COT1InputsPage* e)
+    internal static unsafe COT1InputsPage* COT1InputsPageConstructor(COT1InputsPage* self)
     {
-        PropertyPageConstructor((CPropertyPage*)e, COT1InputsPage.IDD, 0, 0);
-        AfxVtbl* vt = ClassVtbl("COT1InputsPage", e, (delegate*<COT1InputsPage*, AFX_MSGMAP*>)&COT1InputsPageGetMessageMap, (delegate*<COT1InputsPage*, CDataExchange*, void>)&COT1InputsPageDoDataExchange);
+        PropertyPageConstructor((CPropertyPage*)self, COT1InputsPage.IDD, 0, 0);
+        AfxVtbl* vt = ClassVtbl("COT1InputsPage", self, (delegate*<COT1InputsPage*, AFX_MSGMAP*>)&COT1InputsPageGetMessageMap, (delegate*<COT1InputsPage*, CDataExchange*, void>)&COT1InputsPageDoDataExchange);
         vt->OnInitDialog = (delegate*<COT1InputsPage*, int>)&COT1InputsPageOnInitDialog;
         vt->OnApply = (delegate*<COT1InputsPage*, int>)&COT1InputsPageOnApply;
-        return e;
+        return self;
     }
 
     internal static unsafe AFX_MSGMAP* COT1InputsPageGetThisMessageMap() => ClassMap("COT1InputsPage",
@@ -1296,20 +1296,20 @@ internal partial class Module1 {
         CommandEntry(1375, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
 
     /// <summary>The unit's record (+425): the PIDs it supports offered in the channels' combos, the options in the checks.</summary>
-    internal static unsafe int COT1InputsPageOnInitDialog(COT1InputsPage* e)
+    internal static unsafe int COT1InputsPageOnInitDialog(COT1InputsPage* self)
     {
-        DialogOnInitDialog((CDialog*)e);
-        UnitLoad((int)COT1InputsPage.CMD, (byte*)e + 425, COT1InputsPage.LENGTH);
-        ObdChannelsShow((CWnd*)e, (delegate*<COT1InputsPage*, int, int>)&COT1InputsPageIsPidSupported, (short*)((byte*)e + 459), *(int*)((byte*)e + 491));
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
+        DialogOnInitDialog((CDialog*)self);
+        UnitLoad((int)COT1InputsPage.CMD, (byte*)self + 425, COT1InputsPage.LENGTH);
+        ObdChannelsShow((CWnd*)self, (delegate*<COT1InputsPage*, int, int>)&COT1InputsPageIsPidSupported, (short*)((byte*)self + 459), *(int*)((byte*)self + 491));
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
         return 1;
     }
 
-    internal static unsafe int COT1InputsPageOnApply(COT1InputsPage* e)
+    internal static unsafe int COT1InputsPageOnApply(COT1InputsPage* self)
     {
-        UnitSave((int)COT1InputsPage.CMD, (byte*)e + 425, COT1InputsPage.LENGTH);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1375), 0);
-        return PropertyPageOnApply((CPropertyPage*)e);
+        UnitSave((int)COT1InputsPage.CMD, (byte*)self + 425, COT1InputsPage.LENGTH);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 0);
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
     /// <summary>
@@ -1335,55 +1335,55 @@ internal partial class Module1 {
     }
 
     /// <summary>The programming indicator, shown from the RPM page (1197).</summary>
-    internal static unsafe CProgrammingIndic* ProgrammingIndicConstructor(CProgrammingIndic* e)
+    internal static unsafe CProgrammingIndic* ProgrammingIndicConstructor(CProgrammingIndic* self)
     {
-        DialogConstructor((CDialog*)e, CProgrammingIndic.IDD, null);
-        ClassVtbl("CProgrammingIndic", e, (delegate*<CProgrammingIndic*, AFX_MSGMAP*>)&ProgrammingIndicGetMessageMap, (delegate*<CProgrammingIndic*, CDataExchange*, void>)&ProgrammingIndicDoDataExchange);
-        return e;
+        DialogConstructor((CDialog*)self, CProgrammingIndic.IDD, null);
+        ClassVtbl("CProgrammingIndic", self, (delegate*<CProgrammingIndic*, AFX_MSGMAP*>)&ProgrammingIndicGetMessageMap, (delegate*<CProgrammingIndic*, CDataExchange*, void>)&ProgrammingIndicDoDataExchange);
+        return self;
     }
 
     internal static unsafe AFX_MSGMAP* ProgrammingIndicGetThisMessageMap() => ClassMap("CProgrammingIndic");
 
     /// <summary>The RPM page (nIDCaption its caption): the unit's record from +176 shows as it opens, Apply programs it.</summary>
-    internal static unsafe CRPMCONV* RPMCONVConstructor(CRPMCONV* e, int nIDCaption)
+    internal static unsafe CRPMCONV* RPMCONVConstructor(CRPMCONV* self, int nIDCaption)
     {
-        PropertyPageConstructor((CPropertyPage*)e, CRPMCONV.IDD, (uint)nIDCaption, 0);
-        AfxVtbl* vt = ClassVtbl("CRPMCONV", e, (delegate*<CRPMCONV*, AFX_MSGMAP*>)&RPMCONVGetMessageMap, (delegate*<CRPMCONV*, CDataExchange*, void>)&RPMCONVDoDataExchange);
+        PropertyPageConstructor((CPropertyPage*)self, CRPMCONV.IDD, (uint)nIDCaption, 0);
+        AfxVtbl* vt = ClassVtbl("CRPMCONV", self, (delegate*<CRPMCONV*, AFX_MSGMAP*>)&RPMCONVGetMessageMap, (delegate*<CRPMCONV*, CDataExchange*, void>)&RPMCONVDoDataExchange);
         vt->OnInitDialog = (delegate*<CRPMCONV*, int>)&RPMCONVOnInitDialog;
         vt->OnApply = (delegate*<CRPMCONV*, int>)&RPMCONVOnApply;
-        return e;
+        return self;
     }
 
     internal static unsafe AFX_MSGMAP* RPMCONVGetThisMessageMap() => ClassMap("CRPMCONV",
         CommandEntry(1181, (delegate*<CRPMCONV*, void>)&RPMCONVOnCheck1181), CommandEntry(1190, (delegate*<CRPMCONV*, void>)&RPMCONVOnSelchange1190, 1),
         CommandEntry(1191, (delegate*<CRPMCONV*, void>)&RPMCONVOnSelchange1191, 1), RangeEntry(1195, 1197, (delegate*<CRPMCONV*, uint, void>)&RPMCONVOnOpen));
 
-    internal static unsafe int RPMCONVOnInitDialog(CRPMCONV* e)
+    internal static unsafe int RPMCONVOnInitDialog(CRPMCONV* self)
     {
-        DialogOnInitDialog((CDialog*)e);
-        UnitLoad((int)CRPMCONV.CMD, (byte*)e + 176, CRPMCONV.LENGTH);
-        CheckDlgButton((CWnd*)e, 1181, (uint)*(int*)((byte*)e + 176));
-        SendDlgItemMessage((CWnd*)e, 1190, 334u, (uint)*(int*)((byte*)e + 188), 0);
-        SendDlgItemMessage((CWnd*)e, 1191, 334u, (uint)*(int*)((byte*)e + 188), 0);
+        DialogOnInitDialog((CDialog*)self);
+        UnitLoad((int)CRPMCONV.CMD, (byte*)self + 176, CRPMCONV.LENGTH);
+        CheckDlgButton((CWnd*)self, 1181, (uint)*(int*)((byte*)self + 176));
+        SendDlgItemMessage((CWnd*)self, 1190, 334u, (uint)*(int*)((byte*)self + 188), 0);
+        SendDlgItemMessage((CWnd*)self, 1191, 334u, (uint)*(int*)((byte*)self + 188), 0);
         return 1;
     }
 
     /// <summary>The record goes to the unit when the RPM test passes.</summary>
-    internal static unsafe int RPMCONVOnApply(CRPMCONV* e)
+    internal static unsafe int RPMCONVOnApply(CRPMCONV* self)
     {
         if (TestRPM() == 0) return 0;
-        UnitSave((int)CRPMCONV.CMD, (byte*)e + 176, CRPMCONV.LENGTH);
-        return PropertyPageOnApply((CPropertyPage*)e);
+        UnitSave((int)CRPMCONV.CMD, (byte*)self + 176, CRPMCONV.LENGTH);
+        return PropertyPageOnApply((CPropertyPage*)self);
     }
 
     /// <summary>Buttons 1195 to 1197 open the sensing dialog (owned by this page), the RPM progress and the programming indicator.</summary>
-    internal static unsafe void RPMCONVOnOpen(CRPMCONV* e, uint id)
+    internal static unsafe void RPMCONVOnOpen(CRPMCONV* self, uint id)
     {
         CDialog* dialog;
         void* destructor;
         switch (id)
         {
-            case 1195: dialog = (CDialog*)RPMSensingConstructor(NewDialog<CRPMSensing>(), (int)e); destructor = (delegate*<CRPMSensing*, void>)&RPMSensingDestructor; break;
+            case 1195: dialog = (CDialog*)RPMSensingConstructor(NewDialog<CRPMSensing>(), (int)self); destructor = (delegate*<CRPMSensing*, void>)&RPMSensingDestructor; break;
             case 1196: dialog = (CDialog*)RPMProgressConstructor(NewDialog<CRPMProgress>()); destructor = (delegate*<CRPMProgress*, void>)&RPMProgressDestructor; break;
             default: dialog = (CDialog*)ProgrammingIndicConstructor(NewDialog<CProgrammingIndic>()); destructor = (delegate*<CProgrammingIndic*, void>)&ProgrammingIndicDestructor; break;
         }
@@ -1391,60 +1391,60 @@ internal partial class Module1 {
     }
 
     /// <summary>Check 1181 and combos 1190 and 1191 show the mode (+188); the page is modified.</summary>
-    internal static unsafe void RPMCONVRefresh(CRPMCONV* e)
+    internal static unsafe void RPMCONVRefresh(CRPMCONV* self)
     {
-        CheckDlgButton((CWnd*)e, 1181, *(int*)((byte*)e + 176) != 0 ? 1u : 0u);
-        SendDlgItemMessage((CWnd*)e, 1190, 334u, (uint)*(int*)((byte*)e + 188), 0);
-        SendDlgItemMessage((CWnd*)e, 1191, 334u, (uint)*(int*)((byte*)e + 188), 0);
-        RPMCONVSetModified((int)e);
+        CheckDlgButton((CWnd*)self, 1181, *(int*)((byte*)self + 176) != 0 ? 1u : 0u);
+        SendDlgItemMessage((CWnd*)self, 1190, 334u, (uint)*(int*)((byte*)self + 188), 0);
+        SendDlgItemMessage((CWnd*)self, 1191, 334u, (uint)*(int*)((byte*)self + 188), 0);
+        RPMCONVSetModified((int)self);
     }
 
-    internal static unsafe CRPMProgress* RPMProgressConstructor(CRPMProgress* e)
+    internal static unsafe CRPMProgress* RPMProgressConstructor(CRPMProgress* self)
     {
-        DialogConstructor((CDialog*)e, CRPMProgress.IDD, null);
-        ClassVtbl("CRPMProgress", e, (delegate*<CRPMProgress*, AFX_MSGMAP*>)&RPMProgressGetMessageMap, (delegate*<CRPMProgress*, CDataExchange*, void>)&RPMProgressDoDataExchange);
-        return e;
+        DialogConstructor((CDialog*)self, CRPMProgress.IDD, null);
+        ClassVtbl("CRPMProgress", self, (delegate*<CRPMProgress*, AFX_MSGMAP*>)&RPMProgressGetMessageMap, (delegate*<CRPMProgress*, CDataExchange*, void>)&RPMProgressDoDataExchange);
+        return self;
     }
 
     internal static unsafe AFX_MSGMAP* RPMProgressGetThisMessageMap() => ClassMap("CRPMProgress");
 
-    internal static unsafe CRPMSensing* RPMSensingConstructor(CRPMSensing* e, int owner)
+    internal static unsafe CRPMSensing* RPMSensingConstructor(CRPMSensing* self, int owner)
     {
-        DialogConstructor((CDialog*)e, CRPMSensing.IDD, null);
-        ClassVtbl("CRPMSensing", e, (delegate*<CRPMSensing*, AFX_MSGMAP*>)&RPMSensingGetMessageMap, (delegate*<CRPMSensing*, CDataExchange*, void>)&RPMSensingDoDataExchange)->OnInitDialog =
+        DialogConstructor((CDialog*)self, CRPMSensing.IDD, null);
+        ClassVtbl("CRPMSensing", self, (delegate*<CRPMSensing*, AFX_MSGMAP*>)&RPMSensingGetMessageMap, (delegate*<CRPMSensing*, CDataExchange*, void>)&RPMSensingDoDataExchange)->OnInitDialog =
             (delegate*<CRPMSensing*, int>)&RPMSensingOnInitDialog;
-        *(int*)((byte*)e + 168) = owner;
-        *((byte*)e + 162) = *((byte*)owner + 180);
-        return e;
+        *(int*)((byte*)self + 168) = owner;
+        *((byte*)self + 162) = *((byte*)owner + 180);
+        return self;
     }
 
     internal static unsafe AFX_MSGMAP* RPMSensingGetThisMessageMap() => ClassMap("CRPMSensing",
         CommandEntry(1263, (delegate*<CRPMSensing*, void>)&RPMSensingOnCheck1263), CommandEntry(1264, (delegate*<CRPMSensing*, void>)&RPMSensingOnSelchange1264, 1));
 
-    internal static unsafe int RPMSensingOnInitDialog(CRPMSensing* e)
+    internal static unsafe int RPMSensingOnInitDialog(CRPMSensing* self)
     {
-        DialogOnInitDialog((CDialog*)e);
-        SendDlgItemMessage((CWnd*)e, 1264, 334u, *((byte*)e + 162), 0);
+        DialogOnInitDialog((CDialog*)self);
+        SendDlgItemMessage((CWnd*)self, 1264, 334u, *((byte*)self + 162), 0);
         return 1;
     }
 
     /// <summary>The sensing (+162) becomes the owning RPM page's (+180).</summary>
-    internal static unsafe void RPMSensingCopyToOwner(CRPMSensing* e)
+    internal static unsafe void RPMSensingCopyToOwner(CRPMSensing* self)
     {
-        *((byte*)*(int*)((byte*)e + 168) + 180) = *((byte*)e + 162);
+        *((byte*)*(int*)((byte*)self + 168) + 180) = *((byte*)self + 162);
     }
 
     /// <summary>The owning page (a pointer kept as int) is modified: the sheet's Apply is enabled.</summary>
     internal static unsafe void RPMCONVSetModified(int owner) => SetModified((CPropertyPage*)owner, 1);
 
-    internal static unsafe SC1CommonBoost* SC1CommonBoostConstructor(SC1CommonBoost* e)
+    internal static unsafe SC1CommonBoost* SC1CommonBoostConstructor(SC1CommonBoost* self)
     {
-        PropertyPageConstructor((CPropertyPage*)e, SC1CommonBoost.IDD, 0, 0);
-        AfxVtbl* vt = ClassVtbl("SC1CommonBoost", e, (delegate*<SC1CommonBoost*, AFX_MSGMAP*>)&SC1CommonBoostGetMessageMap, (delegate*<SC1CommonBoost*, CDataExchange*, void>)&SC1CommonBoostDoDataExchange);
+        PropertyPageConstructor((CPropertyPage*)self, SC1CommonBoost.IDD, 0, 0);
+        AfxVtbl* vt = ClassVtbl("SC1CommonBoost", self, (delegate*<SC1CommonBoost*, AFX_MSGMAP*>)&SC1CommonBoostGetMessageMap, (delegate*<SC1CommonBoost*, CDataExchange*, void>)&SC1CommonBoostDoDataExchange);
         vt->OnInitDialog = (delegate*<SC1CommonBoost*, int>)&SC1CommonBoostOnInitDialog;
         vt->OnKillActive = (delegate*<SC1CommonBoost*, int>)&SC1CommonBoostOnKillActive;
-        *((byte*)e + 168) = 0;
-        return e;
+        *((byte*)self + 168) = 0;
+        return self;
     }
 
     internal static unsafe AFX_MSGMAP* SC1CommonBoostGetThisMessageMap() => ClassMap("SC1CommonBoost",
@@ -1458,13 +1458,13 @@ internal partial class Module1 {
         CommandEntry(1514, (delegate*<SC1CommonBoost*, void>)&SC1CommonBoostSaveSettings), CommandEntry(1437, (delegate*<SC1CommonBoost*, void>)&SC1CommonBoostTables));
 
     /// <summary>The unit's record (+169) in the controls; the page starts clean.</summary>
-    internal static unsafe int SC1CommonBoostOnInitDialog(SC1CommonBoost* e)
+    internal static unsafe int SC1CommonBoostOnInitDialog(SC1CommonBoost* self)
     {
-        DialogOnInitDialog((CDialog*)e);
-        UnitLoad((int)SC1CommonBoost.CMD, (byte*)e + 169, SC1CommonBoost.LENGTH);
-        for (int k = 0; k < 10; k++) DlgItemSetText((CWnd*)e, 1492 + k, (*(ushort*)((byte*)e + 325 + 2 * k)).ToString());
-        SC1CommonBoostUpdateControls(e);
-        SC1CommonBoostSetChanged(e, 0);
+        DialogOnInitDialog((CDialog*)self);
+        UnitLoad((int)SC1CommonBoost.CMD, (byte*)self + 169, SC1CommonBoost.LENGTH);
+        for (int k = 0; k < 10; k++) DlgItemSetText((CWnd*)self, 1492 + k, (*(ushort*)((byte*)self + 325 + 2 * k)).ToString());
+        SC1CommonBoostUpdateControls(self);
+        SC1CommonBoostSetChanged(self, 0);
         return 1;
     }
 
@@ -1472,24 +1472,24 @@ internal partial class Module1 {
     /// Checks 1401 (+345) and 1402 (+224 inverted) and combos 1408 (+323) and 1491 (+324) show
     /// the fields; 1001 and 1437 are enabled while boost is on (1402) and 1401 is set.
     /// </summary>
-    internal static unsafe void SC1CommonBoostUpdateControls(SC1CommonBoost* e)
+    internal static unsafe void SC1CommonBoostUpdateControls(SC1CommonBoost* self)
     {
-        CheckDlgButton((CWnd*)e, 1401, *((byte*)e + 345) != 0 ? 1u : 0u);
-        CheckDlgButton((CWnd*)e, 1402, *((byte*)e + 224) == 0 ? 1u : 0u);
-        SendDlgItemMessage((CWnd*)e, 1408, 334u, *((byte*)e + 323), 0);
-        SendDlgItemMessage((CWnd*)e, 1491, 334u, *((byte*)e + 324), 0);
-        int enable = *((byte*)e + 224) == 0 && *((byte*)e + 345) != 0 ? 1 : 0;
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1001), enable);
-        EnableWindow(CWndGetDlgItem((CWnd*)e, 1437), enable);
+        CheckDlgButton((CWnd*)self, 1401, *((byte*)self + 345) != 0 ? 1u : 0u);
+        CheckDlgButton((CWnd*)self, 1402, *((byte*)self + 224) == 0 ? 1u : 0u);
+        SendDlgItemMessage((CWnd*)self, 1408, 334u, *((byte*)self + 323), 0);
+        SendDlgItemMessage((CWnd*)self, 1491, 334u, *((byte*)self + 324), 0);
+        int enable = *((byte*)self + 224) == 0 && *((byte*)self + 345) != 0 ? 1 : 0;
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1001), enable);
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1437), enable);
     }
 
     /// <summary>
     /// Button 1437: the table editor of the boost type that combo 1408 chose (+323, SC1CommonBoostOnSelchangeBoostType), on the
     /// unit's tables of that type (TABLES_CMD + type) in a block that the editor edits and programs.
     /// </summary>
-    internal static unsafe void SC1CommonBoostTables(SC1CommonBoost* e)
+    internal static unsafe void SC1CommonBoostTables(SC1CommonBoost* self)
     {
-        var type = (boost_type_e)(*((byte*)e + 323));
+        var type = (boost_type_e)(*((byte*)self + 323));
         int size = type == boost_type_e.BOOST_BY_PID ? sizeof(boost_pid_rpm_s) : sizeof(boost_gears_rpm_s);
         void* block = calloc(1u, (uint)size);
         UnitLoad(SC1CommonBoost.TABLES_CMD + (int)type, block, size);
@@ -1506,11 +1506,11 @@ internal partial class Module1 {
     }
 
     /// <summary>The values of edits 1492 to 1501 (+325) and the record to the unit; the page is clean.</summary>
-    internal static unsafe void SC1CommonBoostSaveSettings(SC1CommonBoost* e)
+    internal static unsafe void SC1CommonBoostSaveSettings(SC1CommonBoost* self)
     {
-        for (int k = 0; k < 10; k++) *(ushort*)((byte*)e + 325 + 2 * k) = (ushort)DlgItemNumber((CWnd*)e, 1492 + k);
-        UnitSave((int)SC1CommonBoost.CMD, (byte*)e + 169, SC1CommonBoost.LENGTH);
-        SC1CommonBoostSetChanged(e, 0);
+        for (int k = 0; k < 10; k++) *(ushort*)((byte*)self + 325 + 2 * k) = (ushort)DlgItemNumber((CWnd*)self, 1492 + k);
+        UnitSave((int)SC1CommonBoost.CMD, (byte*)self + 169, SC1CommonBoost.LENGTH);
+        SC1CommonBoostSetChanged(self, 0);
     }
 
     /// <summary>The number an edit control shows (0 when none).</summary>

@@ -5,25 +5,25 @@ internal partial class Module1
 	/// inverse at offset 224: a checked box (result 1) stores 0, and any other result stores 1.
 	/// When the box is not checked, controls 1001 and 1437 are always passed to EnableWindow with 0.
 	/// </summary>
-	internal static unsafe void SC1CommonBoostOnCheck1402(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnCheck1402(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
-		if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1402) + 32), 240u, 0u, 0) == 1)
+		SC1CommonBoostSetChanged(self, 1);
+		if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1402) + 32), 240u, 0u, 0) == 1)
 		{
-			*(sbyte*)((nint)e + 224) = 0;
+			*(sbyte*)((nint)self + 224) = 0;
 			// When the byte at 345 is zero, a checked box leaves 1001 and 1437 untouched instead
 			// of passing 1 to EnableWindow.
-			if (*(byte*)((nint)e + 345) != 0)
+			if (*(byte*)((nint)self + 345) != 0)
 			{
-				EnableWindow(CWndGetDlgItem((CWnd*)e, 1001), 1);
-				EnableWindow(CWndGetDlgItem((CWnd*)e, 1437), 1);
+				EnableWindow(CWndGetDlgItem((CWnd*)self, 1001), 1);
+				EnableWindow(CWndGetDlgItem((CWnd*)self, 1437), 1);
 			}
 		}
 		else
 		{
-			*(sbyte*)((nint)e + 224) = 1;
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1001), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1437), 0);
+			*(sbyte*)((nint)self + 224) = 1;
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1001), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1437), 0);
 		}
 	}
 
@@ -32,74 +32,74 @@ internal partial class Module1
 	/// calls SC1CommonBoostUpdateControls. The sbyte cast keeps only the low byte, so a result of -1 for no selection is
 	/// stored as -1.
 	/// </summary>
-	internal static unsafe void SC1CommonBoostOnSelchangeBoostType(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnSelchangeBoostType(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
-		*(sbyte*)((nint)e + 323) = (sbyte)SendDlgItemMessage((CWnd*)e, 1408, 327u, 0u, 0);
-		SC1CommonBoostUpdateControls(e);
+		SC1CommonBoostSetChanged(self, 1);
+		*(sbyte*)((nint)self + 323) = (sbyte)SendDlgItemMessage((CWnd*)self, 1408, 327u, 0u, 0);
+		SC1CommonBoostUpdateControls(self);
 	}
 
 	/// <summary>
 	/// Same as SC1CommonBoostOnSelchangeBoostType, but for combo 1491 into offset 324, and without the follow-up SC1CommonBoostUpdateControls call.
 	/// </summary>
-	internal static unsafe void SC1CommonBoostOnSelchange1491(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnSelchange1491(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
-		*(sbyte*)((nint)e + 324) = (sbyte)SendDlgItemMessage((CWnd*)e, 1491, 327u, 0u, 0);
+		SC1CommonBoostSetChanged(self, 1);
+		*(sbyte*)((nint)self + 324) = (sbyte)SendDlgItemMessage((CWnd*)self, 1491, 327u, 0u, 0);
 	}
 
 	/// <summary>
-	/// The handlers from here to SC1CommonBoostOnEnChange1501 only make the SC1CommonBoostSetChanged(e, 1) call that the SC1CommonBoost handlers
+	/// The handlers from here to SC1CommonBoostOnEnChange1501 only make the SC1CommonBoostSetChanged(self, 1) call that the SC1CommonBoost handlers
 	/// above also make first.
 	/// </summary>
-	internal static unsafe void SC1CommonBoostOnEnChange1492(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnEnChange1492(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
+		SC1CommonBoostSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1CommonBoostOnEnChange1493(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnEnChange1493(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
+		SC1CommonBoostSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1CommonBoostOnEnChange1494(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnEnChange1494(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
+		SC1CommonBoostSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1CommonBoostOnEnChange1495(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnEnChange1495(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
+		SC1CommonBoostSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1CommonBoostOnEnChange1496(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnEnChange1496(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
+		SC1CommonBoostSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1CommonBoostOnEnChange1497(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnEnChange1497(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
+		SC1CommonBoostSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1CommonBoostOnEnChange1498(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnEnChange1498(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
+		SC1CommonBoostSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1CommonBoostOnEnChange1499(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnEnChange1499(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
+		SC1CommonBoostSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1CommonBoostOnEnChange1500(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnEnChange1500(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
+		SC1CommonBoostSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1CommonBoostOnEnChange1501(SC1CommonBoost* e)
+	internal static unsafe void SC1CommonBoostOnEnChange1501(SC1CommonBoost* self)
 	{
-		SC1CommonBoostSetChanged(e, 1);
+		SC1CommonBoostSetChanged(self, 1);
 	}
 
 	/// <summary>
@@ -198,33 +198,33 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Resets the std.ce at e to empty. When the word at 20 is 16 or more, the first word is a heap
+	/// Resets the std.ce at self to empty. When the word at 20 is 16 or more, the first word is a heap
 	/// pointer and is passed to delete. Afterwards the word at 20 is set to 15, the count at 16
 	/// (read by StringEmpty) to 0 and the first byte to 0, so the data is held inline again.
 	/// </summary>
-	internal static unsafe void TidyString(std.ce* e)
+	internal static unsafe void TidyString(std.ce* self)
 	{
-		if (16u <= (uint)(*(int*)((nint)e + 20)))
+		if (16u <= (uint)(*(int*)((nint)self + 20)))
 		{
-			delete(*(int*)e);
+			delete(*(int*)self);
 		}
-		*(int*)((nint)e + 20) = 15;
-		*(int*)((nint)e + 16) = 0;
-		*(sbyte*)e = 0;
+		*(int*)((nint)self + 20) = 15;
+		*(int*)((nint)self + 16) = 0;
+		*(sbyte*)self = 0;
 	}
 
 	/// <summary>
 	/// Returns true when the count at offset 16 is zero; the word at 20 is not consulted.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StringEmpty(std.ce* e)
+	internal static unsafe bool StringEmpty(std.ce* self)
 	{
-		return (byte)((*(int*)((nint)e + 16) == 0) ? 1 : 0) != 0;
+		return (byte)((*(int*)((nint)self + 16) == 0) ? 1 : 0) != 0;
 	}
 
-	internal static unsafe void StringVectorDestructor(std.fy* e)
+	internal static unsafe void StringVectorDestructor(std.fy* self)
 	{
-		StringVectorTidy(e);
+		StringVectorTidy(self);
 	}
 
 	/// <summary>
@@ -233,16 +233,16 @@ internal partial class Module1
 	/// block is then deleted. The words at 0, 4 and 8 are zeroed in every case, so a second call
 	/// only finds a zero start and zeroes them again.
 	/// </summary>
-	internal static unsafe void StringVectorTidy(std.fy* e)
+	internal static unsafe void StringVectorTidy(std.fy* self)
 	{
-		if (*(int*)e != 0)
+		if (*(int*)self != 0)
 		{
-			_Orphan_all((std._Container_base0*)e);
-			std.ce* ptr = (std.ce*)(*(int*)((nint)e + 4));
-			std.ce* ptr2 = (std.ce*)(*(int*)e);
+			_Orphan_all((std._Container_base0*)self);
+			std.ce* ptr = (std.ce*)(*(int*)((nint)self + 4));
+			std.ce* ptr2 = (std.ce*)(*(int*)self);
 			if ((nint)ptr2 != (nint)ptr)
 			{
-				std.fy* pdest = (std.fy*)((nint)e + 12);
+				std.fy* pdest = (std.fy*)((nint)self + 12);
 				do
 				{
 					StringAllocatorDestroy((std.allocator*)pdest, ptr2);
@@ -250,23 +250,23 @@ internal partial class Module1
 				}
 				while ((nint)ptr2 != (nint)ptr);
 			}
-			delete(*(int*)e);
+			delete(*(int*)self);
 		}
-		*(int*)e = 0;
-		*(int*)((nint)e + 4) = 0;
-		*(int*)((nint)e + 8) = 0;
+		*(int*)self = 0;
+		*(int*)((nint)self + 4) = 0;
+		*(int*)((nint)self + 8) = 0;
 	}
 
 	/// <summary>
 	/// Resets each std.ce in [_First, _Last) with StringAllocatorDestroy, stepping 28 bytes per item; an empty range
 	/// does nothing, and the storage itself is not freed.
 	/// </summary>
-	internal static unsafe void StringVectorDestroyRange(std.fy* e, std.ce* _First, std.ce* _Last)
+	internal static unsafe void StringVectorDestroyRange(std.fy* self, std.ce* _First, std.ce* _Last)
 	{
 		std.ce* ptr = _First;
 		if ((nint)_First != (nint)_Last)
 		{
-			std.fy* pdest = (std.fy*)((nint)e + 12);
+			std.fy* pdest = (std.fy*)((nint)self + 12);
 			do
 			{
 				StringAllocatorDestroy((std.allocator*)pdest, ptr);
@@ -286,37 +286,37 @@ internal partial class Module1
 
 	/// <summary>
 	/// Tells whether _Ptr points into the bytes currently held by e. The base is the heap pointer
-	/// in the first word when the word at 20 is 16 or more, and e itself otherwise; the result is
+	/// in the first word when the word at 20 is 16 or more, and self itself otherwise; the result is
 	/// true only for base &lt;= _Ptr &lt; base + count at 16. A null _Ptr, or one just past the
 	/// last byte, gives false. Example: base 0x1000 with count 5 accepts 0x1000 through 0x1004.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool StringInside(std.ce* e, sbyte* _Ptr)
+	internal static unsafe bool StringInside(std.ce* self, sbyte* _Ptr)
 	{
 		if (_Ptr != null)
 		{
-			uint num = (uint)(*(int*)((nint)e + 20));
+			uint num = (uint)(*(int*)((nint)self + 20));
 			sbyte* ptr;
 			sbyte* ptr2;
 			if (16u <= num)
 			{
-				ptr = (sbyte*)(*(int*)e);
+				ptr = (sbyte*)(*(int*)self);
 			}
 			else
 			{
-				ptr = (sbyte*)e;
+				ptr = (sbyte*)self;
 			}
 			if ((nuint)(nint)_Ptr >= (nuint)(nint)ptr)
 			{
 				if (16u <= num)
 				{
-					ptr2 = (sbyte*)(*(int*)e);
+					ptr2 = (sbyte*)(*(int*)self);
 				}
 				else
 				{
-					ptr2 = (sbyte*)e;
+					ptr2 = (sbyte*)self;
 				}
-				if ((nuint)(*(int*)((nint)e + 16) + (nint)ptr2) > (nuint)(nint)_Ptr)
+				if ((nuint)(*(int*)((nint)self + 16) + (nint)ptr2) > (nuint)(nint)_Ptr)
 				{
 					return true;
 				}
@@ -387,13 +387,13 @@ internal partial class Module1
 
 	/// <summary>
 	/// The body is empty, so nothing moves through pDX; the handlers below copy each control's
-	/// state into e themselves.
+	/// state into the page themselves.
 	/// </summary>
-	internal static unsafe void SC1GeneralDoDataExchange(SC1General* e, CDataExchange* pDX)
+	internal static unsafe void SC1GeneralDoDataExchange(SC1General* self, CDataExchange* pDX)
 	{
 	}
 
-	internal static unsafe AFX_MSGMAP* SC1GeneralGetMessageMap(SC1General* e)
+	internal static unsafe AFX_MSGMAP* SC1GeneralGetMessageMap(SC1General* self)
 	{
 		return SC1GeneralGetThisMessageMap();
 	}
@@ -403,20 +403,20 @@ internal partial class Module1
 	/// to EnableWindow with 0 every time. A changedState of 1 sets the flag and passes 1 only on the first
 	/// change, so repeated edits call EnableWindow once. Any other value does nothing.
 	/// </summary>
-	internal static unsafe void SC1GeneralSetChanged(SC1General* e, int changedState)
+	internal static unsafe void SC1GeneralSetChanged(SC1General* self, int changedState)
 	{
 		if (changedState != 0)
 		{
-			if (changedState == 1 && 1 != *(byte*)((nint)e + 168))
+			if (changedState == 1 && 1 != *(byte*)((nint)self + 168))
 			{
-				EnableWindow(CWndGetDlgItem((CWnd*)e, 1514), 1);
-				*(sbyte*)((nint)e + 168) = 1;
+				EnableWindow(CWndGetDlgItem((CWnd*)self, 1514), 1);
+				*(sbyte*)((nint)self + 168) = 1;
 			}
 		}
 		else
 		{
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1514), 0);
-			*(sbyte*)((nint)e + 168) = 0;
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1514), 0);
+			*(sbyte*)((nint)self + 168) = 0;
 		}
 	}
 
@@ -425,161 +425,161 @@ internal partial class Module1
 	/// controls EnableWindow receives with 1 or 0. Check boxes are set with message 241 (BM_SETCHECK) in
 	/// mutually exclusive pairs or triples, and combos are set through ComboSetCurSel with their stored index.
 	/// </summary>
-	internal static unsafe void SC1GeneralUpdateControls(SC1General* e)
+	internal static unsafe void SC1GeneralUpdateControls(SC1General* self)
 	{
-		if (*(byte*)((nint)e + 212) != 0)
+		if (*(byte*)((nint)self + 212) != 0)
 		{
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1528) + 32), 241u, 1u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1527) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1528) + 32), 241u, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1527) + 32), 241u, 0u, 0);
 		}
 		else
 		{
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1528) + 32), 241u, 0u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1527) + 32), 241u, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1528) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1527) + 32), 241u, 1u, 0);
 		}
-		if (*(byte*)((nint)e + 213) != 0)
+		if (*(byte*)((nint)self + 213) != 0)
 		{
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1529) + 32), 241u, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1529) + 32), 241u, 1u, 0);
 		}
 		else
 		{
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1529) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1529) + 32), 241u, 0u, 0);
 		}
 		// Three-way choice: 2 checks 1525, 1 checks 1526, and every other value, including 0,
 		// checks 1524.
-		byte b = *(byte*)((nint)e + 215);
+		byte b = *(byte*)((nint)self + 215);
 		switch (b)
 		{
 		case 2:
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1524) + 32), 241u, 0u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1525) + 32), 241u, 1u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1526) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1524) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1525) + 32), 241u, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1526) + 32), 241u, 0u, 0);
 			break;
 		case 1:
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1524) + 32), 241u, 0u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1525) + 32), 241u, 0u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1526) + 32), 241u, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1524) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1525) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1526) + 32), 241u, 1u, 0);
 			break;
 		default:
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1524) + 32), 241u, 1u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1525) + 32), 241u, 0u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1526) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1524) + 32), 241u, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1525) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1526) + 32), 241u, 0u, 0);
 			break;
 		}
-		if (*(byte*)((nint)e + 216) == 0)
+		if (*(byte*)((nint)self + 216) == 0)
 		{
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1428) + 32), 241u, 1u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1426) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1428) + 32), 241u, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1426) + 32), 241u, 0u, 0);
 		}
 		else
 		{
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1428) + 32), 241u, 0u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1426) + 32), 241u, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1428) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1426) + 32), 241u, 1u, 0);
 		}
 		// Combo 1410 is selected directly with message 334 (CB_SETCURSEL), while the others go
 		// through ComboSetCurSel.
-		SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1410) + 32), 334u, *(byte*)((nint)e + 218), 0);
-		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)e, 1411), *(byte*)((nint)e + 219));
-		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)e, 1413), *(byte*)((nint)e + 220));
-		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)e, 1414), *(byte*)((nint)e + 222));
-		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)e, 1412), *(byte*)((nint)e + 221));
-		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)e, 1415), *(byte*)((nint)e + 223));
-		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)e, 1416), *(byte*)((nint)e + 224));
+		SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1410) + 32), 334u, *(byte*)((nint)self + 218), 0);
+		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1411), *(byte*)((nint)self + 219));
+		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1413), *(byte*)((nint)self + 220));
+		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1414), *(byte*)((nint)self + 222));
+		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1412), *(byte*)((nint)self + 221));
+		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1415), *(byte*)((nint)self + 223));
+		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1416), *(byte*)((nint)self + 224));
 		// Two fields are stored offset from the combo index and the offset is undone here: 225
 		// holds index + 1 (written by SC1GeneralOnSelchange1418) and 247 holds index + 3 (written by SC1GeneralOnSelchange1417). Example: 247
 		// = 5 selects item 2.
-		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)e, 1418), *(ushort*)((nint)e + 225) - 1);
-		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)e, 1534), *(byte*)((nint)e + 206));
-		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)e, 1535), *(byte*)((nint)e + 205));
-		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)e, 1409), *(byte*)((nint)e + 209));
-		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)e, 1417), *(byte*)((nint)e + 247) - 3);
+		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1418), *(ushort*)((nint)self + 225) - 1);
+		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1534), *(byte*)((nint)self + 206));
+		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1535), *(byte*)((nint)self + 205));
+		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1409), *(byte*)((nint)self + 209));
+		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1417), *(byte*)((nint)self + 247) - 3);
 		// Control 1418 gets 1 from EnableWindow only when 223 or 224 equals 1; SC1GeneralOnSelchange1415 and SC1GeneralOnSelchange1416 refuse to set
 		// both of them to 1.
-		if (1 != *(byte*)((nint)e + 223) && 1 != *(byte*)((nint)e + 224))
+		if (1 != *(byte*)((nint)self + 223) && 1 != *(byte*)((nint)self + 224))
 		{
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1418), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1418), 0);
 		}
 		else
 		{
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1418), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1418), 1);
 		}
 		// Controls 1534 and 1535 get 1 only when 221 is 0 or 1.
-		byte b2 = *(byte*)((nint)e + 221);
+		byte b2 = *(byte*)((nint)self + 221);
 		if (0 != b2 && 1 != b2)
 		{
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1534), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1535), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1534), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1535), 0);
 		}
 		else
 		{
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1534), 1);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1535), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1534), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1535), 1);
 		}
 		// For any value of 222 other than 0 or 1, the whole group, including 1263 to 1266, gets 0
 		// and the method returns early, so the count switch below only runs when 222 is 0 or 1.
-		byte b3 = *(byte*)((nint)e + 222);
+		byte b3 = *(byte*)((nint)self + 222);
 		if (0 != b3 && 1 != b3)
 		{
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1409), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1417), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1536), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1538), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1248), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1261), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1262), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1263), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1264), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1265), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1266), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1409), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1417), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1536), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1538), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1248), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1261), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1262), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1263), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1264), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1265), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1266), 0);
 			return;
 		}
-		EnableWindow(CWndGetDlgItem((CWnd*)e, 1409), 1);
-		EnableWindow(CWndGetDlgItem((CWnd*)e, 1417), 1);
-		EnableWindow(CWndGetDlgItem((CWnd*)e, 1536), 1);
-		EnableWindow(CWndGetDlgItem((CWnd*)e, 1538), 1);
-		EnableWindow(CWndGetDlgItem((CWnd*)e, 1248), 1);
-		EnableWindow(CWndGetDlgItem((CWnd*)e, 1261), 1);
-		EnableWindow(CWndGetDlgItem((CWnd*)e, 1262), 1);
+		EnableWindow(CWndGetDlgItem((CWnd*)self, 1409), 1);
+		EnableWindow(CWndGetDlgItem((CWnd*)self, 1417), 1);
+		EnableWindow(CWndGetDlgItem((CWnd*)self, 1536), 1);
+		EnableWindow(CWndGetDlgItem((CWnd*)self, 1538), 1);
+		EnableWindow(CWndGetDlgItem((CWnd*)self, 1248), 1);
+		EnableWindow(CWndGetDlgItem((CWnd*)self, 1261), 1);
+		EnableWindow(CWndGetDlgItem((CWnd*)self, 1262), 1);
 		// The byte at 247 minus 3 gives how many of 1263 to 1266 get 1, counting from 1263.
 		// Example: 247 = 6 gives 3, so 1263 to 1265 get 1 and 1266 gets 0. Values below 3 or above
 		// 7 fall to the default, and none get 1.
-		switch (*(byte*)((nint)e + 247) - 3)
+		switch (*(byte*)((nint)self + 247) - 3)
 		{
 		case 0:
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1263), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1264), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1265), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1266), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1263), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1264), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1265), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1266), 0);
 			break;
 		case 1:
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1263), 1);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1264), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1265), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1266), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1263), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1264), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1265), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1266), 0);
 			break;
 		case 2:
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1263), 1);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1264), 1);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1265), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1266), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1263), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1264), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1265), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1266), 0);
 			break;
 		case 3:
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1263), 1);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1264), 1);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1265), 1);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1266), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1263), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1264), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1265), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1266), 0);
 			break;
 		case 4:
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1263), 1);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1264), 1);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1265), 1);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1266), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1263), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1264), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1265), 1);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1266), 1);
 			break;
 		default:
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1263), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1264), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1265), 0);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1266), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1263), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1264), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1265), 0);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1266), 0);
 			break;
 		}
 	}
@@ -588,115 +588,115 @@ internal partial class Module1
 	/// Radio handlers for the 1527/1528 pair: each one marks the page changed, stores 0 or 1 at 212
 	/// and redraws through dpi, so the check marks follow the field (0 checks 1527).
 	/// </summary>
-	internal static unsafe void SC1GeneralOnCheck1527(SC1General* e)
+	internal static unsafe void SC1GeneralOnCheck1527(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 212) = 0;
-		SC1GeneralUpdateControls(e);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 212) = 0;
+		SC1GeneralUpdateControls(self);
 	}
 
-	internal static unsafe void SC1GeneralOnCheck1528(SC1General* e)
+	internal static unsafe void SC1GeneralOnCheck1528(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 212) = 1;
-		SC1GeneralUpdateControls(e);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 212) = 1;
+		SC1GeneralUpdateControls(self);
 	}
 
 	/// <summary>
 	/// Stores 1 at 213 only when BM_GETCHECK on 1529 returns exactly 1, and 0 otherwise.
 	/// </summary>
-	internal static unsafe void SC1GeneralOnCheck1529(SC1General* e)
+	internal static unsafe void SC1GeneralOnCheck1529(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1529) + 32), 240u, 0u, 0) == 1)
+		SC1GeneralSetChanged(self, 1);
+		if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1529) + 32), 240u, 0u, 0) == 1)
 		{
-			*(sbyte*)((nint)e + 213) = 1;
+			*(sbyte*)((nint)self + 213) = 1;
 		}
 		else
 		{
-			*(sbyte*)((nint)e + 213) = 0;
+			*(sbyte*)((nint)self + 213) = 0;
 		}
-		SC1GeneralUpdateControls(e);
+		SC1GeneralUpdateControls(self);
 	}
 
 	/// <summary>
 	/// These three handlers store 0, 2 and 1 in that order; dpi maps 0 to 1524, 2 to 1525 and 1 to
 	/// 1526.
 	/// </summary>
-	internal static unsafe void SC1GeneralOnCheck1524(SC1General* e)
+	internal static unsafe void SC1GeneralOnCheck1524(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 215) = 0;
-		SC1GeneralUpdateControls(e);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 215) = 0;
+		SC1GeneralUpdateControls(self);
 	}
 
-	internal static unsafe void SC1GeneralOnCheck1525(SC1General* e)
+	internal static unsafe void SC1GeneralOnCheck1525(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 215) = 2;
-		SC1GeneralUpdateControls(e);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 215) = 2;
+		SC1GeneralUpdateControls(self);
 	}
 
-	internal static unsafe void SC1GeneralOnCheck1526(SC1General* e)
+	internal static unsafe void SC1GeneralOnCheck1526(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 215) = 1;
-		SC1GeneralUpdateControls(e);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 215) = 1;
+		SC1GeneralUpdateControls(self);
 	}
 
 	/// <summary>
 	/// Same pattern for 216, followed by SC1GeneralShowEditValues after the redraw.
 	/// </summary>
-	internal static unsafe void SC1GeneralOnCheck1428(SC1General* e)
+	internal static unsafe void SC1GeneralOnCheck1428(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 216) = 0;
-		SC1GeneralUpdateControls(e);
-		SC1GeneralShowEditValues(e);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 216) = 0;
+		SC1GeneralUpdateControls(self);
+		SC1GeneralShowEditValues(self);
 	}
 
-	internal static unsafe void SC1GeneralOnCheck1426(SC1General* e)
+	internal static unsafe void SC1GeneralOnCheck1426(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 216) = 1;
-		SC1GeneralUpdateControls(e);
-		SC1GeneralShowEditValues(e);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 216) = 1;
+		SC1GeneralUpdateControls(self);
+		SC1GeneralShowEditValues(self);
 	}
 
 	/// <summary>
 	/// SC1GeneralOnSelchange1410, SC1GeneralOnSelchange1411 and SC1GeneralOnSelchange1413 only store the selection, because 218, 219 and 220 drive no enable rule in
 	/// dpi. SC1GeneralOnSelchange1414 and SC1GeneralOnSelchange1412 also call dpi, because 222 and 221 do drive one.
 	/// </summary>
-	internal static unsafe void SC1GeneralOnSelchange1410(SC1General* e)
+	internal static unsafe void SC1GeneralOnSelchange1410(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 218) = (sbyte)SendDlgItemMessage((CWnd*)e, 1410, 327u, 0u, 0);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 218) = (sbyte)SendDlgItemMessage((CWnd*)self, 1410, 327u, 0u, 0);
 	}
 
-	internal static unsafe void SC1GeneralOnSelchange1411(SC1General* e)
+	internal static unsafe void SC1GeneralOnSelchange1411(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 219) = (sbyte)SendDlgItemMessage((CWnd*)e, 1411, 327u, 0u, 0);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 219) = (sbyte)SendDlgItemMessage((CWnd*)self, 1411, 327u, 0u, 0);
 	}
 
-	internal static unsafe void SC1GeneralOnSelchange1413(SC1General* e)
+	internal static unsafe void SC1GeneralOnSelchange1413(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 220) = (sbyte)SendDlgItemMessage((CWnd*)e, 1413, 327u, 0u, 0);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 220) = (sbyte)SendDlgItemMessage((CWnd*)self, 1413, 327u, 0u, 0);
 	}
 
-	internal static unsafe void SC1GeneralOnSelchange1414(SC1General* e)
+	internal static unsafe void SC1GeneralOnSelchange1414(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 222) = (sbyte)SendDlgItemMessage((CWnd*)e, 1414, 327u, 0u, 0);
-		SC1GeneralUpdateControls(e);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 222) = (sbyte)SendDlgItemMessage((CWnd*)self, 1414, 327u, 0u, 0);
+		SC1GeneralUpdateControls(self);
 	}
 
-	internal static unsafe void SC1GeneralOnSelchange1412(SC1General* e)
+	internal static unsafe void SC1GeneralOnSelchange1412(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 221) = (sbyte)SendDlgItemMessage((CWnd*)e, 1412, 327u, 0u, 0);
-		SC1GeneralUpdateControls(e);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 221) = (sbyte)SendDlgItemMessage((CWnd*)self, 1412, 327u, 0u, 0);
+		SC1GeneralUpdateControls(self);
 	}
 
 	/// <summary>
@@ -706,19 +706,19 @@ internal partial class Module1
 	/// after the byte cast), changes nothing. The page is marked changed even when the choice is
 	/// refused.
 	/// </summary>
-	internal static unsafe void SC1GeneralOnSelchange1415(SC1General* e)
+	internal static unsafe void SC1GeneralOnSelchange1415(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		int num = (byte)SendDlgItemMessage((CWnd*)e, 1415, 327u, 0u, 0);
+		SC1GeneralSetChanged(self, 1);
+		int num = (byte)SendDlgItemMessage((CWnd*)self, 1415, 327u, 0u, 0);
 		switch (num)
 		{
 		case 0:
-			*(sbyte*)((nint)e + 223) = 0;
+			*(sbyte*)((nint)self + 223) = 0;
 			break;
 		case 1:
-			if (1 != *(byte*)((nint)e + 224))
+			if (1 != *(byte*)((nint)self + 224))
 			{
-				*(sbyte*)((nint)e + 223) = 1;
+				*(sbyte*)((nint)self + 223) = 1;
 			}
 			else
 			{
@@ -728,30 +728,30 @@ internal partial class Module1
 		default:
 			if (num == 2)
 			{
-				*(sbyte*)((nint)e + 223) = 2;
+				*(sbyte*)((nint)self + 223) = 2;
 			}
 			break;
 		}
-		SC1GeneralUpdateControls(e);
+		SC1GeneralUpdateControls(self);
 	}
 
 	/// <summary>
 	/// Mirror of SC1GeneralOnSelchange1415 for combo 1416 and field 224, checked against 223, so these handlers never
 	/// leave both fields at 1.
 	/// </summary>
-	internal static unsafe void SC1GeneralOnSelchange1416(SC1General* e)
+	internal static unsafe void SC1GeneralOnSelchange1416(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		int num = (byte)SendDlgItemMessage((CWnd*)e, 1416, 327u, 0u, 0);
+		SC1GeneralSetChanged(self, 1);
+		int num = (byte)SendDlgItemMessage((CWnd*)self, 1416, 327u, 0u, 0);
 		switch (num)
 		{
 		case 0:
-			*(sbyte*)((nint)e + 224) = 0;
+			*(sbyte*)((nint)self + 224) = 0;
 			break;
 		case 1:
-			if (1 != *(byte*)((nint)e + 223))
+			if (1 != *(byte*)((nint)self + 223))
 			{
-				*(sbyte*)((nint)e + 224) = 1;
+				*(sbyte*)((nint)self + 224) = 1;
 			}
 			else
 			{
@@ -761,137 +761,137 @@ internal partial class Module1
 		default:
 			if (num == 2)
 			{
-				*(sbyte*)((nint)e + 224) = 2;
+				*(sbyte*)((nint)self + 224) = 2;
 			}
 			break;
 		}
-		SC1GeneralUpdateControls(e);
+		SC1GeneralUpdateControls(self);
 	}
 
 	/// <summary>
 	/// Stores the 1418 selection plus one as a 16-bit value at 225, so index 0 becomes 1. The byte
 	/// cast turns no selection (-1) into 255, so 256 is stored.
 	/// </summary>
-	internal static unsafe void SC1GeneralOnSelchange1418(SC1General* e)
+	internal static unsafe void SC1GeneralOnSelchange1418(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(short*)((nint)e + 225) = (short)((byte)SendDlgItemMessage((CWnd*)e, 1418, 327u, 0u, 0) + 1);
+		SC1GeneralSetChanged(self, 1);
+		*(short*)((nint)self + 225) = (short)((byte)SendDlgItemMessage((CWnd*)self, 1418, 327u, 0u, 0) + 1);
 	}
 
-	internal static unsafe void SC1GeneralOnSelchange1534(SC1General* e)
+	internal static unsafe void SC1GeneralOnSelchange1534(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 206) = (sbyte)SendDlgItemMessage((CWnd*)e, 1534, 327u, 0u, 0);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 206) = (sbyte)SendDlgItemMessage((CWnd*)self, 1534, 327u, 0u, 0);
 	}
 
-	internal static unsafe void SC1GeneralOnSelchange1535(SC1General* e)
+	internal static unsafe void SC1GeneralOnSelchange1535(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 205) = (sbyte)SendDlgItemMessage((CWnd*)e, 1535, 327u, 0u, 0);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 205) = (sbyte)SendDlgItemMessage((CWnd*)self, 1535, 327u, 0u, 0);
 	}
 
-	internal static unsafe void SC1GeneralOnSelchange1409(SC1General* e)
+	internal static unsafe void SC1GeneralOnSelchange1409(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 209) = (sbyte)SendDlgItemMessage((CWnd*)e, 1409, 327u, 0u, 0);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 209) = (sbyte)SendDlgItemMessage((CWnd*)self, 1409, 327u, 0u, 0);
 	}
 
 	/// <summary>
 	/// Stores the 1417 selection plus three; dpi subtracts the 3 again and uses the result as the
 	/// count for 1263 to 1266.
 	/// </summary>
-	internal static unsafe void SC1GeneralOnSelchange1417(SC1General* e)
+	internal static unsafe void SC1GeneralOnSelchange1417(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
-		*(sbyte*)((nint)e + 247) = (sbyte)((byte)SendDlgItemMessage((CWnd*)e, 1417, 327u, 0u, 0) + 3);
-		SC1GeneralUpdateControls(e);
+		SC1GeneralSetChanged(self, 1);
+		*(sbyte*)((nint)self + 247) = (sbyte)((byte)SendDlgItemMessage((CWnd*)self, 1417, 327u, 0u, 0) + 3);
+		SC1GeneralUpdateControls(self);
 	}
 
 	/// <summary>
 	/// SC1GeneralOnEnChange1536 through SC1GeneralOnEnChange1266 only mark the page changed.
 	/// </summary>
-	internal static unsafe void SC1GeneralOnEnChange1536(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnChange1536(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
+		SC1GeneralSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1GeneralOnEnChange1538(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnChange1538(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
+		SC1GeneralSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1GeneralOnEnChange1248(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnChange1248(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
+		SC1GeneralSetChanged(self, 1);
 	}
 
 	/// <summary>
 	/// SC1GeneralOnEnKillfocus1248 through SC1GeneralOnEnKillfocus1266 each pass one of 1248 and 1261 to 1266 to SC1GeneralReadEditValue; dpi switches this same group
 	/// together.
 	/// </summary>
-	internal static unsafe void SC1GeneralOnEnKillfocus1248(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnKillfocus1248(SC1General* self)
 	{
-		SC1GeneralReadEditValue(e, 1248);
+		SC1GeneralReadEditValue(self, 1248);
 	}
 
-	internal static unsafe void SC1GeneralOnEnChange1261(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnChange1261(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
+		SC1GeneralSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1GeneralOnEnKillfocus1261(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnKillfocus1261(SC1General* self)
 	{
-		SC1GeneralReadEditValue(e, 1261);
+		SC1GeneralReadEditValue(self, 1261);
 	}
 
-	internal static unsafe void SC1GeneralOnEnChange1262(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnChange1262(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
+		SC1GeneralSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1GeneralOnEnKillfocus1262(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnKillfocus1262(SC1General* self)
 	{
-		SC1GeneralReadEditValue(e, 1262);
+		SC1GeneralReadEditValue(self, 1262);
 	}
 
-	internal static unsafe void SC1GeneralOnEnChange1263(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnChange1263(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
+		SC1GeneralSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1GeneralOnEnKillfocus1263(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnKillfocus1263(SC1General* self)
 	{
-		SC1GeneralReadEditValue(e, 1263);
+		SC1GeneralReadEditValue(self, 1263);
 	}
 
-	internal static unsafe void SC1GeneralOnEnChange1264(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnChange1264(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
+		SC1GeneralSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1GeneralOnEnKillfocus1264(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnKillfocus1264(SC1General* self)
 	{
-		SC1GeneralReadEditValue(e, 1264);
+		SC1GeneralReadEditValue(self, 1264);
 	}
 
-	internal static unsafe void SC1GeneralOnEnChange1265(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnChange1265(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
+		SC1GeneralSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1GeneralOnEnKillfocus1265(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnKillfocus1265(SC1General* self)
 	{
-		SC1GeneralReadEditValue(e, 1265);
+		SC1GeneralReadEditValue(self, 1265);
 	}
 
-	internal static unsafe void SC1GeneralOnEnChange1266(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnChange1266(SC1General* self)
 	{
-		SC1GeneralSetChanged(e, 1);
+		SC1GeneralSetChanged(self, 1);
 	}
 
-	internal static unsafe void SC1GeneralOnEnKillfocus1266(SC1General* e)
+	internal static unsafe void SC1GeneralOnEnKillfocus1266(SC1General* self)
 	{
-		SC1GeneralReadEditValue(e, 1266);
+		SC1GeneralReadEditValue(self, 1266);
 	}
 
 	/// <summary>
@@ -929,11 +929,11 @@ internal partial class Module1
 		return GetPropertyPageClass();
 	}
 
-	internal static unsafe void SC1MenuDoDataExchange(SC1Menu* e, CDataExchange* pDX)
+	internal static unsafe void SC1MenuDoDataExchange(SC1Menu* self, CDataExchange* pDX)
 	{
 	}
 
-	internal static unsafe AFX_MSGMAP* SC1MenuGetMessageMap(SC1Menu* e)
+	internal static unsafe AFX_MSGMAP* SC1MenuGetMessageMap(SC1Menu* self)
 	{
 		return SC1MenuGetThisMessageMap();
 	}
@@ -941,14 +941,14 @@ internal partial class Module1
 	/// <summary>
 	/// SC1MenuOnKillActive and SC1MenuOnApply forward to PropertyPageOnKillActive and PropertyPageOnApply on the CPropertyPage base.
 	/// </summary>
-	internal static unsafe int SC1MenuOnKillActive(SC1Menu* e)
+	internal static unsafe int SC1MenuOnKillActive(SC1Menu* self)
 	{
-		return PropertyPageOnKillActive((CPropertyPage*)e);
+		return PropertyPageOnKillActive((CPropertyPage*)self);
 	}
 
-	internal static unsafe int SC1MenuOnApply(SC1Menu* e)
+	internal static unsafe int SC1MenuOnApply(SC1Menu* self)
 	{
-		return PropertyPageOnApply((CPropertyPage*)e);
+		return PropertyPageOnApply((CPropertyPage*)self);
 	}
 
 	/// <summary>
@@ -986,11 +986,11 @@ internal partial class Module1
 		return GetPropertyPageClass();
 	}
 
-	internal static unsafe void SC1NetworkDoDataExchange(SC1Network* e, CDataExchange* pDX)
+	internal static unsafe void SC1NetworkDoDataExchange(SC1Network* self, CDataExchange* pDX)
 	{
 	}
 
-	internal static unsafe AFX_MSGMAP* SC1NetworkGetMessageMap(SC1Network* e)
+	internal static unsafe AFX_MSGMAP* SC1NetworkGetMessageMap(SC1Network* self)
 	{
 		return SC1NetworkGetThisMessageMap();
 	}
@@ -998,29 +998,29 @@ internal partial class Module1
 	/// <summary>
 	/// Same change tracking as SC1GeneralSetChanged, with the flag also at offset 168.
 	/// </summary>
-	internal static unsafe void SC1NetworkSetChanged(SC1Network* e, int changedState)
+	internal static unsafe void SC1NetworkSetChanged(SC1Network* self, int changedState)
 	{
 		if (changedState != 0)
 		{
-			if (changedState == 1 && 1 != *(byte*)((nint)e + 168))
+			if (changedState == 1 && 1 != *(byte*)((nint)self + 168))
 			{
-				EnableWindow(CWndGetDlgItem((CWnd*)e, 1514), 1);
-				*(sbyte*)((nint)e + 168) = 1;
+				EnableWindow(CWndGetDlgItem((CWnd*)self, 1514), 1);
+				*(sbyte*)((nint)self + 168) = 1;
 			}
 		}
 		else
 		{
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1514), 0);
-			*(sbyte*)((nint)e + 168) = 0;
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1514), 0);
+			*(sbyte*)((nint)self + 168) = 0;
 		}
 	}
 
 	/// <summary>
 	/// Passes control 1544, the combo that SC1NetworkUpdateControls and SC1NetworkOnSelchange1544 use, to EnableWindow with 1.
 	/// </summary>
-	internal static unsafe void SC1NetworkEnableControls(SC1Network* e)
+	internal static unsafe void SC1NetworkEnableControls(SC1Network* self)
 	{
-		EnableWindow(CWndGetDlgItem((CWnd*)e, 1544), 1);
+		EnableWindow(CWndGetDlgItem((CWnd*)self, 1544), 1);
 	}
 
 	/// <summary>
@@ -1029,23 +1029,23 @@ internal partial class Module1
 	/// CB_SETCURSEL treats as -1 and so clears the selection. SetDlgItemText receives pointers to the buffers
 	/// at 169, 185, 201, 225 and 241 for controls 1541 to 1553.
 	/// </summary>
-	internal static unsafe void SC1NetworkUpdateControls(SC1Network* e)
+	internal static unsafe void SC1NetworkUpdateControls(SC1Network* self)
 	{
-		SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1544) + 32), 334u, *(ushort*)((nint)e + 223) - 1u, 0);
-		SetDlgItemText((CWnd*)e, 1541, (sbyte*)((nint)e + 169));
-		SetDlgItemText((CWnd*)e, 1543, (sbyte*)((nint)e + 185));
-		SetDlgItemText((CWnd*)e, 1547, (sbyte*)((nint)e + 201));
-		SetDlgItemText((CWnd*)e, 1549, (sbyte*)((nint)e + 225));
-		SetDlgItemText((CWnd*)e, 1553, (sbyte*)((nint)e + 241));
+		SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1544) + 32), 334u, *(ushort*)((nint)self + 223) - 1u, 0);
+		SetDlgItemText((CWnd*)self, 1541, (sbyte*)((nint)self + 169));
+		SetDlgItemText((CWnd*)self, 1543, (sbyte*)((nint)self + 185));
+		SetDlgItemText((CWnd*)self, 1547, (sbyte*)((nint)self + 201));
+		SetDlgItemText((CWnd*)self, 1549, (sbyte*)((nint)self + 225));
+		SetDlgItemText((CWnd*)self, 1553, (sbyte*)((nint)self + 241));
 	}
 
 	/// <summary>
 	/// Reverse of SC1NetworkUpdateControls's index mapping: the selection plus one is stored as 16 bits at 223.
 	/// </summary>
-	internal static unsafe void SC1NetworkOnSelchange1544(SC1Network* e)
+	internal static unsafe void SC1NetworkOnSelchange1544(SC1Network* self)
 	{
-		SC1NetworkSetChanged(e, 1);
-		*(short*)((nint)e + 223) = (short)((byte)SendDlgItemMessage((CWnd*)e, 1544, 327u, 0u, 0) + 1);
+		SC1NetworkSetChanged(self, 1);
+		*(short*)((nint)self + 223) = (short)((byte)SendDlgItemMessage((CWnd*)self, 1544, 327u, 0u, 0) + 1);
 	}
 
 	/// <summary>
@@ -1084,11 +1084,11 @@ internal partial class Module1
 		return GetPropertyPageClass();
 	}
 
-	internal static unsafe void SC1obdiiDoDataExchange(SC1obdii* e, CDataExchange* pDX)
+	internal static unsafe void SC1obdiiDoDataExchange(SC1obdii* self, CDataExchange* pDX)
 	{
 	}
 
-	internal static unsafe AFX_MSGMAP* SC1obdiiGetMessageMap(SC1obdii* e)
+	internal static unsafe AFX_MSGMAP* SC1obdiiGetMessageMap(SC1obdii* self)
 	{
 		return SC1obdiiGetThisMessageMap();
 	}
@@ -1096,209 +1096,209 @@ internal partial class Module1
 	/// <summary>
 	/// Same change tracking as SC1GeneralSetChanged, with the flag at offset 237.
 	/// </summary>
-	internal static unsafe void SC1obdiiSetChanged(SC1obdii* e, int changedState)
+	internal static unsafe void SC1obdiiSetChanged(SC1obdii* self, int changedState)
 	{
 		if (changedState != 0)
 		{
-			if (changedState == 1 && 1 != *(byte*)((nint)e + 237))
+			if (changedState == 1 && 1 != *(byte*)((nint)self + 237))
 			{
-				EnableWindow(CWndGetDlgItem((CWnd*)e, 1514), 1);
-				*(sbyte*)((nint)e + 237) = 1;
+				EnableWindow(CWndGetDlgItem((CWnd*)self, 1514), 1);
+				*(sbyte*)((nint)self + 237) = 1;
 			}
 		}
 		else
 		{
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1514), 0);
-			*(sbyte*)((nint)e + 237) = 0;
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1514), 0);
+			*(sbyte*)((nint)self + 237) = 0;
 		}
 	}
 
 	/// <summary>
 	/// Stores the selection of 1377 unchanged at 202.
 	/// </summary>
-	internal static unsafe void SC1obdiiOnSelchangeEcu(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeEcu(SC1obdii* self)
 	{
-		SC1obdiiSetChanged(e, 1);
-		HWND__* hWnd = (HWND__*)(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1377) + 32));
-		*(sbyte*)((nint)e + 202) = (sbyte)SendMessageA(hWnd, 327u, 0u, 0);
+		SC1obdiiSetChanged(self, 1);
+		HWND__* hWnd = (HWND__*)(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1377) + 32));
+		*(sbyte*)((nint)self + 202) = (sbyte)SendMessageA(hWnd, 327u, 0u, 0);
 	}
 
 	/// <summary>
 	/// Stores the selection of 1378 plus one at 201, then calls SC1obdiiEnableChannels.
 	/// </summary>
-	internal static unsafe void SC1obdiiOnSelchange1378(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchange1378(SC1obdii* self)
 	{
-		SC1obdiiSetChanged(e, 1);
-		HWND__* hWnd = (HWND__*)(*(int*)((nint)CWndGetDlgItem((CWnd*)e, 1378) + 32));
-		*(sbyte*)((nint)e + 201) = (sbyte)(SendMessageA(hWnd, 327u, 0u, 0) + 1);
-		SC1obdiiEnableChannels(e);
+		SC1obdiiSetChanged(self, 1);
+		HWND__* hWnd = (HWND__*)(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1378) + 32));
+		*(sbyte*)((nint)self + 201) = (sbyte)(SendMessageA(hWnd, 327u, 0u, 0) + 1);
+		SC1obdiiEnableChannels(self);
 	}
 
 	/// <summary>
 	/// SC1obdiiOnCheck1397 through SC1obdiiOnCheck1412 tie check boxes 1397 to 1412 to bits 1, 2, 4 up to 32768 of the mask at 235
 	/// through SC1obdiiUpdateCheckMask, one bit per box, covering all 16 bits.
 	/// </summary>
-	internal static unsafe void SC1obdiiOnCheck1397(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1397(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1397u, 1);
+		SC1obdiiUpdateCheckMask(self, 1397u, 1);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1398(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1398(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1398u, 2);
+		SC1obdiiUpdateCheckMask(self, 1398u, 2);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1399(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1399(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1399u, 4);
+		SC1obdiiUpdateCheckMask(self, 1399u, 4);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1400(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1400(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1400u, 8);
+		SC1obdiiUpdateCheckMask(self, 1400u, 8);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1401(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1401(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1401u, 16);
+		SC1obdiiUpdateCheckMask(self, 1401u, 16);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1402(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1402(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1402u, 32);
+		SC1obdiiUpdateCheckMask(self, 1402u, 32);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1403(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1403(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1403u, 64);
+		SC1obdiiUpdateCheckMask(self, 1403u, 64);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1404(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1404(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1404u, 128);
+		SC1obdiiUpdateCheckMask(self, 1404u, 128);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1405(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1405(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1405u, 256);
+		SC1obdiiUpdateCheckMask(self, 1405u, 256);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1406(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1406(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1406u, 512);
+		SC1obdiiUpdateCheckMask(self, 1406u, 512);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1407(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1407(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1407u, 1024);
+		SC1obdiiUpdateCheckMask(self, 1407u, 1024);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1408(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1408(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1408u, 2048);
+		SC1obdiiUpdateCheckMask(self, 1408u, 2048);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1409(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1409(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1409u, 4096);
+		SC1obdiiUpdateCheckMask(self, 1409u, 4096);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1410(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1410(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1410u, 8192);
+		SC1obdiiUpdateCheckMask(self, 1410u, 8192);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1411(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1411(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1411u, 16384);
+		SC1obdiiUpdateCheckMask(self, 1411u, 16384);
 	}
 
-	internal static unsafe void SC1obdiiOnCheck1412(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnCheck1412(SC1obdii* self)
 	{
-		SC1obdiiUpdateCheckMask(e, 1412u, 32768);
+		SC1obdiiUpdateCheckMask(self, 1412u, 32768);
 	}
 
 	/// <summary>
 	/// SC1obdiiOnSelchangeChannel0 through SC1obdiiOnSelchangeChannel15 tie combos 1381 to 1396 to channel slots 0 to 15 through SC1obdiiUpdateChannelPid.
 	/// </summary>
-	internal static unsafe void SC1obdiiOnSelchangeChannel0(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel0(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1381u, 0u);
+		SC1obdiiUpdateChannelPid(self, 1381u, 0u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel1(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel1(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1382u, 1u);
+		SC1obdiiUpdateChannelPid(self, 1382u, 1u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel2(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel2(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1383u, 2u);
+		SC1obdiiUpdateChannelPid(self, 1383u, 2u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel3(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel3(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1384u, 3u);
+		SC1obdiiUpdateChannelPid(self, 1384u, 3u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel4(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel4(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1385u, 4u);
+		SC1obdiiUpdateChannelPid(self, 1385u, 4u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel5(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel5(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1386u, 5u);
+		SC1obdiiUpdateChannelPid(self, 1386u, 5u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel6(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel6(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1387u, 6u);
+		SC1obdiiUpdateChannelPid(self, 1387u, 6u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel7(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel7(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1388u, 7u);
+		SC1obdiiUpdateChannelPid(self, 1388u, 7u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel8(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel8(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1389u, 8u);
+		SC1obdiiUpdateChannelPid(self, 1389u, 8u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel9(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel9(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1390u, 9u);
+		SC1obdiiUpdateChannelPid(self, 1390u, 9u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel10(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel10(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1391u, 10u);
+		SC1obdiiUpdateChannelPid(self, 1391u, 10u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel11(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel11(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1392u, 11u);
+		SC1obdiiUpdateChannelPid(self, 1392u, 11u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel12(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel12(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1393u, 12u);
+		SC1obdiiUpdateChannelPid(self, 1393u, 12u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel13(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel13(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1394u, 13u);
+		SC1obdiiUpdateChannelPid(self, 1394u, 13u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel14(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel14(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1395u, 14u);
+		SC1obdiiUpdateChannelPid(self, 1395u, 14u);
 	}
 
-	internal static unsafe void SC1obdiiOnSelchangeChannel15(SC1obdii* e)
+	internal static unsafe void SC1obdiiOnSelchangeChannel15(SC1obdii* self)
 	{
-		SC1obdiiUpdateChannelPid(e, 1396u, 15u);
+		SC1obdiiUpdateChannelPid(self, 1396u, 15u);
 	}
 
 	/// <summary>
@@ -1309,11 +1309,11 @@ internal partial class Module1
 	/// becomes -1, whose shift count wraps to 31, so it tests the lowest bit of word 0, the same
 	/// bit as pid 32.
 	/// </summary>
-	internal static unsafe int SC1obdiiIsPidSupported(SC1obdii* e, int pid)
+	internal static unsafe int SC1obdiiIsPidSupported(SC1obdii* self, int pid)
 	{
 		pid--;
 		int result;
-		if ((int.MinValue >>> (byte)(pid % 32) & *(int*)((byte)(pid / 32) * 4 + (nint)e + 169)) == 0)
+		if ((int.MinValue >>> (byte)(pid % 32) & *(int*)((byte)(pid / 32) * 4 + (nint)self + 169)) == 0)
 		{
 			result = 0;
 		}
@@ -1329,16 +1329,16 @@ internal partial class Module1
 	/// otherwise; all other bits are kept. Example: with word 0x0003 and mask 4, checked gives
 	/// 0x0007 and unchecked leaves 0x0003.
 	/// </summary>
-	internal static unsafe void SC1obdiiUpdateCheckMask(SC1obdii* e, uint idc_lpCheck, ushort mask)
+	internal static unsafe void SC1obdiiUpdateCheckMask(SC1obdii* self, uint idc_lpCheck, ushort mask)
 	{
-		SC1obdiiSetChanged(e, 1);
-		if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, (int)idc_lpCheck) + 32), 240u, 0u, 0) == 1)
+		SC1obdiiSetChanged(self, 1);
+		if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, (int)idc_lpCheck) + 32), 240u, 0u, 0) == 1)
 		{
-			*(short*)((nint)e + 235) = (short)(mask | *(ushort*)((nint)e + 235));
+			*(short*)((nint)self + 235) = (short)(mask | *(ushort*)((nint)self + 235));
 		}
 		else
 		{
-			*(short*)((nint)e + 235) = (short)(~mask & *(ushort*)((nint)e + 235));
+			*(short*)((nint)self + 235) = (short)(~mask & *(ushort*)((nint)self + 235));
 		}
 	}
 
@@ -1348,12 +1348,12 @@ internal partial class Module1
 	/// array at 203. Slot 15 occupies 233 and 234, just below the mask at 235, so obdii_chan must
 	/// stay within 0 to 15.
 	/// </summary>
-	internal static unsafe void SC1obdiiUpdateChannelPid(SC1obdii* e, uint idc_chan, uint obdii_chan)
+	internal static unsafe void SC1obdiiUpdateChannelPid(SC1obdii* self, uint idc_chan, uint obdii_chan)
 	{
-		SC1obdiiSetChanged(e, 1);
-		int msg = SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)e, (int)idc_chan) + 32), 327u, 0u, 0);
-		HWND__* hWnd = (HWND__*)(*(int*)((nint)CWndGetDlgItem((CWnd*)e, (int)idc_chan) + 32));
-		*(short*)((int)(obdii_chan * 2u) + (nint)e + 203) = (short)SendMessageA(hWnd, 336u, (uint)msg, 0);
+		SC1obdiiSetChanged(self, 1);
+		int msg = SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, (int)idc_chan) + 32), 327u, 0u, 0);
+		HWND__* hWnd = (HWND__*)(*(int*)((nint)CWndGetDlgItem((CWnd*)self, (int)idc_chan) + 32));
+		*(short*)((int)(obdii_chan * 2u) + (nint)self + 203) = (short)SendMessageA(hWnd, 336u, (uint)msg, 0);
 	}
 
 	/// <summary>
@@ -1394,11 +1394,11 @@ internal partial class Module1
 	/// <summary>
 	/// Empty, as in the other pages, so pDX carries nothing.
 	/// </summary>
-	internal static unsafe void SC1tpsDoDataExchange(SC1tps* e, CDataExchange* pDX)
+	internal static unsafe void SC1tpsDoDataExchange(SC1tps* self, CDataExchange* pDX)
 	{
 	}
 
-	internal static unsafe AFX_MSGMAP* SC1tpsGetMessageMap(SC1tps* e)
+	internal static unsafe AFX_MSGMAP* SC1tpsGetMessageMap(SC1tps* self)
 	{
 		return SC1tpsGetThisMessageMap();
 	}
@@ -1446,14 +1446,14 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe SC1General* SC1GeneralConstructor(SC1General* e)
+	internal static unsafe SC1General* SC1GeneralConstructor(SC1General* self)
 	{
-		PropertyPageConstructor((CPropertyPage*)e, SC1General.IDD, 0, 0);
-		AfxVtbl* vt = ClassVtbl("SC1General", e, (delegate*<SC1General*, AFX_MSGMAP*>)&SC1GeneralGetMessageMap, (delegate*<SC1General*, CDataExchange*, void>)&SC1GeneralDoDataExchange);
+		PropertyPageConstructor((CPropertyPage*)self, SC1General.IDD, 0, 0);
+		AfxVtbl* vt = ClassVtbl("SC1General", self, (delegate*<SC1General*, AFX_MSGMAP*>)&SC1GeneralGetMessageMap, (delegate*<SC1General*, CDataExchange*, void>)&SC1GeneralDoDataExchange);
 		vt->OnInitDialog = (delegate*<SC1General*, int>)&SC1GeneralOnInitDialog;
 		vt->OnApply = (delegate*<SC1General*, int>)&SC1GeneralOnApply;
-		*(sbyte*)((nint)e + 168) = 0;
-		return e;
+		*(sbyte*)((nint)self + 168) = 0;
+		return self;
 	}
 
 	internal static unsafe AFX_MSGMAP* SC1GeneralGetThisMessageMap() => ClassMap("SC1General",
@@ -1478,55 +1478,55 @@ internal partial class Module1
 		CommandEntry(1514, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
 
 	/// <summary>The unit's record (+205) in the controls (dpi, SC1GeneralShowEditValues); the page starts clean.</summary>
-	internal static unsafe int SC1GeneralOnInitDialog(SC1General* e)
+	internal static unsafe int SC1GeneralOnInitDialog(SC1General* self)
 	{
-		DialogOnInitDialog((CDialog*)e);
-		UnitLoad((int)SC1General.CMD, (byte*)e + 205, SC1General.LENGTH);
-		SC1GeneralUpdateControls(e);
-		SC1GeneralShowEditValues(e);
-		SC1GeneralSetChanged(e, 0);
+		DialogOnInitDialog((CDialog*)self);
+		UnitLoad((int)SC1General.CMD, (byte*)self + 205, SC1General.LENGTH);
+		SC1GeneralUpdateControls(self);
+		SC1GeneralShowEditValues(self);
+		SC1GeneralSetChanged(self, 0);
 		return 1;
 	}
 
 	/// <summary>The record to the unit; the page is clean.</summary>
-	internal static unsafe int SC1GeneralOnApply(SC1General* e)
+	internal static unsafe int SC1GeneralOnApply(SC1General* self)
 	{
-		UnitSave((int)SC1General.CMD, (byte*)e + 205, SC1General.LENGTH);
-		SC1GeneralSetChanged(e, 0);
-		return PropertyPageOnApply((CPropertyPage*)e);
+		UnitSave((int)SC1General.CMD, (byte*)self + 205, SC1General.LENGTH);
+		SC1GeneralSetChanged(self, 0);
+		return PropertyPageOnApply((CPropertyPage*)self);
 	}
 
 	/// <summary>Edits 1248 and 1261 to 1266 show their values (+227, a ushort each), once the units (+216) are chosen.</summary>
-	internal static unsafe void SC1GeneralShowEditValues(SC1General* e)
+	internal static unsafe void SC1GeneralShowEditValues(SC1General* self)
 	{
-		for (int k = 0; k < 7; k++) DlgItemSetText((CWnd*)e, k == 0 ? 1248 : 1260 + k, (*(ushort*)((nint)e + 227 + 2 * k)).ToString());
+		for (int k = 0; k < 7; k++) DlgItemSetText((CWnd*)self, k == 0 ? 1248 : 1260 + k, (*(ushort*)((nint)self + 227 + 2 * k)).ToString());
 	}
 
 	/// <summary>Leaving edit 1248 or 1261 to 1266: its number becomes its value (+227).</summary>
-	internal static unsafe void SC1GeneralReadEditValue(SC1General* e, int ctrlId)
+	internal static unsafe void SC1GeneralReadEditValue(SC1General* self, int ctrlId)
 	{
-		*(ushort*)((nint)e + 227 + 2 * (ctrlId == 1248 ? 0 : ctrlId - 1260)) = (ushort)DlgItemNumber((CWnd*)e, ctrlId);
+		*(ushort*)((nint)self + 227 + 2 * (ctrlId == 1248 ? 0 : ctrlId - 1260)) = (ushort)DlgItemNumber((CWnd*)self, ctrlId);
 	}
 
-	internal static unsafe SC1Menu* SC1MenuConstructor(SC1Menu* e)
+	internal static unsafe SC1Menu* SC1MenuConstructor(SC1Menu* self)
 	{
-		PropertyPageConstructor((CPropertyPage*)e, SC1Menu.IDD, 0, 0);
-		AfxVtbl* vt = ClassVtbl("SC1Menu", e, (delegate*<SC1Menu*, AFX_MSGMAP*>)&SC1MenuGetMessageMap, (delegate*<SC1Menu*, CDataExchange*, void>)&SC1MenuDoDataExchange);
+		PropertyPageConstructor((CPropertyPage*)self, SC1Menu.IDD, 0, 0);
+		AfxVtbl* vt = ClassVtbl("SC1Menu", self, (delegate*<SC1Menu*, AFX_MSGMAP*>)&SC1MenuGetMessageMap, (delegate*<SC1Menu*, CDataExchange*, void>)&SC1MenuDoDataExchange);
 		vt->OnKillActive = (delegate*<SC1Menu*, int>)&SC1MenuOnKillActive;
 		vt->OnApply = (delegate*<SC1Menu*, int>)&SC1MenuOnApply;
-		return e;
+		return self;
 	}
 
 	internal static unsafe AFX_MSGMAP* SC1MenuGetThisMessageMap() => ClassMap("SC1Menu");
 
-	internal static unsafe SC1Network* SC1NetworkConstructor(SC1Network* e)
+	internal static unsafe SC1Network* SC1NetworkConstructor(SC1Network* self)
 	{
-		PropertyPageConstructor((CPropertyPage*)e, SC1Network.IDD, 0, 0);
-		AfxVtbl* vt = ClassVtbl("SC1Network", e, (delegate*<SC1Network*, AFX_MSGMAP*>)&SC1NetworkGetMessageMap, (delegate*<SC1Network*, CDataExchange*, void>)&SC1NetworkDoDataExchange);
+		PropertyPageConstructor((CPropertyPage*)self, SC1Network.IDD, 0, 0);
+		AfxVtbl* vt = ClassVtbl("SC1Network", self, (delegate*<SC1Network*, AFX_MSGMAP*>)&SC1NetworkGetMessageMap, (delegate*<SC1Network*, CDataExchange*, void>)&SC1NetworkDoDataExchange);
 		vt->OnInitDialog = (delegate*<SC1Network*, int>)&SC1NetworkOnInitDialog;
 		vt->OnApply = (delegate*<SC1Network*, int>)&SC1NetworkOnApply;
-		*(sbyte*)((nint)e + 168) = 0;
-		return e;
+		*(sbyte*)((nint)self + 168) = 0;
+		return self;
 	}
 
 	internal static unsafe AFX_MSGMAP* SC1NetworkGetThisMessageMap() => ClassMap("SC1Network",
@@ -1534,37 +1534,37 @@ internal partial class Module1
 		CommandEntry(1514, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
 
 	/// <summary>The unit's record (+169) in 1544 and the texts (SC1NetworkUpdateControls); the page starts clean.</summary>
-	internal static unsafe int SC1NetworkOnInitDialog(SC1Network* e)
+	internal static unsafe int SC1NetworkOnInitDialog(SC1Network* self)
 	{
-		DialogOnInitDialog((CDialog*)e);
-		UnitLoad((int)SC1Network.CMD, (byte*)e + 169, SC1Network.LENGTH);
-		SC1NetworkEnableControls(e);
-		SC1NetworkUpdateControls(e);
-		SC1NetworkSetChanged(e, 0);
+		DialogOnInitDialog((CDialog*)self);
+		UnitLoad((int)SC1Network.CMD, (byte*)self + 169, SC1Network.LENGTH);
+		SC1NetworkEnableControls(self);
+		SC1NetworkUpdateControls(self);
+		SC1NetworkSetChanged(self, 0);
 		return 1;
 	}
 
 	/// <summary>A text typed in 1541, 1543, 1547, 1549 or 1553 modifies the page.</summary>
-	internal static unsafe void SC1NetworkOnText(SC1Network* e, uint id) => SC1NetworkSetChanged(e, 1);
+	internal static unsafe void SC1NetworkOnText(SC1Network* self, uint id) => SC1NetworkSetChanged(self, 1);
 
 	/// <summary>The texts back into the record (16 characters each), the record to the unit; the page is clean.</summary>
-	internal static unsafe int SC1NetworkOnApply(SC1Network* e)
+	internal static unsafe int SC1NetworkOnApply(SC1Network* self)
 	{
 		int[] ids = { 1541, 1543, 1547, 1549, 1553 }, offsets = { 169, 185, 201, 225, 241 };
-		for (int k = 0; k < 5; k++) GetDlgItemText((CWnd*)e, ids[k], (sbyte*)((nint)e + offsets[k]), 16);
-		UnitSave((int)SC1Network.CMD, (byte*)e + 169, SC1Network.LENGTH);
-		SC1NetworkSetChanged(e, 0);
-		return PropertyPageOnApply((CPropertyPage*)e);
+		for (int k = 0; k < 5; k++) GetDlgItemText((CWnd*)self, ids[k], (sbyte*)((nint)self + offsets[k]), 16);
+		UnitSave((int)SC1Network.CMD, (byte*)self + 169, SC1Network.LENGTH);
+		SC1NetworkSetChanged(self, 0);
+		return PropertyPageOnApply((CPropertyPage*)self);
 	}
 
-	internal static unsafe SC1obdii* SC1obdiiConstructor(SC1obdii* e)
+	internal static unsafe SC1obdii* SC1obdiiConstructor(SC1obdii* self)
 	{
-		PropertyPageConstructor((CPropertyPage*)e, SC1obdii.IDD, 0, 0);
-		AfxVtbl* vt = ClassVtbl("SC1obdii", e, (delegate*<SC1obdii*, AFX_MSGMAP*>)&SC1obdiiGetMessageMap, (delegate*<SC1obdii*, CDataExchange*, void>)&SC1obdiiDoDataExchange);
+		PropertyPageConstructor((CPropertyPage*)self, SC1obdii.IDD, 0, 0);
+		AfxVtbl* vt = ClassVtbl("SC1obdii", self, (delegate*<SC1obdii*, AFX_MSGMAP*>)&SC1obdiiGetMessageMap, (delegate*<SC1obdii*, CDataExchange*, void>)&SC1obdiiDoDataExchange);
 		vt->OnInitDialog = (delegate*<SC1obdii*, int>)&SC1obdiiOnInitDialog;
 		vt->OnApply = (delegate*<SC1obdii*, int>)&SC1obdiiOnApply;
-		*(sbyte*)((nint)e + 237) = 0;
-		return e;
+		*(sbyte*)((nint)self + 237) = 0;
+		return self;
 	}
 
 	internal static unsafe AFX_MSGMAP* SC1obdiiGetThisMessageMap() => ClassMap("SC1obdii",
@@ -1588,41 +1588,41 @@ internal partial class Module1
 		CommandEntry(1514, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
 
 	/// <summary>The unit's record (+169): ECU, channel count, the supported PIDs in the channels' combos, the options.</summary>
-	internal static unsafe int SC1obdiiOnInitDialog(SC1obdii* e)
+	internal static unsafe int SC1obdiiOnInitDialog(SC1obdii* self)
 	{
-		DialogOnInitDialog((CDialog*)e);
-		UnitLoad((int)SC1obdii.CMD, (byte*)e + 169, SC1obdii.LENGTH);
-		SendDlgItemMessage((CWnd*)e, 1377, 334u, *(byte*)((nint)e + 202), 0);
-		SendDlgItemMessage((CWnd*)e, 1378, 334u, *(byte*)((nint)e + 201) - 1u, 0);
-		ObdChannelsShow((CWnd*)e, (delegate*<SC1obdii*, int, int>)&SC1obdiiIsPidSupported, (short*)((nint)e + 203), *(ushort*)((nint)e + 235));
-		SC1obdiiEnableChannels(e);
-		SC1obdiiSetChanged(e, 0);
+		DialogOnInitDialog((CDialog*)self);
+		UnitLoad((int)SC1obdii.CMD, (byte*)self + 169, SC1obdii.LENGTH);
+		SendDlgItemMessage((CWnd*)self, 1377, 334u, *(byte*)((nint)self + 202), 0);
+		SendDlgItemMessage((CWnd*)self, 1378, 334u, *(byte*)((nint)self + 201) - 1u, 0);
+		ObdChannelsShow((CWnd*)self, (delegate*<SC1obdii*, int, int>)&SC1obdiiIsPidSupported, (short*)((nint)self + 203), *(ushort*)((nint)self + 235));
+		SC1obdiiEnableChannels(self);
+		SC1obdiiSetChanged(self, 0);
 		return 1;
 	}
 
 	/// <summary>Only the first channels (+201 of them) can be set: their combos and option checks are enabled.</summary>
-	internal static unsafe void SC1obdiiEnableChannels(SC1obdii* e)
+	internal static unsafe void SC1obdiiEnableChannels(SC1obdii* self)
 	{
 		for (int k = 0; k < 16; k++)
 		{
-			int enable = k < *(byte*)((nint)e + 201) ? 1 : 0;
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1381 + k), enable);
-			EnableWindow(CWndGetDlgItem((CWnd*)e, 1397 + k), enable);
+			int enable = k < *(byte*)((nint)self + 201) ? 1 : 0;
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1381 + k), enable);
+			EnableWindow(CWndGetDlgItem((CWnd*)self, 1397 + k), enable);
 		}
 	}
 
-	internal static unsafe int SC1obdiiOnApply(SC1obdii* e)
+	internal static unsafe int SC1obdiiOnApply(SC1obdii* self)
 	{
-		UnitSave((int)SC1obdii.CMD, (byte*)e + 169, SC1obdii.LENGTH);
-		SC1obdiiSetChanged(e, 0);
-		return PropertyPageOnApply((CPropertyPage*)e);
+		UnitSave((int)SC1obdii.CMD, (byte*)self + 169, SC1obdii.LENGTH);
+		SC1obdiiSetChanged(self, 0);
+		return PropertyPageOnApply((CPropertyPage*)self);
 	}
 
-	internal static unsafe SC1tps* SC1tpsConstructor(SC1tps* e)
+	internal static unsafe SC1tps* SC1tpsConstructor(SC1tps* self)
 	{
-		PropertyPageConstructor((CPropertyPage*)e, SC1tps.IDD, 0, 0);
-		ClassVtbl("SC1tps", e, (delegate*<SC1tps*, AFX_MSGMAP*>)&SC1tpsGetMessageMap, (delegate*<SC1tps*, CDataExchange*, void>)&SC1tpsDoDataExchange);
-		return e;
+		PropertyPageConstructor((CPropertyPage*)self, SC1tps.IDD, 0, 0);
+		ClassVtbl("SC1tps", self, (delegate*<SC1tps*, AFX_MSGMAP*>)&SC1tpsGetMessageMap, (delegate*<SC1tps*, CDataExchange*, void>)&SC1tpsDoDataExchange);
+		return self;
 	}
 
 	internal static unsafe AFX_MSGMAP* SC1tpsGetThisMessageMap() => ClassMap("SC1tps");
