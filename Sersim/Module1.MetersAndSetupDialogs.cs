@@ -263,8 +263,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// MeterlistDestroyMeters runs before MeterlistCreateMeters on the same list with the caller's parent window, bounds and base id.
     /// </summary>
-    internal static
-unsafe void MeterlistRebuildMeters(CMeterlist* meterList, CWnd* parent, tagRECT* bounds, int idbase, METERLISTDESCR* mdescr)
+    internal static unsafe void MeterlistRebuildMeters(CMeterlist* meterList, CWnd* parent, tagRECT* bounds, int idbase, METERLISTDESCR* mdescr)
     {
         MeterlistDestroyMeters(meterList);
         MeterlistCreateMeters(meterList, parent, bounds, idbase);
@@ -275,8 +274,7 @@ unsafe void MeterlistRebuildMeters(CMeterlist* meterList, CWnd* parent, tagRECT*
     /// When no active main entry matches, only the word at +192 is set to 0 and the other fields
     /// are left as they were.
     /// </summary>
-    internal static
-unsafe void MeterlistCopySettingsToInput(CMeterlist* meterList, MTS_INPUT_DESCRIPTION* mtss)
+    internal static unsafe void MeterlistCopySettingsToInput(CMeterlist* meterList, MTS_INPUT_DESCRIPTION* mtss)
     {
         METERLISTDESCR* descr = MeterlistFindDescr(meterList, (sbyte*)((nint)mtss + 12), null);
         if (null == descr)
@@ -317,8 +315,7 @@ unsafe void MeterlistCopySettingsToInput(CMeterlist* meterList, MTS_INPUT_DESCRI
     /// Reports the lowest and highest order word among active main entries; either output pointer
     /// may be null, and nothing is written when both are null.
     /// </summary>
-    internal static unsafe
-void lca(CMeterlist* meterList, int* plow, int* phigh)
+    internal static unsafe void MeterlistGetOrderRange(CMeterlist* meterList, int* plow, int* phigh)
     {
         if (null != plow || null != phigh)
         {
@@ -375,16 +372,14 @@ void lca(CMeterlist* meterList, int* plow, int* phigh)
     internal static unsafe AFX_MSGMAP* MetersetupGetMessageMap(CMetersetup* setup) => MetersetupGetThisMessageMap();
 
     /// <summary>
-    /// lcm, lcn and MetersetupOnType1 differ only in the mode value they pass to MetersetupSetType: 0, 2 and 1.
+    /// MetersetupOnType0, MetersetupOnType2 and MetersetupOnType1 differ only in the mode value they pass to MetersetupSetType: 0, 2 and 1.
     /// </summary>
-    internal static unsafe
-void lcm(CMetersetup* setup)
+    internal static unsafe void MetersetupOnType0(CMetersetup* setup)
     {
         MetersetupSetType(setup, 0);
     }
 
-    internal static unsafe
-void lcn(CMetersetup* setup)
+    internal static unsafe void MetersetupOnType2(CMetersetup* setup)
     {
         MetersetupSetType(setup, 2);
     }
@@ -444,20 +439,17 @@ void lcn(CMetersetup* setup)
         ShowWindow(CWndGetDlgItem((CWnd*)setup, 1361), 0);
     }
 
-    internal static unsafe
-void ldd(CMetersetup* setup)
+    internal static unsafe void MetersetupOnStyle0(CMetersetup* setup)
     {
         MetersetupSetStyle(setup, 0);
     }
 
-    internal static unsafe
-void lde(CMetersetup* setup)
+    internal static unsafe void MetersetupOnStyle1(CMetersetup* setup)
     {
         MetersetupSetStyle(setup, 1);
     }
 
-    internal static unsafe
-void ldf(CMetersetup* setup)
+    internal static unsafe void MetersetupOnStyle2(CMetersetup* setup)
     {
         MetersetupSetStyle(setup, 2);
     }
@@ -466,22 +458,19 @@ void ldf(CMetersetup* setup)
     /// Flips the flag at offset 464 between 0 and 1 (any nonzero value becomes 0) and shows the new
     /// value as the check of control 1361.
     /// </summary>
-    internal static unsafe
-void ldk(CMetersetup* setup)
+    internal static unsafe void MetersetupOnAutoSet(CMetersetup* setup)
     {
         var autosetflag = 0 == *(int*)((nint)setup + 464) ? 1 : 0;
         *(int*)((nint)setup + 464) = autosetflag;
         CheckDlgButton((CWnd*)setup, 1361, (uint)autosetflag);
     }
 
-    internal static unsafe
-void ldl(CMetersetup* setup)
+    internal static unsafe void MetersetupOnScale1(CMetersetup* setup)
     {
         MetersetupSetScale(setup, 1);
     }
 
-    internal static unsafe
-void ldm(CMetersetup* setup)
+    internal static unsafe void MetersetupOnScale2(CMetersetup* setup)
     {
         MetersetupSetScale(setup, 2);
     }
@@ -493,28 +482,24 @@ void ldm(CMetersetup* setup)
     internal static unsafe AFX_MSGMAP* MiniCalcGetMessageMap(CMiniCalc* calc) => MiniCalcGetThisMessageMap();
 
     /// <summary>
-    /// ldw and lea store 1 in the word at offset 152, and ldx and leb store 0 there.
+    /// MiniCalcOnOn and MiniCalcOnOn2 store 1 in the word at offset 152, and MiniCalcOnOff and MiniCalcOnOff2 store 0 there.
     /// </summary>
-    internal static unsafe
-void ldw(CMiniCalc* calc)
+    internal static unsafe void MiniCalcOnOn(CMiniCalc* calc)
     {
         *(int*)((nint)calc + 152) = 1;
     }
 
-    internal static unsafe
-void ldx(CMiniCalc* calc)
+    internal static unsafe void MiniCalcOnOff(CMiniCalc* calc)
     {
         *(int*)((nint)calc + 152) = 0;
     }
 
-    internal static unsafe
-void lea(CMiniCalc* calc)
+    internal static unsafe void MiniCalcOnOn2(CMiniCalc* calc)
     {
         *(int*)((nint)calc + 152) = 1;
     }
 
-    internal static unsafe
-void leb(CMiniCalc* calc)
+    internal static unsafe void MiniCalcOnOff2(CMiniCalc* calc)
     {
         *(int*)((nint)calc + 152) = 0;
     }
@@ -557,8 +542,7 @@ void leb(CMiniCalc* calc)
     /// Does nothing unless the word at offset 384 is nonzero. The message id sits at offset 4 of
     /// the MSG structure.
     /// </summary>
-    internal static unsafe
-void les(CMtrToolTip* toolTip, tagMSG* pMsg)
+    internal static unsafe void les(CMtrToolTip* toolTip, tagMSG* pMsg)
     {
         if (0 != *(int*)((nint)toolTip + 384))
         {
@@ -624,8 +608,7 @@ void les(CMtrToolTip* toolTip, tagMSG* pMsg)
     /// Finds the wizard's parent window from the handle at offset 32, maps it to a window object
     /// with CWndFromHandle, and passes the result of IsDlgButtonChecked for control 1375 to ChanwizardSetCheck on that parent.
     /// </summary>
-    internal static unsafe
-void lfg(CMTSWizard* wizard)
+    internal static unsafe void MTSWizardOnCheck(CMTSWizard* wizard)
     {
         var parent = GetParent(*(int*)((nint)wizard + 32));
         CWnd* parentWnd = CWndFromHandle(parent);
@@ -641,8 +624,7 @@ void lfg(CMTSWizard* wizard)
     /// </summary>
     internal static unsafe int MultVbarmeterGetWidthDiv(CMultVbarmeter* meter) => *(int*)((nint)meter + 120) / 10;
 
-    internal static unsafe
-void lfn(CMultVbarmeter* meter)
+    internal static unsafe void MultVbarmeterDestructor(CMultVbarmeter* meter)
     {
         Meter_Destructor((Cmeter*)meter);
     }
@@ -652,8 +634,7 @@ void lfn(CMultVbarmeter* meter)
     /// at offset 656 to the float at offset 660. x is always the word at offset 1752, and y moves
     /// up from the bottom edge at offset 1764 toward offset 1756 in proportion to the value.
     /// </summary>
-    internal static unsafe
-tagPOINT* lfr(CMultVbarmeter* meter, tagPOINT* point, float value)
+    internal static unsafe tagPOINT* MultVbarmeterValueToPoint(CMultVbarmeter* meter, tagPOINT* point, float value)
     {
         if ((double)value < (double)(*(float*)((nint)meter + 656)))
             value = *(float*)((nint)meter + 656);
@@ -692,8 +673,7 @@ tagPOINT* lfr(CMultVbarmeter* meter, tagPOINT* point, float value)
         return _stricmp((sbyte*)(*(int*)((nint)meter + 148 + index * 4) + 76), (sbyte*)(blinking + 76u)) is 0 ? 1 : 0;
     }
 
-    internal static unsafe
-void lgd(CNogauges* dialog)
+    internal static unsafe void NogaugesDestructor(CNogauges* dialog)
     {
         DialogDestructor((CDialog*)dialog);
     }
@@ -702,8 +682,7 @@ void lgd(CNogauges* dialog)
     {
     }
 
-    internal static unsafe
-void lgh(CNogauges* dialog)
+    internal static unsafe void NogaugesOnOK(CNogauges* dialog)
     {
         // Sends message 327 to control 1208 and passes the value it returns, with the address of
         // the buffer at offset 156, in message 328. DialogOnOK is then called only when the word at
@@ -715,15 +694,13 @@ void lgh(CNogauges* dialog)
             DialogOnOK((CDialog*)dialog);
     }
 
-    internal static unsafe
-void lgi(CNogauges* dialog)
+    internal static unsafe void NogaugesOnNone(CNogauges* dialog)
     {
         *(sbyte*)((nint)dialog + 156) = 0;
         DialogOnOK((CDialog*)dialog);
     }
 
-    internal static unsafe
-void lgl(COverlayname* dialog, CDataExchange* pDX)
+    internal static unsafe void OverlaynameDoDataExchange(COverlayname* dialog, CDataExchange* pDX)
     {
         // Ties control 1313 to the string object at offset 148; the direction of the exchange
         // follows pDX.
@@ -743,8 +720,7 @@ void lgl(COverlayname* dialog, CDataExchange* pDX)
     /// its right and bottom edges. Example: left 100 and right 250 give width 150, so right becomes
     /// 326.
     /// </summary>
-    internal static unsafe
-void lhk(CPlayer* player, uint fwSide, tagRECT* pRect)
+    internal static unsafe void PlayerOnSizing(CPlayer* player, uint fwSide, tagRECT* pRect)
     {
         Default((CWnd*)player);
         var left = *(int*)pRect;
@@ -757,12 +733,11 @@ void lhk(CPlayer* player, uint fwSide, tagRECT* pRect)
     }
 
     /// <summary>
-    /// lia, lic and lid share the same steps: clear offset 704, optionally call PlayerStepPosition, set 720 to 1
-    /// and 724 to 0, then call PlayerUpdateButtons last so it sees these fields. lia passes -2 to PlayerStepPosition, lic passes
-    /// 1, and lid skips PlayerStepPosition.
+    /// PlayerOnBack, PlayerOnStep and PlayerOnPlay share the same steps: clear offset 704, optionally call PlayerStepPosition, set 720 to 1
+    /// and 724 to 0, then call PlayerUpdateButtons last so it sees these fields. PlayerOnBack passes -2 to PlayerStepPosition, PlayerOnStep passes
+    /// 1, and PlayerOnPlay skips PlayerStepPosition.
     /// </summary>
-    internal static unsafe
-void lia(CPlayer* player)
+    internal static unsafe void PlayerOnBack(CPlayer* player)
     {
         *(int*)((nint)player + 704) = 0;
         PlayerStepPosition(player, 1U, -2);
@@ -771,8 +746,7 @@ void lia(CPlayer* player)
         PlayerUpdateButtons(player);
     }
 
-    internal static unsafe
-void lic(CPlayer* player)
+    internal static unsafe void PlayerOnStep(CPlayer* player)
     {
         *(int*)((nint)player + 704) = 0;
         PlayerStepPosition(player, 1U, 1);
@@ -781,8 +755,7 @@ void lic(CPlayer* player)
         PlayerUpdateButtons(player);
     }
 
-    internal static unsafe
-void lid(CPlayer* player)
+    internal static unsafe void PlayerOnPlay(CPlayer* player)
     {
         *(int*)((nint)player + 704) = 0;
         *(int*)((nint)player + 720) = 1;
@@ -790,8 +763,7 @@ void lid(CPlayer* player)
         PlayerUpdateButtons(player);
     }
 
-    internal static unsafe
-void lif(CPlayer* player)
+    internal static unsafe void PlayerOnFast(CPlayer* player)
     {
         // Flips the word at offset 728 between 0 and 1 before PlayerUpdateButtons runs.
         int tickRate = *(int*)((nint)player + 728);
@@ -803,8 +775,7 @@ void lif(CPlayer* player)
     /// Stores the selection, then calls PlayerGoToSelection with offset 712 temporarily set to 0. Whatever PlayerGoToSelection
     /// leaves in 712 is saved at offset 1060, and the caller's original 712 value is put back.
     /// </summary>
-    internal static unsafe
-void lij(CPlayer* player, int select)
+    internal static unsafe void PlayerSelectSample(CPlayer* player, int select)
     {
         *(int*)((nint)player + 708) = select;
         var scopeForce = *(int*)((nint)player + 712);
@@ -815,29 +786,25 @@ void lij(CPlayer* player, int select)
     }
 
     /// <summary>
-    /// lir, lis, lit and liu each call PlayerMoveByArrow with a unit step along one of its two arguments: (-1,0),
+    /// PlayerOnLeft, PlayerOnUp, lit and PlayerOnDown each call PlayerMoveByArrow with a unit step along one of its two arguments: (-1,0),
     /// (0,-1), (1,0) and (0,1).
     /// </summary>
-    internal static unsafe
-void lir(CPlayer* player)
+    internal static unsafe void PlayerOnLeft(CPlayer* player)
     {
         PlayerMoveByArrow(player, -1, 0);
     }
 
-    internal static unsafe
-void lis(CPlayer* player)
+    internal static unsafe void PlayerOnUp(CPlayer* player)
     {
         PlayerMoveByArrow(player, 0, -1);
     }
 
-    internal static unsafe
-void lit(CPlayer* player)
+    internal static unsafe void lit(CPlayer* player)
     {
         PlayerMoveByArrow(player, 1, 0);
     }
 
-    internal static unsafe
-void liu(CPlayer* player)
+    internal static unsafe void PlayerOnDown(CPlayer* player)
     {
         PlayerMoveByArrow(player, 0, 1);
     }
@@ -902,8 +869,7 @@ void liu(CPlayer* player)
     /// every call, and the flag at offset 2944 is cleared only when 2936 becomes 1, so the two
     /// flags are never both set by this handler.
     /// </summary>
-    internal static unsafe
-void ljs(CGraphPrint* printDialog)
+    internal static unsafe void GraphPrintOnATime(CGraphPrint* printDialog)
     {
         int atimeflag = *(int*)((nint)printDialog + 2936);
         var nNewBoolValue = atimeflag == 0 ? 1 : 0;
@@ -918,8 +884,7 @@ void ljs(CGraphPrint* printDialog)
     /// Toggles the flag at offset 2944 and shows it on control 2009. Turning it on clears 2936, and
     /// control 1120 is then set from 2936, so the pair stays exclusive.
     /// </summary>
-    internal static unsafe
-void ljt(CGraphPrint* printDialog)
+    internal static unsafe void GraphPrintOnFitHeight(CGraphPrint* printDialog)
     {
         int fitheight = *(int*)((nint)printDialog + 2944);
         var nNewBoolValue = fitheight == 0 ? 1 : 0;
@@ -931,8 +896,7 @@ void ljt(CGraphPrint* printDialog)
         CheckDlgButton((CWnd*)printDialog, 1120, (uint)(*(int*)((nint)printDialog + 2936)));
     }
 
-    internal static unsafe
-void ljw(PrintProgress* progress)
+    internal static unsafe void PrintProgressDestructor(PrintProgress* progress)
     {
         DialogDestructor((CDialog*)progress);
     }
@@ -941,8 +905,7 @@ void ljw(PrintProgress* progress)
     {
     }
 
-    internal static unsafe
-void ljz(PrintProgress* progress)
+    internal static unsafe void PrintProgressOnCancel(PrintProgress* progress)
     {
         // The global stop flag is set before DialogOnCancel closes the dialog.
         printstopped = 1;
@@ -973,8 +936,7 @@ void ljz(PrintProgress* progress)
     /// Selects control 2010 and clears 2011, then copies the name at offset 668 into the buffer at
     /// offset 148. The list is rebuilt only when the two names differ without regard to case.
     /// </summary>
-    internal static unsafe
-void lki(CProfManager* manager)
+    internal static unsafe void ProfManagerOnProfileFile(CProfManager* manager)
     {
         CheckDlgButton((CWnd*)manager, 2010, 1U);
         CheckDlgButton((CWnd*)manager, 2011, 0U);
@@ -1001,11 +963,10 @@ void lki(CProfManager* manager)
     }
 
     /// <summary>
-    /// Mirror of lki for the text at offset 408 with the checks swapped. It also skips an empty
+    /// Mirror of ProfManagerOnProfileFile for the text at offset 408 with the checks swapped. It also skips an empty
     /// text, so the buffer at offset 148 is never overwritten with an empty string here.
     /// </summary>
-    internal static unsafe
-void lkj(CProfManager* manager)
+    internal static unsafe void ProfManagerOnDescriptionFile(CProfManager* manager)
     {
         CheckDlgButton((CWnd*)manager, 2010, 0U);
         CheckDlgButton((CWnd*)manager, 2011, 1U);
@@ -1038,8 +999,7 @@ void lkj(CProfManager* manager)
         }
     }
 
-    internal static unsafe
-void lko(CProfManager* manager)
+    internal static unsafe void ProfManagerOnSelchange(CProfManager* manager)
     {
         ProfManagerShowSelectedName(manager);
     }
@@ -1067,8 +1027,7 @@ void lko(CProfManager* manager)
 
     internal static unsafe int RLGAxisActor2DIsA(RLGAxisActor2D* actor, sbyte* type) => RLGAxisActor2DIsTypeOf(type);
 
-    internal static unsafe
-vtkObjectBase* llr(RLGAxisActor2D* actor) => (vtkObjectBase*)RLGAxisActor2DNew();
+    internal static unsafe vtkObjectBase* RLGAxisActor2DNewInstanceInternal(RLGAxisActor2D* actor) => (vtkObjectBase*)RLGAxisActor2DNew();
 
     internal static unsafe void RLGAxisActor2DSetValueCount(RLGAxisActor2D* actor, int x)
     {
@@ -1120,8 +1079,7 @@ vtkObjectBase* llr(RLGAxisActor2D* actor) => (vtkObjectBase*)RLGAxisActor2DNew()
     /// Example: the midpoint gives (0.5*6+1)*pi/4 = pi, so sin is 0 and cos is -1, and the point
     /// lands one radius above the centre.
     /// </summary>
-    internal static unsafe
-tagPOINT* lmm(CRoundmeter* meter, tagPOINT* point, float value, int radius)
+    internal static unsafe tagPOINT* RoundmeterValueToPoint(CRoundmeter* meter, tagPOINT* point, float value, int radius)
     {
         if ((double)value < (double)(*(float*)((nint)meter + 656)))
             value = *(float*)((nint)meter + 656);
@@ -1144,8 +1102,7 @@ tagPOINT* lmm(CRoundmeter* meter, tagPOINT* point, float value, int radius)
         return point;
     }
 
-    internal static unsafe
-void lmv(CRoundmeter* meter, int sel)
+    internal static unsafe void RoundmeterSetMeterMode(CRoundmeter* meter, int sel)
     {
         *(int*)((nint)meter + 116) = sel;
         // A nonzero value removes the window region. Zero clips the window to a circle whose
@@ -1172,31 +1129,27 @@ void lmv(CRoundmeter* meter, int sel)
     internal static unsafe AFX_MSGMAP* RTTriggerGetMessageMap(CRTTrigger* trigger) => RTTriggerGetThisMessageMap();
 
     /// <summary>
-    /// lnn and lno differ only in the id passed to RTTriggerCheckRadio: 1167 or 1168.
+    /// RTTriggerOnRadio1167 and RTTriggerOnRadio1168 differ only in the id passed to RTTriggerCheckRadio: 1167 or 1168.
     /// </summary>
-    internal static unsafe
-void lnn(CRTTrigger* trigger)
+    internal static unsafe void RTTriggerOnRadio1167(CRTTrigger* trigger)
     {
         RTTriggerCheckRadio(trigger, 1167);
     }
 
-    internal static unsafe
-void lno(CRTTrigger* trigger)
+    internal static unsafe void RTTriggerOnRadio1168(CRTTrigger* trigger)
     {
         RTTriggerCheckRadio(trigger, 1168);
     }
 
     /// <summary>
-    /// lnq stores 0 and lnr stores 1 in the word at offset 188.
+    /// RTTriggerOnRising stores 0 and RTTriggerOnFalling stores 1 in the word at offset 188.
     /// </summary>
-    internal static unsafe
-void lnq(CRTTrigger* trigger)
+    internal static unsafe void RTTriggerOnRising(CRTTrigger* trigger)
     {
         *(int*)((nint)trigger + 188) = 0;
     }
 
-    internal static unsafe
-void lnr(CRTTrigger* trigger)
+    internal static unsafe void RTTriggerOnFalling(CRTTrigger* trigger)
     {
         *(int*)((nint)trigger + 188) = 1;
     }
@@ -1442,7 +1395,7 @@ void lnr(CRTTrigger* trigger)
         ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
     }
 
-    /// <summary>The round meter: a dial with its needle at the value's angle (lmm).</summary>
+    /// <summary>The round meter: a dial with its needle at the value's angle (RoundmeterValueToPoint).</summary>
     internal static unsafe void RoundmeterPlot(CRoundmeter* meter)
     {
         tagRECT client;
@@ -1454,12 +1407,12 @@ void lnr(CRTTrigger* trigger)
         Ellipse((int)hdc, client.right / 2 - radius, client.bottom / 2 - radius, client.right / 2 + radius, client.bottom / 2 + radius);
         DeleteObject(SelectObject(hdc, brush));
         tagPOINT tip;
-        lmm(meter, &tip, value, radius - 4);
+        RoundmeterValueToPoint(meter, &tip, value, radius - 4);
         MeterLine(hdc, client.right / 2, client.bottom / 2, tip.x, tip.y, 0x0000FF);
         ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
     }
 
-    /// <summary>The multi-bar meter: a bar (lfr) for each of its channels, side by side.</summary>
+    /// <summary>The multi-bar meter: a bar (MultVbarmeterValueToPoint) for each of its channels, side by side.</summary>
     internal static unsafe void MultVbarmeterPlot(CMultVbarmeter* meter)
     {
         tagRECT client;
@@ -1471,7 +1424,7 @@ void lnr(CRTTrigger* trigger)
         {
             (*(int*)((nint)meter + 1752), *(int*)((nint)meter + 1756), *(int*)((nint)meter + 1764)) = (index * width + width / 2, 4, client.bottom - 4);
             tagPOINT point;
-            lfr(meter, &point, *(float*)((nint)meter + 1768 + index * 4));
+            MultVbarmeterValueToPoint(meter, &point, *(float*)((nint)meter + 1768 + index * 4));
             MeterFill(hdc, point.x - width / 4, point.y, point.x + width / 4, client.bottom - 4, 0x00C000);
         }
         ReleaseDC(*(HWND__**)((nint)meter + 32), hdc);
@@ -1718,7 +1671,7 @@ void lnr(CRTTrigger* trigger)
             {
                 descr = (METERLISTDESCR*)((nint)meterlist + 140 + index * 200);
                 int high;
-                lca(meterlist, null, &high);
+                MeterlistGetOrderRange(meterlist, null, &high);
                 *(int*)((nint)descr + 8) = high + 1;
                 CopyAnsi(AnsiString(name), (sbyte*)((nint)descr + 40), 64);
                 *(int*)((nint)descr + 104) = 0;
@@ -1786,15 +1739,15 @@ void lnr(CRTTrigger* trigger)
     {
         if (metersetupMap == null)
             metersetupMap = AfxMessageMap(&AfxDialogMessageMap,
-                CommandEntry(CMetersetup.IDC_TYPE0, (delegate*<CMetersetup*, void>)&lcm),
-                CommandEntry(CMetersetup.IDC_TYPE2, (delegate*<CMetersetup*, void>)&lcn),
+                CommandEntry(CMetersetup.IDC_TYPE0, (delegate*<CMetersetup*, void>)&MetersetupOnType0),
+                CommandEntry(CMetersetup.IDC_TYPE2, (delegate*<CMetersetup*, void>)&MetersetupOnType2),
                 CommandEntry(CMetersetup.IDC_TYPE1, (delegate*<CMetersetup*, void>)&MetersetupOnType1),
-                CommandEntry(CMetersetup.IDC_STYLE0, (delegate*<CMetersetup*, void>)&ldd),
-                CommandEntry(CMetersetup.IDC_STYLE1, (delegate*<CMetersetup*, void>)&lde),
-                CommandEntry(CMetersetup.IDC_STYLE2, (delegate*<CMetersetup*, void>)&ldf),
-                CommandEntry(CMetersetup.IDC_SCALE1, (delegate*<CMetersetup*, void>)&ldl),
-                CommandEntry(CMetersetup.IDC_SCALE2, (delegate*<CMetersetup*, void>)&ldm),
-                CommandEntry(1361, (delegate*<CMetersetup*, void>)&ldk),
+                CommandEntry(CMetersetup.IDC_STYLE0, (delegate*<CMetersetup*, void>)&MetersetupOnStyle0),
+                CommandEntry(CMetersetup.IDC_STYLE1, (delegate*<CMetersetup*, void>)&MetersetupOnStyle1),
+                CommandEntry(CMetersetup.IDC_STYLE2, (delegate*<CMetersetup*, void>)&MetersetupOnStyle2),
+                CommandEntry(CMetersetup.IDC_SCALE1, (delegate*<CMetersetup*, void>)&MetersetupOnScale1),
+                CommandEntry(CMetersetup.IDC_SCALE2, (delegate*<CMetersetup*, void>)&MetersetupOnScale2),
+                CommandEntry(1361, (delegate*<CMetersetup*, void>)&MetersetupOnAutoSet),
                 CommandEntry(1255, (delegate*<CMetersetup*, void>)&MetersetupOnSelchange, 1));
         return metersetupMap;
     }
@@ -1816,10 +1769,10 @@ void lnr(CRTTrigger* trigger)
     {
         if (miniCalcMap == null)
             miniCalcMap = AfxMessageMap(&AfxDialogMessageMap,
-                CommandEntry(CMiniCalc.IDC_ON, (delegate*<CMiniCalc*, void>)&ldw),
-                CommandEntry(CMiniCalc.IDC_OFF, (delegate*<CMiniCalc*, void>)&ldx),
-                CommandEntry(CMiniCalc.IDC_ON2, (delegate*<CMiniCalc*, void>)&lea),
-                CommandEntry(CMiniCalc.IDC_OFF2, (delegate*<CMiniCalc*, void>)&leb));
+                CommandEntry(CMiniCalc.IDC_ON, (delegate*<CMiniCalc*, void>)&MiniCalcOnOn),
+                CommandEntry(CMiniCalc.IDC_OFF, (delegate*<CMiniCalc*, void>)&MiniCalcOnOff),
+                CommandEntry(CMiniCalc.IDC_ON2, (delegate*<CMiniCalc*, void>)&MiniCalcOnOn2),
+                CommandEntry(CMiniCalc.IDC_OFF2, (delegate*<CMiniCalc*, void>)&MiniCalcOnOff2));
         return miniCalcMap;
     }
 
@@ -1864,7 +1817,7 @@ void lnr(CRTTrigger* trigger)
     internal static unsafe CNogauges* NogaugesConstructor(CNogauges* dialog, int needed)
     {
         ToolDialog(dialog, ref nogaugesVtbl, "CNogauges", CNogauges.IDD, (delegate*<AFX_MSGMAP*>)&NogaugesMessageMap, (delegate*<CNogauges*, CDataExchange*, void>)&NogaugesDoDataExchange, (delegate*<CNogauges*, int>)&NogaugesOnInitDialog);
-        nogaugesVtbl->OnOK = (delegate*<CNogauges*, void>)&lgh;
+        nogaugesVtbl->OnOK = (delegate*<CNogauges*, void>)&NogaugesOnOK;
         *(int*)((nint)dialog + 148) = needed;
         *(sbyte*)((nint)dialog + 156) = 0;
         return dialog;
@@ -1882,11 +1835,11 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe AFX_MSGMAP* NogaugesMessageMap() =>
         nogaugesMap != null ? nogaugesMap : (nogaugesMap = AfxMessageMap(&AfxDialogMessageMap,
-            CommandEntry(CNogauges.IDC_NONE, (delegate*<CNogauges*, void>)&lgi)));
+            CommandEntry(CNogauges.IDC_NONE, (delegate*<CNogauges*, void>)&NogaugesOnNone)));
 
     internal static unsafe COverlayname* OverlaynameConstructor(COverlayname* dialog)
     {
-        ToolDialog(dialog, ref overlaynameVtbl, "COverlayname", COverlayname.IDD, null, (delegate*<COverlayname*, CDataExchange*, void>)&lgl, null);
+        ToolDialog(dialog, ref overlaynameVtbl, "COverlayname", COverlayname.IDD, null, (delegate*<COverlayname*, CDataExchange*, void>)&OverlaynameDoDataExchange, null);
         CStringConstructor((ATL.CString*)((nint)dialog + 148));
         return dialog;
     }
@@ -1904,10 +1857,10 @@ void lnr(CRTTrigger* trigger)
     {
         if (triggerMap == null)
             triggerMap = AfxMessageMap(&AfxDialogMessageMap,
-                CommandEntry(1167, (delegate*<CRTTrigger*, void>)&lnn),
-                CommandEntry(1168, (delegate*<CRTTrigger*, void>)&lno),
-                CommandEntry(CRTTrigger.IDC_RISING, (delegate*<CRTTrigger*, void>)&lnq),
-                CommandEntry(CRTTrigger.IDC_FALLING, (delegate*<CRTTrigger*, void>)&lnr));
+                CommandEntry(1167, (delegate*<CRTTrigger*, void>)&RTTriggerOnRadio1167),
+                CommandEntry(1168, (delegate*<CRTTrigger*, void>)&RTTriggerOnRadio1168),
+                CommandEntry(CRTTrigger.IDC_RISING, (delegate*<CRTTrigger*, void>)&RTTriggerOnRising),
+                CommandEntry(CRTTrigger.IDC_FALLING, (delegate*<CRTTrigger*, void>)&RTTriggerOnFalling));
         return triggerMap;
     }
 
@@ -1920,7 +1873,7 @@ void lnr(CRTTrigger* trigger)
     internal static unsafe PrintProgress* PrintProgressConstructor(PrintProgress* progress)
     {
         ToolDialog(progress, ref printProgressVtbl, "PrintProgress", PrintProgress.IDD, null, (delegate*<PrintProgress*, CDataExchange*, void>)&PrintProgressDoDataExchange, null);
-        printProgressVtbl->OnCancel = (delegate*<PrintProgress*, void>)&ljz;
+        printProgressVtbl->OnCancel = (delegate*<PrintProgress*, void>)&PrintProgressOnCancel;
         return progress;
     }
 
@@ -1943,7 +1896,7 @@ void lnr(CRTTrigger* trigger)
 
     internal static unsafe AFX_MSGMAP* MTSWizardGetThisMessageMap() =>
         mtsWizardMap != null ? mtsWizardMap : (mtsWizardMap = AfxMessageMap(&AfxDialogMessageMap,
-            CommandEntry(1375, (delegate*<CMTSWizard*, void>)&lfg)));
+            CommandEntry(1375, (delegate*<CMTSWizard*, void>)&MTSWizardOnCheck)));
 
     /// <summary>
     /// The player's controls follow its state: play (+704), step (+720) and fast (+728).
@@ -1990,16 +1943,16 @@ void lnr(CRTTrigger* trigger)
     {
         if (playerMap == null)
             playerMap = AfxMessageMap(&AfxDialogMessageMap,
-                CommandEntry(CPlayer.IDC_BACK, (delegate*<CPlayer*, void>)&lia),
-                CommandEntry(CPlayer.IDC_STEP, (delegate*<CPlayer*, void>)&lic),
-                CommandEntry(CPlayer.IDC_PLAY, (delegate*<CPlayer*, void>)&lid),
-                CommandEntry(CPlayer.IDC_FAST, (delegate*<CPlayer*, void>)&lif),
-                CommandEntry(CPlayer.ID_LEFT, (delegate*<CPlayer*, void>)&lir, 1),
-                CommandEntry(CPlayer.ID_UP, (delegate*<CPlayer*, void>)&lis, 1),
+                CommandEntry(CPlayer.IDC_BACK, (delegate*<CPlayer*, void>)&PlayerOnBack),
+                CommandEntry(CPlayer.IDC_STEP, (delegate*<CPlayer*, void>)&PlayerOnStep),
+                CommandEntry(CPlayer.IDC_PLAY, (delegate*<CPlayer*, void>)&PlayerOnPlay),
+                CommandEntry(CPlayer.IDC_FAST, (delegate*<CPlayer*, void>)&PlayerOnFast),
+                CommandEntry(CPlayer.ID_LEFT, (delegate*<CPlayer*, void>)&PlayerOnLeft, 1),
+                CommandEntry(CPlayer.ID_UP, (delegate*<CPlayer*, void>)&PlayerOnUp, 1),
                 CommandEntry(CPlayer.ID_RIGHT, (delegate*<CPlayer*, void>)&lit, 1),
-                CommandEntry(CPlayer.ID_DOWN, (delegate*<CPlayer*, void>)&liu, 1),
+                CommandEntry(CPlayer.ID_DOWN, (delegate*<CPlayer*, void>)&PlayerOnDown, 1),
                 new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CPlayer*, CDC*, int>)&PlayerOnEraseBkgnd },
-                new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<CPlayer*, uint, tagRECT*, void>)&lhk });
+                new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<CPlayer*, uint, tagRECT*, void>)&PlayerOnSizing });
         return playerMap;
     }
 
@@ -2017,8 +1970,8 @@ void lnr(CRTTrigger* trigger)
         if (graphPrintMap == null)
             graphPrintMap = AfxMessageMap(&AfxDialogMessageMap,
                 RangeEntry(1134, 1135, (delegate*<CGraphPrint*, int, void>)&GraphPrintOnToFileRadio),
-                CommandEntry(1120, (delegate*<CGraphPrint*, void>)&ljs),
-                CommandEntry(2009, (delegate*<CGraphPrint*, void>)&ljt));
+                CommandEntry(1120, (delegate*<CGraphPrint*, void>)&GraphPrintOnATime),
+                CommandEntry(2009, (delegate*<CGraphPrint*, void>)&GraphPrintOnFitHeight));
         return graphPrintMap;
     }
 
@@ -2087,9 +2040,9 @@ void lnr(CRTTrigger* trigger)
     {
         if (profManagerMap == null)
             profManagerMap = AfxMessageMap(&AfxDialogMessageMap,
-                CommandEntry(2010, (delegate*<CProfManager*, void>)&lki),
-                CommandEntry(2011, (delegate*<CProfManager*, void>)&lkj),
-                CommandEntry(1071, (delegate*<CProfManager*, void>)&lko, 1));
+                CommandEntry(2010, (delegate*<CProfManager*, void>)&ProfManagerOnProfileFile),
+                CommandEntry(2011, (delegate*<CProfManager*, void>)&ProfManagerOnDescriptionFile),
+                CommandEntry(1071, (delegate*<CProfManager*, void>)&ProfManagerOnSelchange, 1));
         return profManagerMap;
     }
 

@@ -70,8 +70,8 @@ public unsafe class ActorTests
     public void ScaleGridRebuildsOnlyWhenReadyAndChanged()
     {
         var grid = (CScaleGrid*)Module1.calloc(1, 548);
-        var x = (RLGAxisActor2D*)Module1.llr(null);
-        var y = (RLGAxisActor2D*)Module1.llr(null);
+        var x = (RLGAxisActor2D*)Module1.RLGAxisActor2DNewInstanceInternal(null);
+        var y = (RLGAxisActor2D*)Module1.RLGAxisActor2DNewInstanceInternal(null);
         *(int*)((byte*)grid + 540) = (int)x;
         *(int*)((byte*)grid + 544) = (int)y;
         *(int*)((byte*)grid + 404) = *(int*)((byte*)grid + 412) = *(int*)((byte*)grid + 416) = 1;

@@ -35,7 +35,7 @@ public unsafe class MeterListTests
         Module1.MeterlistRenumberOrders(list, 1);
         Assert.Equal((0, 1, 2), (*(int*)(Entry(list, 0) + 4), *(int*)(Entry(list, 2) + 4), *(int*)(Entry(list, 3) + 4)));
         int low, high;
-        Module1.lca(list, &low, &high);
+        Module1.MeterlistGetOrderRange(list, &low, &high);
         Assert.Equal((0, 2), (low, high));
 
         var channel = Host.New<CChannelclass>();
@@ -77,9 +77,9 @@ public unsafe class MeterListTests
         *(float*)((byte*)bar + 656) = 0; *(float*)((byte*)bar + 660) = 100;
         *(int*)((byte*)bar + 1752) = 15; *(int*)((byte*)bar + 1756) = 10; *(int*)((byte*)bar + 1764) = 110;
         var point = (tagPOINT*)Module1.malloc(8);
-        Module1.lfr(bar, point, 25);
+        Module1.MultVbarmeterValueToPoint(bar, point, 25);
         Assert.Equal((15, 85), (point->x, point->y));
-        Module1.lfr(bar, point, 250);
+        Module1.MultVbarmeterValueToPoint(bar, point, 250);
         Assert.Equal(10, point->y);
         *(int*)((byte*)bar + 120) = 257;
         Assert.Equal((26, 25), (Module1.MultVbarmeterGetSegCount(bar), Module1.MultVbarmeterGetWidthDiv(bar)));
@@ -99,17 +99,17 @@ public unsafe class MeterListTests
         Wnd window = Module1.CreateWnd((int)round, 0, 0, "meter");
         ((CWnd*)round)->m_hWnd = (HWND__*)window.Handle;
         *(int*)((byte*)round + 120) = 100;
-        Module1.lmv(round, 0);
+        Module1.RoundmeterSetMeterMode(round, 0);
         Assert.Equal(0, *(int*)((byte*)round + 116));
         Assert.True(window.Region.IsVisible(50, 50));
         Assert.False(window.Region.IsVisible(5, 5));
-        Module1.lmv(round, 1);
+        Module1.RoundmeterSetMeterMode(round, 1);
         Assert.Null(window.Region);
         Assert.Equal((77, 10), (Module1.RoundmeterGetSegCount(round), Module1.RoundmeterGetWidthDiv(round)));
 
         *(float*)((byte*)round + 656) = 0; *(float*)((byte*)round + 660) = 100;
         *(int*)((byte*)round + 1900) = 150; *(int*)((byte*)round + 1904) = 100;
-        Module1.lmm(round, point, 50, 100);
+        Module1.RoundmeterValueToPoint(round, point, 50, 100);
         Assert.Equal((150, 0), (point->x, point->y));
 
         var region = Host.New<CRgn>();
@@ -122,7 +122,7 @@ public unsafe class MeterListTests
     [Fact]
     public void AxisActorSettersMarkItModifiedOnlyOnChangeAndKnowItsTypes()
     {
-        var actor = (RLGAxisActor2D*)Module1.llr(null);
+        var actor = (RLGAxisActor2D*)Module1.RLGAxisActor2DNewInstanceInternal(null);
         Assert.Equal(1, *(int*)((byte*)actor + 4));
         Module1.RLGAxisActor2DSetValueCount(actor, 42);
         float* values = (float*)Module1.malloc(8);

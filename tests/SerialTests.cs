@@ -106,7 +106,7 @@ public unsafe class SerialTests
         var about = Module1.AboutConstructor(Host.New<CAboutDlg>());
         Assert.Equal(1, Host.Modal(about, "key 13").Result);
 
-        var actor = (RLGAxisActor2D*)Module1.llr(null);
+        var actor = (RLGAxisActor2D*)Module1.RLGAxisActor2DNewInstanceInternal(null);
         Module1.RLGAxisActor2DSetValueCount((int)actor, 12);
         Assert.Equal(12, *(int*)((byte*)actor + 328));
     }

@@ -115,7 +115,7 @@ public unsafe class SetupDialogTests
         Assert.Equal((0, 0, 1), (*(int*)((byte*)player + 716), *(int*)((byte*)player + 708), *(int*)((byte*)player + 728)));
         Assert.Equal((326, 400), (rect->right, rect->bottom));
 
-        Module1.lij(player, 5);
+        Module1.PlayerSelectSample(player, 5);
         Assert.Equal((5, 5, 1, 0), (*(int*)((byte*)player + 708), *(int*)((byte*)player + 716), *(int*)((byte*)player + 1060), *(int*)((byte*)player + 712)));
     }
 
