@@ -117,54 +117,54 @@ internal partial class Module1
 
     /// <summary>
     /// Puts the decoder into hunt state 0 and clears the main sync counter, the two-byte history
-    /// and both retry counters; it returns _this so the call can be chained.
+    /// and both retry counters; it returns self so the call can be chained.
     /// </summary>
-    internal static unsafe CSerial2SM* Serial2SMConstructor(CSerial2SM* _this)
+    internal static unsafe CSerial2SM* Serial2SMConstructor(CSerial2SM* self)
     {
-        *(int*)((byte*)_this + 1572) = 0;
-        *(int*)((byte*)_this + 1576) = 0;
-        *(short*)((byte*)_this + 1580) = 0;
-        *(sbyte*)((byte*)_this + 1570) = 0;
-        *(sbyte*)((byte*)_this + 1569) = 0;
-        return _this;
+        *(int*)((byte*)self + 1572) = 0;
+        *(int*)((byte*)self + 1576) = 0;
+        *(short*)((byte*)self + 1580) = 0;
+        *(sbyte*)((byte*)self + 1570) = 0;
+        *(sbyte*)((byte*)self + 1569) = 0;
+        return self;
     }
 
-    internal static unsafe void Serial2SMDestructor(CSerial2SM* _this) { }
+    internal static unsafe void Serial2SMDestructor(CSerial2SM* self) { }
 
     /// <summary>
     /// Clears per-packet results: every slot's type byte (slot+16) becomes 0x0A, a value that Serial2SMProcessByte
     /// never writes (it writes 9 or 0–7), which marks the slot empty. The scaled reading at offset
     /// 4 becomes -1, the first-id field becomes -1 and the slot count becomes 0.
     /// </summary>
-    internal static unsafe void Serial2SMClearSlots(CSerial2SM* _this)
+    internal static unsafe void Serial2SMClearSlots(CSerial2SM* self)
     {
-        CSerial2SM* msgPtr = (CSerial2SM*)((byte*)_this + 16);
+        CSerial2SM* msgPtr = (CSerial2SM*)((byte*)self + 16);
         // 32 slots of 8 bytes each, matching the msgCount >= 32 cap in Serial2SMProcessByte.
         uint n = 32;
         do { *(sbyte*)msgPtr = unchecked((sbyte)0x0A); msgPtr = (CSerial2SM*)((byte*)msgPtr + 8); } while (--n > 0);
-        *(float*)((byte*)_this + 4) = -1.0f;
-        *(int*)_this = -1;
-        *(int*)((byte*)_this + 8) = 0;
+        *(float*)((byte*)self + 4) = -1.0f;
+        *(int*)self = -1;
+        *(int*)((byte*)self + 8) = 0;
     }
 
     /// <summary>
     /// Feeds one received byte through the packet state machine. It returns 1 when a raw payload
     /// completes, when a packet ends with rxFlags set, or when a packet ends after a retry counter
-    /// has reached 3; otherwise it returns 0. Word slots live at _this + n*8 with a flag int at
+    /// has reached 3; otherwise it returns 0. Word slots live at self + n*8 with a flag int at
     /// +12, a type byte at +16 and a 13-bit value at +18.
     /// </summary>
-    internal static unsafe int Serial2SMProcessByte(CSerial2SM* _this, byte cr)
+    internal static unsafe int Serial2SMProcessByte(CSerial2SM* self, byte cr)
     {
-        int* state = (int*)((byte*)_this + 1572);
-        int* countdown = (int*)((byte*)_this + 1564);
-        int* advCommMsg = (int*)((byte*)_this + 1560);
-        int* mainSynch = (int*)((byte*)_this + 1576);
-        int* msgCount = (int*)((byte*)_this + 8);
-        int* rxIndex = (int*)((byte*)_this + 528);
-        byte* rxFlags = (byte*)_this + 532;
-        byte* header = (byte*)_this + 1568;
-        sbyte* advRetries = (sbyte*)((byte*)_this + 1569);
-        sbyte* mainRetries = (sbyte*)((byte*)_this + 1570);
+        int* state = (int*)((byte*)self + 1572);
+        int* countdown = (int*)((byte*)self + 1564);
+        int* advCommMsg = (int*)((byte*)self + 1560);
+        int* mainSynch = (int*)((byte*)self + 1576);
+        int* msgCount = (int*)((byte*)self + 8);
+        int* rxIndex = (int*)((byte*)self + 528);
+        byte* rxFlags = (byte*)self + 532;
+        byte* header = (byte*)self + 1568;
+        sbyte* advRetries = (sbyte*)((byte*)self + 1569);
+        sbyte* mainRetries = (sbyte*)((byte*)self + 1570);
         bool framingError = false;
 
         // State 0 hunts for a sync byte; 1 reads the length; 3 reads main-chain word pairs; 4–8
@@ -175,8 +175,8 @@ internal partial class Module1
             {
                 // Shifts the previous byte into the high half: previous 0x12 followed by 0x34
                 // gives 0x1234, so bit 15 below tests the byte before this one.
-                ushort history = (ushort)((ushort)(*(ushort*)((byte*)_this + 1580) << 8) + cr);
-                *(ushort*)((byte*)_this + 1580) = history;
+                ushort history = (ushort)((ushort)(*(ushort*)((byte*)self + 1580) << 8) + cr);
+                *(ushort*)((byte*)self + 1580) = history;
                 *rxFlags = 0;
                 // A main header needs bits 7, 5 and 1 all set, as in 0xB3. An auxiliary header has
                 // bit 7 set with bits 5 and 1 clear (e.g. 0x84), and the previous byte must have
@@ -186,7 +186,7 @@ internal partial class Module1
                 {
                     // Bit 0 of the header becomes bit 7 of the length: 0xB3 starts the countdown
                     // at 128.
-                    Serial2SMClearSlots(_this);
+                    Serial2SMClearSlots(self);
                     *state = 1;
                     *countdown = (cr & 1) << 7;
                     *header = cr;
@@ -197,7 +197,7 @@ internal partial class Module1
                 {
                     // An auxiliary packet has a fixed countdown of 15 bytes and marks its first
                     // six words as synchronous.
-                    Serial2SMClearSlots(_this);
+                    Serial2SMClearSlots(self);
                     *countdown = 15;
                     *state = 4;
                     *header = cr;
@@ -235,7 +235,7 @@ internal partial class Module1
             case 2:
             {
                 *countdown = *countdown - 1;
-                *((byte*)_this + *rxIndex + 533) = cr;
+                *((byte*)self + *rxIndex + 533) = cr;
                 *rxIndex = *rxIndex + 1;
                 if (*countdown != 0)
                 {
@@ -283,7 +283,7 @@ internal partial class Module1
                     // The value is the header's low 6 bits over the byte's 7 bits: header 0x03 and
                     // byte 0x10 give 0x180 + 0x10 = 400. The flag is 1 while the sync counter runs
                     // down from 6, and type 9 marks a main-chain word.
-                    byte* slot = (byte*)_this + *msgCount * 8;
+                    byte* slot = (byte*)self + *msgCount * 8;
                     *(short*)(slot + 18) = (short)((((short)(*header << 7)) & 0x1F80) + (cr & 0x7F));
                     *(int*)(slot + 12) = *mainSynch != 0 ? 1 : 0;
                     if (*mainSynch != 0)
@@ -339,16 +339,16 @@ internal partial class Module1
                     framingError = true;
                     break;
                 }
-                byte* slot = (byte*)_this + *msgCount * 8;
+                byte* slot = (byte*)self + *msgCount * 8;
                 *(sbyte*)(slot + 16) = (sbyte)((*header & 0x1C) >> 2);
                 // For example, byte 0x25 with header bit 0 set stores 0x25 | 0x80 = 0xA5.
-                if (*(int*)_this == -1)
+                if (*(int*)self == -1)
                 {
                     uint uval = cr & 0x7Fu;
-                    *(int*)_this = (int)uval;
+                    *(int*)self = (int)uval;
                     if ((*header & 1) != 0)
                     {
-                        *(int*)_this = (int)uval | 0x80;
+                        *(int*)self = (int)uval | 0x80;
                     }
                 }
                 int mv;
@@ -401,7 +401,7 @@ internal partial class Module1
                     framingError = true;
                     break;
                 }
-                byte* slot = (byte*)_this + *msgCount * 8;
+                byte* slot = (byte*)self + *msgCount * 8;
                 *(short*)(slot + 18) = (short)((((short)(*header << 7)) & 0x1F80) + (cr & 0x7F));
                 // The slot count is incremented in both branches, and before the early return, so
                 // ending the packet here still keeps this word.
@@ -464,7 +464,7 @@ internal partial class Module1
                 byte tblDiv = *header;
                 float scaled = (float)((double)(short)((((short)(tblDiv << 7)) & 0x380) + (cr & 0x7F))
                     * (double)(float)((tblDiv & 0x38) >> 3)) * 5f;
-                *(float*)((byte*)_this + 4) = (float)(scaled / 1023d);
+                *(float*)((byte*)self + 4) = (float)(scaled / 1023d);
                 *state = 3;
                 break;
             }
@@ -607,17 +607,17 @@ internal partial class Module1
     /// Each accessor returns the masked bit itself, not 0/1: SupportsAutosaveAtRestart returns 4 when that bit of the
     /// field at offset 172 is set.
     /// </summary>
-    internal static unsafe int SupportsRestartManager(CWinApp* _this) => *(int*)((byte*)_this + 172) & 1;
-    internal static unsafe int SupportsApplicationRecovery(CWinApp* _this) => *(int*)((byte*)_this + 172) & 2;
-    internal static unsafe int SupportsAutosaveAtRestart(CWinApp* _this) => *(int*)((byte*)_this + 172) & 4;
-    internal static unsafe int SupportsAutosaveAtInterval(CWinApp* _this) => *(int*)((byte*)_this + 172) & 8;
-    internal static unsafe int ReopenPreviousFilesAtRestart(CWinApp* _this) => *(int*)((byte*)_this + 172) & 0x10;
-    internal static unsafe int RestoreAutosavedFilesAtRestart(CWinApp* _this) => *(int*)((byte*)_this + 172) & 0x20;
-    internal static unsafe uint GetApplicationRestartFlags(CWinApp* _this) => 0u;
-    internal static unsafe void* GetApplicationRecoveryParameter(CWinApp* _this) => null;
-    internal static unsafe uint GetApplicationRecoveryPingInterval(CWinApp* _this) => 5000u;
+    internal static unsafe int SupportsRestartManager(CWinApp* self) => *(int*)((byte*)self + 172) & 1;
+    internal static unsafe int SupportsApplicationRecovery(CWinApp* self) => *(int*)((byte*)self + 172) & 2;
+    internal static unsafe int SupportsAutosaveAtRestart(CWinApp* self) => *(int*)((byte*)self + 172) & 4;
+    internal static unsafe int SupportsAutosaveAtInterval(CWinApp* self) => *(int*)((byte*)self + 172) & 8;
+    internal static unsafe int ReopenPreviousFilesAtRestart(CWinApp* self) => *(int*)((byte*)self + 172) & 0x10;
+    internal static unsafe int RestoreAutosavedFilesAtRestart(CWinApp* self) => *(int*)((byte*)self + 172) & 0x20;
+    internal static unsafe uint GetApplicationRestartFlags(CWinApp* self) => 0u;
+    internal static unsafe void* GetApplicationRecoveryParameter(CWinApp* self) => null;
+    internal static unsafe uint GetApplicationRecoveryPingInterval(CWinApp* self) => 5000u;
 
-    internal static unsafe void SersimAppDestructor(CSersimApp* _this) => WinAppDestructor((CWinApp*)_this);
+    internal static unsafe void SersimAppDestructor(CSersimApp* self) => WinAppDestructor((CWinApp*)self);
 
     // 2-byte and 4-byte byte-order swap helpers.
     internal static ushort swendianw(ushort w)
@@ -740,59 +740,59 @@ internal partial class Module1
     /// <summary>
     /// Delegates to DialogDestructor on the CDialog base.
     /// </summary>
-    internal static unsafe void AboutDlgDestructor(CAboutDlg* _this)
+    internal static unsafe void AboutDlgDestructor(CAboutDlg* self)
     {
-        DialogDestructor((CDialog*)_this);
+        DialogDestructor((CDialog*)self);
     }
 
-    internal static unsafe void AboutDlgDoDataExchange(CAboutDlg* _this, CDataExchange* pDX) { }
+    internal static unsafe void AboutDlgDoDataExchange(CAboutDlg* self, CDataExchange* pDX) { }
 
-    internal static unsafe void SersimDlgDoDataExchange(CSersimDlg* _this, CDataExchange* pDX) { }
+    internal static unsafe void SersimDlgDoDataExchange(CSersimDlg* self, CDataExchange* pDX) { }
 
     /// <summary>
     /// The message map comes from SersimDlgGetThisMessageMap.
     /// </summary>
-    internal static unsafe AFX_MSGMAP* SersimDlgGetMessageMap(CSersimDlg* _this) => SersimDlgGetThisMessageMap();
+    internal static unsafe AFX_MSGMAP* SersimDlgGetMessageMap(CSersimDlg* self) => SersimDlgGetThisMessageMap();
 
     /// <summary>
     /// Returns the icon handle stored at offset 148.
     /// </summary>
-    internal static unsafe HICON__* SersimDlgOnQueryDragIcon(CSersimDlg* _this) => *(HICON__**)((byte*)_this + 148);
+    internal static unsafe HICON__* SersimDlgOnQueryDragIcon(CSersimDlg* self) => *(HICON__**)((byte*)self + 148);
 
-    internal static unsafe void SersimDlgOnPaint(CSersimDlg* _this) { }
+    internal static unsafe void SersimDlgOnPaint(CSersimDlg* self) { }
 
-    internal static unsafe void SersimDlgOnDestroy(CSersimDlg* _this) { }
+    internal static unsafe void SersimDlgOnDestroy(CSersimDlg* self) { }
 
     /// <summary>
     /// Takes submenu 1 of the menu at offset 156, then its submenu 2, and passes that menu to LogClassFillChannelMenu
     /// along with the int at 216, 35200 and LZERO mode, before running CWndDrawMenuBar.
     /// </summary>
-    internal static unsafe void SersimDlgOnChannelsChanged(CSersimDlg* _this, int inp)
+    internal static unsafe void SersimDlgOnChannelsChanged(CSersimDlg* self, int inp)
     {
-        CMenu* topMenu = MenuFromHandle(GetSubMenu(*(HMENU__**)((byte*)_this + 156), 1));
+        CMenu* topMenu = MenuFromHandle(GetSubMenu(*(HMENU__**)((byte*)self + 156), 1));
         CMenu* subMenu = MenuFromHandle(GetSubMenu(*(HMENU__**)((byte*)topMenu + 4), 2));
-        LogClassFillChannelMenu(*(int*)((byte*)_this + 216),
+        LogClassFillChannelMenu(*(int*)((byte*)self + 216),
             subMenu,
             35200,
             LGETMODE.LZERO);
-        CWndDrawMenuBar(_this);
+        CWndDrawMenuBar(self);
     }
 
     /// <summary>
     /// SersimDlgHandleCommand gets the message first; OnCommand's default handling runs only when SersimDlgHandleCommand returns 0.
     /// </summary>
-    internal static unsafe int SersimDlgOnCommand(CSersimDlg* _this, uint wParam, int lParam)
+    internal static unsafe int SersimDlgOnCommand(CSersimDlg* self, uint wParam, int lParam)
     {
-        if (SersimDlgHandleCommand(_this, wParam, lParam) == 0)
+        if (SersimDlgHandleCommand(self, wParam, lParam) == 0)
         {
-            return OnCommand((CWnd*)_this, wParam, lParam);
+            return OnCommand((CWnd*)self, wParam, lParam);
         }
         return 1;
     }
 
-    internal static unsafe int SersimDlgOnSample(CSersimDlg* _this, uint wParam, int lParam)
+    internal static unsafe int SersimDlgOnSample(CSersimDlg* self, uint wParam, int lParam)
     {
-        SersimDlgProcessSample(_this);
+        SersimDlgProcessSample(self);
         return 0;
     }
 
@@ -800,7 +800,7 @@ internal partial class Module1
     /// When g_afrmult is nonzero, the log's multiplier is overwritten if it is 0, or if auto-AFR is
     /// on and the two differ. SersimDlgShowAfr then receives the checked bit (8) of menu item 36235.
     /// </summary>
-    internal static unsafe int SersimDlgOnStatusUpdate(CSersimDlg* _this, uint wParam, int lParam)
+    internal static unsafe int SersimDlgOnStatusUpdate(CSersimDlg* self, uint wParam, int lParam)
     {
         if (g_afrmult != 0f)
         {
@@ -808,14 +808,14 @@ internal partial class Module1
             if (*afrMultiplier == 0f || gautoAFR != 0 && (double)*afrMultiplier != (double)g_afrmult)
             {
                 *afrMultiplier = g_afrmult;
-                SersimDlgShowAfr(_this, (int)GetMenuState(*(HMENU__**)((byte*)_this + 156), 36235u, 0u) & 8);
+                SersimDlgShowAfr(self, (int)GetMenuState(*(HMENU__**)((byte*)self + 156), 36235u, 0u) & 8);
             }
         }
         // wParam bit 1 (value 2) runs SersimDlgUpdateTitle, and bit 0 forwards message 1025 to the real-time
         // dialog, but only while that dialog exists, its field at 208 is set and recording is on.
         if ((wParam & 2u) != 0u)
         {
-            SersimDlgUpdateTitle(_this, lParam);
+            SersimDlgUpdateTitle(self, lParam);
         }
         if ((wParam & 1u) != 0u && rtdialog != null && *(int*)((byte*)rtdialog + 208) != 0 && isrecording != 0)
         {
@@ -824,14 +824,14 @@ internal partial class Module1
         // Timer 1 (5000 ms) is started only when no timer id is stored at 1108 yet, the port is
         // connected, full screen is allowed and no other dialog is open. Otherwise, if the mode at
         // 1100 is on but the link is down, SersimDlgLeaveFullScreen runs.
-        if (*(int*)((byte*)_this + 1096) != 0 && *(int*)((byte*)_this + 1100) == 0 && *(int*)((byte*)_this + 1108) == 0
+        if (*(int*)((byte*)self + 1096) != 0 && *(int*)((byte*)self + 1100) == 0 && *(int*)((byte*)self + 1108) == 0
             && isconnected != 0 && nofullscreenallowed == 0 && rtdialog == null && filedialog == null && logdialog == null)
         {
-            *(int*)((byte*)_this + 1108) = (int)SetTimer(*(HWND__**)((byte*)_this + 32), 1u, 5000u, null);
+            *(int*)((byte*)self + 1108) = (int)SetTimer(*(HWND__**)((byte*)self + 32), 1u, 5000u, null);
         }
-        else if (*(int*)((byte*)_this + 1100) != 0 && isconnected == 0)
+        else if (*(int*)((byte*)self + 1100) != 0 && isconnected == 0)
         {
-            SersimDlgLeaveFullScreen(_this);
+            SersimDlgLeaveFullScreen(self);
         }
         return 0;
     }
@@ -841,43 +841,43 @@ internal partial class Module1
     /// calls SetTimer again with id 1, which in Win32 replaces the running timer and so restarts
     /// the 5000 ms wait.
     /// </summary>
-    internal static unsafe int SersimDlgPreTranslateMessage(CSersimDlg* _this, tagMSG* pMsg)
+    internal static unsafe int SersimDlgPreTranslateMessage(CSersimDlg* self, tagMSG* pMsg)
     {
-        les((CMtrToolTip*)((byte*)_this + 1192), pMsg);
-        if (*(int*)((byte*)_this + 1096) != 0 && *(int*)((byte*)pMsg + 4) == 256)   // WM_KEYDOWN
+        les((CMtrToolTip*)((byte*)self + 1192), pMsg);
+        if (*(int*)((byte*)self + 1096) != 0 && *(int*)((byte*)pMsg + 4) == 256)   // WM_KEYDOWN
         {
-            if (*(int*)((byte*)_this + 1100) != 0)
+            if (*(int*)((byte*)self + 1100) != 0)
             {
-                SersimDlgLeaveFullScreen(_this);
+                SersimDlgLeaveFullScreen(self);
             }
             else
             {
-                *(int*)((byte*)_this + 1108) = (int)SetTimer(*(HWND__**)((byte*)_this + 32), 1u, 5000u, null);
+                *(int*)((byte*)self + 1108) = (int)SetTimer(*(HWND__**)((byte*)self + 32), 1u, 5000u, null);
             }
         }
         // A translated accelerator returns 1 so the message is not dispatched again.
-        if (TranslateAcceleratorA(*(HWND__**)((byte*)_this + 32), hAccelSim, pMsg) != 0)
+        if (TranslateAcceleratorA(*(HWND__**)((byte*)self + 32), hAccelSim, pMsg) != 0)
         {
             return 1;
         }
-        return PreTranslateMessage((CWnd*)_this, pMsg);
+        return PreTranslateMessage((CWnd*)self, pMsg);
     }
 
-    internal static unsafe void SersimDlgOnAutoConnect(CSersimDlg* _this)
+    internal static unsafe void SersimDlgOnAutoConnect(CSersimDlg* self)
     {
         // Any nonzero value becomes 0, and 0 becomes 1.
         g_autoconnect = (sbyte)(g_autoconnect == 0 ? 1 : 0);
     }
 
-    internal static unsafe int SersimDlgOnEraseBkgnd(CSersimDlg* _this, CDC* pDC) => Default((CWnd*)_this);
+    internal static unsafe int SersimDlgOnEraseBkgnd(CSersimDlg* self, CDC* pDC) => Default((CWnd*)self);
 
     /// <summary>
     /// Enforces a minimum size of 226 by 238 by moving the right and bottom edges: left 100, right
     /// 250 is only 150 wide, so right becomes 326.
     /// </summary>
-    internal static unsafe void SersimDlgOnSizing(CSersimDlg* _this, uint fwSide, tagRECT* pRect)
+    internal static unsafe void SersimDlgOnSizing(CSersimDlg* self, uint fwSide, tagRECT* pRect)
     {
-        Default((CWnd*)_this);
+        Default((CWnd*)self);
         int* rect = (int*)pRect;
         int left = rect[0];
         if (rect[2] - left < 226)
@@ -896,14 +896,14 @@ internal partial class Module1
     /// with id 32835. Otherwise it toggles only while the serial thread runs, the port is connected
     /// and the field at 172 is set; in any other case the pause is cleared.
     /// </summary>
-    internal static unsafe void SersimDlgOnPause(CSersimDlg* _this)
+    internal static unsafe void SersimDlgOnPause(CSersimDlg* self)
     {
         pausecounter = 0;
         if (rtdialog != null && isrecording != 0)
         {
             PostMessageA(*(HWND__**)((byte*)rtdialog + 32), 273u, 32835u, 0);
         }
-        else if (endcomthread == 1 && isconnected != 0 && *(int*)((byte*)_this + 172) != 0)
+        else if (endcomthread == 1 && isconnected != 0 && *(int*)((byte*)self + 172) != 0)
         {
             recordingpaused = recordingpaused == 0 ? 1 : 0;
         }
@@ -917,7 +917,7 @@ internal partial class Module1
     /// Command 32836 is forwarded only while the real-time dialog is recording; otherwise nothing
     /// happens.
     /// </summary>
-    internal static unsafe void SersimDlgOnMark(CSersimDlg* _this)
+    internal static unsafe void SersimDlgOnMark(CSersimDlg* self)
     {
         if (rtdialog != null && isrecording != 0)
         {
@@ -925,16 +925,16 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int lsb(CSersimDlg* _this, uint wParam, int lParam) => 0;
+    internal static unsafe int lsb(CSersimDlg* self, uint wParam, int lParam) => 0;
 
     /// <summary>
     /// Sets PreferenceUS to 0, checks 36974 and unchecks 36975, so the two items behave as a radio
     /// pair; SersimDlgOnUsUnits does the reverse.
     /// </summary>
-    internal static unsafe void SersimDlgOnMetricUnits(CSersimDlg* _this)
+    internal static unsafe void SersimDlgOnMetricUnits(CSersimDlg* self)
     {
         PreferenceUS = 0;
-        CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36974u, 8u);   // MF_CHECKED
+        CheckMenuItem(*(HMENU__**)((byte*)self + 156), 36974u, 8u);   // MF_CHECKED
         int flag;
         if (PreferenceUS != 0)
         {
@@ -945,13 +945,13 @@ internal partial class Module1
             flag = 0;  // MF_UNCHECKED
         }
         int checkState = flag;
-        CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36975u, (uint)checkState);
+        CheckMenuItem(*(HMENU__**)((byte*)self + 156), 36975u, (uint)checkState);
     }
 
-    internal static unsafe void SersimDlgOnUsUnits(CSersimDlg* _this)
+    internal static unsafe void SersimDlgOnUsUnits(CSersimDlg* self)
     {
         PreferenceUS = 1;
-        CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36974u, 0u);   // MF_UNCHECKED
+        CheckMenuItem(*(HMENU__**)((byte*)self + 156), 36974u, 0u);   // MF_UNCHECKED
         int flag;
         if (PreferenceUS != 0)
         {
@@ -962,12 +962,12 @@ internal partial class Module1
             flag = 0;  // MF_UNCHECKED
         }
         int checkState = flag;
-        CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36975u, (uint)checkState);
+        CheckMenuItem(*(HMENU__**)((byte*)self + 156), 36975u, (uint)checkState);
     }
 
-    internal static unsafe void SersimDlgOnRefreshValues(CSersimDlg* _this)
+    internal static unsafe void SersimDlgOnRefreshValues(CSersimDlg* self)
     {
-        SersimDlgShowValues(_this, 1);
+        SersimDlgShowValues(self, 1);
     }
 
     /// <summary>
@@ -975,7 +975,7 @@ internal partial class Module1
     /// are skipped. Control ids are mapped by their offset from 37007 to string ids, so 37141
     /// (offset 134) gives 37020. Any unlisted id returns 0, leaving the text unset.
     /// </summary>
-    internal static unsafe int SersimDlgOnToolTipNeedText(CSersimDlg* _this, uint id, tagNMHDR* pNMHDR, int* pResult)
+    internal static unsafe int SersimDlgOnToolTipNeedText(CSersimDlg* self, uint id, tagNMHDR* pNMHDR, int* pResult)
     {
         int textId;
         uint idFrom = (uint)(*(int*)((byte*)pNMHDR + 4));
@@ -1003,14 +1003,14 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe void SersimDlgOnMouseMove(CSersimDlg* _this, uint nFlags, CPoint point) => Default((CWnd*)_this);
+    internal static unsafe void SersimDlgOnMouseMove(CSersimDlg* self, uint nFlags, CPoint point) => Default((CWnd*)self);
     /// <summary>
     /// The four handlers pass SersimDlgNudgeWindow a one-unit step in each of the two directions on each axis.
     /// </summary>
-    internal static unsafe void SersimDlgOnMoveLeft(CSersimDlg* _this) => SersimDlgNudgeWindow(_this, -1, 0);
-    internal static unsafe void SersimDlgOnMoveUp(CSersimDlg* _this) => SersimDlgNudgeWindow(_this, 0, -1);
-    internal static unsafe void SersimDlgOnMoveRight(CSersimDlg* _this) => SersimDlgNudgeWindow(_this, 1, 0);
-    internal static unsafe void SersimDlgOnMoveDown(CSersimDlg* _this) => SersimDlgNudgeWindow(_this, 0, 1);
+    internal static unsafe void SersimDlgOnMoveLeft(CSersimDlg* self) => SersimDlgNudgeWindow(self, -1, 0);
+    internal static unsafe void SersimDlgOnMoveUp(CSersimDlg* self) => SersimDlgNudgeWindow(self, 0, -1);
+    internal static unsafe void SersimDlgOnMoveRight(CSersimDlg* self) => SersimDlgNudgeWindow(self, 1, 0);
+    internal static unsafe void SersimDlgOnMoveDown(CSersimDlg* self) => SersimDlgNudgeWindow(self, 0, 1);
 
     /// <summary>The serial port chosen (0 is COM1) and whether to connect at start.</summary>
     internal static int gserport;
@@ -1066,16 +1066,16 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* AboutMessageMap() => aboutMap != null ? aboutMap : (aboutMap = AfxMessageMap(&AfxDialogMessageMap));
 
-    internal static unsafe CAboutDlg* AboutConstructor(CAboutDlg* _this)
+    internal static unsafe CAboutDlg* AboutConstructor(CAboutDlg* self)
     {
-        ToolDialog(_this, ref aboutVtbl, "CAboutDlg", 100u, (delegate*<AFX_MSGMAP*>)&AboutMessageMap, (delegate*<CAboutDlg*, CDataExchange*, void>)&AboutDlgDoDataExchange, null);
-        return _this;
+        ToolDialog(self, ref aboutVtbl, "CAboutDlg", 100u, (delegate*<AFX_MSGMAP*>)&AboutMessageMap, (delegate*<CAboutDlg*, CDataExchange*, void>)&AboutDlgDoDataExchange, null);
+        return self;
     }
 
-    internal static unsafe CSessinfo* SessinfoConstructor(CSessinfo* _this)
+    internal static unsafe CSessinfo* SessinfoConstructor(CSessinfo* self)
     {
-        ToolDialog(_this, ref sessinfoVtbl, "CSessinfo", 175u, null, (delegate*<CSessinfo*, CDataExchange*, void>)&SessinfoDoDataExchange, null);
-        return _this;
+        ToolDialog(self, ref sessinfoVtbl, "CSessinfo", 175u, null, (delegate*<CSessinfo*, CDataExchange*, void>)&SessinfoDoDataExchange, null);
+        return self;
     }
 
     /// <summary>
@@ -1098,26 +1098,26 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void CWndDrawMenuBar(CSersimDlg* _this)
+    internal static unsafe void CWndDrawMenuBar(CSersimDlg* self)
     {
-        DrawMenuBar(*(HWND__**)((byte*)_this + 32));
+        DrawMenuBar(*(HWND__**)((byte*)self + 32));
     }
 
     /// <summary>
     /// The status in the title: connected or not, and the unit's status.
     /// </summary>
-    internal static unsafe void SersimDlgUpdateTitle(CSersimDlg* _this, int status)
+    internal static unsafe void SersimDlgUpdateTitle(CSersimDlg* self, int status)
     {
         var title = (sbyte*)malloc(64u);
         CopyAnsi(isconnected != 0 ? "Sersim - connected, status " + status : "Sersim - not connected", title, 64);
-        SendMessageA(*(HWND__**)((byte*)_this + 32), 12u, 0u, (int)title);
+        SendMessageA(*(HWND__**)((byte*)self + 32), 12u, 0u, (int)title);
         free(title);
     }
 
     /// <summary>
     /// Shows the last decoded sample in the display 1131: its words and the scaled reading.
     /// </summary>
-    internal static unsafe void SersimDlgShowValues(CSersimDlg* _this, int full)
+    internal static unsafe void SersimDlgShowValues(CSersimDlg* self, int full)
     {
         var text = new System.Text.StringBuilder();
         lock (rtlock)
@@ -1136,17 +1136,17 @@ internal partial class Module1
         }
         var value = (sbyte*)malloc(512u);
         CopyAnsi(text.ToString().Trim(), value, 512);
-        SetDlgItemText((CWnd*)_this, 1131, value);
+        SetDlgItemText((CWnd*)self, 1131, value);
         free(value);
     }
 
     /// <summary>
     /// Connects: the real-time thread starts on the chosen port and the title tells the state.
     /// </summary>
-    internal static unsafe void SersimDlgConnect(CSersimDlg* _this)
+    internal static unsafe void SersimDlgConnect(CSersimDlg* self)
     {
         StartRTSerThread();
-        SersimDlgUpdateTitle(_this, lm1rtstatus);
+        SersimDlgUpdateTitle(self, lm1rtstatus);
     }
 
     /// <summary>
@@ -1154,7 +1154,7 @@ internal partial class Module1
     /// a recording takes the sample (0x401 with bit 0 tells the real-time window), and the display
     /// and the meters show it.
     /// </summary>
-    internal static unsafe void SersimDlgProcessSample(CSersimDlg* _this)
+    internal static unsafe void SersimDlgProcessSample(CSersimDlg* self)
     {
         lock (rtlock)
         {
@@ -1173,15 +1173,15 @@ internal partial class Module1
             }
             if (added)
             {
-                SersimDlgOnChannelsChanged(_this, 0);
+                SersimDlgOnChannelsChanged(self, 0);
             }
             if (isrecording != 0 && recordingpaused == 0 && rtsession != null)
             {
                 AddRxToSession2(rtlog, rtsession, rtlast);
-                PostMessageA(*(HWND__**)((byte*)_this + 32), 0x401u, 1u, 0);
+                PostMessageA(*(HWND__**)((byte*)self + 32), 0x401u, 1u, 0);
             }
             MeterlistTakeSample(meterlist, rtlast);
-            SersimDlgShowValues(_this, 1);
+            SersimDlgShowValues(self, 1);
             if (meterlist != null)
             {
                 MeterlistShowValues(meterlist, rtlast);
@@ -1192,30 +1192,30 @@ internal partial class Module1
     /// <summary>
     /// Shows the AFR choice (menu item 36235 checked) and the values again.
     /// </summary>
-    internal static unsafe void SersimDlgShowAfr(CSersimDlg* _this, int isChecked)
+    internal static unsafe void SersimDlgShowAfr(CSersimDlg* self, int isChecked)
     {
-        CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 36235u, isChecked != 0 ? 8u : 0u);
-        SersimDlgShowValues(_this, 1);
+        CheckMenuItem(*(HMENU__**)((byte*)self + 156), 36235u, isChecked != 0 ? 8u : 0u);
+        SersimDlgShowValues(self, 1);
     }
 
     /// <summary>
     /// Nudges the main window by one pixel.
     /// </summary>
-    internal static unsafe void SersimDlgNudgeWindow(CSersimDlg* _this, int dx, int dy)
+    internal static unsafe void SersimDlgNudgeWindow(CSersimDlg* self, int dx, int dy)
     {
         tagRECT rect;
-        GetWindowRect(*(HWND__**)((byte*)_this + 32), &rect);
-        SetWindowPos(*(int*)((byte*)_this + 32), 0, rect.left + dx, rect.top + dy, 0, 0, 5u);
+        GetWindowRect(*(HWND__**)((byte*)self + 32), &rect);
+        SetWindowPos(*(int*)((byte*)self + 32), 0, rect.left + dx, rect.top + dy, 0, 0, 5u);
     }
 
     /// <summary>
     /// The display 1131 fills the window under the toolbar (the window at +856, 28 high).
     /// </summary>
-    internal static unsafe void SersimDlgLayoutDisplay(CSersimDlg* _this)
+    internal static unsafe void SersimDlgLayoutDisplay(CSersimDlg* self)
     {
         tagRECT client;
-        GetClientRect(*(HWND__**)((byte*)_this + 32), &client);
-        MoveWindow(GetDlgItem((CWnd*)_this, 1131), 0, 28, client.right, client.bottom - 28, 1);
+        GetClientRect(*(HWND__**)((byte*)self + 32), &client);
+        MoveWindow(GetDlgItem((CWnd*)self, 1131), 0, 28, client.right, client.bottom - 28, 1);
     }
 
     /// <summary>
@@ -1223,56 +1223,56 @@ internal partial class Module1
     /// the style words, placement, menu and the display's rectangle are kept for SersimDlgLeaveFullScreen, the menu
     /// and toolbar go and the display fills the window.
     /// </summary>
-    internal static unsafe void SersimDlgOnTimer(CSersimDlg* _this, uint nIDEvent)
+    internal static unsafe void SersimDlgOnTimer(CSersimDlg* self, uint nIDEvent)
     {
-        int hWnd = *(int*)((byte*)_this + 32);
+        int hWnd = *(int*)((byte*)self + 32);
         if (nIDEvent != 1u)
         {
             return;
         }
         KillTimer(hWnd, 1u);
-        *(int*)((byte*)_this + 1108) = 0;
-        if (nofullscreenallowed != 0 || *(int*)((byte*)_this + 1100) != 0)
+        *(int*)((byte*)self + 1108) = 0;
+        if (nofullscreenallowed != 0 || *(int*)((byte*)self + 1100) != 0)
         {
             return;
         }
-        *(int*)((byte*)_this + 1112) = GetWindowLongA(hWnd, -16);
-        *(int*)((byte*)_this + 1116) = GetWindowLongA(hWnd, -20);
-        GetWindowPlacement((CWnd*)_this, (tagWINDOWPLACEMENT*)((byte*)_this + 1148));
-        HWND__* display = GetDlgItem((CWnd*)_this, 1131);
-        GetWindowRect(display, (tagRECT*)((byte*)_this + 1120));
-        SetWindowLongA(hWnd, -16, *(int*)((byte*)_this + 1112) & ~0x00C40000);
+        *(int*)((byte*)self + 1112) = GetWindowLongA(hWnd, -16);
+        *(int*)((byte*)self + 1116) = GetWindowLongA(hWnd, -20);
+        GetWindowPlacement((CWnd*)self, (tagWINDOWPLACEMENT*)((byte*)self + 1148));
+        HWND__* display = GetDlgItem((CWnd*)self, 1131);
+        GetWindowRect(display, (tagRECT*)((byte*)self + 1120));
+        SetWindowLongA(hWnd, -16, *(int*)((byte*)self + 1112) & ~0x00C40000);
         SetMenu(hWnd, null);
-        ShowWindow((CWnd*)((byte*)_this + 856), 0);
+        ShowWindow((CWnd*)((byte*)self + 856), 0);
         SetWindowPos(hWnd, 0, 0, 0, 1024, 768, 0x20u);
         MoveWindow(display, 0, 0, 1024, 768, 1);
-        *(int*)((byte*)_this + 1100) = 1;
+        *(int*)((byte*)self + 1100) = 1;
     }
 
     /// <summary>
     /// CSersimDlg::OnInitDialog: the menu (resource 128) and accelerators (129), the toolbar, the
     /// display 1131, the real-time log and the tooltip; the idle full screen is on.
     /// </summary>
-    internal static unsafe int SersimDlgOnInitDialog(CSersimDlg* _this)
+    internal static unsafe int SersimDlgOnInitDialog(CSersimDlg* self)
     {
-        DialogOnInitDialog((CDialog*)_this);
-        thedlg = _this;
-        HWND__* hWnd = *(HWND__**)((byte*)_this + 32);
-        *(int*)((byte*)_this + 156) = (int)LoadMenuA(null, (sbyte*)128);
-        SetMenu((int)hWnd, *(HMENU__**)((byte*)_this + 156));
+        DialogOnInitDialog((CDialog*)self);
+        thedlg = self;
+        HWND__* hWnd = *(HWND__**)((byte*)self + 32);
+        *(int*)((byte*)self + 156) = (int)LoadMenuA(null, (sbyte*)128);
+        SetMenu((int)hWnd, *(HMENU__**)((byte*)self + 156));
         hAccelSim = LoadAcceleratorsA(null, (sbyte*)129);
-        *(int*)((byte*)_this + 888) = (int)CreateToolBar(hWnd, 320, 37007, 37008, 37009, 37010, 37011, 37012, 37141, 37191);
-        SetDlgItemText((CWnd*)_this, 1131, (sbyte*)null);
+        *(int*)((byte*)self + 888) = (int)CreateToolBar(hWnd, 320, 37007, 37008, 37009, 37010, 37011, 37012, 37141, 37191);
+        SetDlgItemText((CWnd*)self, 1131, (sbyte*)null);
         rtlog = (CLogClass*)@new((uint)sizeof(CLogClass));
-        *(int*)((byte*)_this + 216) = (int)rtlog;
-        *(int*)((byte*)_this + 172) = 1;
-        *(int*)((byte*)_this + 1096) = 1;
-        MtrToolTipConstructor((CMtrToolTip*)((byte*)_this + 1192));
-        CheckMenuItem(*(HMENU__**)((byte*)_this + 156), 37192u, nofullscreenallowed != 0 ? 0u : 8u);
-        SersimDlgOnMetricUnits(_this);
-        SersimDlgOnChannelsChanged(_this, 0);
-        SersimDlgLayoutDisplay(_this);
-        SersimDlgUpdateTitle(_this, 0);
+        *(int*)((byte*)self + 216) = (int)rtlog;
+        *(int*)((byte*)self + 172) = 1;
+        *(int*)((byte*)self + 1096) = 1;
+        MtrToolTipConstructor((CMtrToolTip*)((byte*)self + 1192));
+        CheckMenuItem(*(HMENU__**)((byte*)self + 156), 37192u, nofullscreenallowed != 0 ? 0u : 8u);
+        SersimDlgOnMetricUnits(self);
+        SersimDlgOnChannelsChanged(self, 0);
+        SersimDlgLayoutDisplay(self);
+        SersimDlgUpdateTitle(self, 0);
         if (g_autoconnect != 0)
         {
             StartRTSerThread();
@@ -1286,10 +1286,10 @@ internal partial class Module1
     /// three channels), a channel's meter setup for the channel menu (35200 on).
     /// Returns 1 when the command was one of these.
     /// </summary>
-    internal static unsafe int SersimDlgHandleCommand(CSersimDlg* _this, uint wParam, int lParam)
+    internal static unsafe int SersimDlgHandleCommand(CSersimDlg* self, uint wParam, int lParam)
     {
         uint id = wParam & 0xFFFFu;
-        CWnd* parent = (CWnd*)_this;
+        CWnd* parent = (CWnd*)self;
         if (wParam >> 16 > 1u)
         {
             return 0;
@@ -1299,7 +1299,7 @@ internal partial class Module1
             int channel = *(int*)((byte*)rtlog + 4 + (int)(id - 35200u) * 4);
             if (channel != 0)
             {
-                MetersetupOpen(_this, (sbyte*)(channel + 12), 2);
+                MetersetupOpen(self, (sbyte*)(channel + 12), 2);
             }
             return 1;
         }
@@ -1315,19 +1315,19 @@ internal partial class Module1
                     *(int*)((byte*)rtdialog + 208) = 1;
                     Create(rtdialog, 198, null);
                 }
-                SersimDlg_UpdateRecordingState(_this);
+                SersimDlg_UpdateRecordingState(self);
                 return 1;
             case 37008u:
                 StopRecording();
-                SersimDlg_UpdateRecordingState(_this);
+                SersimDlg_UpdateRecordingState(self);
                 return 1;
             case 37191u:
-                SersimDlgOnTimer(_this, 1u);
+                SersimDlgOnTimer(self, 1u);
                 return 1;
             case 37310u:
             case 37010u:
                 var none = (sbyte*)calloc(1u, 1u);
-                MetersetupOpen(_this, none, 0);
+                MetersetupOpen(self, none, 0);
                 return 1;
             case 37311u: DoModal((CDialog*)MiniCalcConstructor((CMiniCalc*)@new((uint)sizeof(CMiniCalc)))); return 1;
             case 37312u: DoModal((CDialog*)NogaugesConstructor((CNogauges*)@new((uint)sizeof(CNogauges)), 1)); return 1;
@@ -1421,7 +1421,7 @@ internal partial class Module1
                 DoModal((CDialog*)chooser);
                 if (chooser->curslct == 1 && endcomthread == 0)
                 {
-                    SersimDlgConnect(_this);
+                    SersimDlgConnect(self);
                 }
                 return 1;
             case 37361u:

@@ -43,43 +43,43 @@ unsafe partial class Module1
             alphaValue = ((*(inPtr + 1)) + shift) * scale;
             // The clamp runs in two steps. It first keeps the larger of the value and ColorByteMin, then
             // the smaller of that and ColorByteMax. A NaN fails the first comparison and becomes ColorByteMin.
-            if (grayValue > Module1.ColorByteMin)
+            if (grayValue > ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.ColorByteMax;
+                gray = ColorByteMax;
             }
             // Opacity passes through the same ColorByteMin/ColorByteMax clamp as gray. The gray byte is the clamped
             // value plus 0.5, converted to uint and masked with & 255. For a non-negative value
             // this rounds half up, so 125.4 gives 125 and 125.5 gives 126. The mask keeps only the
             // low eight bits, so 256 would become 0.
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
             // The clamped opacity is multiplied by alpha before rounding. For example, 125 with
             // alpha 0.5 gives 62.5 + 0.5 = 63, and alpha 0 gives 0 for any finite clamped value.
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -116,39 +116,39 @@ unsafe partial class Module1
             alphaValue = (((System.UInt64)(((*(inPtr + 1))))) + shift) * scale;
             // The value is floored at ColorByteMin, then capped at ColorByteMax. A NaN produced by shift or scale
             // ends up as ColorByteMin.
-            if (grayValue > Module1.ColorByteMin)
+            if (grayValue > ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.ColorByteMax;
+                gray = ColorByteMax;
             }
             // The opacity sample uses the same bounds. It then goes through the alpha multiply and
             // the half-up rounding to a byte.
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -183,39 +183,39 @@ unsafe partial class Module1
             alphaValue = (((*(inPtr + 1))) + shift) * scale;
             // The value is floored at ColorByteMin, then capped at ColorByteMax. This order means the cap wins if
             // ColorByteMin were ever above ColorByteMax.
-            if (grayValue > Module1.ColorByteMin)
+            if (grayValue > ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.ColorByteMax;
+                gray = ColorByteMax;
             }
             // With alpha 1.0 the opacity byte is the rounded, clamped opacity sample. With alpha
             // 0.25, a clamped 200 becomes 50.5 and rounds to 51.
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -248,37 +248,37 @@ unsafe partial class Module1
             alphaValue = (((System.UInt32)(((*(inPtr + 1))))) + shift) * scale;
             // The two-step clamp is floor ColorByteMin, then ceiling ColorByteMax. The opacity sample is clamped the
             // same way below.
-            if (grayValue > Module1.ColorByteMin)
+            if (grayValue > ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.ColorByteMax;
+                gray = ColorByteMax;
             }
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -312,39 +312,39 @@ unsafe partial class Module1
             alphaValue = (((*(inPtr + 1))) + shift) * scale;
             // The value is floored at ColorByteMin, then capped at ColorByteMax, before half-up rounding into a
             // byte.
-            if (grayValue > Module1.ColorByteMin)
+            if (grayValue > ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.ColorByteMax;
+                gray = ColorByteMax;
             }
             // The opacity sample shares gray's bounds, and its scaled value is multiplied by alpha
             // when written.
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -377,37 +377,37 @@ unsafe partial class Module1
             alphaValue = (((System.UInt16)(((*(inPtr + 1))))) + shift) * scale;
             // The value is floored at ColorByteMin, then capped at ColorByteMax. The opacity sample below uses the
             // same pair.
-            if (grayValue > Module1.ColorByteMin)
+            if (grayValue > ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.ColorByteMax;
+                gray = ColorByteMax;
             }
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -436,37 +436,37 @@ unsafe partial class Module1
             alphaValue = ((((*(inPtr + 1)))) + shift) * scale;
             // The value is floored at ColorByteMin, then capped at ColorByteMax, before rounding half up into the
             // gray byte.
-            if (grayValue > Module1.ColorByteMin)
+            if (grayValue > ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.ColorByteMax;
+                gray = ColorByteMax;
             }
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -495,37 +495,37 @@ unsafe partial class Module1
             alphaValue = (((System.Byte)(((*(inPtr + 1))))) + shift) * scale;
             // The value is floored at ColorByteMin, then capped at ColorByteMax. The opacity sample is clamped
             // identically and then scaled by alpha.
-            if (grayValue > Module1.ColorByteMin)
+            if (grayValue > ColorByteMin)
             {
                 clamped = grayValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 gray = clamped;
             }
             else
             {
-                gray = Module1.ColorByteMax;
+                gray = ColorByteMax;
             }
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)((gray + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -573,53 +573,53 @@ unsafe partial class Module1
             blueValue = (((*sample)) + shift) * scale;
             // Each channel is clamped separately before weighting, so one out-of-range channel
             // cannot push the gray byte past what the bounds allow. A NaN channel becomes ColorByteMin.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -661,54 +661,54 @@ unsafe partial class Module1
             blueValue = (((*sample)) + shift) * scale;
             // A NaN component fails the floor test and becomes ColorByteMin, which still contributes its
             // weighted share to gray.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
             // With scale 1, pure green of 255 gives 150.45 + 0.5 = 150.95, which truncates to 150.
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -750,53 +750,53 @@ unsafe partial class Module1
             blueValue = ((((*sample)) + shift)) * scale;
             // Each channel is floored at ColorByteMin, then capped at ColorByteMax, before the 0.3, 0.59 and 0.11
             // weights are applied.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -837,53 +837,53 @@ unsafe partial class Module1
             blueValue = (((((System.UInt64)(((*sample))))) + shift)) * scale;
             // The value is floored at ColorByteMin and capped at ColorByteMax per channel. The clamped variable is
             // reused for all three channels in turn.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -924,53 +924,53 @@ unsafe partial class Module1
             greenValue = ((((*(sample - 1))) + shift)) * scale;
             blueValue = (((((*sample)))) + shift) * scale;
             // Each channel is floored at ColorByteMin, then capped at ColorByteMax.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -1008,53 +1008,53 @@ unsafe partial class Module1
             greenValue = (((((System.UInt32)(((*(sample - 1)))))) + shift)) * scale;
             blueValue = (((((System.UInt32)(((*sample))))) + shift)) * scale;
             // Each channel is floored at ColorByteMin, then capped at ColorByteMax, before weighting.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -1093,53 +1093,53 @@ unsafe partial class Module1
             greenValue = ((((*(sample - 1)))) + shift) * scale;
             blueValue = ((*sample) + shift) * scale;
             // Each channel is floored at ColorByteMin, then capped at ColorByteMax.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -1178,53 +1178,53 @@ unsafe partial class Module1
             greenValue = (((((System.UInt16)(((*(sample - 1)))))) + shift)) * scale;
             blueValue = (((((System.UInt16)(((*sample))))) + shift)) * scale;
             // Each channel is floored at ColorByteMin, then capped at ColorByteMax.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -1260,53 +1260,53 @@ unsafe partial class Module1
             greenValue = ((((*(sample - 1)))) + shift) * scale;
             blueValue = (((((*sample)))) + shift) * scale;
             // Each channel is floored at ColorByteMin, then capped at ColorByteMax.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -1343,53 +1343,53 @@ unsafe partial class Module1
             greenValue = (((((System.Byte)(((*(sample - 1)))))) + shift)) * scale;
             blueValue = (((((System.Byte)(((*sample))))) + shift)) * scale;
             // Each channel is floored at ColorByteMin, then capped at ColorByteMax.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = opacity;
@@ -1434,71 +1434,71 @@ unsafe partial class Module1
             alphaValue = ((*(sample + 1)) + shift) * scale;
             // Each colour channel is floored at ColorByteMin, then capped at ColorByteMax, before the luminance
             // weights are applied.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             // Unlike vtkScalarsToColorsRGBToLuminanceAlpha, opacity varies per pixel here. It is clamped with the same bounds, then
             // multiplied by alpha and rounded half up into the second byte.
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -1537,71 +1537,71 @@ unsafe partial class Module1
             // The fourth component, at sample + 1, supplies opacity.
             alphaValue = ((*(sample + 1)) + shift) * scale;
             // The value is floored at ColorByteMin and capped at ColorByteMax. A NaN component becomes ColorByteMin.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             // For example, a clamped opacity of 255 with alpha 0.5 gives 127.5 + 0.5, which
             // truncates to 128.
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -1642,70 +1642,70 @@ unsafe partial class Module1
             alphaValue = (((*(sample + 1)) + shift)) * scale;
             // The value is floored at ColorByteMin, then capped at ColorByteMax. All four channels reuse the clamped
             // variable in turn.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             // The opacity sample gets the same clamp, then the alpha multiply.
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -1745,70 +1745,70 @@ unsafe partial class Module1
             blueValue = (((((System.UInt64)(((*sample))))) + shift)) * scale;
             alphaValue = (((((System.UInt64)(((*(sample + 1)))))) + shift)) * scale;
             // The value is floored at ColorByteMin, then capped at ColorByteMax.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             // Opacity is clamped with the colour bounds before the alpha multiply.
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -1847,71 +1847,71 @@ unsafe partial class Module1
             // The opacity sample is read one component past blue.
             alphaValue = ((((*(sample + 1))) + shift) * scale);
             // The value is floored at ColorByteMin, then capped at ColorByteMax.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             // For example, a clamped opacity of 100 with alpha 1 gives 100.5, which becomes the
             // byte 100.
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));
@@ -1950,71 +1950,71 @@ unsafe partial class Module1
             blueValue = ((((((System.UInt32)(((*sample))))) + shift)) * scale);
             alphaValue = (((((System.UInt32)(((*(sample + 1)))))) + shift) * scale);
             // The value is floored at ColorByteMin, then capped at ColorByteMax.
-            if (redValue > Module1.ColorByteMin)
+            if (redValue > ColorByteMin)
             {
                 clamped = redValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 red = clamped;
             }
             else
             {
-                red = Module1.ColorByteMax;
+                red = ColorByteMax;
             }
-            if (greenValue > Module1.ColorByteMin)
+            if (greenValue > ColorByteMin)
             {
                 clamped = greenValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 green = clamped;
             }
             else
             {
-                green = Module1.ColorByteMax;
+                green = ColorByteMax;
             }
-            if (blueValue > Module1.ColorByteMin)
+            if (blueValue > ColorByteMin)
             {
                 clamped = blueValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 blue = clamped;
             }
             else
             {
-                blue = Module1.ColorByteMax;
+                blue = ColorByteMax;
             }
             // Opacity is clamped like the colours, multiplied by alpha and rounded half up into
             // the second output byte.
-            if (alphaValue > Module1.ColorByteMin)
+            if (alphaValue > ColorByteMin)
             {
                 clamped = alphaValue;
             }
             else
             {
-                clamped = Module1.ColorByteMin;
+                clamped = ColorByteMin;
             }
-            if (clamped < Module1.ColorByteMax)
+            if (clamped < ColorByteMax)
             {
                 opacity = clamped;
             }
             else
             {
-                opacity = Module1.ColorByteMax;
+                opacity = ColorByteMax;
             }
             *(outPtr) = ((byte)(((uint)(((((green * 0.59) + (red * 0.3)) + (blue * 0.11)) + 0.5))) & 255));
             *(outPtr + 1) = ((byte)(((uint)(((opacity * alpha) + 0.5))) & 255));

@@ -24,29 +24,29 @@ internal unsafe partial class Module1
         int left;
         int top;
         HMENU__* menuHandle;
-        int timerId = *(int*)((IntPtr)((void*)self) + 1108);
+        int timerId = *(int*)((nint)self + 1108);
         if (timerId != 0)
         {
-            KillTimer(*(int*)((IntPtr)((void*)self) + 32), (uint)timerId);
-            *(int*)((IntPtr)((void*)self) + 1108) = 0;
+            KillTimer(*(int*)((nint)self + 32), (uint)timerId);
+            *(int*)((nint)self + 1108) = 0;
         }
-        if (*(int*)((IntPtr)((void*)self) + 1100) == 0)
+        if (*(int*)((nint)self + 1100) == 0)
         {
-            if (*(int*)((IntPtr)((void*)self) + 1096) != 0)
+            if (*(int*)((nint)self + 1096) != 0)
             {
-                *(int*)((IntPtr)((void*)self) + 1108) = (int)SetTimer(*(int*)((IntPtr)((void*)self) + 32), 1U, 5000U, (TIMERPROC*)(void*)0);
+                *(int*)((nint)self + 1108) = (int)SetTimer(*(int*)((nint)self + 32), 1U, 5000U, (TIMERPROC*)(void*)0);
             }
         }
         else
         {
-            *(int*)((IntPtr)((void*)self) + 1076) = 1;
-            SetWindowLongA(*(int*)((IntPtr)((void*)self) + 32), -16, *(int*)((IntPtr)((void*)self) + 1112));
-            SetWindowLongA(*(int*)((IntPtr)((void*)self) + 32), -20, *(int*)((IntPtr)((void*)self) + 1116));
-            SetWindowPos(*(int*)((IntPtr)((void*)self) + 32), -2, 0, 0, 0, 0, 67U);
+            *(int*)((nint)self + 1076) = 1;
+            SetWindowLongA(*(int*)((nint)self + 32), -16, *(int*)((nint)self + 1112));
+            SetWindowLongA(*(int*)((nint)self + 32), -20, *(int*)((nint)self + 1116));
+            SetWindowPos(*(int*)((nint)self + 32), -2, 0, 0, 0, 0, 67U);
             // The placement is restored after the style words and the frame refresh, so the saved
             // size is applied to a window that already has its frame back.
-            Module1.SetWindowPlacement((CWnd*)self, (tagWINDOWPLACEMENT*)((IntPtr)((void*)self) + 1148));
-            CMenu* menu = (CMenu*)((IntPtr)((void*)self) + 152);
+            SetWindowPlacement((CWnd*)self, (tagWINDOWPLACEMENT*)((nint)self + 1148));
+            CMenu* menu = (CMenu*)((nint)self + 152);
             // The menu object is embedded at offset 152, so this pointer is only null if self
             // itself is near zero; in practice the handle is read from the menu's word at offset
             // 4.
@@ -56,23 +56,23 @@ internal unsafe partial class Module1
             }
             else
             {
-                menuHandle = (HMENU__*)*(int*)((IntPtr)((void*)menu) + 4);
+                menuHandle = (HMENU__*)*(int*)((nint)menu + 4);
             }
-            SetMenu(*(int*)((IntPtr)((void*)self) + 32), (HMENU__*)menuHandle);
-            top = *(int*)((IntPtr)((void*)self) + 1124);
-            left = *(int*)((IntPtr)((void*)self) + 1120);
+            SetMenu(*(int*)((nint)self + 32), (HMENU__*)menuHandle);
+            top = *(int*)((nint)self + 1124);
+            left = *(int*)((nint)self + 1120);
             // Width and height come from subtracting left and top from the saved right and bottom
             // edges.
-            Module1.CWndSetWindowPos(Module1.CWndGetDlgItem((CWnd*)self, 1131), 0, left, top, *(int*)((IntPtr)((void*)self) + 1128) - left, *(int*)((IntPtr)((void*)self) + 1132) - top, 4U);
-            Module1.ShowWindow((CWnd*)((IntPtr)((void*)self) + 856), 5);
-            PostMessageA(*(int*)((IntPtr)((void*)self) + 32), 133U, 1U, 0);
-            *(int*)((IntPtr)((void*)self) + 1100) = 0;
-            Module1.SersimDlgLayoutDisplay(self);
-            RedrawWindow(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)null, (HRGN__*)null, 261U);
-            InvalidateRect(*(int*)((IntPtr)((void*)self) + 888), (tagRECT*)null, 1);
-            InvalidateRect(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)null, 1);
-            RedrawWindow(*(int*)((IntPtr)((void*)Module1.CWndGetDlgItem((CWnd*)self, 1131)) + 32), (tagRECT*)null, (HRGN__*)null, 257U);
-            *(int*)((IntPtr)((void*)self) + 1076) = 0;
+            CWndSetWindowPos(CWndGetDlgItem((CWnd*)self, 1131), 0, left, top, *(int*)((nint)self + 1128) - left, *(int*)((nint)self + 1132) - top, 4U);
+            ShowWindow((CWnd*)((nint)self + 856), 5);
+            PostMessageA(*(int*)((nint)self + 32), 133U, 1U, 0);
+            *(int*)((nint)self + 1100) = 0;
+            SersimDlgLayoutDisplay(self);
+            RedrawWindow(*(int*)((nint)self + 32), (tagRECT*)null, (HRGN__*)null, 261U);
+            InvalidateRect(*(int*)((nint)self + 888), (tagRECT*)null, 1);
+            InvalidateRect(*(int*)((nint)self + 32), (tagRECT*)null, 1);
+            RedrawWindow(*(int*)((IntPtr)((void*)CWndGetDlgItem((CWnd*)self, 1131)) + 32), (tagRECT*)null, (HRGN__*)null, 257U);
+            *(int*)((nint)self + 1076) = 0;
         }
     }
 
@@ -83,17 +83,17 @@ internal unsafe partial class Module1
     internal static void SersimDlgOnAllowFullScreen(CSersimDlg* self)
     {
         uint checkState;
-        if (Module1.nofullscreenallowed == 0)
+        if (nofullscreenallowed == 0)
         {
-            Module1.nofullscreenallowed = 1;
+            nofullscreenallowed = 1;
             checkState = 0U;
         }
         else
         {
-            Module1.nofullscreenallowed = 0;
+            nofullscreenallowed = 0;
             checkState = 8U;
         }
-        CheckMenuItem(*(int*)((IntPtr)((void*)self) + 156), 37192U, checkState);
+        CheckMenuItem(*(int*)((nint)self + 156), 37192U, checkState);
     }
 
     internal static void SessinfoDoDataExchange(CSessinfo* self, CDataExchange* pDX)
@@ -109,11 +109,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void AddRxToSession2(CLogClass* plog, SESSIONREC* session, MTS_DATA_STRUCT* rx)
     {
-        if (Module1.g_trig == null || Module1.RTTriggerCheck(Module1.g_trig, plog, session, rx) != 0 || Module1.g_trig == null)
+        if (g_trig == null || RTTriggerCheck(g_trig, plog, session, rx) != 0 || g_trig == null)
         {
-            Module1.AddRxToSession(plog, session, rx, 0);
-            *(int*)((IntPtr)((void*)session) + 24) = *(int*)((IntPtr)((void*)session) + 24) + 1;
-            SESSIONREC* startTime = (SESSIONREC*)((IntPtr)((void*)session) + 44);
+            AddRxToSession(plog, session, rx, 0);
+            *(int*)((nint)session + 24) = *(int*)((nint)session + 24) + 1;
+            SESSIONREC* startTime = (SESSIONREC*)((nint)session + 44);
             if (*(int*)startTime == 0)
             {
                 _time64((long*)startTime);
@@ -131,22 +131,22 @@ internal unsafe partial class Module1
     {
         if (session != null)
         {
-            SESSIONREC* slot = (SESSIONREC*)((IntPtr)((void*)session) + 116);
+            SESSIONREC* slot = (SESSIONREC*)((nint)session + 116);
             long i = 64L;
             while (i > 0L)
             {
                 uint block = (uint)(*(int*)slot);
                 if (block != 0U)
                 {
-                    *(int*)slot = (int)realloc((void*)block, (uint)(*(int*)((IntPtr)((void*)session) + 24) << 1));
+                    *(int*)slot = (int)realloc((void*)block, (uint)(*(int*)((nint)session + 24) << 1));
                 }
-                slot = (SESSIONREC*)((IntPtr)((void*)slot) + 4);
+                slot = (SESSIONREC*)((nint)slot + 4);
                 i -= 1L;
             }
-            *(int*)((IntPtr)((void*)session) + 48) = (int)realloc((void*)*(int*)((IntPtr)((void*)session) + 48), (uint)(*(int*)((IntPtr)((void*)session) + 24) << 1));
-            *(int*)((IntPtr)((void*)session) + 372) = (int)realloc((void*)*(int*)((IntPtr)((void*)session) + 372), (uint)(*(int*)((IntPtr)((void*)session) + 24) << 2));
-            *(int*)((IntPtr)((void*)session) + 456) = (int)realloc((void*)*(int*)((IntPtr)((void*)session) + 456), (uint)(*(int*)((IntPtr)((void*)session) + 24) << 2));
-            *(int*)((IntPtr)((void*)session) + 28) = *(int*)((IntPtr)((void*)session) + 24);
+            *(int*)((nint)session + 48) = (int)realloc((void*)*(int*)((nint)session + 48), (uint)(*(int*)((nint)session + 24) << 1));
+            *(int*)((nint)session + 372) = (int)realloc((void*)*(int*)((nint)session + 372), (uint)(*(int*)((nint)session + 24) << 2));
+            *(int*)((nint)session + 456) = (int)realloc((void*)*(int*)((nint)session + 456), (uint)(*(int*)((nint)session + 24) << 2));
+            *(int*)((nint)session + 28) = *(int*)((nint)session + 24);
         }
     }
 
@@ -161,7 +161,7 @@ internal unsafe partial class Module1
         {
             return 0;
         }
-        SESSIONREC* current = (SESSIONREC*)*(int*)((IntPtr)((void*)startsess) + 4);
+        SESSIONREC* current = (SESSIONREC*)*(int*)((nint)startsess + 4);
         if (current != null)
         {
             do
@@ -182,7 +182,7 @@ internal unsafe partial class Module1
     internal static SESSIONREC* GetSession(int num, SESSIONREC* startsess)
     {
         int index = 0;
-        SESSIONREC* current = (SESSIONREC*)*(int*)((IntPtr)((void*)startsess) + 4);
+        SESSIONREC* current = (SESSIONREC*)*(int*)((nint)startsess + 4);
         if (current != null)
         {
             while (num != 0)
@@ -216,7 +216,7 @@ internal unsafe partial class Module1
     internal static int EnumSession(SESSIONREC* ses)
     {
         int index = 0;
-        SESSIONREC* current = (SESSIONREC*)*(int*)((IntPtr)((void*)ses) + 4);
+        SESSIONREC* current = (SESSIONREC*)*(int*)((nint)ses + 4);
         while (current != null)
         {
             if (current == ses)
@@ -240,12 +240,12 @@ internal unsafe partial class Module1
         {
             return 0;
         }
-        SESSIONREC* current = (SESSIONREC*)*(int*)((IntPtr)((void*)ses) + 4);
+        SESSIONREC* current = (SESSIONREC*)*(int*)((nint)ses + 4);
         if (current != null)
         {
             do
             {
-                total = *(int*)((IntPtr)((void*)current) + 24) + total;
+                total = *(int*)((nint)current + 24) + total;
                 current = (SESSIONREC*)*(int*)current;
             }
             while (current != null);
@@ -260,13 +260,13 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void JpegInitDestination(jpeg_compress_struct* cinfo)
     {
-        my_destination_mgr* dest = (my_destination_mgr*)*(int*)((IntPtr)((void*)cinfo) + 24);
+        my_destination_mgr* dest = (my_destination_mgr*)*(int*)((nint)cinfo + 24);
         void* buffer = malloc(16384U);
-        *(int*)((IntPtr)((void*)dest) + 20) = (int)buffer;
+        *(int*)((nint)dest + 20) = (int)buffer;
         *(int*)dest = (int)buffer;
-        *(int*)((IntPtr)((void*)dest) + 4) = 16384;
-        *(int*)((IntPtr)((void*)dest) + 28) = 0;
-        *(int*)((IntPtr)((void*)dest) + 32) = 16384;
+        *(int*)((nint)dest + 4) = 16384;
+        *(int*)((nint)dest + 28) = 0;
+        *(int*)((nint)dest + 32) = 16384;
     }
 
     /// <summary>
@@ -278,33 +278,33 @@ internal unsafe partial class Module1
     /// </summary>
     internal static byte JpegEmptyOutputBuffer(jpeg_compress_struct* cinfo)
     {
-        my_destination_mgr* dest = (my_destination_mgr*)*(int*)((IntPtr)((void*)cinfo) + 24);
-        void* buffer = realloc((void*)*(int*)((IntPtr)((void*)dest) + 20), (uint)(*(int*)((IntPtr)((void*)dest) + 32) + 16384));
-        *(int*)((IntPtr)((void*)dest) + 20) = (int)buffer;
-        *(int*)((IntPtr)((void*)dest) + 28) = *(int*)((IntPtr)((void*)dest) + 28) + 16384;
-        int used = *(int*)((IntPtr)((void*)dest) + 28);
-        *(int*)((IntPtr)((void*)dest) + 32) = *(int*)((IntPtr)((void*)dest) + 32) + 16384;
+        my_destination_mgr* dest = (my_destination_mgr*)*(int*)((nint)cinfo + 24);
+        void* buffer = realloc((void*)*(int*)((nint)dest + 20), (uint)(*(int*)((nint)dest + 32) + 16384));
+        *(int*)((nint)dest + 20) = (int)buffer;
+        *(int*)((nint)dest + 28) = *(int*)((nint)dest + 28) + 16384;
+        int used = *(int*)((nint)dest + 28);
+        *(int*)((nint)dest + 32) = *(int*)((nint)dest + 32) + 16384;
         *(int*)dest = used + (int)buffer;
-        *(int*)((IntPtr)((void*)dest) + 4) = 16384;
+        *(int*)((nint)dest + 4) = 16384;
         return 1;
     }
 
     internal static void JpegTermDestination(jpeg_compress_struct* cinfo)
     {
-        my_destination_mgr* dest = (my_destination_mgr*)*(int*)((IntPtr)((void*)cinfo) + 24);
+        my_destination_mgr* dest = (my_destination_mgr*)*(int*)((nint)cinfo + 24);
         // The real image length is capacity minus the bytes still free. For example, with capacity
         // 32768 and 1000 free, the length is 31768; the block is then trimmed to that size.
-        int length = *(int*)((IntPtr)((void*)dest) + 32) - *(int*)((IntPtr)((void*)dest) + 4);
-        *(int*)((IntPtr)((void*)dest) + 28) = length;
-        *(int*)((IntPtr)((void*)dest) + 20) = (int)realloc((void*)*(int*)((IntPtr)((void*)dest) + 20), (uint)length);
+        int length = *(int*)((nint)dest + 32) - *(int*)((nint)dest + 4);
+        *(int*)((nint)dest + 28) = length;
+        *(int*)((nint)dest + 20) = (int)realloc((void*)*(int*)((nint)dest + 20), (uint)length);
         // The global takes ownership of the trimmed block. Any earlier capture is freed first, so
         // only the most recent JPEG stays in memory.
-        if (Module1.JPBackBuffer != null)
+        if (JPBackBuffer != null)
         {
-            free((void*)Module1.JPBackBuffer);
+            free((void*)JPBackBuffer);
         }
-        Module1.JPBackBuffer = (byte*)*(int*)((IntPtr)((void*)dest) + 20);
-        Module1.JPBacklen = *(int*)((IntPtr)((void*)dest) + 28);
+        JPBackBuffer = (byte*)*(int*)((nint)dest + 20);
+        JPBacklen = *(int*)((nint)dest + 28);
     }
 
     /// <summary>
@@ -315,14 +315,14 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void my_jerror_exit(jpeg_common_struct* cinfo)
     {
-        int errorManager = *(int*)((IntPtr)((void*)cinfo) + 0);
-        Module1.AfxMessageBox(37067U, 16U, uint.MaxValue);
-        Module1._longjmpex(errorManager + 132, 1);
+        int errorManager = *(int*)((nint)cinfo + 0);
+        AfxMessageBox(37067U, 16U, uint.MaxValue);
+        _longjmpex(errorManager + 132, 1);
     }
 
     internal static void SmoothingDestructor(CSmoothing* self)
     {
-        Module1.DialogDestructor((CDialog*)self);
+        DialogDestructor((CDialog*)self);
     }
 
     internal static void SmoothingDoDataExchange(CSmoothing* self, CDataExchange* pDX)
@@ -331,7 +331,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* SmoothingGetMessageMap(CSmoothing* self)
     {
-        return Module1.SmoothingGetThisMessageMap();
+        return SmoothingGetThisMessageMap();
     }
 
     /// <summary>
@@ -339,8 +339,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SmoothingOnDestroy(CSmoothing* self)
     {
-        Module1.Default((CWnd*)self);
-        Module1.PostSmoothingToOwner(*(int*)((IntPtr)((void*)self) + 148), -1);
+        Default((CWnd*)self);
+        PostSmoothingToOwner(*(int*)((nint)self + 148), -1);
     }
 
     /// <summary>
@@ -350,7 +350,7 @@ internal unsafe partial class Module1
     internal static int SplashCreate(CSplash* self, CWnd* pParent)
     {
         int result;
-        if (Module1.Create((CDialog*)self, 200, pParent) != 0)
+        if (Create((CDialog*)self, 200, pParent) != 0)
         {
             result = 1;
         }
@@ -366,13 +366,13 @@ internal unsafe partial class Module1
         // Sets the deadline at offset 288 to 2000 ms after dialog setup. It then attaches control
         // 1166 to the embedded CBigIcon at 148, sizes the window to the width and height stored at
         // 280 and 284, and passes 0 to CenterWindow.
-        Module1.DialogOnInitDialog((CDialog*)self);
-        *(int*)((IntPtr)((void*)self) + 288) = (int)GetTickCount() + 2000;
-        CSplash* icon = (CSplash*)((IntPtr)((void*)self) + 148);
-        Module1.SubclassDlgItem((CWnd*)icon, 1166U, (CWnd*)self);
-        Module1.BigIconSizeToContent((CBigIcon*)icon);
-        Module1.CWndSetWindowPos((CWnd*)self, 0, 0, 0, *(int*)((IntPtr)((void*)self) + 280), *(int*)((IntPtr)((void*)self) + 284), 22U);
-        Module1.CenterWindow((CWnd*)self, 0);
+        DialogOnInitDialog((CDialog*)self);
+        *(int*)((nint)self + 288) = (int)GetTickCount() + 2000;
+        CSplash* icon = (CSplash*)((nint)self + 148);
+        SubclassDlgItem((CWnd*)icon, 1166U, (CWnd*)self);
+        BigIconSizeToContent((CBigIcon*)icon);
+        CWndSetWindowPos((CWnd*)self, 0, 0, 0, *(int*)((nint)self + 280), *(int*)((nint)self + 284), 22U);
+        CenterWindow((CWnd*)self, 0);
         return 1;
     }
     internal static int SplashDelayElapsed(CSplash* self)
@@ -380,7 +380,7 @@ internal unsafe partial class Module1
         int result;
         // Returns 1 once the tick count has passed the deadline set in SplashOnInitDialog, so the splash counts
         // as done two seconds after it opened.
-        if (GetTickCount() > (uint)(*(int*)((IntPtr)((void*)self) + 288)))
+        if (GetTickCount() > (uint)(*(int*)((nint)self + 288)))
         {
             result = 1;
         }
@@ -393,7 +393,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* BigIconGetMessageMap(CBigIcon* self)
     {
-        return Module1.BigIconGetThisMessageMap();
+        return BigIconGetThisMessageMap();
     }
 
     /// <summary>
@@ -405,7 +405,7 @@ internal unsafe partial class Module1
     }
     internal static int SurfActorIsA(CsurfActor* self, sbyte* type)
     {
-        return Module1.SurfActorIsTypeOf(type);
+        return SurfActorIsTypeOf(type);
     }
 
     /// <summary>
@@ -417,7 +417,7 @@ internal unsafe partial class Module1
     internal static void SurfActorSetGridSize(CsurfActor* self, int x, int y)
     {
         int resized;
-        if (*(int*)((IntPtr)((void*)self) + 360) == x && *(int*)((IntPtr)((void*)self) + 364) == y)
+        if (*(int*)((nint)self + 360) == x && *(int*)((nint)self + 364) == y)
         {
             resized = 0;
         }
@@ -425,20 +425,20 @@ internal unsafe partial class Module1
         {
             resized = 1;
         }
-        *(int*)((IntPtr)((void*)self) + 360) = x;
-        *(int*)((IntPtr)((void*)self) + 364) = y;
-        *(int*)((IntPtr)((void*)self) + 444) = 1;
+        *(int*)((nint)self + 360) = x;
+        *(int*)((nint)self + 364) = y;
+        *(int*)((nint)self + 444) = 1;
         if (resized != 0)
         {
-            uint oldBuffer = (uint)(*(int*)((IntPtr)((void*)self) + 468));
+            uint oldBuffer = (uint)(*(int*)((nint)self + 468));
             if (oldBuffer != 0U)
             {
                 free((void*)oldBuffer);
             }
-            *(int*)((IntPtr)((void*)self) + 468) = (int)calloc((uint)(unchecked(*(int*)((IntPtr)((void*)self) + 364) * *(int*)((IntPtr)((void*)self) + 360) << 3)), 1U);
-            *(int*)((IntPtr)((void*)self) + 464) = 1;
+            *(int*)((nint)self + 468) = (int)calloc((uint)(unchecked(*(int*)((nint)self + 364) * *(int*)((nint)self + 360) << 3)), 1U);
+            *(int*)((nint)self + 464) = 1;
         }
-        *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | resized;
+        *(int*)((nint)self + 464) = *(int*)((nint)self + 464) | resized;
     }
 
     /// <summary>
@@ -450,7 +450,7 @@ internal unsafe partial class Module1
     internal static void SurfActorSetXValues(CsurfActor* self, float* xvals)
     {
         int modified;
-        if ((uint)(*(int*)((IntPtr)((void*)self) + 372)) == (uint)xvals)
+        if ((uint)(*(int*)((nint)self + 372)) == (uint)xvals)
         {
             modified = 0;
         }
@@ -458,15 +458,15 @@ internal unsafe partial class Module1
         {
             modified = 1;
         }
-        *(int*)((IntPtr)((void*)self) + 372) = (int)xvals;
-        *(int*)((IntPtr)((void*)self) + 448) = 1;
-        if (*(float*)((IntPtr)((void*)self) + 396) == 0f && *(float*)((IntPtr)((void*)self) + 400) == 0f && *(int*)((IntPtr)((void*)self) + 440) != 0 && *(int*)((IntPtr)((void*)self) + 444) != 0)
+        *(int*)((nint)self + 372) = (int)xvals;
+        *(int*)((nint)self + 448) = 1;
+        if (*(float*)((nint)self + 396) == 0f && *(float*)((nint)self + 400) == 0f && *(int*)((nint)self + 440) != 0 && *(int*)((nint)self + 444) != 0)
         {
-            *(float*)((IntPtr)((void*)self) + 396) = *xvals;
-            *(float*)((IntPtr)((void*)self) + 400) = xvals[*(int*)((IntPtr)((void*)self) + 360) - 1];
+            *(float*)((nint)self + 396) = *xvals;
+            *(float*)((nint)self + 400) = xvals[*(int*)((nint)self + 360) - 1];
             modified = 1;
         }
-        *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | modified;
+        *(int*)((nint)self + 464) = *(int*)((nint)self + 464) | modified;
     }
 
     /// <summary>
@@ -476,7 +476,7 @@ internal unsafe partial class Module1
     internal static void SurfActorSetYValues(CsurfActor* self, float* yvals)
     {
         int modified;
-        if ((uint)(*(int*)((IntPtr)((void*)self) + 376)) == (uint)yvals)
+        if ((uint)(*(int*)((nint)self + 376)) == (uint)yvals)
         {
             modified = 0;
         }
@@ -484,15 +484,15 @@ internal unsafe partial class Module1
         {
             modified = 1;
         }
-        *(int*)((IntPtr)((void*)self) + 376) = (int)yvals;
-        *(int*)((IntPtr)((void*)self) + 452) = 1;
-        if (*(float*)((IntPtr)((void*)self) + 404) == 0f && *(float*)((IntPtr)((void*)self) + 408) == 0f && *(int*)((IntPtr)((void*)self) + 440) != 0 && *(int*)((IntPtr)((void*)self) + 444) != 0)
+        *(int*)((nint)self + 376) = (int)yvals;
+        *(int*)((nint)self + 452) = 1;
+        if (*(float*)((nint)self + 404) == 0f && *(float*)((nint)self + 408) == 0f && *(int*)((nint)self + 440) != 0 && *(int*)((nint)self + 444) != 0)
         {
-            *(float*)((IntPtr)((void*)self) + 404) = *yvals;
-            *(float*)((IntPtr)((void*)self) + 408) = yvals[*(int*)((IntPtr)((void*)self) + 364) - 1];
+            *(float*)((nint)self + 404) = *yvals;
+            *(float*)((nint)self + 408) = yvals[*(int*)((nint)self + 364) - 1];
             modified = 1;
         }
-        *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | modified;
+        *(int*)((nint)self + 464) = *(int*)((nint)self + 464) | modified;
     }
 
     /// <summary>
@@ -502,24 +502,24 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SurfActorSetViewType(CsurfActor* self, int type)
     {
-        if (*(int*)((IntPtr)((void*)self) + 428) != type)
+        if (*(int*)((nint)self + 428) != type)
         {
-            Module1.SurfActorSetDrawMode(self, -1);
-            *(int*)((IntPtr)((void*)self) + 428) = type;
+            SurfActorSetDrawMode(self, -1);
+            *(int*)((nint)self + 428) = type;
             if (type == 1 || type == 5 || type == 6)
             {
-                *(int*)((IntPtr)((void*)self) + 432) = 2;
+                *(int*)((nint)self + 432) = 2;
             }
             else if (type == 2)
             {
-                *(int*)((IntPtr)((void*)self) + 432) = 0;
+                *(int*)((nint)self + 432) = 0;
             }
             else
             {
-                *(int*)((IntPtr)((void*)self) + 432) = 1;
+                *(int*)((nint)self + 432) = 1;
             }
-            *(int*)((IntPtr)((void*)self) + 456) = 1;
-            *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | 1;
+            *(int*)((nint)self + 456) = 1;
+            *(int*)((nint)self + 464) = *(int*)((nint)self + 464) | 1;
         }
     }
 
@@ -529,7 +529,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SurfActorSetChart(CsurfActor* self, CHARTENTRY* chart)
     {
-        *(int*)((IntPtr)((void*)self) + 380) = (int)chart;
+        *(int*)((nint)self + 380) = (int)chart;
         int hasChart;
         if (chart == null)
         {
@@ -539,8 +539,8 @@ internal unsafe partial class Module1
         {
             hasChart = 1;
         }
-        *(int*)((IntPtr)((void*)self) + 460) = hasChart;
-        *(int*)((IntPtr)((void*)self) + 464) = 1;
+        *(int*)((nint)self + 460) = hasChart;
+        *(int*)((nint)self + 464) = 1;
     }
 
     /// <summary>
@@ -549,13 +549,13 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SurfActorSetScalars(CsurfActor* self, int type, CHARTENTRY* scalarchart, float scalmin, float scalmax)
     {
-        if (type != *(int*)((IntPtr)((void*)self) + 480))
+        if (type != *(int*)((nint)self + 480))
         {
-            *(float*)((IntPtr)((void*)self) + 484) = scalmin;
-            *(float*)((IntPtr)((void*)self) + 488) = scalmax;
-            *(int*)((IntPtr)((void*)self) + 384) = (int)scalarchart;
-            *(int*)((IntPtr)((void*)self) + 480) = type;
-            *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | 1;
+            *(float*)((nint)self + 484) = scalmin;
+            *(float*)((nint)self + 488) = scalmax;
+            *(int*)((nint)self + 384) = (int)scalarchart;
+            *(int*)((nint)self + 480) = type;
+            *(int*)((nint)self + 464) = *(int*)((nint)self + 464) | 1;
         }
     }
 
@@ -571,7 +571,7 @@ internal unsafe partial class Module1
         if (numpts > 1)
         {
             vtkIdTypeArray* ids = (vtkIdTypeArray*)*(int*)((IntPtr)dlines + 36);
-            *(int*)((IntPtr)dlines + 28) = Module1.vtkIdTypeArrayInsertNextValue(ids, numpts) + 1;
+            *(int*)((IntPtr)dlines + 28) = vtkIdTypeArrayInsertNextValue(ids, numpts) + 1;
             *(int*)((IntPtr)dlines + 24) = *(int*)((IntPtr)dlines + 24) + 1;
             int index = 0;
             if (0 < numpts)
@@ -581,7 +581,7 @@ internal unsafe partial class Module1
                     int pointId = idlist[index];
                     int position = *(int*)((IntPtr)dlines + 28);
                     *(int*)((IntPtr)dlines + 28) = position + 1;
-                    Module1.vtkIdTypeArrayInsertValue(*(int*)((IntPtr)dlines + 36), position, pointId);
+                    vtkIdTypeArrayInsertValue(*(int*)((IntPtr)dlines + 36), position, pointId);
                     index++;
                 }
                 while (index < numpts);
@@ -599,34 +599,34 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SurfActorSetSurfaceVisible(CsurfActor* self, int on)
     {
-        *(int*)((IntPtr)((void*)self) + 492) = on;
-        *(int*)((IntPtr)((void*)self) + 464) = 1;
+        *(int*)((nint)self + 492) = on;
+        *(int*)((nint)self + 464) = 1;
     }
 
     internal static void SurfActorSetGridVisible(CsurfActor* self, int on)
     {
-        *(int*)((IntPtr)((void*)self) + 496) = on;
-        *(int*)((IntPtr)((void*)self) + 464) = 1;
+        *(int*)((nint)self + 496) = on;
+        *(int*)((nint)self + 464) = 1;
     }
 
     internal static void SurfActorSetOpacity(CsurfActor* self, float o)
     {
-        *(float*)((IntPtr)((void*)self) + 476) = o;
+        *(float*)((nint)self + 476) = o;
     }
 
     internal static void SurfActorPrintSelf(CsurfActor* self, std.ostream* os, vtkIndent indent)
     {
-        Module1.vtkOpenGLActorPrintSelf((vtkOpenGLActor*)self, os, indent);
+        vtkOpenGLActorPrintSelf((vtkOpenGLActor*)self, os, indent);
     }
 
     internal static void TabDialogDoDataExchange(CtabDialog* self, CDataExchange* pDX)
     {
-        Module1.DDX_Control(pDX, 1160, (CWnd*)((IntPtr)((void*)self) + 148));
+        DDX_Control(pDX, 1160, (CWnd*)((nint)self + 148));
     }
 
     internal static AFX_MSGMAP* TabDialogGetMessageMap(CtabDialog* self)
     {
-        return Module1.TabDialogGetThisMessageMap();
+        return TabDialogGetThisMessageMap();
     }
 
     /// <summary>
@@ -635,12 +635,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void TabDialogOnDrawItem(CtabDialog* self, int nIDCtl, tagDRAWITEMSTRUCT* lpDrawItemStruct)
     {
-        Module1.DCFromHandle(*(int*)((IntPtr)lpDrawItemStruct + 24));
+        DCFromHandle(*(int*)((IntPtr)lpDrawItemStruct + 24));
         if (nIDCtl == 1157)
         {
-            Module1.TabDialogDrawTable(self, lpDrawItemStruct);
+            TabDialogDrawTable(self, lpDrawItemStruct);
         }
-        Module1.OnDrawItem((CWnd*)self, nIDCtl, lpDrawItemStruct);
+        OnDrawItem((CWnd*)self, nIDCtl, lpDrawItemStruct);
     }
 
     /// <summary>
@@ -649,13 +649,13 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void TabDialogOnKillFocusEdit(CtabDialog* self)
     {
-        if (*(sbyte*)((IntPtr)((void*)self) + 9612) != 0)
+        if (*(sbyte*)((nint)self + 9612) != 0)
         {
-            *(sbyte*)((IntPtr)((void*)self) + 9612) = 0;
-            Module1.EnableWindow(Module1.CWndGetDlgItem((CWnd*)self, 1160), 0);
-            Module1.ShowWindow(Module1.CWndGetDlgItem((CWnd*)self, 1160), 0);
+            *(sbyte*)((nint)self + 9612) = 0;
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1160), 0);
+            ShowWindow(CWndGetDlgItem((CWnd*)self, 1160), 0);
         }
-        Module1.TabDialogCommitEdit(self);
+        TabDialogCommitEdit(self);
     }
 
     /// <summary>
@@ -664,9 +664,9 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void TabDialogOnSize(CtabDialog* self, uint nType, int cx, int cy)
     {
-        Module1.Default((CWnd*)self);
-        Module1.TabDialogLayoutControls(self);
-        InvalidateRect(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)null, 1);
+        Default((CWnd*)self);
+        TabDialogLayoutControls(self);
+        InvalidateRect(*(int*)((nint)self + 32), (tagRECT*)null, 1);
     }
 
     /// <summary>
@@ -676,16 +676,16 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void TabDialogOnSizing(CtabDialog* self, uint fwSide, tagRECT* pRect)
     {
-        Module1.Default((CWnd*)self);
+        Default((CWnd*)self);
         int left = *(int*)pRect;
-        if (*(int*)((IntPtr)((void*)pRect) + 8) - left < 260)
+        if (*(int*)((nint)pRect + 8) - left < 260)
         {
-            *(int*)((IntPtr)((void*)pRect) + 8) = left + 260;
+            *(int*)((nint)pRect + 8) = left + 260;
         }
-        int top = *(int*)((IntPtr)((void*)pRect) + 4);
-        if (*(int*)((IntPtr)((void*)pRect) + 12) - top < 228)
+        int top = *(int*)((nint)pRect + 4);
+        if (*(int*)((nint)pRect + 12) - top < 228)
         {
-            *(int*)((IntPtr)((void*)pRect) + 12) = top + 228;
+            *(int*)((nint)pRect + 12) = top + 228;
         }
     }
 
@@ -695,11 +695,11 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void TabDialogOnFirstValueMode(CtabDialog* self)
     {
-        *(int*)((IntPtr)((void*)self) + 9596) = 1;
-        Module1.CheckDlgButton((CWnd*)self, 1145, 1U);
-        uint check = ((*(int*)((IntPtr)((void*)self) + 9596) != 0) ? 0U : 1U);
-        Module1.CheckDlgButton((CWnd*)self, 1146, check);
-        Module1.TabDialogSortTable(self);
+        *(int*)((nint)self + 9596) = 1;
+        CheckDlgButton((CWnd*)self, 1145, 1U);
+        uint check = ((*(int*)((nint)self + 9596) != 0) ? 0U : 1U);
+        CheckDlgButton((CWnd*)self, 1146, check);
+        TabDialogSortTable(self);
     }
 
     /// <summary>
@@ -708,16 +708,16 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void TabDialogOnSecondValueMode(CtabDialog* self)
     {
-        *(int*)((IntPtr)((void*)self) + 9596) = 0;
-        Module1.CheckDlgButton((CWnd*)self, 1145, 0U);
-        uint check = ((*(int*)((IntPtr)((void*)self) + 9596) != 0) ? 0U : 1U);
-        Module1.CheckDlgButton((CWnd*)self, 1146, check);
-        Module1.TabDialogSortTable(self);
-        if (*(sbyte*)((IntPtr)((void*)self) + 9612) != 0)
+        *(int*)((nint)self + 9596) = 0;
+        CheckDlgButton((CWnd*)self, 1145, 0U);
+        uint check = ((*(int*)((nint)self + 9596) != 0) ? 0U : 1U);
+        CheckDlgButton((CWnd*)self, 1146, check);
+        TabDialogSortTable(self);
+        if (*(sbyte*)((nint)self + 9612) != 0)
         {
-            *(sbyte*)((IntPtr)((void*)self) + 9612) = 0;
-            Module1.EnableWindow(Module1.CWndGetDlgItem((CWnd*)self, 1160), 0);
-            Module1.ShowWindow(Module1.CWndGetDlgItem((CWnd*)self, 1160), 0);
+            *(sbyte*)((nint)self + 9612) = 0;
+            EnableWindow(CWndGetDlgItem((CWnd*)self, 1160), 0);
+            ShowWindow(CWndGetDlgItem((CWnd*)self, 1160), 0);
         }
     }
 
@@ -744,10 +744,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal static HBRUSH__* TabDialogOnCtlColor(CtabDialog* self, CDC* pDC, CWnd* pWnd, uint nCtlColor)
     {
-        HBRUSH__* result = Module1.OnCtlColor((CWnd*)self, pDC, pWnd, nCtlColor);
-        if (Module1.GetDlgCtrlID(pWnd) == 1157)
+        HBRUSH__* result = OnCtlColor((CWnd*)self, pDC, pWnd, nCtlColor);
+        if (GetDlgCtrlID(pWnd) == 1157)
         {
-            return Module1.whitebrush;
+            return whitebrush;
         }
         return result;
     }
@@ -765,8 +765,8 @@ internal unsafe partial class Module1
         int count = *(int*)tab;
         if (item >= count && count < 1024)
         {
-            *(float*)((IntPtr)((void*)tab) + (count * 8 + 8)) = 1E+09f;
-            *(float*)((IntPtr)((void*)tab) + (*(int*)tab * 8 + 12)) = 1E+09f;
+            *(float*)((nint)tab + (count * 8 + 8)) = 1E+09f;
+            *(float*)((nint)tab + (*(int*)tab * 8 + 12)) = 1E+09f;
         }
         if (item >= 0)
         {
@@ -779,7 +779,7 @@ internal unsafe partial class Module1
                     int index = item;
                     if (item < last)
                     {
-                        float* entry = (float*)((IntPtr)((void*)tab) + (item * 8 + 8));
+                        float* entry = (float*)((nint)tab + (item * 8 + 8));
                         do
                         {
                             entry[0] = entry[2];
@@ -791,8 +791,8 @@ internal unsafe partial class Module1
                     }
                 }
                 *(int*)tab = *(int*)tab - 1;
-                *(float*)((IntPtr)((void*)tab) + (*(int*)tab * 8 + 12)) = 1E+09f;
-                *(float*)((IntPtr)((void*)tab) + (*(int*)tab * 8 + 8)) = 1E+09f;
+                *(float*)((nint)tab + (*(int*)tab * 8 + 12)) = 1E+09f;
+                *(float*)((nint)tab + (*(int*)tab * 8 + 8)) = 1E+09f;
             }
         }
     }
@@ -802,40 +802,40 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int TabDialogPreTranslateMessage(CtabDialog* self, tagMSG* pMsg)
     {
-        uint message = (uint)(*(int*)((IntPtr)((void*)pMsg) + 4));
+        uint message = (uint)(*(int*)((nint)pMsg + 4));
         if (message == 256U || message == 260U)
         {
             // With focus on control 1 and a selection at 9580 above zero, key code 46 deletes
             // table row selected-1, because the selection is one-based. The selection is then
             // reset to -1, TabDialogSortTable runs, and control 1157 is repainted.
-            if (Module1.GetDlgCtrlID(Module1.CWndFromHandle(GetFocus())) == 1)
+            if (GetDlgCtrlID(CWndFromHandle(GetFocus())) == 1)
             {
-                int selected = *(int*)((IntPtr)((void*)self) + 9580);
-                if (selected > 0 && *(int*)((IntPtr)((void*)pMsg) + 8) == 46)
+                int selected = *(int*)((nint)self + 9580);
+                if (selected > 0 && *(int*)((nint)pMsg + 8) == 46)
                 {
-                    Module1.TabDialogDeleteEntry(self, (LOOKTAB1024*)((IntPtr)((void*)self) + 284), selected - 1);
-                    *(int*)((IntPtr)((void*)self) + 9580) = -1;
-                    Module1.TabDialogSortTable(self);
-                    InvalidateRect(*(int*)((IntPtr)((void*)Module1.CWndGetDlgItem((CWnd*)self, 1157)) + 32), (tagRECT*)null, 1);
+                    TabDialogDeleteEntry(self, (LOOKTAB1024*)((nint)self + 284), selected - 1);
+                    *(int*)((nint)self + 9580) = -1;
+                    TabDialogSortTable(self);
+                    InvalidateRect(*(int*)((IntPtr)((void*)CWndGetDlgItem((CWnd*)self, 1157)) + 32), (tagRECT*)null, 1);
                 }
             }
             // Key code 13 in any of controls 1001, 1160, 1000 or 1151 calls NextDlgCtrl and returns 1, so
             // the message does not reach the default handling.
-            if (Module1.GetDlgCtrlID(Module1.CWndFromHandle(GetFocus())) == 1001 || Module1.GetDlgCtrlID(Module1.CWndFromHandle(GetFocus())) == 1160 || Module1.GetDlgCtrlID(Module1.CWndFromHandle(GetFocus())) == 1000 || Module1.GetDlgCtrlID(Module1.CWndFromHandle(GetFocus())) == 1151)
+            if (GetDlgCtrlID(CWndFromHandle(GetFocus())) == 1001 || GetDlgCtrlID(CWndFromHandle(GetFocus())) == 1160 || GetDlgCtrlID(CWndFromHandle(GetFocus())) == 1000 || GetDlgCtrlID(CWndFromHandle(GetFocus())) == 1151)
             {
-                if (*(int*)((IntPtr)((void*)pMsg) + 8) == 13)
+                if (*(int*)((nint)pMsg + 8) == 13)
                 {
-                    Module1.NextDlgCtrl((CWnd*)self);
+                    NextDlgCtrl((CWnd*)self);
                     return 1;
                 }
             }
         }
-        return Module1.DialogPreTranslateMessage((CDialog*)self, pMsg);
+        return DialogPreTranslateMessage((CDialog*)self, pMsg);
     }
 
     internal static void ThermistorDestructor(CThermistorcalcDlg* self)
     {
-        Module1.DialogDestructor((CDialog*)self);
+        DialogDestructor((CDialog*)self);
     }
 
     internal static void TextNoteDoDataExchange(CTextNote* self, CDataExchange* pDX)
@@ -844,7 +844,7 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* TextNoteGetMessageMap(CTextNote* self)
     {
-        return Module1.TextNoteGetThisMessageMap();
+        return TextNoteGetThisMessageMap();
     }
 
     /// <summary>
@@ -855,14 +855,14 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int TextNoteOnInitDialog(CTextNote* self)
     {
-        uint note = (uint)(*(int*)((IntPtr)((void*)self) + 168));
+        uint note = (uint)(*(int*)((nint)self + 168));
         if (note != 0U)
         {
-            Module1.SetDlgItemText((CWnd*)self, 1274, note + 124U);
+            SetDlgItemText((CWnd*)self, 1274, note + 124U);
         }
-        *(int*)((IntPtr)((void*)self) + 148) = (int)CreateSolidBrush(0x0080FFFFU);
-        GetWindowRect(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)((IntPtr)((void*)self) + 152));
-        Module1.DialogOnInitDialog((CDialog*)self);
+        *(int*)((nint)self + 148) = (int)CreateSolidBrush(0x0080FFFFU);
+        GetWindowRect(*(int*)((nint)self + 32), (tagRECT*)((nint)self + 152));
+        DialogOnInitDialog((CDialog*)self);
         return 1;
     }
 
@@ -872,10 +872,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void TextNoteOnSize(CTextNote* self, uint nType, int cx, int cy)
     {
-        Module1.Default((CWnd*)self);
-        CTextNote* windowRect = (CTextNote*)((IntPtr)((void*)self) + 152);
-        Module1.SizeMoveItem((CWnd*)self, 1274, 12, (tagRECT*)windowRect);
-        GetWindowRect(*(int*)((IntPtr)((void*)self) + 32), (tagRECT*)windowRect);
+        Default((CWnd*)self);
+        CTextNote* windowRect = (CTextNote*)((nint)self + 152);
+        SizeMoveItem((CWnd*)self, 1274, 12, (tagRECT*)windowRect);
+        GetWindowRect(*(int*)((nint)self + 32), (tagRECT*)windowRect);
     }
 
     /// <summary>
@@ -886,10 +886,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal static double ThermistorCalcResistance(CThermistorcalcDlg* self, double temp, double* Bfact)
     {
-        double kelvin = (*(int*)((IntPtr)((void*)self) + 152) != 0) ? ((temp - 32.0) * 5.0 / 9.0 + 273.15) : (temp + 273.15);
+        double kelvin = (*(int*)((nint)self + 152) != 0) ? ((temp - 32.0) * 5.0 / 9.0 + 273.15) : (temp + 273.15);
         kelvin = 1.0 / kelvin;
 
-        double param = kelvin * kelvin * kelvin * *(double*)((IntPtr)((void*)Bfact) + 16) + (*(double*)((IntPtr)((void*)Bfact) + 8) * kelvin + *Bfact);
+        double param = kelvin * kelvin * kelvin * *(double*)((nint)Bfact + 16) + (*(double*)((nint)Bfact + 8) * kelvin + *Bfact);
         var result = Math.Exp(param);
         return result;
     }
@@ -900,12 +900,12 @@ internal unsafe partial class Module1
 
     internal static AFX_MSGMAP* ThermistorGetMessageMap(CThermistorcalcDlg* self)
     {
-        return Module1.ThermistorGetThisMessageMap();
+        return ThermistorGetThisMessageMap();
     }
 
     internal static HICON__* ThermistorOnQueryDragIcon(CThermistorcalcDlg* self)
     {
-        return (HICON__*)*(int*)((IntPtr)((void*)self) + 148);
+        return (HICON__*)*(int*)((nint)self + 148);
     }
 
     /// <summary>
@@ -913,14 +913,14 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ThermistorOnFahrenheit(CThermistorcalcDlg* self)
     {
-        *(int*)((IntPtr)((void*)self) + 152) = 1;
-        Module1.ThermistorConvertShownUnits(self);
+        *(int*)((nint)self + 152) = 1;
+        ThermistorConvertShownUnits(self);
     }
 
     internal static void ThermistorOnCelsius(CThermistorcalcDlg* self)
     {
-        *(int*)((IntPtr)((void*)self) + 152) = 0;
-        Module1.ThermistorConvertShownUnits(self);
+        *(int*)((nint)self + 152) = 0;
+        ThermistorConvertShownUnits(self);
     }
 
     /// <summary>
@@ -928,14 +928,14 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ThermistorOnEnableOptions(CThermistorcalcDlg* self)
     {
-        *(int*)((IntPtr)((void*)self) + 160) = 1;
-        Module1.ThermistorEnableOptions(self);
+        *(int*)((nint)self + 160) = 1;
+        ThermistorEnableOptions(self);
     }
 
     internal static void ThermistorOnDisableOptions(CThermistorcalcDlg* self)
     {
-        *(int*)((IntPtr)((void*)self) + 160) = 0;
-        Module1.ThermistorEnableOptions(self);
+        *(int*)((nint)self + 160) = 0;
+        ThermistorEnableOptions(self);
     }
 
     /// <summary>
@@ -944,18 +944,18 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ThermistorOnFirstOption(CThermistorcalcDlg* self)
     {
-        *(int*)((IntPtr)((void*)self) + 156) = 1;
-        Module1.CheckDlgButton((CWnd*)self, 1008, 1U);
-        uint check = ((*(int*)((IntPtr)((void*)self) + 156) != 0) ? 0U : 1U);
-        Module1.CheckDlgButton((CWnd*)self, 1009, check);
+        *(int*)((nint)self + 156) = 1;
+        CheckDlgButton((CWnd*)self, 1008, 1U);
+        uint check = ((*(int*)((nint)self + 156) != 0) ? 0U : 1U);
+        CheckDlgButton((CWnd*)self, 1009, check);
     }
 
     internal static void ThermistorOnSecondOption(CThermistorcalcDlg* self)
     {
-        *(int*)((IntPtr)((void*)self) + 156) = 0;
-        Module1.CheckDlgButton((CWnd*)self, 1008, 0U);
-        uint check = ((*(int*)((IntPtr)((void*)self) + 156) != 0) ? 0U : 1U);
-        Module1.CheckDlgButton((CWnd*)self, 1009, check);
+        *(int*)((nint)self + 156) = 0;
+        CheckDlgButton((CWnd*)self, 1008, 0U);
+        uint check = ((*(int*)((nint)self + 156) != 0) ? 0U : 1U);
+        CheckDlgButton((CWnd*)self, 1009, check);
     }
 
     /// <summary>
@@ -967,25 +967,25 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int ThermistorValidateRange(CThermistorcalcDlg* self, float* tmin, float* tmax)
     {
-        int spanLimit = ((*(int*)((IntPtr)((void*)self) + 152) == 0) ? 50 : 90);
+        int spanLimit = ((*(int*)((nint)self + 152) == 0) ? 50 : 90);
         float minimumSpan = (float)spanLimit;
-        if (Module1.ThermistorReadEditValue(self, 1005, tmin) == 0)
+        if (ThermistorReadEditValue(self, 1005, tmin) == 0)
         {
-            Module1.AfxMessageBox(37040U, 0U, uint.MaxValue);
+            AfxMessageBox(37040U, 0U, uint.MaxValue);
             return 0;
         }
         if (*tmin < -40f)
         {
-            Module1.AfxMessageBox(37041U, 0U, uint.MaxValue);
+            AfxMessageBox(37041U, 0U, uint.MaxValue);
             return 0;
         }
-        if (Module1.ThermistorReadEditValue(self, 1006, tmax) == 0)
+        if (ThermistorReadEditValue(self, 1006, tmax) == 0)
         {
-            Module1.AfxMessageBox(37042U, 0U, uint.MaxValue);
+            AfxMessageBox(37042U, 0U, uint.MaxValue);
             return 0;
         }
         // The flag at 152 is set when the dialog works in Fahrenheit, as in ThermistorCalcResistance.
-        int fahrenheit = *(int*)((IntPtr)((void*)self) + 152);
+        int fahrenheit = *(int*)((nint)self + 152);
         if ((fahrenheit != 0 && *tmax > 500.0) || (fahrenheit == 0 && *tmax > 260f))
         {
             int messageId;
@@ -997,12 +997,12 @@ internal unsafe partial class Module1
             {
                 messageId = 37044;
             }
-            Module1.AfxMessageBox((uint)messageId, 0U, uint.MaxValue);
+            AfxMessageBox((uint)messageId, 0U, uint.MaxValue);
             return 0;
         }
         if (*tmin > *tmax)
         {
-            Module1.AfxMessageBox(37047U, 0U, uint.MaxValue);
+            AfxMessageBox(37047U, 0U, uint.MaxValue);
             return 0;
         }
         if ((double)*tmax - (double)*tmin < (double)minimumSpan)
@@ -1016,7 +1016,7 @@ internal unsafe partial class Module1
             {
                 messageId = 37046;
             }
-            Module1.AfxMessageBox((uint)messageId, 0U, uint.MaxValue);
+            AfxMessageBox((uint)messageId, 0U, uint.MaxValue);
             return 0;
         }
         return 1;
@@ -1024,7 +1024,7 @@ internal unsafe partial class Module1
 
     internal static int TraceActorIsA(TTraceActor* self, sbyte* type)
     {
-        return Module1.TraceActorIsTypeOf(type);
+        return TraceActorIsTypeOf(type);
     }
 
     internal static int mbq(TTraceActor* self, vtkViewport* viewport)
@@ -1037,12 +1037,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void TraceActorSetModified(TTraceActor* self)
     {
-        *(int*)((IntPtr)((void*)self) + 424) = 1;
+        *(int*)((nint)self + 424) = 1;
     }
 
     internal static void TraceActorPrintSelf(TTraceActor* self, std.ostream* os, vtkIndent indent)
     {
-        Module1.vtkOpenGLActorPrintSelf((vtkOpenGLActor*)self, os, indent);
+        vtkOpenGLActorPrintSelf((vtkOpenGLActor*)self, os, indent);
     }
 
     /// <summary>
@@ -1051,12 +1051,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int srcuccomp(void* arg1, void* arg2)
     {
-        int result = Module1._stricmp((sbyte*)*(int*)arg1, (sbyte*)*(int*)arg2);
+        int result = _stricmp((sbyte*)*(int*)arg1, (sbyte*)*(int*)arg2);
         if (result != 0)
         {
             return result;
         }
-        return Module1._stricmp((sbyte*)*(int*)((IntPtr)arg1 + 4), (sbyte*)*(int*)((IntPtr)arg2 + 4));
+        return _stricmp((sbyte*)*(int*)((IntPtr)arg1 + 4), (sbyte*)*(int*)((IntPtr)arg2 + 4));
     }
 
     /// <summary>
@@ -1065,12 +1065,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int dstuccomp(void* arg1, void* arg2)
     {
-        int result = Module1._stricmp((sbyte*)*(int*)((IntPtr)arg1 + 4), (sbyte*)*(int*)((IntPtr)arg2 + 4));
+        int result = _stricmp((sbyte*)*(int*)((IntPtr)arg1 + 4), (sbyte*)*(int*)((IntPtr)arg2 + 4));
         if (result != 0)
         {
             return result;
         }
-        return Module1._stricmp((sbyte*)*(int*)arg1, (sbyte*)*(int*)arg2);
+        return _stricmp((sbyte*)*(int*)arg1, (sbyte*)*(int*)arg2);
     }
 
     /// <summary>
@@ -1084,13 +1084,13 @@ internal unsafe partial class Module1
     internal static int UnitConvertFindPair(CUnitConvert* self, sbyte* source, sbyte* dest, UCLIST* list, int srchdst, int* single)
     {
         int middle = 0;
-        int high = *(int*)((IntPtr)((void*)self) + 2596);
+        int high = *(int*)((nint)self + 2596);
         int low = -1;
         if (single != null)
         {
             *single = 0;
         }
-        if (*(int*)((IntPtr)((void*)self) + 2596) == 0)
+        if (*(int*)((nint)self + 2596) == 0)
         {
             return -1;
         }
@@ -1103,11 +1103,11 @@ internal unsafe partial class Module1
                 int comparison;
                 if (srchdst != 0)
                 {
-                    comparison = Module1._stricmp((sbyte*)*(int*)((IntPtr)list + middle * 24 + 4), source);
+                    comparison = _stricmp((sbyte*)*(int*)((IntPtr)list + middle * 24 + 4), source);
                 }
                 else
                 {
-                    comparison = Module1._stricmp((sbyte*)*(int*)((IntPtr)list + middle * 24), source);
+                    comparison = _stricmp((sbyte*)*(int*)((IntPtr)list + middle * 24), source);
                 }
                 if (comparison < 0)
                 {
@@ -1132,7 +1132,7 @@ internal unsafe partial class Module1
         }
         if (srchdst == 0)
         {
-            if (dest != null && Module1._stricmp((sbyte*)*(int*)((IntPtr)list + middle * 24 + 4), dest) == 0)
+            if (dest != null && _stricmp((sbyte*)*(int*)((IntPtr)list + middle * 24 + 4), dest) == 0)
             {
                 if (single != null)
                 {
@@ -1151,10 +1151,10 @@ internal unsafe partial class Module1
                 {
                     middle = (low + high + 1) >> 1;
                     UCLIST* entry = (UCLIST*)((IntPtr)list + middle * 24);
-                    int comparison = Module1._stricmp((sbyte*)*(int*)entry, source);
+                    int comparison = _stricmp((sbyte*)*(int*)entry, source);
                     if (comparison == 0)
                     {
-                        comparison = Module1._stricmp((sbyte*)*(int*)((IntPtr)entry + 4), dest);
+                        comparison = _stricmp((sbyte*)*(int*)((IntPtr)entry + 4), dest);
                     }
                     if (comparison < 0)
                     {
@@ -1186,7 +1186,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int UnitConvertFindConversion(CUnitConvert* self, CChannelclass* pin, sbyte* target)
     {
-        return Module1.UnitConvertFindConversion(self, (sbyte*)((IntPtr)((void*)pin) + 76), target, (sbyte*)((IntPtr)((void*)pin) + 12), 1);
+        return UnitConvertFindConversion(self, (sbyte*)((nint)pin + 76), target, (sbyte*)((nint)pin + 12), 1);
     }
 
     /// <summary>
@@ -1197,16 +1197,16 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ValueLabelSetChannel(CValueLabel* self, CChannelclass* channel)
     {
-        *(float*)((IntPtr)((void*)self) + 4) = *(float*)((IntPtr)((void*)channel) + 156);
-        float maximum = *(float*)((IntPtr)((void*)channel) + 160);
-        *(float*)((IntPtr)((void*)self) + 8) = maximum;
-        if (*(float*)((IntPtr)((void*)self) + 4) > maximum)
+        *(float*)((nint)self + 4) = *(float*)((nint)channel + 156);
+        float maximum = *(float*)((nint)channel + 160);
+        *(float*)((nint)self + 8) = maximum;
+        if (*(float*)((nint)self + 4) > maximum)
         {
-            *(float*)((IntPtr)((void*)self) + 8) = *(float*)((IntPtr)((void*)channel) + 156);
-            *(float*)((IntPtr)((void*)self) + 4) = *(float*)((IntPtr)((void*)channel) + 160);
+            *(float*)((nint)self + 8) = *(float*)((nint)channel + 156);
+            *(float*)((nint)self + 4) = *(float*)((nint)channel + 160);
         }
-        *(int*)((IntPtr)((void*)self) + 16) = Module1.CalcPrecision(*(float*)((IntPtr)((void*)self) + 4), *(float*)((IntPtr)((void*)self) + 8), 0, (float*)((IntPtr)((void*)self) + 12));
-        *(int*)((IntPtr)((void*)self) + 20) = Module1.getPrecision(channel);
+        *(int*)((nint)self + 16) = CalcPrecision(*(float*)((nint)self + 4), *(float*)((nint)self + 8), 0, (float*)((nint)self + 12));
+        *(int*)((nint)self + 20) = getPrecision(channel);
     }
 
     /// <summary>
@@ -1215,8 +1215,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ValueLabelDrawWithPrecision(CValueLabel* self, CDC* pdc, int prec, float val, tagPOINT pt, ALIGN_LB align, int vertfont)
     {
-        *(int*)((IntPtr)((void*)self) + 20) = prec;
-        Module1.ValueLabelDrawValue(self, pdc, 0, val, pt, align, vertfont);
+        *(int*)((nint)self + 20) = prec;
+        ValueLabelDrawValue(self, pdc, 0, val, pt, align, vertfont);
     }
 
     internal static int VbarmeterGetSegCount(CVbarmeter* self)
@@ -1229,12 +1229,12 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int VbarmeterGetWidthDiv(CVbarmeter* self)
     {
-        return *(int*)((IntPtr)((void*)self) + 120) / 10;
+        return *(int*)((nint)self + 120) / 10;
     }
 
     internal static void VbarmeterDestructor(CVbarmeter* self)
     {
-        Module1.Meter_Destructor((Cmeter*)self);
+        Meter_Destructor((Cmeter*)self);
     }
 
     /// <summary>
@@ -1245,17 +1245,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static tagPOINT* VbarmeterValueToPoint(CVbarmeter* self, tagPOINT* b, float value)
     {
-        if (value < *(float*)((IntPtr)((void*)self) + 656))
+        if (value < *(float*)((nint)self + 656))
         {
-            value = *(float*)((IntPtr)((void*)self) + 656);
+            value = *(float*)((nint)self + 656);
         }
-        if (value > *(float*)((IntPtr)((void*)self) + 660))
+        if (value > *(float*)((nint)self + 660))
         {
-            value = *(float*)((IntPtr)((void*)self) + 660);
+            value = *(float*)((nint)self + 660);
         }
-        *(int*)b = *(int*)((IntPtr)((void*)self) + 1752);
-        int bottom = *(int*)((IntPtr)((void*)self) + 1764);
-        *(int*)((IntPtr)((void*)b) + 4) = (int)(bottom - (bottom - *(int*)((IntPtr)((void*)self) + 1756)) * (value - *(float*)((IntPtr)((void*)self) + 656)) / (*(float*)((IntPtr)((void*)self) + 660) - *(float*)((IntPtr)((void*)self) + 656)));
+        *(int*)b = *(int*)((nint)self + 1752);
+        int bottom = *(int*)((nint)self + 1764);
+        *(int*)((nint)b + 4) = (int)(bottom - (bottom - *(int*)((nint)self + 1756)) * (value - *(float*)((nint)self + 656)) / (*(float*)((nint)self + 660) - *(float*)((nint)self + 656)));
         return b;
     }
 
@@ -1265,7 +1265,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int Ellipse(CDC* self, tagRECT* lpRect)
     {
-        return Ellipse(*(int*)((IntPtr)((void*)self) + 4), *(int*)lpRect, *(int*)((IntPtr)((void*)lpRect) + 4), *(int*)((IntPtr)((void*)lpRect) + 8), *(int*)((IntPtr)((void*)lpRect) + 12));
+        return Ellipse(*(int*)((nint)self + 4), *(int*)lpRect, *(int*)((nint)lpRect + 4), *(int*)((nint)lpRect + 8), *(int*)((nint)lpRect + 12));
     }
 
     internal static int VectormeterGetSegCount(CVectormeter* self)
@@ -1275,12 +1275,12 @@ internal unsafe partial class Module1
 
     internal static int VectormeterGetWidthDiv(CVectormeter* self)
     {
-        return *(int*)((IntPtr)((void*)self) + 120) / 10;
+        return *(int*)((nint)self + 120) / 10;
     }
 
     internal static void VectormeterDestructor(CVectormeter* self)
     {
-        Module1.Meter_Destructor((Cmeter*)self);
+        Meter_Destructor((Cmeter*)self);
     }
 
     /// <summary>
@@ -1291,10 +1291,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void VectormeterCalcPoints(CVectormeter* self)
     {
-        int radius = (int)((float)(*(int*)((IntPtr)((void*)self) + 1792) - *(int*)((IntPtr)((void*)self) + 1784)) / (*(float*)((IntPtr)((void*)self) + 3380) * 2.0) - 2.0);
+        int radius = (int)((float)(*(int*)((nint)self + 1792) - *(int*)((nint)self + 1784)) / (*(float*)((nint)self + 3380) * 2.0) - 2.0);
         int angle = 0;
-        CVectormeter* point = (CVectormeter*)((IntPtr)((void*)self) + 1904);
-        CVectormeter* magnitude = (CVectormeter*)((IntPtr)((void*)self) + 3384);
+        CVectormeter* point = (CVectormeter*)((nint)self + 1904);
+        CVectormeter* magnitude = (CVectormeter*)((nint)self + 3384);
         do
         {
             float radians = (float)((double)angle / 180.0 * 2.0 * Math.PI);
@@ -1303,20 +1303,20 @@ internal unsafe partial class Module1
             {
                 float cosine = (float)Math.Cos((double)radians);
                 float scale = (float)radius;
-                *(int*)((IntPtr)((void*)point) - 4) = (int)((double)*(float*)magnitude * scale * cosine + *(int*)((IntPtr)((void*)self) + 3348));
+                *(int*)((nint)point - 4) = (int)((double)*(float*)magnitude * scale * cosine + *(int*)((nint)self + 3348));
                 float sine = (float)Math.Sin((double)radians);
-                *(int*)((IntPtr)((void*)point) + 0) = (int)((float)(*(int*)((IntPtr)((void*)self) + 3352)) - (double)*(float*)magnitude * scale * sine);
+                *(int*)((nint)point + 0) = (int)((float)(*(int*)((nint)self + 3352)) - (double)*(float*)magnitude * scale * sine);
             }
             angle++;
-            magnitude = (CVectormeter*)((IntPtr)((void*)magnitude) + 4);
-            point = (CVectormeter*)((IntPtr)((void*)point) + 8);
+            magnitude = (CVectormeter*)((nint)magnitude + 4);
+            point = (CVectormeter*)((nint)point + 8);
         }
         while (angle <= 180);
     }
 
     internal static AFX_MSGMAP* XYGraphGetMessageMap(CXYGraphWnd* self)
     {
-        return Module1.XYGraphGetThisMessageMap();
+        return XYGraphGetThisMessageMap();
     }
 
     /// <summary>The last JPEG capture, owned here, and its length.</summary>
@@ -1339,16 +1339,16 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int RTTriggerCheck(CRTTrigger* trig, CLogClass* plog, SESSIONREC* session, MTS_DATA_STRUCT* rx)
     {
-        if (*(int*)((IntPtr)((void*)trig) + 180) == 0 && *(int*)((IntPtr)((void*)rx) + 8) > 0)
+        if (*(int*)((nint)trig + 180) == 0 && *(int*)((nint)rx + 8) > 0)
         {
-            float value = *(short*)((IntPtr)((void*)rx) + 18);
-            float level = *(float*)((IntPtr)((void*)trig) + 184);
-            if (*(int*)((IntPtr)((void*)trig) + 188) == 0 ? value >= level : value <= level)
+            float value = *(short*)((nint)rx + 18);
+            float level = *(float*)((nint)trig + 184);
+            if (*(int*)((nint)trig + 188) == 0 ? value >= level : value <= level)
             {
-                *(int*)((IntPtr)((void*)trig) + 180) = 1;
+                *(int*)((nint)trig + 180) = 1;
             }
         }
-        return *(int*)((IntPtr)((void*)trig) + 180);
+        return *(int*)((nint)trig + 180);
     }
 
     /// <summary>
@@ -1360,8 +1360,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void AddRxToSession(CLogClass* plog, SESSIONREC* session, MTS_DATA_STRUCT* rx, int flags)
     {
-        int n = *(int*)((IntPtr)((void*)session) + 24);
-        int words = Math.Min(*(int*)((IntPtr)((void*)rx) + 8), 64);
+        int n = *(int*)((nint)session + 24);
+        int words = Math.Min(*(int*)((nint)rx + 8), 64);
         for (int k = 0; k < 64; k++)
         {
             GrowSessionBuffer(session, 116 + k * 4, 2, k < words, n);
@@ -1371,11 +1371,11 @@ internal unsafe partial class Module1
         GrowSessionBuffer(session, 456, 4, true, n);
         for (int k = 0; k < words; k++)
         {
-            ((short*)*(int*)((IntPtr)((void*)session) + 116 + k * 4))[n] = *(short*)((IntPtr)((void*)rx) + 18 + k * 8);
+            ((short*)*(int*)((nint)session + 116 + k * 4))[n] = *(short*)((nint)rx + 18 + k * 8);
         }
-        ((short*)*(int*)((IntPtr)((void*)session) + 48))[n] = (short)words;
-        ((float*)*(int*)((IntPtr)((void*)session) + 372))[n] = *(float*)((IntPtr)((void*)rx) + 4);
-        ((uint*)*(int*)((IntPtr)((void*)session) + 456))[n] = GetTickCount();
+        ((short*)*(int*)((nint)session + 48))[n] = (short)words;
+        ((float*)*(int*)((nint)session + 372))[n] = *(float*)((nint)rx + 4);
+        ((uint*)*(int*)((nint)session + 456))[n] = GetTickCount();
     }
 
     /// <summary>
@@ -1384,7 +1384,7 @@ internal unsafe partial class Module1
     /// </summary>
     static void GrowSessionBuffer(SESSIONREC* session, int offset, int size, bool used, int n)
     {
-        int* buffer = (int*)((IntPtr)((void*)session) + offset);
+        int* buffer = (int*)((nint)session + offset);
         if (*buffer == 0 ? used : n % 1024 == 0)
         {
             *buffer = (int)realloc((void*)*buffer, (uint)((n / 1024 * 1024 + 1024) * size));
@@ -1406,15 +1406,15 @@ internal unsafe partial class Module1
         *(int*)cinfo = (int)jpeg_std_error((jpeg_error_mgr*)jerr);
         *(int*)jerr = CodeHandle((delegate*<jpeg_common_struct*, void>)&my_jerror_exit);
         jpeg_create_compress(cinfo);
-        *(int*)((IntPtr)((void*)dest) + 8) = CodeHandle((delegate*<jpeg_compress_struct*, void>)&JpegInitDestination);
-        *(int*)((IntPtr)((void*)dest) + 12) = CodeHandle((delegate*<jpeg_compress_struct*, byte>)&JpegEmptyOutputBuffer);
-        *(int*)((IntPtr)((void*)dest) + 16) = CodeHandle((delegate*<jpeg_compress_struct*, void>)&JpegTermDestination);
-        *(int*)((IntPtr)((void*)cinfo) + 24) = (int)dest;
+        *(int*)((nint)dest + 8) = CodeHandle((delegate*<jpeg_compress_struct*, void>)&JpegInitDestination);
+        *(int*)((nint)dest + 12) = CodeHandle((delegate*<jpeg_compress_struct*, byte>)&JpegEmptyOutputBuffer);
+        *(int*)((nint)dest + 16) = CodeHandle((delegate*<jpeg_compress_struct*, void>)&JpegTermDestination);
+        *(int*)((nint)cinfo + 24) = (int)dest;
         int width = client.right - client.left;
         int height = client.bottom - client.top;
-        *(int*)((IntPtr)((void*)cinfo) + 28) = width;
-        *(int*)((IntPtr)((void*)cinfo) + 32) = height;
-        *(int*)((IntPtr)((void*)cinfo) + 36) = 3;
+        *(int*)((nint)cinfo + 28) = width;
+        *(int*)((nint)cinfo + 32) = height;
+        *(int*)((nint)cinfo + 36) = 3;
         jpeg_set_quality(cinfo, quality, 1);
         int result = 1;
         HDC__* screen = GetDC(hWnd);
@@ -1475,7 +1475,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SmoothingOnHScroll(CSmoothing* self, uint nSBCode, uint nPos, CScrollBar* pScrollBar)
     {
-        PostSmoothingToOwner(*(int*)((IntPtr)((void*)self) + 148), SendMessageA(GetDlgItem((CWnd*)self, 1213), 0x400U, 0U, 0));
+        PostSmoothingToOwner(*(int*)((nint)self + 148), SendMessageA(GetDlgItem((CWnd*)self, 1213), 0x400U, 0U, 0));
     }
 
     internal static AFX_MSGMAP* SmoothingGetThisMessageMap()
@@ -1492,7 +1492,7 @@ internal unsafe partial class Module1
     internal static CSmoothing* SmoothingConstructor(CSmoothing* self, int owner)
     {
         ToolDialog(self, ref smoothingVtbl, "CSmoothing", CSmoothing.IDD, (delegate*<CSmoothing*, AFX_MSGMAP*>)&SmoothingGetMessageMap, (delegate*<CSmoothing*, CDataExchange*, void>)&SmoothingDoDataExchange, null);
-        *(int*)((IntPtr)((void*)self) + 148) = owner;
+        *(int*)((nint)self + 148) = owner;
         return self;
     }
 
@@ -1501,7 +1501,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void BigIconSizeToContent(CBigIcon* self)
     {
-        SetWindowPos(*(int*)((IntPtr)((void*)self) + 32), 0, 0, 0, 32, 32, 6U);
+        SetWindowPos(*(int*)((nint)self + 32), 0, 0, 0, 32, 32, 6U);
     }
 
     internal static AFX_MSGMAP* BigIconGetThisMessageMap()
@@ -1530,9 +1530,9 @@ internal unsafe partial class Module1
             bigIconVtbl->GetMessageMap = (delegate*<CBigIcon*, AFX_MSGMAP*>)&BigIconGetMessageMap;
         }
         *(int*)self = (int)splashVtbl;
-        *(int*)((IntPtr)((void*)self) + 148) = (int)bigIconVtbl;
-        *(int*)((IntPtr)((void*)self) + 280) = width;
-        *(int*)((IntPtr)((void*)self) + 284) = height;
+        *(int*)((nint)self + 148) = (int)bigIconVtbl;
+        *(int*)((nint)self + 280) = width;
+        *(int*)((nint)self + 284) = height;
         return self;
     }
 
@@ -1543,7 +1543,7 @@ internal unsafe partial class Module1
     {
         if (SplashDelayElapsed(self) != 0)
         {
-            DestroyWindow(*(HWND__**)((IntPtr)((void*)self) + 32));
+            DestroyWindow(*(HWND__**)((nint)self + 32));
         }
     }
 
@@ -1559,8 +1559,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void SurfActorSetDrawMode(CsurfActor* self, int mode)
     {
-        *(int*)((IntPtr)((void*)self) + 432) = mode;
-        *(int*)((IntPtr)((void*)self) + 464) = *(int*)((IntPtr)((void*)self) + 464) | 1;
+        *(int*)((nint)self + 432) = mode;
+        *(int*)((nint)self + 464) = *(int*)((nint)self + 464) | 1;
     }
 
     internal static void SurfActorSetDrawMode(uint self, int mode) => SurfActorSetDrawMode((CsurfActor*)self, mode);
@@ -1579,12 +1579,12 @@ internal unsafe partial class Module1
             surfActorVtbl = AfxNewVtbl("CsurfActor", null);
         }
         *(int*)self = (int)surfActorVtbl;
-        *(int*)((IntPtr)((void*)self) + 4) = 1;
-        *(int*)((IntPtr)((void*)self) + 428) = -1;
-        *(int*)((IntPtr)((void*)self) + 480) = -1;
-        *(float*)((IntPtr)((void*)self) + 476) = 1f;
-        *(int*)((IntPtr)((void*)self) + 492) = 1;
-        *(int*)((IntPtr)((void*)self) + 496) = 1;
+        *(int*)((nint)self + 4) = 1;
+        *(int*)((nint)self + 428) = -1;
+        *(int*)((nint)self + 480) = -1;
+        *(float*)((nint)self + 476) = 1f;
+        *(int*)((nint)self + 492) = 1;
+        *(int*)((nint)self + 496) = 1;
         return self;
     }
 
@@ -1593,8 +1593,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void TabDialogSortTable(CtabDialog* self)
     {
-        LOOKTAB1024* tab = (LOOKTAB1024*)((IntPtr)((void*)self) + 284);
-        qsort((void*)((IntPtr)((void*)tab) + 8), (uint)*(int*)tab, 8U, &complooktab);
+        LOOKTAB1024* tab = (LOOKTAB1024*)((nint)self + 284);
+        qsort((void*)((nint)tab + 8), (uint)*(int*)tab, 8U, &complooktab);
         InvalidateRect(*(int*)((IntPtr)((void*)CWndGetDlgItem((CWnd*)self, 1157)) + 32), (tagRECT*)null, 1);
     }
 
@@ -1606,12 +1606,12 @@ internal unsafe partial class Module1
         int hdc = *(int*)((IntPtr)lpDrawItemStruct + 24);
         tagRECT* item = (tagRECT*)((IntPtr)lpDrawItemStruct + 28);
         FillRect((HDC__*)hdc, item, whitebrush);
-        LOOKTAB1024* tab = (LOOKTAB1024*)((IntPtr)((void*)self) + 284);
+        LOOKTAB1024* tab = (LOOKTAB1024*)((nint)self + 284);
         var text = (sbyte*)malloc(64U);
         for (int i = 0; i < *(int*)tab; i++)
         {
-            float* pair = (float*)((IntPtr)((void*)tab) + 8 + i * 8);
-            string line = (i + 1 == *(int*)((IntPtr)((void*)self) + 9580) ? "> " : "  ") + pair[0] + "  " + pair[1];
+            float* pair = (float*)((nint)tab + 8 + i * 8);
+            string line = (i + 1 == *(int*)((nint)self + 9580) ? "> " : "  ") + pair[0] + "  " + pair[1];
             int n = CopyAnsi(line, text, 64);
             TextOutA(hdc, item->left + 2, item->top + 2 + i * 14, text, n);
         }
@@ -1624,7 +1624,7 @@ internal unsafe partial class Module1
     internal static void TabDialogLayoutControls(CtabDialog* self)
     {
         tagRECT client;
-        GetClientRect(*(HWND__**)((IntPtr)((void*)self) + 32), &client);
+        GetClientRect(*(HWND__**)((nint)self + 32), &client);
         MoveWindow(*(HWND__**)((IntPtr)((void*)CWndGetDlgItem((CWnd*)self, 1157)) + 32), 10, 10, client.right - 80, client.bottom - 20, 1);
     }
 
@@ -1634,16 +1634,16 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void TabDialogCommitEdit(CtabDialog* self)
     {
-        int row = *(int*)((IntPtr)((void*)self) + 9580) - 1;
-        LOOKTAB1024* tab = (LOOKTAB1024*)((IntPtr)((void*)self) + 284);
+        int row = *(int*)((nint)self + 9580) - 1;
+        LOOKTAB1024* tab = (LOOKTAB1024*)((nint)self + 284);
         var text = (sbyte*)malloc(64U);
         SendMessageA(GetDlgItem((CWnd*)self, 1160), 13U, 64U, (int)text);
         sbyte* end;
         double value = strtod(text, &end);
         if (row >= 0 && row < *(int*)tab && end != text)
         {
-            int column = *(int*)((IntPtr)((void*)self) + 9596) != 0 ? 0 : 1;
-            *(float*)((IntPtr)((void*)tab) + 8 + row * 8 + column * 4) = (float)value;
+            int column = *(int*)((nint)self + 9596) != 0 ? 0 : 1;
+            *(float*)((nint)tab + 8 + row * 8 + column * 4) = (float)value;
             TabDialogSortTable(self);
         }
         free(text);
@@ -1654,8 +1654,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void TabDialogOnSelect(CtabDialog* self)
     {
-        *(int*)((IntPtr)((void*)self) + 9580) = SendMessageA(GetDlgItem((CWnd*)self, 1157), 0x188U, 0U, 0) + 1;
-        *(sbyte*)((IntPtr)((void*)self) + 9612) = 1;
+        *(int*)((nint)self + 9580) = SendMessageA(GetDlgItem((CWnd*)self, 1157), 0x188U, 0U, 0) + 1;
+        *(sbyte*)((nint)self + 9612) = 1;
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1160), 1);
         ShowWindow(CWndGetDlgItem((CWnd*)self, 1160), 5);
     }
@@ -1688,9 +1688,9 @@ internal unsafe partial class Module1
         {
             whitebrush = CreateSolidBrush(0xFFFFFFU);
         }
-        Buffer.MemoryCopy(tab, (void*)((IntPtr)((void*)self) + 284), 8200, 8200);
-        *(int*)((IntPtr)((void*)self) + 9580) = -1;
-        *(int*)((IntPtr)((void*)self) + 9596) = 1;
+        Buffer.MemoryCopy(tab, (void*)((nint)self + 284), 8200, 8200);
+        *(int*)((nint)self + 9580) = -1;
+        *(int*)((nint)self + 9596) = 1;
         return self;
     }
 
@@ -1727,7 +1727,7 @@ internal unsafe partial class Module1
     internal static CTextNote* TextNoteConstructor(CTextNote* self, int note)
     {
         ToolDialog(self, ref textNoteVtbl, "CTextNote", 173U, (delegate*<CTextNote*, AFX_MSGMAP*>)&TextNoteGetMessageMap, (delegate*<CTextNote*, CDataExchange*, void>)&TextNoteDoDataExchange, (delegate*<CTextNote*, int>)&TextNoteOnInitDialog);
-        *(int*)((IntPtr)((void*)self) + 168) = note;
+        *(int*)((nint)self + 168) = note;
         return self;
     }
 
@@ -1761,7 +1761,7 @@ internal unsafe partial class Module1
             float t;
             if (ThermistorReadEditValue(self, id, &t) != 0)
             {
-                double shown = *(int*)((IntPtr)((void*)self) + 152) != 0 ? t * 9.0 / 5.0 + 32.0 : (t - 32.0) * 5.0 / 9.0;
+                double shown = *(int*)((nint)self + 152) != 0 ? t * 9.0 / 5.0 + 32.0 : (t - 32.0) * 5.0 / 9.0;
                 CopyAnsi(Math.Round(shown, 1).ToString(System.Globalization.CultureInfo.InvariantCulture), text, 64);
                 SetDlgItemText((CWnd*)self, id, text);
             }
@@ -1774,8 +1774,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ThermistorEnableOptions(CThermistorcalcDlg* self)
     {
-        EnableWindow(CWndGetDlgItem((CWnd*)self, 1008), *(int*)((IntPtr)((void*)self) + 160));
-        EnableWindow(CWndGetDlgItem((CWnd*)self, 1009), *(int*)((IntPtr)((void*)self) + 160));
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1008), *(int*)((nint)self + 160));
+        EnableWindow(CWndGetDlgItem((CWnd*)self, 1009), *(int*)((nint)self + 160));
     }
 
     /// <summary>
@@ -1820,7 +1820,7 @@ internal unsafe partial class Module1
     internal static int UnitConvertFindConversion(CUnitConvert* self, sbyte* srcUnit, sbyte* target, sbyte* chanName, int exact)
     {
         int single;
-        int index = UnitConvertFindPair(self, srcUnit, target, (UCLIST*)((IntPtr)((void*)self) + 4), 0, &single);
+        int index = UnitConvertFindPair(self, srcUnit, target, (UCLIST*)((nint)self + 4), 0, &single);
         return exact != 0 && single == 0 ? -1 : index;
     }
 
@@ -1831,8 +1831,8 @@ internal unsafe partial class Module1
     internal static void ValueLabelDrawValue(CValueLabel* self, CDC* pdc, int flags, float val, tagPOINT pt, ALIGN_LB align, int vertfont)
     {
         var text = (sbyte*)malloc(32U);
-        int n = CopyAnsi(val.ToString("F" + Math.Max(0, *(int*)((IntPtr)((void*)self) + 20)), System.Globalization.CultureInfo.InvariantCulture), text, 32);
-        TextOutA(*(int*)((IntPtr)((void*)pdc) + 4), (int)align == 1 ? pt.x - n * 7 : pt.x, pt.y, text, n);
+        int n = CopyAnsi(val.ToString("F" + Math.Max(0, *(int*)((nint)self + 20)), System.Globalization.CultureInfo.InvariantCulture), text, 32);
+        TextOutA(*(int*)((nint)pdc + 4), (int)align == 1 ? pt.x - n * 7 : pt.x, pt.y, text, n);
         free(text);
     }
 
@@ -1854,9 +1854,9 @@ internal unsafe partial class Module1
         {
             SendMessageA(ccb->m_hWnd, 323u, 0u, (sbyte*)unitStr);
         }
-        for (int k = 0; self != null && k < *(int*)((IntPtr)((void*)self) + 2596); k++)
+        for (int k = 0; self != null && k < *(int*)((nint)self + 2596); k++)
         {
-            var entry = (IntPtr)((void*)self) + 4 + k * 24;
+            var entry = (nint)self + 4 + k * 24;
             if (_stricmp((sbyte*)*(int*)entry, (sbyte*)unitStr) == 0)
             {
                 SendMessageA(ccb->m_hWnd, 323u, 0u, (sbyte*)*(int*)(entry + 4));

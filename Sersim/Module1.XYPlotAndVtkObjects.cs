@@ -47,19 +47,19 @@ internal partial class Module1
         /// <para>Objectives: Lets the default handling run, then calls XYGraphRedraw.</para>
         /// <para>Condition for Method: WM_SIZE fires whenever the window is resized.</para>
         /// </summary>
-        internal static unsafe void XYGraphOnSize([In] [Out] CXYGraphWnd* self, [In] uint nType, [In] int cx, [In] int cy)
+        internal static unsafe void XYGraphOnSize(CXYGraphWnd* self, uint nType, int cx, int cy)
         {
             Default((CWnd*)((ClogDialg*)self));
             XYGraphRedraw(self);
         }
         // Empty DoDataExchange stub for XYPlot.
-        internal static unsafe void XYPlotDoDataExchange([In] [Out] XYPlot* self, [In] [Out] CDataExchange* pDX)
+        internal static unsafe void XYPlotDoDataExchange(XYPlot* self, CDataExchange* pDX)
         {
         }
         /// <summary>
         /// Returns the message map from XYPlotGetThisMessageMap; a is not read.
         /// </summary>
-        internal static unsafe AFX_MSGMAP* XYPlotGetMessageMap([In] [Out] XYPlot* self)
+        internal static unsafe AFX_MSGMAP* XYPlotGetMessageMap(XYPlot* self)
         {
             return XYPlotGetThisMessageMap();
         }
@@ -68,7 +68,7 @@ internal partial class Module1
         /// <para>Objectives: Lets the default handling run, calls XYPlotLayoutGraph and then InvalidateRect() to trigger a repaint. </para>
         /// <para>Condition for Method: WM_SIZE fires whenever the window is resized.</para>
         /// </summary>
-         internal static unsafe void XYPlotOnSize([In] [Out] XYPlot* self, [In] uint nType, [In] int cx, [In] int cy)
+         internal static unsafe void XYPlotOnSize(XYPlot* self, uint nType, int cx, int cy)
         {
             Default((CWnd*)((ClogDialg*)self));
             XYPlotLayoutGraph(self);
@@ -80,7 +80,7 @@ internal partial class Module1
         /// <para>Description: Clamps the proposed window rectangle to a minimum of 100×160 pixels while the user resizes the dialog.</para>
         /// <para>Condition for Method: WM_SIZING fires while the user is dragging a resize border.</para>
         /// </summary>
-        internal static unsafe void XYPlotOnSizing([In] [Out] XYPlot* self, [In] uint fwSide, [In] [Out] tagRECT* pRect)
+        internal static unsafe void XYPlotOnSizing(XYPlot* self, uint fwSide, tagRECT* pRect)
         {
           int bottom;
           int left = pRect->left;
@@ -105,7 +105,7 @@ internal partial class Module1
         /// <para>Objectives: Sets the check marks and enabled states of the mode menu items from the current mode flags and from whether there is data to display.</para>
         /// <para>Condition for Method: Called from XYPlotOnInitMenuPopup when the matching pop-up menu is about to open.</para>
         /// </summary>
-        internal static unsafe void XYPlotInitModeMenu([In] [Out] XYPlot* self, [In] [Out] CMenu* menu)
+        internal static unsafe void XYPlotInitModeMenu(XYPlot* self, CMenu* menu)
         {
           // num2 from XYPlotCanReverseRun is used only to gray item 37207 when it is zero.
           int num2 = XYPlotCanReverseRun(self);
@@ -136,7 +136,7 @@ internal partial class Module1
         /// Menu-init router: compares the popup about to open with three submenus of the window
         /// menu and hands it to XYPlotInitCountMenu, XYPlotInitCursorMenu or XYPlotInitModeMenu. Any other popup gets only the default handling.
         /// </summary>
-        internal static unsafe void XYPlotOnInitMenuPopup([In] [Out] XYPlot* self, [In] [Out] CMenu* pPopupMenu, [In] uint nIndex, [In] int bSysMenu)
+        internal static unsafe void XYPlotOnInitMenuPopup(XYPlot* self, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
         {
           CMenu* pMenu;
           CMenu* pMenu2 = MenuFromHandle(GetSubMenu(self->m_hMenu, 2));
@@ -170,7 +170,7 @@ internal partial class Module1
           /// <para>Condition for Method: Fires synchronously for every tooltip notification sent to the dialog.</para>
           /// </summary>
           /// <returns>Returns non-zero if the notify is handled (the tooltip text is filled), or zero to let the default processing continue.</returns>
-        internal static unsafe int XYPlotOnToolTipNotify([In] [Out] XYPlot* self, [In] uint id, [In] [Out] tagNMHDR* pNMHDR, [In] [Out] [Optional] int* pResult)
+        internal static unsafe int XYPlotOnToolTipNotify(XYPlot* self, uint id, tagNMHDR* pNMHDR, [Optional] int* pResult)
         {
           int id2;
           uint code = (uint)pNMHDR->idFrom;
@@ -227,12 +227,12 @@ internal partial class Module1
         /// XYPlotGetCurveCount and XYPlotSetCurveCount read and write m_nCurveCount; XYPlotSetCurveCount stores the value first and then calls XYPlotRefreshCurves,
         /// so XYPlotRefreshCurves runs with the new count in place.
         /// </summary>
-        internal static unsafe int XYPlotGetCurveCount([In] XYPlot* self)
+        internal static unsafe int XYPlotGetCurveCount(XYPlot* self)
         {
           return self->m_nCurveCount;
         }
 
-        internal static unsafe void XYPlotSetCurveCount([In] [Out] XYPlot* self, [In] int sw)
+        internal static unsafe void XYPlotSetCurveCount(XYPlot* self, int sw)
         {
           self->m_nCurveCount = sw;
           XYPlotRefreshCurves(self);
@@ -244,9 +244,9 @@ internal partial class Module1
         /// <para>Output: nothing </para>
         /// </summary>
         internal static unsafe void XYPlotSetModeCursor(
-          [In] [Out] XYPlot* a, 
-          [In] int cmode, 
-          [In] int isctrl)
+          XYPlot* a, 
+          int cmode, 
+          int isctrl)
         {
           HICON__* hCursor;
           ClogDialg* dlg = a->m_dlgWindow;
@@ -291,7 +291,7 @@ internal partial class Module1
         /// <para>Description: Mouse button handler.</para>
         /// <para>Objectives: Passes the message on to the default handling.</para>
         /// </summary>
-        internal static unsafe void XYPlotOnLButtonDown([In] [Out] XYPlot* self, [In] uint nFlags, [In] CPoint point)
+        internal static unsafe void XYPlotOnLButtonDown(XYPlot* self, uint nFlags, CPoint point)
         {
           Default((CWnd*)((ClogDialg*)self));
         }
@@ -300,7 +300,7 @@ internal partial class Module1
         /// <para>Objectives: Switches the cursor when the Ctrl key is pressed or released, then passes the message to the dialog's default filter.</para>
         /// <para>Condition for Method: Every message destined for the window goes through this override.</para>
         /// </summary>
-        internal static unsafe int XYPlotPreTranslateMessage([In] [Out] XYPlot* self, [In] [Out] tagMSG* pMsg)
+        internal static unsafe int XYPlotPreTranslateMessage(XYPlot* self, tagMSG* pMsg)
         {
           HICON__* hCursor;
           ClogDialg* dlg;
@@ -388,7 +388,7 @@ internal partial class Module1
           // consumed here.
           return DialogPreTranslateMessage((CDialog*)self, pMsg);
         }
-        internal static unsafe void XYPlotOnValuesWindow([In] [Out] XYPlot* self)
+        internal static unsafe void XYPlotOnValuesWindow(XYPlot* self)
         {
           // The int at offset 33584 is passed to ShowValuesWindow only when nonzero; a zero value means no call
           // is made.
@@ -402,7 +402,7 @@ internal partial class Module1
         /// <para>Description: Clears the reverse run flag.</para>
         /// <para>Objectives: Calls XYGraphRedraw for the curve dialog and updates the enabled state of menu item 37228 from the flag.</para>
         /// </summary>
-        internal static unsafe void XYPlotOnForwardRun([In] [Out] XYPlot* self)
+        internal static unsafe void XYPlotOnForwardRun(XYPlot* self)
         {
           self->m_bReverseRunFlag = 0;
           XYGraphRedraw(self->m_hDlgCurve);
@@ -415,7 +415,7 @@ internal partial class Module1
         /// <summary>
         /// Returns the message map from XYTextGetThisMessageMap; a is not read.
         /// </summary>
-        internal static unsafe AFX_MSGMAP* XYTextGetMessageMap([In] [Out] CXYTextWnd* self)
+        internal static unsafe AFX_MSGMAP* XYTextGetMessageMap(CXYTextWnd* self)
         {
           return XYTextGetThisMessageMap();
         }
@@ -424,7 +424,7 @@ internal partial class Module1
         /// <para>Objectives: Stores the new client rectangle, then calls XYTextCountLines and XYTextRedraw.</para>
         /// <para>Condition for Method: WM_SIZE fires whenever the window is resized.</para>
         /// </summary>
-        internal static unsafe void XYTextOnSize([In] [Out] CXYTextWnd* self, [In] uint nType, [In] int cx, [In] int cy)
+        internal static unsafe void XYTextOnSize(CXYTextWnd* self, uint nType, int cx, int cy)
         {
           Default((CWnd*)((ClogDialg*)self));
           // The client rectangle is written into the object at offset 116 after default handling
@@ -434,19 +434,19 @@ internal partial class Module1
           XYTextRedraw(self);
         }
 
-        internal static unsafe void mjd([In] [Out] std._Bool_struct* self)
+        internal static unsafe void mjd(std._Bool_struct* self)
         {
         }
 
         /// <summary>
         /// VtkObjectBaseOperatorNew and VtkObjectBaseOperatorDelete pair malloc with free, so a block from one must be released by the other.
         /// </summary>
-        internal static unsafe void* VtkObjectBaseOperatorNew([In] uint tSize)
+        internal static unsafe void* VtkObjectBaseOperatorNew(uint tSize)
         {
           return malloc(tSize);
         }
 
-        internal static unsafe void VtkObjectBaseOperatorDelete([In] void* p)
+        internal static unsafe void VtkObjectBaseOperatorDelete(void* p)
         {
           free(p);
         }
@@ -454,7 +454,7 @@ internal partial class Module1
         /// <summary>
         /// Passes both objects to vtkObjectBasePrint and returns os unchanged, so calls can be chained.
         /// </summary>
-        internal static unsafe std.ostream* VtkObjectBasePrintToStream([In] [Out] std.ostream* os, [In] [Out] vtkObjectBase* o)
+        internal static unsafe std.ostream* VtkObjectBasePrintToStream(std.ostream* os, vtkObjectBase* o)
         {
           vtkObjectBasePrint(o, os);
           return os;
@@ -463,7 +463,7 @@ internal partial class Module1
         /// <summary>
         /// a is not used; the result depends on name alone.
         /// </summary>
-        internal static unsafe int VtkObjectBaseIsA([In] [Out] vtkObjectBase* self, [In] [Out] sbyte* name)
+        internal static unsafe int VtkObjectBaseIsA(vtkObjectBase* self, sbyte* name)
         {
           return vtkObjectBaseIsTypeOf(name);
         }
@@ -472,7 +472,7 @@ internal partial class Module1
         /// Offset 4 is the field VtkObjectBaseRegisterInternal increments as the reference count, so this overwrites the
         /// count outright.
         /// </summary>
-        internal static unsafe void VtkObjectBaseSetReferenceCount([In] [Out] vtkObjectBase* self, [In] int b)
+        internal static unsafe void VtkObjectBaseSetReferenceCount(vtkObjectBase* self, int b)
         {
           *(int*)((byte*)self + 4) = b;
         }
@@ -480,7 +480,7 @@ internal partial class Module1
         /// <summary>
         /// <para>Description: Clears the list held at offset 80 and releases its storage.</para>
         /// </summary>
-        internal static unsafe void ListHolderDestructor([In] [Out] std.mv* self)
+        internal static unsafe void ListHolderDestructor(std.mv* self)
         {
           std.mv* p_List = (std.mv*)((byte*)self + 80);
           ListClear(p_List);
@@ -490,7 +490,7 @@ internal partial class Module1
         /// <summary>
         /// <para>Description: Increments the object's reference count, unless check is set and vtkGarbageCollectorTakeReference reports otherwise.</para>
         /// </summary>
-        internal static unsafe void VtkObjectBaseRegisterInternal([In] [Out] vtkObjectBase* self, [In] [Out] vtkObjectBase* __unnamed000, [In] int check)
+        internal static unsafe void VtkObjectBaseRegisterInternal(vtkObjectBase* self, vtkObjectBase* __unnamed000, int check)
         {
           // With check zero the count always goes up; otherwise a nonzero result from vtkGarbageCollectorTakeReference(self) skips
           // the increment.
@@ -500,7 +500,7 @@ internal partial class Module1
           }
         }
 
-        internal static unsafe void VtkObjectBaseReportReferences([In] [Out] vtkObjectBase* self, [In] [Out] vtkGarbageCollector* b)
+        internal static unsafe void VtkObjectBaseReportReferences(vtkObjectBase* self, vtkGarbageCollector* b)
         {
 
         }
@@ -509,7 +509,7 @@ internal partial class Module1
         /// TidyString resets a first, then AssignString writes _Count characters from _Ptr into it, and a is
         /// returned for chaining.
         /// </summary>
-        internal static unsafe std.fy* StringConstructor([In] [Out] std.fy* self, [In] [Out] sbyte* _Ptr, [In] uint _Count)
+        internal static unsafe std.fy* StringConstructor(std.fy* self, sbyte* _Ptr, uint _Count)
         {
           TidyString(self, false, 0u);
           AssignString(self, _Ptr, _Count);
@@ -520,7 +520,7 @@ internal partial class Module1
         /// <para>Description: Releases the buffer if it was allocated and resets the buffer pointers and state.</para>
         /// </summary>
         /// <param name="self"></param>
-        internal static unsafe void StringBufTidy([In] [Out] std.basic_stringbuf* self)
+        internal static unsafe void StringBufTidy(std.basic_stringbuf* self)
         {
           // Bit 0 of the state at offset 64 is set by StringBufInit at the end of a successful copy, so
           // memory is released here only when StringBufInit allocated it.
@@ -554,7 +554,7 @@ internal partial class Module1
         ///  <para>Description: Initializes the buffer with a copy of the given data.</para>
         ///  <para>Objectives: Copies _Count bytes from _Ptr into a new allocation and sets the get and put areas according to the state flags.</para>
         ///  </summary>
-        internal static unsafe void StringBufInit([In] [Out] std.basic_stringbuf* self, [In] sbyte* _Ptr, [In] uint _Count, [In] int _State)
+        internal static unsafe void StringBufInit(std.basic_stringbuf* self, sbyte* _Ptr, uint _Count, int _State)
         {
           *(int*)((byte*)self + 60) = 0;
           *(int*)((byte*)self + 64) = _State;
@@ -603,7 +603,7 @@ internal partial class Module1
         /// <summary>
         /// <para>Description: Converts open mode flags into the buffer's state flags.</para>
         /// </summary>
-        internal static unsafe int StringBufGetState([In] [Out] std.basic_stringbuf* self, [In] int _Mode)
+        internal static unsafe int StringBufGetState(std.basic_stringbuf* self, int _Mode)
         {
           // Maps open-mode bits to the state bits StringBufInit reads: no in (1) gives 4, no out (2) gives
           // 2, app (8) gives 8, and ate (4) gives 0x10. Example: in|out (3) gives 0, and out|ate
@@ -632,7 +632,7 @@ internal partial class Module1
           return num;
         }
 
-        internal static unsafe int VtkAbstractArrayGetNumberOfComponents([In] vtkAbstractArray* self)
+        internal static unsafe int VtkAbstractArrayGetNumberOfComponents(vtkAbstractArray* self)
         {
           return self->NumberOfComponents;
         }
@@ -662,7 +662,7 @@ internal partial class Module1
           return (double*)((byte*)self + 104);
         }
 
-        internal static unsafe void VtkLookupTableGetTableRange([In] [Out] vtkLookupTable* self, [In] [Out] double* data)
+        internal static unsafe void VtkLookupTableGetTableRange(vtkLookupTable* self, double* data)
         {
           int i = 0;
           // Copies the doubles at offsets 104 and 112 into data[0] and data[1].
@@ -678,9 +678,9 @@ internal partial class Module1
           return (double*)((byte*)self + 120);
         }
 
-        internal static unsafe void VtkLookupTableGetHueRange([In] [Out] vtkLookupTable* self,
-                                        [In] [Out] double* _arg1,
-                                        [In] [Out] double* _arg2)
+        internal static unsafe void VtkLookupTableGetHueRange(vtkLookupTable* self,
+                                        double* _arg1,
+                                        double* _arg2)
         {
           *_arg1 = *(double*)((byte*)self + 120);
           *_arg2 = *(double*)((byte*)self + 128);
@@ -691,9 +691,9 @@ internal partial class Module1
           return (double*)((byte*)self + 136);
         }
 
-        internal static unsafe void VtkLookupTableGetSaturationRange([In] [Out] vtkLookupTable* self,
-                                        [In] [Out] double* _arg1,
-                                        [In] [Out] double* _arg2)
+        internal static unsafe void VtkLookupTableGetSaturationRange(vtkLookupTable* self,
+                                        double* _arg1,
+                                        double* _arg2)
 
         {
           *_arg1 = *(double*)((byte*)self + 136);
@@ -705,9 +705,9 @@ internal partial class Module1
           return (double*)((byte*)self + 152);
         }
 
-        internal static unsafe void VtkLookupTableGetValueRange([In] [Out] vtkLookupTable* self,
-                                        [In] [Out] double* _arg1,
-                                        [In] [Out] double* _arg2)
+        internal static unsafe void VtkLookupTableGetValueRange(vtkLookupTable* self,
+                                        double* _arg1,
+                                        double* _arg2)
         {
           *_arg1 = *(double*)((byte*)self + 152);
           *_arg2 = *(double*)((byte*)self + 160);
@@ -718,9 +718,9 @@ internal partial class Module1
           return (double*)((byte*)self + 168);
         }
 
-        internal static unsafe void VtkLookupTableGetAlphaRange([In] [Out] vtkLookupTable* self,
-                                        [In] [Out] double* _arg1,
-                                        [In] [Out] double* _arg2)
+        internal static unsafe void VtkLookupTableGetAlphaRange(vtkLookupTable* self,
+                                        double* _arg1,
+                                        double* _arg2)
         {
           *_arg1 = *(double*)((byte*)self + 168);
           *_arg2 = *(double*)((byte*)self + 176);
@@ -731,11 +731,11 @@ internal partial class Module1
           return (double*)((byte*)self + 184);
         }
 
-        internal static unsafe void VtkLookupTableGetNanColor([In] [Out] vtkLookupTable* self, 
-                                        [In] [Out] double* _arg1, 
-                                        [In] [Out] double* _arg2, 
-                                        [In] [Out] double* _arg3, 
-                                        [In] [Out] double* _arg4)
+        internal static unsafe void VtkLookupTableGetNanColor(vtkLookupTable* self, 
+                                        double* _arg1, 
+                                        double* _arg2, 
+                                        double* _arg3, 
+                                        double* _arg4)
         {
           *_arg1 = *(double*)((byte*)self + 184);
           *_arg2 = *(double*)((byte*)self + 192);
@@ -770,8 +770,8 @@ internal partial class Module1
         /// <para>Description: Computes the base-10 logarithm of both ends of a range.</para>
         /// <para>Objectives: A zero endpoint is first nudged towards the other endpoint so that both ends have the same sign.</para>
         /// </summary>
-        internal static unsafe void vtkLookupTableLogRange([In] [Out] double* range,
-                                                         [In] [Out] double* logRange)
+        internal static unsafe void vtkLookupTableLogRange(double* range,
+                                                         double* logRange)
         {
           double num;
           double num2 = *range;
@@ -815,8 +815,8 @@ internal partial class Module1
           }
         }
 
-        internal static unsafe double vtkApplyLogScale([In] double v,  [In] [Out] double* range,
-                                                                      [In] [Out] double* logRange)
+        internal static unsafe double vtkApplyLogScale(double v,  double* range,
+                                                                      double* logRange)
         {
           // A negative range[0] selects the negative-range rules, where a negative v maps to
           // log10(-v).
@@ -842,10 +842,10 @@ internal partial class Module1
           // -5 and 2 for v = 100.
           return (*range < *(double*)((byte*)range + 8)) ? *logRange : *(double*)((byte*)logRange + 8);
         }
-        internal static unsafe byte* vtkLinearLookupMain([In] double v,  [In] [Out] byte* table,
-                                                                       [In] double maxIndex,
-                                                                       [In] double shift,
-                                                                       [In] double scale)
+        internal static unsafe byte* vtkLinearLookupMain(double v,  byte* table,
+                                                                       double maxIndex,
+                                                                       double shift,
+                                                                       double scale)
         {
           // The index is (v + shift) * scale, clamped to 0..maxIndex. A NaN product fails both
           // comparisons and ends up as index 0.
@@ -876,11 +876,11 @@ internal partial class Module1
           return table + (int)((uint)num3 * 4u);
         }
 
-        internal static unsafe byte* vtkLinearLookup([In] double v,  [In] [Out] byte* table,
-                                                                       [In] double maxIndex,
-                                                                       [In] double shift,
-                                                                       [In] double scale,
-                                                                       [In] [Out] byte* nanColor)
+        internal static unsafe byte* vtkLinearLookup(double v,  byte* table,
+                                                                       double maxIndex,
+                                                                       double shift,
+                                                                       double scale,
+                                                                       byte* nanColor)
         {
           // NaN is caught here because the main routine would send it to entry 0; nanColor is
           // returned as given.
@@ -892,11 +892,11 @@ internal partial class Module1
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* vtkLinearLookup([In] float v,  [In] [Out] byte* table,
-                                                                       [In] double maxIndex,
-                                                                       [In] double shift,
-                                                                       [In] double scale,
-                                                                       [In] [Out] byte* nanColor)
+        internal static unsafe byte* vtkLinearLookup(float v,  byte* table,
+                                                                       double maxIndex,
+                                                                       double shift,
+                                                                       double scale,
+                                                                       byte* nanColor)
         {
           // The float is widened to double, so float and double values take the same path.
           return vtkLinearLookup((double)v, table, maxIndex, shift, scale, nanColor);
@@ -913,76 +913,76 @@ internal partial class Module1
         }
 
         // The following methods map a value of each numeric type through vtkLinearLookupMain
-        internal static unsafe byte* vtkLinearLookup([In] byte v, [In] [Out] byte* table,
-                                                    [In] double maxIndex,
-                                                    [In] double shift,
-                                                    [In] double scale,
-                                                    [In] [Out] [Optional] byte* __unnamed005)
+        internal static unsafe byte* vtkLinearLookup(byte v, byte* table,
+                                                    double maxIndex,
+                                                    double shift,
+                                                    double scale,
+                                                    [Optional] byte* __unnamed005)
         {
           // Integer values cannot be NaN, so these variants call the main routine directly and
           // never read the last parameter; each v is converted to double on the way.
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* vtkLinearLookup([In] long v, [In] [Out] byte* table,
-                                                      [In] double maxIndex,
-                                                      [In] double shift,
-                                                      [In] double scale,
-                                                      [In] [Out] [Optional] byte* __unnamed005)
+        internal static unsafe byte* vtkLinearLookup(long v, byte* table,
+                                                      double maxIndex,
+                                                      double shift,
+                                                      double scale,
+                                                      [Optional] byte* __unnamed005)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* vtkLinearLookup([In] ulong v, [In] [Out] byte* table,
-                                                       [In] double maxIndex,
-                                                       [In] double shift,
-                                                       [In] double scale,
-                                                       [In] [Out] [Optional] byte* __unnamed005)
+        internal static unsafe byte* vtkLinearLookup(ulong v, byte* table,
+                                                       double maxIndex,
+                                                       double shift,
+                                                       double scale,
+                                                       [Optional] byte* __unnamed005)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* vtkLinearLookup([In] int v, [In] [Out] byte* table,
-                                                     [In] double maxIndex,
-                                                     [In] double shift,
-                                                     [In] double scale,
-                                                     [In] [Out] [Optional] byte* __unnamed005)
+        internal static unsafe byte* vtkLinearLookup(int v, byte* table,
+                                                     double maxIndex,
+                                                     double shift,
+                                                     double scale,
+                                                     [Optional] byte* __unnamed005)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* vtkLinearLookup([In] uint v, [In] [Out] byte* table,
-                                                      [In] double maxIndex,
-                                                      [In] double shift,
-                                                      [In] double scale,
-                                                      [In] [Out] [Optional] byte* __unnamed005)
+        internal static unsafe byte* vtkLinearLookup(uint v, byte* table,
+                                                      double maxIndex,
+                                                      double shift,
+                                                      double scale,
+                                                      [Optional] byte* __unnamed005)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* vtkLinearLookup([In] short v, [In] [Out] byte* table,
-                                                       [In] double maxIndex,
-                                                       [In] double shift,
-                                                       [In] double scale,
-                                                       [In] [Out] [Optional] byte* __unnamed005)
+        internal static unsafe byte* vtkLinearLookup(short v, byte* table,
+                                                       double maxIndex,
+                                                       double shift,
+                                                       double scale,
+                                                       [Optional] byte* __unnamed005)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* vtkLinearLookup([In] ushort v, [In] [Out] byte* table,
-                                                        [In] double maxIndex,
-                                                        [In] double shift,
-                                                        [In] double scale,
-                                                        [In] [Out] [Optional] byte* __unnamed005)
+        internal static unsafe byte* vtkLinearLookup(ushort v, byte* table,
+                                                        double maxIndex,
+                                                        double shift,
+                                                        double scale,
+                                                        [Optional] byte* __unnamed005)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
-        internal static unsafe byte* vtkLinearLookup([In] sbyte v, [In] [Out] byte* table,
-                                                       [In] double maxIndex,
-                                                       [In] double shift,
-                                                       [In] double scale,
-                                                       [In] [Out] [Optional] byte* __unnamed005)
+        internal static unsafe byte* vtkLinearLookup(sbyte v, byte* table,
+                                                       double maxIndex,
+                                                       double shift,
+                                                       double scale,
+                                                       [Optional] byte* __unnamed005)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
@@ -996,17 +996,17 @@ internal partial class Module1
         /// <summary>
         /// a is not used; the result is a new object from mop.
         /// </summary>
-        internal static unsafe vtkObjectBase* VtkObjectNewInstanceInternal([In] vtkObject* self)
+        internal static unsafe vtkObjectBase* VtkObjectNewInstanceInternal(vtkObject* self)
         {
           return (vtkObjectBase *)VtkObjectNew();
         }
 
-        internal static unsafe void* VtkObjectOperatorNew([In] uint tSize)
+        internal static unsafe void* VtkObjectOperatorNew(uint tSize)
         {
           return malloc(tSize);
         }
 
-        internal static unsafe void VtkObjectOperatorDelete([In] void* p)
+        internal static unsafe void VtkObjectOperatorDelete(void* p)
         {
           free(p);
         }
@@ -1036,7 +1036,7 @@ internal partial class Module1
         /// Starts the helper with an empty observer list at +12 and 1 in the int at +16. VtkSubjectHelperRemoveObserver and
         /// VtkSubjectHelperRemoveObservers set +0 to 1 after each removal pass, and VtkSubjectHelperDestructor clears +4 and +8.
         /// </summary>
-        internal static unsafe vtkSubjectHelper* VtkSubjectHelperConstructor([In] [Out] vtkSubjectHelper* self)
+        internal static unsafe vtkSubjectHelper* VtkSubjectHelperConstructor(vtkSubjectHelper* self)
         {
           *(int*)self = 0;
           *(int*)((byte*)self + 4) = 0;
@@ -1115,7 +1115,7 @@ internal partial class Module1
         /// Frees every observer in the list, then zeroes the head and also +4 and +8. VtkSubjectHelperRemoveAllObservers does the
         /// same walk but clears only the head.
         /// </summary>
-        internal static unsafe void VtkSubjectHelperDestructor([In] [Out] vtkSubjectHelper* self)
+        internal static unsafe void VtkSubjectHelperDestructor(vtkSubjectHelper* self)
         {
           // Each next link is read before vtkObserverDestructor and delete run, because the node cannot be read
           // after it is freed.
@@ -1142,7 +1142,7 @@ internal partial class Module1
         /// <para>Description: Destroys the observer and frees its storage when bit 0 of b is set.</para> 
         /// </summary>
         /// <returns>Returns a pointer to the same memory that was passed in.</returns>
-        internal static unsafe void* VtkObserverDeletingDestructor([In] [Out] vtkObserver* self, [In] uint b)
+        internal static unsafe void* VtkObserverDeletingDestructor(vtkObserver* self, uint b)
         {
           // vtkObserverDestructor runs in every case, but delete runs only when bit 0 of b is set; VtkSubjectHelperRemoveObserver and VtkSubjectHelperRemoveObservers pass
           // 1 and ignore the returned pointer.
@@ -1159,7 +1159,7 @@ internal partial class Module1
         /// Unlinks and frees every observer whose tag equals tag, not just the first. ptr2 tracks
         /// the last node kept, so its link can skip over each removed one.
         /// </summary>
-        internal static unsafe void VtkSubjectHelperRemoveObserver([In] [Out] vtkSubjectHelper* self, [In] uint tag)
+        internal static unsafe void VtkSubjectHelperRemoveObserver(vtkSubjectHelper* self, uint tag)
         {
           vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
           // Offset 0 of the helper is set to 1 after the scan, even when nothing matched.
@@ -1206,7 +1206,7 @@ internal partial class Module1
         /// Same unlink walk as VtkSubjectHelperRemoveObserver, but a node is removed only when its event id at +4 equals event
         /// and its command at +0 equals cmd. It also sets +0 of the helper to 1 afterwards.
         /// </summary>
-        internal static unsafe void VtkSubjectHelperRemoveObservers([In] [Out] vtkSubjectHelper* self, [In] uint @event, [In] vtkCommand* cmd)
+        internal static unsafe void VtkSubjectHelperRemoveObservers(vtkSubjectHelper* self, uint @event, vtkCommand* cmd)
         {
           vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
           vtkObserver* ptr2 = null;
@@ -1244,7 +1244,7 @@ internal partial class Module1
           *(int*)self = 1;
         }
 
-        internal static unsafe void VtkSubjectHelperRemoveAllObservers([In] [Out] vtkSubjectHelper* self)
+        internal static unsafe void VtkSubjectHelperRemoveAllObservers(vtkSubjectHelper* self)
         {
           vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
           if (ptr != null)
@@ -1268,7 +1268,7 @@ internal partial class Module1
         /// as vtkCommand::AnyEvent, so an any-event observer makes every query true. An empty list
         /// gives 0.
         /// </summary>
-        internal static unsafe int VtkSubjectHelperHasObserver([In] vtkSubjectHelper* self, [In] uint @event)
+        internal static unsafe int VtkSubjectHelperHasObserver(vtkSubjectHelper* self, uint @event)
         {
           vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
           if (ptr != null)
@@ -1294,7 +1294,7 @@ internal partial class Module1
           return 0;
         }
 
-        internal static unsafe void mpj([In] [Out] std.nl* self)
+        internal static unsafe void mpj(std.nl* self)
         {
           mpy((std.nm *)self);
         }
@@ -1303,7 +1303,7 @@ internal partial class Module1
         /// Returns the tag of the first observer whose command equals b, or 0 if there is none; a
         /// stored tag of 0 therefore reads the same as no match.
         /// </summary>
-        internal static unsafe uint VtkSubjectHelperGetTag([In] vtkSubjectHelper* self, [In] vtkCommand* b)
+        internal static unsafe uint VtkSubjectHelperGetTag(vtkSubjectHelper* self, vtkCommand* b)
         {
           vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
           if (ptr != null)
@@ -1327,10 +1327,10 @@ internal partial class Module1
         /// The helper at offset 20 is created on first use, so an object that never gets an
         /// observer never allocates one.
         /// </summary>
-        internal static unsafe uint VtkObjectAddObserver([In] [Out] vtkObject* self, 
-                                        [In] uint @event, 
-                                        [In] vtkCommand* __unnamed001, 
-                                        [In] float priority)
+        internal static unsafe uint VtkObjectAddObserver(vtkObject* self, 
+                                        uint @event, 
+                                        vtkCommand* __unnamed001, 
+                                        float priority)
         {
           if (*(int*)((byte*)self + 20) == 0)
           {
@@ -1373,7 +1373,7 @@ internal partial class Module1
         /// </summary>
         /// <param name="self"></param>
         /// <param name="tag"></param>
-        internal static unsafe void VtkObjectRemoveObserver([In] [Out] vtkObject* self, [In] uint tag)
+        internal static unsafe void VtkObjectRemoveObserver(vtkObject* self, uint tag)
         {
           uint num = (uint)(*(int*)((byte*)self + 20));
           // Without a helper there is nothing to remove, so the call does nothing.
@@ -1388,7 +1388,7 @@ internal partial class Module1
         /// </summary>
         /// <param name="self"></param>
         /// <param name="b"></param>
-        internal static unsafe void VtkObjectRemoveObserver([In] [Out] vtkObject* self, [In] vtkCommand* b)
+        internal static unsafe void VtkObjectRemoveObserver(vtkObject* self, vtkCommand* b)
         {
           uint num = (uint)(*(int*)((byte*)self + 20));
           if (num != 0)
@@ -1414,9 +1414,9 @@ internal partial class Module1
           }
         }
 
-        internal static unsafe void VtkObjectRemoveObservers([In] [Out] vtkObject* self, 
-                                        [In] uint @event, 
-                                        [In] [Out] vtkCommand* __unnamed001)
+        internal static unsafe void VtkObjectRemoveObservers(vtkObject* self, 
+                                        uint @event, 
+                                        vtkCommand* __unnamed001)
         {
           uint num = (uint)(*(int*)((byte*)self + 20));
           if (num != 0)
@@ -1428,7 +1428,7 @@ internal partial class Module1
         /// <summary>
         /// <para>Description: Removes all observers.</para>
         /// </summary>
-        internal static unsafe void VtkObjectRemoveAllObservers([In] [Out] vtkObject* self)
+        internal static unsafe void VtkObjectRemoveAllObservers(vtkObject* self)
         {
           // VtkSubjectHelperRemoveAllObservers frees the observers, but the helper itself stays attached at offset 20.
           uint num = (uint)(*(int*)((byte*)self + 20));
@@ -1438,7 +1438,7 @@ internal partial class Module1
           }
         }
 
-        internal static unsafe int VtkObjectInvokeEvent([In] vtkObject* self, [In] uint @event, [In] [Out] void* callData)
+        internal static unsafe int VtkObjectInvokeEvent(vtkObject* self, uint @event, void* callData)
         {
           // An object without a helper has no observers, so nothing is invoked and 0 is returned;
           // otherwise vtkSubjectHelperInvokeEvent receives a itself as the caller.
