@@ -12,7 +12,7 @@ internal partial class Module1
 {
 	/// <summary>
 	/// Narrows each 32-bit unsigned component to one byte. The input moves through a pointer that
-	/// steps 4 bytes per component, while the output is addressed by the component index num within
+	/// steps 4 bytes per component, while the output is addressed by index, the component index within
 	/// the current row.
 	/// </summary>
 	internal static unsafe void CopyUInt32ToByte(uint* input, byte* output, int numTuples, int nComp)
@@ -21,95 +21,95 @@ internal partial class Module1
 		// do-while below would run once even for a zero count.
 		if (0 < numTuples)
 		{
-			int num;
-			uint* ptr;
-			int num2;
-			uint* ptr2 = input;
+			int index;
+			uint* src;
+			int rowsLeft;
+			uint* srcStart = input;
 			// Bytes per input row: with nComp = 3 this is 12, so after each row the input moves 12
 			// bytes, just past the three components the inner loop read.
-			int num3 = nComp * 4;
-			byte* ptr3 = output;
-			uint* ptr4 = ptr2;
-			num2 = numTuples;
+			int srcStride = nComp * 4;
+			byte* dstRow = output;
+			uint* srcRow = srcStart;
+			rowsLeft = numTuples;
 			do
 			{
-				// num restarts at 0 for every row because it indexes the output from the row start
-				// ptr3, not from the start of the buffer.
-				num = 0;
+				// index restarts at 0 for every row because it indexes the output from the row start
+				// dstRow, not from the start of the buffer.
+				index = 0;
 				// When nComp is 0 the inner loop is skipped and both pointers advance by zero
 				// bytes, so nothing is written.
 				if (0 < nComp)
 				{
-					ptr = ptr4;
+					src = srcRow;
 					do
 					{
 						// The value is read through an int pointer and cast to byte, keeping only
 						// the low 8 bits: 300 (0x12C) becomes 44 (0x2C), and 4294967295 becomes
 						// 255.
-						ptr3[num] = (byte)(*(int*)ptr);
-						num = num + 1;
-						ptr = (uint*)((nint)unchecked((long)ptr) + 4L);
+						dstRow[index] = (byte)(*(int*)src);
+						index = index + 1;
+						src = (uint*)((nint)unchecked((long)src) + 4L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				// The row step starts from ptr4 rather than from ptr, but both give the same
-				// address because the inner loop already moved ptr by 4 * nComp bytes.
-				ptr4 = (uint*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
+				// The row step starts from srcRow rather than from src, but both give the same
+				// address because the inner loop already moved src by 4 * nComp bytes.
+				srcRow = (uint*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
 				// The output advances by nComp bytes, one byte per component, which keeps the rows
 				// of both buffers in step.
-				ptr3 += nComp;
-				num2--;
+				dstRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
 	/// <summary>
 	/// Widens each signed 16-bit component to double, and every short is represented exactly, so
-	/// -32768 becomes -32768.0. Two row pointers, ptr3 for input and ptr4 for output, each advance
+	/// -32768 becomes -32768.0. Two row pointers, srcRow for input and dstRow for output, each advance
 	/// by their own row size in bytes.
 	/// </summary>
 	internal static unsafe void CopyInt16ToDouble(short* input, double* output, int numTuples, int nComp)
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			double* ptr2;
+			int componentsLeft;
+			short* src;
+			double* dst;
 			// Row sizes in bytes: for nComp = 4 the input row is 8 bytes and the output row is 32
 			// bytes.
-			int num2 = nComp * 2;
-			int num3 = nComp * 8;
-			short* ptr3 = input;
-			double* ptr4 = output;
-			int num4 = numTuples;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 8;
+			short* srcRow = input;
+			double* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					// ptr and ptr2 are working copies, so the row start pointers stay fixed during
-					// the inner loop, which counts num down from nComp.
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					// src and dst are working copies, so the row start pointers stay fixed during
+					// the inner loop, which counts componentsLeft down from nComp.
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					// The implicit short to double conversion in the loop body sign-extends, so
 					// the stored value equals the source value.
 					do
 					{
-						*ptr2 = *ptr;
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (double*)((nint)unchecked((long)ptr2) + 8L);
-						num--;
+						*dst = *src;
+						src = (short*)((nint)unchecked((long)src) + 2L);
+						dst = (double*)((nint)unchecked((long)dst) + 8L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				// After the inner loop, both row pointers move by whole rows and land where ptr2
-				// and ptr already ended, so tuples are read and written contiguously.
-				ptr4 = (double*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (short*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				// After the inner loop, both row pointers move by whole rows and land where dst
+				// and src already ended, so tuples are read and written contiguously.
+				dstRow = (double*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (short*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -121,37 +121,37 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			float* ptr2;
-			int num2 = nComp * 2;
+			int componentsLeft;
+			short* src;
+			float* dst;
+			int srcStride = nComp * 2;
 			// A float is 4 bytes, so with nComp = 2 input rows are 4 bytes apart and output rows
 			// are 8 bytes apart.
-			int num3 = nComp * 4;
-			short* ptr3 = input;
-			float* ptr4 = output;
-			int num4 = numTuples;
+			int dstStride = nComp * 4;
+			short* srcRow = input;
+			float* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr2 = *ptr;
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (float*)((nint)unchecked((long)ptr2) + 4L);
-						num--;
+						*dst = *src;
+						src = (short*)((nint)unchecked((long)src) + 2L);
+						dst = (float*)((nint)unchecked((long)dst) + 4L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (float*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (short*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (float*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (short*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -163,37 +163,37 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			long* ptr2;
-			int num2 = nComp * 2;
+			int componentsLeft;
+			short* src;
+			long* dst;
+			int srcStride = nComp * 2;
 			// The output row is nComp * 8 bytes. Both strides must match their element widths, or
 			// rows in the two buffers would drift apart.
-			int num3 = nComp * 8;
-			short* ptr3 = input;
-			long* ptr4 = output;
-			int num4 = numTuples;
+			int dstStride = nComp * 8;
+			short* srcRow = input;
+			long* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr2 = *ptr;
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (long*)((nint)unchecked((long)ptr2) + 8L);
-						num--;
+						*dst = *src;
+						src = (short*)((nint)unchecked((long)src) + 2L);
+						dst = (long*)((nint)unchecked((long)dst) + 8L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (long*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (short*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (long*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (short*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -205,37 +205,37 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			ulong* ptr2;
-			int num2 = nComp * 2;
-			int num3 = nComp * 8;
-			short* ptr3 = input;
-			ulong* ptr4 = output;
-			int num4 = numTuples;
+			int componentsLeft;
+			short* src;
+			ulong* dst;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 8;
+			short* srcRow = input;
+			ulong* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					// The loop body converts short to long before the store, so -1 reads back as
 					// 18446744073709551615 from the ulong slot, while 5 stays 5.
 					do
 					{
-						*(long*)ptr2 = *ptr;
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (ulong*)((nint)unchecked((long)ptr2) + 8L);
-						num--;
+						*(long*)dst = *src;
+						src = (short*)((nint)unchecked((long)src) + 2L);
+						dst = (ulong*)((nint)unchecked((long)dst) + 8L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (ulong*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (short*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (ulong*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (short*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -247,35 +247,35 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			int* ptr2;
-			int num2 = nComp * 2;
-			int num3 = nComp * 4;
-			short* ptr3 = input;
-			int* ptr4 = output;
-			int num4 = numTuples;
+			int componentsLeft;
+			short* src;
+			int* dst;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 4;
+			short* srcRow = input;
+			int* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr2 = *ptr;
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (int*)((nint)unchecked((long)ptr2) + 4L);
-						num--;
+						*dst = *src;
+						src = (short*)((nint)unchecked((long)src) + 2L);
+						dst = (int*)((nint)unchecked((long)dst) + 4L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (int*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (short*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (int*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (short*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -287,35 +287,35 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			int* ptr2;
-			int num2 = nComp * 2;
-			int num3 = nComp * 4;
-			short* ptr3 = input;
-			int* ptr4 = output;
-			int num4 = numTuples;
+			int componentsLeft;
+			short* src;
+			int* dst;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 4;
+			short* srcRow = input;
+			int* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr2 = *ptr;
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (int*)((nint)unchecked((long)ptr2) + 4L);
-						num--;
+						*dst = *src;
+						src = (short*)((nint)unchecked((long)src) + 2L);
+						dst = (int*)((nint)unchecked((long)dst) + 4L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (int*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (short*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (int*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (short*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -327,35 +327,35 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			uint* ptr2;
-			int num2 = nComp * 2;
-			int num3 = nComp * 4;
-			short* ptr3 = input;
-			uint* ptr4 = output;
-			int num4 = numTuples;
+			int componentsLeft;
+			short* src;
+			uint* dst;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 4;
+			short* srcRow = input;
+			uint* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*(int*)ptr2 = *ptr;
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (uint*)((nint)unchecked((long)ptr2) + 4L);
-						num--;
+						*(int*)dst = *src;
+						src = (short*)((nint)unchecked((long)src) + 2L);
+						dst = (uint*)((nint)unchecked((long)dst) + 4L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (uint*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (short*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (uint*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (short*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -367,35 +367,35 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			uint* ptr2;
-			int num2 = nComp * 2;
-			int num3 = nComp * 4;
-			short* ptr3 = input;
-			uint* ptr4 = output;
-			int num4 = numTuples;
+			int componentsLeft;
+			short* src;
+			uint* dst;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 4;
+			short* srcRow = input;
+			uint* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*(int*)ptr2 = *ptr;
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (uint*)((nint)unchecked((long)ptr2) + 4L);
-						num--;
+						*(int*)dst = *src;
+						src = (short*)((nint)unchecked((long)src) + 2L);
+						dst = (uint*)((nint)unchecked((long)dst) + 4L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (uint*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (short*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (uint*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (short*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -407,38 +407,38 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			int num2;
-			short* ptr2 = output;
-			int num3 = nComp * 2;
+			int componentsLeft;
+			short* dst;
+			int rowsLeft;
+			short* dstRow = output;
+			int dstStride = nComp * 2;
 			// Byte distance from output to input, kept as an int. With input at 0x1000 and output
 			// at 0x2000 this is -4096, so the output slot at 0x2004 reads the input element at
 			// 0x1004.
-			int num4 = (int)unchecked((long)input - (long)output);
-			num2 = numTuples;
+			int srcOffset = (int)unchecked((long)input - (long)output);
+			rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr = ptr2;
-					num = nComp;
-					// The body reads the short at ptr plus num4 bytes and stores it at ptr, so
+					dst = dstRow;
+					componentsLeft = nComp;
+					// The body reads the short at dst plus srcOffset bytes and stores it at dst, so
 					// input and output advance together with a single 2-byte step.
 					do
 					{
-						*ptr = *(short*)(num4 + unchecked((long)ptr));
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
-						num--;
+						*dst = *(short*)(srcOffset + unchecked((long)dst));
+						dst = (short*)((nint)unchecked((long)dst) + 2L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
 				// Only the output row start needs to advance, because each read derives the input
-				// position from it through num4.
-				ptr2 = (short*)((ulong)(nint)ptr2 + (ulong)unchecked((long)num3));
-				num2--;
+				// position from it through srcOffset.
+				dstRow = (short*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -450,33 +450,33 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			int num2;
-			ushort* ptr2 = output;
-			int num3 = nComp * 2;
+			int componentsLeft;
+			ushort* dst;
+			int rowsLeft;
+			ushort* dstRow = output;
+			int dstStride = nComp * 2;
 			// Input address minus output address in bytes; adding it to each output position
 			// locates the source short.
-			int num4 = (int)unchecked((long)input - (long)output);
-			num2 = numTuples;
+			int srcOffset = (int)unchecked((long)input - (long)output);
+			rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr = ptr2;
-					num = nComp;
+					dst = dstRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr = (ushort)(*(short*)(num4 + unchecked((long)ptr)));
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
-						num--;
+						*dst = (ushort)(*(short*)(srcOffset + unchecked((long)dst)));
+						dst = (ushort*)((nint)unchecked((long)dst) + 2L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr2 = (ushort*)((ulong)(nint)ptr2 + (ulong)unchecked((long)num3));
-				num2--;
+				dstRow = (ushort*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -488,37 +488,37 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			int num2;
-			short* ptr2 = input;
+			int index;
+			short* src;
+			int rowsLeft;
+			short* srcStart = input;
 			// Bytes per input row. The output row is nComp bytes, so for nComp = 3 the input moves
 			// 6 bytes per row while the output moves 3.
-			int num3 = nComp * 2;
-			sbyte* ptr3 = output;
-			short* ptr4 = ptr2;
-			num2 = numTuples;
+			int srcStride = nComp * 2;
+			sbyte* dstRow = output;
+			short* srcRow = srcStart;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr4;
+					src = srcRow;
 					do
 					{
-						// ptr3[num] indexes the byte within the current output row, while ptr
+						// dstRow[index] indexes the byte within the current output row, while src
 						// walks the source shorts two bytes at a time.
-						ptr3[num] = (sbyte)(*ptr);
-						num = num + 1;
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
+						dstRow[index] = (sbyte)(*src);
+						index = index + 1;
+						src = (short*)((nint)unchecked((long)src) + 2L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr4 = (short*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 += nComp;
-				num2--;
+				srcRow = (short*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				dstRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -530,35 +530,35 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			int num2;
-			short* ptr2 = input;
-			int num3 = nComp * 2;
-			sbyte* ptr3 = output;
-			short* ptr4 = ptr2;
-			num2 = numTuples;
+			int index;
+			short* src;
+			int rowsLeft;
+			short* srcStart = input;
+			int srcStride = nComp * 2;
+			sbyte* dstRow = output;
+			short* srcRow = srcStart;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr4;
+					src = srcRow;
 					do
 					{
-						ptr3[num] = (sbyte)(*ptr);
-						num = num + 1;
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
+						dstRow[index] = (sbyte)(*src);
+						index = index + 1;
+						src = (short*)((nint)unchecked((long)src) + 2L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
 				// Both buffers move forward one row together, the input by nComp * 2 bytes and the
 				// output by nComp bytes.
-				ptr4 = (short*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 += nComp;
-				num2--;
+				srcRow = (short*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				dstRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -570,35 +570,35 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			int num2;
-			short* ptr2 = input;
-			int num3 = nComp * 2;
-			byte* ptr3 = output;
-			short* ptr4 = ptr2;
-			num2 = numTuples;
+			int index;
+			short* src;
+			int rowsLeft;
+			short* srcStart = input;
+			int srcStride = nComp * 2;
+			byte* dstRow = output;
+			short* srcRow = srcStart;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr4;
+					src = srcRow;
 					do
 					{
 						// The cast from short to byte wraps rather than clamps, so values outside
 						// 0 to 255 are reduced modulo 256.
-						ptr3[num] = (byte)(*ptr);
-						num = num + 1;
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
+						dstRow[index] = (byte)(*src);
+						index = index + 1;
+						src = (short*)((nint)unchecked((long)src) + 2L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr4 = (short*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 += nComp;
-				num2--;
+				srcRow = (short*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				dstRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -609,37 +609,37 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			double* ptr2;
+			int componentsLeft;
+			ushort* src;
+			double* dst;
 			// The strides are 2 and 8 bytes per component, so with nComp = 3 rows are 6 and 24
 			// bytes apart.
-			int num2 = nComp * 2;
-			int num3 = nComp * 8;
-			ushort* ptr3 = input;
-			double* ptr4 = output;
-			int num4 = numTuples;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 8;
+			ushort* srcRow = input;
+			double* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr2 = *ptr;
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (double*)((nint)unchecked((long)ptr2) + 8L);
-						num--;
+						*dst = *src;
+						src = (ushort*)((nint)unchecked((long)src) + 2L);
+						dst = (double*)((nint)unchecked((long)dst) + 8L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (double*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (ushort*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (double*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (ushort*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -651,35 +651,35 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			float* ptr2;
-			int num2 = nComp * 2;
-			int num3 = nComp * 4;
-			ushort* ptr3 = input;
-			float* ptr4 = output;
-			int num4 = numTuples;
+			int componentsLeft;
+			ushort* src;
+			float* dst;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 4;
+			ushort* srcRow = input;
+			float* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr2 = *ptr;
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (float*)((nint)unchecked((long)ptr2) + 4L);
-						num--;
+						*dst = *src;
+						src = (ushort*)((nint)unchecked((long)src) + 2L);
+						dst = (float*)((nint)unchecked((long)dst) + 4L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (float*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (ushort*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (float*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (ushort*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -691,37 +691,37 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			long* ptr2;
-			int num2 = nComp * 2;
-			int num3 = nComp * 8;
-			ushort* ptr3 = input;
-			long* ptr4 = output;
-			int num4 = numTuples;
+			int componentsLeft;
+			ushort* src;
+			long* dst;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 8;
+			ushort* srcRow = input;
+			long* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					// The loop body zero-extends the ushort before the store, so the upper 48 bits
 					// of each slot are always zero.
 					do
 					{
-						*(ulong*)ptr2 = *ptr;
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (long*)((nint)unchecked((long)ptr2) + 8L);
-						num--;
+						*(ulong*)dst = *src;
+						src = (ushort*)((nint)unchecked((long)src) + 2L);
+						dst = (long*)((nint)unchecked((long)dst) + 8L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (long*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (ushort*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (long*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (ushort*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -733,37 +733,37 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			ulong* ptr2;
-			int num2 = nComp * 2;
-			int num3 = nComp * 8;
-			ushort* ptr3 = input;
-			ulong* ptr4 = output;
-			int num4 = numTuples;
+			int componentsLeft;
+			ushort* src;
+			ulong* dst;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 8;
+			ushort* srcRow = input;
+			ulong* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr2 = *ptr;
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (ulong*)((nint)unchecked((long)ptr2) + 8L);
-						num--;
+						*dst = *src;
+						src = (ushort*)((nint)unchecked((long)src) + 2L);
+						dst = (ulong*)((nint)unchecked((long)dst) + 8L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
 				// Per row, the output advances by nComp * 8 bytes and the input by nComp * 2; for
 				// one component that is 8 bytes and 2 bytes.
-				ptr4 = (ulong*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (ushort*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (ulong*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (ushort*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -775,35 +775,35 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			int* ptr2;
-			int num2 = nComp * 2;
-			int num3 = nComp * 4;
-			ushort* ptr3 = input;
-			int* ptr4 = output;
-			int num4 = numTuples;
+			int componentsLeft;
+			ushort* src;
+			int* dst;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 4;
+			ushort* srcRow = input;
+			int* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr2 = *ptr;
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (int*)((nint)unchecked((long)ptr2) + 4L);
-						num--;
+						*dst = *src;
+						src = (ushort*)((nint)unchecked((long)src) + 2L);
+						dst = (int*)((nint)unchecked((long)dst) + 4L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (int*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (ushort*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (int*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (ushort*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -815,35 +815,35 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			int* ptr2;
-			int num2 = nComp * 2;
-			int num3 = nComp * 4;
-			ushort* ptr3 = input;
-			int* ptr4 = output;
-			int num4 = numTuples;
+			int componentsLeft;
+			ushort* src;
+			int* dst;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 4;
+			ushort* srcRow = input;
+			int* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr2 = *ptr;
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (int*)((nint)unchecked((long)ptr2) + 4L);
-						num--;
+						*dst = *src;
+						src = (ushort*)((nint)unchecked((long)src) + 2L);
+						dst = (int*)((nint)unchecked((long)dst) + 4L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (int*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (ushort*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (int*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (ushort*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -856,35 +856,35 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			uint* ptr2;
-			int num2 = nComp * 2;
-			int num3 = nComp * 4;
-			ushort* ptr3 = input;
-			uint* ptr4 = output;
-			int num4 = numTuples;
+			int componentsLeft;
+			ushort* src;
+			uint* dst;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 4;
+			ushort* srcRow = input;
+			uint* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*(int*)ptr2 = *ptr;
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (uint*)((nint)unchecked((long)ptr2) + 4L);
-						num--;
+						*(int*)dst = *src;
+						src = (ushort*)((nint)unchecked((long)src) + 2L);
+						dst = (uint*)((nint)unchecked((long)dst) + 4L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (uint*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (ushort*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (uint*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (ushort*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -896,35 +896,35 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			uint* ptr2;
-			int num2 = nComp * 2;
-			int num3 = nComp * 4;
-			ushort* ptr3 = input;
-			uint* ptr4 = output;
-			int num4 = numTuples;
+			int componentsLeft;
+			ushort* src;
+			uint* dst;
+			int srcStride = nComp * 2;
+			int dstStride = nComp * 4;
+			ushort* srcRow = input;
+			uint* dstRow = output;
+			int rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr2 = ptr4;
-					ptr = ptr3;
-					num = nComp;
+					dst = dstRow;
+					src = srcRow;
+					componentsLeft = nComp;
 					do
 					{
-						*(int*)ptr2 = *ptr;
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
-						ptr2 = (uint*)((nint)unchecked((long)ptr2) + 4L);
-						num--;
+						*(int*)dst = *src;
+						src = (ushort*)((nint)unchecked((long)src) + 2L);
+						dst = (uint*)((nint)unchecked((long)dst) + 4L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr4 = (uint*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 = (ushort*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num2));
-				num4--;
+				dstRow = (uint*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow = (ushort*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				rowsLeft--;
 			}
-			while (num4 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -936,71 +936,71 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			int num2;
-			short* ptr2 = output;
-			int num3 = nComp * 2;
-			// num4 is the byte distance from output to input, so each read at ptr plus num4
-			// fetches the source ushort paired with the output slot at ptr.
-			int num4 = (int)unchecked((long)input - (long)output);
-			num2 = numTuples;
+			int componentsLeft;
+			short* dst;
+			int rowsLeft;
+			short* dstRow = output;
+			int dstStride = nComp * 2;
+			// srcOffset is the byte distance from output to input, so each read at dst plus srcOffset
+			// fetches the source ushort paired with the output slot at dst.
+			int srcOffset = (int)unchecked((long)input - (long)output);
+			rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr = ptr2;
-					num = nComp;
+					dst = dstRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr = (short)(*(ushort*)(num4 + unchecked((long)ptr)));
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
-						num--;
+						*dst = (short)(*(ushort*)(srcOffset + unchecked((long)dst)));
+						dst = (short*)((nint)unchecked((long)dst) + 2L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr2 = (short*)((ulong)(nint)ptr2 + (ulong)unchecked((long)num3));
-				num2--;
+				dstRow = (short*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
 	/// <summary>
 	/// Copies unsigned 16-bit components unchanged, deriving every source address from the current
-	/// output address plus the fixed byte offset num4.
+	/// output address plus the fixed byte offset srcOffset.
 	/// </summary>
 	internal static unsafe void CopyUInt16ToUInt16(ushort* input, ushort* output, int numTuples, int nComp)
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			int num2;
-			ushort* ptr2 = output;
-			int num3 = nComp * 2;
-			int num4 = (int)unchecked((long)input - (long)output);
-			num2 = numTuples;
+			int componentsLeft;
+			ushort* dst;
+			int rowsLeft;
+			ushort* dstRow = output;
+			int dstStride = nComp * 2;
+			int srcOffset = (int)unchecked((long)input - (long)output);
+			rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr = ptr2;
-					num = nComp;
+					dst = dstRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr = *(ushort*)(num4 + unchecked((long)ptr));
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
-						num--;
+						*dst = *(ushort*)(srcOffset + unchecked((long)dst));
+						dst = (ushort*)((nint)unchecked((long)dst) + 2L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
 				// Advancing only the output row start is enough, because every read is made
-				// relative to ptr through num4.
-				ptr2 = (ushort*)((ulong)(nint)ptr2 + (ulong)unchecked((long)num3));
-				num2--;
+				// relative to dst through srcOffset.
+				dstRow = (ushort*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1012,33 +1012,33 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			int num2;
-			ushort* ptr2 = input;
-			int num3 = nComp * 2;
-			sbyte* ptr3 = output;
-			ushort* ptr4 = ptr2;
-			num2 = numTuples;
+			int index;
+			ushort* src;
+			int rowsLeft;
+			ushort* srcStart = input;
+			int srcStride = nComp * 2;
+			sbyte* dstRow = output;
+			ushort* srcRow = srcStart;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr4;
+					src = srcRow;
 					do
 					{
-						ptr3[num] = (sbyte)(*ptr);
-						num = num + 1;
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
+						dstRow[index] = (sbyte)(*src);
+						index = index + 1;
+						src = (ushort*)((nint)unchecked((long)src) + 2L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr4 = (ushort*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 += nComp;
-				num2--;
+				srcRow = (ushort*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				dstRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1050,33 +1050,33 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			int num2;
-			ushort* ptr2 = input;
-			int num3 = nComp * 2;
-			sbyte* ptr3 = output;
-			ushort* ptr4 = ptr2;
-			num2 = numTuples;
+			int index;
+			ushort* src;
+			int rowsLeft;
+			ushort* srcStart = input;
+			int srcStride = nComp * 2;
+			sbyte* dstRow = output;
+			ushort* srcRow = srcStart;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr4;
+					src = srcRow;
 					do
 					{
-						ptr3[num] = (sbyte)(*ptr);
-						num = num + 1;
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
+						dstRow[index] = (sbyte)(*src);
+						index = index + 1;
+						src = (ushort*)((nint)unchecked((long)src) + 2L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr4 = (ushort*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 += nComp;
-				num2--;
+				srcRow = (ushort*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				dstRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1088,74 +1088,74 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			int num2;
-			ushort* ptr2 = input;
-			int num3 = nComp * 2;
-			byte* ptr3 = output;
-			ushort* ptr4 = ptr2;
-			num2 = numTuples;
+			int index;
+			ushort* src;
+			int rowsLeft;
+			ushort* srcStart = input;
+			int srcStride = nComp * 2;
+			byte* dstRow = output;
+			ushort* srcRow = srcStart;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr4;
+					src = srcRow;
 					do
 					{
-						ptr3[num] = (byte)(*ptr);
-						num = num + 1;
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
+						dstRow[index] = (byte)(*src);
+						index = index + 1;
+						src = (ushort*)((nint)unchecked((long)src) + 2L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr4 = (ushort*)((ulong)(nint)ptr4 + (ulong)unchecked((long)num3));
-				ptr3 += nComp;
-				num2--;
+				srcRow = (ushort*)((ulong)(nint)srcRow + (ulong)unchecked((long)srcStride));
+				dstRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
 	/// <summary>
-	/// Widens signed 8-bit components to double. Here the input is indexed by num from the row
-	/// start ptr2 and the output pointer steps 8 bytes, mirroring the narrowing methods.
+	/// Widens signed 8-bit components to double. Here the input is indexed by the component index from the row
+	/// start srcRow and the output pointer steps 8 bytes, mirroring the narrowing methods.
 	/// </summary>
 	internal static unsafe void CopyCharToDouble(sbyte* input, double* output, int numTuples, int nComp)
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			double* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			// Bytes per output row. The input row is nComp bytes, so ptr2 advances by nComp after
+			int index;
+			double* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			// Bytes per output row. The input row is nComp bytes, so srcRow advances by nComp after
 			// each row.
-			int num3 = nComp * 8;
-			double* ptr3 = output;
-			num2 = numTuples;
+			int dstStride = nComp * 8;
+			double* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				// num indexes the input row from ptr2, so it must restart at 0 for each row.
-				num = 0;
+				// index addresses the input row from srcRow, so it must restart at 0 for each row.
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					// Each sbyte converts exactly, so -128 becomes -128.0 and 127 becomes 127.0.
 					do
 					{
-						*ptr = (double)ptr2[num];
-						num++;
-						ptr = (double*)((nint)unchecked((long)ptr) + 8L);
+						*dst = (double)srcRow[index];
+						index++;
+						dst = (double*)((nint)unchecked((long)dst) + 8L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (double*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (double*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1167,32 +1167,32 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			float* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 4;
-			float* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			float* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 4;
+			float* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*ptr = (float)ptr2[num];
-						num++;
-						ptr = (float*)((nint)unchecked((long)ptr) + 4L);
+						*dst = (float)srcRow[index];
+						index++;
+						dst = (float*)((nint)unchecked((long)dst) + 4L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (float*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (float*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1203,32 +1203,32 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			long* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 8;
-			long* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			long* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 8;
+			long* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*ptr = ptr2[num];
-						num++;
-						ptr = (long*)((nint)unchecked((long)ptr) + 8L);
+						*dst = srcRow[index];
+						index++;
+						dst = (long*)((nint)unchecked((long)dst) + 8L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (long*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (long*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1241,32 +1241,32 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ulong* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 8;
-			ulong* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			ulong* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 8;
+			ulong* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*(long*)ptr = ptr2[num];
-						num++;
-						ptr = (ulong*)((nint)unchecked((long)ptr) + 8L);
+						*(long*)dst = srcRow[index];
+						index++;
+						dst = (ulong*)((nint)unchecked((long)dst) + 8L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (ulong*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (ulong*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1278,32 +1278,32 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			int* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 4;
-			int* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			int* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 4;
+			int* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*ptr = ptr2[num];
-						num++;
-						ptr = (int*)((nint)unchecked((long)ptr) + 4L);
+						*dst = srcRow[index];
+						index++;
+						dst = (int*)((nint)unchecked((long)dst) + 4L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (int*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (int*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1315,32 +1315,32 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			int* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 4;
-			int* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			int* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 4;
+			int* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*ptr = ptr2[num];
-						num++;
-						ptr = (int*)((nint)unchecked((long)ptr) + 4L);
+						*dst = srcRow[index];
+						index++;
+						dst = (int*)((nint)unchecked((long)dst) + 4L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (int*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (int*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1352,32 +1352,32 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			uint* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 4;
-			uint* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			uint* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 4;
+			uint* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*(int*)ptr = ptr2[num];
-						num++;
-						ptr = (uint*)((nint)unchecked((long)ptr) + 4L);
+						*(int*)dst = srcRow[index];
+						index++;
+						dst = (uint*)((nint)unchecked((long)dst) + 4L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (uint*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (uint*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1389,32 +1389,32 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			uint* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 4;
-			uint* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			uint* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 4;
+			uint* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*(int*)ptr = ptr2[num];
-						num++;
-						ptr = (uint*)((nint)unchecked((long)ptr) + 4L);
+						*(int*)dst = srcRow[index];
+						index++;
+						dst = (uint*)((nint)unchecked((long)dst) + 4L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (uint*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (uint*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1426,32 +1426,32 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			short* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 2;
-			short* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			short* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 2;
+			short* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*ptr = ptr2[num];
-						num++;
-						ptr = (short*)((nint)unchecked((long)ptr) + 2L);
+						*dst = srcRow[index];
+						index++;
+						dst = (short*)((nint)unchecked((long)dst) + 2L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (short*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (short*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1463,71 +1463,71 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ushort* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 2;
-			ushort* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			ushort* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 2;
+			ushort* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*ptr = (ushort)ptr2[num];
-						num = num + 1;
-						ptr = (ushort*)((nint)unchecked((long)ptr) + 2L);
+						*dst = (ushort)srcRow[index];
+						index = index + 1;
+						dst = (ushort*)((nint)unchecked((long)dst) + 2L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (ushort*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (ushort*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
 	/// <summary>
 	/// Copies signed bytes unchanged. As in the 16-bit same-size copies, only the output is walked,
-	/// and each source byte is read at ptr plus the fixed offset num3.
+	/// and each source byte is read at dst plus the fixed offset srcOffset.
 	/// </summary>
 	internal static unsafe void CopyCharToChar(sbyte* input, sbyte* output, int numTuples, int nComp)
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			sbyte* ptr;
-			int num2;
-			sbyte* ptr2 = output;
+			int componentsLeft;
+			sbyte* dst;
+			int rowsLeft;
+			sbyte* dstRow = output;
 			// Input minus output in bytes. If input lies 100 bytes below output this is -100, so
-			// ptr[num3] reads the input byte paired with ptr.
-			int num3 = (int)unchecked((long)input - (long)output);
-			num2 = numTuples;
+			// dst[srcOffset] reads the input byte paired with dst.
+			int srcOffset = (int)unchecked((long)input - (long)output);
+			rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr = ptr2;
-					num = nComp;
+					dst = dstRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr = ptr[num3];
-						ptr = (sbyte*)((nint)unchecked((long)ptr) + 1L);
-						num--;
+						*dst = dst[srcOffset];
+						dst = (sbyte*)((nint)unchecked((long)dst) + 1L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				// Output rows are nComp bytes apart, and because every read goes through num3 the
+				// Output rows are nComp bytes apart, and because every read goes through srcOffset the
 				// input needs no pointer of its own.
-				ptr2 += nComp;
-				num2--;
+				dstRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1538,30 +1538,30 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			sbyte* ptr;
-			int num2;
-			sbyte* ptr2 = output;
-			int num3 = (int)unchecked((long)input - (long)output);
-			num2 = numTuples;
+			int componentsLeft;
+			sbyte* dst;
+			int rowsLeft;
+			sbyte* dstRow = output;
+			int srcOffset = (int)unchecked((long)input - (long)output);
+			rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr = ptr2;
-					num = nComp;
+					dst = dstRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr = ptr[num3];
-						ptr = (sbyte*)((nint)unchecked((long)ptr) + 1L);
-						num--;
+						*dst = dst[srcOffset];
+						dst = (sbyte*)((nint)unchecked((long)dst) + 1L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr2 += nComp;
-				num2--;
+				dstRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1573,30 +1573,30 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			byte* ptr;
-			int num2;
-			byte* ptr2 = output;
-			int num3 = (int)unchecked((long)input - (long)output);
-			num2 = numTuples;
+			int componentsLeft;
+			byte* dst;
+			int rowsLeft;
+			byte* dstRow = output;
+			int srcOffset = (int)unchecked((long)input - (long)output);
+			rowsLeft = numTuples;
 			do
 			{
 				if (0 < nComp)
 				{
-					ptr = ptr2;
-					num = nComp;
+					dst = dstRow;
+					componentsLeft = nComp;
 					do
 					{
-						*ptr = (byte)ptr[num3];
-						ptr = (byte*)((nint)unchecked((long)ptr) + 1L);
-						num--;
+						*dst = (byte)dst[srcOffset];
+						dst = (byte*)((nint)unchecked((long)dst) + 1L);
+						componentsLeft--;
 					}
-					while (num > 0);
+					while (componentsLeft > 0);
 				}
-				ptr2 += nComp;
-				num2--;
+				dstRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1608,32 +1608,32 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			double* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 8;
-			double* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			double* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 8;
+			double* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*ptr = (double)ptr2[num];
-						num++;
-						ptr = (double*)((nint)unchecked((long)ptr) + 8L);
+						*dst = (double)srcRow[index];
+						index++;
+						dst = (double*)((nint)unchecked((long)dst) + 8L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (double*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (double*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1645,32 +1645,32 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			float* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 4;
-			float* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			float* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 4;
+			float* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*ptr = (float)ptr2[num];
-						num++;
-						ptr = (float*)((nint)unchecked((long)ptr) + 4L);
+						*dst = (float)srcRow[index];
+						index++;
+						dst = (float*)((nint)unchecked((long)dst) + 4L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (float*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (float*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1682,32 +1682,32 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			long* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 8;
-			long* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			long* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 8;
+			long* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*ptr = ptr2[num];
-						num++;
-						ptr = (long*)((nint)unchecked((long)ptr) + 8L);
+						*dst = srcRow[index];
+						index++;
+						dst = (long*)((nint)unchecked((long)dst) + 8L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
-				ptr3 = (long*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (long*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 
@@ -1719,34 +1719,34 @@ internal partial class Module1
 	{
 		if (0 < numTuples)
 		{
-			int num;
-			ulong* ptr;
-			int num2;
-			sbyte* ptr2 = input;
-			int num3 = nComp * 8;
-			ulong* ptr3 = output;
-			num2 = numTuples;
+			int index;
+			ulong* dst;
+			int rowsLeft;
+			sbyte* srcRow = input;
+			int dstStride = nComp * 8;
+			ulong* dstRow = output;
+			rowsLeft = numTuples;
 			do
 			{
-				num = 0;
+				index = 0;
 				if (0 < nComp)
 				{
-					ptr = ptr3;
+					dst = dstRow;
 					do
 					{
-						*(long*)ptr = ptr2[num];
-						num++;
-						ptr = (ulong*)((nint)unchecked((long)ptr) + 8L);
+						*(long*)dst = srcRow[index];
+						index++;
+						dst = (ulong*)((nint)unchecked((long)dst) + 8L);
 					}
-					while (num < nComp);
+					while (index < nComp);
 				}
 				// The output advances 8 bytes per component for each row, and the input 1 byte per
 				// component.
-				ptr3 = (ulong*)((ulong)(nint)ptr3 + (ulong)unchecked((long)num3));
-				ptr2 += nComp;
-				num2--;
+				dstRow = (ulong*)((ulong)(nint)dstRow + (ulong)unchecked((long)dstStride));
+				srcRow += nComp;
+				rowsLeft--;
 			}
-			while (num2 > 0);
+			while (rowsLeft > 0);
 		}
 	}
 }

@@ -71,7 +71,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Truncates each float toward zero into a uint, so 3.9f becomes 3. The range handling, guards
-    /// and per-record stepping match orc.
+    /// and per-record stepping match CopyTupleRangeSingleToLong.
     /// </summary>
     internal static void CopyTupleRangeSingleToUInt32(float* input, uint* output, int nComp, int p1, int p2)
     {
@@ -110,7 +110,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Applies the same float-to-uint cast per component as ord, with the same inclusive range and
+    /// Applies the same float-to-uint cast per component as CopyTupleRangeSingleToUInt32, with the same inclusive range and
     /// buffer sizes.
     /// </summary>
     internal static void CopyTupleRangeSingleToULong(float* input, uint* output, int nComp, int p1, int p2)
@@ -431,7 +431,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Copies between buffers of the same type: records p1..p2 of one long buffer go to the start
-    /// of another without conversion, under the same range and guard rules as orc.
+    /// of another without conversion, under the same range and guard rules as CopyTupleRangeSingleToLong.
     /// </summary>
     internal static void CopyTupleRangeInt64ToInt64(long* input, long* output, int nComp, int p1, int p2)
     {
@@ -1492,7 +1492,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Copies records p1..p2 of an int buffer into the start of another int buffer without
-    /// conversion, under the same inclusive range and guard rules as orc.
+    /// conversion, under the same inclusive range and guard rules as CopyTupleRangeSingleToLong.
     /// </summary>
     internal static void CopyTupleRangeInt32ToInt32(int* input, int* output, int nComp, int p1, int p2)
     {
