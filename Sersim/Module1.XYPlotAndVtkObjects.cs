@@ -25,15 +25,15 @@ internal partial class Module1
         // Helper function: maps the inner half of the graph range to axis values and writes them into ychan->axisMinValue / axisMaxValue.
         internal static unsafe void XYGraphInitAxisRange(CXYGraphWnd* self, XYCHAN* ychan)
         {
-          int num;
-          int num2 = self->RangeMax;
-          num = self->RangeMin;
+          int rangeMin;
+          int rangeMax = self->RangeMax;
+          rangeMin = self->RangeMin;
           // Takes the middle half of the range: a quarter of the span, by integer division, is cut
-          // from each end. Example: RangeMin 0 and RangeMax 100 give num3 25, so iMin is 25 and
-          // iMax is 75; a span of 10 gives num3 2 and bounds 2 and 8.
-          int num3 = (num2 - num) / 4;
-          int iMin = num + num3;
-          int iMax = num2 - num3;
+          // from each end. Example: RangeMin 0 and RangeMax 100 give quarterSpan 25, so iMin is 25 and
+          // iMax is 75; a span of 10 gives quarterSpan 2 and bounds 2 and 8.
+          int quarterSpan = (rangeMax - rangeMin) / 4;
+          int iMin = rangeMin + quarterSpan;
+          int iMax = rangeMax - quarterSpan;
           // Both bounds go through GetSessionSampleValue with the same block offset and the first int of ychan, so
           // only the index differs between the two calls.
           ychan->axisMinValue = GetSessionSampleValue(self->GetBlockOffset(), iMin, *(int*)ychan);
@@ -49,7 +49,7 @@ internal partial class Module1
         /// </summary>
         internal static unsafe void XYGraphOnSize(CXYGraphWnd* self, uint nType, int cx, int cy)
         {
-            Default((CWnd*)((ClogDialg*)self));
+            Default((CWnd*)self);
             XYGraphRedraw(self);
         }
         // Empty DoDataExchange stub for XYPlot.
@@ -57,7 +57,7 @@ internal partial class Module1
         {
         }
         /// <summary>
-        /// Returns the message map from XYPlotGetThisMessageMap; a is not read.
+        /// Returns the message map from XYPlotGetThisMessageMap; self is not read.
         /// </summary>
         internal static unsafe AFX_MSGMAP* XYPlotGetMessageMap(XYPlot* self)
         {
@@ -70,7 +70,7 @@ internal partial class Module1
         /// </summary>
          internal static unsafe void XYPlotOnSize(XYPlot* self, uint nType, int cx, int cy)
         {
-            Default((CWnd*)((ClogDialg*)self));
+            Default((CWnd*)self);
             XYPlotLayoutGraph(self);
             // A null rectangle invalidates the whole client area, and the final 1 asks for the
             // background to be erased too.
@@ -82,7 +82,7 @@ internal partial class Module1
         /// </summary>
         internal static unsafe void XYPlotOnSizing(XYPlot* self, uint fwSide, tagRECT* pRect)
         {
-          int bottom;
+          int top;
           int left = pRect->left;
           // left - right + 100 > 0 is the same test as width < 100. Example: left 10 and right 60
           // give 50, so right moves to 110. The right edge is the one moved whichever side fwSide
@@ -91,14 +91,14 @@ internal partial class Module1
           {
             pRect->right = left + 100;
           }
-          bottom = pRect->top;
+          top = pRect->top;
           // Same test for height: top 0 and bottom 120 give 40 > 0, so bottom becomes 160.
-          if (bottom - pRect->bottom + 160 > 0)
+          if (top - pRect->bottom + 160 > 0)
           {
-            pRect->bottom = bottom + 160;
+            pRect->bottom = top + 160;
           }
           // The default handling runs only after pRect has been adjusted.
-          Default((CWnd*)((ClogDialg*)self));
+          Default((CWnd*)self);
         }
         /// <summary>
         /// <para>Description: Prepares the display mode pop-up menu before it is shown.</para>
@@ -107,8 +107,8 @@ internal partial class Module1
         /// </summary>
         internal static unsafe void XYPlotInitModeMenu(XYPlot* self, CMenu* menu)
         {
-          // num2 from XYPlotCanReverseRun is used only to gray item 37207 when it is zero.
-          int num2 = XYPlotCanReverseRun(self);
+          // canReverseRun from XYPlotCanReverseRun is used only to gray item 37207 when it is zero.
+          int canReverseRun = XYPlotCanReverseRun(self);
           // EnableMenuItem flag 1 is MF_GRAYED and 0 is MF_ENABLED, so 37205 and 37208 are grayed
           // whenever the normal mode flag is zero.
           EnableMenuItem(menu->m_hMenu, 37205u, (uint)((self->m_bNormalModeFlag == 0) ? 1 : 0));
@@ -125,7 +125,7 @@ internal partial class Module1
           // 37206 and 37207 are grayed in normal mode, the opposite of 37205; 37207 is also grayed
           // when XYPlotCanReverseRun returned 0.
           EnableMenuItem(menu->m_hMenu, 37206u, (uint)((self->m_bNormalModeFlag != 0) ? 1 : 0));
-          EnableMenuItem(menu->m_hMenu, 37207u, (uint)((self->m_bNormalModeFlag != 0 || num2 == 0) ? 1 : 0));
+          EnableMenuItem(menu->m_hMenu, 37207u, (uint)((self->m_bNormalModeFlag != 0 || canReverseRun == 0) ? 1 : 0));
           // Exactly one of 37206 and 37207 is checked: 37206 when the reverse run flag is zero,
           // 37207 when it is set.
           CheckMenuItem(menu->m_hMenu, 37206u, (uint)((self->m_bReverseRunFlag != 0) ? 0 : 8));
@@ -138,22 +138,22 @@ internal partial class Module1
         /// </summary>
         internal static unsafe void XYPlotOnInitMenuPopup(XYPlot* self, CMenu* pPopupMenu, uint nIndex, int bSysMenu)
         {
-          CMenu* pMenu;
-          CMenu* pMenu2 = MenuFromHandle(GetSubMenu(self->m_hMenu, 2));
+          CMenu* curvesMenuForCursor;
+          CMenu* curvesMenuForCount = MenuFromHandle(GetSubMenu(self->m_hMenu, 2));
           // Popups are matched by comparing the pointers MenuFromHandle returns for their handles, so the
           // match depends on MenuFromHandle giving the same pointer for the same handle.
-          if ((nint)pPopupMenu == (nint)MenuFromHandle(GetSubMenu(pMenu2->m_hMenu, 0)))
+          if (pPopupMenu == MenuFromHandle(GetSubMenu(curvesMenuForCount->m_hMenu, 0)))
           {
             XYPlotInitCountMenu(self, pPopupMenu);
           }
           else
           {
-            pMenu = MenuFromHandle(GetSubMenu(self->m_hMenu, 2));
-            if ((nint)pPopupMenu == (nint)MenuFromHandle(GetSubMenu(pMenu->m_hMenu, 1)))
+            curvesMenuForCursor = MenuFromHandle(GetSubMenu(self->m_hMenu, 2));
+            if (pPopupMenu == MenuFromHandle(GetSubMenu(curvesMenuForCursor->m_hMenu, 1)))
             {
               XYPlotInitCursorMenu(self, pPopupMenu);
             }
-            else if ((nint)pPopupMenu == (nint)MenuFromHandle(GetSubMenu(self->m_hMenu, 3)))
+            else if (pPopupMenu == MenuFromHandle(GetSubMenu(self->m_hMenu, 3)))
             {
               XYPlotInitModeMenu(self, pPopupMenu);
             }
@@ -172,49 +172,49 @@ internal partial class Module1
           /// <returns>Returns non-zero if the notify is handled (the tooltip text is filled), or zero to let the default processing continue.</returns>
         internal static unsafe int XYPlotOnToolTipNotify(XYPlot* self, uint id, tagNMHDR* pNMHDR, [Optional] int* pResult)
         {
-          int id2;
-          uint code = (uint)pNMHDR->idFrom;
+          int stringId;
+          uint controlId = (uint)pNMHDR->idFrom;
           // Returns 0 when the low bit of the flags word at offset 100 is set or idFrom is 0. In
           // the tooltip text layout that bit marks idFrom as a window handle, which none of the
           // control ids below would match.
-          if ((*(int*)((byte*)pNMHDR + 100) & 1) != 0 || code == 0)
+          if ((*(int*)((byte*)pNMHDR + 100) & 1) != 0 || controlId == 0)
           {
             return 0;
           }
 
           // Each listed control id maps to one string resource; any other id returns 0 and leaves
           // the notification unchanged.
-          switch (code)
+          switch (controlId)
           {
             case 1051u:
-              id2 = 1171;
+              stringId = 1171;
               break;
             case 1056u:
-              id2 = 37037;
+              stringId = 37037;
               break;
             case 1057u:
-              id2 = 37036;
+              stringId = 37036;
               break;
             case 1097u:
-              id2 = 37035;
+              stringId = 37035;
               break;
             case 1115u:
-              id2 = 37032;
+              stringId = 37032;
               break;
             case 1116u:
-              id2 = 37033;
+              stringId = 37033;
               break;
             case 1387u:
-              id2 = 37034;
+              stringId = 37034;
               break;
             case 37224u:
-              id2 = 37058;
+              stringId = 37058;
               break;
             default:
               return 0;
           }
 
-          *(int*)((byte*)pNMHDR + 12) = (ushort)id2;
+          *(int*)((byte*)pNMHDR + 12) = (ushort)stringId;
           *(int*)((byte*)pNMHDR + 96) = (int)AfxGetModuleState()->m_hCurrentResourceHandle;
           // Before returning 1, the resource id goes into the text-pointer field at offset 12, in
           // the low 16 bits as MAKEINTRESOURCE does, and the current resource handle into offset
@@ -232,24 +232,24 @@ internal partial class Module1
           return self->m_nCurveCount;
         }
 
-        internal static unsafe void XYPlotSetCurveCount(XYPlot* self, int sw)
+        internal static unsafe void XYPlotSetCurveCount(XYPlot* self, int curveCount)
         {
-          self->m_nCurveCount = sw;
+          self->m_nCurveCount = curveCount;
           XYPlotRefreshCurves(self);
         }
 
         /// <summary>
         /// <para>Description: Sets the window cursor for the given mode; for modes 4 and 5 the control key state picks between the two alternate cursors.</para>
-        /// <para>Inputs: a: pointer to the window object; cmode: integer that selects the cursor image; isctrl: flag that picks which of the alternate cursors to use</para>
+        /// <para>Inputs: self: pointer to the window object; cmode: integer that selects the cursor image; isctrl: flag that picks which of the alternate cursors to use</para>
         /// <para>Output: nothing </para>
         /// </summary>
         internal static unsafe void XYPlotSetModeCursor(
-          XYPlot* a, 
+          XYPlot* self, 
           int cmode, 
           int isctrl)
         {
           HICON__* hCursor;
-          ClogDialg* dlg = a->m_dlgWindow;
+          ClogDialg* dlg = self->m_dlgWindow;
           // Modes 0–3, 6 and 7 all use the bookmark cursor. Only 4 and 5 depend on isctrl, with
           // opposite mappings: mode 4 uses m_hUpDataAnsImg when isctrl is set, and mode 5 uses it
           // when isctrl is clear. Example: XYPlotSetModeCursor(self, 4, 1) and XYPlotSetModeCursor(self, 5, 0) both show
@@ -293,7 +293,7 @@ internal partial class Module1
         /// </summary>
         internal static unsafe void XYPlotOnLButtonDown(XYPlot* self, uint nFlags, CPoint point)
         {
-          Default((CWnd*)((ClogDialg*)self));
+          Default((CWnd*)self);
         }
         /// <summary>
         /// <para>Description: Overridden pre-message filter.</para>
@@ -408,12 +408,11 @@ internal partial class Module1
           XYGraphRedraw(self->m_hDlgCurve);
           // The flag is read again after XYGraphRedraw runs. Unless XYGraphRedraw set it again, it is 0 here, which is
           // MF_ENABLED, so item 37228 ends up enabled; a nonzero flag would give MF_GRAYED.
-          int num= (self->m_bReverseRunFlag == 0) ? 0 : 1;
-          int nEnable= num;
+          int nEnable= (self->m_bReverseRunFlag == 0) ? 0 : 1;
           EnableMenuItem(self->m_hMenu, 37228u, (uint)nEnable);
         }
         /// <summary>
-        /// Returns the message map from XYTextGetThisMessageMap; a is not read.
+        /// Returns the message map from XYTextGetThisMessageMap; self is not read.
         /// </summary>
         internal static unsafe AFX_MSGMAP* XYTextGetMessageMap(CXYTextWnd* self)
         {
@@ -426,7 +425,7 @@ internal partial class Module1
         /// </summary>
         internal static unsafe void XYTextOnSize(CXYTextWnd* self, uint nType, int cx, int cy)
         {
-          Default((CWnd*)((ClogDialg*)self));
+          Default((CWnd*)self);
           // The client rectangle is written into the object at offset 116 after default handling
           // and before XYTextCountLines and XYTextRedraw run.
           GetClientRect(self->m_hWnd, (tagRECT*)((byte*)self + 116));
@@ -446,22 +445,22 @@ internal partial class Module1
           return malloc(tSize);
         }
 
-        internal static unsafe void VtkObjectBaseOperatorDelete(void* p)
+        internal static unsafe void VtkObjectBaseOperatorDelete(void* block)
         {
-          free(p);
+          free(block);
         }
 
         /// <summary>
         /// Passes both objects to vtkObjectBasePrint and returns os unchanged, so calls can be chained.
         /// </summary>
-        internal static unsafe std.ostream* VtkObjectBasePrintToStream(std.ostream* os, vtkObjectBase* o)
+        internal static unsafe std.ostream* VtkObjectBasePrintToStream(std.ostream* os, vtkObjectBase* obj)
         {
-          vtkObjectBasePrint(o, os);
+          vtkObjectBasePrint(obj, os);
           return os;
         }
 
         /// <summary>
-        /// a is not used; the result depends on name alone.
+        /// self is not used; the result depends on name alone.
         /// </summary>
         internal static unsafe int VtkObjectBaseIsA(vtkObjectBase* self, sbyte* name)
         {
@@ -472,9 +471,9 @@ internal partial class Module1
         /// Offset 4 is the field VtkObjectBaseRegisterInternal increments as the reference count, so this overwrites the
         /// count outright.
         /// </summary>
-        internal static unsafe void VtkObjectBaseSetReferenceCount(vtkObjectBase* self, int b)
+        internal static unsafe void VtkObjectBaseSetReferenceCount(vtkObjectBase* self, int referenceCount)
         {
-          *(int*)((byte*)self + 4) = b;
+          *(int*)((byte*)self + 4) = referenceCount;
         }
 
         /// <summary>
@@ -482,15 +481,15 @@ internal partial class Module1
         /// </summary>
         internal static unsafe void ListHolderDestructor(std.mv* self)
         {
-          std.mv* p_List = (std.mv*)((byte*)self + 80);
-          ListClear(p_List);
-          ListFreeHeadNode((std.list*)p_List);
+          std.mv* list = (std.mv*)((byte*)self + 80);
+          ListClear(list);
+          ListFreeHeadNode((std.list*)list);
         }
 
         /// <summary>
         /// <para>Description: Increments the object's reference count, unless check is set and vtkGarbageCollectorTakeReference reports otherwise.</para>
         /// </summary>
-        internal static unsafe void VtkObjectBaseRegisterInternal(vtkObjectBase* self, vtkObjectBase* __unnamed000, int check)
+        internal static unsafe void VtkObjectBaseRegisterInternal(vtkObjectBase* self, vtkObjectBase* owner, int check)
         {
           // With check zero the count always goes up; otherwise a nonzero result from vtkGarbageCollectorTakeReference(self) skips
           // the increment.
@@ -500,13 +499,13 @@ internal partial class Module1
           }
         }
 
-        internal static unsafe void VtkObjectBaseReportReferences(vtkObjectBase* self, vtkGarbageCollector* b)
+        internal static unsafe void VtkObjectBaseReportReferences(vtkObjectBase* self, vtkGarbageCollector* collector)
         {
 
         }
 
         /// <summary>
-        /// TidyString resets a first, then AssignString writes _Count characters from _Ptr into it, and a is
+        /// TidyString resets self first, then AssignString writes _Count characters from _Ptr into it, and self is
         /// returned for chaining.
         /// </summary>
         internal static unsafe std.fy* StringConstructor(std.fy* self, sbyte* _Ptr, uint _Count)
@@ -567,33 +566,33 @@ internal partial class Module1
 
           // The data is copied rather than referenced, so the caller's _Ptr is not needed after
           // the call.
-          sbyte* string2 = allocate(_Count, 0);
-          memcpy(string2, _Ptr, _Count);
+          sbyte* buffer = allocate(_Count, 0);
+          memcpy(buffer, _Ptr, _Count);
 
-          // num points one past the last copied byte and is kept at offset 60 as the end of the
+          // dataEnd points one past the last copied byte and is kept at offset 60 as the end of the
           // data.
-          sbyte* num = string2 + _Count;
-          *(int*)((byte*)self + 60) = (int)num;
+          sbyte* dataEnd = buffer + _Count;
+          *(int*)((byte*)self + 60) = (int)dataEnd;
           // Bit 4 clear means readable: the get area covers the whole copy, with the read position
           // at its start.
           if ((*(int*)((byte*)self + 64) & 4) == 0)
           {
-            setg((std.basic_streambuf*)self, string2, string2, num);
+            setg((std.basic_streambuf*)self, buffer, buffer, dataEnd);
           }
           int state = *(int*)((byte*)self + 64);
-          sbyte* end;
+          sbyte* putNext;
           // Bit 2 clear means writable. Bit 0x10 puts the write position at the end so writes
           // follow the existing data; otherwise writes start at the beginning over it. Example:
-          // _Count 5 with state 0x10 gives put pointers string2, string2 + 5 and string2 + 5.
+          // _Count 5 with state 0x10 gives put pointers buffer, buffer + 5 and buffer + 5.
           if ((state & 2) == 0)
           {
-            end = (((state & 0x10) != 0) ? num : string2);
-            setp((std.basic_streambuf*)self, string2, end, num);
+            putNext = (((state & 0x10) != 0) ? dataEnd : buffer);
+            setp((std.basic_streambuf*)self, buffer, putNext, dataEnd);
             // When gptr returns null because no get area was set above, setg is called again so the
-            // get area has string2 as its base instead of null.
+            // get area has buffer as its base instead of null.
             if (gptr((std.basic_streambuf*)self) == null)
             {
-              setg((std.basic_streambuf*)self, string2, null, string2);
+              setg((std.basic_streambuf*)self, buffer, null, buffer);
             }
           }
 
@@ -608,28 +607,28 @@ internal partial class Module1
           // Maps open-mode bits to the state bits StringBufInit reads: no in (1) gives 4, no out (2) gives
           // 2, app (8) gives 8, and ate (4) gives 0x10. Example: in|out (3) gives 0, and out|ate
           // (6) gives 4|0x10 = 0x14.
-          int num = 0;
+          int state = 0;
           if ((_Mode & 1) == 0)
           {
-            num = 4;
+            state = 4;
           }
 
           if ((_Mode & 2) == 0)
           {
-            num |= 2;
+            state |= 2;
           }
 
           if ((_Mode & 8) != 0)
           {
-            num |= 8;
+            state |= 8;
           }
 
           if ((_Mode & 4) != 0)
           {
-            num |= 0x10;
+            state |= 0x10;
           }
 
-          return num;
+          return state;
         }
 
         internal static unsafe int VtkAbstractArrayGetNumberOfComponents(vtkAbstractArray* self)
@@ -666,10 +665,10 @@ internal partial class Module1
         {
           int i = 0;
           // Copies the doubles at offsets 104 and 112 into data[0] and data[1].
-          for (double* ptr = (double*)((byte*)self + 104); i < 2; i++)
+          for (double* source = (double*)((byte*)self + 104); i < 2; i++)
           {
-            *(double*)((ulong)(i * 8) + (ulong)data) = *ptr;
-            ptr = (double*)((byte*)ptr + 8);
+            *(double*)((ulong)(i * 8) + (ulong)data) = *source;
+            source = (double*)((byte*)source + 8);
           }
         }
 
@@ -679,11 +678,11 @@ internal partial class Module1
         }
 
         internal static unsafe void VtkLookupTableGetHueRange(vtkLookupTable* self,
-                                        double* _arg1,
-                                        double* _arg2)
+                                        double* rangeMin,
+                                        double* rangeMax)
         {
-          *_arg1 = *(double*)((byte*)self + 120);
-          *_arg2 = *(double*)((byte*)self + 128);
+          *rangeMin = *(double*)((byte*)self + 120);
+          *rangeMax = *(double*)((byte*)self + 128);
         }
 
         internal static unsafe double* VtkLookupTableGetSaturationRange(vtkLookupTable* self)
@@ -692,12 +691,12 @@ internal partial class Module1
         }
 
         internal static unsafe void VtkLookupTableGetSaturationRange(vtkLookupTable* self,
-                                        double* _arg1,
-                                        double* _arg2)
+                                        double* rangeMin,
+                                        double* rangeMax)
 
         {
-          *_arg1 = *(double*)((byte*)self + 136);
-          *_arg2 = *(double*)((byte*)self + 144);
+          *rangeMin = *(double*)((byte*)self + 136);
+          *rangeMax = *(double*)((byte*)self + 144);
         }
 
         internal static unsafe double* VtkLookupTableGetValueRange(vtkLookupTable* self)
@@ -706,11 +705,11 @@ internal partial class Module1
         }
 
         internal static unsafe void VtkLookupTableGetValueRange(vtkLookupTable* self,
-                                        double* _arg1,
-                                        double* _arg2)
+                                        double* rangeMin,
+                                        double* rangeMax)
         {
-          *_arg1 = *(double*)((byte*)self + 152);
-          *_arg2 = *(double*)((byte*)self + 160);
+          *rangeMin = *(double*)((byte*)self + 152);
+          *rangeMax = *(double*)((byte*)self + 160);
         }
 
         internal static unsafe double* VtkLookupTableGetAlphaRange(vtkLookupTable* self)
@@ -719,11 +718,11 @@ internal partial class Module1
         }
 
         internal static unsafe void VtkLookupTableGetAlphaRange(vtkLookupTable* self,
-                                        double* _arg1,
-                                        double* _arg2)
+                                        double* rangeMin,
+                                        double* rangeMax)
         {
-          *_arg1 = *(double*)((byte*)self + 168);
-          *_arg2 = *(double*)((byte*)self + 176);
+          *rangeMin = *(double*)((byte*)self + 168);
+          *rangeMax = *(double*)((byte*)self + 176);
         }
 
         internal static unsafe double* VtkLookupTableGetNanColor(vtkLookupTable* self)
@@ -732,19 +731,19 @@ internal partial class Module1
         }
 
         internal static unsafe void VtkLookupTableGetNanColor(vtkLookupTable* self, 
-                                        double* _arg1, 
-                                        double* _arg2, 
-                                        double* _arg3, 
-                                        double* _arg4)
+                                        double* red, 
+                                        double* green, 
+                                        double* blue, 
+                                        double* alpha)
         {
-          *_arg1 = *(double*)((byte*)self + 184);
-          *_arg2 = *(double*)((byte*)self + 192);
-          *_arg3 = *(double*)((byte*)self + 200);
-          *_arg4 = *(double*)((byte*)self + 208);
+          *red = *(double*)((byte*)self + 184);
+          *green = *(double*)((byte*)self + 192);
+          *blue = *(double*)((byte*)self + 200);
+          *alpha = *(double*)((byte*)self + 208);
         }
 
         /// <summary>
-        /// VtkLookupTableGetNumberOfColorsMinValue and VtkLookupTableGetNumberOfColorsMaxValue return fixed values and ignore a.
+        /// VtkLookupTableGetNumberOfColorsMinValue and VtkLookupTableGetNumberOfColorsMaxValue return fixed values and ignore self.
         /// </summary>
         internal static unsafe int VtkLookupTableGetNumberOfColorsMinValue(vtkLookupTable* self)
         {
@@ -773,45 +772,45 @@ internal partial class Module1
         internal static unsafe void vtkLookupTableLogRange(double* range,
                                                          double* logRange)
         {
-          double num;
-          double num2 = *range;
-          num = *(double*)((byte*)range + 8);
+          double rangeMax;
+          double rangeMin = *range;
+          rangeMax = *(double*)((byte*)range + 8);
           // A zero lower end becomes a millionth of the span, negated when the upper end is
-          // negative. Example: range [0, 100] gives num2 1e-4, so logRange becomes [-4, 2].
-          if (num2 == 0)
+          // negative. Example: range [0, 100] gives rangeMin 1e-4, so logRange becomes [-4, 2].
+          if (rangeMin == 0)
           {
-            num2 = (num - num2) * 1E-06;
-            if (0 > num)
+            rangeMin = (rangeMax - rangeMin) * 1E-06;
+            if (0 > rangeMax)
             {
-              num2 = 0.0 - num2;
+              rangeMin = 0.0 - rangeMin;
             }
           }
 
           // The upper end is handled the same way, using the lower end already adjusted above.
-          if (num == 0)
+          if (rangeMax == 0)
           {
-            num = (num2 - num) * 1E-06;
-            if (num2 < 0)
+            rangeMax = (rangeMin - rangeMax) * 1E-06;
+            if (rangeMin < 0)
             {
-              num = 0.0 - num;
+              rangeMax = 0.0 - rangeMax;
             }
           }
 
           // When both ends are negative, the logs are taken of their magnitudes, so [-100, -1]
           // gives [2, 0].
-          if (num2 < 0 && num < 0)
+          if (rangeMin < 0 && rangeMax < 0)
           {
-            *logRange = log10(0.0 - num2);
-            *(double*)((byte*)logRange + 8) = log10(0.0 - num);
+            *logRange = log10(0.0 - rangeMin);
+            *(double*)((byte*)logRange + 8) = log10(0.0 - rangeMax);
             return;
           }
 
           // When the ends still differ in sign, or both are zero, neither branch runs and logRange
           // is not written.
-          if (num2 > 0 && num > 0)
+          if (rangeMin > 0 && rangeMax > 0)
           {
-            *logRange = log10(num2);
-            *(double*)((byte*)logRange + 8) = log10(num);
+            *logRange = log10(rangeMin);
+            *(double*)((byte*)logRange + 8) = log10(rangeMax);
           }
         }
 
@@ -849,31 +848,31 @@ internal partial class Module1
         {
           // The index is (v + shift) * scale, clamped to 0..maxIndex. A NaN product fails both
           // comparisons and ends up as index 0.
-          double num = (v + shift) * scale;
-          double num2;
-          double num3;
-          if (num > 0)
+          double scaledIndex = (v + shift) * scale;
+          double nonNegative;
+          double clamped;
+          if (scaledIndex > 0)
           {
-            num2 = num;
+            nonNegative = scaledIndex;
           }
           else
           {
-            num2 = 0.0;
+            nonNegative = 0.0;
           }
 
-          if (num2 < maxIndex)
+          if (nonNegative < maxIndex)
           {
-            num3 = num2;
+            clamped = nonNegative;
           }
           else
           {
-            num3 = maxIndex;
+            clamped = maxIndex;
           }
 
           // Entries are four bytes apart, and the cast to uint drops the fraction. Example: v 5,
           // shift 0, scale 10 and maxIndex 255 give index 50 and table + 200; v 100 gives 1000,
           // clamped to 255, so table + 1020.
-          return table + (int)((uint)num3 * 4u);
+          return table + (int)((uint)clamped * 4u);
         }
 
         internal static unsafe byte* vtkLinearLookup(double v,  byte* table,
@@ -917,7 +916,7 @@ internal partial class Module1
                                                     double maxIndex,
                                                     double shift,
                                                     double scale,
-                                                    [Optional] byte* __unnamed005)
+                                                    [Optional] byte* nanColor)
         {
           // Integer values cannot be NaN, so these variants call the main routine directly and
           // never read the last parameter; each v is converted to double on the way.
@@ -928,7 +927,7 @@ internal partial class Module1
                                                       double maxIndex,
                                                       double shift,
                                                       double scale,
-                                                      [Optional] byte* __unnamed005)
+                                                      [Optional] byte* nanColor)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
@@ -937,7 +936,7 @@ internal partial class Module1
                                                        double maxIndex,
                                                        double shift,
                                                        double scale,
-                                                       [Optional] byte* __unnamed005)
+                                                       [Optional] byte* nanColor)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
@@ -946,7 +945,7 @@ internal partial class Module1
                                                      double maxIndex,
                                                      double shift,
                                                      double scale,
-                                                     [Optional] byte* __unnamed005)
+                                                     [Optional] byte* nanColor)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
@@ -955,7 +954,7 @@ internal partial class Module1
                                                       double maxIndex,
                                                       double shift,
                                                       double scale,
-                                                      [Optional] byte* __unnamed005)
+                                                      [Optional] byte* nanColor)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
@@ -964,7 +963,7 @@ internal partial class Module1
                                                        double maxIndex,
                                                        double shift,
                                                        double scale,
-                                                       [Optional] byte* __unnamed005)
+                                                       [Optional] byte* nanColor)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
@@ -973,7 +972,7 @@ internal partial class Module1
                                                         double maxIndex,
                                                         double shift,
                                                         double scale,
-                                                        [Optional] byte* __unnamed005)
+                                                        [Optional] byte* nanColor)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
@@ -982,19 +981,19 @@ internal partial class Module1
                                                        double maxIndex,
                                                        double shift,
                                                        double scale,
-                                                       [Optional] byte* __unnamed005)
+                                                       [Optional] byte* nanColor)
         {
           return vtkLinearLookupMain(v, table, maxIndex, shift, scale);
         }
 
 
-        internal static unsafe void delete(void* self, void* b)
+        internal static unsafe void delete(void* block, void* place)
         {
 
         }
 
         /// <summary>
-        /// a is not used; the result is a new object from mop.
+        /// self is not used; the result is a new object from VtkObjectNew.
         /// </summary>
         internal static unsafe vtkObjectBase* VtkObjectNewInstanceInternal(vtkObject* self)
         {
@@ -1006,9 +1005,9 @@ internal partial class Module1
           return malloc(tSize);
         }
 
-        internal static unsafe void VtkObjectOperatorDelete(void* p)
+        internal static unsafe void VtkObjectOperatorDelete(void* block)
         {
-          free(p);
+          free(block);
         }
 
         // The next methods set and read the value fgm
@@ -1048,31 +1047,31 @@ internal partial class Module1
 
         internal static unsafe vtkObject* VtkObjectNew()
         {
-          // 24 bytes come from VtkObjectOperatorNew and are handed to vtkObjectConstructor. flag2 becomes true on both normal paths,
+          // 24 bytes come from VtkObjectOperatorNew and are handed to vtkObjectConstructor. completed becomes true on both normal paths,
           // so the finally block frees the memory only if vtkObjectConstructor throws, and the exception still
           // propagates.
-          vtkObject* ptr2 = (vtkObject*)VtkObjectOperatorNew(24u);
-          bool flag2 = false;
+          vtkObject* memory = (vtkObject*)VtkObjectOperatorNew(24u);
+          bool completed = false;
           vtkObject* result;
           try
           {
             // A null allocation yields null without calling vtkObjectConstructor.
-            if (ptr2 != null)
+            if (memory != null)
             {
-              result = vtkObjectConstructor(ptr2);
-              flag2 = true;
+              result = vtkObjectConstructor(memory);
+              completed = true;
             }
             else
             {
               result = null;
-              flag2 = true;
+              completed = true;
             }
           }
           finally
           {
-            if (!flag2)
+            if (!completed)
             {
-              VtkObjectOperatorDelete(ptr2);
+              VtkObjectOperatorDelete(memory);
             }
           }
 
@@ -1100,7 +1099,7 @@ internal partial class Module1
         }
 
         /// <summary>
-        /// VtkObjectDebugOn and mow store only 1 or 0, but VtkObjectSetDebug stores any byte, so VtkObjectGetDebug can return other values.
+        /// VtkObjectDebugOn and VtkObjectDebugOff store only 1 or 0, but VtkObjectSetDebug stores any byte, so VtkObjectGetDebug can return other values.
         /// </summary>
         internal static unsafe void VtkObjectSetDebug(vtkObject* self, byte debugFlag)
         {
@@ -1119,18 +1118,18 @@ internal partial class Module1
         {
           // Each next link is read before vtkObserverDestructor and delete run, because the node cannot be read
           // after it is freed.
-          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
-          if (ptr != null)
+          vtkObserver* observer = (vtkObserver*)(*(int*)((byte*)self + 12));
+          if (observer != null)
           {
-            vtkObserver* ptr2;
+            vtkObserver* next;
             do
             {
-              ptr2 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
-              vtkObserverDestructor(ptr);
-              delete(ptr);
-              ptr = ptr2;
+              next = (vtkObserver*)(*(int*)((byte*)observer + 12));
+              vtkObserverDestructor(observer);
+              delete(observer);
+              observer = next;
             }
-            while (ptr2 != null);
+            while (next != null);
           }
 
           *(int*)((byte*)self + 12) = 0;
@@ -1139,15 +1138,15 @@ internal partial class Module1
         }
 
         /// <summary>
-        /// <para>Description: Destroys the observer and frees its storage when bit 0 of b is set.</para> 
+        /// <para>Description: Destroys the observer and frees its storage when bit 0 of flags is set.</para> 
         /// </summary>
         /// <returns>Returns a pointer to the same memory that was passed in.</returns>
-        internal static unsafe void* VtkObserverDeletingDestructor(vtkObserver* self, uint b)
+        internal static unsafe void* VtkObserverDeletingDestructor(vtkObserver* self, uint flags)
         {
-          // vtkObserverDestructor runs in every case, but delete runs only when bit 0 of b is set; VtkSubjectHelperRemoveObserver and VtkSubjectHelperRemoveObservers pass
+          // vtkObserverDestructor runs in every case, but delete runs only when bit 0 of flags is set; VtkSubjectHelperRemoveObserver and VtkSubjectHelperRemoveObservers pass
           // 1 and ignore the returned pointer.
           vtkObserverDestructor(self);
-          if ((b & 1) != 0)
+          if ((flags & 1) != 0)
           {
             delete(self);
           }
@@ -1156,47 +1155,47 @@ internal partial class Module1
         }
 
         /// <summary>
-        /// Unlinks and frees every observer whose tag equals tag, not just the first. ptr2 tracks
+        /// Unlinks and frees every observer whose tag equals tag, not just the first. previous tracks
         /// the last node kept, so its link can skip over each removed one.
         /// </summary>
         internal static unsafe void VtkSubjectHelperRemoveObserver(vtkSubjectHelper* self, uint tag)
         {
-          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
+          vtkObserver* observer = (vtkObserver*)(*(int*)((byte*)self + 12));
           // Offset 0 of the helper is set to 1 after the scan, even when nothing matched.
-          vtkObserver* ptr2 = null;
-          if (ptr != null)
+          vtkObserver* previous = null;
+          if (observer != null)
           {
-            vtkObserver* ptr3;
+            vtkObserver* next;
             do
             {
-              // Example: A(tag 1) → B(tag 2) → C(tag 2) with tag 2. A becomes ptr2, B is unlinked
+              // Example: A(tag 1) → B(tag 2) → C(tag 2) with tag 2. A becomes previous, B is unlinked
               // so A links to C, then C is unlinked and A's link becomes null.
-              if (*(int*)((byte*)ptr + 8) == (int)tag)
+              if (*(int*)((byte*)observer + 8) == (int)tag)
               {
                 // With no kept node before it, the removed node was the head, so the head at +12
                 // is moved on instead.
-                if (ptr2 != null)
+                if (previous != null)
                 {
-                  ptr3 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
-                  *(int*)((byte*)ptr2 + 12) = (int)ptr3;
+                  next = (vtkObserver*)(*(int*)((byte*)observer + 12));
+                  *(int*)((byte*)previous + 12) = (int)next;
                 }
                 else
                 {
-                  ptr3 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
-                  *(int*)((byte*)self + 12) = (int)ptr3;
+                  next = (vtkObserver*)(*(int*)((byte*)observer + 12));
+                  *(int*)((byte*)self + 12) = (int)next;
                 }
 
-                // The next node was saved in ptr3 before VtkObserverDeletingDestructor frees the current one.
-                VtkObserverDeletingDestructor(ptr, 1u);
-                ptr = ptr3;
+                // The next node was saved in next before VtkObserverDeletingDestructor frees the current one.
+                VtkObserverDeletingDestructor(observer, 1u);
+                observer = next;
               }
               else
               {
-                ptr2 = ptr;
-                ptr = (vtkObserver*)(*(int*)((byte*)ptr + 12));
+                previous = observer;
+                observer = (vtkObserver*)(*(int*)((byte*)observer + 12));
               }
             }
-            while (ptr != null);
+            while (observer != null);
           }
 
           *(int*)self = 1;
@@ -1208,37 +1207,37 @@ internal partial class Module1
         /// </summary>
         internal static unsafe void VtkSubjectHelperRemoveObservers(vtkSubjectHelper* self, uint @event, vtkCommand* cmd)
         {
-          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
-          vtkObserver* ptr2 = null;
-          if (ptr != null)
+          vtkObserver* observer = (vtkObserver*)(*(int*)((byte*)self + 12));
+          vtkObserver* previous = null;
+          if (observer != null)
           {
-            vtkObserver* ptr3;
+            vtkObserver* next;
             do
             {
               // An observer with the same command on another event stays in the list.
-              if (*(int*)((byte*)ptr + 4) == (int)@event && (vtkCommand*)(nint)(uint)(*(int*)ptr) == cmd)
+              if (*(int*)((byte*)observer + 4) == (int)@event && (vtkCommand*)(nint)(uint)(*(int*)observer) == cmd)
               {
-                if (ptr2 != null)
+                if (previous != null)
                 {
-                  ptr3 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
-                  *(int*)((byte*)ptr2 + 12) = (int)ptr3;
+                  next = (vtkObserver*)(*(int*)((byte*)observer + 12));
+                  *(int*)((byte*)previous + 12) = (int)next;
                 }
                 else
                 {
-                  ptr3 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
-                  *(int*)((byte*)self + 12) = (int)ptr3;
+                  next = (vtkObserver*)(*(int*)((byte*)observer + 12));
+                  *(int*)((byte*)self + 12) = (int)next;
                 }
 
-                VtkObserverDeletingDestructor(ptr, 1u);
-                ptr = ptr3;
+                VtkObserverDeletingDestructor(observer, 1u);
+                observer = next;
               }
               else
               {
-                ptr2 = ptr;
-                ptr = (vtkObserver*)(*(int*)((byte*)ptr + 12));
+                previous = observer;
+                observer = (vtkObserver*)(*(int*)((byte*)observer + 12));
               }
             }
-            while (ptr != null);
+            while (observer != null);
           }
 
           *(int*)self = 1;
@@ -1246,18 +1245,18 @@ internal partial class Module1
 
         internal static unsafe void VtkSubjectHelperRemoveAllObservers(vtkSubjectHelper* self)
         {
-          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
-          if (ptr != null)
+          vtkObserver* observer = (vtkObserver*)(*(int*)((byte*)self + 12));
+          if (observer != null)
           {
-            vtkObserver* ptr2;
+            vtkObserver* next;
             do
             {
-              ptr2 = (vtkObserver*)(*(int*)((byte*)ptr + 12));
-              vtkObserverDestructor(ptr);
-              delete(ptr);
-              ptr = ptr2;
+              next = (vtkObserver*)(*(int*)((byte*)observer + 12));
+              vtkObserverDestructor(observer);
+              delete(observer);
+              observer = next;
             }
-            while (ptr2 != null);
+            while (next != null);
           }
 
           *(int*)((byte*)self + 12) = 0;
@@ -1270,19 +1269,19 @@ internal partial class Module1
         /// </summary>
         internal static unsafe int VtkSubjectHelperHasObserver(vtkSubjectHelper* self, uint @event)
         {
-          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
-          if (ptr != null)
+          vtkObserver* observer = (vtkObserver*)(*(int*)((byte*)self + 12));
+          if (observer != null)
           {
             while (true)
             {
-              uint num = (uint)(*(int*)((byte*)ptr + 4));
-              if (num == @event || num == 1)
+              uint eventId = (uint)(*(int*)((byte*)observer + 4));
+              if (eventId == @event || eventId == 1)
               {
                 break;
               }
 
-              ptr = (vtkObserver*)(*(int*)((byte*)ptr + 12));
-              if (ptr == null)
+              observer = (vtkObserver*)(*(int*)((byte*)observer + 12));
+              if (observer == null)
               {
                 return 0;
               }
@@ -1300,24 +1299,24 @@ internal partial class Module1
         }
 
         /// <summary>
-        /// Returns the tag of the first observer whose command equals b, or 0 if there is none; a
+        /// Returns the tag of the first observer whose command equals cmd, or 0 if there is none; a
         /// stored tag of 0 therefore reads the same as no match.
         /// </summary>
-        internal static unsafe uint VtkSubjectHelperGetTag(vtkSubjectHelper* self, vtkCommand* b)
+        internal static unsafe uint VtkSubjectHelperGetTag(vtkSubjectHelper* self, vtkCommand* cmd)
         {
-          vtkObserver* ptr = (vtkObserver*)(*(int*)((byte*)self + 12));
-          if (ptr != null)
+          vtkObserver* observer = (vtkObserver*)(*(int*)((byte*)self + 12));
+          if (observer != null)
           {
-            while ((vtkCommand*)(nint)(uint)(*(int*)ptr) != b)
+            while ((vtkCommand*)(nint)(uint)(*(int*)observer) != cmd)
             {
-              ptr = (vtkObserver*)(*(int*)((byte*)ptr + 12));
-              if (ptr == null)
+              observer = (vtkObserver*)(*(int*)((byte*)observer + 12));
+              if (observer == null)
               {
                 return 0u;
               }
             }
 
-            return (uint)(*(int*)((byte*)ptr + 8));
+            return (uint)(*(int*)((byte*)observer + 8));
           }
 
           return 0u;
@@ -1329,43 +1328,43 @@ internal partial class Module1
         /// </summary>
         internal static unsafe uint VtkObjectAddObserver(vtkObject* self, 
                                         uint @event, 
-                                        vtkCommand* __unnamed001, 
+                                        vtkCommand* cmd, 
                                         float priority)
         {
           if (*(int*)((byte*)self + 20) == 0)
           {
-            // 20 bytes from @new are set up by moo. flag2 is true on both normal paths, so delete
-            // runs only when moo throws.
-            vtkSubjectHelper* ptr2 = (vtkSubjectHelper*)@new(20u);
-            bool flag2 = false;
-            vtkSubjectHelper* ptr;
+            // 20 bytes from @new are set up by VtkSubjectHelperConstructor. completed is true on both normal paths, so delete
+            // runs only when VtkSubjectHelperConstructor throws.
+            vtkSubjectHelper* memory = (vtkSubjectHelper*)@new(20u);
+            bool completed = false;
+            vtkSubjectHelper* helper;
             try
             {
-              if (ptr2 != null)
+              if (memory != null)
               {
-                ptr = VtkSubjectHelperConstructor(ptr2);
-                flag2 = true;
+                helper = VtkSubjectHelperConstructor(memory);
+                completed = true;
               }
               else
               {
-                ptr = null;
-                flag2 = true;
+                helper = null;
+                completed = true;
               }
             }
             finally
             {
-              if (!flag2)
+              if (!completed)
               {
-                delete(ptr2);
+                delete(memory);
               }
             }
 
-            *(int*)((byte*)self + 20) = (int)ptr;
+            *(int*)((byte*)self + 20) = (int)helper;
           }
 
           // vtkSubjectHelperAddObserver inserts the observer with event, command and priority, and its return value is
           // passed back as the result.
-          return vtkSubjectHelperAddObserver((vtkSubjectHelper*)(*(int*)((byte*)self + 20)), @event, __unnamed001, priority);
+          return vtkSubjectHelperAddObserver((vtkSubjectHelper*)(*(int*)((byte*)self + 20)), @event, cmd, priority);
         }
 
         /// <summary>
@@ -1375,11 +1374,11 @@ internal partial class Module1
         /// <param name="tag"></param>
         internal static unsafe void VtkObjectRemoveObserver(vtkObject* self, uint tag)
         {
-          uint num = (uint)(*(int*)((byte*)self + 20));
+          uint helper = (uint)(*(int*)((byte*)self + 20));
           // Without a helper there is nothing to remove, so the call does nothing.
-          if (num != 0)
+          if (helper != 0)
           {
-            VtkSubjectHelperRemoveObserver((vtkSubjectHelper*)num, tag);
+            VtkSubjectHelperRemoveObserver((vtkSubjectHelper*)helper, tag);
           }
         }
 
@@ -1387,25 +1386,25 @@ internal partial class Module1
         /// <para>Description: Removes every observer that uses the given command.</para>
         /// </summary>
         /// <param name="self"></param>
-        /// <param name="b"></param>
-        internal static unsafe void VtkObjectRemoveObserver(vtkObject* self, vtkCommand* b)
+        /// <param name="cmd"></param>
+        internal static unsafe void VtkObjectRemoveObserver(vtkObject* self, vtkCommand* cmd)
         {
-          uint num = (uint)(*(int*)((byte*)self + 20));
-          if (num != 0)
+          uint helper = (uint)(*(int*)((byte*)self + 20));
+          if (helper != 0)
           {
-            // Repeats find-then-remove until VtkSubjectHelperGetTag finds no more observers for b. Each VtkSubjectHelperRemoveObserver call
+            // Repeats find-then-remove until VtkSubjectHelperGetTag finds no more observers for cmd. Each VtkSubjectHelperRemoveObserver call
             // removes every observer with the found tag, including the one VtkSubjectHelperGetTag found, so the list
             // shrinks and the loop ends.
-            uint num2 = VtkSubjectHelperGetTag((vtkSubjectHelper*)num, b);
-            if (num2 != 0)
+            uint tag = VtkSubjectHelperGetTag((vtkSubjectHelper*)helper, cmd);
+            if (tag != 0)
             {
               while (true)
               {
-                VtkSubjectHelperRemoveObserver((vtkSubjectHelper*)num, num2);
+                VtkSubjectHelperRemoveObserver((vtkSubjectHelper*)helper, tag);
                 // The helper pointer is read again from offset 20 before each search.
-                num = (uint)(*(int*)((byte*)self + 20));
-                num2 = VtkSubjectHelperGetTag((vtkSubjectHelper*)num, b);
-                if (num2 == 0)
+                helper = (uint)(*(int*)((byte*)self + 20));
+                tag = VtkSubjectHelperGetTag((vtkSubjectHelper*)helper, cmd);
+                if (tag == 0)
                 {
                   break;
                 }
@@ -1416,12 +1415,12 @@ internal partial class Module1
 
         internal static unsafe void VtkObjectRemoveObservers(vtkObject* self, 
                                         uint @event, 
-                                        vtkCommand* __unnamed001)
+                                        vtkCommand* cmd)
         {
-          uint num = (uint)(*(int*)((byte*)self + 20));
-          if (num != 0)
+          uint helper = (uint)(*(int*)((byte*)self + 20));
+          if (helper != 0)
           {
-            VtkSubjectHelperRemoveObservers((vtkSubjectHelper*)num, @event, __unnamed001);
+            VtkSubjectHelperRemoveObservers((vtkSubjectHelper*)helper, @event, cmd);
           }
         }
 
@@ -1431,23 +1430,23 @@ internal partial class Module1
         internal static unsafe void VtkObjectRemoveAllObservers(vtkObject* self)
         {
           // VtkSubjectHelperRemoveAllObservers frees the observers, but the helper itself stays attached at offset 20.
-          uint num = (uint)(*(int*)((byte*)self + 20));
-          if (num != 0)
+          uint helper = (uint)(*(int*)((byte*)self + 20));
+          if (helper != 0)
           {
-            VtkSubjectHelperRemoveAllObservers((vtkSubjectHelper*)num);
+            VtkSubjectHelperRemoveAllObservers((vtkSubjectHelper*)helper);
           }
         }
 
         internal static unsafe int VtkObjectInvokeEvent(vtkObject* self, uint @event, void* callData)
         {
           // An object without a helper has no observers, so nothing is invoked and 0 is returned;
-          // otherwise vtkSubjectHelperInvokeEvent receives a itself as the caller.
-          uint num = (uint)(*(int*)((byte*)self + 20));
-          if (num == 0)
+          // otherwise vtkSubjectHelperInvokeEvent receives self as the caller.
+          uint helper = (uint)(*(int*)((byte*)self + 20));
+          if (helper == 0)
           {
             return 0;
           }
-          return vtkSubjectHelperInvokeEvent((vtkSubjectHelper*)num, @event, callData, self);
+          return vtkSubjectHelperInvokeEvent((vtkSubjectHelper*)helper, @event, callData, self);
         }
 
         internal static unsafe int VtkObjectInvokeEvent(vtkObject* self, sbyte* @event, void* callData)
@@ -1459,19 +1458,19 @@ internal partial class Module1
         internal static unsafe int VtkObjectHasObserver(vtkObject* self, uint @event)
         {
           // Reports whether any observer would fire for event; without a helper the answer is 0.
-          uint num = (uint)(*(int*)((byte*)self + 20));
-          if (num == 0)
+          uint helper = (uint)(*(int*)((byte*)self + 20));
+          if (helper == 0)
           {
             return 0;
           }
 
-          return VtkSubjectHelperHasObserver((vtkSubjectHelper*)num, @event);
+          return VtkSubjectHelperHasObserver((vtkSubjectHelper*)helper, @event);
         }
 
         internal static unsafe int VtkObjectHasObserver(vtkObject* self, sbyte* @event)
         {
           // The name is converted with vtkCommandGetEventIdFromString, as in the string overload of VtkObjectInvokeEvent.
-          return VtkObjectHasObserver(self, vtkCommandGetEventIdFromString((sbyte*)@event));
+          return VtkObjectHasObserver(self, vtkCommandGetEventIdFromString(@event));
         }
     
         /// <summary>The value that VtkObjectSetGlobalWarningDisplay keeps and VtkObjectGetGlobalWarningDisplay gives back.</summary>
@@ -1709,10 +1708,10 @@ internal partial class Module1
           rect.right = 320;
           rect.bottom = 200;
           CWndCreate((CWnd*)self->m_hDlgCurve, null, &rect, (CWnd*)self, 1500u);
-          var text = XYTextConstructor((CXYTextWnd*)@new((uint)sizeof(CXYTextWnd)));
-          CWndCreate((CWnd*)text, null, &rect, (CWnd*)self, 1501u);
-          ShowWindow(text->m_hWnd, 0);
-          *(int*)((byte*)self + 33584) = (int)text->m_hWnd;
+          var valuesWnd = XYTextConstructor((CXYTextWnd*)@new((uint)sizeof(CXYTextWnd)));
+          CWndCreate((CWnd*)valuesWnd, null, &rect, (CWnd*)self, 1501u);
+          ShowWindow(valuesWnd->m_hWnd, 0);
+          *(int*)((byte*)self + 33584) = (int)valuesWnd->m_hWnd;
           XYPlotLayoutGraph(self);
           return 1;
         }
