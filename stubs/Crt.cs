@@ -76,11 +76,11 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe partial void* malloc(uint p0) => ArenaAlloc(p0);
-    internal static unsafe partial void* calloc(uint p0, uint p1) => ArenaAlloc(p0 * p1);
-    internal static unsafe partial void free(void* p0) => ArenaFree(p0);
-    internal static unsafe void free(uint p0) => free((void*)p0);
-    internal static unsafe void delete(int p0) => delete((void*)p0);
+    internal static unsafe partial void* malloc(uint size) => ArenaAlloc(size);
+    internal static unsafe partial void* calloc(uint number, uint size) => ArenaAlloc(number * size);
+    internal static unsafe partial void free(void* memblock) => ArenaFree(memblock);
+    internal static unsafe void free(uint memblock) => free((void*)memblock);
+    internal static unsafe void delete(int block) => delete((void*)block);
 
     /// <summary>strcat_s: 0 when the text fits the size with its terminator; else the destination is emptied and ERANGE (34), or EINVAL (22) for a null argument.</summary>
     internal static unsafe int strcat_s(sbyte* dst, uint size, sbyte* src)
@@ -91,28 +91,28 @@ internal partial class Module1
         Buffer.MemoryCopy(src, dst + length, added + 1, added + 1);
         return 0;
     }
-    internal static unsafe void* realloc(void* p0, uint p1)
+    internal static unsafe void* realloc(void* memblock, uint size)
     {
-        if (p0 == null) return ArenaAlloc(p1);
-        void* moved = ArenaAlloc(p1);
+        if (memblock == null) return ArenaAlloc(size);
+        void* moved = ArenaAlloc(size);
         if (moved == null) return null;
-        uint kept = (uint)(*(int*)((byte*)p0 - 16) - 16);
-        Buffer.MemoryCopy(p0, moved, p1, Math.Min(kept, p1));
-        ArenaFree(p0);
+        uint kept = (uint)(*(int*)((byte*)memblock - 16) - 16);
+        Buffer.MemoryCopy(memblock, moved, size, Math.Min(kept, size));
+        ArenaFree(memblock);
         return moved;
     }
-    internal static unsafe partial void* @new(uint p0) => ArenaAlloc(p0);
+    internal static unsafe partial void* @new(uint size) => ArenaAlloc(size);
     /// <summary>Byte by byte, in the direction that keeps an overlap: Mono's Buffer.MemoryCopy does not for short blocks.</summary>
-    internal static unsafe partial void* memmove(void* p0, void* p1, uint p2)
+    internal static unsafe partial void* memmove(void* _Dst, void* _Src, uint _Size)
     {
-        byte* dest = (byte*)p0, src = (byte*)p1;
-        if (dest < src) for (uint i = 0; i < p2; i++) dest[i] = src[i];
-        else for (uint i = p2; i > 0; i--) dest[i - 1] = src[i - 1];
-        return p0;
+        byte* dest = (byte*)_Dst, src = (byte*)_Src;
+        if (dest < src) for (uint i = 0; i < _Size; i++) dest[i] = src[i];
+        else for (uint i = _Size; i > 0; i--) dest[i - 1] = src[i - 1];
+        return _Dst;
     }
 
     [DllImport("libc", EntryPoint = "strcasecmp")]
-    internal static extern unsafe int _strcmpi(sbyte* p0, sbyte* p1);
+    internal static extern unsafe int _strcmpi(sbyte* string1, sbyte* string2);
 
     [DllImport("libc")]
     internal static extern unsafe double strtod(sbyte* str, sbyte** endptr);
@@ -132,16 +132,16 @@ internal partial class Module1
     static int nextFile = 1;
 
     /// <summary>fopen: "r", "w" and "a", each with an optional "b" or "+".</summary>
-    internal static unsafe partial _iobuf* fopen(sbyte* p0, sbyte* p1)
+    internal static unsafe partial _iobuf* fopen(sbyte* _FileName, sbyte* _Mode)
     {
-        string mode = AnsiString(p1).Replace("b", "");
+        string mode = AnsiString(_Mode).Replace("b", "");
         var fileMode = mode.StartsWith("w") ? System.IO.FileMode.Create
             : mode.StartsWith("a") ? System.IO.FileMode.Append : System.IO.FileMode.Open;
         var access = mode.Contains("+") ? System.IO.FileAccess.ReadWrite
             : mode.StartsWith("r") ? System.IO.FileAccess.Read : System.IO.FileAccess.Write;
         try
         {
-            var stream = new System.IO.FileStream(AnsiString(p0), fileMode, access);
+            var stream = new System.IO.FileStream(AnsiString(_FileName), fileMode, access);
             lock (files) files[nextFile] = stream;
             return (_iobuf*)nextFile++;
         }
@@ -153,33 +153,33 @@ internal partial class Module1
         lock (files) return files.TryGetValue((int)file, out var stream) ? stream : null;
     }
 
-    internal static unsafe partial uint fwrite(void* p0, uint p1, uint p2, _iobuf* p3)
+    internal static unsafe partial uint fwrite(void* buffer, uint size, uint count, _iobuf* file)
     {
-        var stream = FileOf(p3);
-        if (stream == null || p1 == 0) return 0;
-        var bytes = new byte[p1 * p2];
-        Marshal.Copy((nint)p0, bytes, 0, bytes.Length);
+        var stream = FileOf(file);
+        if (stream == null || size == 0) return 0;
+        var bytes = new byte[size * count];
+        Marshal.Copy((nint)buffer, bytes, 0, bytes.Length);
         stream.Write(bytes, 0, bytes.Length);
-        return p2;
+        return count;
     }
 
-    internal static unsafe partial uint fread(void* p0, uint p1, uint p2, _iobuf* p3)
+    internal static unsafe partial uint fread(void* buffer, uint size, uint count, _iobuf* file)
     {
-        var stream = FileOf(p3);
-        if (stream == null || p1 == 0) return 0;
-        var bytes = new byte[p1 * p2];
+        var stream = FileOf(file);
+        if (stream == null || size == 0) return 0;
+        var bytes = new byte[size * count];
         int read = 0, n;
         while (read < bytes.Length && (n = stream.Read(bytes, read, bytes.Length - read)) > 0) read += n;
-        Marshal.Copy(bytes, 0, (nint)p0, read);
-        return (uint)read / p1;
+        Marshal.Copy(bytes, 0, (nint)buffer, read);
+        return (uint)read / size;
     }
 
     /// <summary>fseek: from the start (0), the current position (1) or the end (2).</summary>
-    internal static unsafe partial int fseek(_iobuf* p0, int p1, int p2)
+    internal static unsafe partial int fseek(_iobuf* file, int offset, int origin)
     {
-        var stream = FileOf(p0);
+        var stream = FileOf(file);
         if (stream == null) return -1;
-        stream.Seek(p1, p2 == 0 ? System.IO.SeekOrigin.Begin : p2 == 1 ? System.IO.SeekOrigin.Current : System.IO.SeekOrigin.End);
+        stream.Seek(offset, origin == 0 ? System.IO.SeekOrigin.Begin : origin == 1 ? System.IO.SeekOrigin.Current : System.IO.SeekOrigin.End);
         return 0;
     }
 
@@ -214,11 +214,11 @@ internal partial class Module1
 
     internal static unsafe int _strcmpi(uint str1, sbyte* str2) => _strcmpi((sbyte*)str1, str2);
 
-    internal static unsafe partial int fclose(_iobuf* p0)
+    internal static unsafe partial int fclose(_iobuf* file)
     {
-        var stream = FileOf(p0);
+        var stream = FileOf(file);
         if (stream == null) return -1;
-        lock (files) { files.Remove((int)p0); endOfFile.Remove((int)p0); }
+        lock (files) { files.Remove((int)file); endOfFile.Remove((int)file); }
         stream.Dispose();
         return 0;
     }
@@ -276,7 +276,7 @@ internal partial class Module1
         nint routine = (nint)func;
         AppDomain.CurrentDomain.ProcessExit += (sender, e) => ((delegate*<void>)routine)();
     }
-    internal static unsafe partial void delete(void* p0) => ArenaFree(p0);
+    internal static unsafe partial void delete(void* block) => ArenaFree(block);
 
     /// <summary>
     /// Runs the program's global initializers (the CRT's __xc_a table), which construct the

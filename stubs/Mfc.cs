@@ -154,22 +154,22 @@ internal partial class Module1
         dialogMessageMap != null ? dialogMessageMap : (dialogMessageMap = AfxMessageMap(null));
 
     /// <summary>CWinApp::CWinApp: the object becomes the application this module runs.</summary>
-    internal static unsafe partial CWinApp* WinAppConstructor(CWinApp* p0, sbyte* p1)
+    internal static unsafe partial CWinApp* WinAppConstructor(CWinApp* pThis, sbyte* lpszAppName)
     {
         if (winAppVtbl == null) winAppVtbl = AfxNewVtbl("CWinApp", null);
-        *(int*)p0 = (int)winAppVtbl;
-        afxCurrentWinApp = p0;
-        return p0;
+        *(int*)pThis = (int)winAppVtbl;
+        afxCurrentWinApp = pThis;
+        return pThis;
     }
 
     /// <summary>CDialog::CDialog(nIDTemplate, pParentWnd): the template name (an id) at +88.</summary>
-    internal static unsafe partial CDialog* DialogConstructor(CDialog* p0, uint p1, CWnd* p2)
+    internal static unsafe partial CDialog* DialogConstructor(CDialog* pThis, uint nIDTemplate, CWnd* pParentWnd)
     {
         if (dialogVtbl == null) dialogVtbl = AfxNewVtbl("CDialog", null);
-        *(int*)p0 = (int)dialogVtbl;
-        ((CWnd*)p0)->m_hWnd = null;
-        *(int*)((byte*)p0 + 88) = (int)p1;
-        return p0;
+        *(int*)pThis = (int)dialogVtbl;
+        ((CWnd*)pThis)->m_hWnd = null;
+        *(int*)((byte*)pThis + 88) = (int)nIDTemplate;
+        return pThis;
     }
 
     /// <summary>
@@ -185,23 +185,23 @@ internal partial class Module1
     }
 
     /// <summary>CDialog::DoModal: creates the window, runs OnInitDialog and the modal loop.</summary>
-    internal static unsafe partial int DoModal(CDialog* p0)
+    internal static unsafe partial int DoModal(CDialog* pThis)
     {
-        if (sheets.ContainsKey((int)p0)) return PropertySheetDoModal((CPropertySheet*)p0);     // DoModal is virtual
-        return RunModal(p0, w => InitDialog(p0));
+        if (sheets.ContainsKey((int)pThis)) return PropertySheetDoModal((CPropertySheet*)pThis);     // DoModal is virtual
+        return RunModal(pThis, w => InitDialog(pThis));
     }
 
     /// <summary>The dialog's window, made active and set up by init, until the dialog ends.</summary>
-    static unsafe int RunModal(CDialog* p0, Action<Wnd> init)
+    static unsafe int RunModal(CDialog* dlg, Action<Wnd> init)
     {
-        Wnd w = OpenDialogWindow(p0, modal.Count > 0 ? modal.Peek().Handle : 0);
+        Wnd w = OpenDialogWindow(dlg, modal.Count > 0 ? modal.Peek().Handle : 0);
         modal.Push(w);
         init(w);
         RunModalLoop(w);
         modal.Pop();
         Console.WriteLine("[close] " + w.ClassName + " " + w.Result);
         DestroyWnd(w);
-        ((CWnd*)p0)->m_hWnd = null;
+        ((CWnd*)dlg)->m_hWnd = null;
         return w.Result;
     }
 
@@ -425,7 +425,7 @@ internal partial class Module1
         return set[Math.Min((int)(type >> 8 & 0xF), set.Length - 1)];
     }
 
-    internal static partial int AfxMessageBox(uint p0, uint p1, uint p2) => MessageBoxAnswer(AfxLoadString(p0), p1);
+    internal static partial int AfxMessageBox(uint nIDPrompt, uint nType, uint nIDHelp) => MessageBoxAnswer(AfxLoadString(nIDPrompt), nType);
 
     static void StartInput()
     {
@@ -755,11 +755,11 @@ internal partial class Module1
     internal static unsafe CMenu* MenuFromHandle(HMENU__* hMenu) => (CMenu*)TempWrapper(tempMenus, hMenu);
 
     /// <summary>CDialog::Create: the modeless dialog's window, then OnInitDialog.</summary>
-    internal static unsafe partial int Create(CDialog* p0, sbyte* p1, CWnd* p2)
+    internal static unsafe partial int Create(CDialog* pThis, sbyte* lpszTemplateName, CWnd* pParentWnd)
     {
-        if ((nint)p1 < 0x10000) *(int*)((byte*)p0 + 88) = (int)p1;
-        OpenDialogWindow(p0, p2 != null ? (int)p2->m_hWnd : 0);
-        InitDialog(p0);
+        if ((nint)lpszTemplateName < 0x10000) *(int*)((byte*)pThis + 88) = (int)lpszTemplateName;
+        OpenDialogWindow(pThis, pParentWnd != null ? (int)pParentWnd->m_hWnd : 0);
+        InitDialog(pThis);
         return 1;
     }
 
@@ -782,21 +782,21 @@ internal partial class Module1
         SetDlgItemText(pThis, nID, (sbyte*)lpszString->m_pszData);
 
     /// <summary>CString::CString(): an empty string in the low arena.</summary>
-    internal static unsafe partial ATL.CString* CStringConstructor(ATL.CString* p0)
+    internal static unsafe partial ATL.CString* CStringConstructor(ATL.CString* pThis)
     {
-        p0->m_pszData = (int)ArenaAlloc(1);
-        return p0;
+        pThis->m_pszData = (int)ArenaAlloc(1);
+        return pThis;
     }
 
     /// <summary>CString::operator=(const char*).</summary>
-    internal static unsafe partial ATL.CString* CStringConstructor(ATL.CString* p0, sbyte* p1)
+    internal static unsafe partial ATL.CString* CStringConstructor(ATL.CString* pThis, sbyte* pszSrc)
     {
-        int length = p1 == null ? 0 : StrLen(p1);
+        int length = pszSrc == null ? 0 : StrLen(pszSrc);
         var text = (sbyte*)ArenaAlloc((uint)length + 1);
-        if (length > 0) Buffer.MemoryCopy(p1, text, length, length);
-        ArenaFree((void*)(nint)p0->m_pszData);
-        p0->m_pszData = (int)text;
-        return p0;
+        if (length > 0) Buffer.MemoryCopy(pszSrc, text, length, length);
+        ArenaFree((void*)(nint)pThis->m_pszData);
+        pThis->m_pszData = (int)text;
+        return pThis;
     }
 
     /// <summary>CWnd::GetDlgItemText(nID, CString&amp;): the control's text into the string; its length.</summary>
@@ -819,11 +819,11 @@ internal partial class Module1
     internal static unsafe partial sbyte* GetString(ATL.CSimpleString* pThis) => (sbyte*)pThis->m_pszData;
 
     /// <summary>CDC::Attach.</summary>
-    internal static unsafe partial int AttachDC(CDC* p0, HDC__* p1)
+    internal static unsafe partial int AttachDC(CDC* pThis, HDC__* hDC)
     {
-        if (p1 == null) return 0;
-        *(int*)((nint)p0 + 4) = (int)p1;
-        *(int*)((nint)p0 + 8) = (int)p1;
+        if (hDC == null) return 0;
+        *(int*)((nint)pThis + 4) = (int)hDC;
+        *(int*)((nint)pThis + 8) = (int)hDC;
         return 1;
     }
 
@@ -839,15 +839,15 @@ internal partial class Module1
     }
 
     /// <summary>CDC::SelectGdiObject: the object replaced, in a temporary wrapper.</summary>
-    internal static unsafe partial CGdiObject* SelectGdiObject(HDC__* p0, void* p1) =>
-        (CGdiObject*)TempWrapper(tempGdiObjects, SelectObject(p0, p1));
+    internal static unsafe partial CGdiObject* SelectGdiObject(HDC__* hDC, void* h) =>
+        (CGdiObject*)TempWrapper(tempGdiObjects, SelectObject(hDC, h));
 
 
     /// <summary>CGdiObject::Attach.</summary>
-    internal static unsafe partial int AttachObject(CGdiObject* p0, void* p1)
+    internal static unsafe partial int AttachObject(CGdiObject* pThis, void* hObject)
     {
-        if (p1 == null) return 0;
-        *(int*)((nint)p0 + 4) = (int)p1;
+        if (hObject == null) return 0;
+        *(int*)((nint)pThis + 4) = (int)hObject;
         return 1;
     }
 
@@ -932,12 +932,12 @@ internal partial class Module1
     static unsafe AfxVtbl* pageVtbl;
 
     /// <summary>CPropertyPage::CPropertyPage(nIDTemplate, nIDCaption, dwSize).</summary>
-    internal static unsafe partial CPropertyPage* PropertyPageConstructor(CPropertyPage* p0, uint p1, uint p2, uint p3)
+    internal static unsafe partial CPropertyPage* PropertyPageConstructor(CPropertyPage* pThis, uint nIDTemplate, uint nIDCaption, uint dwSize)
     {
-        DialogConstructor((CDialog*)p0, p1, null);
-        if (pageVtbl == null) pageVtbl = AfxNewVtbl("CPropertyPage", Vtbl(p0));
-        *(int*)p0 = (int)pageVtbl;
-        return p0;
+        DialogConstructor((CDialog*)pThis, nIDTemplate, null);
+        if (pageVtbl == null) pageVtbl = AfxNewVtbl("CPropertyPage", Vtbl(pThis));
+        *(int*)pThis = (int)pageVtbl;
+        return pThis;
     }
 
     /// <summary>CPropertyPage::OnKillActive: the page takes its controls back.</summary>
@@ -962,7 +962,7 @@ internal partial class Module1
     }
 
     /// <summary>CSimpleStringT::GetLength.</summary>
-    internal static unsafe partial int GetLength(ATL.CSimpleString* s) => s->m_pszData == 0 ? 0 : StrLen((sbyte*)s->m_pszData);
+    internal static unsafe partial int GetLength(ATL.CSimpleString* pThis) => pThis->m_pszData == 0 ? 0 : StrLen((sbyte*)pThis->m_pszData);
 
     /// <summary>CPropertyPage::OnSetActive: the page may show.</summary>
     internal static unsafe int PropertyPageOnSetActive(CPropertyPage* pThis) => 1;
@@ -1177,38 +1177,38 @@ internal partial class Module1
     const int ID_APPLY_NOW = 0x3021;
 
     /// <summary>CPropertySheet::CPropertySheet(nIDCaption, pParentWnd, iSelectPage).</summary>
-    internal static unsafe partial CPropertySheet* PropertySheetConstructor(CPropertySheet* p0, uint p1, CWnd* p2, uint p3)
+    internal static unsafe partial CPropertySheet* PropertySheetConstructor(CPropertySheet* pThis, uint nIDCaption, CWnd* pParentWnd, uint iSelectPage)
     {
-        DialogConstructor((CDialog*)p0, 0, p2);
+        DialogConstructor((CDialog*)pThis, 0, pParentWnd);
         if (sheetVtbl == null)
         {
-            sheetVtbl = AfxNewVtbl("CPropertySheet", Vtbl(p0));
+            sheetVtbl = AfxNewVtbl("CPropertySheet", Vtbl(pThis));
             sheetVtbl->OnOK = (delegate*<CPropertySheet*, void>)&SheetOnOK;
             sheetVtbl->OnCommand = (delegate*<CPropertySheet*, uint, int, int>)&SheetOnCommand;
         }
-        *(int*)p0 = (int)sheetVtbl;
-        sheets[(int)p0] = new PropertySheet { Active = (int)p3 };
-        return p0;
+        *(int*)pThis = (int)sheetVtbl;
+        sheets[(int)pThis] = new PropertySheet { Active = (int)iSelectPage };
+        return pThis;
     }
 
     /// <summary>CPropertySheet::AddPage.</summary>
-    internal static unsafe partial void AddPage(CPropertySheet* p0, CPropertyPage* p1) => sheets[(int)p0].Pages.Add((nint)p1);
+    internal static unsafe partial void AddPage(CPropertySheet* pThis, CPropertyPage* pPage) => sheets[(int)pThis].Pages.Add((nint)pPage);
 
     /// <summary>CPropertySheet::~CPropertySheet.</summary>
-    internal static unsafe partial void PropertySheetDestructor(CPropertySheet* p0)
+    internal static unsafe partial void PropertySheetDestructor(CPropertySheet* pThis)
     {
-        DialogDestructor((CDialog*)p0);
-        sheets.Remove((int)p0);
+        DialogDestructor((CDialog*)pThis);
+        sheets.Remove((int)pThis);
     }
 
     /// <summary>
     /// CPropertySheet::DoModal: the sheet's window with OK, Cancel and Apply (disabled until a
     /// page is modified), and its first page active; a page's window is made when it first shows.
     /// </summary>
-    internal static unsafe partial int PropertySheetDoModal(CPropertySheet* p0)
+    internal static unsafe partial int PropertySheetDoModal(CPropertySheet* pThis)
     {
-        PropertySheet sheet = sheets[(int)p0];
-        return RunModal((CDialog*)p0, w =>
+        PropertySheet sheet = sheets[(int)pThis];
+        return RunModal((CDialog*)pThis, w =>
         {
             sheet.Window = w;
             CreateWnd(0, w.Handle, 1, "button").Text = "OK";
@@ -1257,15 +1257,15 @@ internal partial class Module1
         return 1;
     }
 
-    static unsafe void SheetOnOK(CPropertySheet* p0)
+    static unsafe void SheetOnOK(CPropertySheet* pThis)
     {
-        if (SheetApply(sheets[(int)p0]) != 0) EndDialog((CDialog*)p0, 1);
+        if (SheetApply(sheets[(int)pThis]) != 0) EndDialog((CDialog*)pThis, 1);
     }
 
-    static unsafe int SheetOnCommand(CPropertySheet* p0, uint wParam, int lParam)
+    static unsafe int SheetOnCommand(CPropertySheet* pThis, uint wParam, int lParam)
     {
-        if (wParam == ID_APPLY_NOW) return SheetApply(sheets[(int)p0]);
-        return OnCommand((CWnd*)p0, wParam, lParam);
+        if (wParam == ID_APPLY_NOW) return SheetApply(sheets[(int)pThis]);
+        return OnCommand((CWnd*)pThis, wParam, lParam);
     }
 
     /// <summary>CPropertyPage::SetModified: the sheet's Apply button follows.</summary>
@@ -1278,16 +1278,16 @@ internal partial class Module1
     // 002's names of the CWnd, CDialog and CPropertyPage members above, each one line.
 
     /// <summary>CPropertyPage::OnApply: nothing to save beyond the page's own override.</summary>
-    internal static unsafe partial int PropertyPageOnApply(CPropertyPage* p0) => 1;
+    internal static unsafe partial int PropertyPageOnApply(CPropertyPage* pThis) => 1;
 
     /// <summary>CWnd::GetDlgItemText.</summary>
-    internal static unsafe partial int GetDlgItemText(CWnd* p0, int p1, sbyte* p2, int p3) => SendMessageA(GetDlgItem(p0, p1), WM_GETTEXT, (uint)p3, (int)p2);
+    internal static unsafe partial int GetDlgItemText(CWnd* pThis, int nID, sbyte* lpStr, int nMaxCount) => SendMessageA(GetDlgItem(pThis, nID), WM_GETTEXT, (uint)nMaxCount, (int)lpStr);
 
 
     /// <summary>CWnd::SendDlgItemMessage.</summary>
-    internal static unsafe partial int SendDlgItemMessage(CWnd* p0, int p1, uint p2, uint p3, int p4) => SendMessageA(GetDlgItem(p0, p1), p2, p3, p4);
+    internal static unsafe partial int SendDlgItemMessage(CWnd* pThis, int nID, uint message, uint wParam, int lParam) => SendMessageA(GetDlgItem(pThis, nID), message, wParam, lParam);
 
     /// <summary>CSliderCtrl::SetRange (TBM_SETRANGE).</summary>
-    internal static unsafe partial void SliderCtrlSetRange(CSliderCtrl* p0, int p1, int p2, int p3) =>
-        SendMessageA(((CWnd*)p0)->m_hWnd, TBM_SETRANGE, (uint)p3, (p1 & 0xFFFF) | p2 << 16);
+    internal static unsafe partial void SliderCtrlSetRange(CSliderCtrl* pThis, int nMin, int nMax, int bRedraw) =>
+        SendMessageA(((CWnd*)pThis)->m_hWnd, TBM_SETRANGE, (uint)bRedraw, (nMin & 0xFFFF) | nMax << 16);
 }

@@ -72,9 +72,9 @@ internal partial class Module1
     /// "COMn" (or "\\.\COMn") opens the unit's port; -1 (INVALID_HANDLE_VALUE) otherwise, and for a
     /// port that is open already, which the serial driver opens once (ERROR_ACCESS_DENIED).
     /// </summary>
-    internal static unsafe partial void* CreateFileA(sbyte* p0, uint p1, uint p2, _SECURITY_ATTRIBUTES* p3, uint p4, uint p5, void* p6)
+    internal static unsafe partial void* CreateFileA(sbyte* lpFileName, uint dwDesiredAccess, uint dwShareMode, _SECURITY_ATTRIBUTES* lpSecurityAttributes, uint dwCreationDisposition, uint dwFlagsAndAttributes, void* hTemplateFile)
     {
-        string name = AnsiString(p0).Replace(@"\\.\", "");
+        string name = AnsiString(lpFileName).Replace(@"\\.\", "");
         if (!name.StartsWith("COM", StringComparison.OrdinalIgnoreCase) || !int.TryParse(name.Substring(3), out _))
             return (void*)-1;
         lock (sensorPorts)
@@ -86,45 +86,45 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe partial int CloseHandle(void* p0)
+    internal static unsafe partial int CloseHandle(void* hObject)
     {
-        lock (sensorPorts) return sensorPorts.Remove((int)p0) ? 1 : 0;
+        lock (sensorPorts) return sensorPorts.Remove((int)hObject) ? 1 : 0;
     }
 
     internal static unsafe int CloseHandle(int hObject) => CloseHandle((void*)hObject);
 
-    internal static unsafe partial int BuildCommDCBA(sbyte* p0, _DCB* p1)
+    internal static unsafe partial int BuildCommDCBA(sbyte* lpDef, _DCB* lpDCB)
     {
-        foreach (string part in AnsiString(p0).Split(' '))
+        foreach (string part in AnsiString(lpDef).Split(' '))
         {
             string[] kv = part.Split('=');
             if (kv.Length != 2 || !uint.TryParse(kv[1], out uint v)) continue;
-            if (kv[0] == "baud") p1->BaudRate = v;
-            else if (kv[0] == "data") p1->ByteSize = (byte)v;
-            else if (kv[0] == "stop") p1->StopBits = (byte)(v == 2 ? 2 : 0);
+            if (kv[0] == "baud") lpDCB->BaudRate = v;
+            else if (kv[0] == "data") lpDCB->ByteSize = (byte)v;
+            else if (kv[0] == "stop") lpDCB->StopBits = (byte)(v == 2 ? 2 : 0);
         }
         return 1;
     }
 
-    internal static unsafe partial int SetCommState(void* p0, _DCB* p1)
+    internal static unsafe partial int SetCommState(void* hFile, _DCB* lpDCB)
     {
-        return PortOf(p0) == null ? 0 : 1;
+        return PortOf(hFile) == null ? 0 : 1;
     }
 
-    internal static unsafe partial int SetCommTimeouts(void* p0, _COMMTIMEOUTS* p1)
+    internal static unsafe partial int SetCommTimeouts(void* hFile, _COMMTIMEOUTS* lpCommTimeouts)
     {
-        var port = PortOf(p0);
+        var port = PortOf(hFile);
         if (port == null) return 0;
-        port.Timeouts = *p1;
+        port.Timeouts = *lpCommTimeouts;
         return 1;
     }
 
     /// <summary>PURGE_RXCLEAR (8) drops what the unit has sent and not been read.</summary>
-    internal static unsafe partial int PurgeComm(void* p0, uint p1)
+    internal static unsafe partial int PurgeComm(void* hFile, uint dwFlags)
     {
-        var port = PortOf(p0);
+        var port = PortOf(hFile);
         if (port == null) return 0;
-        if ((p1 & 8) != 0) lock (port) port.Pending.Clear();
+        if ((dwFlags & 8) != 0) lock (port) port.Pending.Clear();
         return 1;
     }
 
@@ -133,25 +133,25 @@ internal partial class Module1
     /// and the unit answers with the setting it keeps for that command (nothing when it keeps
     /// none), streaming no packet for a moment.
     /// </summary>
-    internal static unsafe partial int WriteFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4)
+    internal static unsafe partial int WriteFile(void* hFile, void* lpBuffer, uint nNumberOfBytesToWrite, uint* lpNumberOfBytesWritten, _OVERLAPPED* lpOverlapped)
     {
-        var port = PortOf(p0);
+        var port = PortOf(hFile);
         if (port == null) return 0;
-        byte* bytes = (byte*)p1;
-        if (p2 > 0)
+        byte* bytes = (byte*)lpBuffer;
+        if (nNumberOfBytesToWrite > 0)
             lock (port)
             {
                 port.NextPacket = DateTime.UtcNow.AddMilliseconds(250);       // it answers before it streams again
-                if (p2 > 1)
+                if (nNumberOfBytesToWrite > 1)
                 {
-                    var setting = new byte[p2 - 1];
-                    for (int i = 1; i < p2; i++) setting[i - 1] = bytes[i];
+                    var setting = new byte[nNumberOfBytesToWrite - 1];
+                    for (int i = 1; i < nNumberOfBytesToWrite; i++) setting[i - 1] = bytes[i];
                     UnitSettings()[bytes[0]] = setting;
                 }
                 if (UnitSettings().TryGetValue(bytes[0], out var kept))
                     foreach (byte b in kept) port.Pending.Enqueue(b);
             }
-        if (p3 != null) *p3 = p2;
+        if (lpNumberOfBytesWritten != null) *lpNumberOfBytesWritten = nNumberOfBytesToWrite;
         return 1;
     }
 
@@ -159,11 +159,11 @@ internal partial class Module1
     /// Returns what is waiting, after adding the packets that fell due; with nothing waiting it
     /// waits up to the read timeouts (or the next packet) first.
     /// </summary>
-    internal static unsafe partial int ReadFile(void* p0, void* p1, uint p2, uint* p3, _OVERLAPPED* p4)
+    internal static unsafe partial int ReadFile(void* hFile, void* lpBuffer, uint nNumberOfBytesToRead, uint* lpNumberOfBytesRead, _OVERLAPPED* lpOverlapped)
     {
-        var port = PortOf(p0);
+        var port = PortOf(hFile);
         if (port == null) return 0;
-        uint timeout = port.Timeouts.ReadTotalTimeoutConstant + port.Timeouts.ReadTotalTimeoutMultiplier * p2;
+        uint timeout = port.Timeouts.ReadTotalTimeoutConstant + port.Timeouts.ReadTotalTimeoutMultiplier * nNumberOfBytesToRead;
         DateTime deadline = DateTime.UtcNow.AddMilliseconds(timeout == 0 ? 100 : timeout);
         uint n = 0;
         List<int> values = null;
@@ -185,12 +185,12 @@ internal partial class Module1
                         port.Pending.Enqueue((byte)(v & 0x7F));
                     }
                 }
-                while (n < p2 && port.Pending.Count > 0) ((byte*)p1)[n++] = port.Pending.Dequeue();
+                while (n < nNumberOfBytesToRead && port.Pending.Count > 0) ((byte*)lpBuffer)[n++] = port.Pending.Dequeue();
             }
             if (n > 0 || DateTime.UtcNow >= deadline) break;
             Thread.Sleep(5);
         }
-        if (p3 != null) *p3 = n;
+        if (lpNumberOfBytesRead != null) *lpNumberOfBytesRead = n;
         return 1;
     }
 }

@@ -49,7 +49,7 @@ namespace std
 internal partial class Module1
 {
     /// <summary>_Container_base0::_Orphan_all: no iterators are tracked, nothing to do.</summary>
-    internal static unsafe partial void _Orphan_all(std._Container_base0* p0) { }
+    internal static unsafe partial void _Orphan_all(std._Container_base0* pThis) { }
 
     /// <summary>_Iterator_base12::operator=: the iterator takes the other's container.</summary>
     internal static unsafe void AssignIterator(std._Iterator_base12* pThis, std._Iterator_base12* _Right)

@@ -207,24 +207,24 @@ internal partial class Module1
     internal static System.Threading.Thread uiThread;
 
     /// <summary>From another thread the message is handled on the UI thread, and the sender waits for it.</summary>
-    internal static unsafe partial int SendMessageA(HWND__* p0, uint p1, uint p2, int p3)
+    internal static unsafe partial int SendMessageA(HWND__* hWnd, uint Msg, uint wParam, int lParam)
     {
         if (uiThread != null && System.Threading.Thread.CurrentThread != uiThread)
         {
             int result = 0;
             using var done = new System.Threading.ManualResetEventSlim();
-            events.Add((Action)(() => { result = SendMessageA(p0, p1, p2, p3); done.Set(); }));
+            events.Add((Action)(() => { result = SendMessageA(hWnd, Msg, wParam, lParam); done.Set(); }));
             done.Wait();
             return result;
         }
-        Wnd w = FindWnd(p0);
+        Wnd w = FindWnd(hWnd);
         if (w == null) return 0;
-        return w.Owner != 0 ? AfxWndProc(w, p1, p2, p3) : ControlProc(w, p1, p2, p3);
+        return w.Owner != 0 ? AfxWndProc(w, Msg, wParam, lParam) : ControlProc(w, Msg, wParam, lParam);
     }
 
-    internal static unsafe partial int PostMessageA(HWND__* p0, uint p1, uint p2, int p3)
+    internal static unsafe partial int PostMessageA(HWND__* hWnd, uint Msg, uint wParam, int lParam)
     {
-        events.Add(((int)p0, p1, p2, p3));
+        events.Add(((int)hWnd, Msg, wParam, lParam));
         return 1;
     }
 
@@ -235,9 +235,9 @@ internal partial class Module1
         return nIDEvent;
     }
 
-    internal static unsafe partial int KillTimer(HWND__* p0, uint p1)
+    internal static unsafe partial int KillTimer(HWND__* hWnd, uint uIDEvent)
     {
-        lock (timers) return timers.Remove(((int)p0, p1)) ? 1 : 0;
+        lock (timers) return timers.Remove(((int)hWnd, uIDEvent)) ? 1 : 0;
     }
 
     /// <summary>Text messages that every window answers.</summary>
@@ -383,21 +383,21 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe partial int EnableWindow(HWND__* p0, int p1)
+    internal static unsafe partial int EnableWindow(HWND__* hWnd, int bEnable)
     {
-        Wnd w = FindWnd(p0);
+        Wnd w = FindWnd(hWnd);
         if (w == null) return 0;
         bool wasDisabled = !w.Enabled;
-        w.Enabled = p1 != 0;
+        w.Enabled = bEnable != 0;
         return wasDisabled ? 1 : 0;
     }
 
     /// <summary>Invalidating asks for a WM_PAINT once the queued messages have been handled.</summary>
-    internal static unsafe partial int InvalidateRect(HWND__* p0, tagRECT* p1, int p2)
+    internal static unsafe partial int InvalidateRect(HWND__* hWnd, tagRECT* lpRect, int bErase)
     {
-        Wnd w = FindWnd(p0);
+        Wnd w = FindWnd(hWnd);
         if (w == null) return 0;
-        if (w.Owner != 0) PostMessageA(p0, WM_PAINT, 0, 0);
+        if (w.Owner != 0) PostMessageA(hWnd, WM_PAINT, 0, 0);
         else if (windows.TryGetValue(w.Parent, out var parent) && parent.Owner != 0) events.Add((Action)(() => DrawItem(w)));
         return 1;
     }
@@ -421,21 +421,21 @@ internal partial class Module1
     }
 
     /// <summary>Redraws now: the window's owner gets WM_PAINT.</summary>
-    internal static unsafe partial int RedrawWindow(HWND__* p0, tagRECT* p1, HRGN__* p2, uint p3)
+    internal static unsafe partial int RedrawWindow(HWND__* hWnd, tagRECT* lprcUpdate, HRGN__* hrgnUpdate, uint flags)
     {
-        Wnd w = FindWnd(p0);
+        Wnd w = FindWnd(hWnd);
         if (w == null) return 0;
-        if (w.Owner != 0) SendMessageA(p0, WM_PAINT, 0, 0);
+        if (w.Owner != 0) SendMessageA(hWnd, WM_PAINT, 0, 0);
         return 1;
     }
 
     /// <summary>The window that takes all mouse input until ReleaseCapture (0: none).</summary>
     internal static int captureWindow;
 
-    internal static unsafe partial HWND__* SetCapture(HWND__* p0)
+    internal static unsafe partial HWND__* SetCapture(HWND__* hWnd)
     {
         int previous = captureWindow;
-        captureWindow = (int)p0;
+        captureWindow = (int)hWnd;
         return windows.ContainsKey(previous) ? (HWND__*)previous : null;
     }
 
@@ -544,11 +544,11 @@ internal partial class Module1
     internal static unsafe int GetWindowRect(int hWnd, tagRECT* lpRect) => GetWindowRect((HWND__*)hWnd, lpRect);
     internal static unsafe int TranslateAcceleratorA(HWND__* hWnd, HACCEL__* hAccTable, tagMSG* lpMsg) => TranslateAcceleratorA((int)hWnd, hAccTable, lpMsg);
 
-    internal static unsafe partial int GetWindowRect(HWND__* p0, tagRECT* p1)
+    internal static unsafe partial int GetWindowRect(HWND__* hWnd, tagRECT* lpRect)
     {
-        Wnd w = FindWnd(p0);
+        Wnd w = FindWnd(hWnd);
         if (w == null) return 0;
-        *p1 = new tagRECT { left = w.X, top = w.Y, right = w.X + w.Width, bottom = w.Y + w.Height };
+        *lpRect = new tagRECT { left = w.X, top = w.Y, right = w.X + w.Width, bottom = w.Y + w.Height };
         return 1;
     }
 
@@ -681,15 +681,15 @@ internal partial class Module1
     }
 
     /// <summary>A rectangle outlined in the context's pen and filled with its brush.</summary>
-    internal static unsafe partial int Rectangle(HDC__* p0, int p1, int p2, int p3, int p4)
+    internal static unsafe partial int Rectangle(HDC__* hdc, int left, int top, int right, int bottom)
     {
-        Bitmap target = Target(p0);
+        Bitmap target = Target(hdc);
         if (target == null) return 0;
-        DeviceContext dc = deviceContexts[(int)p0];
+        DeviceContext dc = deviceContexts[(int)hdc];
         using var g = Graphics.FromImage(target);
-        if (dc.Brush != 0) using (var b = new SolidBrush(Gdi((void*)dc.Brush).Color)) g.FillRectangle(b, p1, p2, p3 - p1, p4 - p2);
+        if (dc.Brush != 0) using (var b = new SolidBrush(Gdi((void*)dc.Brush).Color)) g.FillRectangle(b, left, top, right - left, bottom - top);
         using var p = PenOf(dc);
-        g.DrawRectangle(p, p1, p2, p3 - p1 - 1, p4 - p2 - 1);
+        g.DrawRectangle(p, left, top, right - left - 1, bottom - top - 1);
         return 1;
     }
 
@@ -773,7 +773,7 @@ internal partial class Module1
     internal static unsafe int Polyline(HDC__* hdc, tagPOINT* apt, int cpt) => Poly(hdc, apt, cpt, false);
 
     /// <summary>A closed polygon outlined in the context's pen and filled with its brush.</summary>
-    internal static unsafe partial int Polygon(HDC__* p0, tagPOINT* p1, int p2) => Poly(p0, p1, p2, true);
+    internal static unsafe partial int Polygon(HDC__* hdc, tagPOINT* apt, int cpt) => Poly(hdc, apt, cpt, true);
 
     static unsafe int Poly(HDC__* hdc, tagPOINT* apt, int cpt, bool closed)
     {
@@ -824,14 +824,14 @@ internal partial class Module1
     internal static unsafe int InvalidateRect(HWND__* hWnd, int lpRect, int bErase) => InvalidateRect(hWnd, (tagRECT*)lpRect, bErase);
 
     /// <summary>The frame of a rectangle, one pixel wide, in the brush.</summary>
-    internal static unsafe partial int FrameRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2)
+    internal static unsafe partial int FrameRect(HDC__* hDC, tagRECT* lprc, HBRUSH__* hbr)
     {
-        Bitmap target = Target(p0);
-        GdiObject brush = Gdi(p2);
+        Bitmap target = Target(hDC);
+        GdiObject brush = Gdi(hbr);
         if (target == null || brush == null) return 0;
         using var g = Graphics.FromImage(target);
         using var p = new Pen(brush.Color, 1);
-        g.DrawRectangle(p, p1->left, p1->top, p1->right - p1->left - 1, p1->bottom - p1->top - 1);
+        g.DrawRectangle(p, lprc->left, lprc->top, lprc->right - lprc->left - 1, lprc->bottom - lprc->top - 1);
         return 1;
     }
 
@@ -880,11 +880,11 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe partial HINSTANCE__* AfxFindResourceHandle(sbyte* p0, sbyte* p1) => (HINSTANCE__*)1;
+    internal static unsafe partial HINSTANCE__* AfxFindResourceHandle(sbyte* lpszName, sbyte* lpszType) => (HINSTANCE__*)1;
     internal static unsafe HINSTANCE__* AfxFindResourceHandle(ushort lpszName, int lpszType) => AfxFindResourceHandle((sbyte*)lpszName, (sbyte*)lpszType);
 
     /// <summary>An icon resource: a handle naming its id (the icons themselves are blank).</summary>
-    internal static unsafe partial HICON__* LoadIconW(HINSTANCE__* p0, char* p1) => p0 == null ? null : (HICON__*)(0x20000 | (int)p1 & 0xFFFF);
+    internal static unsafe partial HICON__* LoadIconW(HINSTANCE__* hInstance, char* lpIconName) => hInstance == null ? null : (HICON__*)(0x20000 | (int)lpIconName & 0xFFFF);
     internal static unsafe HICON__* LoadIconW(HINSTANCE__* hInstance, ushort lpIconName) => LoadIconW(hInstance, (char*)lpIconName);
 
     /// <summary>The cursor shown: the handle last set.</summary>
@@ -958,19 +958,19 @@ internal partial class Module1
     internal static unsafe HMENU__* GetSubMenu(HMENU__* hMenu, int nPos) =>
         menus.TryGetValue((int)hMenu, out var m) && nPos >= 0 && nPos < m.Items.Count ? (HMENU__*)m.Items[nPos].SubMenu : null;
 
-    internal static unsafe partial HDC__* GetDC(HWND__* p0)
+    internal static unsafe partial HDC__* GetDC(HWND__* hWnd)
     {
-        Wnd w = FindWnd(p0);
+        Wnd w = FindWnd(hWnd);
         if (w == null) return null;
         int h = nextGdiHandle++;
         deviceContexts[h] = new DeviceContext { Window = w };
         return (HDC__*)h;
     }
 
-    internal static unsafe partial int ReleaseDC(HWND__* p0, HDC__* p1) => deviceContexts.Remove((int)p1) ? 1 : 0;
+    internal static unsafe partial int ReleaseDC(HWND__* hWnd, HDC__* hDC) => deviceContexts.Remove((int)hDC) ? 1 : 0;
 
     /// <summary>A memory context starts with a one-by-one bitmap selected.</summary>
-    internal static unsafe partial HDC__* CreateCompatibleDC(HDC__* p0)
+    internal static unsafe partial HDC__* CreateCompatibleDC(HDC__* hdc)
     {
         int h = nextGdiHandle++;
         deviceContexts[h] = new DeviceContext { Bitmap = NewGdiObject(new GdiObject { Kind = "bitmap", Bitmap = new Bitmap(1, 1) }) };
@@ -988,11 +988,11 @@ internal partial class Module1
         return (HBITMAP__*)NewGdiObject(new GdiObject { Kind = "bitmap", Bitmap = bitmap });
     }
 
-    internal static unsafe partial HBRUSH__* CreateSolidBrush(uint p0) =>
-        (HBRUSH__*)NewGdiObject(new GdiObject { Kind = "brush", Color = ColorOf(p0) });
+    internal static unsafe partial HBRUSH__* CreateSolidBrush(uint color) =>
+        (HBRUSH__*)NewGdiObject(new GdiObject { Kind = "brush", Color = ColorOf(color) });
 
-    internal static unsafe partial HPEN__* CreatePen(int p0, int p1, uint p2) =>
-        (HPEN__*)NewGdiObject(new GdiObject { Kind = "pen", Width = Math.Max(1, p1), Color = ColorOf(p2) });
+    internal static unsafe partial HPEN__* CreatePen(int iStyle, int cWidth, uint color) =>
+        (HPEN__*)NewGdiObject(new GdiObject { Kind = "pen", Width = Math.Max(1, cWidth), Color = ColorOf(color) });
 
     internal static unsafe HFONT__* CreateFontIndirectA(tagLOGFONTA* lplf)
     {
@@ -1017,38 +1017,38 @@ internal partial class Module1
         return NewRegion(path);
     }
 
-    internal static unsafe partial int DeleteObject(void* p0) => gdiObjects.Remove((int)p0) ? 1 : 0;
+    internal static unsafe partial int DeleteObject(void* ho) => gdiObjects.Remove((int)ho) ? 1 : 0;
 
     /// <summary>Selects a pen, brush, font or bitmap; returns the one of that kind it replaces.</summary>
-    internal static unsafe partial void* SelectObject(HDC__* p0, void* p1)
+    internal static unsafe partial void* SelectObject(HDC__* hdc, void* h)
     {
-        GdiObject o = Gdi(p1);
-        if (o == null || !deviceContexts.TryGetValue((int)p0, out var dc)) return null;
+        GdiObject o = Gdi(h);
+        if (o == null || !deviceContexts.TryGetValue((int)hdc, out var dc)) return null;
         int old;
         switch (o.Kind)
         {
-            case "pen": old = dc.Pen; dc.Pen = (int)p1; break;
-            case "brush": old = dc.Brush; dc.Brush = (int)p1; break;
-            case "font": old = dc.Font; dc.Font = (int)p1; break;
-            case "bitmap": if (dc.Window != null) return null; old = dc.Bitmap; dc.Bitmap = (int)p1; break;
+            case "pen": old = dc.Pen; dc.Pen = (int)h; break;
+            case "brush": old = dc.Brush; dc.Brush = (int)h; break;
+            case "font": old = dc.Font; dc.Font = (int)h; break;
+            case "bitmap": if (dc.Window != null) return null; old = dc.Bitmap; dc.Bitmap = (int)h; break;
             default: return null;
         }
         return (void*)old;
     }
 
     /// <summary>Fills a font's LOGFONTA or a bitmap's BITMAP (32-bit layout, 24 bytes).</summary>
-    internal static unsafe partial int GetObjectA(void* p0, int p1, void* p2)
+    internal static unsafe partial int GetObjectA(void* h, int c, void* pv)
     {
-        GdiObject o = Gdi(p0);
+        GdiObject o = Gdi(h);
         if (o?.LogFont != null)
         {
-            int n = Math.Min(p1, 60);
-            if (p2 != null) Marshal.Copy(o.LogFont, 0, (nint)p2, n);
+            int n = Math.Min(c, 60);
+            if (pv != null) Marshal.Copy(o.LogFont, 0, (nint)pv, n);
             return n;
         }
-        if (o?.Bitmap != null && p1 >= 24)
+        if (o?.Bitmap != null && c >= 24)
         {
-            int* bm = (int*)p2;
+            int* bm = (int*)pv;
             bm[0] = 0; bm[1] = o.Bitmap.Width; bm[2] = o.Bitmap.Height; bm[3] = o.Bitmap.Width * 4;
             bm[4] = 32 << 16 | 1; bm[5] = 0;
             return 24;
@@ -1056,14 +1056,14 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe partial int FillRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2)
+    internal static unsafe partial int FillRect(HDC__* hDC, tagRECT* lprc, HBRUSH__* hbr)
     {
-        Bitmap target = Target(p0);
-        GdiObject brush = Gdi(p2);
+        Bitmap target = Target(hDC);
+        GdiObject brush = Gdi(hbr);
         if (target == null || brush == null) return 0;
         using var g = Graphics.FromImage(target);
         using var b = new SolidBrush(brush.Color);
-        g.FillRectangle(b, p1->left, p1->top, p1->right - p1->left, p1->bottom - p1->top);
+        g.FillRectangle(b, lprc->left, lprc->top, lprc->right - lprc->left, lprc->bottom - lprc->top);
         return 1;
     }
 
@@ -1085,25 +1085,25 @@ internal partial class Module1
     }
 
     /// <summary>Copies from the source context, or paints black, white or the brush without one.</summary>
-    internal static unsafe partial int BitBlt(HDC__* p0, int p1, int p2, int p3, int p4, HDC__* p5, int p6, int p7, uint p8)
+    internal static unsafe partial int BitBlt(HDC__* hdc, int x, int y, int cx, int cy, HDC__* hdcSrc, int x1, int y1, uint rop)
     {
-        Bitmap target = Target(p0);
+        Bitmap target = Target(hdc);
         if (target == null) return 0;
         using var g = Graphics.FromImage(target);
-        if (p8 == SRCCOPY)
+        if (rop == SRCCOPY)
         {
-            Bitmap source = Target(p5);
+            Bitmap source = Target(hdcSrc);
             if (source == null) return 0;
             using var copy = source.Clone(new Rectangle(0, 0, source.Width, source.Height), source.PixelFormat);
             g.CompositingMode = CompositingMode.SourceCopy;
-            g.DrawImage(copy, new Rectangle(p1, p2, p3, p4), p6, p7, p3, p4, GraphicsUnit.Pixel);
+            g.DrawImage(copy, new Rectangle(x, y, cx, cy), x1, y1, cx, cy, GraphicsUnit.Pixel);
             return 1;
         }
-        Color fill = p8 == BLACKNESS ? Color.Black : p8 == WHITENESS ? Color.White
-            : p8 == PATCOPY && Gdi((void*)deviceContexts[(int)p0].Brush) is GdiObject brush ? brush.Color : Color.Empty;
+        Color fill = rop == BLACKNESS ? Color.Black : rop == WHITENESS ? Color.White
+            : rop == PATCOPY && Gdi((void*)deviceContexts[(int)hdc].Brush) is GdiObject brush ? brush.Color : Color.Empty;
         if (fill.IsEmpty) return 0;
         using var b = new SolidBrush(fill);
-        g.FillRectangle(b, p1, p2, p3, p4);
+        g.FillRectangle(b, x, y, cx, cy);
         return 1;
     }
 
@@ -1132,11 +1132,11 @@ internal partial class Module1
         BitBlt((HDC__*)hdc, x, y, cx, cy, hdcSrc, x1, y1, rop);
 
     /// <summary>DrawIcon: the icons are blank placeholders, so nothing shows; 0 without a context or an icon.</summary>
-    internal static unsafe partial int DrawIcon(HDC__* p0, int p1, int p2, HICON__* p3) => Target(p0) != null && p3 != null ? 1 : 0;
+    internal static unsafe partial int DrawIcon(HDC__* hDC, int x, int y, HICON__* hIcon) => Target(hDC) != null && hIcon != null ? 1 : 0;
 
     internal static unsafe int DrawIcon(int hDC, int x, int y, int hIcon) => DrawIcon((HDC__*)hDC, x, y, (HICON__*)hIcon);
 
-    internal static unsafe partial int GetDlgCtrlID(HWND__* p0) => FindWnd(p0)?.Id ?? 0;
+    internal static unsafe partial int GetDlgCtrlID(HWND__* hWnd) => FindWnd(hWnd)?.Id ?? 0;
 
     internal static unsafe int GetDlgCtrlID(IntPtr hWnd) => GetDlgCtrlID((HWND__*)hWnd);
 }
