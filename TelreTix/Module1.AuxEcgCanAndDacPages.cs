@@ -167,104 +167,104 @@ internal partial class Module1
     /// </summary>
     internal static float speeddw2float(uint dw)
     {
-        float num = (int)(dw & 16383);
-        var num2 = (int)((dw >> 14) & 15);
-        int num3 = 1 << (num2 & 7);
-        if ((num2 & 8) != 0)
+        float value = (int)(dw & 16383);
+        var code = (int)((dw >> 14) & 15);
+        int factor = 1 << (code & 7);
+        if ((code & 8) != 0)
         {
-            num = num / (float)num3;
+            value = value / (float)factor;
         }
         else
         {
-            num = num3 * num;
+            value = factor * value;
         }
 
-        return num;
+        return value;
     }
 
     /// <summary>
-    /// Reverses speeddw2float. It scales f by powers of two into the mantissa window, records the
+    /// Reverses speeddw2float. It scales speed by powers of two into the mantissa window, records the
     /// shift count in bits 14 to 16, and sets bit 17 when the value was scaled up. Values from 8191
     /// to 16383 are stored with code 0, and the final cast truncates any fraction, so 9000.7
     /// encodes as 9000.
     /// </summary>
-    internal static uint speedfloat2dw(float f)
+    internal static uint speedfloat2dw(float speed)
     {
-        int num = 0;
+        int shifts = 0;
         // Large values are halved, at most seven times, until they fit in 14 bits. Example: 40000
-        // becomes 20000 and then 10000, so num is 2 and the result is (2 << 14) | 10000, which
+        // becomes 20000 and then 10000, so shifts is 2 and the result is (2 << 14) | 10000, which
         // decodes back to 10000 * 4 = 40000.
-        if ((double)f > 16383.0)
+        if ((double)speed > 16383.0)
         {
-            if ((double)f > 16383.0)
+            if ((double)speed > 16383.0)
             {
-                while (num < 7)
+                while (shifts < 7)
                 {
-                    num++;
-                    f = f * 0.5f;
-                    if ((double)f <= 16383.0)
+                    shifts++;
+                    speed = speed * 0.5f;
+                    if ((double)speed <= 16383.0)
                     {
                         break;
                     }
                 }
             }
 
-            return (uint)(num << 14) | (uint)(double)f;
+            return (uint)(shifts << 14) | (uint)(double)speed;
         }
 
         // Small values are doubled, at most seven times, until they reach 8191, which keeps more
         // significant digits in the mantissa. Example: 1000 becomes 16000 after four doublings, so
         // the result is (12 << 14) | 16000, which decodes to 16000 / 16 = 1000.
-        if ((double)f < 8191.0)
+        if ((double)speed < 8191.0)
         {
-            if ((double)f < 8191.0)
+            if ((double)speed < 8191.0)
             {
-                while (num < 7)
+                while (shifts < 7)
                 {
-                    num++;
-                    f = f * 2.0f;
-                    if ((double)f >= 8191.0)
+                    shifts++;
+                    speed = speed * 2.0f;
+                    if ((double)speed >= 8191.0)
                     {
                         break;
                     }
                 }
             }
 
-            return (uint)((num | 8) << 14) | (uint)(double)f;
+            return (uint)((shifts | 8) << 14) | (uint)(double)speed;
         }
 
-        return (uint)(double)f;
+        return (uint)(double)speed;
     }
 
     /// <summary>
-    /// Allocates 1108 bytes and runs AuxPageConstructor on them. The flag is set only after the
+    /// Allocates 1108 bytes and runs AuxPageConstructor on them. The flag constructed is set only after the
     /// constructor returns, so if it throws, the finally block hands the raw memory to
     /// ___CxxCallUnwindDelDtor with DeleteInstance. A null allocation returns null without
     /// constructing. The other CreateObject methods use the same pattern with their own sizes.
     /// </summary>
     internal static unsafe CObject* AuxPageCreateObject()
     {
-        var lp = (CAuxPage*)@new(1108u);
-        var flag = false;
+        var memory = (CAuxPage*)@new(1108u);
+        var constructed = false;
         CAuxPage* result;
         try
         {
-            if (lp != null)
+            if (memory != null)
             {
-                result = AuxPageConstructor(lp, 0);
-                flag = true;
+                result = AuxPageConstructor(memory, 0);
+                constructed = true;
             }
             else
             {
                 result = null;
-                flag = true;
+                constructed = true;
             }
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
-                ___CxxCallUnwindDelDtor(&DeleteInstance, lp);
+                ___CxxCallUnwindDelDtor(&DeleteInstance, memory);
             }
         }
 
@@ -343,27 +343,27 @@ internal partial class Module1
 
     internal static unsafe CObject* CanImsAdvancedCreateObject()
     {
-        var lp = (canImsAdvanced*)@new(184u);
-        var flag = false;
+        var memory = (canImsAdvanced*)@new(184u);
+        var constructed = false;
         canImsAdvanced* result;
         try
         {
-            if (lp != null)
+            if (memory != null)
             {
-                result = CanImsAdvancedConstructor(lp, 0);
-                flag = true;
+                result = CanImsAdvancedConstructor(memory, 0);
+                constructed = true;
             }
             else
             {
                 result = null;
-                flag = true;
+                constructed = true;
             }
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
-                ___CxxCallUnwindDelDtor(&DeleteInstance, lp);
+                ___CxxCallUnwindDelDtor(&DeleteInstance, memory);
             }
         }
 
@@ -407,8 +407,8 @@ internal partial class Module1
         // (4) returns IDYES (6) for Yes, and only that answer applies the settings.
         if (0 != *(int*)((byte*)self + 148))
         {
-            var num = (uint)AfxMessageBox(1249u, 4u, uint.MaxValue);
-            if (num == 6)
+            var answer = (uint)AfxMessageBox(1249u, 4u, uint.MaxValue);
+            if (answer == 6)
             {
                 CanImsAdvancedApplySettings(self);
             }
@@ -463,27 +463,27 @@ internal partial class Module1
 
     internal static unsafe CObject* ConnDiagCreateObject()
     {
-        var lp = (CConnDiag*)@new(932u);
-        var flag = false;
+        var memory = (CConnDiag*)@new(932u);
+        var constructed = false;
         CConnDiag* result;
         try
         {
-            if (lp != null)
+            if (memory != null)
             {
-                result = ConnDiagConstructor(lp);
-                flag = true;
+                result = ConnDiagConstructor(memory);
+                constructed = true;
             }
             else
             {
                 result = null;
-                flag = true;
+                constructed = true;
             }
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
-                ___CxxCallUnwindDelDtor(&DeleteInstance, lp);
+                ___CxxCallUnwindDelDtor(&DeleteInstance, memory);
             }
         }
 
@@ -1009,19 +1009,19 @@ internal partial class Module1
         {
             if (0 < numchans)
             {
-                int num = numchans;
-                INDESCR* ptr = (INDESCR*)((byte*)pinsrc + 8356);
+                int remaining = numchans;
+                INDESCR* slot = (INDESCR*)((byte*)pinsrc + 8356);
                 do
                 {
-                    var num2 = *(uint*)ptr;
-                    if (num2 != 0)
+                    var block = *(uint*)slot;
+                    if (block != 0)
                     {
-                        free((void*)num2);
+                        free((void*)block);
                     }
 
-                    ptr = (INDESCR*)((byte*)ptr + 8628);
-                    num--;
-                } while (num > 0);
+                    slot = (INDESCR*)((byte*)slot + 8628);
+                    remaining--;
+                } while (remaining > 0);
             }
 
             free(pinsrc);
@@ -1078,15 +1078,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeviceGetMinMax(LogChain* usedchain, int channel, float* min, float* max)
     {
-        var ptr = (byte*)*(int*)((byte*)usedchain + (channel * 4) + 524);
+        var descr = (byte*)*(int*)((byte*)usedchain + (channel * 4) + 524);
         if (min != null)
         {
-            *min = *(float*)(ptr + 148);
+            *min = *(float*)(descr + 148);
         }
 
         if (max != null)
         {
-            *max = *(float*)(ptr + 152);
+            *max = *(float*)(descr + 152);
         }
     }
 
@@ -1144,47 +1144,47 @@ internal partial class Module1
         {
             var red = (CSliderCtrl*)CWndGetDlgItem((CWnd*)self, 1302);
             CSliderCtrl* blue = (CSliderCtrl*)CWndGetDlgItem((CWnd*)self, 1303);
-            var lp = (CSliderCtrl*)CWndGetDlgItem((CWnd*)self, 1304);
+            var lowSlider = (CSliderCtrl*)CWndGetDlgItem((CWnd*)self, 1304);
             var hWnd = *(int*)((byte*)pScrollBar + 32);
             // Message 1024 is TBM_GETPOS. Example: position 11 gives 20.
-            var num =
+            var field =
                 31 - SendMessageA(hWnd, 1024u, 0u, 0);
-            ushort num2 = 0;
-            ushort num3 = 0;
+            ushort keepMask = 0;
+            ushort fieldScale = 0;
             if (red == (CSliderCtrl*)pScrollBar)
             {
-                num2 = 1023;
-                num3 = 1024;
+                keepMask = 1023;
+                fieldScale = 1024;
             }
 
             if (blue == (CSliderCtrl*)pScrollBar)
             {
-                num2 = 31775;
-                num3 = 32;
+                keepMask = 31775;
+                fieldScale = 32;
             }
 
-            if (lp == (CSliderCtrl*)pScrollBar)
+            if (lowSlider == (CSliderCtrl*)pScrollBar)
             {
-                num2 = 32736;
-                num3 = 1;
+                keepMask = 32736;
+                fieldScale = 1;
             }
 
-            // num2 stays 0 when the scroll bar is none of the three sliders, so the word is left
+            // keepMask stays 0 when the scroll bar is none of the three sliders, so the word is left
             // unchanged. Each mask keeps the other two fields and drops bit 15, so any update
             // clears bit 15. Example: slider 1302 at value 20 turns the word into (word & 1023) |
             // 20480.
-            if (num2 != 0)
+            if (keepMask != 0)
             {
-                if (num < 0)
+                if (field < 0)
                 {
-                    num = 0;
+                    field = 0;
                 }
-                else if (num > 31)
+                else if (field > 31)
                 {
-                    num = 31;
+                    field = 31;
                 }
 
-                *(ushort*)((byte*)self + 152) = (ushort)((*(ushort*)((byte*)self + 152) & num2) | num3 * num);
+                *(ushort*)((byte*)self + 152) = (ushort)((*(ushort*)((byte*)self + 152) & keepMask) | fieldScale * field);
             }
 
             // StoreDiodeColor and XDSetDiode receive the word, with the values at offsets 148, 156 and 160,
@@ -1202,11 +1202,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void LEDColorsetSetOneSlider(CLEDColorset* self, int id, int val)
     {
-        CSliderCtrl* f = (CSliderCtrl*)CWndGetDlgItem((CWnd*)self, id);
-        SliderCtrlSetRange(f, 0, 31, 0);
-        SendMessageA(*(int*)((byte*)f + 32), 1032u, 0u, 31);
-        SendMessageA(*(int*)((byte*)f + 32), 1045u, 0u, 4);
-        SendMessageA(*(int*)((byte*)f + 32), 1029u, 1u, 31 - val);
+        CSliderCtrl* slider = (CSliderCtrl*)CWndGetDlgItem((CWnd*)self, id);
+        SliderCtrlSetRange(slider, 0, 31, 0);
+        SendMessageA(*(int*)((byte*)slider + 32), 1032u, 0u, 31);
+        SendMessageA(*(int*)((byte*)slider + 32), 1045u, 0u, 4);
+        SendMessageA(*(int*)((byte*)slider + 32), 1029u, 1u, 31 - val);
     }
 
     /// <summary>
@@ -1306,29 +1306,29 @@ internal partial class Module1
 
     internal static unsafe CObject* LMDacsetPageCreateObject()
     {
-        var lp = (CLMDacsetPage*)@new(456u);
-        var flag = false;
+        var memory = (CLMDacsetPage*)@new(456u);
+        var constructed = false;
         CLMDacsetPage* result;
         try
         {
-            if (lp != null)
+            if (memory != null)
             {
                 // This constructor receives 104, whereas the AuxPage and canImsAdvanced
                 // constructors receive 0.
-                result = LMDacsetPageConstructor(lp, 104);
-                flag = true;
+                result = LMDacsetPageConstructor(memory, 104);
+                constructed = true;
             }
             else
             {
                 result = null;
-                flag = true;
+                constructed = true;
             }
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
-                ___CxxCallUnwindDelDtor(&DeleteInstance, lp);
+                ___CxxCallUnwindDelDtor(&DeleteInstance, memory);
             }
         }
 
@@ -1356,30 +1356,30 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int LMDacsetPageValToMillivolts(CLMDacsetPage* self)
     {
-        var ptr = (short*)((byte*)self + 14 * *(int*)((byte*)self + 168));
-        var num = *(short*)((byte*)ptr + 174);
+        var record = (short*)((byte*)self + 14 * *(int*)((byte*)self + 168));
+        var coord = *(short*)((byte*)record + 174);
         // Returns 0 unless one first coordinate is strictly below 1000 and the other strictly
         // above it; this also rules out a zero divisor below.
-        if (num <= 1000 && *(short*)((byte*)ptr + 176) <= 1000)
+        if (coord <= 1000 && *(short*)((byte*)record + 176) <= 1000)
         {
             return 0;
         }
 
-        if (num >= 1000 && *(short*)((byte*)ptr + 176) >= 1000)
+        if (coord >= 1000 && *(short*)((byte*)record + 176) >= 1000)
         {
             return 0;
         }
 
-        var ptr2 = (short*)((byte*)self + 14 * *(int*)((byte*)self + 168));
-        num = *(short*)((byte*)ptr2 + 178);
-        var num2 = *(short*)((byte*)ptr2 + 174);
+        var pointRecord = (short*)((byte*)self + 14 * *(int*)((byte*)self + 168));
+        coord = *(short*)((byte*)pointRecord + 178);
+        var x1 = *(short*)((byte*)pointRecord + 174);
         // Example: points (500, 100) and (1500, 300) give a slope of 200 / 1000 = 0.2, and 0.2
         // times (1000 - 500) is 100, so the result is 200. The product is truncated toward zero
         // before the first point's second coordinate is added.
-        var num3 = (float)(*(short*)((byte*)ptr2 + 180) - num) /
-                   (float)(*(short*)((byte*)ptr2 + 176) - num2);
-        var num4 = (double)num3 * (float)(1000 - num2);
-        return (int)num4 + num;
+        var slope = (float)(*(short*)((byte*)pointRecord + 180) - coord) /
+                    (float)(*(short*)((byte*)pointRecord + 176) - x1);
+        var rise = (double)slope * (float)(1000 - x1);
+        return (int)rise + coord;
     }
 
     /// <summary>The accelerometer axis that the aux page keeps (+568) and its axis dialog sets: 1 on, 0 off.</summary>

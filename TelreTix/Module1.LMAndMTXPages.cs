@@ -403,7 +403,7 @@ unsafe partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteInstance), (void*)page);
+                ___CxxCallUnwindDelDtor(&DeleteInstance, page);
             }
         }
         return (CObject*)result;
@@ -548,32 +548,32 @@ unsafe partial class Module1
     /// and otherwise 1, so that group never returns 0. Between two zero entries, the int at offset
     /// 0 decides first, then a case-insensitive compare of the name at offset 4.
     /// </summary>
-    internal static unsafe int CompareLC(void* arg1, void* arg2)
+    internal static unsafe int CompareLC(void* left, void* right)
     {
-        if ((*(int*)((int)arg1 + 20)) != 0)
+        if ((*(int*)((int)left + 20)) != 0)
         {
-            if ((*(int*)((int)arg2 + 20)) == 0)
+            if ((*(int*)((int)right + 20)) == 0)
             {
                 return -1;
             }
             else
             {
                 int result = 1;
-                if ((*(int*)((int)arg1 + 24)) <= (*(int*)((int)arg2 + 24)))
+                if ((*(int*)((int)left + 24)) <= (*(int*)((int)right + 24)))
                 {
                     result = -result;
                 }
                 return result;
             }
         }
-        else if ((*(int*)((int)arg2 + 20)) != 0)
+        else if ((*(int*)((int)right + 20)) != 0)
         {
             return 1;
         }
         else
         {
-            int first = *(int*)arg1;
-            int second = *(int*)arg2;
+            int first = *(int*)left;
+            int second = *(int*)right;
             if (first > second)
             {
                 return 1;
@@ -584,7 +584,7 @@ unsafe partial class Module1
             }
             else
             {
-                return stricmp((sbyte*)((int)arg1 + 4), (sbyte*)((int)arg2 + 4));
+                return stricmp((sbyte*)((int)left + 4), (sbyte*)((int)right + 4));
             }
         }
     }
@@ -631,10 +631,10 @@ unsafe partial class Module1
     /// </summary>
     internal static unsafe void LogChainRenameEntry(LogChain* self, sbyte* newname, sbyte* oldname)
     {
-        LOGENTRY* entry = LogChainFindEntry(self, (sbyte*)oldname);
+        LOGENTRY* entry = LogChainFindEntry(self, oldname);
         if ((entry) != null)
         {
-            strncpy((sbyte*)((int)entry + 4), (sbyte*)newname, 8u);
+            strncpy((sbyte*)((int)entry + 4), newname, 8u);
             int count = *(int*)((int)entry + 36);
             if ((count) != 0)
             {
@@ -648,7 +648,7 @@ unsafe partial class Module1
                         INDESCR* name = (INDESCR*)((int)descriptions + 120);
                         do
                         {
-                            strncpy((sbyte*)name, (sbyte*)newname, 8u);
+                            strncpy((sbyte*)name, newname, 8u);
                             index++;
                             name = (INDESCR*)((int)name + 8628);
                         }

@@ -169,26 +169,26 @@ internal partial class Module1 {
     }
 
     internal static unsafe CObject* CMTXLDisplPageCreateObject() {
-        var e = (CMTXLDisplPage*)@new(172);
+        var memory = (CMTXLDisplPage*)@new(172);
 
-        var i = false;
-        CMTXLDisplPage* r;
+        var constructed = false;
+        CMTXLDisplPage* result;
         try {
-            if (e != null) {
-                r = CMTXLDisplPageConstructor(e);
-                i = true;
+            if (memory != null) {
+                result = CMTXLDisplPageConstructor(memory);
+                constructed = true;
             } else {
-                r = null;
-                i = true;
+                result = null;
+                constructed = true;
             }
         } finally {
-            if (!i) {
-                ___CxxCallUnwindDelDtor(&DeleteInstance, e);
+            if (!constructed) {
+                ___CxxCallUnwindDelDtor(&DeleteInstance, memory);
             }
         }
 
         // The page comes back typed as CObject*; it is null when allocation returned null.
-        return (CObject*)r;
+        return (CObject*)result;
     }
 
     internal static unsafe CRuntimeClass* CMTXLDisplPageGetBaseClass() {
@@ -362,25 +362,25 @@ internal partial class Module1 {
     /// Same factory scheme as CMTXLDisplPageCreateObject, here with 496 bytes and COT1DTCPageConstructor as the initializing call.
     /// </summary>
     internal static unsafe CObject* COT1DTCPageCreateObject() {
-        var e = (COT1DTCPage*)@new(496);
+        var memory = (COT1DTCPage*)@new(496);
 
-        var i = false;
-        COT1DTCPage* r;
+        var constructed = false;
+        COT1DTCPage* result;
         try {
-            if (e != null) {
-                r = COT1DTCPageConstructor(e);
-                i = true;
+            if (memory != null) {
+                result = COT1DTCPageConstructor(memory);
+                constructed = true;
             } else {
-                r = null;
-                i = true;
+                result = null;
+                constructed = true;
             }
         } finally {
-            if (!i) {
-                ___CxxCallUnwindDelDtor(&DeleteInstance, e);
+            if (!constructed) {
+                ___CxxCallUnwindDelDtor(&DeleteInstance, memory);
             }
         }
 
-        return (CObject*)r;
+        return (CObject*)result;
     }
 
     internal static unsafe CRuntimeClass* COT1DTCPageGetBaseClass() {
@@ -408,25 +408,25 @@ internal partial class Module1 {
     /// Same factory scheme with 464 bytes and COT1EcuPageConstructor.
     /// </summary>
     internal static unsafe CObject* COT1EcuPageCreateObject() {
-        var e = (COT1EcuPage*)@new(464);
+        var memory = (COT1EcuPage*)@new(464);
 
-        var i = false;
-        COT1EcuPage* r;
+        var constructed = false;
+        COT1EcuPage* result;
         try {
-            if (e != null) {
-                r = COT1EcuPageConstructor(e);
-                i = true;
+            if (memory != null) {
+                result = COT1EcuPageConstructor(memory);
+                constructed = true;
             } else {
-                r = null;
-                i = true;
+                result = null;
+                constructed = true;
             }
         } finally {
-            if (!i) {
-                ___CxxCallUnwindDelDtor(&DeleteInstance, e);
+            if (!constructed) {
+                ___CxxCallUnwindDelDtor(&DeleteInstance, memory);
             }
         }
 
-        return (CObject*)r;
+        return (CObject*)result;
     }
 
     internal static unsafe CRuntimeClass* COT1EcuPageGetBaseClass() {
@@ -447,8 +447,8 @@ internal partial class Module1 {
     /// only passes window 1375 to EnableWindow with 1; no int at offset 168 is written.
     /// </summary>
     internal static unsafe void COT1EcuPageOnSelchangeEcu(COT1EcuPage* self) {
-        var h = (CWndGetDlgItem((CWnd*)self, 1377))->m_hWnd;
-        *((byte*)self + 425) = (byte)SendMessageA(h, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1377))->m_hWnd;
+        *((byte*)self + 425) = (byte)SendMessageA(hWnd, 0x147, 0, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -456,25 +456,25 @@ internal partial class Module1 {
     /// Same factory scheme with 496 bytes and COT1InputsPageConstructor.
     /// </summary>
     internal static unsafe CObject* COT1InputsPageCreateObject() {
-        var e = (COT1InputsPage*)@new(496);
+        var memory = (COT1InputsPage*)@new(496);
 
-        var i = false;
-        COT1InputsPage* r;
+        var constructed = false;
+        COT1InputsPage* result;
         try {
-            if (e != null) {
-                r = COT1InputsPageConstructor(e);
-                i = true;
+            if (memory != null) {
+                result = COT1InputsPageConstructor(memory);
+                constructed = true;
             } else {
-                r = null;
-                i = true;
+                result = null;
+                constructed = true;
             }
         } finally {
-            if (!i) {
-                ___CxxCallUnwindDelDtor(&DeleteInstance, e);
+            if (!constructed) {
+                ___CxxCallUnwindDelDtor(&DeleteInstance, memory);
             }
         }
 
-        return (CObject*)r;
+        return (CObject*)result;
     }
 
     internal static unsafe CRuntimeClass* COT1InputsPageGetBaseClass() {
@@ -504,15 +504,15 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Two reads of combo box 1381. CB_GETCURSEL (0x147) gives the selected index n, then
+    /// Two reads of combo box 1381. CB_GETCURSEL (0x147) gives the selected index, then
     /// CB_GETITEMDATA (0x150) fetches the value attached to that item. That item value, not the
-    /// index, is cut to 16 bits and stored at offset 459. With no selection, n is -1 and is sent as
+    /// index, is cut to 16 bits and stored at offset 459. With no selection, index is -1 and is sent as
     /// 0xFFFFFFFF. Window 1375 then goes to EnableWindow with 1.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel0(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1381))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1381))->m_hWnd;
-        *(short*)((nint)self + 459) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1381))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1381))->m_hWnd;
+        *(short*)((nint)self + 459) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -520,9 +520,9 @@ internal partial class Module1 {
     /// Same as COT1InputsPageOnSelchangeChannel0, for combo box 1382 into the short at offset 461. Each box owns a 2-byte slot.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel1(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1382))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1382))->m_hWnd;
-        *(short*)((nint)self + 461) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1382))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1382))->m_hWnd;
+        *(short*)((nint)self + 461) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -530,9 +530,9 @@ internal partial class Module1 {
     /// Combo box 1383 maps to offset 463.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel2(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1383))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1383))->m_hWnd;
-        *(short*)((nint)self + 463) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1383))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1383))->m_hWnd;
+        *(short*)((nint)self + 463) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -541,16 +541,16 @@ internal partial class Module1 {
     /// 465.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel3(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1384))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1384))->m_hWnd;
-        *(short*)((nint)self + 465) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1384))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1384))->m_hWnd;
+        *(short*)((nint)self + 465) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     internal static unsafe void COT1InputsPageOnSelchangeChannel4(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1385))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1385))->m_hWnd;
-        *(short*)((nint)self + 467) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1385))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1385))->m_hWnd;
+        *(short*)((nint)self + 467) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -558,23 +558,23 @@ internal partial class Module1 {
     /// k=5: box 1386 is stored at 469.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel5(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1386))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1386))->m_hWnd;
-        *(short*)((nint)self + 469) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1386))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1386))->m_hWnd;
+        *(short*)((nint)self + 469) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     internal static unsafe void COT1InputsPageOnSelchangeChannel6(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1387))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1387))->m_hWnd;
-        *(short*)((nint)self + 471) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1387))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1387))->m_hWnd;
+        *(short*)((nint)self + 471) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     internal static unsafe void COT1InputsPageOnSelchangeChannel7(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1388))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1388))->m_hWnd;
-        *(short*)((nint)self + 473) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1388))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1388))->m_hWnd;
+        *(short*)((nint)self + 473) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -582,9 +582,9 @@ internal partial class Module1 {
     /// k=8: box 1389 is stored at 475.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel8(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1389))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1389))->m_hWnd;
-        *(short*)((nint)self + 475) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1389))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1389))->m_hWnd;
+        *(short*)((nint)self + 475) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -592,23 +592,23 @@ internal partial class Module1 {
     /// k=9: box 1390 is stored at 477.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel9(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1390))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1390))->m_hWnd;
-        *(short*)((nint)self + 477) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1390))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1390))->m_hWnd;
+        *(short*)((nint)self + 477) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     internal static unsafe void COT1InputsPageOnSelchangeChannel10(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1391))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1391))->m_hWnd;
-        *(short*)((nint)self + 479) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1391))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1391))->m_hWnd;
+        *(short*)((nint)self + 479) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     internal static unsafe void COT1InputsPageOnSelchangeChannel11(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1392))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1392))->m_hWnd;
-        *(short*)((nint)self + 481) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1392))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1392))->m_hWnd;
+        *(short*)((nint)self + 481) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -616,16 +616,16 @@ internal partial class Module1 {
     /// k=12: box 1393 is stored at 483.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel12(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1393))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1393))->m_hWnd;
-        *(short*)((nint)self + 483) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1393))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1393))->m_hWnd;
+        *(short*)((nint)self + 483) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     internal static unsafe void COT1InputsPageOnSelchangeChannel13(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1394))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1394))->m_hWnd;
-        *(short*)((nint)self + 485) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1394))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1394))->m_hWnd;
+        *(short*)((nint)self + 485) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -633,9 +633,9 @@ internal partial class Module1 {
     /// k=14: box 1395 is stored at 487.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel14(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1395))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1395))->m_hWnd;
-        *(short*)((nint)self + 487) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1395))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1395))->m_hWnd;
+        *(short*)((nint)self + 487) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -644,9 +644,9 @@ internal partial class Module1 {
     /// follows directly after it.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel15(COT1InputsPage* self) {
-        var n = SendMessageA((CWndGetDlgItem((CWnd*)self, 1396))->m_hWnd, 0x147, 0, 0);
-        var h = (CWndGetDlgItem((CWnd*)self, 1396))->m_hWnd;
-        *(short*)((nint)self + 489) = (short)SendMessageA(h, 0x150, (uint)n, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1396))->m_hWnd, 0x147, 0, 0);
+        var hWnd = (CWndGetDlgItem((CWnd*)self, 1396))->m_hWnd;
+        *(short*)((nint)self + 489) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -844,25 +844,25 @@ internal partial class Module1 {
     }
 
     internal static unsafe CObject* RPMCONVCreateObject() {
-        var e = (CRPMCONV*)@new(192);
+        var memory = (CRPMCONV*)@new(192);
 
-        var i = false;
-        CRPMCONV* r;
+        var constructed = false;
+        CRPMCONV* result;
         try {
-            if (e != null) {
-                r = RPMCONVConstructor(e, 1194);
-                i = true;
+            if (memory != null) {
+                result = RPMCONVConstructor(memory, 1194);
+                constructed = true;
             } else {
-                r = null;
-                i = true;
+                result = null;
+                constructed = true;
             }
         } finally {
-            if (!i) {
-                ___CxxCallUnwindDelDtor(&DeleteInstance, e);
+            if (!constructed) {
+                ___CxxCallUnwindDelDtor(&DeleteInstance, memory);
             }
         }
 
-        return (CObject*)r;
+        return (CObject*)result;
     }
 
     internal static unsafe CRuntimeClass* RPMCONVGetBaseClass() {
@@ -888,18 +888,18 @@ internal partial class Module1 {
     /// IsDlgButtonChecked reads control 1181, and the value is stored at offset 176. The mode at 188 is then kept
     /// in step with it: 1 becomes 0 when the value is 0, and 0 becomes 1 when it is nonzero. Any
     /// other mode value is left alone. The two checks cannot undo each other, because after the
-    /// first sets 0, the second needs n != 0. Example: mode 1 with value 0 gives mode 0; mode 0
+    /// first sets 0, the second needs checkState != 0. Example: mode 1 with value 0 gives mode 0; mode 0
     /// with value 250 gives mode 1. RPMCONVRefresh runs afterwards with both fields updated.
     /// </summary>
     internal static unsafe void RPMCONVOnCheck1181(CRPMCONV* self) {
-        var n = IsDlgButtonChecked((CWnd*)self, 1181);
-        *(int*)((nint)self + 176) = (int)n;
+        var checkState = IsDlgButtonChecked((CWnd*)self, 1181);
+        *(int*)((nint)self + 176) = (int)checkState;
 
-        if (*(int*)((nint)self + 188) == 1 && n == 0) {
+        if (*(int*)((nint)self + 188) == 1 && checkState == 0) {
             *(int*)((nint)self + 188) = 0;
         }
 
-        if (*(int*)((nint)self + 188) == 0 && n != 0) {
+        if (*(int*)((nint)self + 188) == 0 && checkState != 0) {
             *(int*)((nint)self + 188) = 1;
         }
 
@@ -973,25 +973,25 @@ internal partial class Module1 {
     /// Same factory scheme with 392 bytes and SC1CommonBoostConstructor.
     /// </summary>
     internal static unsafe CObject* SC1CommonBoostCreateObject() {
-        var e = (SC1CommonBoost*)@new(392);
+        var memory = (SC1CommonBoost*)@new(392);
 
-        var i = false;
-        SC1CommonBoost* r;
+        var constructed = false;
+        SC1CommonBoost* result;
         try {
-            if (e != null) {
-                r = SC1CommonBoostConstructor(e);
-                i = true;
+            if (memory != null) {
+                result = SC1CommonBoostConstructor(memory);
+                constructed = true;
             } else {
-                r = null;
-                i = true;
+                result = null;
+                constructed = true;
             }
         } finally {
-            if (!i) {
-                ___CxxCallUnwindDelDtor(&DeleteInstance, e);
+            if (!constructed) {
+                ___CxxCallUnwindDelDtor(&DeleteInstance, memory);
             }
         }
 
-        return (CObject*)r;
+        return (CObject*)result;
     }
 
     internal static unsafe CRuntimeClass* SC1CommonBoostGetBaseClass() {

@@ -123,12 +123,12 @@ internal partial class Module1
 	/// </summary>
 	internal static void BoostGridPaste(boost_type_e boostType, table_type_e tableType, System.Windows.Forms.DataGridView dataGridViewSrc)
 	{
-		int num = dataGridViewSrc.SelectedCells.Count;
-		if (num == 1)
+		int selectedCount = dataGridViewSrc.SelectedCells.Count;
+		if (selectedCount == 1)
 		{
 			BoostGridPasteCell(boostType, tableType, dataGridViewSrc);
 		}
-		else if (1 < num)
+		else if (1 < selectedCount)
 		{
 			BoostGridPasteBlock(boostType, tableType, dataGridViewSrc);
 		}
@@ -143,30 +143,30 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void BoostGridSelectionTopLeft(int* topRow, int* topCol, System.Windows.Forms.DataGridView dataGridViewSrc)
 	{
-		int num = 8;
-		int num2 = 12;
-		int num3 = dataGridViewSrc.SelectedCells.Count;
-		int num4 = 0;
-		if (0 < num3)
+		int minRow = 8;
+		int minCol = 12;
+		int count = dataGridViewSrc.SelectedCells.Count;
+		int index = 0;
+		if (0 < count)
 		{
 			do
 			{
-				System.Windows.Forms.DataGridViewRow owningRow = dataGridViewSrc.SelectedCells[num4].OwningRow;
-				if (num > owningRow.Index)
+				System.Windows.Forms.DataGridViewRow owningRow = dataGridViewSrc.SelectedCells[index].OwningRow;
+				if (minRow > owningRow.Index)
 				{
-					num = owningRow.Index;
+					minRow = owningRow.Index;
 				}
-				System.Windows.Forms.DataGridViewColumn owningColumn = dataGridViewSrc.SelectedCells[num4].OwningColumn;
-				if (num2 > owningColumn.Index)
+				System.Windows.Forms.DataGridViewColumn owningColumn = dataGridViewSrc.SelectedCells[index].OwningColumn;
+				if (minCol > owningColumn.Index)
 				{
-					num2 = owningColumn.Index;
+					minCol = owningColumn.Index;
 				}
-				num4++;
+				index++;
 			}
-			while (num4 < num3);
+			while (index < count);
 		}
-		*topRow = num;
-		*topCol = num2;
+		*topRow = minRow;
+		*topCol = minCol;
 	}
 
 	/// <summary>
@@ -238,17 +238,17 @@ internal partial class Module1
 		if (*(int*)self != 0)
 		{
 			_Orphan_all((std._Container_base0*)self);
-			std.ce* ptr = (std.ce*)(*(int*)((nint)self + 4));
-			std.ce* ptr2 = (std.ce*)(*(int*)self);
-			if ((nint)ptr2 != (nint)ptr)
+			std.ce* end = (std.ce*)(*(int*)((nint)self + 4));
+			std.ce* item = (std.ce*)(*(int*)self);
+			if ((nint)item != (nint)end)
 			{
 				std.fy* pdest = (std.fy*)((nint)self + 12);
 				do
 				{
-					StringAllocatorDestroy((std.allocator*)pdest, ptr2);
-					ptr2 = (std.ce*)((nint)ptr2 + 28);
+					StringAllocatorDestroy((std.allocator*)pdest, item);
+					item = (std.ce*)((nint)item + 28);
 				}
-				while ((nint)ptr2 != (nint)ptr);
+				while ((nint)item != (nint)end);
 			}
 			delete(*(int*)self);
 		}
@@ -263,16 +263,16 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void StringVectorDestroyRange(std.fy* self, std.ce* _First, std.ce* _Last)
 	{
-		std.ce* ptr = _First;
+		std.ce* item = _First;
 		if ((nint)_First != (nint)_Last)
 		{
 			std.fy* pdest = (std.fy*)((nint)self + 12);
 			do
 			{
-				StringAllocatorDestroy((std.allocator*)pdest, ptr);
-				ptr = (std.ce*)((nint)ptr + 28);
+				StringAllocatorDestroy((std.allocator*)pdest, item);
+				item = (std.ce*)((nint)item + 28);
 			}
-			while ((nint)ptr != (nint)_Last);
+			while ((nint)item != (nint)_Last);
 		}
 	}
 
@@ -295,28 +295,28 @@ internal partial class Module1
 	{
 		if (_Ptr != null)
 		{
-			uint num = (uint)(*(int*)((nint)self + 20));
-			sbyte* ptr;
-			sbyte* ptr2;
-			if (16u <= num)
+			uint capacity = (uint)(*(int*)((nint)self + 20));
+			sbyte* start;
+			sbyte* data;
+			if (16u <= capacity)
 			{
-				ptr = (sbyte*)(*(int*)self);
+				start = (sbyte*)(*(int*)self);
 			}
 			else
 			{
-				ptr = (sbyte*)self;
+				start = (sbyte*)self;
 			}
-			if ((nuint)(nint)_Ptr >= (nuint)(nint)ptr)
+			if ((nuint)(nint)_Ptr >= (nuint)(nint)start)
 			{
-				if (16u <= num)
+				if (16u <= capacity)
 				{
-					ptr2 = (sbyte*)(*(int*)self);
+					data = (sbyte*)(*(int*)self);
 				}
 				else
 				{
-					ptr2 = (sbyte*)self;
+					data = (sbyte*)self;
 				}
-				if ((nuint)(*(int*)((nint)self + 16) + (nint)ptr2) > (nuint)(nint)_Ptr)
+				if ((nuint)(*(int*)((nint)self + 16) + (nint)data) > (nuint)(nint)_Ptr)
 				{
 					return true;
 				}
@@ -349,32 +349,32 @@ internal partial class Module1
 
 	/// <summary>
 	/// Creation function for SC1General: allocates 384 bytes and runs SC1GeneralConstructor on them. If SC1GeneralConstructor throws,
-	/// flag is still false, and the finally block hands the block to ___CxxCallUnwindDelDtor with
+	/// constructed is still false, and the finally block hands the block to ___CxxCallUnwindDelDtor with
 	/// DeleteInstance for cleanup; on success nothing is freed. A null allocation returns null without calling
 	/// SC1GeneralConstructor. The size must cover offset 247, the highest one used below.
 	/// </summary>
 	internal static unsafe CObject* SC1GeneralCreateObject()
 	{
-		SC1General* ptr = (SC1General*)@new(384u);
-		bool flag = false;
+		SC1General* memory = (SC1General*)@new(384u);
+		bool constructed = false;
 		SC1General* result;
 		try
 		{
-			if (ptr != null)
+			if (memory != null)
 			{
-				result = SC1GeneralConstructor(ptr);
+				result = SC1GeneralConstructor(memory);
 			}
 			else
 			{
 				result = null;
 			}
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteInstance), (void*)ptr);
+				___CxxCallUnwindDelDtor(&DeleteInstance, memory);
 			}
 		}
 		return (CObject*)result;
@@ -447,8 +447,8 @@ internal partial class Module1
 		}
 		// Three-way choice: 2 checks 1525, 1 checks 1526, and every other value, including 0,
 		// checks 1524.
-		byte b = *(byte*)((nint)self + 215);
-		switch (b)
+		byte checkedRadio = *(byte*)((nint)self + 215);
+		switch (checkedRadio)
 		{
 		case 2:
 			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1524) + 32), 241u, 0u, 0);
@@ -504,8 +504,8 @@ internal partial class Module1
 			EnableWindow(CWndGetDlgItem((CWnd*)self, 1418), 1);
 		}
 		// Controls 1534 and 1535 get 1 only when 221 is 0 or 1.
-		byte b2 = *(byte*)((nint)self + 221);
-		if (0 != b2 && 1 != b2)
+		byte sel1412 = *(byte*)((nint)self + 221);
+		if (0 != sel1412 && 1 != sel1412)
 		{
 			EnableWindow(CWndGetDlgItem((CWnd*)self, 1534), 0);
 			EnableWindow(CWndGetDlgItem((CWnd*)self, 1535), 0);
@@ -517,8 +517,8 @@ internal partial class Module1
 		}
 		// For any value of 222 other than 0 or 1, the whole group, including 1263 to 1266, gets 0
 		// and the method returns early, so the count switch below only runs when 222 is 0 or 1.
-		byte b3 = *(byte*)((nint)self + 222);
-		if (0 != b3 && 1 != b3)
+		byte sel1414 = *(byte*)((nint)self + 222);
+		if (0 != sel1414 && 1 != sel1414)
 		{
 			EnableWindow(CWndGetDlgItem((CWnd*)self, 1409), 0);
 			EnableWindow(CWndGetDlgItem((CWnd*)self, 1417), 0);
@@ -709,8 +709,8 @@ internal partial class Module1
 	internal static unsafe void SC1GeneralOnSelchange1415(SC1General* self)
 	{
 		SC1GeneralSetChanged(self, 1);
-		int num = (byte)SendDlgItemMessage((CWnd*)self, 1415, 327u, 0u, 0);
-		switch (num)
+		int selection = (byte)SendDlgItemMessage((CWnd*)self, 1415, 327u, 0u, 0);
+		switch (selection)
 		{
 		case 0:
 			*(sbyte*)((nint)self + 223) = 0;
@@ -726,7 +726,7 @@ internal partial class Module1
 			}
 			break;
 		default:
-			if (num == 2)
+			if (selection == 2)
 			{
 				*(sbyte*)((nint)self + 223) = 2;
 			}
@@ -742,8 +742,8 @@ internal partial class Module1
 	internal static unsafe void SC1GeneralOnSelchange1416(SC1General* self)
 	{
 		SC1GeneralSetChanged(self, 1);
-		int num = (byte)SendDlgItemMessage((CWnd*)self, 1416, 327u, 0u, 0);
-		switch (num)
+		int selection = (byte)SendDlgItemMessage((CWnd*)self, 1416, 327u, 0u, 0);
+		switch (selection)
 		{
 		case 0:
 			*(sbyte*)((nint)self + 224) = 0;
@@ -759,7 +759,7 @@ internal partial class Module1
 			}
 			break;
 		default:
-			if (num == 2)
+			if (selection == 2)
 			{
 				*(sbyte*)((nint)self + 224) = 2;
 			}
@@ -899,26 +899,26 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CObject* SC1MenuCreateObject()
 	{
-		SC1Menu* ptr = (SC1Menu*)@new(168u);
-		bool flag = false;
+		SC1Menu* memory = (SC1Menu*)@new(168u);
+		bool constructed = false;
 		SC1Menu* result;
 		try
 		{
-			if (ptr != null)
+			if (memory != null)
 			{
-				result = SC1MenuConstructor(ptr);
+				result = SC1MenuConstructor(memory);
 			}
 			else
 			{
 				result = null;
 			}
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteInstance), (void*)ptr);
+				___CxxCallUnwindDelDtor(&DeleteInstance, memory);
 			}
 		}
 		return (CObject*)result;
@@ -956,26 +956,26 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CObject* SC1NetworkCreateObject()
 	{
-		SC1Network* ptr = (SC1Network*)@new(264u);
-		bool flag = false;
+		SC1Network* memory = (SC1Network*)@new(264u);
+		bool constructed = false;
 		SC1Network* result;
 		try
 		{
-			if (ptr != null)
+			if (memory != null)
 			{
-				result = SC1NetworkConstructor(ptr);
+				result = SC1NetworkConstructor(memory);
 			}
 			else
 			{
 				result = null;
 			}
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteInstance), (void*)ptr);
+				___CxxCallUnwindDelDtor(&DeleteInstance, memory);
 			}
 		}
 		return (CObject*)result;
@@ -1054,26 +1054,26 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CObject* SC1obdiiCreateObject()
 	{
-		SC1obdii* ptr = (SC1obdii*)@new(240u);
-		bool flag = false;
+		SC1obdii* memory = (SC1obdii*)@new(240u);
+		bool constructed = false;
 		SC1obdii* result;
 		try
 		{
-			if (ptr != null)
+			if (memory != null)
 			{
-				result = SC1obdiiConstructor(ptr);
+				result = SC1obdiiConstructor(memory);
 			}
 			else
 			{
 				result = null;
 			}
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteInstance), (void*)ptr);
+				___CxxCallUnwindDelDtor(&DeleteInstance, memory);
 			}
 		}
 		return (CObject*)result;
@@ -1351,9 +1351,9 @@ internal partial class Module1
 	internal static unsafe void SC1obdiiUpdateChannelPid(SC1obdii* self, uint idc_chan, uint obdii_chan)
 	{
 		SC1obdiiSetChanged(self, 1);
-		int msg = SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, (int)idc_chan) + 32), 327u, 0u, 0);
+		int selection = SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, (int)idc_chan) + 32), 327u, 0u, 0);
 		HWND__* hWnd = (HWND__*)(*(int*)((nint)CWndGetDlgItem((CWnd*)self, (int)idc_chan) + 32));
-		*(short*)((int)(obdii_chan * 2u) + (nint)self + 203) = (short)SendMessageA(hWnd, 336u, (uint)msg, 0);
+		*(short*)((int)(obdii_chan * 2u) + (nint)self + 203) = (short)SendMessageA(hWnd, 336u, (uint)selection, 0);
 	}
 
 	/// <summary>
@@ -1361,26 +1361,26 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CObject* SC1tpsCreateObject()
 	{
-		SC1tps* ptr = (SC1tps*)@new(388u);
-		bool flag = false;
+		SC1tps* memory = (SC1tps*)@new(388u);
+		bool constructed = false;
 		SC1tps* result;
 		try
 		{
-			if (ptr != null)
+			if (memory != null)
 			{
-				result = SC1tpsConstructor(ptr);
+				result = SC1tpsConstructor(memory);
 			}
 			else
 			{
 				result = null;
 			}
-			flag = true;
+			constructed = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!constructed)
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteInstance), (void*)ptr);
+				___CxxCallUnwindDelDtor(&DeleteInstance, memory);
 			}
 		}
 		return (CObject*)result;

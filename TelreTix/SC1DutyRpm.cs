@@ -150,24 +150,23 @@ namespace TelreTix
 		/// </summary>
 		private void disposeComponents()
 		{
-			bool flag = this.components != null;
-			if (flag)
+			bool hasComponents = this.components != null;
+			if (hasComponents)
 			{
-				((IDisposable)this.components).Dispose();
+				this.components.Dispose();
 			}
 		}
 
 
 		/// <summary>
-		/// The comparison is true only while haschanged is false. For example, on the first edit
-		/// haschanged is false, so the flag is true: Program is enabled and haschanged becomes
-		/// true. On later edits haschanged is true, so the flag is false and nothing changes.
+		/// firstChange is true only while haschanged is false. For example, on the first edit
+		/// haschanged is false, so firstChange is true: Program is enabled and haschanged becomes
+		/// true. On later edits haschanged is true, so firstChange is false and nothing changes.
 		/// </summary>
 		protected void setHasChanged()
 		{
-			bool flag = true;
-			bool flag2 = !flag == this.haschanged;
-			if (flag2)
+			bool firstChange = !this.haschanged;
+			if (firstChange)
 			{
 				this.buttonDuty_program.Enabled = true;
 				this.haschanged = true;
@@ -462,8 +461,8 @@ namespace TelreTix
 		/// </summary>
 		private void timer1_Tick(object sender, EventArgs e)
 		{
-			bool flag = this.rowHeaderEnable;
-			if (flag)
+			bool armed = this.rowHeaderEnable;
+			if (armed)
 			{
 				this.updateRowHeader();
 				this.setDataTable();
@@ -483,14 +482,14 @@ namespace TelreTix
 		/// </summary>
 		private void SC1DutyRpm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			bool flag = this.haschanged;
-			if (flag)
+			bool unsaved = this.haschanged;
+			if (unsaved)
 			{
-				var num = Module1.AfxMessageBox(1249u, 4U, uint.MaxValue);
+				var answer = Module1.AfxMessageBox(1249u, 4U, uint.MaxValue);
 				// Only a result of 6 runs the Program handler, passing the closing event arguments
 				// through as plain EventArgs.
-				bool flag2 = num == 6;
-				if (flag2)
+				bool yes = answer == 6;
+				if (yes)
 				{
 					this.buttonDuty_program_Click(sender, e);
 				}
@@ -507,8 +506,8 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_rpm_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
 		{
-			bool flag = this.dataGridViewDuty_rpm_strip == null;
-			if (flag)
+			bool stripMissing = this.dataGridViewDuty_rpm_strip == null;
+			if (stripMissing)
 			{
 				this.dataGridViewDuty_rpm_strip = new ContextMenuStrip(this.components ??= new Container());
 				this.dataGridViewDuty_rpm_menuCopy = new ToolStripMenuItem();
@@ -529,14 +528,14 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_rpm_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.C && e.Control;
-			if (flag)
+			bool ctrlC = e.KeyCode == Keys.C && e.Control;
+			if (ctrlC)
 			{
 				Clipboard.SetDataObject(this.dataGridViewDuty_rpm.GetClipboardContent());
 				e.Handled = true;
 			}
-			bool flag2 = e.KeyCode == Keys.V && e.Control;
-			if (flag2)
+			bool ctrlV = e.KeyCode == Keys.V && e.Control;
+			if (ctrlV)
 			{
 				// Paste is passed to Module1 with the table kind, so the shared helper knows which
 				// table's rules apply to this grid.
@@ -545,11 +544,11 @@ namespace TelreTix
 			}
 			// Ctrl+Up or Ctrl+Down passes the whole key event to Module1.BoostGridStepValues, which gets the key
 			// code to act on. A C or V key press also reaches this check.
-			bool flag3 = (e.Modifiers & Keys.Control) == Keys.Control;
-			if (flag3)
+			bool ctrlHeld = (e.Modifiers & Keys.Control) == Keys.Control;
+			if (ctrlHeld)
 			{
-				bool flag4 = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
-				if (flag4)
+				bool upOrDown = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
+				if (upOrDown)
 				{
 					Module1.BoostGridStepValues(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_RPM, e, this.dataGridViewDuty_rpm);
 					e.Handled = true;
@@ -583,8 +582,8 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_duty_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
 		{
-			bool flag = this.dataGridViewDuty_duty_strip == null;
-			if (flag)
+			bool stripMissing = this.dataGridViewDuty_duty_strip == null;
+			if (stripMissing)
 			{
 				this.dataGridViewDuty_duty_strip = new ContextMenuStrip(this.components ??= new Container());
 				this.dataGridViewDuty_duty_menuCopy = new ToolStripMenuItem();
@@ -605,23 +604,23 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_duty_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.C && e.Control;
-			if (flag)
+			bool ctrlC = e.KeyCode == Keys.C && e.Control;
+			if (ctrlC)
 			{
 				Clipboard.SetDataObject(this.dataGridViewDuty_duty.GetClipboardContent());
 				e.Handled = true;
 			}
-			bool flag2 = e.KeyCode == Keys.V && e.Control;
-			if (flag2)
+			bool ctrlV = e.KeyCode == Keys.V && e.Control;
+			if (ctrlV)
 			{
 				Module1.BoostGridPaste(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_DUTY, this.dataGridViewDuty_duty);
 				e.Handled = true;
 			}
-			bool flag3 = (e.Modifiers & Keys.Control) == Keys.Control;
-			if (flag3)
+			bool ctrlHeld = (e.Modifiers & Keys.Control) == Keys.Control;
+			if (ctrlHeld)
 			{
-				bool flag4 = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
-				if (flag4)
+				bool upOrDown = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
+				if (upOrDown)
 				{
 					Module1.BoostGridStepValues(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_DUTY, e, this.dataGridViewDuty_duty);
 					e.Handled = true;
@@ -651,8 +650,8 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_cutPressure_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
 		{
-			bool flag = this.dataGridViewDuty_cutPressure_strip == null;
-			if (flag)
+			bool stripMissing = this.dataGridViewDuty_cutPressure_strip == null;
+			if (stripMissing)
 			{
 				this.dataGridViewDuty_cutPressure_strip = new ContextMenuStrip(this.components ??= new Container());
 				this.dataGridViewDuty_cutPressure_menuCopy = new ToolStripMenuItem();
@@ -673,23 +672,23 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_cutPressure_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.C && e.Control;
-			if (flag)
+			bool ctrlC = e.KeyCode == Keys.C && e.Control;
+			if (ctrlC)
 			{
 				Clipboard.SetDataObject(this.dataGridViewDuty_cutPressure.GetClipboardContent());
 				e.Handled = true;
 			}
-			bool flag2 = e.KeyCode == Keys.V && e.Control;
-			if (flag2)
+			bool ctrlV = e.KeyCode == Keys.V && e.Control;
+			if (ctrlV)
 			{
 				Module1.BoostGridPaste(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPRESSURE, this.dataGridViewDuty_cutPressure);
 				e.Handled = true;
 			}
-			bool flag3 = (e.Modifiers & Keys.Control) == Keys.Control;
-			if (flag3)
+			bool ctrlHeld = (e.Modifiers & Keys.Control) == Keys.Control;
+			if (ctrlHeld)
 			{
-				bool flag4 = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
-				if (flag4)
+				bool upOrDown = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
+				if (upOrDown)
 				{
 					Module1.BoostGridStepValues(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPRESSURE, e, this.dataGridViewDuty_cutPressure);
 					e.Handled = true;
@@ -718,8 +717,8 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_cutPercent_CellContextMenuStripNeeded(object sender, DataGridViewCellContextMenuStripNeededEventArgs e)
 		{
-			bool flag = this.dataGridViewDuty_cutPercent_strip == null;
-			if (flag)
+			bool stripMissing = this.dataGridViewDuty_cutPercent_strip == null;
+			if (stripMissing)
 			{
 				this.dataGridViewDuty_cutPercent_strip = new ContextMenuStrip(this.components ??= new Container());
 				this.dataGridViewDuty_cutPercent_menuCopy = new ToolStripMenuItem();
@@ -740,23 +739,23 @@ namespace TelreTix
 		/// </summary>
 		private void dataGridViewDuty_cutPercent_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.C && e.Control;
-			if (flag)
+			bool ctrlC = e.KeyCode == Keys.C && e.Control;
+			if (ctrlC)
 			{
 				Clipboard.SetDataObject(this.dataGridViewDuty_cutPercent.GetClipboardContent());
 				e.Handled = true;
 			}
-			bool flag2 = e.KeyCode == Keys.V && e.Control;
-			if (flag2)
+			bool ctrlV = e.KeyCode == Keys.V && e.Control;
+			if (ctrlV)
 			{
 				Module1.BoostGridPaste(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPERCENT, this.dataGridViewDuty_cutPercent);
 				e.Handled = true;
 			}
-			bool flag3 = (e.Modifiers & Keys.Control) == Keys.Control;
-			if (flag3)
+			bool ctrlHeld = (e.Modifiers & Keys.Control) == Keys.Control;
+			if (ctrlHeld)
 			{
-				bool flag4 = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
-				if (flag4)
+				bool upOrDown = e.KeyCode == Keys.Up || e.KeyCode == Keys.Down;
+				if (upOrDown)
 				{
 					Module1.BoostGridStepValues(boost_type_e.BOOST_TYPE_SC1, table_type_e.WASTE_DUTY_TYPE_CUTPERCENT, e, this.dataGridViewDuty_cutPercent);
 					e.Handled = true;

@@ -467,32 +467,32 @@ namespace TelreTix
 		/// </summary>
 		private unsafe void updateColumnHeader()
 		{
-			int i, p;
+			int dutyCol, col;
 			System.Collections.IEnumerator myEnumerator;
 
 			myEnumerator = dataGridViewDuty_duty.Columns.GetEnumerator();
-			for (i=0; myEnumerator.MoveNext() ; i++)
+			for (dutyCol=0; myEnumerator.MoveNext() ; dutyCol++)
 			{
 				DataGridViewColumn column = (DataGridViewColumn)myEnumerator.Current;
 				// The loop bound comes from the grid's column count, not from the table, so the
 				// pointer must cover at least as many words as the grid has columns.
-				column.HeaderText = (Convert.ToString((UInt16)(*((UInt16 *)(((UInt16 *)bstGrsTpsPrgPtr)+i)))));
+				column.HeaderText = (Convert.ToString(*(((UInt16 *)bstGrsTpsPrgPtr)+dutyCol)));
 			}
 
 			myEnumerator = dataGridViewDuty_cutPressure.Columns.GetEnumerator();
-			// p restarts at zero for each grid, so the cut pressure headers line up one for one
+			// col restarts at zero for each grid, so the cut pressure headers line up one for one
 			// with the duty headers.
-			for (p = 0; myEnumerator.MoveNext() ; p++)
+			for (col = 0; myEnumerator.MoveNext() ; col++)
 			{
 				DataGridViewColumn column = (DataGridViewColumn)myEnumerator.Current;
-				column.HeaderText = (Convert.ToString((UInt16)(*((UInt16 *)(((UInt16 *)bstGrsTpsPrgPtr)+p)))));
+				column.HeaderText = (Convert.ToString(*(((UInt16 *)bstGrsTpsPrgPtr)+col)));
 			}
 			
 			myEnumerator = dataGridViewDuty_cutPercent.Columns.GetEnumerator();
-			for (p = 0; myEnumerator.MoveNext() ; p++)
+			for (col = 0; myEnumerator.MoveNext() ; col++)
 			{
 				DataGridViewColumn column = (DataGridViewColumn)myEnumerator.Current;
-				column.HeaderText = (Convert.ToString((UInt16)(*((UInt16 *)(((UInt16 *)bstGrsTpsPrgPtr)+p)))));
+				column.HeaderText = (Convert.ToString(*(((UInt16 *)bstGrsTpsPrgPtr)+col)));
 			}
 		}
 
@@ -503,31 +503,31 @@ namespace TelreTix
 		/// </summary>
 		private bool verifyDutyTpsTable(int row, int col)
 		{
-			int val, valindex, nextindex;
+			int value, prevValue, nextValue;
 			bool ret = true;
-			DataGridViewRow ptr = dataGridViewDuty_tps.Rows[row];
+			DataGridViewRow tpsRow = dataGridViewDuty_tps.Rows[row];
 																/* get value at row and col */
-			val = Convert.ToInt32(ptr.Cells[col].Value);
+			value = Convert.ToInt32(tpsRow.Cells[col].Value);
 
-			if (val > 100)										// greater than 100%
+			if (value > 100)										// greater than 100%
 				ret = false;
 			else
 			{
 				// The first column has no left neighbour, so -1 is used; any value of 0 or more
 				// passes that side, and a negative value fails.
 				if (0 < col)									// greater than previos value
-					valindex = Convert.ToInt32(ptr.Cells[col-1].Value);
+					prevValue = Convert.ToInt32(tpsRow.Cells[col-1].Value);
 				else
-					valindex = -1;
+					prevValue = -1;
 
 				// Columns 0 to 9 compare with the next cell, so the row must have at least 11
 				// cells; the last column is compared with 101, which lets it hold exactly 100.
 				if (10 > col)									// less than next value
-					nextindex = Convert.ToInt32(ptr.Cells[col+1].Value);
+					nextValue = Convert.ToInt32(tpsRow.Cells[col+1].Value);
 				else
-					nextindex = 101;
+					nextValue = 101;
 
-				if ((valindex >= val) || (val >= nextindex))
+				if ((prevValue >= value) || (value >= nextValue))
 					ret = false;
 			}
 			return(ret);

@@ -335,11 +335,10 @@ namespace TelreTix
         /// </summary>
         private void InitializeTimer()
         {
-            Timer time = new Timer();
-            this.timer1 = time;
-            time.Interval = 5;
-            time.Enabled = true;
-            time.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timer1 = new Timer();
+            this.timer1.Interval = 5;
+            this.timer1.Enabled = true;
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
         }
 
         private void timer1_Tick(object sender, EventArgs e)

@@ -21,20 +21,20 @@ namespace TelreTix
     {
         public SC1pidGearsRpm()
         {
-            // flag turns true only after InitializeComponent finishes; if it throws, the finally
+            // initialized turns true only after InitializeComponent finishes; if it throws, the finally
             // disposes the half-built form and the exception still propagates to the caller.
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 this.InitializeComponent();
                 // With the gate cleared, the first timer tick only arms it, so the fill waits for
                 // the following tick.
                 this.rowHeaderEnable = false;
-                flag = true;
+                initialized = true;
             }
             finally
             {
-                if (!flag)
+                if (!initialized)
                 {
                     base.Dispose(true);
                 }
@@ -79,8 +79,7 @@ namespace TelreTix
         /// </summary>
         protected unsafe void setHasChanged()
         {
-            bool flag = true;
-            if (flag != this.haschanged)
+            if (!this.haschanged)
             {
                 this.buttonPID_program.Enabled = true;
                 this.haschanged = true;
