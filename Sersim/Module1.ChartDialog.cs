@@ -1433,9 +1433,9 @@ unsafe partial class Module1
     /// </summary>
     internal static TraceVariable* TraceVariableConstructor(TraceVariable* self, sbyte* name, int nblocks, int ninternalVariables, int nvariable2)
     {
-        var text = (std.fy*)((int)self + 16);
-        StringConstructor(text);
-        AssignString(text, name);
+        var nameString = (std.fy*)((int)self + 16);
+        StringConstructor(nameString);
+        AssignString(nameString, name);
         self->v216.v216v212.nblocks = nblocks;
         self->v216.v216v212.ninternalVariables = ninternalVariables;
         self->v216.v216v212.nvariable2 = nvariable2;

@@ -13,7 +13,7 @@ using Microsoft.VisualC;
 internal partial class Module1
 {
     /// <summary>
-    /// Converts hue h and saturation s, with brightness taken from a-&gt;bright, into a colour
+    /// Converts hue h and saturation s, with brightness taken from self-&gt;bright, into a colour
     /// packed as 0x00BBGGRR: red in the low byte, blue in the third. A negative h is shifted up by
     /// 1, so hue runs 0 to 1 over the circle. Example: bright 1, s 1, h 0 gives sector 0, r 1, g 0,
     /// b 0, and returns 0xFF.
@@ -585,7 +585,7 @@ internal partial class Module1
     internal static unsafe int GraphMeasureDegRowAtY(Cgraphmeasure* self, int y)
     {
         int offset;
-        short* p;
+        short* rowTop;
         short value;
         int max;
 
@@ -595,16 +595,16 @@ internal partial class Module1
             return -1;
         }
         offset = 0;
-        p = (short*)((nint)self + 340);
+        rowTop = (short*)((nint)self + 340);
         while (offset < max)
         {
-            value = *p;
+            value = *rowTop;
             if ((y >= (int)value) && (y < (int)value + self->degheightval))
             {
                 return *(int*)((nint)self + offset * 4 + 596);
             }
             offset = offset + 1;
-            p = p + 1;
+            rowTop = rowTop + 1;
         }
         return -1;
     }
@@ -616,7 +616,7 @@ internal partial class Module1
     internal static unsafe int GraphMeasureClinRowAtY(Cgraphmeasure* self, int y)
     {
         int offset;
-        short* p;
+        short* rowTop;
         short value;
         int max;
 
@@ -626,16 +626,16 @@ internal partial class Module1
             return -1;
         }
         offset = 0;
-        p = (short*)((nint)self + 468);
+        rowTop = (short*)((nint)self + 468);
         while (offset < max)
         {
-            value = *p;
+            value = *rowTop;
             if ((y >= (int)value) && (y < (int)value + self->degheightval))
             {
                 return *(int*)((nint)self + offset * 4 + 0x354);
             }
             offset = offset + 1;
-            p = p + 1;
+            rowTop = rowTop + 1;
         }
         return -1;
     }
@@ -699,19 +699,19 @@ internal partial class Module1
     internal static unsafe int getstrvalend(sbyte* name)
     {
         int index;
-        sbyte* p;
+        sbyte* end;
         sbyte inp;
         int value;
         int pos = -1;
         int scale = 1;
 
         value = 0;
-        p = name;
-        while (*p != 0)
+        end = name;
+        while (*end != 0)
         {
-            p = p + 1;
+            end = end + 1;
         }
-        index = (int)(p - name);
+        index = (int)(end - name);
         while (index >= 1)
         {
             inp = name[index - 1];
@@ -885,9 +885,9 @@ internal partial class Module1
     /// <summary>
     /// Clamps value to the range metertext to meterranges and maps it linearly onto x from v_off to
     /// v_max, with y fixed at h_off. Example: range 0 to 100, v_off 10, v_max 210 and value 25 give
-    /// x = 60. The point is written into b, which is also returned.
+    /// x = 60. The point is written into point, which is also returned.
     /// </summary>
-    internal static unsafe tagPOINT* HbarmeterValueToPoint(CHbarmeter* self, tagPOINT* b, float value)
+    internal static unsafe tagPOINT* HbarmeterValueToPoint(CHbarmeter* self, tagPOINT* point, float value)
     {
         if (value < self->metertext)
         {
@@ -897,12 +897,12 @@ internal partial class Module1
         {
             value = self->meterranges;
         }
-        b->y = self->h_off;
+        point->y = self->h_off;
         {
             int v_off = self->v_off;
-            b->x = (int)((float)((float)((self->v_max - v_off) * (value - self->metertext)) / (float)((self->meterranges) - (self->metertext))) + (float)v_off);
+            point->x = (int)((float)((float)((self->v_max - v_off) * (value - self->metertext)) / (float)((self->meterranges) - (self->metertext))) + (float)v_off);
         }
-        return b;
+        return point;
     }
 
     internal static unsafe void HideShowDoDataExchange(CHideShow* self, CDataExchange* pDX)
@@ -970,20 +970,20 @@ internal partial class Module1
     {
 
         {
-            int l = pRect->left;
-            int w = self->minwidth;
-            if ((int)(pRect->right - l) < w)
+            int left = pRect->left;
+            int minWidth = self->minwidth;
+            if ((pRect->right - left) < minWidth)
             {
-                pRect->right = w + l;
+                pRect->right = minWidth + left;
             }
         }
 
         {
-            int t = pRect->top;
-            int h = self->minheight;
-            if ((int)(pRect->bottom - t) < h)
+            int top = pRect->top;
+            int minHeight = self->minheight;
+            if ((pRect->bottom - top) < minHeight)
             {
-                pRect->bottom = h + t;
+                pRect->bottom = minHeight + top;
             }
         }
 
@@ -1210,15 +1210,15 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void LightmeterTakeSample(CLightmeter* self, MTS_DATA_STRUCT* rx, int realtime)
     {
-        uint cnt;
-        uint cnt2;
+        uint counter;
+        uint nextCounter;
 
-        cnt = (uint)self->evencountval;
-        cnt2 = cnt + 1;
-        self->evencountval = (int)cnt2;
-        cnt = (cnt2 ^ cnt) & 2;
+        counter = (uint)self->evencountval;
+        nextCounter = counter + 1;
+        self->evencountval = (int)nextCounter;
+        counter = (nextCounter ^ counter) & 2;
         Meter_SetValueFromSample((Cmeter*)self, rx, realtime);
-        if (cnt != 0)
+        if (counter != 0)
         {
             Meter_Invalidate((Cmeter*)self, 0);
         }
@@ -1335,19 +1335,19 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void LogClassSetFilePath(CLogClass* self, sbyte* srcpath)
     {
-        sbyte* p;
+        sbyte* source;
         sbyte* dest;
-        sbyte c;
+        sbyte ch;
 
-        p = srcpath;
+        source = srcpath;
         dest = (sbyte*)((nint)self + 0x498);
         do
         {
-            c = *p;
-            *dest = c;
-            p = p + 1;
+            ch = *source;
+            *dest = ch;
+            source = source + 1;
             dest = dest + 1;
-        } while (c != 0);
+        } while (ch != 0);
         ExtractDirandFname((sbyte*)((nint)self + 0x498), (sbyte*)((nint)self + 0x6a0), (sbyte*)((nint)self + 0x394));
         LogClassUpdateFromPath(self);
     }
@@ -1358,16 +1358,16 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint LogClassAllocLogBit(CLogClass* self)
     {
-        uint temp;
+        uint used;
         uint bit;
 
         bit = 1;
-        temp = (uint)self->curlogbits;
+        used = (uint)self->curlogbits;
         while (bit != 0)
         {
-            if ((temp & bit) == 0)
+            if ((used & bit) == 0)
             {
-                self->curlogbits = (int)(temp | bit);
+                self->curlogbits = (int)(used | bit);
                 return bit;
             }
             bit = bit * 2;
@@ -1556,17 +1556,17 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void GraphSetToolMode(int graph, uint mode, uint flags, int redraw)
     {
-        var a = (CGraphWnd*)graph;
-        if (a == null)
+        var graphWnd = (CGraphWnd*)graph;
+        if (graphWnd == null)
         {
             return;
         }
-        a->curscode = (int)mode;
-        a->cursvisible = mode != 0u ? 1 : 0;
-        *(int*)((nint)a + 92) = (int)mode;
+        graphWnd->curscode = (int)mode;
+        graphWnd->cursvisible = mode != 0u ? 1 : 0;
+        *(int*)((nint)graphWnd + 92) = (int)mode;
         if (redraw != 0)
         {
-            InvalidateRect(a->m_hWnd, 0, 1);
+            InvalidateRect(graphWnd->m_hWnd, 0, 1);
         }
     }
 
@@ -1669,36 +1669,36 @@ internal partial class Module1
     /// <summary>Draws the bins as bars on the item's context, the tallest reaching the top.</summary>
     internal static unsafe void HistogramDrawBars(Histogram* self, CDC* pDC, int unused)
     {
-        tagRECT r;
-        GetClientRect(GetDlgItem((CWnd*)self, 1094), &r);
+        tagRECT area;
+        GetClientRect(GetDlgItem((CWnd*)self, 1094), &area);
         var bins = (int*)((nint)self + 148);
         int most = 1;
         for (int k = 0; k < 20; k++) most = Math.Max(most, bins[k]);
         HBRUSH__* face = CreateSolidBrush(0xFFFFFFu), bar = CreateSolidBrush(0xFF0000u);
-        FillRect(pDC->m_hDC, &r, face);
+        FillRect(pDC->m_hDC, &area, face);
         for (int k = 0; k < 20; k++)
         {
-            tagRECT b;
-            b.left = r.right * k / 20;
-            b.right = r.right * (k + 1) / 20 - 1;
-            b.bottom = r.bottom;
-            b.top = r.bottom - r.bottom * bins[k] / most;
-            FillRect(pDC->m_hDC, &b, bar);
+            tagRECT barRect;
+            barRect.left = area.right * k / 20;
+            barRect.right = area.right * (k + 1) / 20 - 1;
+            barRect.bottom = area.bottom;
+            barRect.top = area.bottom - area.bottom * bins[k] / most;
+            FillRect(pDC->m_hDC, &barRect, bar);
         }
         DeleteObject((void*)face);
         DeleteObject((void*)bar);
     }
 
     /// <summary>The histogram window hides with its log window and shows again with it.</summary>
-    internal static unsafe void HistogramHide(uint a) => ShowWindow(*(HWND__**)((nint)a + 32), 0);
+    internal static unsafe void HistogramHide(uint histogram) => ShowWindow(*(HWND__**)((nint)histogram + 32), 0);
 
-    internal static unsafe void HistogramShow(uint a) => ShowWindow(*(HWND__**)((nint)a + 32), 5);
+    internal static unsafe void HistogramShow(uint histogram) => ShowWindow(*(HWND__**)((nint)histogram + 32), 5);
 
     /// <summary>The log window's data changed: the histogram counts again and redraws.</summary>
-    internal static unsafe void HistogramRefresh(uint a)
+    internal static unsafe void HistogramRefresh(uint histogram)
     {
-        HistogramComputeBins((Histogram*)a);
-        InvalidateRect(*(HWND__**)((nint)a + 32), 0, 1);
+        HistogramComputeBins((Histogram*)histogram);
+        InvalidateRect(*(HWND__**)((nint)histogram + 32), 0, 1);
     }
 
     /// <summary>InConfigure's message map: the name (1036) and speed (1034) edits set their change flags, a new unit (1040) applies the gap and refills.</summary>
@@ -1807,8 +1807,8 @@ internal partial class Module1
         }
         for (int k = 0; k < last; k++) dir[k] = path[k];
         dir[last < 0 ? 0 : last] = 0;
-        int m = 0;
-        for (int k = last + 1; k <= n; k++) fname[m++] = path[k];
+        int nameLength = 0;
+        for (int k = last + 1; k <= n; k++) fname[nameLength++] = path[k];
     }
 
     static unsafe AfxVtbl* comSelectVtbl, convTargVtbl, dlgAfrVtbl, dlgMainVtbl, writeFileProgVtbl, downloadProgressVtbl, fileExistVtbl;

@@ -669,27 +669,27 @@ internal unsafe partial class Module1
     internal static int LogWriterGetNoteSize(LogWriter* writer, NOTEREC** pn)
     {
         if (pn == null) return 0;
-        NOTEREC* n = *pn;
+        NOTEREC* note = *pn;
         int len = 0;
-        switch (*(int*)n)
+        switch (*(int*)note)
         {
         case 0: case 1:
             {
-                sbyte* str = (sbyte*)((byte*)n + 124);
-                sbyte* p = str;
-                while (*p != 0) p++;
-                len = (int)(p - str + 129);
+                sbyte* str = (sbyte*)((byte*)note + 124);
+                sbyte* end = str;
+                while (*end != 0) end++;
+                len = (int)(end - str + 129);
             }
             break;
         case 2:
             {
-                int c = LogClassGetSessionDataSize(*(int*)((byte*)writer + 12), *(int*)((byte*)n + 120));
-                if (c == 0)
+                int dataSize = LogClassGetSessionDataSize(*(int*)((byte*)writer + 12), *(int*)((byte*)note + 120));
+                if (dataSize == 0)
                 {
                     *pn = null;
                     return 0;
                 }
-                len = c + 128;
+                len = dataSize + 128;
             }
             break;
         case 3:
@@ -705,8 +705,7 @@ internal unsafe partial class Module1
             return 0;
         LogWriterWriteSectionId(writer, sect);
         int len = GetLength((ATL.CSimpleString*)s) + 1;
-        int res = (int)fwrite((void*)GetString((ATL.CSimpleString*)s), 1u, (uint)len, *(int*)((byte*)writer + 4)) == len ? 0 : 1;
-        return res;
+        return (int)fwrite((void*)GetString((ATL.CSimpleString*)s), 1u, (uint)len, *(int*)((byte*)writer + 4)) == len ? 0 : 1;
     }
 
     internal static void LostConnectionDestructor(CLostConnection* conn)

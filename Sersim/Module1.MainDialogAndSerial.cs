@@ -351,19 +351,19 @@ internal partial class Module1
                         *(int*)self = (int)uval | 0x80;
                     }
                 }
-                int mv;
+                int syncRun;
                 // A header matching the auxiliary sync pattern restarts the six-word synchronous
                 // run and publishes its type to lm1rtstatus.
                 if ((*header & 0xA2) != 0x80)
                 {
-                    mv = 0;
+                    syncRun = 0;
                 }
                 else
                 {
-                    mv = 6;
+                    syncRun = 6;
                 }
-                *mainSynch = mv;
-                if (mv != 0)
+                *mainSynch = syncRun;
+                if (syncRun != 0)
                 {
                     lm1rtstatus = *(sbyte*)(slot + 16);
                 }
@@ -935,16 +935,15 @@ internal partial class Module1
     {
         PreferenceUS = 0;
         CheckMenuItem(*(HMENU__**)((byte*)self + 156), 36974u, 8u);   // MF_CHECKED
-        int flag;
+        int checkState;
         if (PreferenceUS != 0)
         {
-            flag = 8;  // MF_CHECKED
+            checkState = 8;  // MF_CHECKED
         }
         else
         {
-            flag = 0;  // MF_UNCHECKED
+            checkState = 0;  // MF_UNCHECKED
         }
-        int checkState = flag;
         CheckMenuItem(*(HMENU__**)((byte*)self + 156), 36975u, (uint)checkState);
     }
 
@@ -952,16 +951,15 @@ internal partial class Module1
     {
         PreferenceUS = 1;
         CheckMenuItem(*(HMENU__**)((byte*)self + 156), 36974u, 0u);   // MF_UNCHECKED
-        int flag;
+        int checkState;
         if (PreferenceUS != 0)
         {
-            flag = 8;  // MF_CHECKED
+            checkState = 8;  // MF_CHECKED
         }
         else
         {
-            flag = 0;  // MF_UNCHECKED
+            checkState = 0;  // MF_UNCHECKED
         }
-        int checkState = flag;
         CheckMenuItem(*(HMENU__**)((byte*)self + 156), 36975u, (uint)checkState);
     }
 
@@ -1489,8 +1487,8 @@ internal partial class Module1
     {
         var text = (sbyte*)malloc(64u);
         CopyAnsi("COM" + (port + 1), text, 64);
-        void* h = CreateFileA(text, 0xC0000000u, 0u, null, 3u, 0u, null);
-        if ((nint)h == -1)
+        void* hComm = CreateFileA(text, 0xC0000000u, 0u, null, 3u, 0u, null);
+        if ((nint)hComm == -1)
         {
             free(text);
             return 0;
@@ -1498,12 +1496,12 @@ internal partial class Module1
         _DCB dcb;
         CopyAnsi("baud=19200 parity=N data=8 stop=1", text, 64);
         BuildCommDCBA(text, &dcb);
-        SetCommState(h, &dcb);
+        SetCommState(hComm, &dcb);
         _COMMTIMEOUTS timeouts = default;
         timeouts.ReadTotalTimeoutConstant = 100u;
-        SetCommTimeouts(h, &timeouts);
+        SetCommTimeouts(hComm, &timeouts);
         free(text);
-        idComDev = (int)h;
+        idComDev = (int)hComm;
         return 1;
     }
 

@@ -524,15 +524,15 @@ internal unsafe partial class Module1
 
         var source = txt;
         var target = (sbyte*)((nint)toolTip + 116);
-        sbyte b;
+        sbyte ch;
         // Copies byte by byte, including the terminator.
         do
         {
-            b = *source;
-            *target = b;
+            ch = *source;
+            *target = ch;
             ++source;
             ++target;
-        } while (0 != b);
+        } while (0 != ch);
 
         if (0 != *(int*)((nint)toolTip + 380))
             MtrToolTipShow(toolTip);
@@ -946,14 +946,14 @@ internal unsafe partial class Module1
         {
             sbyte* source = profile;
             sbyte* target = oldProfile;
-            sbyte b;
+            sbyte ch;
             do
             {
-                b = *source;
-                *target = b;
+                ch = *source;
+                *target = ch;
                 ++source;
                 ++target;
-            } while (0 != b);
+            } while (0 != ch);
 
             CListBox* pWnd = (CListBox*)CWndGetDlgItem((CWnd*)manager, 1071);
             ProfManagerLoadProfileList(manager, pWnd);
@@ -982,14 +982,14 @@ internal unsafe partial class Module1
             {
                 sbyte* source = description;
                 sbyte* target = oldProfile;
-                sbyte b;
+                sbyte ch;
                 do
                 {
-                    b = *source;
-                    *target = b;
+                    ch = *source;
+                    *target = ch;
                     ++source;
                     ++target;
-                } while (0 != b);
+                } while (0 != ch);
 
                 CListBox* pWnd = (CListBox*)CWndGetDlgItem((CWnd*)manager, 1071);
                 ProfManagerLoadProfileList(manager, pWnd);

@@ -58,7 +58,7 @@ internal unsafe partial class Module1
             {
                 menuHandle = (HMENU__*)*(int*)((nint)menu + 4);
             }
-            SetMenu(*(int*)((nint)self + 32), (HMENU__*)menuHandle);
+            SetMenu(*(int*)((nint)self + 32), menuHandle);
             top = *(int*)((nint)self + 1124);
             left = *(int*)((nint)self + 1120);
             // Width and height come from subtracting left and top from the saved right and bottom
@@ -71,7 +71,7 @@ internal unsafe partial class Module1
             RedrawWindow(*(int*)((nint)self + 32), (tagRECT*)null, (HRGN__*)null, 261U);
             InvalidateRect(*(int*)((nint)self + 888), (tagRECT*)null, 1);
             InvalidateRect(*(int*)((nint)self + 32), (tagRECT*)null, 1);
-            RedrawWindow(*(int*)((IntPtr)((void*)CWndGetDlgItem((CWnd*)self, 1131)) + 32), (tagRECT*)null, (HRGN__*)null, 257U);
+            RedrawWindow(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1131) + 32), (tagRECT*)null, (HRGN__*)null, 257U);
             *(int*)((nint)self + 1076) = 0;
         }
     }
@@ -175,21 +175,21 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Returns the record at zero-based position num. With num 0 it returns the head without
-    /// moving. With num 2 it follows next twice. It stops early at null, so a position past the end
+    /// Returns the record at zero-based position. With position 0 it returns the head without
+    /// moving. With position 2 it follows next twice. It stops early at null, so a position past the end
     /// yields null. startsess must not be null, because its offset 4 is read without a check.
     /// </summary>
-    internal static SESSIONREC* GetSession(int num, SESSIONREC* startsess)
+    internal static SESSIONREC* GetSession(int position, SESSIONREC* startsess)
     {
         int index = 0;
         SESSIONREC* current = (SESSIONREC*)*(int*)((nint)startsess + 4);
         if (current != null)
         {
-            while (num != 0)
+            while (position != 0)
             {
                 current = (SESSIONREC*)*(int*)current;
                 index++;
-                if (index == num || current == null)
+                if (index == position || current == null)
                 {
                     break;
                 }
@@ -609,9 +609,9 @@ internal unsafe partial class Module1
         *(int*)((nint)self + 464) = 1;
     }
 
-    internal static void SurfActorSetOpacity(CsurfActor* self, float o)
+    internal static void SurfActorSetOpacity(CsurfActor* self, float opacity)
     {
-        *(float*)((nint)self + 476) = o;
+        *(float*)((nint)self + 476) = opacity;
     }
 
     internal static void SurfActorPrintSelf(CsurfActor* self, std.ostream* os, vtkIndent indent)
@@ -816,7 +816,7 @@ internal unsafe partial class Module1
                     TabDialogDeleteEntry(self, (LOOKTAB1024*)((nint)self + 284), selected - 1);
                     *(int*)((nint)self + 9580) = -1;
                     TabDialogSortTable(self);
-                    InvalidateRect(*(int*)((IntPtr)((void*)CWndGetDlgItem((CWnd*)self, 1157)) + 32), (tagRECT*)null, 1);
+                    InvalidateRect(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1157) + 32), (tagRECT*)null, 1);
                 }
             }
             // Key code 13 in any of controls 1001, 1160, 1000 or 1151 calls NextDlgCtrl and returns 1, so
@@ -890,8 +890,7 @@ internal unsafe partial class Module1
         kelvin = 1.0 / kelvin;
 
         double param = kelvin * kelvin * kelvin * *(double*)((nint)Bfact + 16) + (*(double*)((nint)Bfact + 8) * kelvin + *Bfact);
-        var result = Math.Exp(param);
-        return result;
+        return Math.Exp(param);
     }
 
     internal static void ThermistorDoDataExchange(CThermistorcalcDlg* self, CDataExchange* pDX)
@@ -1238,12 +1237,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Clamps value into the range min (656) to max (660). It fills b with the fixed x at 1752 and
+    /// Clamps value into the range min (656) to max (660). It fills point with the fixed x at 1752 and
     /// a y interpolated linearly from the bottom edge (1764, at min) to the top (1756, at max). For
     /// example, with min 0, max 100, bottom 200, top 100 and value 25, y = 200 - 100*25/100 = 175.
     /// Values outside the range stick to the nearest end.
     /// </summary>
-    internal static tagPOINT* VbarmeterValueToPoint(CVbarmeter* self, tagPOINT* b, float value)
+    internal static tagPOINT* VbarmeterValueToPoint(CVbarmeter* self, tagPOINT* point, float value)
     {
         if (value < *(float*)((nint)self + 656))
         {
@@ -1253,10 +1252,10 @@ internal unsafe partial class Module1
         {
             value = *(float*)((nint)self + 660);
         }
-        *(int*)b = *(int*)((nint)self + 1752);
+        *(int*)point = *(int*)((nint)self + 1752);
         int bottom = *(int*)((nint)self + 1764);
-        *(int*)((nint)b + 4) = (int)(bottom - (bottom - *(int*)((nint)self + 1756)) * (value - *(float*)((nint)self + 656)) / (*(float*)((nint)self + 660) - *(float*)((nint)self + 656)));
-        return b;
+        *(int*)((nint)point + 4) = (int)(bottom - (bottom - *(int*)((nint)self + 1756)) * (value - *(float*)((nint)self + 656)) / (*(float*)((nint)self + 660) - *(float*)((nint)self + 656)));
+        return point;
     }
 
     /// <summary>
@@ -1595,7 +1594,7 @@ internal unsafe partial class Module1
     {
         LOOKTAB1024* tab = (LOOKTAB1024*)((nint)self + 284);
         qsort((void*)((nint)tab + 8), (uint)*(int*)tab, 8U, &complooktab);
-        InvalidateRect(*(int*)((IntPtr)((void*)CWndGetDlgItem((CWnd*)self, 1157)) + 32), (tagRECT*)null, 1);
+        InvalidateRect(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1157) + 32), (tagRECT*)null, 1);
     }
 
     /// <summary>
@@ -1625,7 +1624,7 @@ internal unsafe partial class Module1
     {
         tagRECT client;
         GetClientRect(*(HWND__**)((nint)self + 32), &client);
-        MoveWindow(*(HWND__**)((IntPtr)((void*)CWndGetDlgItem((CWnd*)self, 1157)) + 32), 10, 10, client.right - 80, client.bottom - 20, 1);
+        MoveWindow(*(HWND__**)((nint)CWndGetDlgItem((CWnd*)self, 1157) + 32), 10, 10, client.right - 80, client.bottom - 20, 1);
     }
 
     /// <summary>
@@ -1705,10 +1704,10 @@ internal unsafe partial class Module1
         int dx = (now.right - now.left) - (oldRect->right - oldRect->left);
         int dy = (now.bottom - now.top) - (oldRect->bottom - oldRect->top);
         HWND__* item = GetDlgItem(parent, id);
-        tagRECT r;
-        GetWindowRect(item, &r);
-        MoveWindow(item, r.left + ((mode & 1) != 0 ? dx : 0), r.top + ((mode & 2) != 0 ? dy : 0),
-            r.right - r.left + ((mode & 4) != 0 ? dx : 0), r.bottom - r.top + ((mode & 8) != 0 ? dy : 0), 1);
+        tagRECT itemRect;
+        GetWindowRect(item, &itemRect);
+        MoveWindow(item, itemRect.left + ((mode & 1) != 0 ? dx : 0), itemRect.top + ((mode & 2) != 0 ? dy : 0),
+            itemRect.right - itemRect.left + ((mode & 4) != 0 ? dx : 0), itemRect.bottom - itemRect.top + ((mode & 8) != 0 ? dy : 0), 1);
     }
 
     internal static AFX_MSGMAP* TextNoteGetThisMessageMap()
@@ -1732,7 +1731,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Reads a number from edit id into out; 0 when the text is not a number.
+    /// Reads a number from edit id into output; 0 when the text is not a number.
     /// </summary>
     internal static int ThermistorReadEditValue(CThermistorcalcDlg* self, int id, float* output)
     {
@@ -1758,10 +1757,10 @@ internal unsafe partial class Module1
         var text = (sbyte*)malloc(64U);
         foreach (int id in ids)
         {
-            float t;
-            if (ThermistorReadEditValue(self, id, &t) != 0)
+            float temperature;
+            if (ThermistorReadEditValue(self, id, &temperature) != 0)
             {
-                double shown = *(int*)((nint)self + 152) != 0 ? t * 9.0 / 5.0 + 32.0 : (t - 32.0) * 5.0 / 9.0;
+                double shown = *(int*)((nint)self + 152) != 0 ? temperature * 9.0 / 5.0 + 32.0 : (temperature - 32.0) * 5.0 / 9.0;
                 CopyAnsi(Math.Round(shown, 1).ToString(System.Globalization.CultureInfo.InvariantCulture), text, 64);
                 SetDlgItemText((CWnd*)self, id, text);
             }

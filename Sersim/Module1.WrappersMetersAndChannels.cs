@@ -199,8 +199,8 @@ internal partial class Module1 {
     /// read directly.
     /// </summary>
     internal static unsafe int CreateCompatibleBitmap(CBitmap* pThis, CDC* pDC, int nWidth, int nHeight) {
-        void* h = (void*)CreateCompatibleBitmap(*(HDC__**)((nint)pDC + 4), nWidth, nHeight);
-        return AttachObject((CGdiObject*)pThis, h);
+        void* hBitmap = (void*)CreateCompatibleBitmap(*(HDC__**)((nint)pDC + 4), nWidth, nHeight);
+        return AttachObject((CGdiObject*)pThis, hBitmap);
     }
     internal static unsafe HDC__* GetSafeHdc(CDC* pThis) {
         return pThis == null ? null : *(HDC__**)((nint)pThis + 4);
@@ -465,14 +465,14 @@ internal partial class Module1 {
     /// 7.5. STDDEV gives sqrt(squared sum/(n−1)), so 18 with n 3 gives 3; for n≤1 it returns the
     /// 1e9 sentinel.
     /// </summary>
-    internal static unsafe int GetValue(ChanChart* pThis, int x, int y, double* value, GRAPHTYPE v) {
+    internal static unsafe int GetValue(ChanChart* pThis, int x, int y, double* value, GRAPHTYPE graphType) {
         CHARTENTRY* ce = (CHARTENTRY*)((*(int*)((nint)pThis + 96) * y + x) * 20 + *(int*)((nint)pThis + 1292));
         int n = *(int*)((nint)ce + 16);
-        if (n == 0 && v != GRAPHTYPE.COUNT) {
+        if (n == 0 && graphType != GRAPHTYPE.COUNT) {
             return 0;
         }
         if (value != null) {
-            switch (v) {
+            switch (graphType) {
             case GRAPHTYPE.MEAN:
                 *value = (double)(*(float*)((nint)ce + 12)) / (double)(float)n;
                 break;
@@ -502,12 +502,12 @@ internal partial class Module1 {
     /// so 3 with n 3 stores 18, and n≤1 stores the 1e18 sentinel. COUNT overwrites the count
     /// without rescaling the stored sums.
     /// </summary>
-    internal static unsafe void SetValue(ChanChart* pThis, int x, int y, double value, GRAPHTYPE v) {
+    internal static unsafe void SetValue(ChanChart* pThis, int x, int y, double value, GRAPHTYPE graphType) {
         CHARTENTRY* ce = (CHARTENTRY*)((*(int*)((nint)pThis + 96) * y + x) * 20 + *(int*)((nint)pThis + 1292));
         if (*(int*)((nint)ce + 16) == 0) {
             *(int*)((nint)ce + 16) = 1;
         }
-        switch (v) {
+        switch (graphType) {
         case GRAPHTYPE.MEAN:
             *(float*)((nint)ce + 12) = (float)(*(int*)((nint)ce + 16) * value);
             break;
@@ -670,22 +670,22 @@ internal partial class Module1 {
     }
     /// <summary>
     /// Moves the y-axis value equal to srcstep, by exact float comparison, to dststep. If srcstep
-    /// is absent the scan ends with num equal to count and nothing changes.
+    /// is absent the scan ends with srcIndex equal to count and nothing changes.
     /// </summary>
     internal static unsafe void MoveCol(ChanChart* pThis, float srcstep, float dststep) {
-        int num = 0;
+        int srcIndex = 0;
         int count = *(int*)((nint)pThis + 704);
         if (0 < count) {
             float* sp = (float*)((nint)pThis + 708);
             while (*sp != srcstep) {
-                num += 1;
+                srcIndex += 1;
                 sp += 1;
-                if (num >= *(int*)((nint)pThis + 704)) {
+                if (srcIndex >= *(int*)((nint)pThis + 704)) {
                     break;
                 }
             }
         }
-        if (num != count) {
+        if (srcIndex != count) {
             int i = 0;
             int last = count - 1;
             if (0 < last) {
@@ -707,11 +707,11 @@ internal partial class Module1 {
             // Otherwise the values are shifted in place without a redraw, and AddValue then
             // reinserts dststep in sorted position.
             if (*(int*)((nint)pThis + 66844) != 0) {
-                DelColumn(pThis, num);
+                DelColumn(pThis, srcIndex);
             } else {
-                int k = num;
-                if (num < last) {
-                    float* op = (float*)(num * 4 + (nint)pThis + 708);
+                int k = srcIndex;
+                if (srcIndex < last) {
+                    float* op = (float*)(srcIndex * 4 + (nint)pThis + 708);
                     do {
                         *op = *(op + 1);
                         k += 1;
@@ -728,19 +728,19 @@ internal partial class Module1 {
     /// and AddValue with isy 0.
     /// </summary>
     internal static unsafe void MoveRow(ChanChart* pThis, float srcstep, float dststep) {
-        int num = 0;
+        int srcIndex = 0;
         int count = *(int*)((nint)pThis + 96);
         if (0 < count) {
             float* sp = (float*)((nint)pThis + 100);
             while (*sp != srcstep) {
-                num += 1;
+                srcIndex += 1;
                 sp += 1;
-                if (num >= *(int*)((nint)pThis + 96)) {
+                if (srcIndex >= *(int*)((nint)pThis + 96)) {
                     break;
                 }
             }
         }
-        if (num != count) {
+        if (srcIndex != count) {
             int i = 0;
             int last = count - 1;
             if (0 < last) {
@@ -757,11 +757,11 @@ internal partial class Module1 {
                 } while (i < *(int*)((nint)pThis + 96) - 1);
             }
             if (*(int*)((nint)pThis + 66844) != 0) {
-                DelRow(pThis, num);
+                DelRow(pThis, srcIndex);
             } else {
-                int k = num;
-                if (num < last) {
-                    float* colp = (float*)(num * 4 + (nint)pThis + 100);
+                int k = srcIndex;
+                if (srcIndex < last) {
+                    float* colp = (float*)(srcIndex * 4 + (nint)pThis + 100);
                     do {
                         *colp = *(colp + 1);
                         k += 1;
@@ -812,10 +812,10 @@ internal partial class Module1 {
             src++;
             dst++;
         } while (ch != 0);
-        COVLYENTRY* ptr = (COVLYENTRY*)((nint)povl + 68);
+        COVLYENTRY* pov = (COVLYENTRY*)((nint)povl + 68);
         for (int k = 0; k < *(int*)((nint)povl + 64); k++) {
-            int col = *(short*)ptr;
-            int row = *(short*)((nint)ptr + 2);
+            int col = *(short*)pov;
+            int row = *(short*)((nint)pov + 2);
             int columns = *(int*)((nint)pThis + 96);
             CHARTENTRY* ce = (CHARTENTRY*)((columns * row + col) * 20 + *(int*)((nint)pThis + 1292));
             // Records whose column or row lies beyond the current axes are skipped. The others
@@ -823,9 +823,9 @@ internal partial class Module1 {
             // the mean.
             if (col < columns && row < *(int*)((nint)pThis + 704)) {
                 *(int*)((nint)ce + 16) = 1;
-                *(float*)((nint)ce + 12) = *(float*)((nint)ptr + 4);
+                *(float*)((nint)ce + 12) = *(float*)((nint)pov + 4);
             }
-            ptr = (COVLYENTRY*)((nint)ptr + 8);
+            pov = (COVLYENTRY*)((nint)pov + 8);
         }
         return 1;
     }
@@ -1212,19 +1212,19 @@ internal partial class Module1 {
     internal static unsafe int IsEqual(CChannelclass* pThis, CChannelclass* ch) {
         int[] offsets = { 12, 124 };
         foreach (int offset in offsets) {
-            sbyte* a = (sbyte*)((nint)pThis + offset);
-            sbyte* b = (sbyte*)((nint)ch + offset);
-            while (*a == *b && *a != 0) {
-                a++;
-                b++;
+            sbyte* thisName = (sbyte*)((nint)pThis + offset);
+            sbyte* otherName = (sbyte*)((nint)ch + offset);
+            while (*thisName == *otherName && *thisName != 0) {
+                thisName++;
+                otherName++;
             }
-            if (*a != *b) {
+            if (*thisName != *otherName) {
                 return 0;
             }
         }
         int[,] ranges = { { 8, 12 }, { 133, 164 }, { 172, 232 }, { 560, 568 } };
-        for (int r = 0; r < 4; r++) {
-            for (int i = ranges[r, 0]; i < ranges[r, 1]; i++) {
+        for (int rangeIndex = 0; rangeIndex < 4; rangeIndex++) {
+            for (int i = ranges[rangeIndex, 0]; i < ranges[rangeIndex, 1]; i++) {
                 if (*((byte*)pThis + i) != *((byte*)ch + i)) {
                     return 0;
                 }
