@@ -410,7 +410,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Releases the mouse capture taken when the divider drag began. When iC is set, it calls jig
+    /// Releases the mouse capture taken when the divider drag began. When iC is set, it calls LogDialgDividerMoved
     /// on it with 0 and 1 before the default handling.
     /// </summary>
     internal static unsafe void GraphDividerOnLButtonUp(CGraphdivider* self, uint nFlags, CPoint point)

@@ -299,7 +299,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Walks the pointer array at offset 8, which holds the number of slots given at offset 136, in
-    /// steps of 4 bytes, and passes each nonzero pointer with the rectangle to lac.
+    /// steps of 4 bytes, and passes each nonzero pointer with the rectangle to Meter_MoveToRect.
     /// </summary>
     internal static unsafe void MeterlistMoveMeters(CMeterlist* meterList, tagRECT* rct)
     {
@@ -573,9 +573,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Allocates 1120 bytes and builds a wizard in them with lex. If lex throws, the finally block
+    /// Allocates 1120 bytes and builds a wizard in them with MTSWizardConstructor. If MTSWizardConstructor throws, the finally block
     /// releases the memory through the unwind helper with OperatorDelete, because constructed is still false.
-    /// A null allocation returns null without calling lex.
+    /// A null allocation returns null without calling MTSWizardConstructor.
     /// </summary>
     internal static unsafe CObject* MTSWizardCreateObject()
     {

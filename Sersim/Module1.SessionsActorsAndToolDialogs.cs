@@ -908,7 +908,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// These two handlers switch the unit flag at 152 that ThermistorCalcResistance and ThermistorValidateRange read, and then call mad.
+    /// These two handlers switch the unit flag at 152 that ThermistorCalcResistance and ThermistorValidateRange read, and then call ThermistorConvertShownUnits.
     /// </summary>
     internal static void ThermistorOnFahrenheit(CThermistorcalcDlg* self)
     {

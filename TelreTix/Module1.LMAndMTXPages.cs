@@ -702,7 +702,7 @@ unsafe partial class Module1
 
     /// <summary>
     /// Sends message 334 with the byte at offset 172 to control 1629's window, whose handle is at
-    /// offset 32, then runs cup.
+    /// offset 32, then runs MTSLinkSetPageSetModified.
     /// </summary>
     internal static unsafe void MTSLinkSetPageShowLink(MTSLinkSetPage* self)
     {

@@ -59,7 +59,7 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// This is the first of five CMTXE_EGT handlers, das to CMTXE_EGTOnCheck1405, with identical bodies. Any one of
+    /// This is the first of five CMTXE_EGT handlers, CMTXE_EGTOnCheck1401 to CMTXE_EGTOnCheck1405, with identical bodies. Any one of
     /// them sets the flag at 168 to 1 and passes window 1375 to EnableWindow with 1.
     /// </summary>
     internal static unsafe void CMTXE_EGTOnCheck1401(CMTXE_EGT* self) {

@@ -586,7 +586,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Radio handlers for the 1527/1528 pair: each one marks the page changed, stores 0 or 1 at 212
-	/// and redraws through dpi, so the check marks follow the field (0 checks 1527).
+	/// and redraws through SC1GeneralUpdateControls, so the check marks follow the field (0 checks 1527).
 	/// </summary>
 	internal static unsafe void SC1GeneralOnCheck1527(SC1General* self)
 	{
@@ -620,7 +620,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// These three handlers store 0, 2 and 1 in that order; dpi maps 0 to 1524, 2 to 1525 and 1 to
+	/// These three handlers store 0, 2 and 1 in that order; SC1GeneralUpdateControls maps 0 to 1524, 2 to 1525 and 1 to
 	/// 1526.
 	/// </summary>
 	internal static unsafe void SC1GeneralOnCheck1524(SC1General* self)
@@ -665,7 +665,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// SC1GeneralOnSelchange1410, SC1GeneralOnSelchange1411 and SC1GeneralOnSelchange1413 only store the selection, because 218, 219 and 220 drive no enable rule in
-	/// dpi. SC1GeneralOnSelchange1414 and SC1GeneralOnSelchange1412 also call dpi, because 222 and 221 do drive one.
+	/// SC1GeneralUpdateControls. SC1GeneralOnSelchange1414 and SC1GeneralOnSelchange1412 also call SC1GeneralUpdateControls, because 222 and 221 do drive one.
 	/// </summary>
 	internal static unsafe void SC1GeneralOnSelchange1410(SC1General* self)
 	{
@@ -701,7 +701,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Stores the selection of 1415 at 223 for index 0 or 2, and for index 1 only when 224 is not
-	/// already 1. Otherwise message box 102 is shown, the field keeps its old value, and dpi then
+	/// already 1. Otherwise message box 102 is shown, the field keeps its old value, and SC1GeneralUpdateControls then
 	/// puts that value back into the combo. Any other index, including -1 for no selection (255
 	/// after the byte cast), changes nothing. The page is marked changed even when the choice is
 	/// refused.
@@ -797,7 +797,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Stores the 1417 selection plus three; dpi subtracts the 3 again and uses the result as the
+	/// Stores the 1417 selection plus three; SC1GeneralUpdateControls subtracts the 3 again and uses the result as the
 	/// count for 1263 to 1266.
 	/// </summary>
 	internal static unsafe void SC1GeneralOnSelchange1417(SC1General* self)
@@ -826,7 +826,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// SC1GeneralOnEnKillfocus1248 through SC1GeneralOnEnKillfocus1266 each pass one of 1248 and 1261 to 1266 to SC1GeneralReadEditValue; dpi switches this same group
+	/// SC1GeneralOnEnKillfocus1248 through SC1GeneralOnEnKillfocus1266 each pass one of 1248 and 1261 to 1266 to SC1GeneralReadEditValue; SC1GeneralUpdateControls switches this same group
 	/// together.
 	/// </summary>
 	internal static unsafe void SC1GeneralOnEnKillfocus1248(SC1General* self)
@@ -1477,7 +1477,7 @@ internal partial class Module1
 		CommandEntry(1266, (delegate*<SC1General*, void>)&SC1GeneralOnEnChange1266, 0x300), CommandEntry(1266, (delegate*<SC1General*, void>)&SC1GeneralOnEnKillfocus1266, 0x200),
 		CommandEntry(1514, (delegate*<CWnd*, void>)&DevicePageOnApplyNow));
 
-	/// <summary>The unit's record (+205) in the controls (dpi, SC1GeneralShowEditValues); the page starts clean.</summary>
+	/// <summary>The unit's record (+205) in the controls (SC1GeneralUpdateControls, SC1GeneralShowEditValues); the page starts clean.</summary>
 	internal static unsafe int SC1GeneralOnInitDialog(SC1General* self)
 	{
 		DialogOnInitDialog((CDialog*)self);
