@@ -867,12 +867,12 @@ internal partial class Module1
         return StretchBlt(self->m_hDC, x, y, nWidth, nHeight, srcDC, xSrc, ySrc, nSrcWidth, nSrcHeight, dwRop);
     }
 
-    internal static unsafe int jzn(CHbarmeter* self)
+    internal static unsafe int HbarmeterGetSegCount(CHbarmeter* self)
     {
         return 0x1a;
     }
 
-    internal static unsafe int jzo(CHbarmeter* self)
+    internal static unsafe int HbarmeterGetWidthDiv(CHbarmeter* self)
     {
         return self->meterwidth / 10;
     }
@@ -1154,12 +1154,12 @@ internal partial class Module1
         Default((CWnd*)self);
     }
 
-    internal static unsafe int kep(CLightmeter* self)
+    internal static unsafe int LightmeterGetSegCount(CLightmeter* self)
     {
         return 0x1a;
     }
 
-    internal static unsafe int keq(CLightmeter* self)
+    internal static unsafe int LightmeterGetWidthDiv(CLightmeter* self)
     {
         return self->meterwidth / 10;
     }

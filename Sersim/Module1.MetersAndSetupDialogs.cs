@@ -1475,7 +1475,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The light meter: a row of kep lights across its meterwidth (LightmeterCalcLayout), lit up to the value,
+    /// The light meter: a row of LightmeterGetSegCount lights across its meterwidth (LightmeterCalcLayout), lit up to the value,
     /// green, then yellow, then red.
     /// </summary>
     internal static unsafe void LightmeterPlot(CLightmeter* meter)
@@ -1483,7 +1483,7 @@ internal unsafe partial class Module1
         tagRECT client;
         float value;
         HDC__* hdc = MeterDC(meter, &client, &value);
-        int lights = kep(meter), width = Math.Min(meter->meterwidth, meter->bmright - meter->bmleft), gap = width / lights >= 4 ? 1 : 0;
+        int lights = LightmeterGetSegCount(meter), width = Math.Min(meter->meterwidth, meter->bmright - meter->bmleft), gap = width / lights >= 4 ? 1 : 0;
         float low = *(float*)((nint)meter + 656), high = *(float*)((nint)meter + 660);
         int lit = (int)Math.Round(lights * (value - low) / (high - low));
         MeterFill(hdc, 0, 0, client.right, client.bottom, 0x202020);
