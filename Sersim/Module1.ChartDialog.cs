@@ -173,9 +173,9 @@ unsafe partial class Module1
     internal static unsigned_int CheckMenuItem(CMenu* self, unsigned_int nIDCheckItem, unsigned_int nCheck) => CheckMenuItem(self->m_hMenu, nIDCheckItem, nCheck);
     internal static unsigned_int EnableMenuItem(CMenu* self, unsigned_int nIDEnableItem, unsigned_int nEnable) => (unsigned_int)EnableMenuItem(self->m_hMenu, nIDEnableItem, nEnable);
     internal static int GetMenuString(CMenu* self, unsigned_int nIDItem, sbyte* lpString, int nMaxCount, unsigned_int nFlags) => GetMenuStringA(self->m_hMenu, nIDItem, lpString, nMaxCount, nFlags);
-    internal static int ComboSetCurSel(CComboBox* self, int nSelect) => SendMessageA(self->m_hWnd, 334u, (unsigned_int)nSelect, 0);
-    internal static int ComboSetItemData(CComboBox* self, int nIndex, unsigned_int dwItemData) => SendMessageA(self->m_hWnd, 337u, (unsigned_int)nIndex, (int)dwItemData);
-    internal static int ComboAddString(CComboBox* self, sbyte* lpszString) => SendMessageA(self->m_hWnd, 323u, 0u, lpszString);
+    internal static int ComboSetCurSel(CComboBox* self, int nSelect) => SendMessageA(self->m_hWnd, CB_SETCURSEL, (unsigned_int)nSelect, 0);
+    internal static int ComboSetItemData(CComboBox* self, int nIndex, unsigned_int dwItemData) => SendMessageA(self->m_hWnd, CB_SETITEMDATA, (unsigned_int)nIndex, (int)dwItemData);
+    internal static int ComboAddString(CComboBox* self, sbyte* lpszString) => SendMessageA(self->m_hWnd, CB_ADDSTRING, 0u, lpszString);
     /// <summary>
     /// The toolbar pointer is reinterpreted in place, so the control wrappers read m_hWnd from the
     /// same object.
@@ -1087,7 +1087,7 @@ unsafe partial class Module1
                 new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CChartcbarWnd*, unsigned_int, CPoint, void>)&ChartBarOnMouseMove },
                 new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CChartcbarWnd*, unsigned_int, CPoint, void>)&ChartBarOnButtonDown },
                 new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CChartcbarWnd*, unsigned_int, CPoint, void>)&ChartBarOnButtonUp },
-                new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CChartcbarWnd*, void>)&ChartBarOnPaint });
+                new AFX_MSGMAP_ENTRY { nMessage = WM_PAINT, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CChartcbarWnd*, void>)&ChartBarOnPaint });
         }
         return chartBarMap;
     }

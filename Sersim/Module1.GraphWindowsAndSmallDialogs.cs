@@ -123,8 +123,8 @@ internal partial class Module1
     internal static unsafe void ComSelectOnSelchangePort(CComSelect* self)
     {
         CComboBox* ccb = (CComboBox*)CWndGetDlgItem((CWnd*)self, 1021);
-        int index = SendMessageA(ccb->m_hWnd, 327, 0, 0);
-        gserport = SendMessageA(ccb->m_hWnd, 336, (uint)index, 0) - 1;
+        int index = SendMessageA(ccb->m_hWnd, CB_GETCURSEL, 0, 0);
+        gserport = SendMessageA(ccb->m_hWnd, CB_GETITEMDATA, (uint)index, 0) - 1;
     }
 
     /// <summary>
@@ -156,8 +156,8 @@ internal partial class Module1
     internal static unsafe void ComSelectOnOK(CComSelect* self)
     {
         CComboBox* ccb = (CComboBox*)CWndGetDlgItem((CWnd*)self, 1021);
-        int index = SendMessageA(ccb->m_hWnd, 327, 0, 0);
-        gserport = SendMessageA(ccb->m_hWnd, 336, (uint)index, 0) - 1;
+        int index = SendMessageA(ccb->m_hWnd, CB_GETCURSEL, 0, 0);
+        gserport = SendMessageA(ccb->m_hWnd, CB_GETITEMDATA, (uint)index, 0) - 1;
         if (ComSelectCheckPort(self) != 0)
         {
             g_autoconnect = (sbyte)IsDlgButtonChecked((CWnd*)self, 1165);
@@ -1437,7 +1437,7 @@ internal partial class Module1
         new AFX_MSGMAP_ENTRY { nMessage = 0x200, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CGraphScale*, uint, CPoint, void>)&ScaleOnMouseMove },
         new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CGraphScale*, uint, int, int, void>)&ScaleOnSize },
         new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CGraphScale*, CDC*, int>)&ScaleOnEraseBkgnd },
-        new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CGraphScale*, void>)&ScaleOnPaint }));
+        new AFX_MSGMAP_ENTRY { nMessage = WM_PAINT, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CGraphScale*, void>)&ScaleOnPaint }));
 
     /// <summary>
     /// The scale pane's recompute: the zoom it shows is the graph's; it zooms the graph's time
@@ -1546,7 +1546,7 @@ internal partial class Module1
 
     /// <summary>The graph window's message map: paint, no erase, scale changes, button up.</summary>
     internal static unsafe AFX_MSGMAP* GraphGetThisMessageMap() => graphMap != null ? graphMap : (graphMap = AfxMessageMap(null,
-        new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CGraphWnd*, void>)&GraphOnPaint },
+        new AFX_MSGMAP_ENTRY { nMessage = WM_PAINT, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CGraphWnd*, void>)&GraphOnPaint },
         new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CGraphWnd*, CDC*, int>)&GraphOnEraseBkgnd },
         new AFX_MSGMAP_ENTRY { nMessage = 0x202, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<CWnd*, uint, CPoint, void>)&GraphOnLButtonUp }));
 
@@ -1757,7 +1757,7 @@ internal partial class Module1
     }
 
     internal static unsafe AFX_MSGMAP* LegendGetThisMessageMap() => legendMap != null ? legendMap : (legendMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x10, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLegend*, void>)&LegendOnClose }));
+        new AFX_MSGMAP_ENTRY { nMessage = WM_CLOSE, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLegend*, void>)&LegendOnClose }));
 
     /// <summary>CPropertyPage's constructor for the sensor page of a sensor type.</summary>
     internal static unsafe CLM1Wizard* LM1WizardConstructor(CLM1Wizard* self, int type, uint unused)
@@ -1847,10 +1847,10 @@ internal partial class Module1
         for (int n = 1; n <= 8; n++)
         {
             CopyAnsi("COM" + n, name, 8);
-            SendMessageA(combo, 0x151u, (uint)SendMessageA(combo, 0x143u, 0u, name), n);
+            SendMessageA(combo, CB_SETITEMDATA, (uint)SendMessageA(combo, CB_ADDSTRING, 0u, name), n);
         }
         free(name);
-        SendMessageA(combo, 0x14Eu, (uint)gserport, 0);
+        SendMessageA(combo, CB_SETCURSEL, (uint)gserport, 0);
         CheckDlgButton((CWnd*)self, 1165, (uint)g_autoconnect);
         return 1;
     }
@@ -1890,7 +1890,7 @@ internal partial class Module1
     }
 
     internal static unsafe AFX_MSGMAP* DownloadProgressMap() => downloadProgressMap != null ? downloadProgressMap : (downloadProgressMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x113, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CDownloadProgress*, uint, void>)&DownloadProgressOnTimer }));
+        new AFX_MSGMAP_ENTRY { nMessage = WM_TIMER, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CDownloadProgress*, uint, void>)&DownloadProgressOnTimer }));
 
     /// <summary>The file-exists dialog on a file name and its directory.</summary>
     internal static unsafe CFileExistDlg* FileExistConstructor(CFileExistDlg* self, sbyte* fname, sbyte* dir)

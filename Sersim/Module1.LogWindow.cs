@@ -374,7 +374,7 @@ internal unsafe partial class Module1
         sbyte state = LogDialgGetRecordButtonState(dlg, 1049, 0);
         if ((state & 1) != 0 && (state & 2) == 0)
         {
-            PostMessageA(*(int*)((byte*)dlg + 32), 273u, 32836u, 0);
+            PostMessageA(*(int*)((byte*)dlg + 32), WM_COMMAND, 32836u, 0);
         }
         SendMessageA(*(int*)((byte*)dlg + 2520), 1026u, 1049u, 1);
         SendMessageA(*(int*)((byte*)dlg + 2520), 1026u, 1060u, 0);
@@ -385,7 +385,7 @@ internal unsafe partial class Module1
         sbyte busy = *(sbyte*)((byte*)dlg + 236);
         if (busy == 0 && *(int*)((byte*)dlg + 272) == 0 && isrecording == 0)
         {
-            PostMessageA(*(int*)((byte*)dlg + 32), 273u, 35965u, 0);
+            PostMessageA(*(int*)((byte*)dlg + 32), WM_COMMAND, 35965u, 0);
         }
         else if (busy == 0 && *(int*)((byte*)dlg + 272) == 0 && isrecording != 0)
         {
@@ -482,7 +482,7 @@ internal unsafe partial class Module1
 
     internal static void LogDialgOnDestroy(ClogDialg* dlg)
     {
-        PostMessageA(*(int*)((byte*)thedlg + 32), 273u, 36996u, 0);
+        PostMessageA(*(int*)((byte*)thedlg + 32), WM_COMMAND, 36996u, 0);
     }
 
     internal static void LogDialgOnPlay(ClogDialg* dlg)
@@ -504,7 +504,7 @@ internal unsafe partial class Module1
 
     internal static void LogDialgOnFileClose(ClogDialg* dlg)
     {
-        PostMessageA(*(int*)((byte*)dlg + 32), 16u, 0u, 0);
+        PostMessageA(*(int*)((byte*)dlg + 32), WM_CLOSE, 0u, 0);
     }
 
     internal static void LogDialgOnPasteSession(ClogDialg* dlg)
@@ -953,9 +953,9 @@ internal unsafe partial class Module1
         new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<ClogDialg*, uint, tagRECT*, void>)&LogDialgOnSizing },
         new AFX_MSGMAP_ENTRY { nMessage = 0x112, nSig = (nint)AfxSig.AfxSig_vwl, pfn = (delegate*<ClogDialg*, uint, int, void>)&LogDialgOnSysCommand },
         new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<ClogDialg*, uint, int, int, void>)&LogDialgOnSize },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x4E, nCode = unchecked((uint)-551), nID = 1364, nLastID = 1364, nSig = (nint)AfxSig.AfxSig_vNMHDR, pfn = (delegate*<ClogDialg*, tagNMHDR*, int*, void>)&LogDialgOnTabSelChange },
+        new AFX_MSGMAP_ENTRY { nMessage = WM_NOTIFY, nCode = unchecked((uint)-551), nID = 1364, nLastID = 1364, nSig = (nint)AfxSig.AfxSig_vNMHDR, pfn = (delegate*<ClogDialg*, tagNMHDR*, int*, void>)&LogDialgOnTabSelChange },
         new AFX_MSGMAP_ENTRY { nMessage = 0x401, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<ClogDialg*, uint, int, int>)&LogDialgOnSessionsChanged },
-        new AFX_MSGMAP_ENTRY { nMessage = 0x2, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<ClogDialg*, void>)&LogDialgOnDestroy },
+        new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<ClogDialg*, void>)&LogDialgOnDestroy },
         CommandEntry(1365, (delegate*<ClogDialg*, void>)&LogDialgOnPathChange, 0x300),
         CommandEntry(1049, (delegate*<ClogDialg*, void>)&LogDialgOnStop), CommandEntry(1060, (delegate*<ClogDialg*, void>)&LogDialgOnRecord), CommandEntry(1062, (delegate*<ClogDialg*, void>)&LogDialgOnPlay),
         CommandEntry(1051, (delegate*<ClogDialg*, void>)&LogDialgOnViewMode), CommandEntry(1054, (delegate*<ClogDialg*, void>)&LogDialgOnMeasureMode), CommandEntry(1055, (delegate*<ClogDialg*, void>)&LogDialgOnZoomMode),
@@ -1318,7 +1318,7 @@ internal unsafe partial class Module1
         (CLostConnection*)ToolDialog(conn, ref lostConnectionVtbl, "CLostConnection", CLostConnection.IDD, (delegate*<AFX_MSGMAP*>)&LostConnectionMap, (delegate*<CLostConnection*, CDataExchange*, void>)&LostConnectionDoDataExchange, (delegate*<CLostConnection*, int>)&LostConnectionOnInitDialog);
 
     internal static AFX_MSGMAP* LostConnectionMap() => lostConnectionMap != null ? lostConnectionMap : (lostConnectionMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x113, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLostConnection*, void>)&LostConnectionOnTimer }));
+        new AFX_MSGMAP_ENTRY { nMessage = WM_TIMER, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CLostConnection*, void>)&LostConnectionOnTimer }));
 
     /// <summary>The math ask dialog: its button 1298 closes it (MathAskOnOkButton).</summary>
     internal static CMathAsk* MathAskConstructor(CMathAsk* ask) =>

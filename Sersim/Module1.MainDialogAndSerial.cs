@@ -901,7 +901,7 @@ internal partial class Module1
         pausecounter = 0;
         if (rtdialog != null && isrecording != 0)
         {
-            PostMessageA(*(HWND__**)((byte*)rtdialog + 32), 273u, 32835u, 0);
+            PostMessageA(*(HWND__**)((byte*)rtdialog + 32), WM_COMMAND, 32835u, 0);
         }
         else if (endcomthread == 1 && isconnected != 0 && *(int*)((byte*)self + 172) != 0)
         {
@@ -921,7 +921,7 @@ internal partial class Module1
     {
         if (rtdialog != null && isrecording != 0)
         {
-            PostMessageA(*(HWND__**)((byte*)rtdialog + 32), 273u, 32836u, 0);
+            PostMessageA(*(HWND__**)((byte*)rtdialog + 32), WM_COMMAND, 32836u, 0);
         }
     }
 
@@ -1108,7 +1108,7 @@ internal partial class Module1
     {
         var title = (sbyte*)malloc(64u);
         CopyAnsi(isconnected != 0 ? "Sersim - connected, status " + status : "Sersim - not connected", title, 64);
-        SendMessageA(*(HWND__**)((byte*)self + 32), 12u, 0u, (int)title);
+        SendMessageA(*(HWND__**)((byte*)self + 32), WM_SETTEXT, 0u, (int)title);
         free(title);
     }
 

@@ -102,7 +102,7 @@ internal partial class Module1
         ATL.CString* selectionText = (ATL.CString*)((nint)dlg + 164);
         GetDlgItemText((CWnd*)dlg, 1299, selectionText);
         // CB_GETCURSEL
-        if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)dlg, 1299) + 32), 327u, 0u, 0) == 0)
+        if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)dlg, 1299) + 32), CB_GETCURSEL, 0u, 0) == 0)
         {
             Empty((ATL.CSimpleString*)selectionText);
         }
@@ -419,7 +419,7 @@ internal partial class Module1
     internal static unsafe void SersimDlg_PostClose(CSersimDlg* dlg)
     {
         // WM_CLOSE
-        PostMessageA(*(int*)((nint)dlg + 32), 16u, 0u, 0);
+        PostMessageA(*(int*)((nint)dlg + 32), WM_CLOSE, 0u, 0);
     }
 
     internal static unsafe void SersimDlg_AddLogMenuItem(CSersimDlg* dlg, sbyte* menname, int logtype)
@@ -1029,19 +1029,19 @@ internal partial class Module1
     internal static unsafe void MathLibFillEntryDialog(int library, sbyte* name, CDialog* dlg)
     {
         int combo = *(int*)((nint)CWndGetDlgItem((CWnd*)dlg, 1299) + 32);
-        SendMessageA(combo, 0x143u, 0u, (int)ArenaString(""));
+        SendMessageA(combo, CB_ADDSTRING, 0u, (int)ArenaString(""));
         int selected = 0;
         for (int i = 0; i < *(int*)library; i++)
         {
             var entry = (sbyte*)*(int*)(library + 4 + i * 4);
-            SendMessageA(combo, 0x143u, 0u, (int)entry);
+            SendMessageA(combo, CB_ADDSTRING, 0u, (int)entry);
             if (name != null && _stricmp(entry, name) == 0)
             {
                 selected = i + 1;
                 SetDlgItemText((CWnd*)dlg, 1001, entry + 64);
             }
         }
-        SendMessageA(combo, 0x14Eu, (uint)selected, 0);
+        SendMessageA(combo, CB_SETCURSEL, (uint)selected, 0);
     }
 
     /// <summary>Adds an entry, its name and text cut to their fields; at most 32.</summary>

@@ -393,11 +393,11 @@ internal unsafe partial class Module1
     internal static unsafe int MetersetupUpdateOkButton(CMetersetup* setup)
     {
         CComboBox* item = (CComboBox*)CWndGetDlgItem((CWnd*)setup, 1255);
-        int count = SendMessageA(*(int*)((nint)item + 32), 326U, 0U, 0);
+        int count = SendMessageA(*(int*)((nint)item + 32), CB_GETCOUNT, 0U, 0);
         var selected = 0;
         for (int index = 0; index < count; ++index)
         {
-            if ((SendMessageA(*(int*)((nint)item + 32), 336U, (uint)index, 0) & 1) != 0)
+            if ((SendMessageA(*(int*)((nint)item + 32), CB_GETITEMDATA, (uint)index, 0) & 1) != 0)
                 ++selected;
         }
 
@@ -688,8 +688,8 @@ internal unsafe partial class Module1
         // the buffer at offset 156, in message 328. DialogOnOK is then called only when the word at
         // offset 148 is nonzero.
         CComboBox* item = (CComboBox*)CWndGetDlgItem((CWnd*)dialog, 1208);
-        var selection = SendMessageA(*(int*)((nint)item + 32), 327U, 0U, 0);
-        SendMessageA(*(int*)((nint)item + 32), 328U, (uint)selection, (int)((nint)dialog + 156));
+        var selection = SendMessageA(*(int*)((nint)item + 32), CB_GETCURSEL, 0U, 0);
+        SendMessageA(*(int*)((nint)item + 32), CB_GETLBTEXT, (uint)selection, (int)((nint)dialog + 156));
         if (0 != *(int*)((nint)dialog + 148))
             DialogOnOK((CDialog*)dialog);
     }
@@ -926,7 +926,7 @@ internal unsafe partial class Module1
     {
         CListBox* pWnd = (CListBox*)CWndGetDlgItem((CWnd*)manager, 1071);
         ProfManagerLoadProfileList(manager, pWnd);
-        SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)manager, 1371) + 32), 197U, 63U, 0);
+        SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)manager, 1371) + 32), EM_LIMITTEXT, 63U, 0);
         ProfManagerShowSelectedName(manager);
         DialogOnInitDialog((CDialog*)manager);
         return 1;
@@ -957,7 +957,7 @@ internal unsafe partial class Module1
 
             CListBox* pWnd = (CListBox*)CWndGetDlgItem((CWnd*)manager, 1071);
             ProfManagerLoadProfileList(manager, pWnd);
-            SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)manager, 1371) + 32), 197U, 63U, 0);
+            SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)manager, 1371) + 32), EM_LIMITTEXT, 63U, 0);
             ProfManagerShowSelectedName(manager);
         }
     }
@@ -993,7 +993,7 @@ internal unsafe partial class Module1
 
                 CListBox* pWnd = (CListBox*)CWndGetDlgItem((CWnd*)manager, 1071);
                 ProfManagerLoadProfileList(manager, pWnd);
-                SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)manager, 1371) + 32), 197U, 63U, 0);
+                SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)manager, 1371) + 32), EM_LIMITTEXT, 63U, 0);
                 ProfManagerShowSelectedName(manager);
             }
         }
@@ -1498,7 +1498,7 @@ internal unsafe partial class Module1
     /// and tells its owner.
     /// </summary>
     internal static unsafe AFX_MSGMAP* Meter_GetThisMessageMap() => meterMap != null ? meterMap : (meterMap = AfxMessageMap(null,
-        new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<Cmeter*, void>)&Meter_OnPaint },
+        new AFX_MSGMAP_ENTRY { nMessage = WM_PAINT, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<Cmeter*, void>)&Meter_OnPaint },
         new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<Cmeter*, CDC*, int>)&Meter_OnEraseBkgnd },
         new AFX_MSGMAP_ENTRY { nMessage = 0x21, nSig = (nint)AfxSig.AfxSig_iWww, pfn = (delegate*<Cmeter*, CWnd*, uint, uint, int>)&Meter_OnMouseActivate },
         new AFX_MSGMAP_ENTRY { nMessage = 0x201, nSig = (nint)AfxSig.AfxSig_vwp, pfn = (delegate*<Cmeter*, uint, CPoint, void>)&Meter_OnMouseEvent }));
@@ -1612,9 +1612,9 @@ internal unsafe partial class Module1
     internal static unsafe void MetersetupOnSelchange(CMetersetup* setup)
     {
         HWND__* combo = GetDlgItem((CWnd*)setup, 1255);
-        int selection = SendMessageA(combo, 327U, 0U, 0);
+        int selection = SendMessageA(combo, CB_GETCURSEL, 0U, 0);
         if (selection >= 0)
-            SendMessageA(combo, 337U, (uint)selection, SendMessageA(combo, 336U, (uint)selection, 0) ^ 1);
+            SendMessageA(combo, CB_SETITEMDATA, (uint)selection, SendMessageA(combo, CB_GETITEMDATA, (uint)selection, 0) ^ 1);
         MetersetupUpdateOkButton(setup);
     }
 
@@ -1629,13 +1629,13 @@ internal unsafe partial class Module1
         HWND__* combo = GetDlgItem((CWnd*)setup, 1255);
         AddChannelItems(combo, *(int*)((nint)setup + 556));
         var name = (sbyte*)malloc(128U);
-        for (int item = 0; item < SendMessageA(combo, 326U, 0U, 0); item++)
+        for (int item = 0; item < SendMessageA(combo, CB_GETCOUNT, 0U, 0); item++)
         {
-            SendMessageA(combo, 328U, (uint)item, (int)name);
+            SendMessageA(combo, CB_GETLBTEXT, (uint)item, (int)name);
             if (meterlist != null && MeterlistFindDescr(meterlist, name, null) != null)
-                SendMessageA(combo, 337U, (uint)item, 1);
+                SendMessageA(combo, CB_SETITEMDATA, (uint)item, 1);
             if (_stricmp(name, (sbyte*)((nint)setup + 388)) is 0)
-                SendMessageA(combo, 334U, (uint)item, 0);
+                SendMessageA(combo, CB_SETCURSEL, (uint)item, 0);
         }
         free(name);
         MetersetupShowAutoSetCheck(setup);
@@ -1654,11 +1654,11 @@ internal unsafe partial class Module1
             meterlist = (CMeterlist*)calloc(1U, (uint)sizeof(CMeterlist));
         HWND__* combo = GetDlgItem((CWnd*)setup, 1255);
         var name = (sbyte*)malloc(128U);
-        for (int item = 0; item < SendMessageA(combo, 326U, 0U, 0); item++)
+        for (int item = 0; item < SendMessageA(combo, CB_GETCOUNT, 0U, 0); item++)
         {
-            SendMessageA(combo, 328U, (uint)item, (int)name);
+            SendMessageA(combo, CB_GETLBTEXT, (uint)item, (int)name);
             METERLISTDESCR* descr = MeterlistFindDescr(meterlist, name, null);
-            if ((SendMessageA(combo, 336U, (uint)item, 0) & 1) == 0)
+            if ((SendMessageA(combo, CB_GETITEMDATA, (uint)item, 0) & 1) == 0)
             {
                 if (descr != null)
                     MeterlistRemoveChannel(meterlist, name, 0);
@@ -1718,7 +1718,7 @@ internal unsafe partial class Module1
             {
                 var text = (sbyte*)malloc(128U);
                 CopyAnsi(AnsiString((sbyte*)(descr + 40)) + " " + *(short*)((nint)rx + 18 + slot * 8), text, 128);
-                SendMessageA(*(int*)(meter + 32), 12U, 0U, (int)text);
+                SendMessageA(*(int*)(meter + 32), WM_SETTEXT, 0U, (int)text);
                 free(text);
             }
         }
@@ -1731,7 +1731,7 @@ internal unsafe partial class Module1
         {
             int channel = *(int*)(logObj + 4 + slot * 4);
             if (channel != 0)
-                SendMessageA(combo, 0x143U, 0U, channel + 12);
+                SendMessageA(combo, CB_ADDSTRING, 0U, channel + 12);
         }
     }
 
@@ -1810,7 +1810,7 @@ internal unsafe partial class Module1
             CWndCreate((CWnd*)toolTip, null, &rect, null, 0U);
         }
 
-        SendMessageA(*(int*)((nint)toolTip + 32), 12U, 0U, (int)((nint)toolTip + 116));
+        SendMessageA(*(int*)((nint)toolTip + 32), WM_SETTEXT, 0U, (int)((nint)toolTip + 116));
         ShowWindow((CWnd*)toolTip, 5);
     }
 
@@ -1993,7 +1993,7 @@ internal unsafe partial class Module1
         *name = 0;
         if (selection >= 0)
             SendMessageA(list, 0x189U, (uint)selection, (int)name);
-        SendMessageA(GetDlgItem((CWnd*)manager, 1371), 12U, 0U, (int)name);
+        SendMessageA(GetDlgItem((CWnd*)manager, 1371), WM_SETTEXT, 0U, (int)name);
         free(name);
     }
 

@@ -1465,7 +1465,7 @@ internal unsafe partial class Module1
     {
         if (owner != 0)
         {
-            PostMessageA(*(int*)(owner + 32), 273U, (uint)smooth << 16 | 36996U, 0);
+            PostMessageA(*(int*)(owner + 32), WM_COMMAND, (uint)smooth << 16 | 36996U, 0);
         }
     }
 
@@ -1536,7 +1536,7 @@ internal unsafe partial class Module1
     }
 
     internal static AFX_MSGMAP* SplashMap() => splashMap != null ? splashMap : (splashMap = AfxMessageMap(&AfxDialogMessageMap,
-        new AFX_MSGMAP_ENTRY { nMessage = 0x113, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CSplash*, uint, void>)&SplashOnTimer }));
+        new AFX_MSGMAP_ENTRY { nMessage = WM_TIMER, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CSplash*, uint, void>)&SplashOnTimer }));
 
     internal static void SplashOnTimer(CSplash* self, uint nIDEvent)
     {
@@ -1636,7 +1636,7 @@ internal unsafe partial class Module1
         int row = *(int*)((nint)self + 9580) - 1;
         LOOKTAB1024* tab = (LOOKTAB1024*)((nint)self + 284);
         var text = (sbyte*)malloc(64U);
-        SendMessageA(GetDlgItem((CWnd*)self, 1160), 13U, 64U, (int)text);
+        SendMessageA(GetDlgItem((CWnd*)self, 1160), WM_GETTEXT, 64U, (int)text);
         sbyte* end;
         double value = strtod(text, &end);
         if (row >= 0 && row < *(int*)tab && end != text)
@@ -1736,7 +1736,7 @@ internal unsafe partial class Module1
     internal static int ThermistorReadEditValue(CThermistorcalcDlg* self, int id, float* output)
     {
         var text = (sbyte*)malloc(64U);
-        SendMessageA(GetDlgItem((CWnd*)self, id), 13U, 64U, (int)text);
+        SendMessageA(GetDlgItem((CWnd*)self, id), WM_GETTEXT, 64U, (int)text);
         sbyte* end;
         double value = strtod(text, &end);
         int ok = end != text && *end == 0 ? 1 : 0;
@@ -1841,27 +1841,27 @@ internal unsafe partial class Module1
     /// </summary>
     internal static AFX_MSGMAP* XYGraphGetThisMessageMap() => xyGraphMap != null ? xyGraphMap : (xyGraphMap = AfxMessageMap(null,
         new AFX_MSGMAP_ENTRY { nMessage = 0x5, nSig = (nint)AfxSig.AfxSig_vwii, pfn = (delegate*<CXYGraphWnd*, uint, int, int, void>)&XYGraphOnSize },
-        new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CXYGraphWnd*, void>)&XYGraphOnPaint }));
+        new AFX_MSGMAP_ENTRY { nMessage = WM_PAINT, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CXYGraphWnd*, void>)&XYGraphOnPaint }));
 
     internal static int getPrecision(int channel) => getPrecision((CChannelclass*)channel);
 
     /// <summary>The units combo: the channel's unit (unitStr), then each unit the pair list converts it to.</summary>
     internal static void UnitConvertFillUnitCombo(CUnitConvert* self, CComboBox* ccb, int unitStr, int withSelf)
     {
-        SendMessageA(ccb->m_hWnd, 331u, 0u, 0);
+        SendMessageA(ccb->m_hWnd, CB_RESETCONTENT, 0u, 0);
         if (withSelf != 0)
         {
-            SendMessageA(ccb->m_hWnd, 323u, 0u, (sbyte*)unitStr);
+            SendMessageA(ccb->m_hWnd, CB_ADDSTRING, 0u, (sbyte*)unitStr);
         }
         for (int k = 0; self != null && k < *(int*)((nint)self + 2596); k++)
         {
             var entry = (nint)self + 4 + k * 24;
             if (_stricmp((sbyte*)*(int*)entry, (sbyte*)unitStr) == 0)
             {
-                SendMessageA(ccb->m_hWnd, 323u, 0u, (sbyte*)*(int*)(entry + 4));
+                SendMessageA(ccb->m_hWnd, CB_ADDSTRING, 0u, (sbyte*)*(int*)(entry + 4));
             }
         }
-        SendMessageA(ccb->m_hWnd, 334u, 0u, 0);
+        SendMessageA(ccb->m_hWnd, CB_SETCURSEL, 0u, 0);
     }
 
     /// <summary>The unit conversions the pages use.</summary>

@@ -83,7 +83,7 @@ internal partial class Module1
                 new AFX_MSGMAP_ENTRY { nMessage = 0x404, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CSersimDlg*, int, void>)&SersimDlgOnChannelsChanged },
                 new AFX_MSGMAP_ENTRY { nMessage = 0x405, nSig = (nint)AfxSig.AfxSig_lwl, pfn = (delegate*<CSersimDlg*, uint, int, int>)&SersimDlgOnLostConnection },
                 new AFX_MSGMAP_ENTRY { nMessage = WM_TIMER, nSig = (nint)AfxSig.AfxSig_vw, pfn = (delegate*<CSersimDlg*, uint, void>)&SersimDlgOnTimer },
-                new AFX_MSGMAP_ENTRY { nMessage = 0xF, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CSersimDlg*, void>)&SersimDlgOnPaint },
+                new AFX_MSGMAP_ENTRY { nMessage = WM_PAINT, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CSersimDlg*, void>)&SersimDlgOnPaint },
                 new AFX_MSGMAP_ENTRY { nMessage = WM_DESTROY, nSig = (nint)AfxSig.AfxSig_vv, pfn = (delegate*<CSersimDlg*, void>)&SersimDlgOnDestroy },
                 new AFX_MSGMAP_ENTRY { nMessage = 0x14, nSig = (nint)AfxSig.AfxSig_bD, pfn = (delegate*<CSersimDlg*, CDC*, int>)&SersimDlgOnEraseBkgnd },
                 new AFX_MSGMAP_ENTRY { nMessage = 0x214, nSig = (nint)AfxSig.AfxSig_vwSIZING, pfn = (delegate*<CSersimDlg*, uint, tagRECT*, void>)&SersimDlgOnSizing },

@@ -674,7 +674,7 @@ internal partial class Module1
         *(sbyte*)((byte*)self + 168) = 1;
         // Message 240 is BM_GETCHECK. Only BST_CHECKED (1) stores 1 at offset 171, so an unchecked
         // box and an indeterminate box both store 0.
-        if (SendMessageA(*(int*)((byte*)CWndGetDlgItem((CWnd*)self, 1400) + 32), 240u, 0u, 0) == 1)
+        if (SendMessageA(*(int*)((byte*)CWndGetDlgItem((CWnd*)self, 1400) + 32), BM_GETCHECK, 0u, 0) == 1)
         {
             *(sbyte*)((byte*)self + 171) = 1;
         }
@@ -868,7 +868,7 @@ internal partial class Module1
     {
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 168) = 1;
-        if (SendMessageA(*(int*)((byte*)CWndGetDlgItem((CWnd*)self, 1400) + 32), 240u, 0u, 0) == 1)
+        if (SendMessageA(*(int*)((byte*)CWndGetDlgItem((CWnd*)self, 1400) + 32), BM_GETCHECK, 0u, 0) == 1)
         {
             *(sbyte*)((byte*)self + 171) = 1;
         }
@@ -936,7 +936,7 @@ internal partial class Module1
     {
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
         *(sbyte*)((byte*)self + 168) = 1;
-        if (SendMessageA(*(int*)((byte*)CWndGetDlgItem((CWnd*)self, 1401) + 32), 240u, 0u, 0) == 1)
+        if (SendMessageA(*(int*)((byte*)CWndGetDlgItem((CWnd*)self, 1401) + 32), BM_GETCHECK, 0u, 0) == 1)
         {
             *(short*)((byte*)self + 190) = 1;
         }

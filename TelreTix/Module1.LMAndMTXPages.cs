@@ -353,7 +353,7 @@ unsafe partial class Module1
         sensorrange = *range;
         if (sensorrange != 3)
         {
-            SendMessageA(*(int*)((int)rangeCombo + 32), 334u, unchecked((uint)(sensorrange - 1)), 0);
+            SendMessageA(*(int*)((int)rangeCombo + 32), CB_SETCURSEL, unchecked((uint)(sensorrange - 1)), 0);
         }
     }
 
@@ -706,7 +706,7 @@ unsafe partial class Module1
     /// </summary>
     internal static unsafe void MTSLinkSetPageShowLink(MTSLinkSetPage* self)
     {
-        SendMessageA(*(int*)((int)CWndGetDlgItem((CWnd*)self, 1629) + 32), 334u, *(byte*)((int)self + 172), 0);
+        SendMessageA(*(int*)((int)CWndGetDlgItem((CWnd*)self, 1629) + 32), CB_SETCURSEL, *(byte*)((int)self + 172), 0);
         MTSLinkSetPageSetModified(self);
     }
 

@@ -448,7 +448,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void COT1EcuPageOnSelchangeEcu(COT1EcuPage* self) {
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1377))->m_hWnd;
-        *((byte*)self + 425) = (byte)SendMessageA(hWnd, 0x147, 0, 0);
+        *((byte*)self + 425) = (byte)SendMessageA(hWnd, CB_GETCURSEL, 0, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -510,9 +510,9 @@ internal partial class Module1 {
     /// 0xFFFFFFFF. Window 1375 then goes to EnableWindow with 1.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel0(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1381))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1381))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1381))->m_hWnd;
-        *(short*)((nint)self + 459) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 459) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -520,9 +520,9 @@ internal partial class Module1 {
     /// Same as COT1InputsPageOnSelchangeChannel0, for combo box 1382 into the short at offset 461. Each box owns a 2-byte slot.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel1(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1382))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1382))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1382))->m_hWnd;
-        *(short*)((nint)self + 461) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 461) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -530,9 +530,9 @@ internal partial class Module1 {
     /// Combo box 1383 maps to offset 463.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel2(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1383))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1383))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1383))->m_hWnd;
-        *(short*)((nint)self + 463) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 463) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -541,16 +541,16 @@ internal partial class Module1 {
     /// 465.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel3(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1384))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1384))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1384))->m_hWnd;
-        *(short*)((nint)self + 465) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 465) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     internal static unsafe void COT1InputsPageOnSelchangeChannel4(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1385))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1385))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1385))->m_hWnd;
-        *(short*)((nint)self + 467) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 467) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -558,23 +558,23 @@ internal partial class Module1 {
     /// k=5: box 1386 is stored at 469.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel5(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1386))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1386))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1386))->m_hWnd;
-        *(short*)((nint)self + 469) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 469) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     internal static unsafe void COT1InputsPageOnSelchangeChannel6(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1387))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1387))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1387))->m_hWnd;
-        *(short*)((nint)self + 471) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 471) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     internal static unsafe void COT1InputsPageOnSelchangeChannel7(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1388))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1388))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1388))->m_hWnd;
-        *(short*)((nint)self + 473) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 473) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -582,9 +582,9 @@ internal partial class Module1 {
     /// k=8: box 1389 is stored at 475.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel8(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1389))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1389))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1389))->m_hWnd;
-        *(short*)((nint)self + 475) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 475) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -592,23 +592,23 @@ internal partial class Module1 {
     /// k=9: box 1390 is stored at 477.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel9(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1390))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1390))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1390))->m_hWnd;
-        *(short*)((nint)self + 477) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 477) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     internal static unsafe void COT1InputsPageOnSelchangeChannel10(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1391))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1391))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1391))->m_hWnd;
-        *(short*)((nint)self + 479) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 479) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     internal static unsafe void COT1InputsPageOnSelchangeChannel11(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1392))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1392))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1392))->m_hWnd;
-        *(short*)((nint)self + 481) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 481) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -616,16 +616,16 @@ internal partial class Module1 {
     /// k=12: box 1393 is stored at 483.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel12(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1393))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1393))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1393))->m_hWnd;
-        *(short*)((nint)self + 483) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 483) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
     internal static unsafe void COT1InputsPageOnSelchangeChannel13(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1394))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1394))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1394))->m_hWnd;
-        *(short*)((nint)self + 485) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 485) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -633,9 +633,9 @@ internal partial class Module1 {
     /// k=14: box 1395 is stored at 487.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel14(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1395))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1395))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1395))->m_hWnd;
-        *(short*)((nint)self + 487) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 487) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -644,9 +644,9 @@ internal partial class Module1 {
     /// follows directly after it.
     /// </summary>
     internal static unsafe void COT1InputsPageOnSelchangeChannel15(COT1InputsPage* self) {
-        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1396))->m_hWnd, 0x147, 0, 0);
+        var index = SendMessageA((CWndGetDlgItem((CWnd*)self, 1396))->m_hWnd, CB_GETCURSEL, 0, 0);
         var hWnd = (CWndGetDlgItem((CWnd*)self, 1396))->m_hWnd;
-        *(short*)((nint)self + 489) = (short)SendMessageA(hWnd, 0x150, (uint)index, 0);
+        *(short*)((nint)self + 489) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)index, 0);
         EnableWindow(CWndGetDlgItem((CWnd*)self, 1375), 1);
     }
 
@@ -656,7 +656,7 @@ internal partial class Module1 {
     /// clears it. Other bits are left as they are.
     /// </summary>
     internal static unsafe void COT1InputsPageOnCheck1397(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1397))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1397))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 1;
         } else {
             *(int*)((nint)self + 491) &= ~1;
@@ -670,7 +670,7 @@ internal partial class Module1 {
     /// 2; for example, box 1401 (k=4) gives 16.
     /// </summary>
     internal static unsafe void COT1InputsPageOnCheck1398(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1398))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1398))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 2;
         } else {
             *(int*)((nint)self + 491) &= ~2;
@@ -680,7 +680,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void COT1InputsPageOnCheck1399(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1399))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1399))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 4;
         } else {
             *(int*)((nint)self + 491) &= ~4;
@@ -690,7 +690,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void COT1InputsPageOnCheck1400(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1400))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1400))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 8;
         } else {
             *(int*)((nint)self + 491) &= ~8;
@@ -700,7 +700,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void COT1InputsPageOnCheck1401(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1401))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1401))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 16;
         } else {
             *(int*)((nint)self + 491) &= ~16;
@@ -710,7 +710,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void COT1InputsPageOnCheck1402(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1402))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1402))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 32;
         } else {
             *(int*)((nint)self + 491) &= ~32;
@@ -723,7 +723,7 @@ internal partial class Module1 {
     /// k=6: box 1403 controls bit value 64.
     /// </summary>
     internal static unsafe void COT1InputsPageOnCheck1403(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1403))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1403))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 64;
         } else {
             *(int*)((nint)self + 491) &= ~64;
@@ -733,7 +733,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void COT1InputsPageOnCheck1404(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1404))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1404))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 128;
         } else {
             *(int*)((nint)self + 491) &= ~128;
@@ -743,7 +743,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void COT1InputsPageOnCheck1405(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1405))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1405))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 256;
         } else {
             *(int*)((nint)self + 491) &= ~256;
@@ -753,7 +753,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void COT1InputsPageOnCheck1406(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1406))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1406))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 512;
         } else {
             *(int*)((nint)self + 491) &= ~512;
@@ -763,7 +763,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void COT1InputsPageOnCheck1407(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1407))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1407))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 1024;
         } else {
             *(int*)((nint)self + 491) &= ~1024;
@@ -776,7 +776,7 @@ internal partial class Module1 {
     /// k=11: box 1408 controls bit value 2048.
     /// </summary>
     internal static unsafe void COT1InputsPageOnCheck1408(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1408))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1408))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 2048;
         } else {
             *(int*)((nint)self + 491) &= ~2048;
@@ -786,7 +786,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void COT1InputsPageOnCheck1409(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1409))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1409))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 4096;
         } else {
             *(int*)((nint)self + 491) &= ~4096;
@@ -796,7 +796,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void COT1InputsPageOnCheck1410(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1410))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1410))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 8192;
         } else {
             *(int*)((nint)self + 491) &= ~8192;
@@ -806,7 +806,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void COT1InputsPageOnCheck1411(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1411))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1411))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 16384;
         } else {
             *(int*)((nint)self + 491) &= ~16384;
@@ -819,7 +819,7 @@ internal partial class Module1 {
     /// k=15: box 1412 controls bit value 32768, the highest bit these handlers touch.
     /// </summary>
     internal static unsafe void COT1InputsPageOnCheck1412(COT1InputsPage* self) {
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1412))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1412))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *(int*)((nint)self + 491) |= 32768;
         } else {
             *(int*)((nint)self + 491) &= ~32768;
@@ -1046,7 +1046,7 @@ internal partial class Module1 {
     internal static unsafe void SC1CommonBoostOnCheck1401(SC1CommonBoost* self) {
         SC1CommonBoostSetChanged(self, 1);
 
-        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1401))->m_hWnd, 0xF0, 0, 0) == 1) {
+        if (SendMessageA((CWndGetDlgItem((CWnd*)self, 1401))->m_hWnd, BM_GETCHECK, 0, 0) == 1) {
             *((byte*)self + 323 + 22) = 1;
         } else {
             *((byte*)self + 323 + 22) = 0;

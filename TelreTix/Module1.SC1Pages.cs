@@ -8,7 +8,7 @@ internal partial class Module1
 	internal static unsafe void SC1CommonBoostOnCheck1402(SC1CommonBoost* self)
 	{
 		SC1CommonBoostSetChanged(self, 1);
-		if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1402) + 32), 240u, 0u, 0) == 1)
+		if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1402) + 32), BM_GETCHECK, 0u, 0) == 1)
 		{
 			*(sbyte*)((nint)self + 224) = 0;
 			// When the byte at 345 is zero, a checked box leaves 1001 and 1437 untouched instead
@@ -429,21 +429,21 @@ internal partial class Module1
 	{
 		if (*(byte*)((nint)self + 212) != 0)
 		{
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1528) + 32), 241u, 1u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1527) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1528) + 32), BM_SETCHECK, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1527) + 32), BM_SETCHECK, 0u, 0);
 		}
 		else
 		{
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1528) + 32), 241u, 0u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1527) + 32), 241u, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1528) + 32), BM_SETCHECK, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1527) + 32), BM_SETCHECK, 1u, 0);
 		}
 		if (*(byte*)((nint)self + 213) != 0)
 		{
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1529) + 32), 241u, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1529) + 32), BM_SETCHECK, 1u, 0);
 		}
 		else
 		{
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1529) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1529) + 32), BM_SETCHECK, 0u, 0);
 		}
 		// Three-way choice: 2 checks 1525, 1 checks 1526, and every other value, including 0,
 		// checks 1524.
@@ -451,34 +451,34 @@ internal partial class Module1
 		switch (checkedRadio)
 		{
 		case 2:
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1524) + 32), 241u, 0u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1525) + 32), 241u, 1u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1526) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1524) + 32), BM_SETCHECK, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1525) + 32), BM_SETCHECK, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1526) + 32), BM_SETCHECK, 0u, 0);
 			break;
 		case 1:
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1524) + 32), 241u, 0u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1525) + 32), 241u, 0u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1526) + 32), 241u, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1524) + 32), BM_SETCHECK, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1525) + 32), BM_SETCHECK, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1526) + 32), BM_SETCHECK, 1u, 0);
 			break;
 		default:
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1524) + 32), 241u, 1u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1525) + 32), 241u, 0u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1526) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1524) + 32), BM_SETCHECK, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1525) + 32), BM_SETCHECK, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1526) + 32), BM_SETCHECK, 0u, 0);
 			break;
 		}
 		if (*(byte*)((nint)self + 216) == 0)
 		{
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1428) + 32), 241u, 1u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1426) + 32), 241u, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1428) + 32), BM_SETCHECK, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1426) + 32), BM_SETCHECK, 0u, 0);
 		}
 		else
 		{
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1428) + 32), 241u, 0u, 0);
-			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1426) + 32), 241u, 1u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1428) + 32), BM_SETCHECK, 0u, 0);
+			SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1426) + 32), BM_SETCHECK, 1u, 0);
 		}
 		// Combo 1410 is selected directly with message 334 (CB_SETCURSEL), while the others go
 		// through ComboSetCurSel.
-		SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1410) + 32), 334u, *(byte*)((nint)self + 218), 0);
+		SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1410) + 32), CB_SETCURSEL, *(byte*)((nint)self + 218), 0);
 		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1411), *(byte*)((nint)self + 219));
 		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1413), *(byte*)((nint)self + 220));
 		ComboSetCurSel((CComboBox*)CWndGetDlgItem((CWnd*)self, 1414), *(byte*)((nint)self + 222));
@@ -608,7 +608,7 @@ internal partial class Module1
 	internal static unsafe void SC1GeneralOnCheck1529(SC1General* self)
 	{
 		SC1GeneralSetChanged(self, 1);
-		if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1529) + 32), 240u, 0u, 0) == 1)
+		if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1529) + 32), BM_GETCHECK, 0u, 0) == 1)
 		{
 			*(sbyte*)((nint)self + 213) = 1;
 		}
@@ -1031,7 +1031,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void SC1NetworkUpdateControls(SC1Network* self)
 	{
-		SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1544) + 32), 334u, *(ushort*)((nint)self + 223) - 1u, 0);
+		SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1544) + 32), CB_SETCURSEL, *(ushort*)((nint)self + 223) - 1u, 0);
 		SetDlgItemText((CWnd*)self, 1541, (sbyte*)((nint)self + 169));
 		SetDlgItemText((CWnd*)self, 1543, (sbyte*)((nint)self + 185));
 		SetDlgItemText((CWnd*)self, 1547, (sbyte*)((nint)self + 201));
@@ -1120,7 +1120,7 @@ internal partial class Module1
 	{
 		SC1obdiiSetChanged(self, 1);
 		HWND__* hWnd = (HWND__*)(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1377) + 32));
-		*(sbyte*)((nint)self + 202) = (sbyte)SendMessageA(hWnd, 327u, 0u, 0);
+		*(sbyte*)((nint)self + 202) = (sbyte)SendMessageA(hWnd, CB_GETCURSEL, 0u, 0);
 	}
 
 	/// <summary>
@@ -1130,7 +1130,7 @@ internal partial class Module1
 	{
 		SC1obdiiSetChanged(self, 1);
 		HWND__* hWnd = (HWND__*)(*(int*)((nint)CWndGetDlgItem((CWnd*)self, 1378) + 32));
-		*(sbyte*)((nint)self + 201) = (sbyte)(SendMessageA(hWnd, 327u, 0u, 0) + 1);
+		*(sbyte*)((nint)self + 201) = (sbyte)(SendMessageA(hWnd, CB_GETCURSEL, 0u, 0) + 1);
 		SC1obdiiEnableChannels(self);
 	}
 
@@ -1332,7 +1332,7 @@ internal partial class Module1
 	internal static unsafe void SC1obdiiUpdateCheckMask(SC1obdii* self, uint idc_lpCheck, ushort mask)
 	{
 		SC1obdiiSetChanged(self, 1);
-		if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, (int)idc_lpCheck) + 32), 240u, 0u, 0) == 1)
+		if (SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, (int)idc_lpCheck) + 32), BM_GETCHECK, 0u, 0) == 1)
 		{
 			*(short*)((nint)self + 235) = (short)(mask | *(ushort*)((nint)self + 235));
 		}
@@ -1351,9 +1351,9 @@ internal partial class Module1
 	internal static unsafe void SC1obdiiUpdateChannelPid(SC1obdii* self, uint idc_chan, uint obdii_chan)
 	{
 		SC1obdiiSetChanged(self, 1);
-		int selection = SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, (int)idc_chan) + 32), 327u, 0u, 0);
+		int selection = SendMessageA(*(int*)((nint)CWndGetDlgItem((CWnd*)self, (int)idc_chan) + 32), CB_GETCURSEL, 0u, 0);
 		HWND__* hWnd = (HWND__*)(*(int*)((nint)CWndGetDlgItem((CWnd*)self, (int)idc_chan) + 32));
-		*(short*)((int)(obdii_chan * 2u) + (nint)self + 203) = (short)SendMessageA(hWnd, 336u, (uint)selection, 0);
+		*(short*)((int)(obdii_chan * 2u) + (nint)self + 203) = (short)SendMessageA(hWnd, CB_GETITEMDATA, (uint)selection, 0);
 	}
 
 	/// <summary>
