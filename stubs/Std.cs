@@ -38,7 +38,7 @@ namespace std
     internal struct _Bool_struct { }
     internal struct exception { public int _vfptr, _Mywhat, _Mydofree; }
     internal struct _Container_base0 { }
-    /// <summary>std::string under the name sersim3 gives it: the layout of NarrowString.</summary>
+    /// <summary>std::string under the name the math library code gives it: the layout of NarrowString.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)] internal struct basic_string { }
     /// <summary>std::string as the configuration pages step over it in a vector: text or its pointer, size +16, capacity +20, 28 bytes.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 28)] internal struct ce { }
@@ -101,7 +101,7 @@ internal partial class Module1
         return s;
     }
 
-    /// <summary>basic_string::assign(str, pos, n) under the name sersim3 calls.</summary>
+    /// <summary>basic_string::assign(str, pos, n) under the name the math library code calls.</summary>
     internal static unsafe std.basic_string* AssignString(std.basic_string* s, std.basic_string* _Right, uint pos, uint n) =>
         (std.basic_string*)AssignString((std.NarrowString*)s, (std.NarrowString*)_Right, pos, n);
 

@@ -2,7 +2,7 @@ using System;
 using Xunit;
 
 /// <summary>Module1.MathLibraryAndColors.cs: the main dialog's recording state and log menu, the meter, the math dialogs, formula text, colours, FFT.</summary>
-public unsafe class Sersim3Tests
+public unsafe class MathLibraryTests
 {
     static CSersimDlg* MainDialog() => Module1.SersimDlgConstructor(Host.New<CSersimDlg>(), null);
 
